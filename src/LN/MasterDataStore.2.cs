@@ -1,0 +1,715 @@
+using System.Collections.Generic;
+using TempPieceParts = LN.MasterDataStore.Records.TempPieceParts;
+using DeckSubPL = LN.MasterDataStore.Records.DeckSubPL;
+using Kanzashi = LN.MasterDataStore.Records.Kanzashi;
+using PartsEx = LN.MasterDataStore.Records.PartsEx;
+using PartsEx_Parts = LN.MasterDataStore.Records.PartsEx_Parts;
+using PartsEx_Material2 = LN.MasterDataStore.Records.PartsEx_Material2;
+using Sleeve = LN.MasterDataStore.Records.Sleeve;
+using RaiseBz = LN.MasterDataStore.Records.RaiseBz;
+using RCBeam = LN.MasterDataStore.Records.RCBeam;
+using RCBeam_Pore = LN.MasterDataStore.Records.RCBeam_Pore;
+using RCGirder = LN.MasterDataStore.Records.RCGirder;
+using RCGirder_Pore = LN.MasterDataStore.Records.RCGirder_Pore;
+using RCColumn = LN.MasterDataStore.Records.RCColumn;
+using RCColumn_LR = LN.MasterDataStore.Records.RCColumn_LR;
+using RCColumn_Sep = LN.MasterDataStore.Records.RCColumn_Sep;
+using Stud = LN.MasterDataStore.Records.Stud;
+using DataBase = LN.MasterDataStore.Records.DataBase;
+using MstKind = LN.MasterDataStore.Enums.MstKind;
+using Material = SteelFrame.BarModel.BarTypes.Material;
+
+namespace LN
+{
+    /// <summary>
+    /// 部材マスター取得クラス
+    /// </summary>
+    public partial class MasterDataStore
+    {
+    #region "public"
+        /// <summary>
+        /// These overloads are chosen by the out parameter's type. Changing a record type alias
+        /// changes which overload a caller binds to.
+        /// </summary>
+        public bool GetData(int vintID, out TempPieceParts robjData) { return GetData_TempPiece(vintID, out robjData); } 
+        public bool GetData(int vintID, out DeckSubPL        robjData) { return GetData_DeckSubPL(vintID, out robjData); } 
+        public bool GetData(int vintID, out Kanzashi         robjData) { return GetData_Kanzashi(vintID, out robjData); } 
+        public bool GetData(int vintID, out PartsEx          robjData) { return GetData_PartsEx(vintID, out robjData); } 
+        public bool GetData(int vintID, out PartsEx_Parts    robjData) { return GetData_PartsEx_Parts(vintID, out robjData); } 
+        /// <summary>
+        /// In this overload the integer is a PartsEx ID and the result is every entry for that ID,
+        /// not a single record.
+        /// </summary>
+        public bool GetData(int vintPartsExID, out List<PartsEx_Parts> rcolData) { return GetData_PartsEx_PartsList(vintPartsExID, out rcolData); } 
+        public bool GetData(int vintID, out PartsEx_Material2 robjData) { return GetData_PartsEx_Material2(vintID, out robjData); } 
+        public bool GetData(int vintPartsExID, out List<PartsEx_Material2> rcolData) { return GetData_PartsEx_Material2List(vintPartsExID, out rcolData); }
+        /// <summary>
+        /// The list overloads take no ID and return only in-use records. While the store is closed
+        /// they give an empty list rather than null.
+        /// </summary>
+        public void GetData(out List<Sleeve>             rcolSleeve) { GetData_All_Sleeve(out rcolSleeve); } 
+        public void GetData(out List<RaiseBz>            rcolData)   { GetData_All_RaiseBz(out rcolData); } 
+        public void GetData(out List<DeckSubPL>          rcolData)   { GetData_All_DeckSubPL(out rcolData); } 
+        public void GetData(out List<Kanzashi>           rcolData)   { GetData_All_Kanzashi(out rcolData); } 
+        public void GetData(out List<RCBeam>             rcolData)   { GetData_All_RCBeam(out rcolData); } 
+        public void GetData(out List<RCBeam_Pore>        rcolData)   { GetData_All_RCBeam_Pore(out rcolData); } 
+        public void GetData(out List<RCGirder>           rcolData)   { GetData_All_RCGirder(out rcolData); } 
+        public void GetData(out List<RCGirder_Pore>      rcolData)   { GetData_All_RCGirder_Pore(out rcolData); } 
+        public void GetData(out List<RCColumn>           rcolData)   { GetData_All_RCColumn(out rcolData); } 
+        public void GetData(out List<RCColumn_LR>        rcolData)   { GetData_All_RCColumn_LR(out rcolData); } 
+        public void GetData(out List<RCColumn_Sep>       rcolData)   { GetData_All_RCColumn_Sep(out rcolData); } 
+        public void GetData(out List<PartsEx>            rcolData)   { GetData_All_PartsEx(out rcolData); } 
+        public void GetData(out List<PartsEx_Parts>      rcolData)   { GetData_All_PartsEx_Parts(out rcolData); } 
+        public void GetData(out List<PartsEx_Material2>  rcolData)   { GetData_All_PartsEx_Material2(out rcolData); } 
+        public void GetData(out List<TempPieceParts>     rcolParts)  { GetData_All_TempPiece(out rcolParts); } 
+        #region "Parts"
+        /// <summary>
+        /// The out list is always a new list. It stays empty while the store is not open, and
+        /// otherwise holds rebuilt records whose make flag is 0 or 1, in source order.
+        /// </summary>
+        public void GetData_All_Sleeve(out List<Sleeve> rcolData) {
+            rcolData = new List<Sleeve>();
+            if (this.isOpen) {
+                Sleeve objData;
+                for (int i = 0; i < this.sleeves.Count; i++) {
+                    // The record is rebuilt before the flag test, so the flag is read from the
+                    // rebuilt record, and rejected records are still constructed.
+                    objData = new Sleeve(this.sleeves[i]);
+                    if (IsMakeFlagOn(objData.MakeFlg)) rcolData.Add(objData);
+                }
+            }
+        }
+        /// <summary>
+        /// The out list is always new and stays empty while the store is closed. Otherwise it holds
+        /// in-use records in source order.
+        /// </summary>
+        public void GetData_All_RaiseBz(out List<RaiseBz> rcolData) {
+            rcolData = new List<RaiseBz>();
+            if (this.isOpen) {
+                RaiseBz objData;
+                for (int i = 0; i < this.raiseBzs.Count; i++) {
+                    objData = new RaiseBz(this.raiseBzs[i]);
+                    if (IsMakeFlagOn(objData.MakeFlg)) rcolData.Add(objData);
+                }
+            }
+        }
+        /// <summary>
+        /// The out list is always new and stays empty while the store is closed. Otherwise it holds
+        /// in-use records in source order.
+        /// </summary>
+        public void GetData_All_DeckSubPL(out List<DeckSubPL> rcolData) {
+            rcolData = new List<DeckSubPL>();
+            if (this.isOpen) {
+                DeckSubPL objData;
+                for (int i = 0; i < this.deckSubPLs.Count; i++) {
+                    objData = new DeckSubPL(this.deckSubPLs[i]);
+                    if (IsMakeFlagOn(objData.MakeFlg)) rcolData.Add(objData);
+                }
+            }
+        }
+        /// <summary>
+        /// The out list is always new and stays empty while the store is closed. Otherwise it holds
+        /// in-use records in source order.
+        /// </summary>
+        public void GetData_All_PartsEx(out List<PartsEx> rcolData) {
+            rcolData = new List<PartsEx>();
+            if (this.isOpen) {
+                PartsEx objData;
+                for (int i = 0; i < this.partsExList.Count; i++) {
+                    objData = new PartsEx(this.partsExList[i]);
+                    if (IsMakeFlagOn(objData.MakeFlg)) rcolData.Add(objData);
+                }
+            }
+        }
+        /// <summary>
+        /// The out list is always new and stays empty while the store is closed. Otherwise it holds
+        /// in-use records in source order.
+        /// </summary>
+        public void GetData_All_PartsEx_Parts(out List<PartsEx_Parts> rcolData) {
+            rcolData = new List<PartsEx_Parts>();
+            if (this.isOpen) {
+                PartsEx_Parts objData;
+                for (int i = 0; i < this.partsExParts.Count; i++) {
+                    objData = new PartsEx_Parts(this.partsExParts[i]);
+                    if (IsMakeFlagOn(objData.MakeFlg)) rcolData.Add(objData);
+                }
+            }
+        }
+        /// <summary>
+        /// The out list is always new and stays empty while the store is closed. Otherwise it holds
+        /// in-use records in source order.
+        /// </summary>
+        public void GetData_All_PartsEx_Material2(out List<PartsEx_Material2> rcolData) {
+            rcolData = new List<PartsEx_Material2>();
+            if (this.isOpen) {
+                PartsEx_Material2 objData;
+                for (int i = 0; i < this.partsExMaterials.Count; i++) {
+                    objData = new PartsEx_Material2(this.partsExMaterials[i]);
+                    if (IsMakeFlagOn(objData.MakeFlg)) rcolData.Add(objData);
+                }
+            }
+        }
+        /// <summary>
+        /// The out list is always new and stays empty while the store is closed. Otherwise it holds
+        /// in-use records in source order.
+        /// </summary>
+        public void GetData_All_Kanzashi(out List<Kanzashi> rcolData) {
+            rcolData = new List<Kanzashi>();
+            if (this.isOpen) {
+                Kanzashi objData;
+                for (int i = 0; i < this.kanzashiList.Count; i++) {
+                    objData = new Kanzashi(this.kanzashiList[i]);
+                    if (IsMakeFlagOn(objData.MakeFlg)) rcolData.Add(objData);
+                }
+            }
+        }
+        /// <summary>
+        /// The out list is always new and stays empty while the store is closed. Otherwise it holds
+        /// in-use records in source order.
+        /// </summary>
+        public void GetData_All_RCBeam(out List<RCBeam> rcolData) {
+            rcolData = new List<RCBeam>();
+            if (this.isOpen) {
+                RCBeam objData;
+                for (int i = 0; i < this.rcBeams.Count; i++) {
+                    objData = new RCBeam(this.rcBeams[i]);
+                    if (IsMakeFlagOn(objData.MakeFlg)) rcolData.Add(objData);
+                }
+            }
+        }
+        public void GetData_All_RCBeam_Pore(out List<RCBeam_Pore> rcolData) {
+            rcolData = new List<RCBeam_Pore>();
+            if (this.isOpen) {
+                RCBeam_Pore objData;
+                for (int i = 0; i < this.rcBeamPores.Count; i++) {
+                    objData = new RCBeam_Pore(this.rcBeamPores[i]);
+                    if (IsMakeFlagOn(objData.MakeFlg)) rcolData.Add(objData);
+                }
+            }
+        }
+
+        public void GetData_All_RCColumn(out List<RCColumn> rcolData) {
+            rcolData = new List<RCColumn>();
+            if (this.isOpen) {
+                RCColumn objData;
+                for (int i = 0; i < this.rcColumns.Count; i++) {
+                    objData = new RCColumn(this.rcColumns[i]);
+                    if (IsMakeFlagOn(objData.MakeFlg)) rcolData.Add(objData);
+                }
+            }
+        }
+        public void GetData_All_RCColumn_Sep(out List<RCColumn_Sep> rcolData) {
+            rcolData = new List<RCColumn_Sep>();
+            if (this.isOpen) {
+                RCColumn_Sep objData;
+                for (int i = 0; i < this.rcColumnSeps.Count; i++) {
+                    objData = new RCColumn_Sep(this.rcColumnSeps[i]);
+                    if (IsMakeFlagOn(objData.MakeFlg)) rcolData.Add(objData);
+                }
+            }
+        }
+        public void GetData_All_RCColumn_LR(out List<RCColumn_LR> rcolData) {
+            rcolData = new List<RCColumn_LR>();
+            if (this.isOpen) {
+                RCColumn_LR objData;
+                for (int i = 0; i < this.rcColumnLRs.Count; i++) {
+                    objData = new RCColumn_LR(this.rcColumnLRs[i]);
+                    if (IsMakeFlagOn(objData.MakeFlg)) rcolData.Add(objData);
+                }
+            }
+        }
+        public void GetData_All_RCGirder(out List<RCGirder> rcolData) {
+            rcolData = new List<RCGirder>();
+            if (this.isOpen) {
+                RCGirder objData;
+                for (int i = 0; i < this.rcGirders.Count; i++) {
+                    objData = new RCGirder(this.rcGirders[i]);
+                    if (IsMakeFlagOn(objData.MakeFlg)) rcolData.Add(objData);
+                }
+            }
+        }
+        public void GetData_All_RCGirder_Pore(out List<RCGirder_Pore> rcolData) {
+            rcolData = new List<RCGirder_Pore>();
+            if (this.isOpen) {
+                RCGirder_Pore objData;
+                for (int i = 0; i < this.rcGirderPores.Count; i++) {
+                    objData = new RCGirder_Pore(this.rcGirderPores[i]);
+                    if (IsMakeFlagOn(objData.MakeFlg)) rcolData.Add(objData);
+                }
+            }
+        }
+        /// <summary>
+        /// The out list is always new and stays empty while the store is closed. Otherwise it holds
+        /// in-use records with their material set.
+        /// </summary>
+        public void GetData_All_TempPiece(out List<TempPieceParts> rcolParts) {
+            rcolParts = new List<TempPieceParts>();
+            if (this.isOpen) {
+                TempPieceParts objData;
+                Material w;
+                for (int i = 0; i < this.tempPieces.Count; i++) {
+                    // ResolveTempPiece builds the record first. BaseMaterial is then replaced with
+                    // a new Material made from this source row's BzMat, so each returned record
+                    // gets its own Material.
+                    ResolveTempPiece(this.tempPieces[i], out objData);
+
+                    w = new Material(this.tempPieces[i].BzMat);
+                    objData.BaseMaterial = w;
+
+                    // The make-flag filter is applied only after the record and its material are
+                    // built, so records that are filtered out still go through ResolveTempPiece.
+                    if (IsMakeFlagOn(objData.MakeFlg)) rcolParts.Add(objData);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The result is never null. An unlisted kind leaves it empty, and every listed kind adds
+        /// only in-use records, in source order.
+        /// </summary>
+        public void GetData_All(MstKind venmMstKind, out List<DataBase> rcolDataBase) {
+            rcolDataBase = new List<DataBase>();
+            switch (venmMstKind) {
+            case MstKind.DeckSubPL: {
+                List<DeckSubPL> w;
+                this.GetData_All_DeckSubPL(out w);
+                // Each element is added through its DataBase base type. The list keeps the same
+                // record instances that the typed method returned.
+                foreach (DataBase x in w) {
+                    rcolDataBase.Add(x);
+                }
+                break;
+            }
+
+            case MstKind.Kanzashi: {
+                List<Kanzashi> x;
+                this.GetData_All_Kanzashi(out x);
+                foreach (DataBase y in x) {
+                    rcolDataBase.Add(y);
+                }
+                break;
+            }
+
+            case MstKind.PartsEx: {
+                List<PartsEx> x;
+                this.GetData_All_PartsEx(out x);
+                foreach (DataBase y in x) {
+                    rcolDataBase.Add(y);
+                }
+                break;
+            }
+
+            case MstKind.PartsEx_Parts: {
+                List<PartsEx_Parts> x;
+                this.GetData_All_PartsEx_Parts(out x);
+                foreach (DataBase y in x) {
+                    rcolDataBase.Add(y);
+                }
+                break;
+            }
+
+            case MstKind.PartsEx_Material: {
+                List<PartsEx_Material2> x;
+                this.GetData_All_PartsEx_Material2(out x);
+                foreach (DataBase y in x) {
+                    rcolDataBase.Add(y);
+                }
+                break;
+            }
+
+            case MstKind.RaiseBz: {
+                List<RaiseBz> x;
+                this.GetData_All_RaiseBz(out x);
+                foreach (DataBase y in x) {
+                    rcolDataBase.Add(y);
+                }
+                break;
+            }
+
+            case MstKind.RCBeam: {
+                List<RCBeam> x;
+                this.GetData_All_RCBeam(out x);
+                foreach (DataBase y in x) {
+                    rcolDataBase.Add(y);
+                }
+                break;
+            }
+
+            case MstKind.RCBeam_Pore: {
+                List<RCBeam_Pore> x;
+                this.GetData_All_RCBeam_Pore(out x);
+                foreach (DataBase y in x) {
+                    rcolDataBase.Add(y);
+                }
+                break;
+            }
+
+            case MstKind.RCColumn: {
+                List<RCColumn> x;
+                this.GetData_All_RCColumn(out x);
+                foreach (DataBase y in x) {
+                    rcolDataBase.Add(y);
+                }
+                break;
+            }
+
+            case MstKind.RCColumn_LR: {
+                List<RCColumn_LR> x;
+                this.GetData_All_RCColumn_LR(out x);
+                foreach (DataBase y in x) {
+                    rcolDataBase.Add(y);
+                }
+                break;
+            }
+
+            case MstKind.RCColumn_Sep: {
+                List<RCColumn_Sep> x;
+                this.GetData_All_RCColumn_Sep(out x);
+                foreach (DataBase y in x) {
+                    rcolDataBase.Add(y);
+                }
+                break;
+            }
+
+            case MstKind.RCGirder: {
+                List<RCGirder> x;
+                this.GetData_All_RCGirder(out x);
+                foreach (DataBase y in x) {
+                    rcolDataBase.Add(y);
+                }
+                break;
+            }
+
+            case MstKind.RCGirder_Pore: {
+                List<RCGirder_Pore> x;
+                this.GetData_All_RCGirder_Pore(out x);
+                foreach (DataBase y in x) {
+                    rcolDataBase.Add(y);
+                }
+                break;
+            }
+
+            case MstKind.Sleeve: {
+                List<Sleeve> x;
+                this.GetData_All_Sleeve(out x);
+                foreach (DataBase y in x) {
+                    rcolDataBase.Add(y);
+                }
+                break;
+            }
+
+            // GetData_All_Stud is called here, so this kind follows whatever rule that method
+            // applies.
+            case MstKind.SecStud: {
+                List<Stud> x;
+                this.GetData_All_Stud(out x);
+                foreach (DataBase y in x) {
+                    rcolDataBase.Add(y);
+                }
+                break;
+            }
+
+            case MstKind.TempPiece: {
+                List<TempPieceParts> x;
+                this.GetData_All_TempPiece(out x);
+                foreach (DataBase y in x) {
+                    rcolDataBase.Add(y);
+                }
+                break;
+            }
+
+            default: return;
+            }
+        }
+
+        #endregion
+
+    #endregion
+    #region "private"
+        /// <summary>
+        /// Flag values 0 and 1 count as in use, and every value from 2 to 255 is left out. For
+        /// example, 0 gives true, 1 gives true and 2 gives false.
+        /// </summary>
+        private bool IsMakeFlagOn(byte w) {
+            if (w <= 1) return true;
+            return false;
+        }
+
+        #region "Parts"
+        /// <summary>
+        /// マスターの取得 Sleeve
+        /// </summary>
+        /// <param name="vintID">主キー</param>
+        /// <param name="robjSleeve">オブジェクト</param>
+        /// <returns>正常：true</returns>
+        public bool GetData_Sleeve(int vintID, out Sleeve robjSleeve) {
+            // The whole check-load-store sequence runs under one lock, so two threads asking for
+            // the same ID cannot both miss the cache and both call Add for that key, which would
+            // throw on the duplicate.
+            lock (this) {
+                BiRecord w1;
+                if (this.biById.TryGetValue(vintID, out w1)) {
+                    // A cache hit hands back a new Sleeve built from the cached one, so the caller
+                    // never holds the cached instance itself. The stored outcome is returned as it
+                    // was first recorded.
+                    robjSleeve = new Sleeve(ref w1.objSleeve);
+                    return w1.blnError;
+                }
+                // This runs only on the first request for this ID. Its result is cached whether
+                // the load succeeded or failed, so a failed ID is answered from the cache and not
+                // loaded again.
+                bool blnRtn = LoadSleeve(vintID, out robjSleeve);
+                w1 = new BiRecord(blnRtn, ref robjSleeve);
+                // The key cannot already be present here, because TryGetValue missed while the
+                // same lock was held.
+                this.biById.Add(vintID, w1);
+                return blnRtn;
+            }
+        }
+
+        public bool GetData_RaiseBz(int vintID, out RaiseBz robjData) {
+            // The lookup and insert share one lock, as in GetData_Sleeve. A failed load is cached
+            // too and replayed on later calls.
+            lock (this) {
+                BjRecord w;
+                if (this.bjById.TryGetValue(vintID, out w)) {
+                    // The caller gets a new RaiseBz built from the cached one, not the cached
+                    // instance.
+                    robjData = new RaiseBz(ref w.objRaiseBz);
+                    return w.blnError;
+                }
+                bool blnRtn = LoadRaiseBz(vintID, out robjData);
+                w = new BjRecord(blnRtn, ref robjData);
+                this.bjById.Add(vintID, w);
+                return blnRtn;
+            }
+        }
+
+        public bool GetData_DeckSubPL(int vintID, out DeckSubPL robjData) {
+            // The lookup and insert share one lock. A failed load is cached too and replayed on
+            // later calls.
+            lock (this) {
+                BkRecord w;
+                if (this.bkById.TryGetValue(vintID, out w)) {
+                    robjData = new DeckSubPL(ref w.objDeckSubPL);
+                    return w.blnError;
+                }
+                bool blnRtn = LoadDeckSubPL(vintID, out robjData);
+                w = new BkRecord(blnRtn, ref robjData);
+                this.bkById.Add(vintID, w);
+                return blnRtn;
+            }
+        }
+
+        // かんざし筋 Kanzashi
+        public bool GetData_Kanzashi(int vintID, out Kanzashi robjData) {
+            // The lookup and insert share one lock. A failed load is cached too and replayed on
+            // later calls.
+            lock (this) {
+                BqRecord w;
+                if (this.bqById.TryGetValue(vintID, out w)) {
+                    robjData = new Kanzashi(w.objKanzashi);
+                    return w.blnError;
+                }
+                bool blnRtn = LoadKanzashi(vintID, out robjData);
+                w = new BqRecord(blnRtn, ref robjData);
+                this.bqById.Add(vintID, w);
+                return blnRtn;
+            }
+        }
+
+        // 継ぎ手x
+        public bool GetData_PartsEx(int vintID, out PartsEx robjData) {
+            // The lookup and insert share one lock. A failed load is cached too and replayed on
+            // later calls.
+            lock (this) {
+                BlRecord w;
+                if (this.blById.TryGetValue(vintID, out w)) {
+                    robjData = new PartsEx(ref w.objPartsEx);
+                    return w.blnError;
+                }
+                bool blnRtn = LoadPartsEx(vintID, out robjData);
+                w = new BlRecord(blnRtn, ref robjData);
+                this.blById.Add(vintID, w);
+                return blnRtn;
+            }
+        }
+        // 継ぎ手Xを参照している部位を取得する
+        public bool GetData_PartsEx_Parts(int vintID, out PartsEx_Parts robjData) {
+            // The lookup and insert share one lock. A failed load is cached too and replayed on
+            // later calls.
+            lock (this) {
+                BmRecord w;
+                if (this.bmById.TryGetValue(vintID, out w)) {
+                    robjData = new PartsEx_Parts(w.objPartsEx_Parts);
+                    return w.blnError;
+                }
+                bool blnRtn = LoadPartsExParts(vintID, out robjData);
+                w = new BmRecord(blnRtn, ref robjData);
+                this.bmById.Add(vintID, w);
+                return blnRtn;
+            }
+        }
+
+        // 継ぎ手x0 PartsEx_Material
+        public bool GetData_PartsEx_Material2(int vintID, out PartsEx_Material2 robjData) {
+            // The lookup and insert share one lock. A failed load is cached too and replayed on
+            // later calls.
+            lock (this) {
+                BnRecord w;
+                if (this.bnById.TryGetValue(vintID, out w)) {
+                    robjData = new PartsEx_Material2(w.objPartsEx_Material2);
+                    return w.blnError;
+                }
+                bool blnRtn = LoadPartsExMaterial(vintID, out robjData);
+                w = new BnRecord(blnRtn, ref robjData);
+                this.bnById.Add(vintID, w);
+                return blnRtn;
+            }
+        }
+
+
+
+
+        // RC梁
+        public bool GetData_RCBeam(int vintID, out RCBeam robjData) {
+            // The lookup and insert share one lock. A failed load is cached too and replayed on
+            // later calls.
+            lock (this) {
+                BtRecord w;
+                if (this.btById.TryGetValue(vintID, out w)) {
+                    robjData = new RCBeam(w.objRCBeam);
+                    return w.blnError;
+                }
+                bool blnRtn = LoadRCBeam(vintID, out robjData);
+                w = new BtRecord(blnRtn, ref robjData);
+                this.btById.Add(vintID, w);
+                return blnRtn;
+            }
+        }
+        public bool GetData_RCBeam_Pore(int vintRCBeamID, out RCBeam_Pore rcolData) {
+            rcolData = new RCBeam_Pore();
+            return false;
+        }
+        public bool GetData_RCBeam_Pore(int vintRCBeamID, out List<RCBeam_Pore> rcolData) {
+            // The cache is keyed by the RC beam ID and holds the whole list of entries for that
+            // beam, not one entry per ID.
+            lock (this) {
+                BuRecord w;
+                int i;
+                RCBeam_Pore w1;
+                if (this.buById.TryGetValue(vintRCBeamID, out w)) {
+                    rcolData = new List<RCBeam_Pore>();
+                    if (w.colRCBeam_Pore.Count > 0) {
+                        for (i = 0; i < w.colRCBeam_Pore.Count; i++) {
+                            // Each cached entry is rebuilt into a new object, so the list given to
+                            // the caller shares no entries with the cache.
+                            w1 = new RCBeam_Pore(w.colRCBeam_Pore[i]);
+                            rcolData.Add(w1);
+                        }
+                        return true;
+                    }
+                    return true;
+                }
+                bool blnRtn = LoadRCBeamPoreList(vintRCBeamID, out rcolData);
+                // The cache keeps its own rebuilt entries, not the objects in rcolData, so later
+                // changes the caller makes to the returned list do not reach the cache.
+                w = new BuRecord();
+                w.blnError = blnRtn;
+                for (i = 0; i < rcolData.Count; i++) {
+                    RCBeam_Pore w2 = new RCBeam_Pore(rcolData[i]);
+                    w.colRCBeam_Pore.Add(w2);
+                }
+                // The list is stored even when the load reports failure or returns no entries, so
+                // this column is not loaded again.
+                this.buById.Add(vintRCBeamID, w);
+                return blnRtn;
+            }
+        }
+        // RC柱
+        public bool GetData_RCColumn(int vintID, out RCColumn robjData) {
+            lock (this) {
+                BvRecord w;
+                if (this.bvById.TryGetValue(vintID, out w)) {
+                    robjData = new RCColumn(w.objRCColumn);
+                    return w.blnError;
+                }
+                bool blnRtn = LoadRCColumn(vintID, out robjData);
+                w = new BvRecord(blnRtn, ref robjData);
+                this.bvById.Add(vintID, w);
+                return blnRtn;
+            }
+        }
+        public bool GetData_RCColumn_Sep(int vintRCColumnID, out RCColumn_Sep rcolData) {
+            rcolData = new RCColumn_Sep();
+            return false;
+        }
+        public bool GetData_RCColumn_Sep(int vintRCColumnID, out List<RCColumn_Sep> rcolData) {
+            // The cache is keyed by the RC column ID and holds the whole list for that column. A
+            // hit replays the stored outcome along with rebuilt entries.
+            lock (this) {
+                RCColumnSepGroup w;
+                int i;
+                RCColumn_Sep w1;
+                if (this.bwById.TryGetValue(vintRCColumnID, out w)) {
+                    rcolData = new List<RCColumn_Sep>();
+                    for (i = 0; i < w.colRCColumn_Sep.Count; i++) {
+                        // Each entry is rebuilt, so the caller and the cache never share an
+                        // instance.
+                        w1 = new RCColumn_Sep(w.colRCColumn_Sep[i]);
+                        rcolData.Add(w1);
+                    }
+                    return w.blnError;
+                }
+                bool blnRtn = LoadRCBeamPoreList(vintRCColumnID, out rcolData);
+                w = new RCColumnSepGroup();
+                w.blnError = blnRtn;
+                // The cache keeps its own rebuilt copies of the loaded entries, separate from the
+                // list handed back.
+                for (i = 0; i < rcolData.Count; i++) {
+                    RCColumn_Sep w2 = new RCColumn_Sep(rcolData[i]);
+                    w.colRCColumn_Sep.Add(w2);
+                }
+                this.bwById.Add(vintRCColumnID, w);
+                return blnRtn;
+            }
+        }
+        public bool GetData_RCColumn_LR(int vintRCColumnID, out RCColumn_LR rcolData) {
+            rcolData = new RCColumn_LR();
+            return false;
+        }
+        public bool GetData_RCColumn_LR(int vintRCColumnID, out List<RCColumn_LR> rcolData) {
+            // The cache is keyed by the RC column ID and holds the whole list for that column. A
+            // hit replays the stored outcome along with rebuilt entries.
+            lock (this) {
+                RCColumnLRGroup w;
+                int i;
+                RCColumn_LR w1;
+                if (this.bxById.TryGetValue(vintRCColumnID, out w)) {
+                    rcolData = new List<RCColumn_LR>();
+                    for (i = 0; i < w.colRCColumn_LR.Count; i++) {
+                        w1 = new RCColumn_LR(w.colRCColumn_LR[i]);
+                        rcolData.Add(w1);
+                    }
+                    return w.blnError;
+                }
+                bool blnRtn = LoadRCBeamPoreList(vintRCColumnID, out rcolData);
+                w = new RCColumnLRGroup();
+                w.blnError = blnRtn;
+                // The cache keeps its own rebuilt copies of the loaded entries, separate from the
+                // list handed back.
+                for (i = 0; i < rcolData.Count; i++) {
+                    RCColumn_LR w2 = new RCColumn_LR(rcolData[i]);
+                    w.colRCColumn_LR.Add(w2);
+                }
+                this.bxById.Add(vintRCColumnID, w);
+                return blnRtn;
+            }
+        }
+        #endregion
+
+
+
+        #endregion
+    }
+}

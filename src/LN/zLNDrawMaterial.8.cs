@@ -1,0 +1,1562 @@
+using System.Collections.Generic;
+using System.Linq;
+using Geometry;
+using SteelFrame;
+using BarTypes = SteelFrame.BarModel.BarTypes;
+using BarEnums = SteelFrame.BarModel.BarEnums;
+using FHeader = SteelFrame.DrawingDocument.DocumentTypes.FHeader;
+using LinerEnums = LN.zLNSFDLiner.Enums;
+using Figure2D = LN.zLNSFDLiner.Types.Figure2D;
+using JointI = LN.zLNSFDLiner.Types.JointI;
+using JointT = LN.zLNSFDLiner.Types.JointT;
+using Material = LN.zLNSFDLiner.Types.Material;
+using MaterialCoord = LN.zLNSFDLiner.Types.MaterialCoord;
+using MaterialParts = LN.zLNSFDLiner.Types.MaterialParts;
+using Plate = LN.zLNSFDLiner.Types.Plate;
+using ReflectPlateExtraInfoArgs = LN.zLNSFDLiner.Types.ReflectPlateExtraInfoArgs;
+using SideEnums = LN.zLNMaterialSide.Enums;
+using SideTypes = LN.zLNMaterialSide.Types;
+
+namespace LN
+{
+
+	public partial class zLNDrawMaterial
+	{
+
+		/// <summary>
+		/// Builds the 2D thick-figure data of one side-beam member into MatDraw and writes the
+		/// results back into the out fields of M. DrawMode 0 draws the flange face and any other
+		/// value draws the side view. A side view of a member that is not orthogonal is handed to
+		/// BuildSideBeamLines and nothing below runs.
+		/// </summary>
+		private static void DrawSideBeam(ref DrawTypes.DrawSideBeamMat M, ref DrawingDocument F)
+		{
+			DrawTypes.MatDrawSide M2 = new DrawTypes.MatDrawSide();
+
+			M2.Material = M.Material;
+			M2.zLNSFDLiner = M.zLNSFDLiner;
+
+			// M_R is a separate Material, so the affine transform below moves only M_R;
+			// M2.Material and M.Material keep their own coordinates.
+			Material M_R = new Material(ref M.Material);
+
+			// With no DrawAffine3D this stays a new zDLAffine3D and is passed as is to every
+			// figure conversion below.
+			zDLAffine3D tAffine3D = new zDLAffine3D();
+			if (!ReferenceEquals(M.DrawAffine3D, null))
+			{
+				M.DrawAffine3D.CopyAffineClass(ref tAffine3D);
+				M_R.Transform_Affine3D(ref tAffine3D);
+
+				// The X rotation comes after M_R is transformed, so only the figure conversions
+				// get the extra -90 degree turn and M_R does not.
+				if (M.DrawMode == 1)
+				{
+					tAffine3D.RotateX(-90.0);
+				}
+
+			}
+
+			// V⇔H比較
+			if ((M.DrawMode == 1) && (!IsOrthogonalMaterial(ref M_R)))
+			{
+				BuildSideBeamLines(ref M, ref F);
+				return;
+			}
+
+			// Coord_R is taken from the untransformed M2.Material. The side-view branches pass its
+			// Core.Ps as the reference point instead of a face core line.
+			MaterialCoord Coord_R;
+			ToMaterialCoord(M2.Material.LineKind
+				, ref M2.Material.Coord
+				, out Coord_R);
+
+			#region "本數計算用に情報取得"
+			// 始点側記点情報。取得
+			JointI JointStart_I = null;
+			JointT JointStart_T = null;
+			if (M2.Material.LF.Joint.Type == LinerEnums.DataType.JointI)
+			{
+				M2.zLNSFDLiner.Get_JointI(
+					LinerEnums.IDKind.ID, M2.Material.LF.Joint.ID,
+					out JointStart_I);
+			}
+			else if (M2.Material.LF.Joint.Type == LinerEnums.DataType.JointT)
+			{
+				M2.zLNSFDLiner.Get_JointT(
+					LinerEnums.IDKind.ID, M2.Material.LF.Joint.ID,
+					out JointStart_T);
+			}
+			// 終点側記点情報。取得
+			JointI JointEnd_I = null;
+			JointT JointEnd_T = null;
+			if (M2.Material.RG.Joint.Type == LinerEnums.DataType.JointI)
+			{
+				M2.zLNSFDLiner.Get_JointI(
+					LinerEnums.IDKind.ID, M2.Material.RG.Joint.ID,
+					out JointEnd_I);
+			}
+			else if (M2.Material.RG.Joint.Type == LinerEnums.DataType.JointT)
+			{
+				M2.zLNSFDLiner.Get_JointT(
+					LinerEnums.IDKind.ID, M2.Material.RG.Joint.ID,
+					out JointEnd_T);
+			}
+			#endregion
+
+			// The headers are copied before DrawEdge runs at the end, because DrawEdge reads M2.
+			M2.FHeader_Solid = M.FHeader_Solid;
+			M2.FHeader_Dot = M.FHeader_Dot;
+
+			#region "展開パラメータの設定"
+			// 0 means vertical placement (the four Vertical* sets) and 1 means every other set.
+			// This decides which loop below builds the figures.
+			byte OpeSpreadK;
+			if (M2.Material.Set == LinerEnums.MaterialSet.VerticalUpLeft ||
+				M2.Material.Set == LinerEnums.MaterialSet.VerticalUpRight ||
+				M2.Material.Set == LinerEnums.MaterialSet.VerticalDownLeft ||
+				M2.Material.Set == LinerEnums.MaterialSet.VerticalDownRight)
+			{
+				OpeSpreadK = 0;
+			}
+			else
+			{
+				OpeSpreadK = 1;
+			}
+			#endregion
+
+			#region "フランジ有無設定"
+			// Only Parts[0] is scanned. If Parts is empty this indexer throws before any drawing
+			// starts.
+			bool FlgUp_F = false;
+			bool FlgDn_F = false;
+			for (int iPs00 = 0; iPs00 < M2.Material.Parts[0].Plate.Count; iPs00++)
+			{
+				if (M2.Material.Parts[0].Plate[iPs00].Kind == LinerEnums.PlateKind.Material_FlgUp)
+				{
+					FlgUp_F = true;
+				}
+				else if (M2.Material.Parts[0].Plate[iPs00].Kind == LinerEnums.PlateKind.Material_FlgDn)
+				{
+					FlgDn_F = true;
+				}
+
+			}
+			#endregion
+
+			// 詳細計算で追加された板の対応
+			ReflectPlateExtraInfoArgs ExArgsWeb = null;
+			ReflectPlateExtraInfoArgs ExArgsFlg = null;
+			// This stays None unless a plate add kind is given, so CalcPlateEdgeFigures then gets
+			// None as its line type.
+			LinerEnums.Calc_ThickFig CalcThick_LineType = LinerEnums.Calc_ThickFig.None;
+			if (M.PlateAddKind != DrawEnums.PlateAddKind.None)
+			{
+				ExArgsWeb = new ReflectPlateExtraInfoArgs();
+				ExArgsWeb.BzMst = M.zLNBzMst;
+				if (M.PlateAddKindMat == 1)
+				{
+					ExArgsWeb.Main_Type = LinerEnums.DataType.SecMaterial;
+				}
+				else
+				{
+					ExArgsWeb.Main_Type = LinerEnums.DataType.Material;
+				}
+				ExArgsWeb.Main_ID = M.Material.ID;
+				ExArgsWeb.ExInfo = GetPlateExInfo(M.PlateAddKind);
+
+				CalcThick_LineType = GetThickFig(M.PlateAddKind);
+
+				// With All_NonJointCut there are no flange args, so flanges in the loops that read
+				// ExArgsFlg are drawn without extra plate info.
+				if (M.PlateAddKind != DrawEnums.PlateAddKind.All_NonJointCut)
+				{
+					ExArgsFlg = new ReflectPlateExtraInfoArgs(ExArgsWeb);
+					ExArgsFlg.ExInfo = LinerEnums.Calc_PlateExInfo.JointCut;
+				}
+			}
+
+			DrawInfo.MatThickFigureSet MatDraw = new DrawInfo.MatThickFigureSet();
+			MatDraw.Pair = M.Material.Pair;
+
+			// MatDraw.Shape gets one entry for each part, in part order, with the default shape
+			// when the lookup fails. This keeps the index of Shape aligned with the part index.
+			for (int i = 0; i < M.Material.Parts.Count; i++)
+			{
+				BarTypes.Material outMat;
+				if (M.zLNSFDLiner.Get_BzMaterial(M.Material.Parts[i].BzMatID, out outMat))
+				{
+					MatDraw.Shape.Add(outMat.Shape);
+				}
+				else
+				{
+					MatDraw.Shape.Add(default(BarEnums.Shape));
+				}
+			}
+
+			// カット範囲
+			if (M.DrawArea != 0)
+			{
+				if (M.DrawArea == 2)
+				{
+					MatDraw.CutLR = 2;
+				}
+				else
+				{
+					MatDraw.CutLR = 1;
+				}
+			}
+
+			SideEnums.DView outDView = SideEnums.DView.Normal;
+
+			// Flange face view. Face number 2 is used unless FLGFaceF is 1, which selects face 4.
+			// outMatFaceNo is also written back to the caller.
+			if (M.DrawMode == 0)
+			{
+				M.outMatFaceNo = 2;
+				if (M.FLGFaceF == 1)
+				{
+					M.outMatFaceNo = 4;
+				}
+
+				#region "[BaseLine]基準線の作成"
+				MatDraw.BaseLine = ConvMatDrawBaseLine(
+					M.DrawMode,
+					M.outMatFaceNo,
+					ref M_R,
+					-1);
+
+				MatDrawCoreLine(
+					M.DrawMode, ref M_R,
+					out MatDraw.CenterLine,
+					out MatDraw.CenterPartsLine);
+				#endregion
+
+				#region "[CutLine]CutLineの作成"
+				if (M.DrawArea != 0)
+				{
+					// DrawArea 2 maps to cut side 1 and any other nonzero value maps to 0. The
+					// same mapping is used for MatDraw.CutLR above, with the values 2 and 1.
+					byte iCut = 0;
+					if (M.DrawArea == 2)
+					{
+						iCut = 1;
+					}
+					MatDraw.CutLine = CutLineCreate(
+						ref MatDraw.BaseLine,
+						iCut, M.Length);
+				}
+				#endregion
+
+				int iWsta;
+				int iWend;
+				GetPartRange(ref M2.Material, M.outMatFaceNo, SideEnums.DView.Normal, out iWsta, out iWend);
+
+				if (OpeSpreadK == 0)
+				{
+					#region "縦配置"
+					// The loop bounds are inclusive: iWend is the last part index drawn, not one
+					// past it.
+					for (int iP = iWsta; iP <= iWend; iP++)
+					{
+
+						MaterialParts P = M2.Material.Parts[iP];
+
+						// FigW1 and FigW2 are set by a flange in the first plate pass and read by
+						// the web in the second pass. That is why the plates of a part are scanned
+						// twice and why the flange pass must run first.
+						List<Figure2D> FigW1 = null;
+						List<Figure2D> FigW2 = null;
+
+						for (int iP1 = 0; iP1 < P.Plate.Count; iP1++)
+						{
+							Plate Plt = P.Plate[iP1];
+
+							// A plate whose Flag is nonzero is skipped unless DrawPlateFlag or
+							// DrawPlateData is set. When only DrawPlateData is 1, the plate is
+							// still added but marked NoDraw.
+							if (M.DrawPlateFlag != 0 || M.DrawPlateData != 0 || Plt.Flag == 0)
+							{
+								switch (Plt.Kind)
+								{
+									case LinerEnums.PlateKind.Material_FlgUp:
+									case LinerEnums.PlateKind.Material_FlgDn:
+										if (M.WebFlg == 1)
+										{
+											continue;
+										}
+
+										DrawInfo.ThickFigure outMat = new DrawInfo.ThickFigure();
+
+										// When both flanges exist, or FLGFaceDrawF is set, only
+										// the flange on the chosen face is drawn: the upper one
+										// for FLGFaceF 0 and the lower one for FLGFaceF 1.
+										if ((FlgUp_F == true && FlgDn_F == true) ||
+											M.FLGFaceDrawF != 0)
+										{
+											if (Plt.Kind == LinerEnums.PlateKind.Material_FlgUp)
+											{
+												if (M.FLGFaceF == 1)
+												{
+													continue;
+												}
+											}
+											else
+											{
+												if (M.FLGFaceF == 0)
+												{
+													continue;
+												}
+											}
+										}
+
+										if (ExArgsWeb != null)
+										{
+											ExArgsWeb.PartsNo = iP;
+											ExArgsWeb.PlateNo = iP1;
+											// The plate is copied before the extra info is
+											// applied, so the shared Plate in P.Plate is not
+											// changed by Reflect_PlateExtraInfo.
+											Plt = new Plate(ref Plt);
+											M.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsWeb);
+										}
+
+										if (M.DrawPlateFlag == 0 &&
+											M.DrawPlateData == 1 &&
+											Plt.Flag != 0)
+										{
+											outMat.Flag = DrawFlags.DataFlg.NoDraw;
+										}
+										outMat.PartsNo = iP;
+										outMat.PlateNo = iP1;
+										outMat.Kind = 0;
+										outMat.PlateKind = Plt.Kind;
+										outMat.FHeader = M.FHeader_Solid;
+
+										Plt.Conv_FacePointFigure2D(
+											ref tAffine3D, 0,
+											out outMat.Fig1,
+											out outMat.Fig2);
+
+										MatDraw.MatThickFig.Add(outMat);
+
+										if (M.MatFlgCutBackLine == 1)
+										{
+											CollectJointCutFigures(
+												P, M.PlateAddKind, ref ExArgsWeb,
+												Plt.Kind,
+												ref M.zLNSFDLiner,
+												ref tAffine3D,
+												out outMat.FigCutLF,
+												out outMat.FigCutNoLF,
+												out outMat.FigCutRG,
+												out outMat.FigCutNoRG,
+												out outMat.FigCutSup,
+												out outMat.FigCutNoSup);
+
+											outMat.FHeaderCutLF = M.FHeader_Dot;
+											outMat.FHeaderCutRG = M.FHeader_Dot;
+											for (int iF001 = 0; iF001 < outMat.FigCutSup.Count; iF001++)
+											{
+												outMat.FHeaderCutSup.Add(M.FHeader_Dot);
+											}
+										}
+
+										// The web outline is split only when at least one end has
+										// a T joint and the input type is not Elvodor_FLGBrace.
+										// Otherwise FigW1 and FigW2 keep their last values.
+										if (M_R.InpType == LinerEnums.InpType.Elvodor_FLGBrace ||
+											(JointStart_T == null && JointEnd_T == null))
+										{
+											continue;
+										}
+
+										SplitUnbrokenSideFigures(
+											LinerEnums.Figure2DSideKind2.PL_StartSide_Outline,
+											LinerEnums.Figure2DSideKind2.PL_EndSide_Outline,
+											ref outMat.Fig1, out FigW1, out FigW2);
+
+										// An end without a T joint must not clip the web, so that
+										// side is cleared.
+										if (JointStart_T == null)
+										{
+											FigW1 = null;
+										}
+
+										// This continue and the break below both just leave the
+										// switch. The only difference is that the end side is
+										// cleared when there is no end T joint.
+										if (JointEnd_T != null)
+										{
+											continue;
+										}
+										FigW2 = null;
+										break;
+
+									case LinerEnums.PlateKind.MatWeldPL_BraceSheetRib:        // 片面座板リブ
+									case LinerEnums.PlateKind.MatWeldPL_BraceTriangleRib:     // 三角リブ
+										zDL_3DLine outFLine;
+										P.Get_FaceCoreLine(M.outMatFaceNo, out outFLine);
+
+										DrawInfo.ThickFigure outMat2 = new DrawInfo.ThickFigure();
+										if (M.DrawPlateFlag == 0 &&
+											M.DrawPlateData == 1 &&
+											Plt.Flag != 0)
+										{
+											outMat2.Flag = DrawFlags.DataFlg.NoDraw;
+										}
+										outMat2.PartsNo = iP;
+										outMat2.PlateNo = iP1;
+										outMat2.Kind = 1;
+										outMat2.PlateKind = Plt.Kind;
+										outMat2.FHeader = M.FHeader_Solid;
+
+										CalcPlateEdgeFigures(
+											Plt,
+											ref outFLine.Ps,
+											ref tAffine3D,
+											ref MatDraw.BaseLine,
+											CalcThick_LineType,
+											null,
+											null,
+											false,
+											out outMat2.Fig1,
+											out outMat2.Fig2);
+
+										MatDraw.MatThickFig.Add(outMat2);
+
+										break;
+								}
+							}
+						}
+
+						// 主板以外
+						for (int iPs1 = 0; iPs1 < P.Plate.Count; iPs1++)
+						{
+							Plate Plt = P.Plate[iPs1];
+
+							if (M.DrawPlateFlag != 0 || M.DrawPlateData != 0 || Plt.Flag == 0)
+							{
+								switch (Plt.Kind)
+								{
+									case LinerEnums.PlateKind.Material_Web:    // ウェブ
+										zDL_3DLine outFLine;
+										P.Get_FaceCoreLine(M.outMatFaceNo, out outFLine);
+
+										DrawInfo.ThickFigure outMat2 = new DrawInfo.ThickFigure();
+										if (M.DrawPlateFlag == 0 &&
+											M.DrawPlateData == 1 &&
+											Plt.Flag != 0)
+										{
+											outMat2.Flag = DrawFlags.DataFlg.NoDraw;
+										}
+										outMat2.PartsNo = iP;
+										outMat2.PlateNo = iPs1;
+										outMat2.Kind = 1;
+										outMat2.PlateKind = Plt.Kind;
+										outMat2.FHeader = M.FHeader_Dot;
+
+										// The web line is dotted when it is hidden behind a
+										// flange. It becomes solid when there is no flange or only
+										// the lower one.
+										if (FlgUp_F == false && FlgDn_F == false)
+										{
+											outMat2.FHeader = M.FHeader_Solid;
+										}
+										else if (FlgUp_F == false && FlgDn_F == true)
+										{
+											outMat2.FHeader = M.FHeader_Solid;
+										}
+
+										CalcPlateEdgeFigures(
+											Plt,
+											ref outFLine.Ps,
+											ref tAffine3D,
+											ref MatDraw.BaseLine,
+											CalcThick_LineType,
+											FigW1,
+											FigW2,
+											false,
+											out outMat2.Fig1,
+											out outMat2.Fig2);
+
+										SetEdgeThickFigures(Plt, ref outMat2);
+
+										MatDraw.MatThickFig.Add(outMat2);
+										break;
+								}
+							}
+						}
+					}
+					#endregion
+				}
+				else
+				{
+					#region "横配置"
+					// In horizontal placement the web runs first. Its frame (FigW1, FigW2, M3 and
+					// the corner point) is then used to lay out the flanges of the same part.
+					for (int iP = iWsta; iP <= iWend; iP++)
+					{
+						List<zDL_3DLine> FigW1 = null;
+						List<zDL_3DLine> FigW2 = null;
+						zDLAffine3D M3 = null;
+
+						zDL_3DPoint Pm_SaiCorner = zDL_3DPoint.Zero;
+
+						MaterialParts P = M2.Material.Parts[iP];
+
+						#region "ウェブの処理"
+						for (int iP1 = 0; iP1 < P.Plate.Count; iP1++)
+						{
+							Plate Plt = P.Plate[iP1];
+
+							if (M.DrawPlateFlag != 0 || M.DrawPlateData != 0 || Plt.Flag == 0)
+							{
+								if (Plt.Kind == LinerEnums.PlateKind.Material_Web ||
+									Plt.Kind == LinerEnums.PlateKind.MatWeldPL_BraceSheetRib ||
+									Plt.Kind == LinerEnums.PlateKind.MatWeldPL_BraceTriangleRib)
+								{
+									if (ExArgsWeb != null)
+									{
+										ExArgsWeb.PartsNo = iP;
+										ExArgsWeb.PlateNo = iP1;
+										Plt = new Plate(ref Plt);
+										M.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsWeb);
+									}
+
+									DrawInfo.ThickFigure outMat = new DrawInfo.ThickFigure();
+									if (M.DrawPlateFlag == 0 &&
+										M.DrawPlateData == 1 &&
+										Plt.Flag != 0)
+									{
+										outMat.Flag = DrawFlags.DataFlg.NoDraw;
+									}
+									outMat.PartsNo = iP;
+									outMat.PlateNo = iP1;
+									outMat.Kind = 0;
+									outMat.PlateKind = Plt.Kind;
+									outMat.FHeader = M.FHeader_Solid;
+
+									Plt.Conv_FacePointFigure2D(
+										ref tAffine3D,
+										0,
+										out outMat.Fig1,
+										out outMat.Fig2);
+
+									MatDraw.MatThickFig.Add(outMat);
+
+									if (Plt.Kind == LinerEnums.PlateKind.Material_Web)
+									{
+										List<Figure2D> FigS1;
+										List<Figure2D> FigS2;
+										CollectJointSideFigures(
+											JointStart_I, JointEnd_I,
+											LinerEnums.Figure2DSideKind2.PL_StartSide_Core,
+											LinerEnums.Figure2DSideKind2.PL_EndSide_Core,
+											ref Plt.Parts[0].Figure, 0,
+											out FigS1,
+											out FigS2);
+
+										if (M_R.InpType != LinerEnums.InpType.Elvodor_FLGBrace)
+										{
+											// M3 stays null for Elvodor_FLGBrace or when there is
+											// no web, so the flange then falls back to
+											// CalcPlateEdgeFigures.
+											ComputePlateFrame(
+												ref Plt,
+												ref FigS1,
+												ref FigS2,
+												out FigW1, out FigW2, out M3, out Pm_SaiCorner);
+										}
+									}
+								}
+							}
+						}
+						#endregion
+
+						#region "フランジの処理"
+
+						if (M.WebFlg != 1)
+						{
+							for (int iPs1 = 0; iPs1 < P.Plate.Count; iPs1++)
+							{
+								Plate Plt = P.Plate[iPs1];
+
+								if (M.DrawPlateFlag != 0 || M.DrawPlateData != 0 || Plt.Flag == 0)
+								{
+									if (Plt.Kind == LinerEnums.PlateKind.Material_FlgUp ||
+										Plt.Kind == LinerEnums.PlateKind.Material_FlgDn)
+									{
+										if (ExArgsFlg != null)
+										{
+											Plt = new Plate(ref Plt);
+											ExArgsFlg.PartsNo = iP;
+											ExArgsFlg.PlateNo = iPs1;
+											M.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsFlg);
+										}
+
+
+										zDL_3DLine outFLine;
+										P.Get_FaceCoreLine(M.outMatFaceNo, out outFLine);
+
+										DrawInfo.ThickFigure outMat = new DrawInfo.ThickFigure();
+										if (M.DrawPlateFlag == 0 &&
+											M.DrawPlateData == 1 &&
+											Plt.Flag != 0)
+										{
+											outMat.Flag = DrawFlags.DataFlg.NoDraw;
+										}
+										outMat.PartsNo = iP;
+										outMat.PlateNo = iPs1;
+										outMat.Kind = 1;
+										outMat.PlateKind = Plt.Kind;
+										outMat.FHeader = M.FHeader_Solid;
+
+										if (!ReferenceEquals(M3, null))
+										{
+											BuildPlanarFigures(
+												Plt,
+												ref Pm_SaiCorner,
+												ref tAffine3D,
+												ref MatDraw.BaseLine,
+												CalcThick_LineType,
+												FigW1,
+												FigW2,
+												ref M3,
+												false,
+												out outMat.Fig1,
+												out outMat.Fig2);
+										}
+										else
+										{
+											CalcPlateEdgeFigures(
+												Plt,
+												ref outFLine.Ps,
+												ref tAffine3D,
+												ref MatDraw.BaseLine,
+												CalcThick_LineType,
+												null,
+												null,
+												false,
+												out outMat.Fig1,
+												out outMat.Fig2);
+										}
+
+										MatDraw.MatThickFig.Add(outMat);
+
+										#region "カバー板の切り欠き"
+
+										if (M.MatFlgCutThick != 0)
+										{
+											byte ilf;
+											byte irg;
+											List<byte> iLineStateType;
+											ExtractPlateEdgeFigures(
+												Plt,
+												ref tAffine3D,
+												out outMat.FigCutLF,
+												out outMat.FigCutRG,
+												out outMat.FigCutSup,
+												out ilf,
+												out irg,
+												out iLineStateType
+												);
+
+											// For the four Horizontal* sets the solid/dotted state
+											// of every cut line is inverted, so each line swaps
+											// between the solid and dotted header below.
+											if (M2.Material.Set == LinerEnums.MaterialSet.HorizontalLeftDown ||
+												M2.Material.Set == LinerEnums.MaterialSet.HorizontalLeftUp ||
+												M2.Material.Set == LinerEnums.MaterialSet.HorizontalRightDown ||
+												M2.Material.Set == LinerEnums.MaterialSet.HorizontalRightUp)
+											{
+												ilf ^= 1;
+												irg ^= 1;
+												for (int ig = 0; ig < iLineStateType.Count; ig++)
+												{
+													iLineStateType[ig] = (byte)(iLineStateType[ig] ^ 1);
+												}
+											}
+
+											FHeader outHeaderS;
+											FHeader outHeaderD;
+											// MatFlgCutThick 2 swaps which header counts as solid
+											// and which as dotted. Any other nonzero value keeps
+											// the normal pair.
+											if (M.MatFlgCutThick != 2)
+											{
+												outHeaderS = M.FHeader_Solid;
+												outHeaderD = M.FHeader_Dot;
+											}
+											else
+											{
+												outHeaderS = M.FHeader_Dot;
+												outHeaderD = M.FHeader_Solid;
+											}
+
+											outMat.FHeaderCutLF = outHeaderS;
+											if (ilf == 1)
+											{
+												outMat.FHeaderCutLF = outHeaderD;
+											}
+
+											outMat.FHeaderCutRG = outHeaderS;
+											if (irg == 1)
+											{
+												outMat.FHeaderCutRG = outHeaderD;
+											}
+
+											for (int ig = 0; ig < iLineStateType.Count; ig++)
+											{
+												if (iLineStateType[ig] == 1)
+												{
+													outMat.FHeaderCutSup.Add(outHeaderD);
+												}
+												else
+												{
+													outMat.FHeaderCutSup.Add(outHeaderS);
+												}
+											}
+										}
+										#endregion
+
+										SetEdgeThickFigures(Plt, ref outMat);
+									}
+								}
+							}
+						}
+						#endregion
+					}
+					#endregion
+				}
+			}
+			else
+			{
+				#region "[BaseLine]基準線"
+
+				MaterialCoord Coord_Side;
+				ToMaterialCoord(M_R.LineKind, ref M_R.Coord, out Coord_Side);
+
+				// Auto side selection is off and the core line runs from right to left (Ps.X
+				// greater than Pe.X), so the view is reversed and face 1 is drawn instead of face
+				// 3.
+				if (M.DrawSideAuto == 0 && Coord_Side.Core.Ps.X > Coord_Side.Core.Pe.X)
+				{
+					outDView = SideEnums.DView.Reverse;
+					M.outMatFaceNo = 1;
+				}
+				else
+				{
+					outDView = SideEnums.DView.Normal;
+					M.outMatFaceNo = 3;
+				}
+
+				// The base line and part range always use face 3, even in reverse view. Only
+				// outMatFaceNo reports face 1.
+				byte cmp_iMatNo = 3;
+
+				MatDraw.BaseLine = ConvMatDrawBaseLine(
+					M.DrawMode, cmp_iMatNo,
+					ref M_R, -1);
+
+				MatDrawCoreLine(
+					M.DrawMode, ref M_R,
+					out MatDraw.CenterLine,
+					out MatDraw.CenterPartsLine);
+				#endregion
+
+				#region "[CutLine]CutLineの作成"
+				if (M.DrawArea != 0)
+				{
+					byte iCut = 0;
+					if (M.DrawArea == 2)
+					{
+						iCut = 1;
+					}
+
+					MatDraw.CutLine = CutLineCreate(ref MatDraw.BaseLine,
+						iCut, M.Length);
+				}
+				#endregion
+
+				int iWsta;
+				int iWend;
+
+				GetPartRange(ref M2.Material, cmp_iMatNo, outDView, out iWsta, out iWend);
+
+				if (OpeSpreadK == 0)
+				{
+					#region "縦配置"
+					for (int iP = iWsta; iP <= iWend; iP++)
+					{
+						List<zDL_3DLine> FigT1 = null;
+						List<zDL_3DLine> FigT2 = null;
+						zDLAffine3D M3 = null;
+
+						zDL_3DPoint Pm_SaiCorner = zDL_3DPoint.Zero;
+
+						MaterialParts P = M2.Material.Parts[iP];
+
+						for (int iP1 = 0; iP1 < P.Plate.Count; iP1++)
+						{
+							Plate Plt = P.Plate[iP1];
+
+							// This is the same plate filter as the other loops, written as an
+							// early continue.
+							if (M.DrawPlateFlag == 0 && M.DrawPlateData == 0 && Plt.Flag != 0)
+							{ continue; }
+
+							switch (Plt.Kind)
+							{
+								case LinerEnums.PlateKind.Material_Web:    // ウェブ
+								case LinerEnums.PlateKind.MatWeldPL_BraceSheetRib:        // 片面座板リブ
+								case LinerEnums.PlateKind.MatWeldPL_BraceTriangleRib:     // 三角リブ
+
+									break;
+
+								// Spread plates are drawn only when MatSpreadPL is 1.
+								case LinerEnums.PlateKind.Material_SpreadTrianglePL_Web:
+								case LinerEnums.PlateKind.Material_SpreadDoublePL_Web:
+
+									if (M.MatSpreadPL != 1)
+									{ continue; }
+
+									break;
+
+								default:
+
+									continue;
+							}
+
+							#region "ExArgsWeb対応"
+							if (ExArgsWeb != null)
+							{
+								ExArgsWeb.PartsNo = iP;
+								ExArgsWeb.PlateNo = iP1;
+								Plt = new Plate(ref Plt);
+								M.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsWeb);
+							}
+							#endregion
+
+							DrawInfo.ThickFigure outMat = new DrawInfo.ThickFigure();
+							if (M.DrawPlateFlag == 0 &&
+								M.DrawPlateData == 1 &&
+								Plt.Flag != 0)
+							{
+								outMat.Flag = DrawFlags.DataFlg.NoDraw;
+							}
+							outMat.PartsNo = iP;
+							outMat.PlateNo = iP1;
+							outMat.Kind = 0;
+							outMat.PlateKind = Plt.Kind;
+							outMat.FHeader = M.FHeader_Solid;
+
+							Plt.Conv_FacePointFigure2D(
+								ref tAffine3D,
+								0,
+								out outMat.Fig1,
+								out outMat.Fig2);
+
+							MatDraw.MatThickFig.Add(outMat);
+
+							if (Plt.Kind == LinerEnums.PlateKind.Material_Web)
+							{
+								List<Figure2D> FigS1;
+								List<Figure2D> FigS2;
+								CollectJointSideFigures(
+									JointStart_I, JointEnd_I,
+									LinerEnums.Figure2DSideKind2.PL_StartSide_Core,
+									LinerEnums.Figure2DSideKind2.PL_EndSide_Core,
+									ref Plt.Parts[0].Figure, 0,
+									out FigS1,
+									out FigS2);
+
+								if (M_R.InpType != LinerEnums.InpType.Elvodor_FLGBrace)
+								{
+									ComputePlateFrame(
+										ref Plt,
+										ref FigS1,
+										ref FigS2,
+										out FigT1, out FigT2, out M3, out Pm_SaiCorner);
+								}
+							}
+
+						}
+
+						#region "フランジの処理"
+
+						if (M.WebFlg != 1)
+						{
+							for (int iPs1 = 0; iPs1 < P.Plate.Count; iPs1++)
+							{
+								Plate Plt = P.Plate[iPs1];
+
+								if (M.DrawPlateFlag != 0 || M.DrawPlateData != 0 || Plt.Flag == 0)
+								{
+									#region "展開パラメータ"
+									switch (Plt.Kind)
+									{
+										case LinerEnums.PlateKind.Material_FlgUp:
+										case LinerEnums.PlateKind.Material_FlgDn:
+
+											break;
+
+										case LinerEnums.PlateKind.Material_SpreadDoublePL_FlgUp:
+										case LinerEnums.PlateKind.Material_SpreadDoublePL_FlgDn:
+
+											if (M.MatSpreadPL != 1)
+											{ continue; }
+
+											break;
+
+										default:
+
+											continue;
+									}
+									#endregion
+
+									if (ExArgsFlg != null)
+									{
+										Plt = new Plate(ref Plt);
+										ExArgsFlg.PartsNo = iP;
+										ExArgsFlg.PlateNo = iPs1;
+										M.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsFlg);
+									}
+
+									DrawInfo.ThickFigure outMat = new DrawInfo.ThickFigure();
+									if (M.DrawPlateFlag == 0 &&
+										M.DrawPlateData == 1 &&
+										Plt.Flag != 0)
+									{
+										outMat.Flag = DrawFlags.DataFlg.NoDraw;
+									}
+									outMat.PartsNo = iP;
+									outMat.PlateNo = iPs1;
+									outMat.Kind = 1;
+									outMat.PlateKind = Plt.Kind;
+									outMat.FHeader = M.FHeader_Solid;
+
+									if (!ReferenceEquals(M3, null))
+									{
+										BuildPlanarFigures(
+											Plt,
+											ref Pm_SaiCorner,
+											ref tAffine3D,
+											ref MatDraw.BaseLine,
+											CalcThick_LineType,
+											FigT1,
+											FigT2,
+											ref M3,
+											false,
+											out outMat.Fig1,
+											out outMat.Fig2);
+									}
+									else
+									{
+										CalcPlateEdgeFigures(
+											Plt,
+											ref Coord_R.Core.Ps,
+											ref tAffine3D,
+											ref MatDraw.BaseLine,
+											CalcThick_LineType,
+											null,
+											null,
+											false,
+											out outMat.Fig1,
+											out outMat.Fig2);
+									}
+
+									MatDraw.MatThickFig.Add(outMat);
+
+									if (Plt.Kind == LinerEnums.PlateKind.Material_FlgUp ||
+										Plt.Kind == LinerEnums.PlateKind.Material_FlgDn)
+									{
+										#region "切欠き処理"
+										if (M.MatFlgCutThick != 0)
+										{
+											byte ilf;
+											byte irg;
+											List<byte> iLineStateType;
+											ExtractPlateEdgeFigures(
+												Plt,
+												ref tAffine3D,
+												out outMat.FigCutLF,
+												out outMat.FigCutRG,
+												out outMat.FigCutSup,
+												out ilf, out irg, out iLineStateType
+												);
+
+											FHeader outHeaderS;
+											FHeader outHeaderD;
+											if (M.MatFlgCutThick != 2)
+											{
+												outHeaderS = M.FHeader_Solid;
+												outHeaderD = M.FHeader_Dot;
+											}
+											else
+											{
+												outHeaderS = M.FHeader_Dot;
+												outHeaderD = M.FHeader_Solid;
+											}
+
+											outMat.FHeaderCutLF = outHeaderS;
+											outMat.FHeaderCutRG = outHeaderS;
+
+											// In reverse view the line state is read inverted, so
+											// a state of 0 gets the dotted header there.
+											if (outDView == SideEnums.DView.Normal)
+											{
+												if (ilf == 1)
+												{
+													outMat.FHeaderCutLF = outHeaderD;
+												}
+
+												if (irg == 1)
+												{
+													outMat.FHeaderCutRG = outHeaderD;
+												}
+
+												for (int ig = 0; ig < iLineStateType.Count; ig++)
+												{
+													if (iLineStateType[ig] == 1)
+													{
+														outMat.FHeaderCutSup.Add(outHeaderD);
+													}
+													else
+													{
+														outMat.FHeaderCutSup.Add(outHeaderS);
+													}
+												}
+											}
+											else
+											{
+												if (ilf == 0)
+												{
+													outMat.FHeaderCutLF = outHeaderD;
+												}
+
+												if (irg == 0)
+												{
+													outMat.FHeaderCutRG = outHeaderD;
+												}
+
+												for (int ig = 0; ig < iLineStateType.Count; ig++)
+												{
+													if (iLineStateType[ig] == 0)
+													{
+														outMat.FHeaderCutSup.Add(outHeaderD);
+													}
+													else
+													{
+														outMat.FHeaderCutSup.Add(outHeaderS);
+													}
+												}
+											}
+										}
+										#endregion
+
+										SetEdgeThickFigures(Plt, ref outMat);
+									}
+								}
+							}
+						}
+						#endregion
+					}
+					#endregion
+				}
+				else
+				{
+					#region "横配置"
+					for (int iP = iWsta; iP <= iWend; iP++)
+					{
+						MaterialParts P = M2.Material.Parts[iP];
+
+						List<Figure2D> FigW1 = null;
+						List<Figure2D> FigW2 = null;
+
+						for (int iP1 = 0; iP1 < P.Plate.Count; iP1++)
+						{
+							Plate Plt = P.Plate[iP1];
+
+							if (M.DrawPlateFlag != 0 || M.DrawPlateData != 0 || Plt.Flag == 0)
+							{
+								switch (Plt.Kind)
+								{
+									case LinerEnums.PlateKind.Material_FlgUp:
+									case LinerEnums.PlateKind.Material_FlgDn:
+										if (M.WebFlg == 1)
+										{
+											continue;
+										}
+
+										DrawInfo.ThickFigure outMat = new DrawInfo.ThickFigure();
+
+										// When both flanges exist, only the one facing the viewer
+										// is kept: the upper flange in normal view and the lower
+										// flange in reverse view. The FlgDn_F and FlgUp_F tests
+										// inside this block are always false here.
+										if (FlgUp_F == true && FlgDn_F == true)
+										{
+											byte iSkip = 1;
+											if (Plt.Kind == LinerEnums.PlateKind.Material_FlgUp)
+											{
+												if (outDView == SideEnums.DView.Normal ||
+													(outDView == SideEnums.DView.Reverse && FlgDn_F == false))
+												{
+													iSkip = 0;
+												}
+											}
+											else if (outDView == SideEnums.DView.Reverse ||
+												(outDView == SideEnums.DView.Normal && FlgUp_F == false))
+											{
+												iSkip = 0;
+											}
+
+											if (iSkip == 1)
+											{
+												continue;
+											}
+										}
+
+										if (ExArgsWeb != null)
+										{
+											ExArgsWeb.PartsNo = iP;
+											ExArgsWeb.PlateNo = iP1;
+											Plt = new Plate(ref Plt);
+											M.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsWeb);
+										}
+
+										if (M.DrawPlateFlag == 0 &&
+											M.DrawPlateData == 1 &&
+											Plt.Flag != 0)
+										{
+											outMat.Flag = DrawFlags.DataFlg.NoDraw;
+										}
+										outMat.PartsNo = iP;
+										outMat.PlateNo = iP1;
+										outMat.Kind = 0;
+										outMat.PlateKind = Plt.Kind;
+										outMat.FHeader = M.FHeader_Solid;
+
+										// This checks M.Material.InpType, while the other branches
+										// test M_R.InpType.
+										if (M.Material.InpType != LinerEnums.InpType.Elvodor_FLGBrace)
+										{
+											Plt.Conv_FacePointFigure2D(
+												ref tAffine3D, 0,
+												out outMat.Fig1,
+												out outMat.Fig2);
+										}
+										else
+										{
+											GetEdgeOutlineFigures(ref M.Material, ref Plt, ref tAffine3D, out outMat.Fig1);
+											outMat.Fig2 = new List<Figure2D>();
+										}
+
+										MatDraw.MatThickFig.Add(outMat);
+
+										if (M.MatFlgCutBackLine == 1)
+										{
+											CollectJointCutFigures(
+												P, M.PlateAddKind, ref ExArgsWeb,
+												Plt.Kind,
+												ref M.zLNSFDLiner,
+												ref tAffine3D,
+												out outMat.FigCutLF,
+												out outMat.FigCutNoLF,
+												out outMat.FigCutRG,
+												out outMat.FigCutNoRG,
+												out outMat.FigCutSup,
+												out outMat.FigCutNoSup);
+
+											outMat.FHeaderCutLF = M.FHeader_Dot;
+											outMat.FHeaderCutRG = M.FHeader_Dot;
+											for (int iF001 = 0; iF001 < outMat.FigCutSup.Count; iF001++)
+											{
+												outMat.FHeaderCutSup.Add(M.FHeader_Dot);
+											}
+										}
+
+										if (M_R.InpType == LinerEnums.InpType.Elvodor_FLGBrace ||
+											(JointStart_T == null && JointEnd_T == null))
+										{
+											continue;
+										}
+
+										SplitUnbrokenSideFigures(
+											LinerEnums.Figure2DSideKind2.PL_StartSide_Outline,
+											LinerEnums.Figure2DSideKind2.PL_EndSide_Outline,
+											ref outMat.Fig1, out FigW1, out FigW2);
+
+										if (JointStart_T == null)
+										{
+											FigW1 = null;
+										}
+
+										if (JointEnd_T != null)
+										{
+											continue;
+										}
+										FigW2 = null;
+										break;
+
+									case LinerEnums.PlateKind.MatWeldPL_BraceSheetRib:        // 片面座板リブ
+									case LinerEnums.PlateKind.MatWeldPL_BraceTriangleRib:     // 三角リブ
+
+										DrawInfo.ThickFigure outMat2 = new DrawInfo.ThickFigure();
+										if (M.DrawPlateFlag == 0 &&
+											M.DrawPlateData == 1 &&
+											Plt.Flag != 0)
+										{
+											outMat2.Flag = DrawFlags.DataFlg.NoDraw;
+										}
+										outMat2.PartsNo = iP;
+										outMat2.PlateNo = iP1;
+										outMat2.Kind = 1;
+										outMat2.PlateKind = Plt.Kind;
+										outMat2.FHeader = M.FHeader_Solid;
+
+										CalcPlateEdgeFigures(
+											Plt,
+											ref Coord_R.Core.Ps,
+											ref tAffine3D,
+											ref MatDraw.BaseLine,
+											CalcThick_LineType,
+											null,
+											null,
+											false,
+											out outMat2.Fig1,
+											out outMat2.Fig2);
+
+										MatDraw.MatThickFig.Add(outMat2);
+
+										break;
+								}
+							}
+						}
+
+						// 主板以外
+						for (int iPs1 = 0; iPs1 < P.Plate.Count; iPs1++)
+						{
+							Plate Plt = P.Plate[iPs1];
+
+							if (M.DrawPlateFlag != 0 || M.DrawPlateData != 0 || Plt.Flag == 0)
+							{
+								if (Plt.Kind == LinerEnums.PlateKind.Material_Web)    // ウェブ
+								{
+									DrawInfo.ThickFigure outMat2 = new DrawInfo.ThickFigure();
+									if (M.DrawPlateFlag == 0 &&
+										M.DrawPlateData == 1 &&
+										Plt.Flag != 0)
+									{
+										outMat2.Flag = DrawFlags.DataFlg.NoDraw;
+									}
+									outMat2.PartsNo = iP;
+									outMat2.PlateNo = iPs1;
+									outMat2.Kind = 1;
+									outMat2.PlateKind = Plt.Kind;
+									outMat2.FHeader = M.FHeader_Dot;
+
+									// With a single flange, the web is drawn solid only in the
+									// view where that flange does not hide it.
+									if (FlgUp_F == false && FlgDn_F == false)
+									{
+										outMat2.FHeader = M.FHeader_Solid;
+									}
+									else if (FlgUp_F == false || FlgDn_F == false)
+									{
+										if (FlgUp_F == true)
+										{
+											if (outDView == SideEnums.DView.Reverse)
+											{
+												outMat2.FHeader = M.FHeader_Solid;
+											}
+										}
+										else if (outDView == SideEnums.DView.Normal)
+										{
+											outMat2.FHeader = M.FHeader_Solid;
+										}
+									}
+
+									CalcPlateEdgeFigures(
+										Plt,
+										ref Coord_R.Core.Ps,
+										ref tAffine3D,
+										ref MatDraw.BaseLine,
+										CalcThick_LineType,
+										FigW1,
+										FigW2,
+										false,
+										out outMat2.Fig1,
+										out outMat2.Fig2);
+
+									SetEdgeThickFigures(Plt, ref outMat2);
+
+									MatDraw.MatThickFig.Add(outMat2);
+								}
+							}
+						}
+					}
+					#endregion
+				}
+			}
+
+			#region "おまけ作業"
+			// 線端切り口線の取得
+			ApplyCloseHeaders(ref MatDraw,
+				M.LfEndCloseHKind,
+				M.RgEndCloseHKind,
+				ref M.FHeader_Dot);
+
+			RotateOutlineStart(ref MatDraw);
+
+			ApplyCutLines(ref MatDraw);
+
+			#region "両端カットライン（エンドクローズ用）"
+			byte iCutLStart;
+			if (M.LfEndClose == 0)
+			{
+				iCutLStart = GetJointCode(ref JointStart_I);
+			}
+			else
+			{
+				if (M.LfEndClose == 2)
+				{
+					iCutLStart = 1;
+				}
+				else
+				{
+					iCutLStart = 0;
+				}
+			}
+
+			byte iCutLEnd;
+			if (M.RgEndClose == 0)
+			{
+				iCutLEnd = GetJointCode(ref JointEnd_I);
+			}
+			else
+			{
+				if (M.RgEndClose == 2)
+				{
+					iCutLEnd = 1;
+				}
+				else
+				{
+					iCutLEnd = 0;
+				}
+			}
+			#endregion
+
+			#region "本数計算用情報の作成"
+			// With DrawThick set, IDs are collected for each thick figure. Otherwise only sequence
+			// numbers are built.
+			if (M.DrawThick != 0)
+			{
+				CollectMaterialIds(
+					ref MatDraw, iCutLStart, iCutLEnd,
+					M.FrameDataID,
+					M.Material.Set,
+					M.outMatFaceNo,
+					ref M.FHeader_Dot,
+					ref F,
+					out M.outDataID);
+
+				if (M.FrameDataID != 0)
+				{
+					SplitThickFigures(
+						1, ref MatDraw,
+						out M.outDataID_Line1,
+						out M.outDataID_Line2,
+						out M.outDataID_Line3,
+						out M.outDataID_Line4,
+						out M.outDataID_Thick2,
+						out M.outDataID_Thick2_LineType,
+						out M.outDataID_Thick4,
+						out M.outDataID_Thick4_LineType
+						);
+				}
+
+				if (ExArgsWeb != null)
+				{
+					CollectFlangeEdges(ref MatDraw,
+						ref M.outWebNonScalopLF, ref M.outWebNonScalopRG);
+				}
+
+				CollectWebEdgeLines(ref MatDraw,
+					ref M.outLWebPlateEndLine,
+					ref M.outRWebPlateEndLine,
+					ref M.outLWebPlateEndLine_Fig,
+					ref M.outRWebPlateEndLine_Fig);
+
+				CollectFlangeEdges(ref MatDraw,
+					ref M.outLFlgPlateEndLine,
+					ref M.outRFlgPlateEndLine);
+			}
+			else
+			{
+				BuildSequenceNumbers(
+					ref MatDraw,
+					iCutLStart, iCutLEnd,
+					ref F,
+					out M.outDataID);
+			}
+			#endregion
+
+			#region "板端部の板取用"
+			GetFlgBackCutGusset(ref MatDraw,
+				out M.outFlgCutGussetLF_F,
+				out M.outFlgCutGussetRG_F,
+				out M.outFlgCutGussetSup_F,
+				out M.outFlgCutGussetLF_B,
+				out M.outFlgCutGussetRG_B,
+				out M.outFlgCutGussetSup_B);
+
+			// A flange drawn from face 4 is seen from the back, so the front gusset results are
+			// moved to the back slots and the front slots are emptied.
+			if (M.DrawMode == 0 &&
+				M.FLGFaceF == 1)
+			{
+				M.outFlgCutGussetLF_B = M.outFlgCutGussetLF_F;
+				M.outFlgCutGussetLF_F = null;
+
+				M.outFlgCutGussetRG_B = M.outFlgCutGussetRG_F;
+				M.outFlgCutGussetRG_F = null;
+				// ToList makes a copy, so clearing the front list afterwards leaves the back list
+				// intact.
+				M.outFlgCutGussetSup_B = M.outFlgCutGussetSup_F.ToList();
+				M.outFlgCutGussetSup_F.Clear();
+			}
+			else if (M.MatFlgCutBackLine == 1 &&
+				M.MatFlgCutFrameLine == 1)
+			{
+				CalcMaterialNo_FlgBackCutGusset(
+					ref MatDraw,
+					ref M.outFlgCutGussetLF_F,
+					ref M.outFlgCutGussetRG_F,
+					ref M.outFlgCutGussetSup_F,
+					ref M.outFlgCutGussetLF_B,
+					ref M.outFlgCutGussetRG_B,
+					ref M.outFlgCutGussetSup_B,
+					ref M.FHeader_Solid,
+					ref F,
+					ref M.outDataID);
+			}
+
+			CollectCutSegments(ref MatDraw,
+			out M.outWebCutGussetLF,
+			out M.outWebCutGussetRG);
+			#endregion
+
+			#region "幅方向のセンター線"
+			MatDrawCoreLine(outDView,
+				ref MatDraw,
+				out M.outCoreLine,
+				out M.outLWidthLine,
+				out M.outRWidthLine,
+				out M.outLEdgeThick,
+				out M.outREdgeThick);
+			#endregion
+
+			#region "ウェブの板厚線情報ほか"
+
+			CollectWebPlateFigures(ref MatDraw.MatThickFig, out M.outWebFaceFigure);
+
+			#endregion
+
+			#region "カバー板の取り合い線"
+			DrawSportPlateCross(
+				ref MatDraw,
+				M.DrawPlateCross,
+				ref M.zLNSFDLiner,
+				ref M.Material,
+				ref M.FHeader_Cross,
+				ref F, ref M.outDataID);
+			#endregion
+
+			#region "展開板情報の取得"
+			if (M.MatSpreadPL == 1)
+			{
+				AddSpreadEdgeFLines(
+					ref MatDraw,
+					ref F,
+					ref M.outDataID);
+			}
+			#endregion
+
+			#region "ブレースリブ用情報"
+			if (M.DrawBraceRib != 0)
+			{
+				CollectBraceRibs(
+					ref MatDraw,
+					ref F,
+					out M.outBraceRibInfo);
+			}
+			#endregion
+
+			#region "母材端部情報"
+			// The left edge is skipped when only the right side is drawn (DrawArea 2), and the
+			// right edge is skipped for DrawArea 1.
+			MaterialCoord mRibCoord = (MaterialCoord)M_R.Coord;
+			if (M2.Material.LF.EdgeID != 0 && M.DrawArea != 2 &&
+				FillBeamSide(0, ref M, ref mRibCoord, ref M2))
+			{
+				M.outLEdgeFaceNo = M2.LfEdge.FaceNo;
+				// The right line feeds the left width line and the left line feeds the right width
+				// line. This swap is done the same way for both ends.
+				M.outLEdge_LWidthLine = new zDL_Line(ref M2.LfEdge.LineR);
+				M.outLEdge_RWidthLine = new zDL_Line(ref M2.LfEdge.LineL);
+
+				// 拡張情報用
+				SideTypes.DataMatDrawD F_L = new SideTypes.DataMatDrawD();
+
+				F_L.FHeader_Solid = M.FHeader_Solid;
+				F_L.FHeader_Dot = M.FHeader_Dot;
+
+				SideTypes.MatLineInfo outML = new SideTypes.MatLineInfo();
+
+				DrawEdge(0,
+					ref M2,
+					ref F_L, ref outML,
+					ref F);
+
+				M.outLEdgeID.AddRange(M2.outLEdgeID);
+				M.outLEndLine.AddRange(M2.outLEndLine);
+			}
+			if (M2.Material.RG.EdgeID != 0 && M.DrawArea != 1 &&
+				FillBeamSide(1, ref M, ref mRibCoord, ref M2))
+			{
+				M.outREdgeFaceNo = M2.RgEdge.FaceNo;
+				M.outREdge_LWidthLine = new zDL_Line(ref M2.RgEdge.LineR);
+				M.outREdge_RWidthLine = new zDL_Line(ref M2.RgEdge.LineL);
+
+				// 拡張情報用
+				SideTypes.DataMatDrawD F_R = new SideTypes.DataMatDrawD();
+
+				F_R.FHeader_Solid = M.FHeader_Solid;
+				F_R.FHeader_Dot = M.FHeader_Dot;
+
+				SideTypes.MatLineInfo outME = new SideTypes.MatLineInfo();
+
+				DrawEdge(1,
+					ref M2,
+					ref F_R, ref outME,
+					ref F);
+
+				M.outREdgeID.AddRange(M2.outREdgeID);
+				M.outREndLine.AddRange(M2.outREndLine);
+			}
+
+			// The cap lines are always copied, even when no edge was drawn, so they keep whatever
+			// M2 holds.
+			M.outCapL_LineS = M2.outCapL_LineS;
+			M.outCapL_LineE = M2.outCapL_LineE;
+			M.outCapR_LineS = M2.outCapR_LineS;
+			M.outCapR_LineE = M2.outCapR_LineE;
+
+			#endregion
+
+			#endregion
+		}
+	}
+}

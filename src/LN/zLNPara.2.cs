@@ -1,0 +1,1059 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+#region インポート
+using System.Xml;
+using System.Windows.Forms;
+using zR4Language;
+#endregion インポート
+
+namespace LN
+{
+    #region zLNPara クラス
+    /// <summary>
+    /// プロジェクト‐パックの不変情報クラス
+    /// </summary>
+    public partial class zLNPara
+    {
+        #region ビルドスタッド・ビーム
+        #region xRead_BuildStudBeam
+        /// <summary>
+        /// ビームの設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        public static void xRead_BuildStudBeam( string vstrPath )
+        {
+            // Replaces the shared settings with a fresh default instance first, so values left
+            // over from an earlier drawing never survive a missing file or a missing element.
+            BuildStudBeam = new ParameterTypes.BuildStudBeam() ;
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+
+            // When no file is found, the shared settings keep their constructor defaults and
+            // nothing is read.
+            if( pmtd_Get_FilePath( vstrPath, "LNP-BuildStudBeam.Xml", out strFilePath ) ) {
+                ReadBuildStudBeamFile( strFilePath, ref BuildStudBeam ) ;
+            }
+        }
+
+        /// <summary>
+        /// ビールドスタッド天井の設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        public static HashSet<string> xRead_BuildStudBeam( string vstrPath, ref ParameterTypes.BuildStudBeam robjBuildStudBeam )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+            // If no file is found, the caller's object is left exactly as it was passed in.
+            if( pmtd_Get_FilePath( vstrPath, "LNP-BuildStudBeam.Xml", out strFilePath ) ) {
+                hasUserParameter = ReadBuildStudBeamFile( strFilePath, ref robjBuildStudBeam ) ;
+            }
+
+            return hasUserParameter ;
+        }
+
+        /// <summary>
+        /// ビールドスタッド天井の設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        /// <param name="vstrUserFileName">ユーザー図面名</param>
+        public static HashSet<string> xRead_BuildStudBeam( string vstrPath, string  vstrUserFileName, ref ParameterTypes.BuildStudBeam robjBuildStudBeam )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+
+            if( pmtd_Get_FilePath( vstrPath, "LNP-BuildStudBeam" + vstrUserFileName + ".Xml", out strFilePath ) ) {
+                hasUserParameter = ReadBuildStudBeamFile( strFilePath, ref robjBuildStudBeam ) ;
+            }
+
+            return hasUserParameter ;
+        }
+
+        /// <summary>
+        /// ビールドスタッド天井の設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        /// <param name="vstrUserFileName">ユーザー図面名</param>
+        public static HashSet<string> xRead_BuildStudBeam( string vstrPath, string vstrUserFileName, HashSet<string> vhsReadItem, ref ParameterTypes.BuildStudBeam robjBuildStudBeam )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+
+            if( pmtd_Get_FilePath( vstrPath, "LNP-BuildStudBeam" + vstrUserFileName + ".Xml", out strFilePath ) ) {
+                hasUserParameter = ReadBuildStudBeamFileFiltered( strFilePath, vhsReadItem, ref robjBuildStudBeam ) ;
+            }
+
+            return hasUserParameter ;
+        }
+        #endregion xRead_BuildStudBeam
+
+        #region ビールドスタッド天井
+        /// <summary>
+        /// Scans every element in document order and hands it to the element reader. Only names the
+        /// switch accepts go into the result, so the root element and unknown tags are never
+        /// reported.
+        /// </summary>
+        private static HashSet<string> ReadBuildStudBeamFile( string vstrFilePath, ref ParameterTypes.BuildStudBeam robjBuildStudBeam )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            try{
+                using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
+                    // Clearing the resolver stops the reader from fetching external DTDs or
+                    // entities named in the file.
+                    reader.XmlResolver = null ;
+                    while( reader.Read() ) {
+                        if( reader.NodeType == XmlNodeType.Element ) {
+                            bool result = true ;
+                            string strName = reader.LocalName ;
+                            result = ReadBuildStudBeamElement( strName, reader, ref robjBuildStudBeam ) ;
+
+                            // A name that appears twice is stored once, and the later value
+                            // overwrites the earlier one in the object.
+                            if( result ){ hasUserParameter.Add( strName ) ; }
+                        }
+                    }
+                }
+                return hasUserParameter ;
+            }
+            catch{
+                MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
+                                                    , Res.エラー_ID6859
+                                                    , MessageBoxButtons.OK
+                                                    , MessageBoxIcon.Stop ) ;
+                return hasUserParameter ;
+            }
+        }
+
+        /// <summary>
+        /// Same scan as ReadBuildStudBeamFile, but elements not in vhsReadItem are skipped without
+        /// being read. An empty filter set therefore reads nothing.
+        /// </summary>
+        private static HashSet<string> ReadBuildStudBeamFileFiltered( string vstrFilePath, HashSet<string> vhsReadItem, ref ParameterTypes.BuildStudBeam robjBuildStudBeam )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            try{
+                using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
+                    reader.XmlResolver = null ;
+                    while( reader.Read() ) {
+                        if( reader.NodeType == XmlNodeType.Element ) {
+                            bool result = true ;
+                            string strName = reader.LocalName ;
+
+                            if( vhsReadItem.Contains( strName ) ) {
+                                result = ReadBuildStudBeamElement( strName, reader, ref robjBuildStudBeam ) ;
+
+                                if( result ) { hasUserParameter.Add( strName ) ; }
+                            }
+                        }
+                    }
+                }
+                return hasUserParameter ;
+            }
+            catch{
+                MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
+                                                    , Res.エラー_ID6859
+                                                    , MessageBoxButtons.OK
+                                                    , MessageBoxIcon.Stop ) ;
+                return hasUserParameter ;
+            }
+        }
+
+        /// <summary>
+        /// Returns true only when the name is one of the known fields. ReadElementContentAsDouble
+        /// consumes the whole element and throws on non-numeric text, which sends the caller to its
+        /// catch.
+        /// </summary>
+        private static bool ReadBuildStudBeamElement( string vstrName, XmlTextReader vreader, ref ParameterTypes.BuildStudBeam robjBuildStudBeam )
+        {
+            bool rtn = true ;
+
+            switch( vstrName ) {
+                case "seStBmSpan"    : robjBuildStudBeam.seStBmSpan    = vreader.ReadElementContentAsDouble(); break ;
+                case "seStBmSpanMin" : robjBuildStudBeam.seStBmSpanMin = vreader.ReadElementContentAsDouble(); break ;
+                case "seStBmESpan"   : robjBuildStudBeam.seStBmESpan   = vreader.ReadElementContentAsDouble(); break ;
+                case "seStBmJSpan"   : robjBuildStudBeam.seStBmJSpan   = vreader.ReadElementContentAsDouble(); break ;
+                default              : rtn = false                                                           ; break ;
+            }
+
+            return rtn ;
+        }
+        #endregion ビールドスタッド天井
+        #endregion ビルドスタッド・ビーム
+
+        #region ビーム
+        #region xRead_Beam
+        /// <summary>
+        /// ビームの設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        public static void xRead_Beam( string vstrPath )
+        {
+            // Resets the shared beam settings, then applies the fallbacks below even when no file
+            // exists.
+            Beam = new ParameterTypes.Beam() ;
+
+            string strFilePath = "" ;
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            if( pmtd_Get_FilePath( vstrPath, "LNP-Beam.Xml", out strFilePath ) ) {
+                hasUserParameter = ReadBeamFile( strFilePath, ref  Beam ) ;
+            }
+
+            // The defaults must run after reading, so that a BmName or Span value taken from the
+            // file is the one copied into the field that was not supplied.
+            ApplyBeamNameDefaults( hasUserParameter, ref Beam ) ;
+            ApplyBeamSpanDefaults( hasUserParameter, ref Beam ) ;
+        }
+
+        /// <summary>
+        /// ビームの設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        public static HashSet<string> xRead_Beam( string vstrPath, ref ParameterTypes.Beam robjBeam )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+            if( pmtd_Get_FilePath( vstrPath, "LNP-Beam.Xml", out strFilePath ) ) {
+                hasUserParameter = ReadBeamFile( strFilePath, ref robjBeam ) ;
+            }
+
+            ApplyBeamNameDefaults( hasUserParameter, ref robjBeam ) ;
+            ApplyBeamSpanDefaults( hasUserParameter, ref robjBeam ) ;
+
+            return hasUserParameter ;
+        }
+
+        /// <summary>
+        /// ビームの設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        public static HashSet<string> xRead_Beam( string vstrPath, string vstrUserFileName, ref ParameterTypes.Beam robjBeam )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+
+            if( pmtd_Get_FilePath( vstrPath, "LNP-Beam" + vstrUserFileName + ".Xml", out strFilePath ) ) {
+                hasUserParameter = ReadBeamFile( strFilePath, ref robjBeam ) ;
+            }
+
+            ApplyBeamNameDefaults( hasUserParameter, ref robjBeam ) ;
+            ApplyBeamSpanDefaults( hasUserParameter, ref robjBeam ) ;
+
+            return hasUserParameter ;
+        }
+
+        /// <summary>
+        /// ビームの設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        public static HashSet<string> xRead_Beam( string vstrPath, string vstrUserFileName,
+                                                  HashSet<string> vhsReadItme, ref ParameterTypes.Beam robjBeam )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+
+            if( pmtd_Get_FilePath( vstrPath, "LNP-Beam" + vstrUserFileName + ".Xml", out strFilePath ) ) {
+                hasUserParameter = ReadBeamFileFiltered( strFilePath, vhsReadItme, ref robjBeam ) ;
+            }
+
+            ApplyBeamNameDefaults( hasUserParameter, ref robjBeam ) ;
+            ApplyBeamSpanDefaults( hasUserParameter, ref robjBeam ) ;
+
+            return hasUserParameter ;
+        }
+        #endregion xRead_Beam
+
+        #region 指定項目リードフィルター
+        /// <summary>
+        /// xRead_Beam(... ビーム・フォーマット
+        /// </summary>
+        private static void ApplyBeamNameDefaults( HashSet<string> vhsKHashSet, ref ParameterTypes.Beam robjBeam )
+        {
+            if( !vhsKHashSet.Contains( "BmNameWeld" ) ) { robjBeam.BmNameWeld = robjBeam.BmName ; }
+        }
+
+        /// <summary>
+        /// xRead_Beam(... 古いフォーマット      
+        /// </summary>
+        private static void ApplyBeamSpanDefaults( HashSet<string> vhsKHashSet, ref ParameterTypes.Beam robjBeam )
+        {
+            if( !vhsKHashSet.Contains( "KPScaleBm" ) ) { robjBeam.KPScaleBm = robjBeam.KPScale ; }
+            if( !vhsKHashSet.Contains( "Span1Bm"   ) ) { robjBeam.Span1Bm   = robjBeam.Span1   ; }
+            if( !vhsKHashSet.Contains( "Span2Bm"   ) ) { robjBeam.Span2Bm   = robjBeam.Span2   ; }
+            if( !vhsKHashSet.Contains( "Span3Bm"   ) ) { robjBeam.Span3Bm   = robjBeam.Span3   ; }
+        }
+        #endregion 指定項目リードフィルター
+
+        #region ビーム
+        /// <summary>
+        /// Same scan pattern as the other readers. xfReadXml_Beam decides which names count as
+        /// read.
+        /// </summary>
+        private static HashSet<string> ReadBeamFile( string vstrFilePath, ref ParameterTypes.Beam robjBeam )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            try{
+                using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
+                    reader.XmlResolver = null ;
+                    while( reader.Read() ) {
+                        if( reader.NodeType == XmlNodeType.Element ) {
+                            bool result = true ;
+                            string strName = reader.LocalName ;
+
+                            result = xfReadXml_Beam( strName, reader, ref robjBeam ) ;
+
+                            if( result ) { hasUserParameter.Add( strName ) ; }
+                        }
+                    }
+                }
+                return hasUserParameter ;
+            }
+            catch{
+                MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
+                                                    , Res.エラー_ID6859
+                                                    , MessageBoxButtons.OK
+                                                    , MessageBoxIcon.Stop ) ;
+                return hasUserParameter ;
+            }
+        }
+
+        /// <summary>
+        /// The filtered variant leaves fields not in vhsReadItme untouched, before the name and
+        /// span defaults run.
+        /// </summary>
+        private static HashSet<string> ReadBeamFileFiltered( string vstrFilePath, HashSet<string> vhsReadItme, ref ParameterTypes.Beam robjBeam )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            try{
+                using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
+                    reader.XmlResolver = null ;
+                    while( reader.Read() ) {
+                        if( reader.NodeType == XmlNodeType.Element ) {
+                            bool result = true ;
+                            string strName = reader.LocalName ;
+
+                            if( vhsReadItme.Contains( strName ) ) {
+                                result = xfReadXml_Beam( strName, reader, ref robjBeam ) ;
+
+                                if( result ) { hasUserParameter.Add( strName ) ; }
+                            }
+                        }
+                    }
+                }
+                return hasUserParameter ;
+            }
+            catch{
+                MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
+                                                    , Res.エラー_ID6859
+                                                    , MessageBoxButtons.OK
+                                                    , MessageBoxIcon.Stop ) ;
+                return hasUserParameter ;
+            }
+        }
+        #endregion ビーム
+        #endregion ビーム
+
+        #region キープラン
+        #region xRead_KeyPlan
+        /// <summary>
+        /// キープランの設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        public static void xRead_KeyPlan( string vstrPath )
+        {
+            // Resets the shared key plan to defaults before any file values are applied.
+            KeyPlan = new ParameterTypes.KeyPlan() ;
+
+            string strFilePath = "" ;
+
+            if( pmtd_Get_FilePath( vstrPath, "LNP-KeyPlan.Xml", out strFilePath ) ) {
+                 ReadKeyPlanFile( strFilePath, ref KeyPlan ) ;
+            }
+        }
+
+        /// <summary>
+        /// キープランの設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        public static HashSet<string> xRead_KeyPlan( string vstrPath, ref ParameterTypes.KeyPlan robjKeyPlan )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+            if( pmtd_Get_FilePath( vstrPath, "LNP-KeyPlan.Xml", out strFilePath ) ) {
+                hasUserParameter = ReadKeyPlanFile( strFilePath, ref robjKeyPlan ) ;
+            }
+
+            return hasUserParameter ;
+        }
+
+        /// <summary>
+        /// キープランの設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        /// <param name="vstrUserFileName">ユーザー図面名</param>
+        public static HashSet<string> xRead_KeyPlan( string vstrPath, string  vstrUserFileName, ref ParameterTypes.KeyPlan robjKeyPlan )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+
+            if( pmtd_Get_FilePath( vstrPath, "LNP-KeyPlan" + vstrUserFileName + ".Xml", out strFilePath ) ) {
+                hasUserParameter = ReadKeyPlanFile( strFilePath, ref robjKeyPlan ) ;
+            }
+
+            return hasUserParameter ;
+        }
+
+        /// <summary>
+        /// キープランの設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        /// <param name="vstrUserFileName">ユーザー図面名</param>
+        public static HashSet<string> xRead_KeyPlan( string vstrPath, string vstrUserFileName, HashSet<string> vhsReadItme, ref ParameterTypes.KeyPlan robjKeyPlan )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+
+            if( pmtd_Get_FilePath( vstrPath, "LNP-KeyPlan" + vstrUserFileName + ".Xml", out strFilePath ) ) {
+                hasUserParameter = ReadKeyPlanFileFiltered( strFilePath, vhsReadItme, ref robjKeyPlan ) ;
+            }
+
+            return hasUserParameter ;
+        }
+        #endregion xRead_KeyPlan
+
+        #region キープラン
+        /// <summary>
+        /// Scans elements and records the names that xfReadXml_KeyPlan accepts. On any exception it
+        /// shows the error and returns what was read up to that point.
+        /// </summary>
+        private static HashSet<string> ReadKeyPlanFile( string vstrFilePath, ref ParameterTypes.KeyPlan robjKeyPlan )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            try{
+                using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
+                    reader.XmlResolver = null ;
+                    while( reader.Read() ) {
+                        if( reader.NodeType == XmlNodeType.Element ) {
+                            bool result = true ;
+                            string strName = reader.LocalName ;
+                            result = xfReadXml_KeyPlan( strName, reader, ref robjKeyPlan ) ;
+
+                            if( result ){ hasUserParameter.Add( strName ) ; }
+                        }
+                    }
+                }
+                return hasUserParameter ;
+            }
+            catch{
+                MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
+                                                    , Res.エラー_ID6859
+                                                    , MessageBoxButtons.OK
+                                                    , MessageBoxIcon.Stop ) ;
+                return hasUserParameter ;
+            }
+        }
+
+        /// <summary>
+        /// Only elements whose names are in vhsReadItem are passed to the key plan reader.
+        /// </summary>
+        private static HashSet<string> ReadKeyPlanFileFiltered( string vstrFilePath, HashSet<string> vhsReadItem, ref ParameterTypes.KeyPlan robjKeyPlan )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            try{
+                using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
+                    reader.XmlResolver = null ;
+                    while( reader.Read() ) {
+                        if( reader.NodeType == XmlNodeType.Element ) {
+                            bool result = true ;
+                            string strName = reader.LocalName ;
+
+                            if( vhsReadItem.Contains( strName ) ) {
+                                result = xfReadXml_KeyPlan( strName, reader, ref robjKeyPlan ) ;
+
+                                if( result ) { hasUserParameter.Add( strName ) ; }
+                            }
+                        }
+                    }
+                }
+                return hasUserParameter ;
+            }
+            catch{
+                MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
+                                                    , Res.エラー_ID6859
+                                                    , MessageBoxButtons.OK
+                                                    , MessageBoxIcon.Stop ) ;
+                return hasUserParameter ;
+            }
+        }
+        #endregion キープラン
+        #endregion キープラン
+
+        #region 軸組図
+        #region xRead_FurringElevation
+        /// <summary>
+        /// 軸組図の設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        public static void xRead_FurringElevation( string  vstrPath )
+        {
+            // Resets the shared furring elevation. A dedicated file wins outright. Otherwise the
+            // settings are derived from the general elevation settings.
+            FurringElevation = new ParameterTypes.Elevation() ;
+
+            string strFilePath = "" ;
+
+            if( pmtd_Get_FilePath( vstrPath, "LNP-FurringElevation.Xml", out strFilePath ) ) {
+                ParseElevationFile( strFilePath, ref FurringElevation ) ;
+                // The early return keeps the +50 span offset from being applied on top of values
+                // that came from the furring file.
+                return ;
+            }
+
+            // With no furring file, the general elevation settings are loaded and copied with the
+            // span offset, so the shared furring values follow Elevation.
+            xRead_Elevation( vstrPath ) ;
+            CopyOffsetElevation( zLNPara.Elevation, ref FurringElevation ) ;
+        }
+
+        /// <summary>
+        /// 軸組図の設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        /// <param name="robjFurringElevation">軸組図設定</param>
+        public static HashSet<string> xRead_FurringElevation( string vstrPath, ref ParameterTypes.Elevation robjFurringElevation )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+            if( pmtd_Get_FilePath( vstrPath, "LNP-FurringElevation.Xml", out strFilePath ) ) {
+                hasUserParameter = ParseElevationFile( strFilePath, ref robjFurringElevation ) ;
+            }
+            else {
+                // A fresh temporary object means the fallback starts from elevation defaults plus
+                // the elevation file, not from whatever the caller passed.
+                ParameterTypes.Elevation objTemp = new ParameterTypes.Elevation() ;
+                xRead_Elevation( vstrPath, ref objTemp ) ;
+                CopyOffsetElevation( objTemp, ref robjFurringElevation ) ;
+            }
+
+            return hasUserParameter ;
+        }
+
+        /// <summary>
+        /// 軸組図の設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        /// <param name="robjFurringElevation">軸組図設定</param>
+        public static HashSet<string> xRead_FurringElevation( string vstrPath, ParameterTypes.Elevation vobjElevation, ref ParameterTypes.Elevation robjFurringElevation )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+            if( pmtd_Get_FilePath( vstrPath, "LNP-FurringElevation.Xml", out strFilePath ) ) {
+                hasUserParameter = ParseElevationFile( strFilePath, ref robjFurringElevation ) ;
+            }
+            else {
+                CopyOffsetElevation( vobjElevation, ref robjFurringElevation ) ;
+            }
+
+            return hasUserParameter ;
+        }
+
+        /// <summary>
+        /// 軸組図の設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        /// <param name="vstrUserFileName">ユーザー図面名</param>
+        public static HashSet<string> xRead_FurringElevation( string vstrPath, string vstrUserFileName,
+                                                              ref ParameterTypes.Elevation robjFurringElevation )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+            if( pmtd_Get_FilePath( vstrPath, "LNP-FurringElevation" + vstrUserFileName + ".Xml",
+                                   out strFilePath ) ) {
+
+                hasUserParameter = ParseElevationFile( strFilePath, ref robjFurringElevation ) ;
+            }
+
+            return hasUserParameter ;
+        }
+
+        /// <summary>
+        /// 軸組図の設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        /// <param name="vstrUserFileName">ユーザー図面名</param>
+        public static HashSet<string> xRead_FurringElevation( string vstrPath, string vstrUserFileName,
+                                                              HashSet<string> vhsReadItme,
+                                                              ref ParameterTypes.Elevation robjFurringElevation )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+            if( pmtd_Get_FilePath( vstrPath, "LNP-FurringElevation" + vstrUserFileName + ".Xml",
+                                   out strFilePath ) ) {
+
+                hasUserParameter = ParseElevationFileFiltered( strFilePath, vhsReadItme,
+                                                              ref robjFurringElevation ) ;
+            }
+
+            return hasUserParameter ;
+        }
+        #endregion xRead_FurringElevation
+
+        #region 専用データ抽出
+        /// <summary>
+        /// Replaces the ref target with a new object built from the source, so the caller's
+        /// previous instance is not modified. Span1 and Span2 are then widened by 50 each; for
+        /// example, 900 and 1200 become 950 and 1250.
+        /// </summary>
+        private static void CopyOffsetElevation( ParameterTypes.Elevation vobjElevation, ref ParameterTypes.Elevation robjFurringElevation )
+        {
+            // 軸組図設定をコピー
+            robjFurringElevation = new ParameterTypes.Elevation( ref vobjElevation ) ;
+
+            // スパンを調整
+            robjFurringElevation.Span1 = robjFurringElevation.Span1 + 50 ;
+            robjFurringElevation.Span2 = robjFurringElevation.Span2 + 50 ;
+        }
+        #endregion 専用データ抽出
+        #endregion 軸組図
+
+        #region 胴差
+        #region xRead_FurringAPlan
+        /// <summary>
+        /// 胴差の設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        public static void xRead_FurringAPlan( string vstrPath )
+        {
+            // Resets the shared furring plan to defaults before any file values are applied.
+            FurringAPlan = new ParameterTypes.FurringAPlan() ;
+
+            string strFilePath = "" ;
+            if( pmtd_Get_FilePath( vstrPath, "LNP-FurringAPlan.Xml", out strFilePath ) ) {
+                ReadFurringAPlanFile( strFilePath, ref FurringAPlan ) ;
+            }
+        }
+
+        /// <summary>
+        /// 胴差の設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        public static HashSet<string> xRead_FurringAPlan( string vstrPath, ref ParameterTypes.FurringAPlan robjFurringAPlan )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+            if( pmtd_Get_FilePath( vstrPath, "LNP-FurringAPlan.Xml", out strFilePath ) ) {
+                hasUserParameter = ReadFurringAPlanFile( strFilePath, ref robjFurringAPlan ) ;
+            }
+
+            return hasUserParameter ;
+        }
+
+        /// <summary>
+        /// 胴差の設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        /// <param name="vstrUserFileName">ユーザー図面名</param>
+        public static HashSet<string> xRead_FurringAPlan( string vstrPath, string vstrUserFileName, ref ParameterTypes.FurringAPlan robjFurringAPlan )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+
+            if( pmtd_Get_FilePath( vstrPath, "LNP-FurringAPlan" + vstrUserFileName + ".Xml", out strFilePath ) ) {
+                hasUserParameter = ReadFurringAPlanFile( strFilePath, ref robjFurringAPlan ) ;
+            }
+
+            return hasUserParameter ;
+        }
+
+        /// <summary>
+        /// 胴差の設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        /// <param name="vstrUserFileName">ユーザー図面名</param>
+        public static HashSet<string> xRead_FurringAPlan( string vstrPath, string vstrUserFileName,
+                                                          HashSet<string> vhsReadItem, ref ParameterTypes.FurringAPlan robjFurringAPlan )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+
+            if( pmtd_Get_FilePath( vstrPath, "LNP-FurringAPlan" + vstrUserFileName + ".Xml", out strFilePath ) ) {
+                hasUserParameter = ReadFurringAPlanFileFiltered( strFilePath, vhsReadItem, ref robjFurringAPlan ) ;
+            }
+
+            return hasUserParameter ;
+        }
+        #endregion xRead_FurringAPlan
+
+        #region 胴差
+        /// <summary>
+        /// Records the names that xfReadXml_FurringAPlan accepts. A read error shows a message and
+        /// returns what was read so far.
+        /// </summary>
+        private static HashSet<string> ReadFurringAPlanFile( string vstrFilePath, ref ParameterTypes.FurringAPlan robjFurringAPlan )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            try{
+                using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
+                    reader.XmlResolver = null ;
+                    while( reader.Read() ) {
+                        if( reader.NodeType == XmlNodeType.Element ) {
+                            bool result = true ;
+                            string strName = reader.LocalName ;
+                            result = xfReadXml_FurringAPlan( strName, reader, ref robjFurringAPlan ) ;
+
+                            if( result ){ hasUserParameter.Add( strName ) ; }
+                        }
+                    }
+                }
+                return hasUserParameter ;
+            }
+            catch{
+                MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
+                                                    , Res.エラー_ID6859
+                                                    , MessageBoxButtons.OK
+                                                    , MessageBoxIcon.Stop ) ;
+                return hasUserParameter ;
+            }
+        }
+
+        /// <summary>
+        /// Elements outside vhsReadItem are skipped, so their fields keep their current values.
+        /// </summary>
+        private static HashSet<string> ReadFurringAPlanFileFiltered( string vstrFilePath, HashSet<string> vhsReadItem,
+                                                              ref ParameterTypes.FurringAPlan robjFurringAPlan )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            try{
+                using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
+                    reader.XmlResolver = null ;
+                    while( reader.Read() ) {
+                        if( reader.NodeType == XmlNodeType.Element ) {
+                            bool result = true ;
+                            string strName = reader.LocalName ;
+
+                            if( vhsReadItem.Contains( strName ) ) {
+                                result = xfReadXml_FurringAPlan( strName, reader, ref robjFurringAPlan ) ;
+
+                                if( result ) { hasUserParameter.Add( strName ) ; }
+                            }
+                        }
+                    }
+                }
+                return hasUserParameter ;
+            }
+            catch{
+                MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
+                                                    , Res.エラー_ID6859
+                                                    , MessageBoxButtons.OK
+                                                    , MessageBoxIcon.Stop ) ;
+                return hasUserParameter ;
+            }
+        }
+        #endregion 胴差
+        #endregion 胴差
+
+        #region 通しフォーム
+        #region xRead_Form
+
+        /// <summary>
+        /// フォームの設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        public static void xRead_Form( string vstrPath )
+        {
+            // Resets the shared form settings to defaults before any file values are applied.
+            Form = new ParameterTypes.Form() ;
+
+            string strFilePath = "" ;
+
+            if( pmtd_Get_FilePath( vstrPath, "LNP-Form.Xml", out strFilePath ) ) {
+                ReadFormFile( strFilePath, ref Form ) ;
+            }
+        }
+
+        /// <summary>
+        /// フォームの設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        public static HashSet<string> xRead_Form( string vstrPath, ref ParameterTypes.Form robjForm )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+            if( pmtd_Get_FilePath( vstrPath, "LNP-Form.Xml", out strFilePath ) ) {
+                hasUserParameter = ReadFormFile( strFilePath, ref robjForm ) ;
+            }
+
+            return hasUserParameter ;
+        }
+
+        /// <summary>
+        /// フォームの設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        /// <param name="vstrUserFileName">ユーザー図面名</param>
+        public static HashSet<string> xRead_Form( string vstrPath, string  vstrUserFileName, ref ParameterTypes.Form robjForm )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+
+            if( pmtd_Get_FilePath( vstrPath, "LNP-Form" + vstrUserFileName + ".Xml", out strFilePath ) ) {
+                hasUserParameter = ReadFormFile( strFilePath, ref robjForm ) ;
+            }
+
+            return hasUserParameter ;
+        }
+
+        /// <summary>
+        /// フォームの設定
+        /// </summary>
+        /// <param name="vstrPath">ファイルパス</param>
+        /// <param name="vstrUserFileName">ユーザー図面名</param>
+        public static HashSet<string> xRead_Form( string vstrPath, string vstrUserFileName,
+                                                  HashSet<string> vhsReadItme, ref ParameterTypes.Form robjForm )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            string strFilePath = "" ;
+
+            if( pmtd_Get_FilePath( vstrPath, "LNP-Form" + vstrUserFileName + ".Xml", out strFilePath ) ) {
+                hasUserParameter = ReadFormFileFiltered( strFilePath, vhsReadItme, ref robjForm ) ;
+            }
+
+            return hasUserParameter ;
+        }
+        #endregion xRead_Form
+
+        #region フォーム
+        /// <summary>
+        /// Same scan pattern as the other readers, using xfReadXml_Form to match names.
+        /// </summary>
+        private static HashSet<string> ReadFormFile( string vstrFilePath, ref ParameterTypes.Form robjForm )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            try{
+                using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
+                    reader.XmlResolver = null ;
+                    while( reader.Read() ) {
+                        if( reader.NodeType == XmlNodeType.Element ) {
+                            bool result = true ;
+                            string strName = reader.LocalName ;
+                            result = xfReadXml_Form( strName, reader, ref robjForm ) ;
+
+                            if( result ){ hasUserParameter.Add( strName ) ; }
+                        }
+                    }
+                }
+                return hasUserParameter ;
+            }
+            catch{
+                MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
+                                                    , Res.エラー_ID6859
+                                                    , MessageBoxButtons.OK
+                                                    , MessageBoxIcon.Stop ) ;
+                return hasUserParameter ;
+            }
+        }
+
+        /// <summary>
+        /// Only the names in vhsReadItem are read. Others are skipped without being consumed as
+        /// values.
+        /// </summary>
+        private static HashSet<string> ReadFormFileFiltered( string vstrFilePath, HashSet<string> vhsReadItem, ref ParameterTypes.Form robjForm )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            try{
+                using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
+                    reader.XmlResolver = null ;
+                    while( reader.Read() ) {
+                        if( reader.NodeType == XmlNodeType.Element ) {
+                            bool result = true ;
+                            string strName = reader.LocalName ;
+
+                            if( vhsReadItem.Contains( strName ) ) {
+                                result = xfReadXml_Form( strName, reader, ref robjForm ) ;
+
+                                if( result ) { hasUserParameter.Add( strName ) ; }
+                            }
+                        }
+                    }
+                }
+                return hasUserParameter ;
+            }
+            catch{
+                MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
+                                                    , Res.エラー_ID6859
+                                                    , MessageBoxButtons.OK
+                                                    , MessageBoxIcon.Stop ) ;
+                return hasUserParameter ;
+            }
+        }
+
+       #endregion フォーム
+        #endregion 通しフォーム
+
+        #region 玄関詳細
+        #region 玄関詳図
+        /// <summary>
+        /// Reads every element the detail reader recognises. Values read before an error stay in
+        /// the object.
+        /// </summary>
+        private static HashSet<string> ReadDetailFile( string vstrFilePath, ref ParameterTypes.Detail robjDetail )
+        {
+            HashSet<string> hasUserParameter = new HashSet<string>() ;
+
+            try{
+                using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
+                    reader.XmlResolver = null ;
+                    while( reader.Read() ) {
+                        if( reader.NodeType == XmlNodeType.Element ) {
+                            bool result = true ;
+                            string strName = reader.LocalName ;
+                            result = xfReadXml_Detail( strName, reader, ref robjDetail ) ;
+
+                            if( result ){ hasUserParameter.Add( strName ) ; }
+                        }
+                    }
+                }
+                return hasUserParameter ;
+            }
+            catch{
+                MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
+                                                    , Res.エラー_ID6859
+                                                    , MessageBoxButtons.OK
+                                                    , MessageBoxIcon.Stop ) ;
+                return hasUserParameter ;
+            }
+        }
+        #endregion 玄関詳図
+        #endregion 玄関詳細
+
+        #region WriteColumnElements
+        /// <summary>
+        /// Writes one child element per column field, in this fixed order. The caller owns the
+        /// writer and must open and close the enclosing element. Each name here has to match the
+        /// tag that the column reader expects, or the value will not be picked up again when the
+        /// file is read.
+        /// </summary>
+        private static void WriteColumnElements( XmlWriter writer, zLNPara.ParameterTypes.Column Column )
+        {
+			// Values are written with ToString(), so numbers and enums appear in their default
+			// text form.
+			writer.WriteElementString( "DSpan4", Column.DSpan4.ToString() );
+			writer.WriteElementString( "CGSizeDim", Column.CGSizeDim.ToString() );
+			writer.WriteElementString( "BrMark", Column.BrMark.ToString() );
+			writer.WriteElementString( "GMark", Column.GMark.ToString() );
+			writer.WriteElementString( "JointGi", Column.JointGi.ToString() );
+			writer.WriteElementString( "JointGipos", Column.JointGipos.ToString() );
+			writer.WriteElementString( "JointBoltStyle", Column.JointBoltStyle.ToString() );
+			writer.WriteElementString( "KPMarkFR", Column.KPMarkFR.ToString() );
+			writer.WriteElementString( "CPFLG", Column.CPFLG.ToString() );
+			writer.WriteElementString( "BrkSlpDim", Column.BrkSlpDim.ToString() );
+			writer.WriteElementString( "SRCBktSize", Column.SRCBktSize.ToString() );
+			writer.WriteElementString( "B1stDim", Column.B1stDim.ToString() );
+			writer.WriteElementString( "PinB1stDim", Column.PinB1stDim.ToString() );
+			writer.WriteElementString( "RMBrSheetDim", Column.RMBrSheetDim.ToString() );
+			writer.WriteElementString( "ColGstPL", Column.ColGstPL.ToString() );
+			writer.WriteElementString( "ColGstPLMark", Column.ColGstPLMark.ToString() );
+			writer.WriteElementString( "PinDraw", Column.PinDraw.ToString() );
+			writer.WriteElementString( "PinWeldDraw", Column.PinWeldDraw.ToString() );
+			writer.WriteElementString( "PinCanti", Column.PinCanti.ToString() );
+			writer.WriteElementString( "PinBzSize", Column.PinBzSize.ToString() );
+			writer.WriteElementString( "PinThick", Column.PinThick.ToString() );
+			writer.WriteElementString( "PinPostDim", Column.PinPostDim.ToString() );
+			writer.WriteElementString( "CoreDim", Column.CoreDim.ToString() );
+			writer.WriteElementString( "DiaPLMark", Column.DiaPLMark.ToString() );
+			writer.WriteElementString( "DiaPtnMark", Column.DiaPtnMark.ToString() );
+			writer.WriteElementString( "ODTDim", Column.ODTDim.ToString() );
+			writer.WriteElementString( "IDTDim", Column.IDTDim.ToString() );
+			writer.WriteElementString( "CRPanelDim", Column.CRPanelDim.ToString() );
+			writer.WriteElementString( "CoreName", Column.CoreName.ToString() );
+			writer.WriteElementString( "CoreTubeName", Column.CoreTubeName.ToString() );
+			writer.WriteElementString( "SDelta", Column.SDelta.ToString() );
+			writer.WriteElementString( "SDPropo", Column.SDPropo.ToString() );
+			writer.WriteElementString( "BmPropo", Column.BmPropo.ToString() );
+			writer.WriteElementString( "BmWEBPropo", Column.BmWEBPropo.ToString() );
+			writer.WriteElementString( "BmWEBInteg", Column.BmWEBInteg.ToString() );
+			writer.WriteElementString( "SecKPDim", Column.SecKPDim.ToString() );
+			writer.WriteElementString( "SecColCL", Column.SecColCL.ToString() );
+			writer.WriteElementString( "SecGPos", Column.SecGPos.ToString() );
+			writer.WriteElementString( "SecFaceDim", Column.SecFaceDim.ToString() );
+			writer.WriteElementString( "SecPGstDimFit", Column.SecPGstDimFit.ToString() );
+			writer.WriteElementString( "SecGstDim", Column.SecGstDim.ToString() );
+			writer.WriteElementString( "SecDiaDim", Column.SecDiaDim.ToString() );
+			writer.WriteElementString( "SecBrkCRDim", Column.SecBrkCRDim.ToString() );
+			writer.WriteElementString( "SecBrkCRDimPs", Column.SecBrkCRDimPs.ToString() );
+			writer.WriteElementString( "SecBrkCRDimL", Column.SecBrkCRDimL.ToString() );
+			writer.WriteElementString( "SecGLength", Column.SecGLength.ToString() );
+			writer.WriteElementString( "SecGCut", Column.SecGCut.ToString() );
+			writer.WriteElementString( "SecBrMark", Column.SecBrMark.ToString() );
+			writer.WriteElementString( "SecGMark", Column.SecGMark.ToString() );
+			writer.WriteElementString( "SecWeatherboardCut", Column.SecWeatherboardCut.ToString() );
+			writer.WriteElementString( "SecSpShipCut", Column.SecSpShipCut.ToString() );
+			writer.WriteElementString( "SecDbc", Column.SecDbc.ToString() );
+			writer.WriteElementString( "ScallopDraft", Column.ScallopDraft.ToString() );
+			writer.WriteElementString( "ScallopStyleCore", Column.ScallopStyleCore.ToString() );
+			writer.WriteElementString( "ScallopStyle", Column.ScallopStyle.ToString() );
+			writer.WriteElementString( "CGPat", Column.CGPat.ToString() );
+			writer.WriteElementString( "DbcPiece", Column.DbcPiece.ToString() );
+			writer.WriteElementString( "DBNekoNamePos", Column.DBNekoNamePos.ToString() );
+			writer.WriteElementString( "DBNekoDimPos", Column.DBNekoDimPos.ToString() );
+			writer.WriteElementString( "SRCPLMark", Column.SRCPLMark.ToString() );
+			writer.WriteElementString( "SecBrkSize", Column.SecBrkSize.ToString() );
+			writer.WriteElementString( "SecBrkEGDim", Column.SecBrkEGDim.ToString() );
+			writer.WriteElementString( "SecRebarDim", Column.SecRebarDim.ToString() );
+			writer.WriteElementString( "SecHoopDim", Column.SecHoopDim.ToString() );
+			writer.WriteElementString( "SecSleeve", Column.SecSleeve.ToString() );
+			writer.WriteElementString( "SecDeckPL", Column.SecDeckPL.ToString() );
+			writer.WriteElementString( "SecDeckMark", Column.SecDeckMark.ToString() );
+			writer.WriteElementString( "SecRBz", Column.SecRBz.ToString() );
+			writer.WriteElementString( "SecRBzMark", Column.SecRBzMark.ToString() );
+			writer.WriteElementString( "SecCovPL", Column.SecCovPL.ToString() );
+			writer.WriteElementString( "SecLife", Column.SecLife.ToString() );
+			writer.WriteElementString( "SecHangPiece", Column.SecHangPiece.ToString() );
+			writer.WriteElementString( "SecNetHook", Column.SecNetHook.ToString() );
+			writer.WriteElementString( "SecTempPiece", Column.SecTempPiece.ToString() );
+			writer.WriteElementString( "SecTempPieceMark", Column.SecTempPieceMark.ToString() );
+			writer.WriteElementString( "SecWeatherboard", Column.SecWeatherboard.ToString() );
+			writer.WriteElementString( "SecWeatherboardMark", Column.SecWeatherboardMark.ToString() );
+			writer.WriteElementString( "SecStudBeam", Column.SecStudBeam.ToString() );
+			writer.WriteElementString( "SecSpShp", Column.SecSpShp.ToString() );
+			writer.WriteElementString( "SecHoleSet", Column.SecHoleSet.ToString() );
+			writer.WriteElementString( "SecSepa", Column.SecSepa.ToString() );
+			writer.WriteElementString( "SecKanzashi", Column.SecKanzashi.ToString() );
+			writer.WriteElementString( "SecHighstage", Column.SecHighstage.ToString() );
+			writer.WriteElementString( "PuPiece", Column.PuPiece.ToString() );
+        }	
+        #endregion WriteColumnElements
+    }
+    #endregion zLNPara クラス
+}

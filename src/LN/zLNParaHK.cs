@@ -1,0 +1,57 @@
+namespace LN
+{
+    public partial class zLNPara
+    {
+        public partial class ParameterTypes
+        {
+            /// <summary>
+            /// プロセス入力用データ
+            /// </summary>
+            public class ProcessHK
+            {
+                //工作図
+                public string DetFileName;
+                public string Folder;
+                //ファイル集計列
+                public Enums.Process.Collect AreaCollect;
+                public Enums.Process.Collect PaintCollect;
+                public Enums.Process.Collect NodeCollect;
+                public Enums.Process.Collect GrpCollect;
+                public Enums.Process.Collect BuildCollect;
+                public Enums.Process.Collect ShipCollect;
+
+                public ProcessHK()
+                    : base()
+                {
+                    DetFileName = "SjHkR.F5";
+                    Folder = "";
+                    AreaCollect = Enums.Process.Collect.File;
+                    PaintCollect = Enums.Process.Collect.File;
+                    NodeCollect = Enums.Process.Collect.File;
+                    GrpCollect = Enums.Process.Collect.File;
+                    BuildCollect = Enums.Process.Collect.File;
+                    ShipCollect = Enums.Process.Collect.File;
+                }
+                public ProcessHK(ref zLNPara.ParameterTypes.ProcessHK vobjItem)
+                    : this()
+                {
+                    // 注)自分への代入が可能
+                    zLNPara.ParameterTypes.ProcessHK pd;
+                    pd = this;
+                    vobjItem.Copy(ref pd);
+                }
+                public void Copy(ref zLNPara.ParameterTypes.ProcessHK robjItem)
+                {
+                    robjItem.DetFileName = this.DetFileName;
+                    robjItem.Folder = this.Folder;
+                    robjItem.AreaCollect = this.AreaCollect;
+                    robjItem.PaintCollect = this.PaintCollect;
+                    robjItem.NodeCollect = this.NodeCollect;
+                    robjItem.GrpCollect = this.GrpCollect;
+                    robjItem.BuildCollect = this.BuildCollect;
+                    robjItem.ShipCollect = this.ShipCollect;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,64 @@
+namespace Liner
+{
+	
+	public partial class MasterDataStore
+	{
+		
+		#region クラス構造体共用変数
+
+		/// <summary>
+		/// Pairs an error flag with a private copy of a PartsEx_Material2 record.
+		/// </summary>
+		private class BnRecord
+		{
+			
+			#region 宣言
+
+			/// <summary> エラー</summary>
+			public bool blnError;
+
+			/// <summary> パーツ</summary>
+			public Records.PartsEx_Material2 objPartsEx_Material2;
+
+			#endregion
+			
+			#region コンストラクタ
+			//--------------------------------------------------------------------------------
+			/// <summary>
+			/// BnRecord
+			/// </summary>
+			//--------------------------------------------------------------------------------
+			public BnRecord()
+			{
+				// By default there is no error, and the holder has an empty record rather than
+				// null.
+				this.blnError = false;
+				this.objPartsEx_Material2 = new Records.PartsEx_Material2();
+				
+			}
+			
+			//--------------------------------------------------------------------------------
+			/// <summary>
+			/// BnRecord
+			/// </summary>
+			/// <param name="vblnError">エラー</param>
+			/// <param name="vobjPartsEx_Material2">パーツ</param>
+			//--------------------------------------------------------------------------------
+			public BnRecord(bool vblnError, 
+					ref Records.PartsEx_Material2 vobjPartsEx_Material2)
+			{
+				this.blnError = vblnError;
+				// This uses the by-value copy constructor, so the holder owns a separate copy of
+				// the material record passed in.
+				this.objPartsEx_Material2 = new Records.PartsEx_Material2(vobjPartsEx_Material2);
+				
+			}
+
+			#endregion
+			
+		}
+
+		#endregion
+		
+	}
+}

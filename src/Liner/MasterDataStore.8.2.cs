@@ -1,0 +1,63 @@
+namespace Liner
+{
+	
+	public partial class MasterDataStore
+	{
+		
+		#region クラス構造体共用変数
+
+		/// <summary>
+		/// Pairs an error flag with a private copy of a temporary-piece parts record.
+		/// </summary>
+		private class BoRecord
+		{
+			
+			#region 宣言
+
+			/// <summary> エラー</summary>
+			public bool blnError;
+
+			/// <summary> パーツ</summary>
+			public Records.TempPieceParts objParts;
+
+			#endregion
+			
+			#region コンストラクタ
+			//--------------------------------------------------------------------------------
+			/// <summary>
+			/// BoRecord
+			/// </summary>
+			//--------------------------------------------------------------------------------
+			public BoRecord()
+			{
+				// By default there is no error, and the holder has an empty parts record rather
+				// than null.
+				this.blnError = false;
+				this.objParts = new Records.TempPieceParts();
+				
+			}
+			
+			//--------------------------------------------------------------------------------
+			/// <summary>
+			/// BoRecord
+			/// </summary>
+			/// <param name="vblnError">エラー</param>
+			/// <param name="vobjParts">パーツ</param>
+			//--------------------------------------------------------------------------------
+			public BoRecord(bool vblnError, ref Records.TempPieceParts vobjParts)
+			{
+				this.blnError = vblnError;
+				// The parts record is copied, so the holder stays unaffected by later changes to
+				// the caller's object.
+				this.objParts =new Records.TempPieceParts(ref vobjParts);
+				
+			}
+
+			#endregion
+			
+		}
+
+		#endregion
+		
+	}
+}

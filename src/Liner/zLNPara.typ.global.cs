@@ -1,0 +1,1259 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
+using zR4Language;
+using System.Windows.Forms;
+namespace Liner
+{
+    public partial class zLNPara
+    {
+        #region SecondaryGirderSepa パラメータ
+        /// <summary>
+        /// 「二次部材間隔」パラメータ
+        /// </summary>
+        public static zLNPara.ParameterTypes.SecondaryGirderSepa SecondaryGirderSepa;
+
+        /// <summary>
+        /// 「二次部材間隔」パラメータ読み込み(自動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        public static void xRead_SecondaryGirderSepa(string vstrPath)
+        {
+            // The static field is replaced with a fresh instance first. If the file is missing, it
+            // keeps the type's defaults rather than older values.
+            SecondaryGirderSepa = new zLNPara.ParameterTypes.SecondaryGirderSepa();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryGirderSepa" + ".Xml", out strFilePath))
+            {
+                ParseGirderSepaFile(strFilePath, ref SecondaryGirderSepa);
+            }
+        }
+
+        /// <summary>
+        /// 「二次部材間隔」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjSecondaryGirderSepa"></param>
+        public static HashSet<string> xRead_SecondaryGirderSepa(string vstrPath, ref zLNPara.ParameterTypes.SecondaryGirderSepa robjSecondaryGirderSepa)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            // When the file is not found, an empty set is returned and the ref object is left
+            // untouched.
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryGirderSepa" + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseGirderSepaFile(strFilePath, ref robjSecondaryGirderSepa);
+            }
+            return HashReadItem;
+        }
+
+        /// <summary>
+        /// 「二次部材間隔」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjSecondaryGirderSepa"></param>
+        public static HashSet<string> xRead_SecondaryGirderSepa(string vstrPath, string vstrUserFileName, ref zLNPara.ParameterTypes.SecondaryGirderSepa robjSecondaryGirderSepa)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            // vstrUserFileName is appended directly to the base name before the extension, with no
+            // separator. An empty string gives the default file name.
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryGirderSepa" + vstrUserFileName + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseGirderSepaFile(strFilePath, ref robjSecondaryGirderSepa);
+            }
+            return HashReadItem;
+        }
+
+        /// <summary>
+        /// 「二次部材間隔」パラメータ読み込み(手動)(ReadItem(パラメータファイル読込み項目))
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjSecondaryGirderSepa"></param>
+        public static HashSet<string> xRead_SecondaryGirderSepa(string vstrPath, string vstrUserFileName, HashSet<string> vhsReadItem, ref zLNPara.ParameterTypes.SecondaryGirderSepa robjSecondaryGirderSepa)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryGirderSepa" + vstrUserFileName + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseGirderSepaFileFiltered(strFilePath, vhsReadItem, ref robjSecondaryGirderSepa);
+            }
+            return HashReadItem;
+        }
+
+        /// <summary>
+        /// 「二次部材間隔」パラメータ読み込み(共通関数)
+        /// </summary>
+        /// <param name="vstrLocalName"></param>
+        /// <param name="vobjXmlTextReader"></param>
+        /// <param name="robjSecondaryGirderSepa"></param>
+        /// <returns></returns>
+        private static bool ReadGirderSepaElement(string vstrLocalName, XmlTextReader vobjXmlTextReader, ref zLNPara.ParameterTypes.SecondaryGirderSepa robjSecondaryGirderSepa)
+        {
+            bool blnRead = true;
+            switch (vstrLocalName)
+            {
+                case "seGSRebar":
+                    robjSecondaryGirderSepa.seGSRebar = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seGSZWEB":
+                    robjSecondaryGirderSepa.seGSZWEB = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seGSZDnSpan":
+                    robjSecondaryGirderSepa.seGSZDnSpan = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seGSZUpSpan":
+                    robjSecondaryGirderSepa.seGSZUpSpan = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seGSZUpPitch":
+                    robjSecondaryGirderSepa.seGSZUpPitch = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seGSArrange":
+                    robjSecondaryGirderSepa.seGSArrange = (zLNPara.Enums.SecondaryGirderSepa.seGSArrange)System.Enum.Parse(typeof(zLNPara.Enums.SecondaryGirderSepa.seGSArrange), vobjXmlTextReader.ReadElementContentAsString());
+                    break;
+                case "seGSFirstOBeam":
+                    robjSecondaryGirderSepa.seGSFirstOBeam = (zLNPara.Enums.SecondaryGirderSepa.seGSFirstOBeam)System.Enum.Parse(typeof(zLNPara.Enums.SecondaryGirderSepa.seGSFirstOBeam), vobjXmlTextReader.ReadElementContentAsString());
+                    break;
+                case "seGSSSpan":
+                    // Values are parsed as xs:double, so a comma decimal separator fails and
+                    // aborts the file.
+                    robjSecondaryGirderSepa.seGSSSpan = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seGSSpan":
+                    robjSecondaryGirderSepa.seGSSpan = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seGSJSpan":
+                    robjSecondaryGirderSepa.seGSJSpan = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seGSSpanMin":
+                    robjSecondaryGirderSepa.seGSSpanMin = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seGSOBeam":
+                    robjSecondaryGirderSepa.seGSOBeam = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seGSOSplice":
+                    robjSecondaryGirderSepa.seGSOSplice = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+
+                default:
+                    blnRead = false;
+                    break;
+            }
+            return blnRead;
+        }
+
+        /// <summary>
+        /// 「二次部材間隔」パラメータ読み込み(自動)
+        /// </summary>
+        /// <param name="vstrFileName"></param>
+        /// <param name="robjSecondaryGirderSepa"></param>
+        /// <returns></returns>
+        private static HashSet<string> ParseGirderSepaFile(string vstrFileName, ref zLNPara.ParameterTypes.SecondaryGirderSepa robjSecondaryGirderSepa)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            try
+            {
+                using (XmlTextReader objXmlTextReader = new XmlTextReader(vstrFileName))
+                {
+                    while (objXmlTextReader.Read())
+                    {
+                        if (objXmlTextReader.NodeType == XmlNodeType.Element)
+                        {
+                            bool blnRead = true;
+                            string strLocalName = objXmlTextReader.LocalName;
+                            // On success the reader has already moved past the element. The next
+                            // Read() continues from there.
+                            blnRead = ReadGirderSepaElement(strLocalName, objXmlTextReader, ref robjSecondaryGirderSepa);
+                            if (blnRead)
+                            {
+                                HashReadItem.Add(strLocalName);
+                                continue;
+                            }
+                        }
+                    }
+                }
+                return HashReadItem;
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show(vstrFileName + Res.ファイル読込みエラー_ID20979,
+                                                     Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return HashReadItem;
+            }
+        }
+
+        /// <summary>
+        /// 「二次部材間隔」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrFileName"></param>
+        /// <param name="vhsReadItem"></param>
+        /// <param name="robjSecondaryGirderSepa"></param>
+        private static HashSet<string> ParseGirderSepaFileFiltered(string vstrFileName, HashSet<string> vhsReadItem, ref zLNPara.ParameterTypes.SecondaryGirderSepa robjSecondaryGirderSepa)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            try
+            {
+                using (XmlTextReader objXmlTextReader = new XmlTextReader(vstrFileName))
+                {
+                    while (objXmlTextReader.Read())
+                    {
+                        if (objXmlTextReader.NodeType == XmlNodeType.Element)
+                        {
+                            bool blnRead = true;
+                            string strLocalName = objXmlTextReader.LocalName;
+                            // Names outside vhsReadItem are skipped without being read, so the
+                            // fields keep their prior values. Passing an empty set reads nothing.
+                            if (vhsReadItem.Contains(strLocalName)) //読み込み項目であれば
+                            {
+                                blnRead = ReadGirderSepaElement(strLocalName, objXmlTextReader, ref robjSecondaryGirderSepa);
+                                if (blnRead)
+                                {
+                                    HashReadItem.Add(strLocalName);
+                                    continue;
+                                }
+                            }
+                        }
+                    }
+                }
+                return HashReadItem;
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show(vstrFileName + Res.ファイル読込みエラー_ID20979,
+                                                     Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return HashReadItem;
+            }
+        }
+        #endregion SecondaryGirderSepa パラメータ
+
+        #region SecondaryCoreHoop パラメータ
+        /// <summary>
+        /// 「二次部材(CoreHoop)」パラメータ
+        /// </summary>
+        public static zLNPara.ParameterTypes.SecondaryCoreHoop SecondaryCoreHoop;
+
+        /// <summary>
+        /// 「二次部材(CoreHoop)」パラメータ読み込み(自動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        public static void xRead_SecondaryCoreHoop(string vstrPath)
+        {
+            SecondaryCoreHoop = new zLNPara.ParameterTypes.SecondaryCoreHoop();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryCoreHoop" + ".Xml", out strFilePath))
+            {
+                ParseCoreHoopFile(strFilePath, ref SecondaryCoreHoop);
+            }
+        }
+
+        /// <summary>
+        /// 「二次部材(CoreHoop)」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjSecondaryCoreHoop"></param>
+        public static HashSet<string> xRead_SecondaryCoreHoop(string vstrPath, ref zLNPara.ParameterTypes.SecondaryCoreHoop robjSecondaryCoreHoop)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryCoreHoop" + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseCoreHoopFile(strFilePath, ref robjSecondaryCoreHoop);
+            }
+            return HashReadItem;
+        }
+
+        /// <summary>
+        /// 「二次部材(CoreHoop)」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjSecondaryCoreHoop"></param>
+        public static HashSet<string> xRead_SecondaryCoreHoop(string vstrPath, string vstrUserFileName, ref zLNPara.ParameterTypes.SecondaryCoreHoop robjSecondaryCoreHoop)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryCoreHoop" + vstrUserFileName + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseCoreHoopFile(strFilePath, ref robjSecondaryCoreHoop);
+            }
+            return HashReadItem;
+        }
+
+        /// <summary>
+        /// 「二次部材(CoreHoop)」パラメータ読み込み(手動)(ReadItem(パラメータファイル読込み項目))
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjSecondaryCoreHoop"></param>
+        public static HashSet<string> xRead_SecondaryCoreHoop(string vstrPath, string vstrUserFileName, HashSet<string> vhsReadItem, ref zLNPara.ParameterTypes.SecondaryCoreHoop robjSecondaryCoreHoop)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryCoreHoop" + vstrUserFileName + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseCoreHoopFileFiltered(strFilePath, vhsReadItem, ref robjSecondaryCoreHoop);
+            }
+            return HashReadItem;
+        }
+
+        /// <summary>
+        /// 「二次部材(CoreHoop)」パラメータ読み込み(共通関数)
+        /// </summary>
+        /// <param name="vstrLocalName"></param>
+        /// <param name="vobjXmlTextReader"></param>
+        /// <param name="robjSecondaryCoreHoop"></param>
+        /// <returns></returns>
+        private static bool ReadCoreHoopElement(string vstrLocalName, XmlTextReader vobjXmlTextReader, ref zLNPara.ParameterTypes.SecondaryCoreHoop robjSecondaryCoreHoop)
+        {
+            bool blnRead = true;
+            switch (vstrLocalName)
+            {
+                case "seCHCrush":
+                    robjSecondaryCoreHoop.seCHCrush = (zLNPara.Enums.SecondaryCoreHoop.seCHCrush)System.Enum.Parse(typeof(zLNPara.Enums.SecondaryCoreHoop.seCHCrush), vobjXmlTextReader.ReadElementContentAsString());
+                    break;
+                case "seCHPoint":
+                    robjSecondaryCoreHoop.seCHPoint = (zLNPara.Enums.SecondaryCoreHoop.seCHPoint)System.Enum.Parse(typeof(zLNPara.Enums.SecondaryCoreHoop.seCHPoint), vobjXmlTextReader.ReadElementContentAsString());
+                    break;
+                case "seCHUPointUD":
+                    robjSecondaryCoreHoop.seCHUPointUD = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seCHDPointUD":
+                    robjSecondaryCoreHoop.seCHDPointUD = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seCHSSpan":
+                    robjSecondaryCoreHoop.seCHSSpan = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seCHSpan":
+                    robjSecondaryCoreHoop.seCHSpan = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seCHMinSpan":
+                    robjSecondaryCoreHoop.seCHMinSpan = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seCHOType":
+                    robjSecondaryCoreHoop.seCHOType = (zLNPara.Enums.SecondaryCoreHoop.seCHOType)System.Enum.Parse(typeof(zLNPara.Enums.SecondaryCoreHoop.seCHOType), vobjXmlTextReader.ReadElementContentAsString());
+                    break;
+                case "seCHOBeamFlg":
+                    robjSecondaryCoreHoop.seCHOBeamFlg = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seCHORebar":
+                    robjSecondaryCoreHoop.seCHORebar = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                default:
+                    blnRead = false;
+                    break;
+            }
+            return blnRead;
+        }
+
+        /// <summary>
+        /// 「二次部材(CoreHoop)」パラメータ読み込み(自動)
+        /// </summary>
+        /// <param name="vstrFileName"></param>
+        /// <param name="robjSecondaryCoreHoop"></param>
+        /// <returns></returns>
+        private static HashSet<string> ParseCoreHoopFile(string vstrFileName, ref zLNPara.ParameterTypes.SecondaryCoreHoop robjSecondaryCoreHoop)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            try
+            {
+                using (XmlTextReader objXmlTextReader = new XmlTextReader(vstrFileName))
+                {
+                    while (objXmlTextReader.Read())
+                    {
+                        if (objXmlTextReader.NodeType == XmlNodeType.Element)
+                        {
+                            bool blnRead = true;
+                            string strLocalName = objXmlTextReader.LocalName;
+                            blnRead = ReadCoreHoopElement(strLocalName, objXmlTextReader, ref robjSecondaryCoreHoop);
+                            if (blnRead)
+                            {
+                                HashReadItem.Add(strLocalName);
+                                continue;
+                            }
+                        }
+                    }
+                }
+                return HashReadItem;
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show(vstrFileName + Res.ファイル読込みエラー_ID20979,
+                                                     Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return HashReadItem;
+            }
+        }
+
+        /// <summary>
+        /// 「二次部材(CoreHoop)」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrFileName"></param>
+        /// <param name="vhsReadItem"></param>
+        /// <param name="robjSecondaryCoreHoop"></param>
+        private static HashSet<string> ParseCoreHoopFileFiltered(string vstrFileName, HashSet<string> vhsReadItem, ref zLNPara.ParameterTypes.SecondaryCoreHoop robjSecondaryCoreHoop)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            try
+            {
+                using (XmlTextReader objXmlTextReader = new XmlTextReader(vstrFileName))
+                {
+                    while (objXmlTextReader.Read())
+                    {
+                        if (objXmlTextReader.NodeType == XmlNodeType.Element)
+                        {
+                            bool blnRead = true;
+                            string strLocalName = objXmlTextReader.LocalName;
+                            /* 読み込み項目であれば */
+                            if (vhsReadItem.Contains(strLocalName))
+                            {
+                                blnRead = ReadCoreHoopElement(strLocalName, objXmlTextReader, ref robjSecondaryCoreHoop);
+                                if (blnRead)
+                                {
+                                    HashReadItem.Add(strLocalName);
+                                    continue;
+                                }
+                            }
+                        }
+                    }
+                }
+                return HashReadItem;
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show(vstrFileName + Res.ファイル読込みエラー_ID20979,
+                                                     Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return HashReadItem;
+            }
+        }
+        #endregion SecondaryCoreHoop パラメータ
+
+        #region SecondaryKanzashi パラメータ
+        /// <summary>
+        /// 「二次部材(配管)」パラメータ
+        /// </summary>
+        public static zLNPara.ParameterTypes.SecondaryKanzashi SecondaryKanzashi;
+
+        /// <summary>
+        /// 「二次部材(配管)」パラメータ読み込み(自動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        public static void xRead_SecondaryKanzashi(string vstrPath)
+        {
+            SecondaryKanzashi = new zLNPara.ParameterTypes.SecondaryKanzashi();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryKanzashi" + ".Xml", out strFilePath))
+            {
+                ParseKanzashiFile(strFilePath, ref SecondaryKanzashi);
+            }
+        }
+
+        /// <summary>
+        /// 「二次部材(配管)」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjSecondaryKanzashi"></param>
+        public static HashSet<string> xRead_SecondaryKanzashi(string vstrPath, ref zLNPara.ParameterTypes.SecondaryKanzashi robjSecondaryKanzashi)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryKanzashi" + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseKanzashiFile(strFilePath, ref robjSecondaryKanzashi);
+            }
+            return HashReadItem;
+        }
+
+        /// <summary>
+        /// 「二次部材(配管)」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjSecondaryKanzashi"></param>
+        public static HashSet<string> xRead_SecondaryKanzashi(string vstrPath, string vstrUserFileName, ref zLNPara.ParameterTypes.SecondaryKanzashi robjSecondaryKanzashi)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryKanzashi" + vstrUserFileName + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseKanzashiFile(strFilePath, ref robjSecondaryKanzashi);
+            }
+            return HashReadItem;
+        }
+
+        /// <summary>
+        /// 「二次部材(配管)」パラメータ読み込み(手動)(ReadItem(パラメータファイル読込み項目))
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjSecondaryKanzashi"></param>
+        public static HashSet<string> xRead_SecondaryKanzashi(string vstrPath, string vstrUserFileName, HashSet<string> vhsReadItem, ref zLNPara.ParameterTypes.SecondaryKanzashi robjSecondaryKanzashi)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryKanzashi" + vstrUserFileName + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseKanzashiFileFiltered(strFilePath, vhsReadItem, ref robjSecondaryKanzashi);
+            }
+            return HashReadItem;
+        }
+
+        /// <summary>
+        /// 「二次部材(配管)」パラメータ読み込み(共通関数)
+        /// </summary>
+        /// <param name="vstrLocalName"></param>
+        /// <param name="vobjXmlTextReader"></param>
+        /// <param name="robjSecondaryKanzashi"></param>
+        /// <returns></returns>
+        private static bool ReadKanzashiElement(string vstrLocalName, XmlTextReader vobjXmlTextReader, ref zLNPara.ParameterTypes.SecondaryKanzashi robjSecondaryKanzashi)
+        {
+            bool blnRead = true;
+            switch (vstrLocalName)
+            {
+                case "seKType":
+                    robjSecondaryKanzashi.seKType = (zLNPara.Enums.SecondaryKanzashi.seKType)System.Enum.Parse(typeof(zLNPara.Enums.SecondaryKanzashi.seKType), vobjXmlTextReader.ReadElementContentAsString());
+                    break;
+                case "seKLBase":
+                    robjSecondaryKanzashi.seKLBase = (zLNPara.Enums.SecondaryKanzashi.seKLBase)System.Enum.Parse(typeof(zLNPara.Enums.SecondaryKanzashi.seKLBase), vobjXmlTextReader.ReadElementContentAsString());
+                    break;
+                case "seKSSpan":
+                    robjSecondaryKanzashi.seKSSpan = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seKSpan":
+                    robjSecondaryKanzashi.seKSpan = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seKOBeam":
+                    robjSecondaryKanzashi.seKOBeam = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                case "seKOSplice":
+                    robjSecondaryKanzashi.seKOSplice = vobjXmlTextReader.ReadElementContentAsDouble();
+                    break;
+                default:
+                    blnRead = false;
+                    break;
+            }
+            return blnRead;
+        }
+
+        /// <summary>
+        /// 「二次部材(配管)」パラメータ読み込み(自動)
+        /// </summary>
+        /// <param name="vstrFileName"></param>
+        /// <param name="robjSecondaryKanzashi"></param>
+        /// <returns></returns>
+        private static HashSet<string> ParseKanzashiFile(string vstrFileName, ref zLNPara.ParameterTypes.SecondaryKanzashi robjSecondaryKanzashi)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            try
+            {
+                using (XmlTextReader objXmlTextReader = new XmlTextReader(vstrFileName))
+                {
+                    while (objXmlTextReader.Read())
+                    {
+                        if (objXmlTextReader.NodeType == XmlNodeType.Element)
+                        {
+                            bool blnRead = true;
+                            string strLocalName = objXmlTextReader.LocalName;
+                            blnRead = ReadKanzashiElement(strLocalName, objXmlTextReader, ref robjSecondaryKanzashi);
+                            if (blnRead)
+                            {
+                                HashReadItem.Add(strLocalName);
+                                continue;
+                            }
+                        }
+                    }
+                }
+                return HashReadItem;
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show(vstrFileName + Res.ファイル読込みエラー_ID20979,
+                                                     Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return HashReadItem;
+            }
+        }
+
+        /// <summary>
+        /// 「二次部材(配管)」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrFileName"></param>
+        /// <param name="vhsReadItem"></param>
+        /// <param name="robjSecondaryKanzashi"></param>
+        private static HashSet<string> ParseKanzashiFileFiltered(string vstrFileName, HashSet<string> vhsReadItem, ref zLNPara.ParameterTypes.SecondaryKanzashi robjSecondaryKanzashi)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            try
+            {
+                using (XmlTextReader objXmlTextReader = new XmlTextReader(vstrFileName))
+                {
+                    while (objXmlTextReader.Read())
+                    {
+                        if (objXmlTextReader.NodeType == XmlNodeType.Element)
+                        {
+                            bool blnRead = true;
+                            string strLocalName = objXmlTextReader.LocalName;
+                            /* 読み込み項目であれば */
+                            if (vhsReadItem.Contains(strLocalName))
+                            {
+                                blnRead = ReadKanzashiElement(strLocalName, objXmlTextReader, ref robjSecondaryKanzashi);
+                                if (blnRead)
+                                {
+                                    HashReadItem.Add(strLocalName);
+                                    continue;
+                                }
+                            }
+                        }
+                    }
+                }
+                return HashReadItem;
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show(vstrFileName + Res.ファイル読込みエラー_ID20979,
+                                                     Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return HashReadItem;
+            }
+        }
+        #endregion SecondaryKanzashi パラメータ
+
+        #region Mark パラメータ
+        /// <summary>
+        /// 「マーク」パラメータ
+        /// </summary>
+        public static zLNPara.ParameterTypes.Mark Mark;
+
+        /// <summary>
+        /// 「マーク」パラメータ読み込み(共通関数)
+        /// </summary>
+        /// <param name="vstrFileName"></param>
+        /// <param name="robjMark"></param>
+        private static HashSet<string> ParseMarkFile(string vstrFileName, ref zLNPara.ParameterTypes.Mark robjMark)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            try
+            {
+                using (XmlTextReader objXmlTextReader = new XmlTextReader(vstrFileName))
+                {
+                    while (objXmlTextReader.Read())
+                    {
+                        if (objXmlTextReader.NodeType == XmlNodeType.Element)
+                        {
+                            bool blnRead = true;
+                            string strLocalName = objXmlTextReader.LocalName;
+                            blnRead = pv_Read_Mark_Unit(strLocalName, objXmlTextReader, ref robjMark);
+                            if (blnRead)
+                            {
+                                HashReadItem.Add(strLocalName);
+                                continue;
+                            }
+                        }
+                    }
+                }
+                return HashReadItem;
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show(vstrFileName + Res.ファイル読込みエラー_ID20979,
+                                                     Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return HashReadItem;
+            }
+        }
+
+        /// <summary>
+        /// 「マーク」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrFileName"></param>
+        /// <param name="vhsReadItem"></param>
+        /// <param name="robjMark"></param>
+        private static HashSet<string> ParseMarkFileFiltered(string vstrFileName, HashSet<string> vhsReadItem, ref zLNPara.ParameterTypes.Mark robjMark)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            try
+            {
+                using (XmlTextReader objXmlTextReader = new XmlTextReader(vstrFileName))
+                {
+                    while (objXmlTextReader.Read())
+                    {
+                        if (objXmlTextReader.NodeType == XmlNodeType.Element)
+                        {
+                            bool blnRead = true;
+                            string strLocalName = objXmlTextReader.LocalName;
+                            /* 読み込み項目であれば */
+                            if (vhsReadItem.Contains(strLocalName))
+                            {
+                                blnRead = pv_Read_Mark_Unit(strLocalName, objXmlTextReader, ref robjMark);
+                                if (blnRead)
+                                {
+                                    HashReadItem.Add(strLocalName);
+                                    continue;
+                                }
+                            }
+                        }
+                    }
+                }
+                return HashReadItem;
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show(vstrFileName + Res.ファイル読込みエラー_ID20979,
+                                                     Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return HashReadItem;
+            }
+        }
+
+        /// <summary>
+        /// 「マーク」パラメータ読み込み(自動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        public static void xRead_Mark(string vstrPath)
+        {
+            Mark = new zLNPara.ParameterTypes.Mark();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-Mark" + ".Xml", out strFilePath))
+            {
+                ParseMarkFile(strFilePath, ref Mark);
+            }
+        }
+
+        /// <summary>
+        /// 「マーク」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjMark"></param>
+        public static HashSet<string> xRead_Mark(string vstrPath, ref zLNPara.ParameterTypes.Mark robjMark)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-Mark" + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseMarkFile(strFilePath, ref robjMark);
+            }
+            return HashReadItem;
+        }
+
+        /// <summary>
+        /// 「マーク」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjMark"></param>
+        public static HashSet<string> xRead_Mark(string vstrPath, string vstrUserFileName, ref zLNPara.ParameterTypes.Mark robjMark)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-Mark" + vstrUserFileName + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseMarkFile(strFilePath, ref robjMark);
+            }
+            return HashReadItem;
+        }
+
+        /// <summary>
+        /// 「マーク」パラメータ読み込み(手動)(ReadItem(パラメータファイル読込み項目))
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjMark"></param>
+        public static HashSet<string> xRead_Mark(string vstrPath, string vstrUserFileName, HashSet<string> vhsReadItme, ref zLNPara.ParameterTypes.Mark robjMark)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-Mark" + vstrUserFileName + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseMarkFileFiltered(strFilePath, vhsReadItme, ref robjMark);
+            }
+            return HashReadItem;
+        }
+        #endregion Mark パラメータ
+
+        #region Elevation パラメータ
+        /// <summary>
+        /// 「伏図表示」パラメータ
+        /// </summary>
+        public static zLNPara.ParameterTypes.Elevation Elevation;
+
+        /// <summary>
+        /// 「伏図表示」パラメータ読み込み(共通関数)
+        /// </summary>
+        /// <param name="vstrFileName"></param>
+        /// <param name="robjElevation"></param>
+        private static HashSet<string> ParseElevationFile(string vstrFileName, ref zLNPara.ParameterTypes.Elevation robjElevation)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            try
+            {
+                using (XmlTextReader objXmlTextReader = new XmlTextReader(vstrFileName))
+                {
+                    while (objXmlTextReader.Read())
+                    {
+                        if (objXmlTextReader.NodeType == XmlNodeType.Element)
+                        {
+                            bool blnRead = true;
+                            string strLocalName = objXmlTextReader.LocalName;
+                            blnRead = pv_Read_Elevation_Unit(strLocalName, objXmlTextReader, ref robjElevation);
+                            if (blnRead)
+                            {
+                                HashReadItem.Add(strLocalName);
+                                continue;
+                            }
+                        }
+                    }
+                }
+                return HashReadItem;
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show(vstrFileName + Res.ファイル読込みエラー_ID20979,
+                                                     Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return HashReadItem;
+            }
+        }
+
+        /// <summary>
+        /// 「伏図表示」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrFileName"></param>
+        /// <param name="vhsReadItem"></param>
+        /// <param name="robjElevation"></param>
+        private static HashSet<string> ParseElevationFileFiltered(string vstrFileName, HashSet<string> vhsReadItem, ref zLNPara.ParameterTypes.Elevation robjElevation)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            try
+            {
+                using (XmlTextReader objXmlTextReader = new XmlTextReader(vstrFileName))
+                {
+                    while (objXmlTextReader.Read())
+                    {
+                        if (objXmlTextReader.NodeType == XmlNodeType.Element)
+                        {
+                            bool blnRead = true;
+                            string strLocalName = objXmlTextReader.LocalName;
+                            /* 読み込み項目であれば */
+                            if (vhsReadItem.Contains(strLocalName))
+                            {
+                                blnRead = pv_Read_Elevation_Unit(strLocalName, objXmlTextReader, ref robjElevation);
+                                if (blnRead)
+                                {
+                                    HashReadItem.Add(strLocalName);
+                                    continue;
+                                }
+                            }
+                        }
+                    }
+                }
+                return HashReadItem;
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show(vstrFileName + Res.ファイル読込みエラー_ID20979,
+                                                     Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return HashReadItem;
+            }
+        }
+
+        /// <summary>
+        /// 「伏図表示」パラメータ読み込み(自動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        public static void xRead_Elevation(string vstrPath)
+        {
+            Elevation = new zLNPara.ParameterTypes.Elevation();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-Elevation" + ".Xml", out strFilePath))
+            {
+                ParseElevationFile(strFilePath, ref Elevation);
+            }
+        }
+
+        /// <summary>
+        /// 「伏図表示」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjElevation"></param>
+        public static HashSet<string> xRead_Elevation(string vstrPath, ref zLNPara.ParameterTypes.Elevation robjElevation)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-Elevation" + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseElevationFile(strFilePath, ref robjElevation);
+            }
+            return HashReadItem;
+        }
+
+        /// <summary>
+        /// 「伏図表示」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjElevation"></param>
+        public static HashSet<string> xRead_Elevation(string vstrPath, string vstrUserFileName, ref zLNPara.ParameterTypes.Elevation robjElevation)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-Elevation" + vstrUserFileName + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseElevationFile(strFilePath, ref robjElevation);
+            }
+            return HashReadItem;
+        }
+
+        /// <summary>
+        /// 「伏図表示」パラメータ読み込み(手動)(ReadItem(パラメータファイル読込み項目))
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjElevation"></param>
+        public static HashSet<string> xRead_Elevation(string vstrPath, string vstrUserFileName, HashSet<string> vhsReadItme, ref zLNPara.ParameterTypes.Elevation robjElevation)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-Elevation" + vstrUserFileName + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseElevationFileFiltered(strFilePath, vhsReadItme, ref robjElevation);
+            }
+            return HashReadItem;
+        }
+        #endregion Elevation パラメータ
+
+        #region BuildPurlin パラメータ
+        /// <summary>
+        /// 「桁伏図焼付」パラメータ
+        /// </summary>
+        public static zLNPara.ParameterTypes.BuildPurlin BuildPurlin;
+
+        /// <summary>
+        /// 「桁伏図焼付」パラメータ読み込み(共通関数)
+        /// </summary>
+        /// <param name="vstrFileName"></param>
+        /// <param name="robjBuildPurlin"></param>
+        private static HashSet<string> ParseBuildPurlinFile(string vstrFileName, ref zLNPara.ParameterTypes.BuildPurlin robjBuildPurlin)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            // The bolt list is reset before parsing, so lengths from an earlier load never mix
+            // with this file's. A missing element leaves the list empty, and GetBoltLength then
+            // returns the length unchanged.
+            robjBuildPurlin.BoltLengList = new List<double>();
+            try
+            {
+                using (XmlTextReader objXmlTextReader = new XmlTextReader(vstrFileName))
+                {
+                    while (objXmlTextReader.Read())
+                    {
+                        if (objXmlTextReader.NodeType == XmlNodeType.Element)
+                        {
+                            bool blnRead = true;
+                            string strLocalName = objXmlTextReader.LocalName;
+                            blnRead = pv_Read_BuildPurlin_Unit(strLocalName, objXmlTextReader, ref robjBuildPurlin);
+                            if (blnRead)
+                            {
+                                HashReadItem.Add(strLocalName);
+                                continue;
+                            }
+                        }
+                    }
+                }
+                return HashReadItem;
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show(vstrFileName + Res.ファイル読込みエラー_ID20979,
+                                                     Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return HashReadItem;
+            }
+        }
+
+        /// <summary>
+        /// 「桁伏図焼付」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrFileName"></param>
+        /// <param name="vhsReadItem"></param>
+        /// <param name="robjBuildPurlin"></param>
+        private static HashSet<string> ParseBuildPurlinFileFiltered(string vstrFileName, HashSet<string> vhsReadItem, ref zLNPara.ParameterTypes.BuildPurlin robjBuildPurlin)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            // Reset even if BoltLengList is filtered out, so a filtered read always clears any
+            // earlier bolt lengths.
+            robjBuildPurlin.BoltLengList = new List<double>();
+
+            try
+            {
+                using (XmlTextReader objXmlTextReader = new XmlTextReader(vstrFileName))
+                {
+                    while (objXmlTextReader.Read())
+                    {
+                        if (objXmlTextReader.NodeType == XmlNodeType.Element)
+                        {
+                            bool blnRead = true;
+                            string strLocalName = objXmlTextReader.LocalName;
+                            /* 読み込み項目であれば */
+                            if (vhsReadItem.Contains(strLocalName))
+                            {
+                                blnRead = pv_Read_BuildPurlin_Unit(strLocalName, objXmlTextReader, ref robjBuildPurlin);
+                                if (blnRead)
+                                {
+                                    HashReadItem.Add(strLocalName);
+                                    continue;
+                                }
+                            }
+                        }
+                    }
+                }
+                return HashReadItem;
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show(vstrFileName + Res.ファイル読込みエラー_ID20979,
+                                                     Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return HashReadItem;
+            }
+        }
+
+        /// <summary>
+        /// 「桁伏図焼付」パラメータ読み込み(自動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        public static void xRead_BuildPurlin(string vstrPath)
+        {
+            BuildPurlin = new zLNPara.ParameterTypes.BuildPurlin();
+            HashSet<string> HashBuildPurlin = new HashSet<string>();
+            string strBuildPurlinFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-BuildPurlin" + ".Xml", out strBuildPurlinFilePath))
+            {
+                HashBuildPurlin = ParseBuildPurlinFile(strBuildPurlinFilePath, ref BuildPurlin);
+            }
+            // The BuildFrame file is read only when at least one of FilArrange, FilDivNum, FilSpan
+            // or FilMinPitch was not found in the BuildPurlin file. If the frame file is missing,
+            // the static BuildFrame keeps whatever it already held.
+            if (HasMissingFilterKeys(HashBuildPurlin))//読み込まれなかったBuildPurlinがあったら
+            {
+                string strBuildFrameFilePath = "";
+                if (pmtd_Get_FilePath(vstrPath, "LNP-BuildFrame" + ".Xml", out strBuildFrameFilePath))
+                {
+                    // Loads into the static BuildFrame field, not a local, so later readers of
+                    // BuildFrame see these values too.
+                    ReadFrameItems(strBuildFrameFilePath, ref BuildFrame);
+                }
+                // Always writes into the static BuildPurlin field, which here is the same object
+                // that was just parsed.
+                ApplyBuildFrameDefaults(HashBuildPurlin, BuildFrame);
+            }
+
+        }
+
+        /// <summary>
+        /// 「桁伏図焼付」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjBuildPurlin"></param>
+        public static HashSet<string> xRead_BuildPurlin(string vstrPath, ref zLNPara.ParameterTypes.BuildPurlin robjBuildPurlin)
+        {
+            HashSet<string> HashBuildPurlin = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-BuildPurlin" + ".Xml", out strFilePath))
+            {
+                HashBuildPurlin = ParseBuildPurlinFile(strFilePath, ref robjBuildPurlin);
+            }
+            // The fallback values are written to the static BuildPurlin, not to robjBuildPurlin.
+            // The ref argument only receives them when it is the static field itself.
+            if (HasMissingFilterKeys(HashBuildPurlin))//読み込まれなかったBuildPurlinがあったら
+            {
+                string strBuildFrameFilePath = "";
+                if (pmtd_Get_FilePath(vstrPath, "LNP-BuildFrame" + ".Xml", out strBuildFrameFilePath))
+                {
+                    ReadFrameItems(strBuildFrameFilePath, ref BuildFrame);
+                }
+                ApplyBuildFrameDefaults(HashBuildPurlin, BuildFrame);
+            }
+            return HashBuildPurlin;
+        }
+
+        /// <summary>
+        /// 「桁伏図焼付」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjBuildPurlin"></param>
+        public static HashSet<string> xRead_BuildPurlin(string vstrPath, zLNPara.ParameterTypes.BuildFrame vobjBuildFrame, ref zLNPara.ParameterTypes.BuildPurlin robjBuildPurlin)
+        {
+            HashSet<string> HashBuildPurlin = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-BuildPurlin" + ".Xml", out strFilePath))
+            {
+                HashBuildPurlin = ParseBuildPurlinFile(strFilePath, ref robjBuildPurlin);
+            }
+            // The supplied frame fills every key that is missing from the file. If the file does
+            // not exist, all four keys are overwritten. As above, the target is the static
+            // BuildPurlin.
+            ApplyBuildFrameDefaults(HashBuildPurlin, vobjBuildFrame);
+
+            return HashBuildPurlin;
+        }
+
+        /// <summary>
+        /// Reads the user file only. Missing layout keys are not filled from BuildFrame here.
+        /// </summary>
+        public static HashSet<string> xRead_BuildPurlin(string vstrPath, string vstrUserFileName, ref zLNPara.ParameterTypes.BuildPurlin robjBuildPurlin)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-BuildPurlin" + vstrUserFileName + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseBuildPurlinFile(strFilePath, ref robjBuildPurlin);
+            }
+            return HashReadItem;
+        }
+
+        /// <summary>
+        /// 「桁伏図焼付」パラメータ読み込み(手動)
+        /// </summary>
+        /// <param name="vstrPath"></param>
+        /// <param name="robjBuildPurlin"></param>
+        public static HashSet<string> xRead_BuildPurlin(string vstrPath, string vstrUserFileName, HashSet<string> vhsReadItem, ref zLNPara.ParameterTypes.BuildPurlin robjBuildPurlin)
+        {
+            HashSet<string> HashReadItem = new HashSet<string>();
+            string strFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, "LNP-BuildPurlin" + vstrUserFileName + ".Xml", out strFilePath))
+            {
+                HashReadItem = ParseBuildPurlinFileFiltered(strFilePath, vhsReadItem, ref robjBuildPurlin);
+            }
+            return HashReadItem;
+        }
+        #endregion BuildPurlin パラメータ
+
+        #region BuildPurlin で 使用するもの
+        /* 1.桁割付で使用する桁パラメータが桁焼付パラメータにない場合
+         *  1) BuildFrame の　FilArrange を取得
+         *  2) BuildFrame で　FilArrange ごとの使用パラメータを取得
+         *  3) BuildFrame　の　そのパラメータを BuildPurlin に適用させる
+         *  本来ならば、BuildPurlinのパラメータを記録するときに一つずつ記入するのだが、
+         *  二種類の有り様で記録することをやめて、桁焼付の際に順次入手することにした
+         * */
+
+        /// <summary>
+        /// 「桁割付」パラメータ
+        /// </summary>
+        public static zLNPara.ParameterTypes.BuildFrame BuildFrame;
+
+        /// <summary>
+        /// 「桁焼付」パラメータにないものがあったら最終チェックする
+        /// </summary>
+        private static void ApplyBuildFrameDefaults(HashSet<string> vhsReadItem, zLNPara.ParameterTypes.BuildFrame vobjBuildFrame)
+        {
+            // Maps the frame's layout mode onto the purlin enum, with DivNum becoming Equivalent.
+            // Any other frame value keeps the current BuildPurlin.FilArrange.
+            if (vhsReadItem.Contains("FilArrange") == false)
+            {
+                /* 割付形式 */
+                zLNPara.Enums.BuildPurlin.FilArrange FilArrange = BuildPurlin.FilArrange;
+
+                switch (vobjBuildFrame.FilArrange)
+                {
+                    case zLNPara.Enums.BuildFrame.FilArrange.Span:
+                        FilArrange = zLNPara.Enums.BuildPurlin.FilArrange.Span;
+                        break;
+                    case zLNPara.Enums.BuildFrame.FilArrange.Center:
+                        FilArrange = zLNPara.Enums.BuildPurlin.FilArrange.Center;
+                        break;
+                    case zLNPara.Enums.BuildFrame.FilArrange.DivNum:
+                        FilArrange = zLNPara.Enums.BuildPurlin.FilArrange.Equivalent;
+                        break;
+                }
+                BuildPurlin.FilArrange = FilArrange;
+            }
+
+            if (vhsReadItem.Contains("FilDivNum") == false)
+            {
+                /* 割付数 */
+                BuildPurlin.FilDivNum = vobjBuildFrame.FilDivNum;
+            }
+
+            if (vhsReadItem.Contains("FilSpan") == false)
+            {
+                /* 割付スパン */
+                BuildPurlin.FilSpan = vobjBuildFrame.FilSpan;
+            }
+
+            if ( vhsReadItem.Contains("FilMinPitch") == false)
+            {
+                /* 最小スペース幅 */
+                BuildPurlin.FilMinPitch = vobjBuildFrame.FilMinPitch;
+            }
+        }
+
+        /// <summary>
+        /// 「桁焼付」パラメータにないものがあったらフラグを立てる
+        /// </summary>
+        private static bool HasMissingFilterKeys(HashSet<string> vhsReadItem)
+        {
+            bool blnExistUnreadItem = false;
+            if (vhsReadItem.Contains("FilArrange") == false)
+            {
+                blnExistUnreadItem = true;
+            }
+            if (vhsReadItem.Contains("FilDivNum") == false)
+            {
+                blnExistUnreadItem = true;
+            }
+            if (vhsReadItem.Contains("FilSpan") == false)
+            {
+                blnExistUnreadItem = true;
+            }
+            if (vhsReadItem.Contains("FilMinPitch") == false)
+            {
+                blnExistUnreadItem = true;
+            }
+            return blnExistUnreadItem;
+        }
+        #endregion BuildPurlin で 使用するもの
+
+        #region BoltLengList (ボルトパラメータ)
+        /// <summary>
+        /// BoltLenglistを参照し、現在セットされている
+        /// 長さをリストに照らし合わせ、
+        /// 長くて、かつ最小の長さをもったボルトを返す
+        /// </summary>
+        /// <param name="rdblLength"></param>
+        public static void GetBoltLength(ref double rdblLength)
+        {
+            // An empty list leaves the computed length unchanged.
+            if(zLNPara.BuildPurlin.BoltLengList.Count == 0)
+            {
+                return;
+            }
+            else if(zLNPara.BuildPurlin.BoltLengList.Count == 1)
+            {
+                rdblLength = zLNPara.BuildPurlin.BoltLengList[0];
+                return;
+            }
+            
+            // Walks the list assuming it is sorted ascending. On an exact match it stops at that
+            // index. Otherwise intStartIndex ends on the last entry shorter than the length, or
+            // stays -1 if none is shorter. Example with {20, 25, 30} and 27: the index lands on
+            // 25, so the result is 30 after the step below.
+            int intStartIndex = -1;
+            bool blnIsEqualBoltLeng = false;
+            for (int i = 0; i < zLNPara.BuildPurlin.BoltLengList.Count; i++)
+            {
+                /* もし、計算された長さがリストの中の長さと等しいとき、 */
+                if (zLNPara.BuildPurlin.BoltLengList[i] == rdblLength)
+                {
+                    blnIsEqualBoltLeng = true;
+                    intStartIndex = i;
+                    break;
+                }
+
+                /* 小さい中で最大の値を見る */
+                if (zLNPara.BuildPurlin.BoltLengList[i] < rdblLength)
+                {
+                    intStartIndex = i;
+                }
+            }
+
+            // Steps from the longest shorter entry to the next one, the shortest that fits. From
+            // -1 it steps to 0, so a length below every entry gets the first one. A length above
+            // every entry keeps the last index, so it gets the longest stocked bolt even though
+            // that is shorter than needed.
+            if(blnIsEqualBoltLeng == false)
+            {
+                if (intStartIndex != zLNPara.BuildPurlin.BoltLengList.Count - 1)
+                {
+                    intStartIndex++;
+                }
+            }
+            // The caller's length is overwritten with the chosen stock length.
+            rdblLength = zLNPara.BuildPurlin.BoltLengList[intStartIndex];
+        }
+        #endregion BoltLengList (ボルトパラメータ)
+    }
+}
