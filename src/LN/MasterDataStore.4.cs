@@ -9,28 +9,20 @@ namespace LN
     public partial class MasterDataStore
     {
         /// <summary>梁：KEY[梁MstID,梁ﾀｲﾌﾟ] → RCGirderMstID</summary>
-        private Dictionary<KeyHolder.LinkKey, int> beamLinkIds;
 
         /// <summary>梁：KEY[RCGirder,List[梁MstID,梁ﾀｲﾌﾟ]]</summary>
-        private Dictionary<int, List<KeyHolder.LinkKey>> beamLinksByRC;
 
         /// <summary>RC梁を関連付けている柱</summary>
-        private Dictionary<int, int> srcColumnLinkIds;
 
         /// <summary>RC梁を関連付けている柱</summary>
-        private Dictionary<int, List<int>> srcColumnIdsByRcId;
 
         /// <summary>梁：KEY[梁MstID,紐付きRC梁ﾀｲﾌﾟ] → RCGirderMstID</summary>
-        private Dictionary<KeyHolder.LinkKey, int> girderLinkIds;
 
         /// <summary>梁：KEY[RCGirder,List[梁MstID,梁ﾀｲﾌﾟ]]</summary>
-        private Dictionary<int, List<KeyHolder.LinkKey>> girderLinksByRC;
 
         /// <summary>RC梁を関連付けている柱</summary>
-        private Dictionary<int, int> columnLinkIds;
 
         /// <summary>RC梁を関連付けている柱</summary>
-        private Dictionary<int, List<int>> columnIdsByRcId;
 
         /// <summary>
         ///   対象RC柱に関連付いている梁を取得する</summary>

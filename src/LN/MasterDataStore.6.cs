@@ -15,14 +15,6 @@ namespace LN{
         /// These lists are read by the FileWrite methods below. If one is still null when its
         /// writer runs, the Count access throws inside the try and that writer returns false.
         /// </summary>
-        private List<Records.Kanzashi>          kanzashiList = null;
-        private List<Records.RCBeam>            rcBeams = null;
-        private List<Records.RCBeam_Pore>       rcBeamPores = null;
-        private List<Records.RCColumn>          rcColumns = null;
-        private List<Records.RCColumn_Sep>      rcColumnSeps = null;
-        private List<Records.RCColumn_LR>       rcColumnLRs = null;
-        private List<Records.RCGirder>          rcGirders = null;
-        private List<Records.RCGirder_Pore>     rcGirderPores = null;
 
         #region ファイル出力
         

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace LN
 {
-    public static class PieceDrawer
+    public static partial class PieceDrawer
     {
 
         public static class Models

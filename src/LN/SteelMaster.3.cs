@@ -7,8 +7,6 @@ namespace LN
 {
     public partial class SteelMaster
     {
-        bool isLoaded;
-        zLNMatData materialData;
 
         /// <summary>
         /// Converts a stored part record into typed part settings. FldByte, FldInt and FldDbl are

@@ -9,7 +9,6 @@ namespace LN
 {
 	public partial class zLNPara
 	{
-		public static ParameterTypes.BuildWeld BuildWeld;
 		
 		/// <summary>
 		/// Fills the static BuildWeld from the default file name. Any existing value is replaced by

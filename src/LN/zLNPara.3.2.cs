@@ -6,7 +6,6 @@ namespace LN
 {
 	public partial class zLNPara
 	{
-		public static ParameterTypes.CADOut3D CADOut3D;
 		
 		/// <summary>
 		/// Maps one element of the 3D CAD output settings to its field. Despite the parameter name,

@@ -16,32 +16,26 @@ namespace LN
         /// <summary>
         /// けた段
         /// </summary>
-        public static ParameterTypes.Detail Detail;
         
         /// <summary>
         /// 製品管理
         /// </summary>
-        public static ParameterTypes.Post Post;
 
         /// <summary>
         /// 二次梁ロック鉄筋
         /// </summary>
-        public static ParameterTypes.SecondaryGirderLockRebar SecondaryGirderLockRebar;
 
         /// <summary>
         /// 出力形状
         /// </summary>
-        public static ParameterTypes.BuildRaiseBz BuildRaiseBz;
 
         /// <summary>
         /// 加工物形状
         /// </summary>
-        public static ParameterTypes.BuildPattern BuildPattern;
 
         /// <summary>
         /// 加工物形状
         /// </summary>
-        public static ParameterTypes.MELTENEX_Build MELTENEX_Build;
 
         /// <summary>
         /// Like the full parse, but only elements whose local name is in readItems are handed to

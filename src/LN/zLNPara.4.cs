@@ -9,11 +9,9 @@ namespace LN
     public partial class zLNPara
     {
         #region 大梁付帯鉄骨
-        public static ParameterTypes.BuildPurlin BuildPurlin;
         #endregion
 
         #region 方杖
-        public static ParameterTypes.Brace Brace;
 
         /// <summary>
         /// xmlファイルを読み込む
@@ -182,7 +180,6 @@ namespace LN
         #endregion
 
         #region 外周部廻り部材
-        public static ParameterTypes.BuildFurring BuildFurring;
         /// <summary>
         /// xmlファイルを読み込む
         /// </summary>
@@ -274,7 +271,6 @@ namespace LN
         /// <summary>
         /// 架構部材の取得値を用いるために参照する変数
         /// </summary>
-        public static ParameterTypes.BuildFrame BuildFrame;
 
         /// <summary>
         /// 発注図のパラメータ取得(デフォルト)
@@ -625,7 +621,6 @@ namespace LN
 
         #region 二次ボルト配置
         // 副ラーメン(配置規定)
-        public static ParameterTypes.SecondaryRebar SecondaryRebar;
         /// <summary>
         /// xmlデータから値を抜き出す
         /// </summary>
@@ -835,7 +830,6 @@ namespace LN
 
         #region 柱付帯鉄骨配置図
         // FurringBPlan(柱付帯鉄骨配置図)
-        public static ParameterTypes.FurringBPlan FurringBPlan;
         /// <summary>
         /// xmlファイルを読み込む
         /// </summary>
@@ -985,7 +979,6 @@ namespace LN
 
         #region 柱付帯鉄骨拘束材配置図
         // Column(柱付帯鉄骨拘束材配置図)
-        public static ParameterTypes.Column Column;
         /// <summary>
         /// xmlファイルを読み込む
         /// </summary>
@@ -1135,7 +1128,6 @@ namespace LN
 
         #region イレクション用副ラーメン(上部)
         // 副ラーメン(上部)
-        public static ParameterTypes.SecondaryHighStage SecondaryHighStage;
         /// <summary>
         /// xmlデータから値を抜き出す
         /// </summary>

@@ -10,10 +10,8 @@ namespace LN
         // 主要な設定値
 
         /// <summary>構面の設定値</summary>
-        public static ParameterTypes.BuildFrame BuildFrame;
 
         /// <summary>主要部断面の設定値</summary>
-        public static ParameterTypes.BuildCore BuildCore;
 
         // -----------------------------
         #region <関数>

@@ -5,7 +5,6 @@ namespace LN
 {
 	public partial class zLNPara
 	{
-		public static ParameterTypes.BuildCore BuildCore;
 		
 		/// <summary>
 		/// Picks one rank column from the loaded settings for the given strength code and copies

@@ -13,30 +13,6 @@ namespace LN
 	public partial class zLNPara
 	{
 		#region Publics_Common共用変数
-		public static ParameterTypes.ProcessCommon ProcessCommon;//共通情報
-		public static ParameterTypes.ProcessCutOff ProcessCutOff;//切梁オフィス検査
-		public static ParameterTypes.ProcessDice ProcessDice;//小端描き【鉄筋検討】
-		public static ParameterTypes.ProcessCore ProcessCore;//コラム・小梁基準線上検討	(仕上線・基準線上図）
-		public static ParameterTypes.Detail ProcessCore_Detail;
-		public static ParameterTypes.Column ProcessCore_Column;
-		public static ParameterTypes.ProcessKakou ProcessKakou;//加工図オプション
-		public static ParameterTypes.ProcessKumi ProcessKumi;//組立図オプション
-		public static ParameterTypes.ProcessBrs ProcessBrs;//母屋
-		public static ParameterTypes.ProcessBrsKako ProcessBrsKako;//母屋加工図
-		public static ParameterTypes.ProcessBrsKumi ProcessBrsKumi;//母屋組立図
-		public static ParameterTypes.ProcessPurKako ProcessPurKako;//間柱加工図
-		public static ParameterTypes.InspectMake InspectMake;//帳票作成検査
-		public static ParameterTypes.Column ProcessKumi_Column;//組立図(柱)
-		public static ParameterTypes.Detail ProcessKumi_Detail;//組立図(梁)
-		public static ParameterTypes.ProcessDbcKako ProcessDbcKako;//梁の加工帳(;
-		public static ParameterTypes.ProcessPurKako2 ProcessPurKako2;//間柱加工図(2検査)
-		public static ParameterTypes.ProcessHK ProcessHK;//補強板(2検査)
-		public static ParameterTypes.ProcessTK ProcessTK;//ｺｰﾅｰﾌﾟﾚｰﾄ加工図
-		public static ParameterTypes.ProcessFlgBrs ProcessFlgBrs;//母屋(PH51)
-		public static ParameterTypes.ProcessColCut ProcessColCut;//柱の切り板図(2検査)
-		public static ParameterTypes.Detail Detail;
-		public static ParameterTypes.Column Column;
-		public static ParameterTypes.Connect Connect;
 		#endregion
 		#region Publics_xRead ファイル読み込み
 		/// <summary>間柱加工図2(PH301)

@@ -8,7 +8,7 @@ namespace LN {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class zLNSFDLinerErrMessage {
+    public partial class zLNSFDLinerErrMessage {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

@@ -6,55 +6,23 @@ namespace LN {
     // または Visual Studio のようなツールを使用して自動生成されました。
     // メンバーを追加または削除するには、.ResX ファイルを編集して、/str オプションと共に
     // ResGen を実行し直すか、または VS プロジェクトをビルドし直します。
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class zLNSFDLinerErrMessage {
+    public partial class zLNSFDLinerErrMessage {
         
-        private static global::System.Resources.ResourceManager resourceMan;
         
-        private static global::System.Globalization.CultureInfo resourceCulture;
         
-        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal zLNSFDLinerErrMessage() {
-        }
         
         /// <summary>
         ///   このクラスで使用されているキャッシュされた ResourceManager のインスタンスを返します。
         /// </summary>
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public static global::System.Resources.ResourceManager ResourceManager {
-            get {
-                if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("LN.zLNSFDLinerErrMessage", typeof(zLNSFDLinerErrMessage).Assembly);
-                    resourceMan = temp;
-                }
-                return resourceMan;
-            }
-        }
         
         /// <summary>
         ///   厳密に型指定されたこのリソース クラスを使用して、すべての検索リソースの
         ///   現在のスレッドの CurrentUICulture プロパティをオーバーライドします。
         /// </summary>
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public static global::System.Globalization.CultureInfo Culture {
-            get {
-                return resourceCulture;
-            }
-            set {
-                resourceCulture = value;
-            }
-        }
 
         /// <summary>
         ///   Keyplan_StreetID2 に類似しているローカライズされた文字列を検索します。
         /// </summary>
-        public static string Keyplan_StreetID2 {
-            get {
-                return ResourceManager.GetString("Keyplan_StreetID2", resourceCulture);
-            }
-        }
 
         /// <summary>
         ///   MatCompile_IDWeld01 に類似しているローカライズされた文字列を検索します。
@@ -149,11 +117,6 @@ namespace LN {
         /// <summary>
         ///   SecMaterial_SecRaiseBzMstID に類似しているローカライズされた文字列を検索します。
         /// </summary>
-        public static string SecMaterial_SecRaiseBzMstID {
-            get {
-                return ResourceManager.GetString("SecMaterial_SecRaiseBzMstID", resourceCulture);
-            }
-        }
 
         /// <summary>
         ///   SecMaterial_SecRaiseLf に類似しているローカライズされた文字列を検索します。
@@ -356,20 +319,10 @@ namespace LN {
         /// <summary>
         ///   Street_BaseID に類似しているローカライズされた文字列を検索します。
         /// </summary>
-        public static string Street_BaseID {
-            get {
-                return ResourceManager.GetString("Street_BaseID", resourceCulture);
-            }
-        }
 
         /// <summary>
         ///   Street_Type に類似しているローカライズされた文字列を検索します。
         /// </summary>
-        public static string Street_Type {
-            get {
-                return ResourceManager.GetString("Street_Type", resourceCulture);
-            }
-        }
 
         /// <summary>
         ///   STremt_StreetID01 に類似しているローカライズされた文字列を検索します。

@@ -4,7 +4,7 @@ using System.Linq;
 using Material = SteelFrame.BarModel.BarTypes.Material;
 using DataType = Geometry.zDLSQLite.FieldKinds.DataType;
 
-namespace Liner
+namespace LN
 {
     /// <summary>
     /// チャートデータベース用クラス
@@ -18,42 +18,42 @@ namespace Liner
         /// </summary>
         /// <param name="pDBFile">DBファイル名</param>
         /// <param name="pData">チャートデータ</param>
-        private void WriteChartDataFile(string pDBFile, List<Liner.zLNSFDChart.ChartTypes.ChartData> pData)
+        private void WriteChartDataFile(string pDBFile, List<LN.zLNSFDChart.ChartTypes.ChartData> pData)
         {
             //****** 処理速度を上げるための一時データ ******
             readCount = 0;
             HashSet<int> wkProd = new HashSet<int>();
-            List<Liner.zLNSFDChart.ChartTypes.Product> wkProod = new List<Liner.zLNSFDChart.ChartTypes.Product>();
+            List<LN.zLNSFDChart.ChartTypes.Product> wkProod = new List<LN.zLNSFDChart.ChartTypes.Product>();
             HashSet<int> wkArea = new HashSet<int>();
-            List<Liner.zLNSFDChart.ChartTypes.Basis> wkArears = new List<Liner.zLNSFDChart.ChartTypes.Basis>();                    // DB書き込み用 Areaクラスリスト
+            List<LN.zLNSFDChart.ChartTypes.Basis> wkArears = new List<LN.zLNSFDChart.ChartTypes.Basis>();                    // DB書き込み用 Areaクラスリスト
             HashSet<int> wkSetu = new HashSet<int>();
-            List<Liner.zLNSFDChart.ChartTypes.Basis> wkSetus = new List<Liner.zLNSFDChart.ChartTypes.Basis>();                     // DB書き込み用 節クラスリスト
+            List<LN.zLNSFDChart.ChartTypes.Basis> wkSetus = new List<LN.zLNSFDChart.ChartTypes.Basis>();                     // DB書き込み用 節クラスリスト
             HashSet<int> wkBuild = new HashSet<int>();
-            List<Liner.zLNSFDChart.ChartTypes.Basis> wkBuilds = new List<Liner.zLNSFDChart.ChartTypes.Basis>();                    // DB書き込み用 Buildクラスリスト
+            List<LN.zLNSFDChart.ChartTypes.Basis> wkBuilds = new List<LN.zLNSFDChart.ChartTypes.Basis>();                    // DB書き込み用 Buildクラスリスト
             HashSet<int> wkDBC = new HashSet<int>();
-            List<Liner.zLNSFDChart.ChartTypes.Basis> wkDBCs = new List<Liner.zLNSFDChart.ChartTypes.Basis>();                      // DB書き込み用 DBC面クラスリスト
+            List<LN.zLNSFDChart.ChartTypes.Basis> wkDBCs = new List<LN.zLNSFDChart.ChartTypes.Basis>();                      // DB書き込み用 DBC面クラスリスト
             HashSet<int> wkDBCLn = new HashSet<int>();
-            List<Liner.zLNSFDChart.ChartTypes.Basis> wkDBCLns = new List<Liner.zLNSFDChart.ChartTypes.Basis>();                    // DB書き込み用 DBC面フレーム線クラスリスト
+            List<LN.zLNSFDChart.ChartTypes.Basis> wkDBCLns = new List<LN.zLNSFDChart.ChartTypes.Basis>();                    // DB書き込み用 DBC面フレーム線クラスリスト
             HashSet<int> wkPurlin = new HashSet<int>();
-            List<Liner.zLNSFDChart.ChartTypes.Basis> wkPurlins = new List<Liner.zLNSFDChart.ChartTypes.Basis>();                   // DB書き込み用 パーリン面クラスリスト
+            List<LN.zLNSFDChart.ChartTypes.Basis> wkPurlins = new List<LN.zLNSFDChart.ChartTypes.Basis>();                   // DB書き込み用 パーリン面クラスリスト
             HashSet<int> wkGroup = new HashSet<int>();
-            List<Liner.zLNSFDChart.ChartTypes.Basis> wkGroups = new List<Liner.zLNSFDChart.ChartTypes.Basis>();                    // DB書き込み用 共通座標グループクラスリスト
+            List<LN.zLNSFDChart.ChartTypes.Basis> wkGroups = new List<LN.zLNSFDChart.ChartTypes.Basis>();                    // DB書き込み用 共通座標グループクラスリスト
             HashSet<int> wkNode = new HashSet<int>();
-            List<Liner.zLNSFDChart.ChartTypes.Basis> wkNodes = new List<Liner.zLNSFDChart.ChartTypes.Basis>();                     // DB書き込み用 共通座標クラスリスト
+            List<LN.zLNSFDChart.ChartTypes.Basis> wkNodes = new List<LN.zLNSFDChart.ChartTypes.Basis>();                     // DB書き込み用 共通座標クラスリスト
             HashSet<int> wkNodeLn = new HashSet<int>();
-            List<Liner.zLNSFDChart.ChartTypes.Basis> wkNodeLns = new List<Liner.zLNSFDChart.ChartTypes.Basis>();                   // DB書き込み用 共通座標線クラスリスト
+            List<LN.zLNSFDChart.ChartTypes.Basis> wkNodeLns = new List<LN.zLNSFDChart.ChartTypes.Basis>();                   // DB書き込み用 共通座標線クラスリスト
             HashSet<int> wkPanel = new HashSet<int>();
-            List<Liner.zLNSFDChart.ChartTypes.Basis> wkPanels = new List<Liner.zLNSFDChart.ChartTypes.Basis>();                    // DB書き込み用 パネルクラスリスト
+            List<LN.zLNSFDChart.ChartTypes.Basis> wkPanels = new List<LN.zLNSFDChart.ChartTypes.Basis>();                    // DB書き込み用 パネルクラスリスト
             HashSet<int> wkPanelLn = new HashSet<int>();
-            List<Liner.zLNSFDChart.ChartTypes.Basis> wkPanelLns = new List<Liner.zLNSFDChart.ChartTypes.Basis>();                  // DB書き込み用 パネル線クラスリスト
+            List<LN.zLNSFDChart.ChartTypes.Basis> wkPanelLns = new List<LN.zLNSFDChart.ChartTypes.Basis>();                  // DB書き込み用 パネル線クラスリスト
             HashSet<int> sTDNo = new HashSet<int>();
-            List<Liner.zLNSFDChart.ChartTypes.Basis> wkShips = new List<Liner.zLNSFDChart.ChartTypes.Basis>();                     // DB書き込み用 船舶番号クラスリスト
+            List<LN.zLNSFDChart.ChartTypes.Basis> wkShips = new List<LN.zLNSFDChart.ChartTypes.Basis>();                     // DB書き込み用 船舶番号クラスリスト
             HashSet<int> wkFloor = new HashSet<int>();
-            List<Liner.zLNSFDChart.ChartTypes.Floor> wkFloors = new List<Liner.zLNSFDChart.ChartTypes.Floor>();                    // DB書き込み用 レベルとZ高さ
+            List<LN.zLNSFDChart.ChartTypes.Floor> wkFloors = new List<LN.zLNSFDChart.ChartTypes.Floor>();                    // DB書き込み用 レベルとZ高さ
             HashSet<int> wkPaint = new HashSet<int>();
-            List<Liner.zLNSFDChart.ChartTypes.Paint> wkPaints = new List<Liner.zLNSFDChart.ChartTypes.Paint>();                    // DB書き込み用 塗装クラスリスト
+            List<LN.zLNSFDChart.ChartTypes.Paint> wkPaints = new List<LN.zLNSFDChart.ChartTypes.Paint>();                    // DB書き込み用 塗装クラスリスト
             HashSet<int> wkKeyPlan = new HashSet<int>();
-            List<Liner.zLNSFDChart.ChartTypes.KeyPlan> wkKeyPlans = new List<Liner.zLNSFDChart.ChartTypes.KeyPlan>();              // DB書き込み用 KeyPlanクラスリスト
+            List<LN.zLNSFDChart.ChartTypes.KeyPlan> wkKeyPlans = new List<LN.zLNSFDChart.ChartTypes.KeyPlan>();              // DB書き込み用 KeyPlanクラスリスト
 
             //*** 材料情報
             Dictionary<Material, int> wkMat = new Dictionary<Material, int>();                                 // 材料業務情報 ID
@@ -165,18 +165,18 @@ namespace Liner
 
                     if (wkProd.Add(pData[i].Product.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.Product prod = new Liner.zLNSFDChart.ChartTypes.Product(pData[i].Product);
+                        LN.zLNSFDChart.ChartTypes.Product prod = new LN.zLNSFDChart.ChartTypes.Product(pData[i].Product);
                         wkProod.Add(prod);
                     }
 
                     if (wkArea.Add(pData[i].AreaData.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.Basis area = new Liner.zLNSFDChart.ChartTypes.Basis(pData[i].AreaData);
+                        LN.zLNSFDChart.ChartTypes.Basis area = new LN.zLNSFDChart.ChartTypes.Basis(pData[i].AreaData);
                         wkArears.Add(area);
                     }
                     if (wkSetu.Add(pData[i].Setu.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.Basis area = new Liner.zLNSFDChart.ChartTypes.Basis(pData[i].Setu);
+                        LN.zLNSFDChart.ChartTypes.Basis area = new LN.zLNSFDChart.ChartTypes.Basis(pData[i].Setu);
                         // Only the copy headed for the Basis table gets the 節 suffix.
                         // pData[i].Setu itself is left unchanged, assuming the Basis copy
                         // constructor does not share the Name.
@@ -185,76 +185,76 @@ namespace Liner
                     }
                     if (wkBuild.Add(pData[i].Build.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.Basis area = new Liner.zLNSFDChart.ChartTypes.Basis(pData[i].Build);
+                        LN.zLNSFDChart.ChartTypes.Basis area = new LN.zLNSFDChart.ChartTypes.Basis(pData[i].Build);
                         wkBuilds.Add(area);
                     }
 
                     if (wkDBC.Add(pData[i].Face_DBC.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.Basis area = new Liner.zLNSFDChart.ChartTypes.Basis(pData[i].Face_DBC);
+                        LN.zLNSFDChart.ChartTypes.Basis area = new LN.zLNSFDChart.ChartTypes.Basis(pData[i].Face_DBC);
                         wkDBCs.Add(area);
                     }
                     if (wkDBCLn.Add(pData[i].Face_DBCLn.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.Basis area = new Liner.zLNSFDChart.ChartTypes.Basis(pData[i].Face_DBCLn);
+                        LN.zLNSFDChart.ChartTypes.Basis area = new LN.zLNSFDChart.ChartTypes.Basis(pData[i].Face_DBCLn);
                         wkDBCLns.Add(area);
                     }
 
                     if (wkPurlin.Add(pData[i].Face_Purlin.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.Basis area = new Liner.zLNSFDChart.ChartTypes.Basis(pData[i].Face_Purlin);
+                        LN.zLNSFDChart.ChartTypes.Basis area = new LN.zLNSFDChart.ChartTypes.Basis(pData[i].Face_Purlin);
                         wkPurlins.Add(area);
                     }
                     if (wkGroup.Add(pData[i].Group.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.Basis area = new Liner.zLNSFDChart.ChartTypes.Basis(pData[i].Group);
+                        LN.zLNSFDChart.ChartTypes.Basis area = new LN.zLNSFDChart.ChartTypes.Basis(pData[i].Group);
                         wkGroups.Add(area);
                     }
                     if (wkNode.Add(pData[i].Node.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.Basis area = new Liner.zLNSFDChart.ChartTypes.Basis(pData[i].Node);
+                        LN.zLNSFDChart.ChartTypes.Basis area = new LN.zLNSFDChart.ChartTypes.Basis(pData[i].Node);
                         wkNodes.Add(area);
                     }
                     if (wkNodeLn.Add(pData[i].NodeLn.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.Basis area = new Liner.zLNSFDChart.ChartTypes.Basis(pData[i].NodeLn);
+                        LN.zLNSFDChart.ChartTypes.Basis area = new LN.zLNSFDChart.ChartTypes.Basis(pData[i].NodeLn);
                         wkNodeLns.Add(area);
                     }
                     if (wkPanel.Add(pData[i].Panel.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.Basis area = new Liner.zLNSFDChart.ChartTypes.Basis(pData[i].Panel);
+                        LN.zLNSFDChart.ChartTypes.Basis area = new LN.zLNSFDChart.ChartTypes.Basis(pData[i].Panel);
                         wkPanels.Add(area);
                     }
                     if (wkPanelLn.Add(pData[i].PanelLn.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.Basis area = new Liner.zLNSFDChart.ChartTypes.Basis(pData[i].PanelLn);
+                        LN.zLNSFDChart.ChartTypes.Basis area = new LN.zLNSFDChart.ChartTypes.Basis(pData[i].PanelLn);
                         wkPanelLns.Add(area);
                     }
                     if (sTDNo.Add(pData[i].Ship.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.Basis area = new Liner.zLNSFDChart.ChartTypes.Basis(pData[i].Ship);
+                        LN.zLNSFDChart.ChartTypes.Basis area = new LN.zLNSFDChart.ChartTypes.Basis(pData[i].Ship);
                         wkShips.Add(area);
                     }
                     if (wkFloor.Add(pData[i].Floor.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.Floor area = new Liner.zLNSFDChart.ChartTypes.Floor(pData[i].Floor);
+                        LN.zLNSFDChart.ChartTypes.Floor area = new LN.zLNSFDChart.ChartTypes.Floor(pData[i].Floor);
                         wkFloors.Add(area);
                     }
                     if (wkPaint.Add(pData[i].Paint.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.Paint area = new Liner.zLNSFDChart.ChartTypes.Paint(pData[i].Paint);
+                        LN.zLNSFDChart.ChartTypes.Paint area = new LN.zLNSFDChart.ChartTypes.Paint(pData[i].Paint);
                         wkPaints.Add(area);
                     }
                     // KeyPlan1 and KeyPlan2 share the wkKeyPlan set. A key plan that appears in
                     // either slot, on any row, produces one KeyPlan row.
                     if (wkKeyPlan.Add(pData[i].KeyPlan1.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.KeyPlan area = new Liner.zLNSFDChart.ChartTypes.KeyPlan(pData[i].KeyPlan1);
+                        LN.zLNSFDChart.ChartTypes.KeyPlan area = new LN.zLNSFDChart.ChartTypes.KeyPlan(pData[i].KeyPlan1);
                         wkKeyPlans.Add(area);
                     }
                     if (wkKeyPlan.Add(pData[i].KeyPlan2.ID))
                     {
-                        Liner.zLNSFDChart.ChartTypes.KeyPlan area = new Liner.zLNSFDChart.ChartTypes.KeyPlan(pData[i].KeyPlan2);
+                        LN.zLNSFDChart.ChartTypes.KeyPlan area = new LN.zLNSFDChart.ChartTypes.KeyPlan(pData[i].KeyPlan2);
                         wkKeyPlans.Add(area);
                     }
                     // Every nullable enum below is stored as -1 when it has no value, and

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Geometry;
 using zR4Language;
 
-   	namespace Liner
+   	namespace LN
    	{
 		public partial class zLNMaterialRect
 		{

@@ -7,12 +7,12 @@ using DataKind = SteelFrame.Document3D.enm3D.DataKind;
 using EllipseArc3D = SteelFrame.Document3D.typ3D.EllipseArc3D;
 using FHeader = SteelFrame.DrawingDocument.DocumentTypes.FHeader;
 using Material = SteelFrame.BarModel.BarTypes.Material;
-using DataMatDraw = Liner.zLNMaterialRect.MaterialRectTypes.DataMatDraw;
-using PosGroup = Liner.zLNMaterialRect.MaterialRectTypes.PosGroup;
-using PosGroup3D = Liner.zLNMatDetail3D.Definitions.PosGroup3D;
-using PosInfo3D = Liner.zLNMatDetail3D.Definitions.PosInfo3D;
+using DataMatDraw = LN.zLNMaterialRect.MaterialRectTypes.DataMatDraw;
+using PosGroup = LN.zLNMaterialRect.MaterialRectTypes.PosGroup;
+using PosGroup3D = LN.zLNMatDetail3D.Definitions.PosGroup3D;
+using PosInfo3D = LN.zLNMatDetail3D.Definitions.PosInfo3D;
 
-namespace Liner
+namespace LN
 {
     public static partial class zLNMatDetail3D
     {

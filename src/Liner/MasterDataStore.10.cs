@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using SteelFrame;
 using Geometry;
 
-namespace Liner
+namespace LN
 {
     /// <summary>
     /// マスタ編集系処理
@@ -1297,4 +1297,4 @@ namespace Liner
 
         #endregion // 単独データ編集
     }
-} // namespace Liner
+} // namespace LN

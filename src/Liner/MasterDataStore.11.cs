@@ -4,7 +4,7 @@ using System.Linq;
 using Geometry;
 using Material = SteelFrame.BarModel.BarTypes.Material;
 
-namespace Liner
+namespace LN
 {
   /// <summary>
   ///<para>[ｸﾗｽ  名] MasterDataStore.Records.PartsEx.cs</para>

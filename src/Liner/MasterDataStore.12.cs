@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Liner
+namespace LN
 {
     /// <summary>材料マスタの新しいバージョンのデータを保持する</summary>
     public partial class MasterDataStore

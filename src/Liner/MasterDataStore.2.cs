@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Xml;
 
-namespace Liner
+namespace LN
 {
 	public partial class MasterDataStore
 	{

@@ -7,7 +7,7 @@ using System.Drawing;
 
 using Form = System.Windows.Forms.Form;
 
-namespace Liner
+namespace LN
 {
     public partial class MasterDataStore
     {

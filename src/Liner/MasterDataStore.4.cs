@@ -1,4 +1,4 @@
-namespace Liner {
+namespace LN {
 
 	/// <summary>
 	/// 部材マスターが確定している部材を取得するためのメソッドを提供します。

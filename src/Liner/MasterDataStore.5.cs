@@ -8,7 +8,7 @@ using zR4Language;
 using Geometry;
 using SteelFrame;
 
-namespace Liner
+namespace LN
 {
 	//2012/8/9 ルール都合でクラスを分けた
 	public partial class MasterDataStore

@@ -2,7 +2,7 @@ using System;
 using Microsoft.VisualBasic;
 using System.Xml.XPath;
 using System.Collections.Generic;
-namespace Liner
+namespace LN
 {
     public partial class MasterDataStore
     {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Liner
+namespace LN
 {
     /// <summary>
     /// 物置部材リストクラス

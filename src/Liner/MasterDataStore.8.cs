@@ -6,7 +6,7 @@ using SteelFrame.BarModel.BarTypes;
 using SteelFrame.BarModel.enm;
 using SteelFrame;
 
-namespace Liner
+namespace LN
 {
     /// <summary>
     /// ルートパスへ共有マスターを作成するためのクラス

@@ -5,7 +5,7 @@ using System;
 using System.IO;
 using System.Xml;
 
-namespace Liner {
+namespace LN {
     public partial class MasterDataStore {
         /// <summary>
         /// 荒すみマスタをＸＭＬへ書き込む

@@ -11,7 +11,7 @@ using Geometry;
 
 using SteelFrame;
 
-namespace Liner
+namespace LN
 {
     public partial class MasterDataStore
     {
@@ -57,7 +57,6 @@ namespace Liner
         /// Set to true to read the SFP-prefixed stud and plate-reinforcement files instead of the
         /// SKP ones.
         /// </summary>
-        private bool bzMatExpanded = false;
         public bool prpComMode
         {
             get { return bzMatExpanded; }

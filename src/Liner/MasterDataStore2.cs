@@ -5,9 +5,9 @@ using System.Windows.Forms;      //MessageBox.Show
 using System.IO;	//File
 using System.IO.MemoryMappedFiles;
 
-using Liner;
+using LN;
 
-namespace Liner
+namespace LN
 {
     /// <summary>
     ///  mdb用 bzMst

@@ -3,7 +3,7 @@ using System.Data;
 using System.Collections.Generic;
 using Geometry;
 
-namespace Liner
+namespace LN
 {
     public partial class MasterDataStore2
     {

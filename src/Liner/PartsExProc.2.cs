@@ -4,9 +4,9 @@ using System.Collections.Generic;
 using Geometry;
 using SteelFrame;
 
-using LNSFDLiner = Liner.zLNSFDLiner;
+using LNSFDLiner = LN.zLNSFDLiner;
 
-namespace Liner
+namespace LN
 {
     public partial class MasterDataStore
     {

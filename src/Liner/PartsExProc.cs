@@ -5,7 +5,7 @@ using CPallet = SteelFrame.DrawingDocument.DocumentTypes.CPallet;
 using Group = SteelFrame.DrawingDocument.DocumentTypes.Group;
 using FHeader = SteelFrame.DrawingDocument.DocumentTypes.FHeader;
 
-namespace Liner
+namespace LN
 {
 	
 	public partial class MasterDataStore

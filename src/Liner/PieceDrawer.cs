@@ -2,11 +2,11 @@ using System;
 using Geometry;
 using SteelFrame;
 using Material = SteelFrame.BarModel.BarTypes.Material;
-using TempPieceParts = Liner.MasterDataStore.Records.TempPieceParts;
-using TempPiecePartsData = Liner.MasterDataStore.Records.TempPiecePartsData;
-using Figure2D = Liner.zLNSFDLiner.Types.Figure2D;
+using TempPieceParts = LN.MasterDataStore.Records.TempPieceParts;
+using TempPiecePartsData = LN.MasterDataStore.Records.TempPiecePartsData;
+using Figure2D = LN.zLNSFDLiner.Types.Figure2D;
 
-namespace Liner
+namespace LN
 {
     /// <summary>
     /// 仮部材をドローする

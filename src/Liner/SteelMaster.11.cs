@@ -7,7 +7,7 @@ using zSF.BridgeCheck;
 using zSF.Shape;
 using System.Linq;
 
-namespace Liner
+namespace LN
 {
     /// <summary>
     /// 部材マスター保持クラス

@@ -4,7 +4,7 @@ using Geometry;
 using SteelFrame;
 using zDLCAD = Geometry.zDLCAD;
 
-namespace Liner
+namespace LN
 {
     public partial class SteelMaster
     {

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using zR4Language;
 
-namespace Liner
+namespace LN
 {
 	// 輪郭情報を生成する足掛かりになる情報を保存/生成する要のクラス
 	public partial class SteelMaster

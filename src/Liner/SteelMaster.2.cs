@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Xml;
 using SteelFrame;
-namespace Liner{
+namespace LN{
 	#region クラス【zLN】
 	/// <summary>
 	/// 鉄骨標準モジュール
@@ -14,39 +14,30 @@ namespace Liner{
 		/// <summary>
 		///外部指定のファイル名を使用するか
 		/// </summary>
-		private bool mirrorMode;
 		/// <summary>
 		///外部指定の場合のファイル名
 		/// </summary>
-		private string altBaseFileName;
 		/// <summary>
 		///SKP-Base.Mstのリスト
 		/// </summary>
-		private List<Models.Base> bases;
 		/// <summary>
 		///SKP-Parts.Mstのリスト
 		/// </summary>
-		private List<clsPartsIn> parts;
 		/// <summary>
 		///SKP-Brace.Mstのリスト
 		/// </summary>
-		private List<Models.Brace> braces;
 		/// <summary>
 		///SKP-ShtInp.Mstのリスト(柱)
 		/// </summary>
-		private List<Models.SheetInput> sheetColumns;
 		/// <summary>
 		///SKP-ShtInp.Mstのリスト(胴縁)
 		/// </summary>
-		private List<Models.SheetInput> sheetGirders;
 		/// <summary>
 		///SKP-ShtInp.Mstのリスト(間柱)
 		/// </summary>
-		private List<Models.SheetInput> sheetPosts;
 		/// <summary>
 		///SKP-ShtInp.Mstのリスト(梁)
 		/// </summary>
-		private List<Models.SheetInput> sheetBeams;
 		#endregion
 		#region メソッド
 		#region SKP-Base.Mstのファイル書き出し

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Xml;
 
-namespace Liner
+namespace LN
 {
     /// <summary>
     /// mstから部材への変換、

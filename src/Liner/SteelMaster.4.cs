@@ -3,7 +3,7 @@ using System.Xml;
 using Geometry;
 using SteelFrame;
 
-namespace Liner
+namespace LN
 {
 	/// <summary>製品マスターの管理クラス</summary>
 	public partial class SteelMaster

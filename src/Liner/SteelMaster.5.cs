@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Liner
+namespace LN
 {
     /// <summary>
     /// マスタ情報 取得用クラス

@@ -1,4 +1,4 @@
-namespace Liner {
+namespace LN {
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;

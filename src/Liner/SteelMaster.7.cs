@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using BarEnums = SteelFrame.BarModel.BarEnums;
 using CommonMaterialTypes = SteelFrame.zSFComMaterial.CommonMaterialTypes;
 using SteelFrame.zSFComMaterial;
-namespace Liner {
+namespace LN {
 	#region SteelMaster
 	public partial class SteelMaster {
 		// JointMst読込み

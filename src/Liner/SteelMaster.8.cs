@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 
-namespace Liner
+namespace LN
 {
     public partial class SteelMaster
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using MaterialInfo = SteelFrame.BarModel.BarTypes.MaterialInfo;
 
-namespace Liner
+namespace LN
 {
     public partial class SteelMaster
     {

@@ -4,7 +4,7 @@ using System.Linq;
 using SteelFrame.BarModel;
 using zR4Language;
 
-namespace Liner
+namespace LN
 {
     public partial class SteelMaster
     {

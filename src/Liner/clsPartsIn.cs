@@ -1,6 +1,6 @@
 using Material = SteelFrame.BarModel.BarTypes.Material;
 
-namespace Liner
+namespace LN
 {
 	
 	public partial class MasterDataStore

@@ -5,7 +5,7 @@ using System.Linq;
 using SteelFrame;
 using Geometry;
 
-namespace Liner
+namespace LN
 {
     /// <summary>架構躯体・鉄骨の作図をおこないます。</summary>
     public partial class zLNDrawMaterial

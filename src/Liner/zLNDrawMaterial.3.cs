@@ -2,7 +2,7 @@ using System.Collections.Generic;   //List<T>
 
 using SFBz = SteelFrame.BarModel;
 
-namespace Liner {
+namespace LN {
     public partial class zLNDrawMaterial {
 
         /// <summary>

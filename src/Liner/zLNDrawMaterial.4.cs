@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Liner
+namespace LN
 {
     public partial class zLNDrawMaterial
     {

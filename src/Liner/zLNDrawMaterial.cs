@@ -8,15 +8,15 @@ using SFEnm = SteelFrame.DrawingDocument.DocumentEnums;
 using SFBzEnm = SteelFrame.BarModel.BarEnums;
 using SFComWeld = SteelFrame.WeldCommon;
 using SFComWeldTyp = SteelFrame.WeldCommon.WeldModel;
-using zLNBzMstTyp = Liner.SteelMaster.Models;
-using zLNBzMstEnm = Liner.SteelMaster.Enums;
-using zLNSFDLinerTyp = Liner.zLNSFDLiner.Types;
-using zLNSFDLinerEnm = Liner.zLNSFDLiner.Enums;
-using zLNMaterialSideTyp = Liner.zLNMaterialSide.Types;
-using zLNMaterialSideEnm = Liner.zLNMaterialSide.Enums;
-using HagoWeldKind = Liner.SteelMaster.Enums.CommonEnums.HagoWeldKind;
+using zLNBzMstTyp = LN.SteelMaster.Models;
+using zLNBzMstEnm = LN.SteelMaster.Enums;
+using zLNSFDLinerTyp = LN.zLNSFDLiner.Types;
+using zLNSFDLinerEnm = LN.zLNSFDLiner.Enums;
+using zLNMaterialSideTyp = LN.zLNMaterialSide.Types;
+using zLNMaterialSideEnm = LN.zLNMaterialSide.Enums;
+using HagoWeldKind = LN.SteelMaster.Enums.CommonEnums.HagoWeldKind;
 
-namespace Liner
+namespace LN
 {
 public partial class zLNDrawMaterial
 {

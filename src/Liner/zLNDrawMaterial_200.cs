@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Geometry;
 using SteelFrame;
 
-namespace Liner
+namespace LN
 {
     public partial class zLNDrawMaterial
     {

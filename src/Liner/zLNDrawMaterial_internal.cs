@@ -9,7 +9,7 @@ using zSF.numB;
 using zSF.strB;
 
 
-namespace Liner
+namespace LN
 {
     public partial class zLNDrawMaterial
     {

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using Geometry;
-namespace Liner
+namespace LN
 {
     public static partial class zLNMatDetail3D
     {

@@ -4,7 +4,7 @@ using Geometry;
 using EllipseArc3D = SteelFrame.Document3D.typ3D.EllipseArc3D;
 using DocumentEnums = SteelFrame.DrawingDocument.DocumentEnums;
 
-namespace Liner
+namespace LN
 {
     /// <summary>
     /// 〇3Ⅾ　使用部材計算ユーティリティクラス

@@ -8,15 +8,15 @@ using FHeader = SteelFrame.DrawingDocument.DocumentTypes.FHeader;
 using Polyline3D = SteelFrame.Document3D.typ3D.Polyline3D;
 using EllipseArc3D = SteelFrame.Document3D.typ3D.EllipseArc3D;
 
-using Plate = Liner.zLNSFDLiner.Types.Plate;
-using PlateParts = Liner.zLNSFDLiner.Types.PlateParts;
-using PlateBasis = Liner.zLNSFDLiner.Enums.PlateBasis;
-using Figure2DKind = Liner.zLNSFDLiner.Enums.Figure2DKind;
+using Plate = LN.zLNSFDLiner.Types.Plate;
+using PlateParts = LN.zLNSFDLiner.Types.PlateParts;
+using PlateBasis = LN.zLNSFDLiner.Enums.PlateBasis;
+using Figure2DKind = LN.zLNSFDLiner.Enums.Figure2DKind;
 
-using PosGroup3D = Liner.zLNMatDetail3D.Definitions.PosGroup3D;
-using PosInfo3D = Liner.zLNMatDetail3D.Definitions.PosInfo3D;
+using PosGroup3D = LN.zLNMatDetail3D.Definitions.PosGroup3D;
+using PosInfo3D = LN.zLNMatDetail3D.Definitions.PosInfo3D;
 
-namespace Liner
+namespace LN
 {
 	/// <summary>
 	/// 部材詳細３Ｄ用のクラスを集めました</summary>

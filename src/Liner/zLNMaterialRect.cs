@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-using xrs = Liner.zLNMaterialRect.MaterialRectTypes;
+using xrs = LN.zLNMaterialRect.MaterialRectTypes;
 
-namespace Liner
+namespace LN
 {
     public partial class zLNMaterialRect
     {

@@ -3,19 +3,14 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
 
-namespace Liner
+namespace LN
 {
     public partial class zLNPara
     {
         /// <summary>
         /// 読み込んだ値を保存するインスタンスの作成
         /// </summary>
-        public static zLNPara.ParameterTypes.Weld Weld;                       // 溶接共通データ
-        public static zLNPara.ParameterTypes.Framing Framing;                 // ブレース/スタッド共通データ
 
-        public static zLNPara.ParameterTypes.BuildBrace BuildBrace;           // ブレース
-        public static zLNPara.ParameterTypes.BuildFrame BuildFrame;           // 鉄骨部材
-        public static zLNPara.ParameterTypes.BuildCore BuildCore;             // CoreROD
 
         /// <summary>
         /// Reads only the top-level elements whose names appear in rhashSheetCheck. The returned
@@ -80,7 +75,7 @@ namespace Liner
         {
             // The shared Weld instance is reset before loading, so when the file is absent every
             // field keeps its constructor default.
-            zLNPara.Weld = new Liner.zLNPara.ParameterTypes.Weld();
+            zLNPara.Weld = new LN.zLNPara.ParameterTypes.Weld();
 
             string stxFilePath = "";
             if (pmtd_Get_FilePath(vstrPath, @"LNP-Weld.Xml", out stxFilePath))
@@ -227,7 +222,7 @@ namespace Liner
         /// </summary>
         public static void xRead_Framing(string vstrPath)
         {
-            zLNPara.Framing = new Liner.zLNPara.ParameterTypes.Framing();
+            zLNPara.Framing = new LN.zLNPara.ParameterTypes.Framing();
 
             string stxFilePath = "";
             if (pmtd_Get_FilePath(vstrPath, @"LNP-Framing.Xml", out stxFilePath))
@@ -366,7 +361,7 @@ namespace Liner
         /// </summary>
         public static void xRead_BuildBrace(string vstrPath)
         {
-            zLNPara.BuildBrace = new Liner.zLNPara.ParameterTypes.BuildBrace();
+            zLNPara.BuildBrace = new LN.zLNPara.ParameterTypes.BuildBrace();
 
             HashSet<string> hsReadItem = new HashSet<string>();
 
@@ -437,7 +432,7 @@ namespace Liner
 
             if (bRead == false) { return; }
 
-            zLNPara.ParameterTypes.BuildFrame pBuildFrame = new Liner.zLNPara.ParameterTypes.BuildFrame();
+            zLNPara.ParameterTypes.BuildFrame pBuildFrame = new LN.zLNPara.ParameterTypes.BuildFrame();
 
             string stxFilePath1 = string.Empty;
             if (pmtd_Get_FilePath(vstrPath, @"LNP-BuildFrame.Xml", out stxFilePath1))
@@ -553,7 +548,7 @@ namespace Liner
                     //読み込みデータのグループの1個目
                     if ((vobjReader.NodeType == XmlNodeType.Element && vobjReader.LocalName == "CRZaiP"))
                     {
-                        Liner.zLNPara.ParameterTypes.BuildCore.ZaiParams cp = new Liner.zLNPara.ParameterTypes.BuildCore.ZaiParams();
+                        LN.zLNPara.ParameterTypes.BuildCore.ZaiParams cp = new LN.zLNPara.ParameterTypes.BuildCore.ZaiParams();
                         HashSet<string> hsReadItem = new HashSet<string>();
 
                         //読み込みデータのグループ2
@@ -644,7 +639,7 @@ namespace Liner
                     //読み込みデータのグループの1個目
                     if ((vobjReader.NodeType == XmlNodeType.Element && vobjReader.LocalName == "CRZaiP"))
                     {
-                        Liner.zLNPara.ParameterTypes.BuildCore.ZaiParams cp = new Liner.zLNPara.ParameterTypes.BuildCore.ZaiParams();
+                        LN.zLNPara.ParameterTypes.BuildCore.ZaiParams cp = new LN.zLNPara.ParameterTypes.BuildCore.ZaiParams();
                         HashSet<string> hsReadItem = new HashSet<string>();
 
                         //読み込みデータのグループ2

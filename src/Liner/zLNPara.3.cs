@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace Liner {
+namespace LN {
 	public partial class zLNPara {
 		/// <summary>
 		/// 部材データの加工スカラップのパラメータを設定する。
@@ -176,10 +176,10 @@ namespace Liner {
 			) {
 			// GalScSize depends only on Gal: ON for Hole, OFF for every other value, so any
 			// earlier GalScSize is always overwritten.
-			if( robjBuildScallop.Gal == Liner.zLNPara.Enums.Build.ScallopGel.Hole) {
-				robjBuildScallop.GalScSize = Liner.zLNPara.Enums.Build.ScallopMaterial.ON;
+			if( robjBuildScallop.Gal == LN.zLNPara.Enums.Build.ScallopGel.Hole) {
+				robjBuildScallop.GalScSize = LN.zLNPara.Enums.Build.ScallopMaterial.ON;
 			} else {
-				robjBuildScallop.GalScSize = Liner.zLNPara.Enums.Build.ScallopMaterial.OFF;
+				robjBuildScallop.GalScSize = LN.zLNPara.Enums.Build.ScallopMaterial.OFF;
 			}
 		}
 	}

@@ -15,7 +15,7 @@ using static zDLL.main;
 
 using zR4Language;
 
-namespace Liner
+namespace LN
 {
     public partial class zLNPara
     {

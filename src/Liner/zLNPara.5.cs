@@ -6,7 +6,7 @@ using System.Xml;
 using System.Xml.Serialization;
 
 
-namespace Liner
+namespace LN
 {
     /// <summary>
     /// LN個別設定用クラス

@@ -1,7 +1,7 @@
 using System;
 
 //使用する場合「using Liner;」を記載
-namespace Liner
+namespace LN
 {
     public partial class zLNPara
     {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 
-namespace Liner
+namespace LN
 {
     /// <summary>
     /// パラメーターのクラス

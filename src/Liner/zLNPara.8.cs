@@ -1,4 +1,4 @@
-namespace Liner {
+namespace LN {
 	public partial class zLNPara {
 		public partial class ParameterTypes {
 			public partial class Column : Geometry.IDLCopy<zLNPara.ParameterTypes.Column> {

@@ -8,7 +8,7 @@ using System.Xml;
 using Ionic.Zip;
 
 
-namespace Liner
+namespace LN
 {
     public partial class zLNPara
     {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Xml;
 using zR4Language;
 using System.Windows.Forms;
-namespace Liner
+namespace LN
 {
     public partial class zLNPara
     {
@@ -12,7 +12,6 @@ namespace Liner
         /// <summary>
         /// 「二次部材間隔」パラメータ
         /// </summary>
-        public static zLNPara.ParameterTypes.SecondaryGirderSepa SecondaryGirderSepa;
 
         /// <summary>
         /// 「二次部材間隔」パラメータ読み込み(自動)
@@ -231,7 +230,6 @@ namespace Liner
         /// <summary>
         /// 「二次部材(CoreHoop)」パラメータ
         /// </summary>
-        public static zLNPara.ParameterTypes.SecondaryCoreHoop SecondaryCoreHoop;
 
         /// <summary>
         /// 「二次部材(CoreHoop)」パラメータ読み込み(自動)
@@ -429,7 +427,6 @@ namespace Liner
         /// <summary>
         /// 「二次部材(配管)」パラメータ
         /// </summary>
-        public static zLNPara.ParameterTypes.SecondaryKanzashi SecondaryKanzashi;
 
         /// <summary>
         /// 「二次部材(配管)」パラメータ読み込み(自動)
@@ -615,7 +612,6 @@ namespace Liner
         /// <summary>
         /// 「マーク」パラメータ
         /// </summary>
-        public static zLNPara.ParameterTypes.Mark Mark;
 
         /// <summary>
         /// 「マーク」パラメータ読み込み(共通関数)
@@ -763,7 +759,6 @@ namespace Liner
         /// <summary>
         /// 「伏図表示」パラメータ
         /// </summary>
-        public static zLNPara.ParameterTypes.Elevation Elevation;
 
         /// <summary>
         /// 「伏図表示」パラメータ読み込み(共通関数)
@@ -911,7 +906,6 @@ namespace Liner
         /// <summary>
         /// 「桁伏図焼付」パラメータ
         /// </summary>
-        public static zLNPara.ParameterTypes.BuildPurlin BuildPurlin;
 
         /// <summary>
         /// 「桁伏図焼付」パラメータ読み込み(共通関数)
@@ -1123,7 +1117,6 @@ namespace Liner
         /// <summary>
         /// 「桁割付」パラメータ
         /// </summary>
-        public static zLNPara.ParameterTypes.BuildFrame BuildFrame;
 
         /// <summary>
         /// 「桁焼付」パラメータにないものがあったら最終チェックする

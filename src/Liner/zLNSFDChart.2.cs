@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Liner {
+namespace LN {
     //==============================
     //Liner數據生成的部品數據！
     //==============================

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using SteelFrame;
-using Liner.zLNSFDLiner.Types;
+using LN.zLNSFDLiner.Types;
 using SteelFrame.BarModel;
-using ChartData = Liner.ChartTypes.ChartData;
+using ChartData = LN.ChartTypes.ChartData;
 
-namespace Liner
+namespace LN
 {
     /// <summary>
     /// 原紙を作成する機能

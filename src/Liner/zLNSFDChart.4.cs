@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Liner
+namespace LN
 {
     public partial class zLNSFDChart : IDisposable 
     {

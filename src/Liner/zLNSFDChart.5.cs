@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using SteelFrame;
-namespace Liner
+namespace LN
 {
     /// <summary>
     /// NxtChart用構造体データベース出力クラス
@@ -53,7 +53,7 @@ namespace Liner
             zLNSFDLiner.Enums.BuildStatus BuildStatus = GetBuildStatus(TmpSec);
 
             //製品情報取得
-            ChartTypes.Product Product = new Liner.zLNSFDChart.ChartTypes.Product();
+            ChartTypes.Product Product = new LN.zLNSFDChart.ChartTypes.Product();
             basisInfo.zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, TmpSec.ConID, out var TmpMaterial);
 
             //製品Index
@@ -461,7 +461,7 @@ namespace Liner
             zLNSFDLiner.Enums.BuildStatus BuildStatus = GetBuildStatus(TmpSec);
 
             //製品情報取得
-            ChartTypes.Product Product = new Liner.zLNSFDChart.ChartTypes.Product();
+            ChartTypes.Product Product = new LN.zLNSFDChart.ChartTypes.Product();
             basisInfo.zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, TmpSec.ConMainID, out var TmpMaterial);
 
             //製品Index
@@ -732,7 +732,7 @@ namespace Liner
             zLNSFDLiner.Enums.BuildStatus BuildStatus = GetBuildStatus(TmpSec);
 
             //製品情報取得
-            ChartTypes.Product Product = new Liner.zLNSFDChart.ChartTypes.Product();
+            ChartTypes.Product Product = new LN.zLNSFDChart.ChartTypes.Product();
 
             //親ID
             int ParentID = 0;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Geometry;
-namespace Liner
+namespace LN
 {
     public partial class zLNSFDChart : IDisposable
     {
@@ -55,7 +55,7 @@ namespace Liner
         }
 
         void
-        GetPlatePatInfo(zLNSFDLiner.Types.Plate Plate, zLNSFDLiner.Types.ReflectPlateExtraInfoArgs ReflectPlateEx, out Liner.zLNSFDLiner.Enums.PatInfo_Pattern PatInfo_Pat, out Liner.zLNSFDLiner.Enums.PatInfo_CutOff PatInfo_CO,out Liner.zLNSFDLiner.Enums.PatInfo_Weld PatInfo_Weld, out List<Liner.zLNSFDLiner.Enums.PatInfo_PLCut> PatInfo_PLCut)
+        GetPlatePatInfo(zLNSFDLiner.Types.Plate Plate, zLNSFDLiner.Types.ReflectPlateExtraInfoArgs ReflectPlateEx, out LN.zLNSFDLiner.Enums.PatInfo_Pattern PatInfo_Pat, out LN.zLNSFDLiner.Enums.PatInfo_CutOff PatInfo_CO,out LN.zLNSFDLiner.Enums.PatInfo_Weld PatInfo_Weld, out List<LN.zLNSFDLiner.Enums.PatInfo_PLCut> PatInfo_PLCut)
         {
             zLNSFDLiner.Types.ReflectPlateExtraInfoArgs a = new zLNSFDLiner.Types.ReflectPlateExtraInfoArgs(ReflectPlateEx);
 

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace Liner
+namespace LN
 {
 	public partial class zLNSFDChart : IDisposable {
 		/// <summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Geometry;
 
-namespace Liner
+namespace LN
 {
     public partial class zLNSFDChart : IDisposable
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Liner
+namespace LN
 {
     /// <summary>
     /// SFD帳簿情報に関する機能郡

@@ -1,4 +1,4 @@
-namespace Liner
+namespace LN
 {
     using Geometry;
     using SteelFrame;

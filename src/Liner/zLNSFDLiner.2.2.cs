@@ -1,7 +1,7 @@
 using System.Xml;
 using System.Drawing;
 
-namespace Liner
+namespace LN
 {
     public partial class zLNSFDLiner
     {

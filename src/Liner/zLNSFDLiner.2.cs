@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Liner {
+namespace LN {
     public partial class zLNSFDLiner {
 
         /// <summary>

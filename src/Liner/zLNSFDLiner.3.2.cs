@@ -3,7 +3,7 @@ using System.Linq;
 using System.Xml;
 using Geometry;
 
-namespace Liner
+namespace LN
 {
     public partial class zLNSFDLiner
     {

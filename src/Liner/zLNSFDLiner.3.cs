@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 
-namespace Liner
+namespace LN
 {
     /// <summary>
     /// SFD構造線画作成クラス

@@ -1,8 +1,8 @@
 using System.Xml;
 using Geometry;
-using MstKind = Liner.SteelMaster.Enums.MstKind;
+using MstKind = LN.SteelMaster.Enums.MstKind;
 
-namespace Liner
+namespace LN
 {
     public partial class zLNSFDLiner
     {

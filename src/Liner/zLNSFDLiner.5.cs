@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Geometry;
 
-namespace Liner
+namespace LN
 {
     public partial class zLNSFDLiner // LN管理クラス
     {

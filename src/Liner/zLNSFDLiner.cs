@@ -1,6 +1,6 @@
 using zR4Language;
 
-namespace Liner {
+namespace LN {
     public partial class zLNSFDLiner {
         /// <summary>
         /// 材料名KeyWordを返す

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Liner
+namespace LN
 {
     public partial class zLNSFDLiner
     {
@@ -15,12 +15,12 @@ namespace Liner
             // The copy is built on the same MaterialData reference that this instance holds; that
             // object is passed in, not copied here. Edits made through the copy's MaterialData are
             // therefore seen by this instance too.
-            zLNSFDLiner objCopyLNData = new Liner.zLNSFDLiner(this.MaterialData);
+            zLNSFDLiner objCopyLNData = new LN.zLNSFDLiner(this.MaterialData);
 
             // BuildStatus gets its own instance rather than sharing this one's, so build-state
             // changes on the copy stay on the copy. The ref argument only lets the constructor
             // read the source.
-            objCopyLNData.mobjBuildStatus = new Liner.zLNSFDLiner.Types.BuildStatus(ref this.mobjBuildStatus);
+            objCopyLNData.mobjBuildStatus = new LN.zLNSFDLiner.Types.BuildStatus(ref this.mobjBuildStatus);
             // A plain int, so assigning it is enough to copy the anchor floor ID.
             objCopyLNData.mintAnchor_FloorID = this.mintAnchor_FloorID;
 
@@ -42,7 +42,7 @@ namespace Liner
                         // the source by ref. It is then keyed by the new object's ID, which is
                         // assumed to equal the source ID so that IDs held in other tables still
                         // resolve in the copy.
-                        Types.Floor objNew = new Liner.zLNSFDLiner.Types.Floor(ref objThis);
+                        Types.Floor objNew = new LN.zLNSFDLiner.Types.Floor(ref objThis);
                         // The copy is keyed by ID. If two source entries reported the same ID,
                         // this Add could throw or overwrite, depending on the collection type,
                         // which is not shown here. Each collection therefore relies on IDs being
@@ -56,7 +56,7 @@ namespace Liner
                     Types.StreetBase objThis = this.mcolStreetBase.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.StreetBase objNew = new Liner.zLNSFDLiner.Types.StreetBase(ref objThis);
+                        Types.StreetBase objNew = new LN.zLNSFDLiner.Types.StreetBase(ref objThis);
                         objCopyLNData.mcolStreetBase.Add(objNew.ID, objNew);
                     }
                 }
@@ -66,7 +66,7 @@ namespace Liner
                     Types.Street objThis = this.mcolStreet.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.Street objNew = new Liner.zLNSFDLiner.Types.Street(ref objThis);
+                        Types.Street objNew = new LN.zLNSFDLiner.Types.Street(ref objThis);
                         objCopyLNData.mcolStreet.Add(objNew.ID, objNew);
                     }
                 }
@@ -76,7 +76,7 @@ namespace Liner
                     Types.Keyplan objThis = this.mcolKeyplan.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.Keyplan objNew = new Liner.zLNSFDLiner.Types.Keyplan(ref objThis);
+                        Types.Keyplan objNew = new LN.zLNSFDLiner.Types.Keyplan(ref objThis);
                         objCopyLNData.mcolKeyplan.Add(objNew.ID, objNew);
                     }
                 }
@@ -86,7 +86,7 @@ namespace Liner
                     Types.Grid objThis = this.mcolGrid.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.Grid objNew = new Liner.zLNSFDLiner.Types.Grid(ref objThis);
+                        Types.Grid objNew = new LN.zLNSFDLiner.Types.Grid(ref objThis);
                         objCopyLNData.mcolGrid.Add(objNew.ID, objNew);
                     }
                 }
@@ -96,7 +96,7 @@ namespace Liner
                     Types.HideKeyplan objThis = this.mcolHideKeyplan.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.HideKeyplan objNew = new Liner.zLNSFDLiner.Types.HideKeyplan(ref objThis);
+                        Types.HideKeyplan objNew = new LN.zLNSFDLiner.Types.HideKeyplan(ref objThis);
                         objCopyLNData.mcolHideKeyplan.Add(objNew.ID, objNew);
                     }
                 }
@@ -106,7 +106,7 @@ namespace Liner
                     Types.DimStreet objThis = this.mcolDimStreet.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.DimStreet objNew = new Liner.zLNSFDLiner.Types.DimStreet(ref objThis);
+                        Types.DimStreet objNew = new LN.zLNSFDLiner.Types.DimStreet(ref objThis);
                         objCopyLNData.mcolDimStreet.Add(objNew.ID, objNew);
                     }
                 }
@@ -116,7 +116,7 @@ namespace Liner
                     Types.Area objThis = this.mcolArea.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.Area objNew = new Liner.zLNSFDLiner.Types.Area(ref objThis);
+                        Types.Area objNew = new LN.zLNSFDLiner.Types.Area(ref objThis);
                         objCopyLNData.mcolArea.Add(objNew.ID, objNew);
                     }
                 }
@@ -126,7 +126,7 @@ namespace Liner
                     Types.AreaData objThis = this.mcolAreaData.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.AreaData objNew = new Liner.zLNSFDLiner.Types.AreaData(ref objThis);
+                        Types.AreaData objNew = new LN.zLNSFDLiner.Types.AreaData(ref objThis);
                         objCopyLNData.mcolAreaData.Add(objNew.ID, objNew);
                     }
                 }
@@ -140,7 +140,7 @@ namespace Liner
                     Types.Node objThis = this.mcolNode.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.Node objNew = new Liner.zLNSFDLiner.Types.Node(ref objThis);
+                        Types.Node objNew = new LN.zLNSFDLiner.Types.Node(ref objThis);
                         objCopyLNData.mcolNode.Add(objNew.ID, objNew);
                     }
                 }
@@ -150,7 +150,7 @@ namespace Liner
                     Types.NodeData objThis = this.mcolNodeData.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.NodeData objNew = new Liner.zLNSFDLiner.Types.NodeData(ref objThis);
+                        Types.NodeData objNew = new LN.zLNSFDLiner.Types.NodeData(ref objThis);
                         objCopyLNData.mcolNodeData.Add(objNew.ID, objNew);
                     }
                 }
@@ -160,7 +160,7 @@ namespace Liner
                     Types.Group objThis = this.mcolGroup.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.Group objNew = new Liner.zLNSFDLiner.Types.Group(ref objThis);
+                        Types.Group objNew = new LN.zLNSFDLiner.Types.Group(ref objThis);
                         objCopyLNData.mcolGroup.Add(objNew.ID, objNew);
                     }
                 }
@@ -170,7 +170,7 @@ namespace Liner
                     Types.Paint objThis = this.mcolPaint.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.Paint objNew = new Liner.zLNSFDLiner.Types.Paint(ref objThis);
+                        Types.Paint objNew = new LN.zLNSFDLiner.Types.Paint(ref objThis);
                         objCopyLNData.mcolPaint.Add(objNew.ID, objNew);
                     }
                 }
@@ -180,7 +180,7 @@ namespace Liner
                     Types.PaintData objThis = this.mcolPaintData.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.PaintData objNew = new Liner.zLNSFDLiner.Types.PaintData(ref objThis);
+                        Types.PaintData objNew = new LN.zLNSFDLiner.Types.PaintData(ref objThis);
                         objCopyLNData.mcolPaintData.Add(objNew.ID, objNew);
                     }
                 }
@@ -190,7 +190,7 @@ namespace Liner
                     Types.Build objThis = this.mcolBuild.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.Build objNew = new Liner.zLNSFDLiner.Types.Build(ref objThis);
+                        Types.Build objNew = new LN.zLNSFDLiner.Types.Build(ref objThis);
                         objCopyLNData.mcolBuild.Add(objNew.ID, objNew);
                     }
                 }
@@ -200,7 +200,7 @@ namespace Liner
                     Types.BuildData objThis = this.mcolBuildData.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.BuildData objNew = new Liner.zLNSFDLiner.Types.BuildData(ref objThis);
+                        Types.BuildData objNew = new LN.zLNSFDLiner.Types.BuildData(ref objThis);
                         objCopyLNData.mcolBuildData.Add(objNew.ID, objNew);
                     }
                 }
@@ -210,7 +210,7 @@ namespace Liner
                     Types.Ship objThis = this.mcolShip.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.Ship objNew = new Liner.zLNSFDLiner.Types.Ship(ref objThis);
+                        Types.Ship objNew = new LN.zLNSFDLiner.Types.Ship(ref objThis);
                         objCopyLNData.mcolShip.Add(objNew.ID, objNew);
                     }
                 }
@@ -220,7 +220,7 @@ namespace Liner
                     Types.ShipData objThis = this.mcolShipData.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.ShipData objNew = new Liner.zLNSFDLiner.Types.ShipData(ref objThis);
+                        Types.ShipData objNew = new LN.zLNSFDLiner.Types.ShipData(ref objThis);
                         objCopyLNData.mcolShipData.Add(objNew.ID, objNew);
                     }
                 }
@@ -230,7 +230,7 @@ namespace Liner
                     Types.Slope objThis = this.mcolSlope.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.Slope objNew = new Liner.zLNSFDLiner.Types.Slope(ref objThis);
+                        Types.Slope objNew = new LN.zLNSFDLiner.Types.Slope(ref objThis);
                         objCopyLNData.mcolSlope.Add(objNew.ID, objNew);
                     }
                 }
@@ -240,7 +240,7 @@ namespace Liner
                     Types.Setback objThis = this.mcolSetback.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.Setback objNew = new Liner.zLNSFDLiner.Types.Setback(ref objThis);
+                        Types.Setback objNew = new LN.zLNSFDLiner.Types.Setback(ref objThis);
                         objCopyLNData.mcolSetback.Add(objNew.ID, objNew);
                     }
                 }
@@ -250,7 +250,7 @@ namespace Liner
                     Types.ColorInfo objThis = this.mcolColorInfo.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.ColorInfo objNew = new Liner.zLNSFDLiner.Types.ColorInfo(ref objThis);
+                        Types.ColorInfo objNew = new LN.zLNSFDLiner.Types.ColorInfo(ref objThis);
                         objCopyLNData.mcolColorInfo.Add(objNew.ID, objNew);
                     }
                 }
@@ -263,7 +263,7 @@ namespace Liner
                     Types.Material objThis = this.mcolMaterial.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.Material objNew = new Liner.zLNSFDLiner.Types.Material(ref objThis);
+                        Types.Material objNew = new LN.zLNSFDLiner.Types.Material(ref objThis);
                         objCopyLNData.mcolMaterial.Add(objNew.ID, objNew);
                     }
                 }
@@ -273,7 +273,7 @@ namespace Liner
                     Types.MaterialEdge objThis = this.mcolMaterialEdge.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.MaterialEdge objNew = new Liner.zLNSFDLiner.Types.MaterialEdge(ref objThis);
+                        Types.MaterialEdge objNew = new LN.zLNSFDLiner.Types.MaterialEdge(ref objThis);
                         objCopyLNData.mcolMaterialEdge.Add(objNew.ID, objNew);
                     }
                 }
@@ -283,7 +283,7 @@ namespace Liner
                     Types.PairFiller objThis = this.mcolPairFiller.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.PairFiller objNew = new Liner.zLNSFDLiner.Types.PairFiller(ref objThis);
+                        Types.PairFiller objNew = new LN.zLNSFDLiner.Types.PairFiller(ref objThis);
                         objCopyLNData.mcolPairFiller.Add(objNew.ID, objNew);
                     }
                 }
@@ -293,7 +293,7 @@ namespace Liner
                     Types.RipSupport objThis = this.mcolRipSupport.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.RipSupport objNew = new Liner.zLNSFDLiner.Types.RipSupport(ref objThis);
+                        Types.RipSupport objNew = new LN.zLNSFDLiner.Types.RipSupport(ref objThis);
                         objCopyLNData.mcolRipSupport.Add(objNew.ID, objNew);
                     }
                 }
@@ -303,7 +303,7 @@ namespace Liner
                     Types.Core objThis = this.mcolCore.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.Core objNew = new Liner.zLNSFDLiner.Types.Core(ref objThis);
+                        Types.Core objNew = new LN.zLNSFDLiner.Types.Core(ref objThis);
                         objCopyLNData.mcolCore.Add(objNew.ID, objNew);
                     }
                 }
@@ -313,7 +313,7 @@ namespace Liner
                     Types.RibStiffener objThis = this.mcolRibStiffener.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.RibStiffener objNew = new Liner.zLNSFDLiner.Types.RibStiffener(ref objThis);
+                        Types.RibStiffener objNew = new LN.zLNSFDLiner.Types.RibStiffener(ref objThis);
                         objCopyLNData.mcolRibStiffener.Add(objNew.ID, objNew);
                     }
                 }
@@ -323,7 +323,7 @@ namespace Liner
                     Types.AnchorBase objThis = this.mcolAnchorBase.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.AnchorBase objNew = new Liner.zLNSFDLiner.Types.AnchorBase(ref objThis);
+                        Types.AnchorBase objNew = new LN.zLNSFDLiner.Types.AnchorBase(ref objThis);
                         objCopyLNData.mcolAnchorBase.Add(objNew.ID, objNew);
                     }
                 }
@@ -333,7 +333,7 @@ namespace Liner
                     Types.JointI objThis = this.mcolJointI.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.JointI objNew = new Liner.zLNSFDLiner.Types.JointI(ref objThis);
+                        Types.JointI objNew = new LN.zLNSFDLiner.Types.JointI(ref objThis);
                         objCopyLNData.mcolJointI.Add(objNew.ID, objNew);
                     }
                 }
@@ -343,7 +343,7 @@ namespace Liner
                     Types.JointT objThis = this.mcolJointT.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.JointT objNew = new Liner.zLNSFDLiner.Types.JointT(ref objThis);
+                        Types.JointT objNew = new LN.zLNSFDLiner.Types.JointT(ref objThis);
                         objCopyLNData.mcolJointT.Add(objNew.ID, objNew);
                     }
                 }
@@ -353,7 +353,7 @@ namespace Liner
                     Types.JointSup objThis = this.mcolJointSup.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.JointSup objNew = new Liner.zLNSFDLiner.Types.JointSup(ref objThis);
+                        Types.JointSup objNew = new LN.zLNSFDLiner.Types.JointSup(ref objThis);
                         objCopyLNData.mcolJointSup.Add(objNew.ID, objNew);
                     }
                 }
@@ -363,7 +363,7 @@ namespace Liner
                     Types.JointLink objThis = this.mcolJointLink.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.JointLink objNew = new Liner.zLNSFDLiner.Types.JointLink(ref objThis);
+                        Types.JointLink objNew = new LN.zLNSFDLiner.Types.JointLink(ref objThis);
                         objCopyLNData.mcolJointLink.Add(objNew.ID, objNew);
                     }
                 }
@@ -373,7 +373,7 @@ namespace Liner
                     Types.JointCombo objThis = this.mcolJointCombo.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.JointCombo objNew = new Liner.zLNSFDLiner.Types.JointCombo(ref objThis);
+                        Types.JointCombo objNew = new LN.zLNSFDLiner.Types.JointCombo(ref objThis);
                         objCopyLNData.mcolJointCombo.Add(objNew.ID, objNew);
                     }
                 }
@@ -383,7 +383,7 @@ namespace Liner
                     Types.Pair objThis = this.mcolPair.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.Pair objNew = new Liner.zLNSFDLiner.Types.Pair(ref objThis);
+                        Types.Pair objNew = new LN.zLNSFDLiner.Types.Pair(ref objThis);
                         objCopyLNData.mcolPair.Add(objNew.ID, objNew);
                     }
                 }
@@ -393,7 +393,7 @@ namespace Liner
                     Types.RoofFace objThis = this.mcolRoofFace.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.RoofFace objNew = new Liner.zLNSFDLiner.Types.RoofFace(ref objThis);
+                        Types.RoofFace objNew = new LN.zLNSFDLiner.Types.RoofFace(ref objThis);
                         objCopyLNData.mcolRoofFace.Add(objNew.ID, objNew);
                     }
                 }
@@ -403,7 +403,7 @@ namespace Liner
                     Types.RoofPanel objThis = this.mcolRoofPanel.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.RoofPanel objNew = new Liner.zLNSFDLiner.Types.RoofPanel(ref objThis);
+                        Types.RoofPanel objNew = new LN.zLNSFDLiner.Types.RoofPanel(ref objThis);
                         objCopyLNData.mcolRoofPanel.Add(objNew.ID, objNew);
                     }
                 }
@@ -413,7 +413,7 @@ namespace Liner
                     Types.RoofPair objThis = this.mcolRoofPair.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.RoofPair objNew = new Liner.zLNSFDLiner.Types.RoofPair(ref objThis);
+                        Types.RoofPair objNew = new LN.zLNSFDLiner.Types.RoofPair(ref objThis);
                         objCopyLNData.mcolRoofPair.Add(objNew.ID, objNew);
                     }
                 }
@@ -423,7 +423,7 @@ namespace Liner
                     Types.WallFace objThis = this.mcolWallFace.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.WallFace objNew = new Liner.zLNSFDLiner.Types.WallFace(ref objThis);
+                        Types.WallFace objNew = new LN.zLNSFDLiner.Types.WallFace(ref objThis);
                         objCopyLNData.mcolWallFace.Add(objNew.ID, objNew);
                     }
                 }
@@ -433,7 +433,7 @@ namespace Liner
                     Types.WallFaceSec objThis = this.mcolWallFaceSec.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.WallFaceSec objNew = new Liner.zLNSFDLiner.Types.WallFaceSec(ref objThis);
+                        Types.WallFaceSec objNew = new LN.zLNSFDLiner.Types.WallFaceSec(ref objThis);
                         objCopyLNData.mcolWallFaceSec.Add(objNew.ID, objNew);
                     }
                 }
@@ -443,7 +443,7 @@ namespace Liner
                     Types.WallWindow objThis = this.mcolWallWindow.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.WallWindow objNew = new Liner.zLNSFDLiner.Types.WallWindow(ref objThis);
+                        Types.WallWindow objNew = new LN.zLNSFDLiner.Types.WallWindow(ref objThis);
                         objCopyLNData.mcolWallWindow.Add(objNew.ID, objNew);
                     }
                 }
@@ -453,7 +453,7 @@ namespace Liner
                     Types.WallPanel objThis = this.mcolWallPanel.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.WallPanel objNew = new Liner.zLNSFDLiner.Types.WallPanel(ref objThis);
+                        Types.WallPanel objNew = new LN.zLNSFDLiner.Types.WallPanel(ref objThis);
                         objCopyLNData.mcolWallPanel.Add(objNew.ID, objNew);
                     }
                 }
@@ -463,7 +463,7 @@ namespace Liner
                     Types.WallPair objThis = this.mcolWallPair.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.WallPair objNew = new Liner.zLNSFDLiner.Types.WallPair(ref objThis);
+                        Types.WallPair objNew = new LN.zLNSFDLiner.Types.WallPair(ref objThis);
                         objCopyLNData.mcolWallPair.Add(objNew.ID, objNew);
                     }
                 }
@@ -473,7 +473,7 @@ namespace Liner
                     Types.WallAnother objThis = this.mcolWallAnother.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.WallAnother objNew = new Liner.zLNSFDLiner.Types.WallAnother(ref objThis);
+                        Types.WallAnother objNew = new LN.zLNSFDLiner.Types.WallAnother(ref objThis);
                         objCopyLNData.mcolWallAnother.Add(objNew.ID, objNew);
                     }
                 }
@@ -483,7 +483,7 @@ namespace Liner
                     Types.SecKanzashi objThis = this.mcolSecKanzashi.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.SecKanzashi objNew = new Liner.zLNSFDLiner.Types.SecKanzashi(ref objThis);
+                        Types.SecKanzashi objNew = new LN.zLNSFDLiner.Types.SecKanzashi(ref objThis);
                         objCopyLNData.mcolSecKanzashi.Add(objNew.ID, objNew);
                     }
                 }
@@ -493,7 +493,7 @@ namespace Liner
                     Types.SecSleeve objThis = this.mcolSecSleeve.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.SecSleeve objNew = new Liner.zLNSFDLiner.Types.SecSleeve(ref objThis);
+                        Types.SecSleeve objNew = new LN.zLNSFDLiner.Types.SecSleeve(ref objThis);
                         objCopyLNData.mcolSecSleeve.Add(objNew.ID, objNew);
                     }
                 }
@@ -503,7 +503,7 @@ namespace Liner
                     Types.SecSleevePLCombo objThis = this.mcolSecSleevePLCombo.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.SecSleevePLCombo objNew = new Liner.zLNSFDLiner.Types.SecSleevePLCombo(ref objThis);
+                        Types.SecSleevePLCombo objNew = new LN.zLNSFDLiner.Types.SecSleevePLCombo(ref objThis);
                         objCopyLNData.mcolSecSleevePLCombo.Add(objNew.ID, objNew);
                     }
                 }
@@ -513,7 +513,7 @@ namespace Liner
                     Types.SecDeckPlate objThis = this.mcolSecDeckPlate.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.SecDeckPlate objNew = new Liner.zLNSFDLiner.Types.SecDeckPlate(ref objThis);
+                        Types.SecDeckPlate objNew = new LN.zLNSFDLiner.Types.SecDeckPlate(ref objThis);
                         objCopyLNData.mcolSecDeckPlate.Add(objNew.ID, objNew);
                     }
                 }
@@ -523,7 +523,7 @@ namespace Liner
                     Types.SecMaterial objThis = this.mcolSecMaterial.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.SecMaterial objNew = new Liner.zLNSFDLiner.Types.SecMaterial(ref objThis);
+                        Types.SecMaterial objNew = new LN.zLNSFDLiner.Types.SecMaterial(ref objThis);
                         objCopyLNData.mcolSecMaterial.Add(objNew.ID, objNew);
                     }
                 }
@@ -533,7 +533,7 @@ namespace Liner
                     Types.SecDeckSubPL objThis = this.mcolSecDeckSubPL.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.SecDeckSubPL objNew = new Liner.zLNSFDLiner.Types.SecDeckSubPL(ref objThis);
+                        Types.SecDeckSubPL objNew = new LN.zLNSFDLiner.Types.SecDeckSubPL(ref objThis);
                         objCopyLNData.mcolSecDeckSubPL.Add(objNew.ID, objNew);
                     }
                 }
@@ -543,7 +543,7 @@ namespace Liner
                     Types.SecNetArea objThis = this.mcolSecNetArea.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.SecNetArea objNew = new Liner.zLNSFDLiner.Types.SecNetArea(ref objThis);
+                        Types.SecNetArea objNew = new LN.zLNSFDLiner.Types.SecNetArea(ref objThis);
                         objCopyLNData.mcolSecNetArea.Add(objNew.ID, objNew);
                     }
                 }
@@ -553,7 +553,7 @@ namespace Liner
                     Types.SecTempPiece objThis = this.mcolSecTempPiece.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.SecTempPiece objNew = new Liner.zLNSFDLiner.Types.SecTempPiece(ref objThis);
+                        Types.SecTempPiece objNew = new LN.zLNSFDLiner.Types.SecTempPiece(ref objThis);
                         objCopyLNData.mcolSecTempPiece.Add(objNew.ID, objNew);
                     }
                 }
@@ -563,7 +563,7 @@ namespace Liner
                     Types.SecStud objThis = this.mcolSecStud.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.SecStud objNew = new Liner.zLNSFDLiner.Types.SecStud(ref objThis);
+                        Types.SecStud objNew = new LN.zLNSFDLiner.Types.SecStud(ref objThis);
                         objCopyLNData.mcolSecStud.Add(objNew.ID, objNew);
                     }
                 }
@@ -573,7 +573,7 @@ namespace Liner
                     Types.SecPartsEx objThis = this.mcolSecPartsEx.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.SecPartsEx objNew = new Liner.zLNSFDLiner.Types.SecPartsEx(ref objThis);
+                        Types.SecPartsEx objNew = new LN.zLNSFDLiner.Types.SecPartsEx(ref objThis);
                         objCopyLNData.mcolSecPartsEx.Add(objNew.ID, objNew);
                     }
                 }
@@ -583,7 +583,7 @@ namespace Liner
                     Types.SecSRCBand objThis = this.mcolSecSRCBand.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.SecSRCBand objNew = new Liner.zLNSFDLiner.Types.SecSRCBand(ref objThis);
+                        Types.SecSRCBand objNew = new LN.zLNSFDLiner.Types.SecSRCBand(ref objThis);
                         objCopyLNData.mcolSecSRCBand.Add(objNew.ID, objNew);
                     }
                 }
@@ -593,7 +593,7 @@ namespace Liner
                     Types.SecWeatherboard objThis = this.mcolSecWeatherboard.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.SecWeatherboard objNew = new Liner.zLNSFDLiner.Types.SecWeatherboard(ref objThis);
+                        Types.SecWeatherboard objNew = new LN.zLNSFDLiner.Types.SecWeatherboard(ref objThis);
                         objCopyLNData.mcolSecWeatherboard.Add(objNew.ID, objNew);
                     }
                 }
@@ -603,7 +603,7 @@ namespace Liner
                     Types.SecHole objThis = this.mcolSecHole.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.SecHole objNew = new Liner.zLNSFDLiner.Types.SecHole(ref objThis);
+                        Types.SecHole objNew = new LN.zLNSFDLiner.Types.SecHole(ref objThis);
                         objCopyLNData.mcolSecHole.Add(objNew.ID, objNew);
                     }
                 }
@@ -613,7 +613,7 @@ namespace Liner
                     Types.SecHoleConnect objThis = this.mcolSecHoleConnect.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.SecHoleConnect objNew = new Liner.zLNSFDLiner.Types.SecHoleConnect(ref objThis);
+                        Types.SecHoleConnect objNew = new LN.zLNSFDLiner.Types.SecHoleConnect(ref objThis);
                         objCopyLNData.mcolSecHoleConnect.Add(objNew.ID, objNew);
                     }
                 }
@@ -626,7 +626,7 @@ namespace Liner
                     Types.Bolt objThis = this.mcolBolt.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.Bolt objNew = new Liner.zLNSFDLiner.Types.Bolt(ref objThis);
+                        Types.Bolt objNew = new LN.zLNSFDLiner.Types.Bolt(ref objThis);
                         objCopyLNData.mcolBolt.Add(objNew.ID, objNew);
                     }
                 }
@@ -636,7 +636,7 @@ namespace Liner
                     Types.BoltConnect objThis = this.mcolBoltConnect.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.BoltConnect objNew = new Liner.zLNSFDLiner.Types.BoltConnect(ref objThis);
+                        Types.BoltConnect objNew = new LN.zLNSFDLiner.Types.BoltConnect(ref objThis);
                         objCopyLNData.mcolBoltConnect.Add(objNew.ID, objNew);
                     }
                 }
@@ -646,7 +646,7 @@ namespace Liner
                     Types.JointName objThis = this.mcolJointName.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.JointName objNew = new Liner.zLNSFDLiner.Types.JointName(ref objThis);
+                        Types.JointName objNew = new LN.zLNSFDLiner.Types.JointName(ref objThis);
                         objCopyLNData.mcolJointName.Add(objNew.ID, objNew);
                     }
                 }
@@ -656,7 +656,7 @@ namespace Liner
                     Types.Product objThis = this.mcolProduct.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.Product objNew = new Liner.zLNSFDLiner.Types.Product(ref objThis);
+                        Types.Product objNew = new LN.zLNSFDLiner.Types.Product(ref objThis);
                         objCopyLNData.mcolProduct.Add(objNew.ID, objNew);
                     }
                 }
@@ -666,7 +666,7 @@ namespace Liner
                     Types.ColGroup objThis = this.mcolColGroup.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.ColGroup objNew = new Liner.zLNSFDLiner.Types.ColGroup(ref objThis);
+                        Types.ColGroup objNew = new LN.zLNSFDLiner.Types.ColGroup(ref objThis);
                         objCopyLNData.mcolColGroup.Add(objNew.ID, objNew);
                     }
                 }
@@ -676,7 +676,7 @@ namespace Liner
                     Types.MatCompile objThis = this.mcolMatCompile.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.MatCompile objNew = new Liner.zLNSFDLiner.Types.MatCompile(ref objThis);
+                        Types.MatCompile objNew = new LN.zLNSFDLiner.Types.MatCompile(ref objThis);
                         objCopyLNData.mcolMatCompile.Add(objNew.ID, objNew);
                     }
                 }
@@ -686,7 +686,7 @@ namespace Liner
                     Types.ProductName objThis = this.mcolProductName.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.ProductName objNew = new Liner.zLNSFDLiner.Types.ProductName(ref objThis);
+                        Types.ProductName objNew = new LN.zLNSFDLiner.Types.ProductName(ref objThis);
                         objCopyLNData.mcolProductName.Add(objNew.ID, objNew);
                     }
                 }
@@ -696,7 +696,7 @@ namespace Liner
                     Types.CoreName objThis = this.mcolCoreName.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.CoreName objNew = new Liner.zLNSFDLiner.Types.CoreName(ref objThis);
+                        Types.CoreName objNew = new LN.zLNSFDLiner.Types.CoreName(ref objThis);
                         objCopyLNData.mcolCoreName.Add(objNew.ID, objNew);
                     }
                 }
@@ -706,7 +706,7 @@ namespace Liner
                     Types.PatShape objThis = this.mcolPatShape.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.PatShape objNew = new Liner.zLNSFDLiner.Types.PatShape(ref objThis);
+                        Types.PatShape objNew = new LN.zLNSFDLiner.Types.PatShape(ref objThis);
                         objCopyLNData.mcolPatShape.Add(objNew.ID, objNew);
                     }
                 }
@@ -716,7 +716,7 @@ namespace Liner
                     Types.PartsShape objThis = this.mcolPartsShape.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.PartsShape objNew = new Liner.zLNSFDLiner.Types.PartsShape(ref objThis);
+                        Types.PartsShape objNew = new LN.zLNSFDLiner.Types.PartsShape(ref objThis);
                         objCopyLNData.mcolPartsShape.Add(objNew.ID, objNew);
                     }
                 }
@@ -726,7 +726,7 @@ namespace Liner
                     Types.PlanBraceCore objThis = this.mcolPlanBraceCore.GetIndex(i);
                     if (objThis != null)
                     {
-                        Types.PlanBraceCore objNew = new Liner.zLNSFDLiner.Types.PlanBraceCore(ref objThis);
+                        Types.PlanBraceCore objNew = new LN.zLNSFDLiner.Types.PlanBraceCore(ref objThis);
                         objCopyLNData.mcolPlanBraceCore.Add(objNew.ID, objNew);
                     }
                 }
@@ -797,39 +797,39 @@ namespace Liner
                     objCopyLNData.mcolEnd_HideKeyplanID.Add(intItem);
                 }
                 //----------終了情報：部材２つ組の情報（取合い条件で交差した相手の部材の参照用）
-                foreach (System.Collections.Generic.KeyValuePair<Liner.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<Liner.zLNSFDLiner.Types.JointConnect>> objColItem in this.mcolEnd_Material_ConData)
+                foreach (System.Collections.Generic.KeyValuePair<LN.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<LN.zLNSFDLiner.Types.JointConnect>> objColItem in this.mcolEnd_Material_ConData)
                 {
                     // A new list is made for each key so that the JointConnect entries can be
                     // copied one by one rather than sharing the source's objects.
-                    System.Collections.Generic.List<Liner.zLNSFDLiner.Types.JointConnect> objList = new System.Collections.Generic.List<Liner.zLNSFDLiner.Types.JointConnect>();
+                    System.Collections.Generic.List<LN.zLNSFDLiner.Types.JointConnect> objList = new System.Collections.Generic.List<LN.zLNSFDLiner.Types.JointConnect>();
                     for (int i=0;i<objColItem.Value.Count;i++)
                     {
                         // Each JointConnect is rebuilt through its copy constructor, so editing a
                         // connection on the copy does not reach the source entry.
-                        objList.Add(new Liner.zLNSFDLiner.Types.JointConnect(objColItem.Value[i]));
+                        objList.Add(new LN.zLNSFDLiner.Types.JointConnect(objColItem.Value[i]));
                     }
                     // The DataInfo key is also copied into a new instance. Lookups in the copy
                     // with a different DataInfo object only match if DataInfo's equality compares
                     // by value, which decides whether callers can find entries by key.
-                    objCopyLNData.mcolEnd_Material_ConData.Add(new Liner.zLNSFDLiner.Types.DataInfo(objColItem.Key), objList);
+                    objCopyLNData.mcolEnd_Material_ConData.Add(new LN.zLNSFDLiner.Types.DataInfo(objColItem.Key), objList);
                 }
                 //----------終了情報：部材Ｔ面繋がり情報（取合い条件でのスプライス部材と継手（Ｔ）とで繋がっている部材の参照用）
-                foreach (System.Collections.Generic.KeyValuePair<Liner.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_JointT_ConData)
+                foreach (System.Collections.Generic.KeyValuePair<LN.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_JointT_ConData)
                 {
                     // The DataInfo key is copied into a new instance and the int list into a new
                     // list, as with the other DataInfo-keyed tables below. A duplicate key after
                     // copying makes Dictionary.Add throw.
-                    objCopyLNData.mcolEnd_JointT_ConData.Add(new Liner.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
+                    objCopyLNData.mcolEnd_JointT_ConData.Add(new LN.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
                 }
                 //----------終了情報：部材スリーブリンク繋がり情報（取合い条件でのスプライス部材と継手（スリーブリンク）とで繋がっている部材の参照用）
-                foreach (System.Collections.Generic.KeyValuePair<Liner.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_JointLink_ConData)
+                foreach (System.Collections.Generic.KeyValuePair<LN.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_JointLink_ConData)
                 {
-                    objCopyLNData.mcolEnd_JointLink_ConData.Add(new Liner.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
+                    objCopyLNData.mcolEnd_JointLink_ConData.Add(new LN.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
                 }
                 //----------終了情報：部材コンビネーション繋がり情報（取合い条件でのスプライス部材と継手（コンビネーション）とで繋がっている部材の参照用）
-                foreach (System.Collections.Generic.KeyValuePair<Liner.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_JointCombo_ConData)
+                foreach (System.Collections.Generic.KeyValuePair<LN.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_JointCombo_ConData)
                 {
-                    objCopyLNData.mcolEnd_JointCombo_ConData.Add(new Liner.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
+                    objCopyLNData.mcolEnd_JointCombo_ConData.Add(new LN.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
                 }
                 //----------終了情報：リブ補剛材：リブ（腹板）材ー[族]の参照用
                 foreach (System.Collections.Generic.KeyValuePair<int, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_RibStiffener_MaterialID)
@@ -847,20 +847,20 @@ namespace Liner
                     objCopyLNData.mcolEnd_BoltConnect_BoltID.Add(objColItem.Key, new List<int>(objColItem.Value));
                 }
                 //----------終了情報：ボルト・ボルト連結の組のID[1つ]の参照用
-                foreach (System.Collections.Generic.KeyValuePair<Liner.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_BoltConnect_ConData)
+                foreach (System.Collections.Generic.KeyValuePair<LN.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_BoltConnect_ConData)
                 {
                     // This table maps from the bolt side, while mcolEnd_BoltConnect_BoltID maps
                     // from the connection side. Both must be copied so that the two directions
                     // agree in the copy.
-                    objCopyLNData.mcolEnd_BoltConnect_ConData.Add(new Liner.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
+                    objCopyLNData.mcolEnd_BoltConnect_ConData.Add(new LN.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
                 }
                 //----------終了情報：ボルト連結：材１・材２情報[ボルト連結IDで一意]の参照用　※断面リストの[n]カ所
-                foreach (System.Collections.Generic.KeyValuePair<int, Liner.zLNSFDLiner.MaterialTypes.BoltConnect_Material> objColItem in this.mcolEnd_BoltConnect_MaterialID)
+                foreach (System.Collections.Generic.KeyValuePair<int, LN.zLNSFDLiner.MaterialTypes.BoltConnect_Material> objColItem in this.mcolEnd_BoltConnect_MaterialID)
                 {
                     // The value is a BoltConnect_Material object rather than an int list, so it is
                     // rebuilt through its copy constructor. Each bolt connection key then gets its
                     // own material-pair record.
-                    objCopyLNData.mcolEnd_BoltConnect_MaterialID.Add(objColItem.Key, new Liner.zLNSFDLiner.MaterialTypes.BoltConnect_Material(objColItem.Value));
+                    objCopyLNData.mcolEnd_BoltConnect_MaterialID.Add(objColItem.Key, new LN.zLNSFDLiner.MaterialTypes.BoltConnect_Material(objColItem.Value));
                 }
                 //----------終了情報：壁・開口・開口端の参照用
                 foreach (System.Collections.Generic.KeyValuePair<int, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_WallAnother_MaterialID)
@@ -883,19 +883,19 @@ namespace Liner
                     objCopyLNData.mcolEnd_SecSleevePLCombo_MaterialID.Add(objColItem.Key, new List<int>(objColItem.Value));
                 }
                 //---------- 終了情報：断面：部材基板情報（取合い条件で交差した相手の部材の参照用）
-                foreach (System.Collections.Generic.KeyValuePair<Liner.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_SecMaterial_ConData)
+                foreach (System.Collections.Generic.KeyValuePair<LN.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_SecMaterial_ConData)
                 {
-                    objCopyLNData.mcolEnd_SecMaterial_ConData.Add(new Liner.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
+                    objCopyLNData.mcolEnd_SecMaterial_ConData.Add(new LN.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
                 }
                 //---------- 終了情報：断面：デッキ補剛用プレート情報
-                foreach (System.Collections.Generic.KeyValuePair<Liner.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_SecDeckSubPL_ConData)
+                foreach (System.Collections.Generic.KeyValuePair<LN.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_SecDeckSubPL_ConData)
                 {
-                    objCopyLNData.mcolEnd_SecDeckSubPL_ConData.Add(new Liner.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
+                    objCopyLNData.mcolEnd_SecDeckSubPL_ConData.Add(new LN.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
                 }
                 //----------終了情報：断面：仮設材情報（断面仮設材基本情報）
-                foreach (System.Collections.Generic.KeyValuePair<Liner.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_SecTempPiece_ConData)
+                foreach (System.Collections.Generic.KeyValuePair<LN.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_SecTempPiece_ConData)
                 {
-                    objCopyLNData.mcolEnd_SecTempPiece_ConData.Add(new Liner.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
+                    objCopyLNData.mcolEnd_SecTempPiece_ConData.Add(new LN.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
                 }
                 //---------終了情報：[間柱}[材コンパイル材株状態[2]]の参照用
                 foreach (System.Collections.Generic.KeyValuePair<int, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_SecStud_MaterialID)
@@ -913,14 +913,14 @@ namespace Liner
                     objCopyLNData.mcolEnd_SecSRCBand_MaterialID.Add(objColItem.Key, new List<int>(objColItem.Value));
                 }
                 //----------終了情報：[目地板]情報（取合い条件で交差した相手の部材の参照用）
-                foreach (System.Collections.Generic.KeyValuePair<Liner.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_SecWeatherboard_ConData)
+                foreach (System.Collections.Generic.KeyValuePair<LN.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_SecWeatherboard_ConData)
                 {
-                    objCopyLNData.mcolEnd_SecWeatherboard_ConData.Add(new Liner.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
+                    objCopyLNData.mcolEnd_SecWeatherboard_ConData.Add(new LN.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
                 }
                 //----------終了情報：[穴の充填材]-[(対象)材コンパイル材株状態[2]]の参照用
-                foreach (System.Collections.Generic.KeyValuePair<Liner.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_SecHoleConnect_ConData)
+                foreach (System.Collections.Generic.KeyValuePair<LN.zLNSFDLiner.Types.DataInfo, System.Collections.Generic.List<int>> objColItem in this.mcolEnd_SecHoleConnect_ConData)
                 {
-                    objCopyLNData.mcolEnd_SecHoleConnect_ConData.Add(new Liner.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
+                    objCopyLNData.mcolEnd_SecHoleConnect_ConData.Add(new LN.zLNSFDLiner.Types.DataInfo(objColItem.Key), new List<int>(objColItem.Value));
                 }
             }
 

@@ -1,4 +1,4 @@
-namespace Liner
+namespace LN
 {
     public partial class zLNSFDLiner
     {

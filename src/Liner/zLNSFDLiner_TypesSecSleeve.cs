@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Geometry;
 
-namespace Liner
+namespace LN
 {
     public partial class zLNSFDLiner
     {
@@ -118,7 +118,7 @@ namespace Liner
             public class SecSleeve : JointBase,
                         Geometry.IDLCopy<SecSleeve>
             {
-                public Liner.zLNSFDLiner.Enums.SecSleeveKind Kind;
+                public LN.zLNSFDLiner.Enums.SecSleeveKind Kind;
                 public int MstID;
                 public int ConID;
                 public double Dia;

@@ -1,6 +1,6 @@
 using System;
 
-namespace Liner
+namespace LN
 {
     public partial class zLNSFDLiner
     {
@@ -12,10 +12,10 @@ namespace Liner
             /// </summary>
             public class WallFaceSec : Info, Geometry.IDLCopy<WallFaceSec>
             {
-                public Liner.zLNSFDLiner.Enums.WallFaceSec_Type Type;
+                public LN.zLNSFDLiner.Enums.WallFaceSec_Type Type;
                 public string Name;
                 public int WallFaceID;
-                public Liner.zLNSFDLiner.Enums.WallFaceSec_Direct Direct;
+                public LN.zLNSFDLiner.Enums.WallFaceSec_Direct Direct;
                 public double Pos;
                 public double[] DrawLimit;
 
@@ -25,7 +25,7 @@ namespace Liner
                 /// </summary>
                 public WallFaceSec()
                 {
-                    Type = Liner.zLNSFDLiner.Enums.WallFaceSec_Type.Base;
+                    Type = LN.zLNSFDLiner.Enums.WallFaceSec_Type.Base;
                     Name = "";
                     WallFaceID = 0;
                     Direct = Enums.WallFaceSec_Direct.Vertical;

@@ -1,4 +1,4 @@
-namespace Liner
+namespace LN
 {
     public partial class zLNSFDLiner
     {
@@ -13,7 +13,7 @@ namespace Liner
                 public int MstID;
                 public int WallFaceID;
                 public Geometry.zDL_3DPoint[] RectPos;
-                public Liner.zLNSFDLiner.Enums.WallWindow_DimStyle DimStyle;
+                public LN.zLNSFDLiner.Enums.WallWindow_DimStyle DimStyle;
 
 
                 /// <summary>
