@@ -1,7 +1,6 @@
 // Stand-in for the maker's SteelFrame library, written from the program's callers.
-// zSFComMaterialStyle: the mark (prefix) a material kind's size texts are written with.
-using System;
-
+// zSFComMaterialStyle: the mark (prefix) a material kind's size texts are written with. The
+// marks are the Mark column of the material-kind master (zSFComMaterial, SF-MatKind.txt).
 namespace SteelFrame
 {
     public class zSFComMaterialStyle
@@ -16,9 +15,12 @@ namespace SteelFrame
             }
         }
 
+        /// <summary>The style of a material kind: its mark, empty when the kind has none.</summary>
         public void Get_StyleKind(int vintKind, out typ.StyleKind robjStyle)
         {
-            throw new NotImplementedException();
+            robjStyle = new typ.StyleKind();
+            robjStyle.KindID = vintKind;
+            robjStyle.Mark = zSFComMaterial.Get.Mark(vintKind);
         }
     }
 }
