@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Geometry;
-using Geometry.zDLCAD;
+using static Geometry.zDLCAD;
 using MST_KIND = LN.SteelMaster.Enums.MstKind;
 
 namespace LN

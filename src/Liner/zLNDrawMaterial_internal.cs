@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Geometry.zDLCAD;
-using Geometry.Geometry3D;
+using Cross = Geometry.zDLCAD.Cross;
+using static Geometry.Geometry3D;
 using Geometry;
 using zSF;
 using zSF.numB;
