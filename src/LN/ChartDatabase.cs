@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using ChartTypes = LN.zLNSFDChart.ChartTypes;
+using Types = LN.zLNSFDLiner.Types;
 
 namespace LN
 {

@@ -2,7 +2,7 @@ using System;
 
 using Geometry;
 using BarEnums = SteelFrame.BarModel.BarEnums;
-using LN.zLNSFDLiner;
+using static LN.zLNSFDLiner;
 
 namespace LN
 {

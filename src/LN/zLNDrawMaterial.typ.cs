@@ -725,7 +725,7 @@ namespace LN
         #region 3次元の側面図用の定義を作る
 
         // 3次元の側面図用のリストを作る
-        private static class DrawInfo
+        internal static class DrawInfo
         {
             /// <summary>
             /// Pairs a material line with a rectangle number. The copy constructor builds a new
@@ -880,7 +880,7 @@ namespace LN
         /// Internal flags: DataFlg tells whether a figure is drawn, and DrawPos names the face or
         /// side, with 0 meaning none.
         /// </summary>
-        private static class DrawFlags
+        internal static class DrawFlags
         {
             public enum DataFlg : byte
             {

@@ -12,12 +12,12 @@ using SteelFrame.DrawingDocument.DocumentEnums;
 using SteelFrame.Document3D;
 using SteelFrame.Document3D.typ3D;
 
-using LN.zLNMatDetail3D.Model;
-using LN.zLNMatDetail3D.Definitions;
+using static LN.zLNMatDetail3D.Model;
+using static LN.zLNMatDetail3D.Definitions;
 
-using LN.zLNSFDLiner;
-using LN.zLNSFDLiner.Types;
-using LN.zLNSFDLiner.Enums;
+using static LN.zLNSFDLiner;
+using static LN.zLNSFDLiner.Types;
+using static LN.zLNSFDLiner.Enums;
 
 namespace LN
 {

@@ -10,7 +10,7 @@ namespace LN
         /// <summary>
         /// Only this partial class can see these types.
         /// </summary>
-        private static class Model
+        internal static class Model
         {
             #region Nested type: definition
 

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
-using zLNSFDChart;
-using zLNSFDLiner;
+using static LN.zLNSFDChart;
+using static LN.zLNSFDLiner;
 using zR4Language;
 using zSF;
 

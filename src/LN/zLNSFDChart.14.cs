@@ -6,6 +6,7 @@ namespace LN
     using System.Collections.Generic;
     using static LN.zLNSFDLiner.Enums;
     using static LN.zLNSFDLiner.Types;
+    using MaterialEdge = LN.zLNSFDLiner.Enums.MaterialEdge;
 
     public partial class zLNSFDChart : IDisposable
     {

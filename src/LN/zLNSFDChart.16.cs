@@ -4,6 +4,7 @@ using System.Linq;
 
 using static LN.zLNSFDLiner.Types;
 using static LN.zLNSFDLiner.Enums;
+using BuildStatus = LN.zLNSFDLiner.Enums.BuildStatus;
 using Key = LN.zLNTTK_IDManager.KeyModel.Key;
 using PartsKind = LN.zLNTTK_IDManager.IdEnums.PartsKind;
 

@@ -6,8 +6,8 @@ using System.Linq;
 using Geometry;
 
 using LN;
-using LN.zLNSFDLiner.Types;
-using LN.zLNSFDLiner.Enums;
+using static LN.zLNSFDLiner.Types;
+using static LN.zLNSFDLiner.Enums;
 
 
 namespace LN{

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using SteelFrame;
-using LN.zLNSFDLiner.Types;
+using static LN.zLNSFDLiner.Types;
 using SteelFrame.BarModel;
-using ChartData = LN.ChartTypes.ChartData;
+using ChartData = LN.zLNSFDChart.ChartTypes.ChartData;
 
 namespace LN
 {
