@@ -6,11 +6,12 @@ using Geometry;
 using SteelFrame;
 using SteelFrame.BarModel;
 using SteelFrame.BarModel.BarTypes;
-using SteelFrame.DrawingDocument;
-using SteelFrame.DrawingDocument.DocumentTypes;
-using SteelFrame.DrawingDocument.DocumentEnums;
-using SteelFrame.Document3D;
-using SteelFrame.Document3D.typ3D;
+using static SteelFrame.DrawingDocument;
+using static SteelFrame.DrawingDocument.DocumentTypes;
+using static SteelFrame.DrawingDocument.DocumentEnums;
+using static SteelFrame.Document3D;
+using static SteelFrame.Document3D.typ3D;
+using DataType = SteelFrame.DrawingDocument.DocumentEnums.DataType;
 
 using static LN.zLNMatDetail3D.Model;
 using static LN.zLNMatDetail3D.Definitions;

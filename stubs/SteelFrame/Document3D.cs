@@ -182,16 +182,25 @@ namespace SteelFrame
             return AddItem(robjHeader, c);
         }
 
+        /// <summary>Adds a straight bar.</summary>
+        public int Add(ref FHeader robjHeader, ref typ3D.Cube3D robjData)
+        {
+            return AddItem(robjHeader, CopyCube(robjData));
+        }
+
         /// <summary>Adds a straight bar as a unit of its own.</summary>
         public void AddU(ref FHeader robjHeader, ref typ3D.Cube3D robjData, string vstrName, long vlngExtend)
         {
-            typ3D.Cube3D v = robjData;
-            typ3D.Cube3D c = new typ3D.Cube3D
+            AddSolid(robjHeader, CopyCube(robjData), vstrName, vlngExtend);
+        }
+
+        private static typ3D.Cube3D CopyCube(typ3D.Cube3D v)
+        {
+            return new typ3D.Cube3D
             {
                 StrLD = v.StrLD, StrLU = v.StrLU, StrRU = v.StrRU, StrRD = v.StrRD,
                 EndLD = v.EndLD, EndLU = v.EndLU, EndRU = v.EndRU, EndRD = v.EndRD,
             };
-            AddSolid(robjHeader, c, vstrName, vlngExtend);
         }
 
         /// <summary>Adds an arched bar as a unit of its own.</summary>
