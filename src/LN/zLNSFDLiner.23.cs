@@ -4,9 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using SteelFrame.BarModel;
-using SteelFrame.BarModel.BarTypes;
-using SteelFrame.BarModel.enm;
+using static SteelFrame.BarModel;
+using static SteelFrame.BarModel.BarTypes;
+using static SteelFrame.BarModel.enm;
 using SteelFrame.zSFRC.typ;
 
 using SteelFrame.zSF01;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SteelFrame;
 using static LN.zLNSFDLiner.Types;
-using SteelFrame.BarModel;
+using static SteelFrame.BarModel;
 using ChartData = LN.zLNSFDChart.ChartTypes.ChartData;
 
 namespace LN
