@@ -850,7 +850,7 @@ namespace LN
             {
                 // Materials not found in the lining data, and materials that are not Straight, are
                 // skipped without notice.
-                if (vobjSFDLiner.Get_BzMaterial(vobjCore.Material[i].BzMatID, out Material objMat) == true)
+                if (vobjSFDLiner.Get_BzMaterial(vobjCore.Material[i].BzMatID, out BarTypes.Material objMat) == true)
                 {
                     if (vobjCore.Material[i].CoordKind == MaterialCoordKind.Straight)
                     {

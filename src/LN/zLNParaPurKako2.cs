@@ -2,6 +2,7 @@ using zR4Language;
 
 namespace LN
 {
+    using SF = SteelFrame;
     public partial class zLNPara
     {
         public partial class ParameterTypes
