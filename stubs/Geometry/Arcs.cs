@@ -10,16 +10,16 @@ namespace Geometry
         public static class ArcEnums
         {
             /// <summary>
-            /// Winding of an arc. Counter-clockwise (mathematically positive, +1) and clockwise
-            /// (-1) each carry several names; Auto (0) is the unset default.
+            /// Winding of an arc from Ps to Pe: clockwise (1) or counter-clockwise (-1, the way
+            /// angles grow), each under several names. Auto (0) is the default when none is given;
+            /// a non-clockwise value winds counter-clockwise. Round marks a whole circle.
             /// </summary>
             public enum ArcDirection
             {
                 Auto = 0,
-                CCW = 1, ccw = 1, Counterclockwise = 1, CountClock = 1, Conter = 1, en_CounterClockWise = 1,
-                Left = 1, Plus = 1, ArcC = 1,
-                CW = -1, cw = -1, Clockwise = -1, ClockWise = -1, Clock = -1, Right = -1, RightHand = -1,
-                R = -1, Minus = -1, MinusY = -1,
+                CW = 1, cw = 1, Clockwise = 1, ClockWise = 1, Clock = 1, Right = 1, Plus = 1,
+                CCW = -1, ccw = -1, Counterclockwise = -1, CountClock = -1, Conter = -1, en_CounterClockWise = -1,
+                Left = -1, Minus = -1, MinusY = -1, RightHand = -1, R = -1, ArcC = -1,
                 Round = 2,
             }
         }

@@ -9,15 +9,17 @@ namespace Geometry
     {
         public static class enm
         {
-            /// <summary>Plane a 3D point is projected on, and from which axes its 2D coordinates are taken.</summary>
+            /// <summary>
+            /// Plane a point is seen on, and so which two coordinates it keeps: XY (x, y), the
+            /// view along Z; XZ (x, z), the view along Y; YZ (y, z), the view along X. Angles on a
+            /// plane run from its first axis toward its second.
+            /// </summary>
             public enum ConvPlane
             {
-                XY = 0, xy = 0, _XY = 0, en_XY = 0, XYPlane = 0, PlaneXY_0 = 0, e_XYplus = 0, zXY = 0, XYc = 0, Zx = 0,
-                XZ = 1, _XZ = 1, XZ2D = 1, PlaneXZ_1 = 1,
-                YZ = 2, YZPlane = 2, e_YZminus = 2,
-                ZX = 3, zX = 3, e_ZXminus = 3,
-                ZY = 4, zY = 4,
-                X = 5, depth_Y = 6, ImageL = 7,
+                XY = 0, xy = 0, _XY = 0, en_XY = 0, XYPlane = 0, PlaneXY_0 = 0, e_XYplus = 0, XYc = 0,
+                ZX = 0, Zx = 0, zX = 0, X = 0, ImageL = 0,
+                XZ = 1, _XZ = 1, XZ2D = 1, PlaneXZ_1 = 1, e_ZXminus = 1, ZY = 1, zY = 1,
+                YZ = 2, YZPlane = 2, e_YZminus = 2, zXY = 2, depth_Y = 2,
             }
 
             /// <summary>Kind of the 2D figure a 3D curve projects to.</summary>
@@ -40,8 +42,6 @@ namespace Geometry
             {
                 case enm.ConvPlane.XZ: return new zDL_Point(p.X, p.Z);
                 case enm.ConvPlane.YZ: return new zDL_Point(p.Y, p.Z);
-                case enm.ConvPlane.ZX: return new zDL_Point(p.Z, p.X);
-                case enm.ConvPlane.ZY: return new zDL_Point(p.Z, p.Y);
                 default: return new zDL_Point(p.X, p.Y);
             }
         }
@@ -62,13 +62,105 @@ namespace Geometry
                 result.Ps = To2D(l.Ps, plane);
                 result.Pe = To2D(l.Pe, plane);
             }
+            /// <summary>
+            /// Projects a 3D arc on the plane: an Arc2D when it is seen square on, a zDL_Line when
+            /// seen edge on, otherwise a zDL_EllipseArc (kind Ellipse for a whole circle).
+            /// </summary>
             public static enm.ConvDataKind Point3DTo2D(ref Arc3D a, enm.ConvPlane plane, ref object result)
             {
-                throw new NotImplementedException();
+                zDL_3DPoint n = Calc.Len(a.Vector) > 0 ? Calc.Unit(a.Vector) : new zDL_3DPoint(0, 0, 1);
+                zDL_3DPoint u = Calc.Sub(a.Ps, a.Pc);
+                u = Calc.Len(u) > 0 ? Calc.Unit(u) : Calc.AnyPerp(n);
+                return Project(a.Pc, u, Calc.CrossP(n, u), a.R, a.R, a.Ps, a.Pe, a.IsCircle(), a.Direction, plane, ref result);
             }
+
+            /// <summary>Projects a 3D ellipse arc on the plane (see the Arc3D overload).</summary>
             public static enm.ConvDataKind Point3DTo2D(ref zDL_3DEllipseArc a, enm.ConvPlane plane, ref object result)
             {
-                throw new NotImplementedException();
+                zDL_3DPoint n = Calc.Len(a.Vector) > 0 ? Calc.Unit(a.Vector) : new zDL_3DPoint(0, 0, 1);
+                zDL_3DPoint du = Calc.Sub(a.LPos, a.Pc);
+                double ra = Calc.Len(du), rb = Calc.Len(Calc.Sub(a.SPos, a.Pc));
+                zDL_3DPoint u = ra > 0 ? Calc.Unit(du) : Calc.AnyPerp(n);
+                return Project(a.Pc, u, Calc.CrossP(n, u), ra, rb, a.Ps, a.Pe, a.IsEllipse(), a.Direction, plane, ref result);
+            }
+
+            /// <summary>
+            /// The curve c + ra cos t u + rb sin t v (t growing counter-clockwise about u x v),
+            /// from ps to pe (or whole), seen on the plane.
+            /// </summary>
+            private static enm.ConvDataKind Project(zDL_3DPoint c, zDL_3DPoint u, zDL_3DPoint v, double ra, double rb,
+                zDL_3DPoint ps, zDL_3DPoint pe, bool whole, Arc2D.ArcEnums.ArcDirection dir, enm.ConvPlane plane, ref object result)
+            {
+                zDL_Point c2 = To2D(c, plane);
+                zDL_Point o = To2D(zDL_3DPoint.Zero, plane);
+                zDL_Point a2 = To2D(Calc.Mul(u, ra), plane), b2 = To2D(Calc.Mul(v, rb), plane);
+                a2 = new zDL_Point(a2.X - o.X, a2.Y - o.Y);
+                b2 = new zDL_Point(b2.X - o.X, b2.Y - o.Y);
+                zDL_Point ps2 = To2D(ps, plane), pe2 = To2D(pe, plane);
+
+                // parameter range of the 3D curve
+                Func<zDL_3DPoint, double> param = p =>
+                {
+                    zDL_3DPoint d = Calc.Sub(p, c);
+                    double x = ra > 0 ? Calc.Dot(d, u) / ra : 0d, y = rb > 0 ? Calc.Dot(d, v) / rb : 0d;
+                    return Calc.Norm360(Math.Atan2(y, x) / Calc.RadPerDeg);
+                };
+                double t0 = 0d, sweep = 360d;
+                if (!whole)
+                {
+                    t0 = param(ps);
+                    sweep = Calc.Sweep(t0, param(pe), dir);
+                }
+                Func<double, zDL_Point> at = t => new zDL_Point(
+                    c2.X + a2.X * Math.Cos(t * Calc.RadPerDeg) + b2.X * Math.Sin(t * Calc.RadPerDeg),
+                    c2.Y + a2.Y * Math.Cos(t * Calc.RadPerDeg) + b2.Y * Math.Sin(t * Calc.RadPerDeg));
+
+                double cross = a2.X * b2.Y - a2.Y * b2.X;
+                double scale = Math.Max(ra, rb);
+                if (Math.Abs(cross) <= Tol.Len * scale)
+                {
+                    // seen edge on: the segment the curve covers
+                    zDL_Point dirv = Math.Sqrt(a2.X * a2.X + a2.Y * a2.Y) >= Math.Sqrt(b2.X * b2.X + b2.Y * b2.Y) ? a2 : b2;
+                    double dl = Math.Sqrt(dirv.X * dirv.X + dirv.Y * dirv.Y);
+                    var line = new zDL_Line(c2, c2);
+                    if (dl > 0)
+                    {
+                        double min = double.MaxValue, max = double.MinValue;
+                        int steps = 720;
+                        for (int i = 0; i <= steps; i++)
+                        {
+                            zDL_Point q = at(t0 + sweep * i / steps);
+                            double k = ((q.X - c2.X) * dirv.X + (q.Y - c2.Y) * dirv.Y) / dl;
+                            if (k < min) { min = k; line.Ps = q; }
+                            if (k > max) { max = k; line.Pe = q; }
+                        }
+                    }
+                    result = line;
+                    return enm.ConvDataKind.Line;
+                }
+
+                // winding seen on the plane
+                bool ccw3 = sweep > 0;
+                bool ccw2 = cross > 0 ? ccw3 : !ccw3;
+                Arc2D.ArcEnums.ArcDirection dir2 = ccw2 ? Arc2D.ArcEnums.ArcDirection.CCW : Arc2D.ArcEnums.ArcDirection.CW;
+                zDL_Point s2 = whole ? at(0d) : ps2, e2 = whole ? at(0d) : pe2;
+
+                double la = Math.Sqrt(a2.X * a2.X + a2.Y * a2.Y), lb = Math.Sqrt(b2.X * b2.X + b2.Y * b2.Y);
+                double dot = a2.X * b2.X + a2.Y * b2.Y;
+                if (Math.Abs(la - lb) <= Tol.Len && Math.Abs(dot) <= Tol.Len * scale)
+                {
+                    result = new Arc2D(c2, la, whole ? at(0d) : s2, whole ? at(0d) : e2, dir2);
+                    return enm.ConvDataKind.Arc;
+                }
+
+                // principal axes of the ellipse with conjugate half-diameters a2, b2
+                double tm = 0.5 * Math.Atan2(2 * dot, la * la - lb * lb);
+                zDL_Point p = new zDL_Point(a2.X * Math.Cos(tm) + b2.X * Math.Sin(tm), a2.Y * Math.Cos(tm) + b2.Y * Math.Sin(tm));
+                zDL_Point q2 = new zDL_Point(-a2.X * Math.Sin(tm) + b2.X * Math.Cos(tm), -a2.Y * Math.Sin(tm) + b2.Y * Math.Cos(tm));
+                if (p.X * p.X + p.Y * p.Y < q2.X * q2.X + q2.Y * q2.Y) { zDL_Point w = p; p = q2; q2 = w; }
+                var ell = new zDL_EllipseArc(c2, new zDL_Point(c2.X + p.X, c2.Y + p.Y), new zDL_Point(c2.X + q2.X, c2.Y + q2.Y), s2, e2, dir2);
+                result = ell;
+                return whole ? enm.ConvDataKind.Ellipse : enm.ConvDataKind.EllipseArc;
             }
         }
 
@@ -308,7 +400,36 @@ namespace Geometry
             /// <summary>Points where an arc meets the plane (point and normal).</summary>
             public static void ArcToPlane(ref Arc3D arc, ref zDL_3DPoint planePos, ref zDL_3DPoint planeVec, ref List<zDL_3DPoint> list)
             {
-                throw new NotImplementedException();
+                if (list == null) list = new List<zDL_3DPoint>(); else list.Clear();
+                zDL_3DPoint n = Calc.Unit(planeVec);
+                zDL_3DPoint an = Calc.Len(arc.Vector) > 0 ? Calc.Unit(arc.Vector) : new zDL_3DPoint(0, 0, 1);
+                zDL_3DPoint u = Calc.Sub(arc.Ps, arc.Pc);
+                u = Calc.Len(u) > 0 ? Calc.Unit(u) : Calc.AnyPerp(an);
+                zDL_3DPoint v = Calc.CrossP(an, u);
+                // n.(Pc - P0) + R (n.u cos t + n.v sin t) = 0
+                double g = Calc.Dot(n, Calc.Sub(arc.Pc, planePos));
+                double al = Calc.Dot(n, u) * arc.R, be = Calc.Dot(n, v) * arc.R;
+                double m = Math.Sqrt(al * al + be * be);
+                if (m <= 1e-12) return;
+                double k = -g / m;
+                if (k > 1 + 1e-12 || k < -1 - 1e-12) return;
+                if (k > 1) k = 1; else if (k < -1) k = -1;
+                double phi = Math.Atan2(be, al) / Calc.RadPerDeg, w = Math.Acos(k) / Calc.RadPerDeg;
+                double sweep = 360d;
+                if (!arc.IsCircle())
+                {
+                    zDL_3DPoint de = Calc.Sub(arc.Pe, arc.Pc);
+                    sweep = Calc.Sweep(0d, Calc.Norm360(Math.Atan2(Calc.Dot(de, v), Calc.Dot(de, u)) / Calc.RadPerDeg), arc.Direction);
+                }
+                double start = sweep >= 0 ? 0d : sweep, width = Math.Abs(sweep);
+                double tolDeg = arc.R > 0 ? Tol.Len / arc.R / Calc.RadPerDeg : 0d;
+                var ts = w < 1e-9 ? new[] { phi } : new[] { phi - w, phi + w };
+                foreach (double t in ts)
+                {
+                    if (width < 360d && !Calc.InRange(t, Calc.Norm360(start), width, tolDeg)) continue;
+                    double r = t * Calc.RadPerDeg;
+                    list.Add(Calc.Add(arc.Pc, Calc.Add(Calc.Mul(u, arc.R * Math.Cos(r)), Calc.Mul(v, arc.R * Math.Sin(r)))));
+                }
             }
         }
 
@@ -317,7 +438,13 @@ namespace Geometry
             /// <summary>Transform that maps the plane of p1, p2, p3 onto XY: p1 to the origin, p1-p2 along +X, the normal on +Z.</summary>
             public static void FlatAffine(ref zDL_3DPoint p1, ref zDL_3DPoint p2, ref zDL_3DPoint p3, ref zDLAffine3D affine)
             {
-                throw new NotImplementedException();
+                if (affine == null) affine = new zDLAffine3D(); else affine.Reset();
+                affine.Move(-p1.X, -p1.Y, -p1.Z);
+                affine.RotateZ(-Angle.Line(ref p1, ref p2, enm.ConvPlane.XY));
+                affine.RotateY(Angle.PlaneXY_Z(ref p1, ref p2));
+                zDL_3DPoint w = p3;
+                affine.ConvertDirect(ref w);
+                affine.RotateX(-Calc.AngleDeg(zDL_Point.Zero, new zDL_Point(w.Y, w.Z)));
             }
 
             internal static zDLAffine3D VectorToZ(zDL_3DPoint origin, zDL_3DPoint v)
@@ -335,14 +462,30 @@ namespace Geometry
 
         public static class Offset
         {
+            /// <summary>
+            /// Moves the two lines p1-p2 and p3-p4 by dist along the normal (p2 - p1) x (p3 - p1)
+            /// of the plane they span; false (nothing moved) when they span no plane.
+            /// </summary>
             public static bool Plane(ref zDL_3DPoint p1, ref zDL_3DPoint p2, ref zDL_3DPoint p3, ref zDL_3DPoint p4, int dist)
             {
-                throw new NotImplementedException();
+                zDL_3DPoint n = Calc.CrossP(Calc.Sub(p2, p1), Calc.Sub(p3, p1));
+                if (Calc.Len(n) <= Tol.Len * Tol.Len) n = Calc.CrossP(Calc.Sub(p2, p1), Calc.Sub(p4, p1));
+                if (Calc.Len(n) <= Tol.Len * Tol.Len) return false;
+                zDL_3DPoint m = Calc.Mul(Calc.Unit(n), dist);
+                p1 = Calc.Add(p1, m); p2 = Calc.Add(p2, m); p3 = Calc.Add(p3, m); p4 = Calc.Add(p4, m);
+                return true;
             }
 
-            public static void Plane2(ref zDL_3DPoint l1s, ref zDL_3DPoint l1e, ref zDL_3DPoint l2s, ref zDL_3DPoint l2e, ref zDL_3DPoint toward, double dist)
+            /// <summary>Moves the two lines by dist at right angles to the plane they span, toward the side where pt lies.</summary>
+            public static void Plane2(ref zDL_3DPoint l1s, ref zDL_3DPoint l1e, ref zDL_3DPoint l2s, ref zDL_3DPoint l2e, ref zDL_3DPoint pt, double dist)
             {
-                throw new NotImplementedException();
+                zDL_3DPoint n = Calc.CrossP(Calc.Sub(l1e, l1s), Calc.Sub(l2s, l1s));
+                if (Calc.Len(n) <= Tol.Len * Tol.Len) n = Calc.CrossP(Calc.Sub(l1e, l1s), Calc.Sub(l2e, l1s));
+                if (Calc.Len(n) <= Tol.Len * Tol.Len) return;
+                n = Calc.Unit(n);
+                if (Calc.Dot(n, Calc.Sub(pt, l1s)) < 0) n = Calc.Mul(n, -1d);
+                zDL_3DPoint m = Calc.Mul(n, dist);
+                l1s = Calc.Add(l1s, m); l1e = Calc.Add(l1e, m); l2s = Calc.Add(l2s, m); l2e = Calc.Add(l2e, m);
             }
         }
     }

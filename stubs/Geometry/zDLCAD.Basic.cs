@@ -16,17 +16,23 @@ namespace Geometry
                 RGT = -1,
             }
 
-            /// <summary>Position of a point relative to a line from its start to its end.</summary>
+            /// <summary>
+            /// Position of a point relative to the line from its start to its end: to the left
+            /// (the side a counter-clockwise turn goes to) or right, or on the line: at the start,
+            /// at the end, between them, or outside them. Unknown: the line has no length.
+            /// </summary>
             public enum Chk_RelationLineToPointResult
             {
                 Unknown = 0,
-                Left = 1, ToLeft = 1, LeftPoint = 1, _I_Left = 1, INSIDE = 1, InPutInSide = 1, Weighse = 1,
-                Right = 2, ToRight = 2, RightPoint = 2, _O_Right = 2, OUTSIDE = 2, InPutOutSide = 2, Imweighse = 2,
-                On = 3, Online = 3, OnLine = 3, Collinear = 3, Line_Right = 3, OnRight = 3, Online_Right = 3,
+                Left = 1, ToLeft = 1, LeftPoint = 1, _I_Left = 1, Out_Left = 1,
+                INSIDE = 1, InPutInSide = 1, LineInPoint__PointOutLineS = 1, Weighse = 1,
+                Right = 2, ToRight = 2, RightPoint = 2, _O_Right = 2, Out_Right = 2,
+                OUTSIDE = 2, InPutOutSide = 2, LineOutPoint__PointOutLineS = 2, Imweighse = 2,
+                Line_Right = 2, OnRight = 2, Online_Right = 2,
+                On = 3, Online = 3, OnLine = 3, Collinear = 3, Under = 3,
                 OnS = 4, DP_PS = 4,
                 OnE = 5, DP_PE = 5, End = 5,
-                Out_Left = 6, LineOutPoint__PointOutLineS = 6, Under = 6,
-                Out_Right = 7, LineInPoint__PointOutLineS = 7, OutSideEnd = 7,
+                OutSideEnd = 6,
             }
         }
 

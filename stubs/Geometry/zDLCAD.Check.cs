@@ -131,8 +131,7 @@ namespace Geometry
                 if (p.Comp(ref p1)) return CadEnums.Chk_RelationLineToPointResult.OnS;
                 if (p.Comp(ref p2)) return CadEnums.Chk_RelationLineToPointResult.OnE;
                 double t = Distance.LineEx(ref p, ref p1, ref p2);
-                if (t < 0) return CadEnums.Chk_RelationLineToPointResult.Out_Left;
-                if (t > l) return CadEnums.Chk_RelationLineToPointResult.Out_Right;
+                if (t < 0 || t > l) return CadEnums.Chk_RelationLineToPointResult.OutSideEnd;
                 return CadEnums.Chk_RelationLineToPointResult.On;
             }
         }
