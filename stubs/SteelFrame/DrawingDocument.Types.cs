@@ -25,7 +25,7 @@ namespace SteelFrame
                 /// <summary>0 = the layer's colour.</summary>
                 public int CPalletID;
                 public DocumentEnums.DataFlag Flag;
-                public bool View = true;
+                public bool View;
                 public int Z;
 
                 public FHeader() { }
@@ -234,7 +234,7 @@ namespace SteelFrame
             {
                 public int ID;
                 public string Name = "";
-                public DocumentEnums.LineKind Kind = DocumentEnums.LineKind.Solid;
+                public DocumentEnums.LineKind Kind;
                 public int Width;
 
                 public LStyle() { }
