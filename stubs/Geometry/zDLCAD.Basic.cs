@@ -174,10 +174,17 @@ namespace Geometry
 
             public static double Circ(double r) => 2d * Math.PI * r;
 
-            /// <summary>Length of the arc of radius r from angle s to angle e (counter-clockwise).</summary>
+            /// <summary>Length of the arc of radius r from angle s to angle e, counter-clockwise (e before s wraps once).</summary>
             public static double Arc(double r, double s, double e)
             {
-                return r * Calc.SweepCCW(s, e) * Calc.RadPerDeg;
+                return r * Span(s, e) * Calc.RadPerDeg;
+            }
+
+            private static double Span(double s, double e)
+            {
+                double w = e - s;
+                if (w < 0) w = Calc.Norm360(w);
+                return w;
             }
 
             /// <summary>Perimeter of the ellipse with half-axes a and b.</summary>
@@ -186,8 +193,7 @@ namespace Geometry
             /// <summary>Length of the ellipse arc with half-axes a, b from parameter angle s to e (counter-clockwise).</summary>
             public static double EllipseArc(double a, double b, double s, double e)
             {
-                double s0 = Calc.Norm360(s);
-                return Calc.EllipseArcLength(a, b, s0, s0 + Calc.SweepCCW(s, e));
+                return Calc.EllipseArcLength(a, b, s, s + Span(s, e));
             }
         }
 
