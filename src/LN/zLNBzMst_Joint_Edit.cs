@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 
 using Geometry;
-using Geometry.zDLMDBRead.typ;
+using static Geometry.zDLMDBRead.typ;
 
 using LN;
 
@@ -13,6 +13,15 @@ namespace LN
     {
 
         #region "メモリテーブルExportで使用するメソッド"
+
+        /// <summary>
+        /// メモリテーブルとその更新用アダプタ
+        /// </summary>
+        public class DbData
+        {
+            public System.Data.OleDb.OleDbDataAdapter objDAP;
+            public DataTable objTBL;
+        }
 
         /// <summary>
         /// Any exception from the adapter's Update is caught and dropped here, so callers never
