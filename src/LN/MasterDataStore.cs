@@ -7,7 +7,7 @@ using System.IO;
 using System.Data.SqlClient;
 using System.Xml;
 using System.Collections.Generic;
-using SteelFrame.BarModel.BarEnums;
+using static SteelFrame.BarModel.BarEnums;
 using System.Windows.Forms;
 using System.Drawing;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Geometry;
-using SteelFrame.BarModel.BarTypes;
+using static SteelFrame.BarModel.BarTypes;
 
 namespace LN
 {

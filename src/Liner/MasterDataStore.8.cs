@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using DL = Geometry.zDLFile;
 using System.Xml;
-using SteelFrame.BarModel.BarTypes;
-using SteelFrame.BarModel.enm;
+using static SteelFrame.BarModel.BarTypes;
+using static SteelFrame.BarModel.enm;
 using SteelFrame;
 
 namespace LN

@@ -3,7 +3,7 @@ using System.Xml;
 using System.Collections.Generic;
 using BarEnums = SteelFrame.BarModel.BarEnums;
 using CommonMaterialTypes = SteelFrame.zSFComMaterial.CommonMaterialTypes;
-using SteelFrame.zSFComMaterial;
+using static SteelFrame.zSFComMaterial;
 namespace LN {
 	#region SteelMaster
 	public partial class SteelMaster {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SteelFrame.BarModel;
+using static SteelFrame.BarModel;
 using zR4Language;
 
 namespace LN
