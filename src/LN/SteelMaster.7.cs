@@ -58,15 +58,15 @@ namespace LN
 					/// </summary>
 					public class All : Geometry.IDLCopy<All>
 					{
-						public JointData.SpliceTee.FLG Flange;
-						public JointData.SpliceTee.WEB Web;
-						public JointData.SpliceTee.SEC Section;
+						public JointData.SpliceTee.FLG F;
+						public JointData.SpliceTee.WEB W;
+						public JointData.SpliceTee.SEC S;
 
 						public All()
 						{
-							this.Flange = new JointData.SpliceTee.FLG();
-							this.Web = new JointData.SpliceTee.WEB();
-							this.Section = new JointData.SpliceTee.SEC();
+							this.F = new JointData.SpliceTee.FLG();
+							this.W = new JointData.SpliceTee.WEB();
+							this.S = new JointData.SpliceTee.SEC();
 						}
 						/// <summary>
 						/// Runs the default constructor first and then overwrites its parts. The
@@ -85,9 +85,9 @@ namespace LN
 						/// </summary>
 						public void Copy(ref All robjItem)
 						{
-							robjItem.Flange = new JointData.SpliceTee.FLG(ref this.Flange);
-							robjItem.Web = new JointData.SpliceTee.WEB(ref this.Web);
-							robjItem.Section = new JointData.SpliceTee.SEC(ref this.Section);
+							robjItem.F = new JointData.SpliceTee.FLG(ref this.F);
+							robjItem.W = new JointData.SpliceTee.WEB(ref this.W);
+							robjItem.S = new JointData.SpliceTee.SEC(ref this.S);
 						}
 					}
 
@@ -256,11 +256,11 @@ namespace LN
 					/// <summary>フィラー行数 継手タイプ拡張2009.1</summary>
 					public class All : Geometry.IDLCopy<All>
 					{
-						public Models.JointData.BraceSheet.WEB Web;
+						public Models.JointData.BraceSheet.WEB W;
 
 						public All()
 						{
-							this.Web = new Models.JointData.BraceSheet.WEB();
+							this.W = new Models.JointData.BraceSheet.WEB();
 						}
 						public All(ref All vobjItem) : this()
 						{
@@ -269,7 +269,7 @@ namespace LN
 						}
 						public void Copy(ref All robjItem)
 						{
-							robjItem.Web = new Models.JointData.BraceSheet.WEB(ref this.Web);
+							robjItem.W = new Models.JointData.BraceSheet.WEB(ref this.W);
 						}
 					}
 
@@ -319,11 +319,11 @@ namespace LN
 					/// <summary>作図前計算未実施登録型 継手タイプ拡張2009.1</summary>
 					public class All : Geometry.IDLCopy<All>
 					{
-						public Models.JointData.BraceMaker.WEB Web;
+						public Models.JointData.BraceMaker.WEB W;
 
 						public All()
 						{
-							this.Web = new Models.JointData.BraceMaker.WEB();
+							this.W = new Models.JointData.BraceMaker.WEB();
 						}
 						public All(ref All vobjItem) : this()
 						{
@@ -332,7 +332,7 @@ namespace LN
 						}
 						public void Copy(ref All robjItem)
 						{
-							robjItem.Web = new Models.JointData.BraceMaker.WEB(ref this.Web);
+							robjItem.W = new Models.JointData.BraceMaker.WEB(ref this.W);
 						}
 					}
 					/// <summary>作図前計算未実施登録型 継手タイプ拡張2009.1(2017.10.27数品で master Type名修正)</summary>
@@ -408,15 +408,15 @@ namespace LN
 					/// <summary>フィラー行数 継手タイプ拡張2009.1(追加・削除は禁止です)</summary>
 					public class All : Geometry.IDLCopy<All>
 					{
-						public Models.JointData.BraceSheet.Com Section;
-						public Models.JointData.BraceSplSheet.FLG Flange;
-						public Models.JointData.BraceSplSheet.WEB Web;
+						public Models.JointData.BraceSheet.Com S;
+						public Models.JointData.BraceSplSheet.FLG F;
+						public Models.JointData.BraceSplSheet.WEB W;
 
 						public All()
 						{
-							this.Section = new Models.JointData.BraceSheet.Com();
-							this.Flange = new Models.JointData.BraceSplSheet.FLG();
-							this.Web = new Models.JointData.BraceSplSheet.WEB();
+							this.S = new Models.JointData.BraceSheet.Com();
+							this.F = new Models.JointData.BraceSplSheet.FLG();
+							this.W = new Models.JointData.BraceSplSheet.WEB();
 						}
 						public All(ref All vobjItem) : this()
 						{
@@ -430,9 +430,9 @@ namespace LN
 						public void Copy(ref All robjItem)
 						{
 							//全体編集
-							robjItem.Section = new Models.JointData.BraceSheet.Com(ref this.Section);
-							robjItem.Flange = new Models.JointData.BraceSplSheet.FLG(ref this.Flange);
-							robjItem.Web = new Models.JointData.BraceSplSheet.WEB(ref this.Web);
+							robjItem.S = new Models.JointData.BraceSheet.Com(ref this.S);
+							robjItem.F = new Models.JointData.BraceSplSheet.FLG(ref this.F);
+							robjItem.W = new Models.JointData.BraceSplSheet.WEB(ref this.W);
 						}
 					}
 
@@ -522,15 +522,15 @@ namespace LN
 					/// <summary>ブレース二丁タテ位置取り合いウェブプレート(短いタイプ) 継手タイプ拡張2005.06</summary>
 					public class All : Geometry.IDLCopy<All>
 					{
-						public Models.JointData.BraceSheet.Com Section;
-						public Models.JointData.BraceCrossPlt.FLG Flange;
-						public Models.JointData.BraceCrossPlt.WEB Web;
+						public Models.JointData.BraceSheet.Com S;
+						public Models.JointData.BraceCrossPlt.FLG F;
+						public Models.JointData.BraceCrossPlt.WEB W;
 
 						public All()
 						{
-							this.Section = new Models.JointData.BraceSheet.Com();
-							this.Flange = new Models.JointData.BraceCrossPlt.FLG();
-							this.Web = new Models.JointData.BraceCrossPlt.WEB();
+							this.S = new Models.JointData.BraceSheet.Com();
+							this.F = new Models.JointData.BraceCrossPlt.FLG();
+							this.W = new Models.JointData.BraceCrossPlt.WEB();
 						}
 						public All(ref All vobjItem) : this()
 						{
@@ -540,9 +540,9 @@ namespace LN
 						public void Copy(ref All robjItem)
 						{
 							//全体編集
-							robjItem.Section = new Models.JointData.BraceSheet.Com(ref this.Section);
-							robjItem.Flange = new Models.JointData.BraceCrossPlt.FLG(ref this.Flange);
-							robjItem.Web = new Models.JointData.BraceCrossPlt.WEB(ref this.Web);
+							robjItem.S = new Models.JointData.BraceSheet.Com(ref this.S);
+							robjItem.F = new Models.JointData.BraceCrossPlt.FLG(ref this.F);
+							robjItem.W = new Models.JointData.BraceCrossPlt.WEB(ref this.W);
 						}
 					}
 
@@ -755,11 +755,11 @@ namespace LN
 					/// <summary>ビーム接合部へ出さんように 継手タイプ拡張2005.06</summary>
 					public class All : Geometry.IDLCopy<All>
 					{
-						public Models.JointData.SBPlate.WEB Web;
+						public Models.JointData.SBPlate.WEB W;
 
 						public All()
 						{
-							Web = new Models.JointData.SBPlate.WEB();
+							W = new Models.JointData.SBPlate.WEB();
 						}
 						public All(ref All vobjItem) : this()
 						{
@@ -768,7 +768,7 @@ namespace LN
 						}
 						public void Copy(ref All robjItem)
 						{
-							robjItem.Web = new Models.JointData.SBPlate.WEB(ref this.Web);
+							robjItem.W = new Models.JointData.SBPlate.WEB(ref this.W);
 						}
 					}
 
@@ -815,11 +815,11 @@ namespace LN
 					/// <summary>サポートのリブ的に溶接して取り付けるタイプ</summary>
 					public class All : Geometry.IDLCopy<All>
 					{
-						public Models.JointData.StrutGusset.WEB Web;
+						public Models.JointData.StrutGusset.WEB W;
 
 						public All()
 						{
-							this.Web = new Models.JointData.StrutGusset.WEB();
+							this.W = new Models.JointData.StrutGusset.WEB();
 						}
 						public All(ref All vobjItem) : this()
 						{
@@ -828,7 +828,7 @@ namespace LN
 						}
 						public void Copy(ref All robjItem)
 						{
-							robjItem.Web = new Models.JointData.StrutGusset.WEB(ref this.Web);
+							robjItem.W = new Models.JointData.StrutGusset.WEB(ref this.W);
 						}
 					}
 

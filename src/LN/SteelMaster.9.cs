@@ -174,7 +174,7 @@ namespace LN
                     }
                     //[スプライプレート]
                     {
-                        robjJoint.Info_SpT.Web.PLStd = -11;
+                        robjJoint.Info_SpT.W.PLStd = -11;
                     }
                     //[スチフナー]
                     {
@@ -182,25 +182,25 @@ namespace LN
                     }
                     //[ブレース継手[Sheet]]
                     {
-                        robjJoint.Info_BrcSheet.Web.PLStd = -11;
+                        robjJoint.Info_BrcSheet.W.PLStd = -11;
                     }
                     //[ブレース継手[Maker]]
                     {
                         // The maker brace joint keeps its selector in ID_Std, not PLStd, and is
                         // defaulted with the same value.
-                        robjJoint.Info_BrcMaker.Web.ID_Std = -11;
+                        robjJoint.Info_BrcMaker.W.ID_Std = -11;
                     }
                     //"[ブレース継手[ｽﾌﾟﾗｲｽﾌﾟﾚｰﾄ]]"
                     {
-                        robjJoint.Info_BrcSplSheet.Section.PLStd = -11;
+                        robjJoint.Info_BrcSplSheet.S.PLStd = -11;
                     }
                     //[/ブレース継手[十字ﾌﾟﾚｰﾄ]]
                     {
-                        robjJoint.Info_BrcCrossPlt.Section.PLStd = -11;
+                        robjJoint.Info_BrcCrossPlt.S.PLStd = -11;
                     }
                     //[鉄骨間Gsｺﾈｸｼｮﾝ（Gsｲﾝﾅｰ）]
                     {
-                        robjJoint.Info_StrutGusset.Web.PLStd = -11;
+                        robjJoint.Info_StrutGusset.W.PLStd = -11;
                     }
                     //[鉄骨間Gsｺﾈｸｼｮﾝ（Gsｻﾎﾟｰﾄ）]
                     {

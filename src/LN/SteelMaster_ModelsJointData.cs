@@ -503,13 +503,13 @@ namespace LN
                 {
                     public class All : IDLCopy<Material.All>
                     {
-                        public Material.WEB WebPart;
-                        public Material.SEC SectionPart;
+                        public Material.WEB W;
+                        public Material.SEC S;
 
                         public All()
                         {
-                            this.WebPart = new Material.WEB();
-                            this.SectionPart = new Material.SEC();
+                            this.W = new Material.WEB();
+                            this.S = new Material.SEC();
                         }
                         public All(ref All vobjItem)
                             : this()
@@ -521,8 +521,8 @@ namespace LN
                         {
                             // Both parts are rebuilt so the copied All shares neither part with
                             // the source.
-                            robjItem.WebPart = new Material.WEB(ref this.WebPart);
-                            robjItem.SectionPart = new Material.SEC(ref this.SectionPart);
+                            robjItem.W = new Material.WEB(ref this.W);
+                            robjItem.S = new Material.SEC(ref this.S);
                         }
                     }
                     /// <summary>

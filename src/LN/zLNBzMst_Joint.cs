@@ -1958,7 +1958,7 @@ namespace LN
             robjJoint.Info_SupGusset.Web.LowerW_Rib = vobjJointIn.DoubleFields[16];
             robjJoint.Info_SupGusset.Web.Scallop_AngR = vobjJointIn.DoubleFields[17];
 
-            SetCommonRib(vobjJointIn, ref robjJoint.Info_SupGusset.Web.DRib, 8, 9, 18, 19, 20, 21);
+            SetCommonRib(vobjJointIn, ref robjJoint.Info_SupGusset.Web.RibData, 8, 9, 18, 19, 20, 21);
         }
 
         private static void SetConnectGusset(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
@@ -2120,7 +2120,7 @@ namespace LN
             SetRibMake(vobjJointIn, ref robjJoint.Info_WGst.W.RibMake, vobjJointIn.FldByte[8]);
             robjJoint.Info_WGst.W.Scallop_AngR = vobjJointIn.DoubleFields[24];
 
-            SetCommonRib(vobjJointIn, ref robjJoint.Info_WGst.W.DRib, 17, 18, 25, 26, 27, 28);
+            SetCommonRib(vobjJointIn, ref robjJoint.Info_WGst.W.RibData, 17, 18, 25, 26, 27, 28);
         }
 
         /// <summary>
@@ -2388,35 +2388,35 @@ namespace LN
             robjJoint.Info_Base.SupportPlate.ScallopKind = (df.CommonEnums.Scallop)System.Enum.Parse(typeof(df.CommonEnums.Scallop), vobjJointIn.FldByte[12].ToString());
             if (vobjJointIn.FldByte[13] == 0)
             {
-                robjJoint.Info_Base.EdgeCut.LU.Kind = df.Base.EdgeCutKind.None;
+                robjJoint.Info_Base.EdgeCut.LeftUpper.Kind = df.Base.EdgeCutKind.None;
             }
             else
             {
-                robjJoint.Info_Base.EdgeCut.LU.Kind = (df.Base.EdgeCutKind)System.Enum.Parse(typeof(df.Base.EdgeCutKind), vobjJointIn.FldByte[13].ToString());
+                robjJoint.Info_Base.EdgeCut.LeftUpper.Kind = (df.Base.EdgeCutKind)System.Enum.Parse(typeof(df.Base.EdgeCutKind), vobjJointIn.FldByte[13].ToString());
             }
             if (vobjJointIn.FldByte[14] == 0)
             {
-                robjJoint.Info_Base.EdgeCut.RU.Kind = df.Base.EdgeCutKind.None;
+                robjJoint.Info_Base.EdgeCut.RightUpper.Kind = df.Base.EdgeCutKind.None;
             }
             else
             {
-                robjJoint.Info_Base.EdgeCut.RU.Kind = (df.Base.EdgeCutKind)System.Enum.Parse(typeof(df.Base.EdgeCutKind), vobjJointIn.FldByte[14].ToString());
+                robjJoint.Info_Base.EdgeCut.RightUpper.Kind = (df.Base.EdgeCutKind)System.Enum.Parse(typeof(df.Base.EdgeCutKind), vobjJointIn.FldByte[14].ToString());
             }
             if (vobjJointIn.FldByte[15] == 0)
             {
-                robjJoint.Info_Base.EdgeCut.LD.Kind = df.Base.EdgeCutKind.None;
+                robjJoint.Info_Base.EdgeCut.LeftDown.Kind = df.Base.EdgeCutKind.None;
             }
             else
             {
-                robjJoint.Info_Base.EdgeCut.LD.Kind = (df.Base.EdgeCutKind)System.Enum.Parse(typeof(df.Base.EdgeCutKind), vobjJointIn.FldByte[15].ToString());
+                robjJoint.Info_Base.EdgeCut.LeftDown.Kind = (df.Base.EdgeCutKind)System.Enum.Parse(typeof(df.Base.EdgeCutKind), vobjJointIn.FldByte[15].ToString());
             }
             if (vobjJointIn.FldByte[16] == 0)
             {
-                robjJoint.Info_Base.EdgeCut.RD.Kind = df.Base.EdgeCutKind.None;
+                robjJoint.Info_Base.EdgeCut.RightDown.Kind = df.Base.EdgeCutKind.None;
             }
             else
             {
-                robjJoint.Info_Base.EdgeCut.RD.Kind = (df.Base.EdgeCutKind)System.Enum.Parse(typeof(df.Base.EdgeCutKind), vobjJointIn.FldByte[16].ToString());
+                robjJoint.Info_Base.EdgeCut.RightDown.Kind = (df.Base.EdgeCutKind)System.Enum.Parse(typeof(df.Base.EdgeCutKind), vobjJointIn.FldByte[16].ToString());
             }
 
             if (vobjJointIn.IntFields[4] == 0)
@@ -2451,14 +2451,14 @@ namespace LN
             robjJoint.Info_Base.SupportPlate.Data_V.Pitch = vobjJointIn.DoubleFields[21];
             robjJoint.Info_Base.SupportPlate.Data_H.Pitch = vobjJointIn.DoubleFields[22];
             robjJoint.Info_Base.SupportPlate.ScallopSize = vobjJointIn.DoubleFields[23];
-            robjJoint.Info_Base.EdgeCut.LU.Width = vobjJointIn.DoubleFields[24];
-            robjJoint.Info_Base.EdgeCut.LU.Height = vobjJointIn.DoubleFields[25];
-            robjJoint.Info_Base.EdgeCut.RU.Width = vobjJointIn.DoubleFields[26];
-            robjJoint.Info_Base.EdgeCut.RU.Height = vobjJointIn.DoubleFields[27];
-            robjJoint.Info_Base.EdgeCut.LD.Width = vobjJointIn.DoubleFields[28];
-            robjJoint.Info_Base.EdgeCut.LD.Height = vobjJointIn.DoubleFields[29];
-            robjJoint.Info_Base.EdgeCut.RD.Width = vobjJointIn.DoubleFields[30];
-            robjJoint.Info_Base.EdgeCut.RD.Height = vobjJointIn.DoubleFields[31];
+            robjJoint.Info_Base.EdgeCut.LeftUpper.Width = vobjJointIn.DoubleFields[24];
+            robjJoint.Info_Base.EdgeCut.LeftUpper.Height = vobjJointIn.DoubleFields[25];
+            robjJoint.Info_Base.EdgeCut.RightUpper.Width = vobjJointIn.DoubleFields[26];
+            robjJoint.Info_Base.EdgeCut.RightUpper.Height = vobjJointIn.DoubleFields[27];
+            robjJoint.Info_Base.EdgeCut.LeftDown.Width = vobjJointIn.DoubleFields[28];
+            robjJoint.Info_Base.EdgeCut.LeftDown.Height = vobjJointIn.DoubleFields[29];
+            robjJoint.Info_Base.EdgeCut.RightDown.Width = vobjJointIn.DoubleFields[30];
+            robjJoint.Info_Base.EdgeCut.RightDown.Height = vobjJointIn.DoubleFields[31];
             robjJoint.Info_Base.Edge1 = vobjJointIn.DoubleFields[32];
             robjJoint.Info_Base.Edge2 = vobjJointIn.DoubleFields[33];
             // The coordinates and rib details are copied into new lists a second time, replacing

@@ -520,12 +520,12 @@ namespace LN
                 jointIn.FldByte[14] = (byte)joint.Info_Spl.Weld.AngleKind_FU;
                 jointIn.FldByte[15] = (byte)joint.Info_Spl.Weld.AngleKind_FD;
                 jointIn.FldByte[17] = (byte)joint.Info_Spl.Weld.Scallop_FU.Kind;
-                jointIn.DoubleFields[40] = (double)joint.Info_Spl.Weld.Scallop_FU.R1;
-                jointIn.DoubleFields[41] = (double)joint.Info_Spl.Weld.Scallop_FU.R2;
+                jointIn.DoubleFields[40] = (double)joint.Info_Spl.Weld.Scallop_FU.Radius1;
+                jointIn.DoubleFields[41] = (double)joint.Info_Spl.Weld.Scallop_FU.Radius2;
                 jointIn.DoubleFields[42] = (double)joint.Info_Spl.Weld.Scallop_FU.Angle;
                 jointIn.FldByte[18] = (byte)joint.Info_Spl.Weld.Scallop_FD.Kind;
-                jointIn.DoubleFields[43] = (double)joint.Info_Spl.Weld.Scallop_FD.R1;
-                jointIn.DoubleFields[44] = (double)joint.Info_Spl.Weld.Scallop_FD.R2;
+                jointIn.DoubleFields[43] = (double)joint.Info_Spl.Weld.Scallop_FD.Radius1;
+                jointIn.DoubleFields[44] = (double)joint.Info_Spl.Weld.Scallop_FD.Radius2;
                 jointIn.DoubleFields[45] = (double)joint.Info_Spl.Weld.Scallop_FD.Angle;
             }
         }
@@ -1086,12 +1086,12 @@ namespace LN
             jointIn.FldByte[28] = (byte)joint.Info_Gst.W.AngleKind_FU;
             jointIn.FldByte[29] = (byte)joint.Info_Gst.W.AngleKind_FD;
             jointIn.FldByte[30] = (byte)joint.Info_Gst.W.Scallop_FU.Kind;
-            jointIn.DoubleFields[46] = (double)joint.Info_Gst.W.Scallop_FU.R1;
-            jointIn.DoubleFields[47] = (double)joint.Info_Gst.W.Scallop_FU.R2;
+            jointIn.DoubleFields[46] = (double)joint.Info_Gst.W.Scallop_FU.Radius1;
+            jointIn.DoubleFields[47] = (double)joint.Info_Gst.W.Scallop_FU.Radius2;
             jointIn.DoubleFields[48] = (double)joint.Info_Gst.W.Scallop_FU.Angle;
             jointIn.FldByte[31] = (byte)joint.Info_Gst.W.Scallop_FD.Kind;
-            jointIn.DoubleFields[49] = (double)joint.Info_Gst.W.Scallop_FD.R1;
-            jointIn.DoubleFields[50] = (double)joint.Info_Gst.W.Scallop_FD.R2;
+            jointIn.DoubleFields[49] = (double)joint.Info_Gst.W.Scallop_FD.Radius1;
+            jointIn.DoubleFields[50] = (double)joint.Info_Gst.W.Scallop_FD.Radius2;
             jointIn.DoubleFields[51] = (double)joint.Info_Gst.W.Scallop_FD.Angle;
             jointIn.FldByte[32] = (byte)joint.Info_Gst.W.Bolt.Connect;
             jointIn.DoubleFields[52] = (double)joint.Info_Gst.W.Bolt.ConnectWeldLen_H;
@@ -1128,37 +1128,37 @@ namespace LN
         private static void ConvertSupGusset(SteelMaster.Models.Joint joint, ref SteelMaster.clsJointIn jointIn)
         {
             jointIn.Mark = "";
-            jointIn.IntFields[0] = (int)joint.Info_SupGusset.W.PLStd;
-            jointIn.IntFields[1] = (int)joint.Info_SupGusset.W.Bolt.Kind;
-            jointIn.FldByte[0] = (byte)joint.Info_SupGusset.W.Bolt.H_Count;
-            jointIn.FldByte[1] = (byte)joint.Info_SupGusset.W.Bolt.V_Count;
-            jointIn.FldByte[2] = (byte)joint.Info_SupGusset.W.Bolt.Plover;
-            jointIn.FldByte[3] = (byte)joint.Info_SupGusset.W.LowerTypePLKind;
-            jointIn.FldByte[4] = (byte)joint.Info_SupGusset.W.ScallopKind;
-            jointIn.FldByte[5] = (byte)joint.Info_SupGusset.W.KBolt;
-            jointIn.FldByte[6] = (byte)joint.Info_SupGusset.W.RibPosition;
-            jointIn.FldByte[7] = (byte)joint.Info_SupGusset.W.RibMake;
-            jointIn.DoubleFields[0] = (double)joint.Info_SupGusset.W.PLThick;
-            jointIn.DoubleFields[1] = (double)joint.Info_SupGusset.W.Bolt.Diameter;
-            jointIn.DoubleFields[2] = (double)joint.Info_SupGusset.W.Bolt.Length;
-            jointIn.DoubleFields[3] = (double)joint.Info_SupGusset.W.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[4] = (double)joint.Info_SupGusset.W.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[5] = (double)joint.Info_SupGusset.W.Bolt.V_Dist_Out;
-            jointIn.DoubleFields[6] = (double)joint.Info_SupGusset.W.Bolt.V_Dist_BtoB;
-            jointIn.DoubleFields[7] = (double)joint.Info_SupGusset.W.FirstBolt;
-            jointIn.DoubleFields[8] = (double)joint.Info_SupGusset.W.ScallopRad;
-            jointIn.DoubleFields[9] = (double)joint.Info_SupGusset.W.PLThick_Rib;
-            jointIn.DoubleFields[10] = (double)joint.Info_SupGusset.W.TatiValue;
-            jointIn.DoubleFields[11] = (double)joint.Info_SupGusset.W.Bolt.HoleWidth;
-            jointIn.DoubleFields[12] = (double)joint.Info_SupGusset.W.Bolt.DrillDiameter;
-            jointIn.DoubleFields[13] = (double)joint.Info_SupGusset.W.GstLen;
-            jointIn.DoubleFields[14] = (double)joint.Info_SupGusset.W.LowerTatiValue;
-            jointIn.DoubleFields[15] = (double)joint.Info_SupGusset.W.UpperW_Rib;
-            jointIn.DoubleFields[16] = (double)joint.Info_SupGusset.W.LowerW_Rib;
-            jointIn.DoubleFields[17] = (double)joint.Info_SupGusset.W.Scallop_AngR;
+            jointIn.IntFields[0] = (int)joint.Info_SupGusset.Web.PLStd;
+            jointIn.IntFields[1] = (int)joint.Info_SupGusset.Web.Bolt.Kind;
+            jointIn.FldByte[0] = (byte)joint.Info_SupGusset.Web.Bolt.H_Count;
+            jointIn.FldByte[1] = (byte)joint.Info_SupGusset.Web.Bolt.V_Count;
+            jointIn.FldByte[2] = (byte)joint.Info_SupGusset.Web.Bolt.Plover;
+            jointIn.FldByte[3] = (byte)joint.Info_SupGusset.Web.LowerTypePLKind;
+            jointIn.FldByte[4] = (byte)joint.Info_SupGusset.Web.ScallopKind;
+            jointIn.FldByte[5] = (byte)joint.Info_SupGusset.Web.KBolt;
+            jointIn.FldByte[6] = (byte)joint.Info_SupGusset.Web.RibPosition;
+            jointIn.FldByte[7] = (byte)joint.Info_SupGusset.Web.RibMake;
+            jointIn.DoubleFields[0] = (double)joint.Info_SupGusset.Web.PLThick;
+            jointIn.DoubleFields[1] = (double)joint.Info_SupGusset.Web.Bolt.Diameter;
+            jointIn.DoubleFields[2] = (double)joint.Info_SupGusset.Web.Bolt.Length;
+            jointIn.DoubleFields[3] = (double)joint.Info_SupGusset.Web.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[4] = (double)joint.Info_SupGusset.Web.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[5] = (double)joint.Info_SupGusset.Web.Bolt.V_Dist_Out;
+            jointIn.DoubleFields[6] = (double)joint.Info_SupGusset.Web.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[7] = (double)joint.Info_SupGusset.Web.FirstBolt;
+            jointIn.DoubleFields[8] = (double)joint.Info_SupGusset.Web.ScallopRad;
+            jointIn.DoubleFields[9] = (double)joint.Info_SupGusset.Web.PLThick_Rib;
+            jointIn.DoubleFields[10] = (double)joint.Info_SupGusset.Web.TatiValue;
+            jointIn.DoubleFields[11] = (double)joint.Info_SupGusset.Web.Bolt.HoleWidth;
+            jointIn.DoubleFields[12] = (double)joint.Info_SupGusset.Web.Bolt.DrillDiameter;
+            jointIn.DoubleFields[13] = (double)joint.Info_SupGusset.Web.GstLen;
+            jointIn.DoubleFields[14] = (double)joint.Info_SupGusset.Web.LowerTatiValue;
+            jointIn.DoubleFields[15] = (double)joint.Info_SupGusset.Web.UpperW_Rib;
+            jointIn.DoubleFields[16] = (double)joint.Info_SupGusset.Web.LowerW_Rib;
+            jointIn.DoubleFields[17] = (double)joint.Info_SupGusset.Web.Scallop_AngR;
             // DoubleFields 18 to 21 are used only by the rib here. This layout's other doubles
             // stop at 17.
-            ConvertRib(joint.Info_SupGusset.W.DRib, ref jointIn, 8, 9, 18, 19, 20, 21);
+            ConvertRib(joint.Info_SupGusset.Web.RibData, ref jointIn, 8, 9, 18, 19, 20, 21);
         }
 
         private static void ConvertConGusset(SteelMaster.Models.Joint joint, ref SteelMaster.clsJointIn jointIn)
@@ -1280,7 +1280,7 @@ namespace LN
             jointIn.DoubleFields[24] = (double)joint.Info_WGst.W.Scallop_AngR;
             // The rib kinds use FldByte[17] and [18]. This layout does not set FldByte 9 to 12, so
             // those keep earlier values.
-            ConvertRib(joint.Info_WGst.W.DRib, ref jointIn, 17, 18, 25, 26, 27, 28);
+            ConvertRib(joint.Info_WGst.W.RibData, ref jointIn, 17, 18, 25, 26, 27, 28);
         }
 
         private static void ConvertGusset2(SteelMaster.Models.Joint joint, ref SteelMaster.clsJointIn jointIn)
@@ -1343,12 +1343,12 @@ namespace LN
             jointIn.FldByte[19] = (byte)joint.Info_Gs2.Gst.AngleKind_FU;
             jointIn.FldByte[20] = (byte)joint.Info_Gs2.Gst.AngleKind_FD;
             jointIn.FldByte[21] = (byte)joint.Info_Gs2.Gst.Scallop_FU.Kind;
-            jointIn.DoubleFields[28] = (double)joint.Info_Gs2.Gst.Scallop_FU.R1;
-            jointIn.DoubleFields[29] = (double)joint.Info_Gs2.Gst.Scallop_FU.R2;
+            jointIn.DoubleFields[28] = (double)joint.Info_Gs2.Gst.Scallop_FU.Radius1;
+            jointIn.DoubleFields[29] = (double)joint.Info_Gs2.Gst.Scallop_FU.Radius2;
             jointIn.DoubleFields[30] = (double)joint.Info_Gs2.Gst.Scallop_FU.Angle;
             jointIn.FldByte[22] = (byte)joint.Info_Gs2.Gst.Scallop_FD.Kind;
-            jointIn.DoubleFields[31] = (double)joint.Info_Gs2.Gst.Scallop_FD.R1;
-            jointIn.DoubleFields[32] = (double)joint.Info_Gs2.Gst.Scallop_FD.R2;
+            jointIn.DoubleFields[31] = (double)joint.Info_Gs2.Gst.Scallop_FD.Radius1;
+            jointIn.DoubleFields[32] = (double)joint.Info_Gs2.Gst.Scallop_FD.Radius2;
             jointIn.DoubleFields[33] = (double)joint.Info_Gs2.Gst.Scallop_FD.Angle;
             jointIn.FldByte[23] = (byte)joint.Info_Gs2.ConnectFLG.Positon;
         }
@@ -1368,12 +1368,12 @@ namespace LN
             jointIn.FldByte[1] = (byte)joint.Info_JoinPL.W.AngleKind_FU;
             jointIn.FldByte[2] = (byte)joint.Info_JoinPL.W.AngleKind_FD;
             jointIn.FldByte[3] = (byte)joint.Info_JoinPL.W.Scallop_FU.Kind;
-            jointIn.DoubleFields[3] = (double)joint.Info_JoinPL.W.Scallop_FU.R1;
-            jointIn.DoubleFields[4] = (double)joint.Info_JoinPL.W.Scallop_FU.R2;
+            jointIn.DoubleFields[3] = (double)joint.Info_JoinPL.W.Scallop_FU.Radius1;
+            jointIn.DoubleFields[4] = (double)joint.Info_JoinPL.W.Scallop_FU.Radius2;
             jointIn.DoubleFields[5] = (double)joint.Info_JoinPL.W.Scallop_FU.Angle;
             jointIn.FldByte[4] = (byte)joint.Info_JoinPL.W.Scallop_FD.Kind;
-            jointIn.DoubleFields[6] = (double)joint.Info_JoinPL.W.Scallop_FD.R1;
-            jointIn.DoubleFields[7] = (double)joint.Info_JoinPL.W.Scallop_FD.R2;
+            jointIn.DoubleFields[6] = (double)joint.Info_JoinPL.W.Scallop_FD.Radius1;
+            jointIn.DoubleFields[7] = (double)joint.Info_JoinPL.W.Scallop_FD.Radius2;
             jointIn.DoubleFields[8] = (double)joint.Info_JoinPL.W.Scallop_FD.Angle;
         }
 
@@ -1414,12 +1414,12 @@ namespace LN
             jointIn.DoubleFields[2] = (double)joint.Info_Weld.W.WScNonCtW;
             jointIn.DoubleFields[3] = (double)joint.Info_Weld.W.WScNonCtH;
             jointIn.FldByte[2] = (byte)joint.Info_Weld.W.Scallop_FU.Kind;
-            jointIn.DoubleFields[4] = (double)joint.Info_Weld.W.Scallop_FU.R1;
-            jointIn.DoubleFields[5] = (double)joint.Info_Weld.W.Scallop_FU.R2;
+            jointIn.DoubleFields[4] = (double)joint.Info_Weld.W.Scallop_FU.Radius1;
+            jointIn.DoubleFields[5] = (double)joint.Info_Weld.W.Scallop_FU.Radius2;
             jointIn.DoubleFields[6] = (double)joint.Info_Weld.W.Scallop_FU.Angle;
             jointIn.FldByte[3] = (byte)joint.Info_Weld.W.Scallop_FD.Kind;
-            jointIn.DoubleFields[7] = (double)joint.Info_Weld.W.Scallop_FD.R1;
-            jointIn.DoubleFields[8] = (double)joint.Info_Weld.W.Scallop_FD.R2;
+            jointIn.DoubleFields[7] = (double)joint.Info_Weld.W.Scallop_FD.Radius1;
+            jointIn.DoubleFields[8] = (double)joint.Info_Weld.W.Scallop_FD.Radius2;
             jointIn.DoubleFields[9] = (double)joint.Info_Weld.W.Scallop_FD.Angle;
         }
 
@@ -1524,80 +1524,80 @@ namespace LN
 
             if (joint.Info_Sp_PLT != null)
             {
-                jointIn.IntFields[0] = joint.Info_Sp_PLT.F_Up.Bolt.Kind;
-                jointIn.IntFields[1] = joint.Info_Sp_PLT.F_Dn.Bolt.Kind;
-                jointIn.IntFields[2] = joint.Info_Sp_PLT.S_Up.Bolt.Kind;
-                jointIn.IntFields[3] = joint.Info_Sp_PLT.S_Dn.Bolt.Kind;
+                jointIn.IntFields[0] = joint.Info_Sp_PLT.FlangeUp.Bolt.Kind;
+                jointIn.IntFields[1] = joint.Info_Sp_PLT.FlangeDown.Bolt.Kind;
+                jointIn.IntFields[2] = joint.Info_Sp_PLT.SectionUp.Bolt.Kind;
+                jointIn.IntFields[3] = joint.Info_Sp_PLT.SectionDown.Bolt.Kind;
                 // These are assigned with no cast, so the H_Count and V_Count values are already
                 // byte-typed.
-                jointIn.FldByte[0] = joint.Info_Sp_PLT.F_Up.Bolt.H_Count;
-                jointIn.FldByte[1] = joint.Info_Sp_PLT.F_Up.Bolt.V_Count;
-                jointIn.FldByte[2] = joint.Info_Sp_PLT.F_Dn.Bolt.H_Count;
-                jointIn.FldByte[3] = joint.Info_Sp_PLT.F_Dn.Bolt.V_Count;
-                jointIn.FldByte[4] = joint.Info_Sp_PLT.S_Up.Bolt.H_Count;
-                jointIn.FldByte[5] = joint.Info_Sp_PLT.S_Up.Bolt.V_Count;
-                jointIn.FldByte[6] = joint.Info_Sp_PLT.S_Dn.Bolt.H_Count;
-                jointIn.FldByte[7] = joint.Info_Sp_PLT.S_Dn.Bolt.V_Count;
-                jointIn.FldByte[8] = (byte)joint.Info_Sp_PLT.F_Up.Bolt.Plover;
-                jointIn.FldByte[9] = (byte)joint.Info_Sp_PLT.F_Dn.Bolt.Plover;
-                jointIn.FldByte[10] = (byte)joint.Info_Sp_PLT.S_Up.InsideBolt;
-                jointIn.FldByte[11] = (byte)joint.Info_Sp_PLT.S_Dn.InsideBolt;
-                jointIn.FldByte[12] = joint.Info_Sp_PLT.F_Up.KBolt;
-                jointIn.FldByte[13] = joint.Info_Sp_PLT.F_Dn.KBolt;
+                jointIn.FldByte[0] = joint.Info_Sp_PLT.FlangeUp.Bolt.H_Count;
+                jointIn.FldByte[1] = joint.Info_Sp_PLT.FlangeUp.Bolt.V_Count;
+                jointIn.FldByte[2] = joint.Info_Sp_PLT.FlangeDown.Bolt.H_Count;
+                jointIn.FldByte[3] = joint.Info_Sp_PLT.FlangeDown.Bolt.V_Count;
+                jointIn.FldByte[4] = joint.Info_Sp_PLT.SectionUp.Bolt.H_Count;
+                jointIn.FldByte[5] = joint.Info_Sp_PLT.SectionUp.Bolt.V_Count;
+                jointIn.FldByte[6] = joint.Info_Sp_PLT.SectionDown.Bolt.H_Count;
+                jointIn.FldByte[7] = joint.Info_Sp_PLT.SectionDown.Bolt.V_Count;
+                jointIn.FldByte[8] = (byte)joint.Info_Sp_PLT.FlangeUp.Bolt.Plover;
+                jointIn.FldByte[9] = (byte)joint.Info_Sp_PLT.FlangeDown.Bolt.Plover;
+                jointIn.FldByte[10] = (byte)joint.Info_Sp_PLT.SectionUp.InsideBolt;
+                jointIn.FldByte[11] = (byte)joint.Info_Sp_PLT.SectionDown.InsideBolt;
+                jointIn.FldByte[12] = joint.Info_Sp_PLT.FlangeUp.KBolt;
+                jointIn.FldByte[13] = joint.Info_Sp_PLT.FlangeDown.KBolt;
                 jointIn.FldByte[14] = (byte)joint.Info_Sp_PLT.FLGInput;
-                jointIn.FldByte[15] = (byte)joint.Info_Sp_PLT.F_Up.FLGPlateKind;
-                jointIn.FldByte[16] = (byte)joint.Info_Sp_PLT.F_Dn.FLGPlateKind;
-                jointIn.DoubleFields[0] = joint.Info_Sp_PLT.F_Up.Bolt.Diameter;
-                jointIn.DoubleFields[1] = joint.Info_Sp_PLT.F_Up.Bolt.Length;
-                jointIn.DoubleFields[2] = joint.Info_Sp_PLT.F_Up.Bolt.H_Dist_In;
-                jointIn.DoubleFields[3] = joint.Info_Sp_PLT.F_Up.Bolt.H_Dist_BtoB;
-                jointIn.DoubleFields[4] = joint.Info_Sp_PLT.F_Up.Edge;
-                jointIn.DoubleFields[5] = joint.Info_Sp_PLT.F_Up.Bolt.V_Dist_BtoB;
-                jointIn.DoubleFields[6] = joint.Info_Sp_PLT.F_Up.Bolt.V_Dist_BtoBCn;
-                jointIn.DoubleFields[7] = joint.Info_Sp_PLT.F_Dn.Bolt.Diameter;
-                jointIn.DoubleFields[8] = joint.Info_Sp_PLT.F_Dn.Bolt.Length;
-                jointIn.DoubleFields[9] = joint.Info_Sp_PLT.F_Dn.Bolt.H_Dist_In;
-                jointIn.DoubleFields[10] = joint.Info_Sp_PLT.F_Dn.Bolt.H_Dist_BtoB;
-                jointIn.DoubleFields[11] = joint.Info_Sp_PLT.F_Dn.Edge;
-                jointIn.DoubleFields[12] = joint.Info_Sp_PLT.F_Dn.Bolt.V_Dist_BtoB;
-                jointIn.DoubleFields[13] = joint.Info_Sp_PLT.F_Dn.Bolt.V_Dist_BtoBCn;
-                jointIn.DoubleFields[14] = joint.Info_Sp_PLT.S_Up.Bolt.Diameter;
-                jointIn.DoubleFields[15] = joint.Info_Sp_PLT.S_Up.Bolt.Length;
-                jointIn.DoubleFields[16] = joint.Info_Sp_PLT.S_Up.Bolt.H_Dist_Out;
-                jointIn.DoubleFields[17] = joint.Info_Sp_PLT.S_Up.Bolt.H_Dist_BtoB;
-                jointIn.DoubleFields[18] = joint.Info_Sp_PLT.S_Up.Bolt.V_Dist_Out;
-                jointIn.DoubleFields[19] = joint.Info_Sp_PLT.S_Up.Bolt.V_Dist_BtoB;
-                jointIn.DoubleFields[20] = joint.Info_Sp_PLT.S_Up.Bolt.V_Dist_BtoBCn;
+                jointIn.FldByte[15] = (byte)joint.Info_Sp_PLT.FlangeUp.FLGPlateKind;
+                jointIn.FldByte[16] = (byte)joint.Info_Sp_PLT.FlangeDown.FLGPlateKind;
+                jointIn.DoubleFields[0] = joint.Info_Sp_PLT.FlangeUp.Bolt.Diameter;
+                jointIn.DoubleFields[1] = joint.Info_Sp_PLT.FlangeUp.Bolt.Length;
+                jointIn.DoubleFields[2] = joint.Info_Sp_PLT.FlangeUp.Bolt.H_Dist_In;
+                jointIn.DoubleFields[3] = joint.Info_Sp_PLT.FlangeUp.Bolt.H_Dist_BtoB;
+                jointIn.DoubleFields[4] = joint.Info_Sp_PLT.FlangeUp.Edge;
+                jointIn.DoubleFields[5] = joint.Info_Sp_PLT.FlangeUp.Bolt.V_Dist_BtoB;
+                jointIn.DoubleFields[6] = joint.Info_Sp_PLT.FlangeUp.Bolt.V_Dist_BtoBCn;
+                jointIn.DoubleFields[7] = joint.Info_Sp_PLT.FlangeDown.Bolt.Diameter;
+                jointIn.DoubleFields[8] = joint.Info_Sp_PLT.FlangeDown.Bolt.Length;
+                jointIn.DoubleFields[9] = joint.Info_Sp_PLT.FlangeDown.Bolt.H_Dist_In;
+                jointIn.DoubleFields[10] = joint.Info_Sp_PLT.FlangeDown.Bolt.H_Dist_BtoB;
+                jointIn.DoubleFields[11] = joint.Info_Sp_PLT.FlangeDown.Edge;
+                jointIn.DoubleFields[12] = joint.Info_Sp_PLT.FlangeDown.Bolt.V_Dist_BtoB;
+                jointIn.DoubleFields[13] = joint.Info_Sp_PLT.FlangeDown.Bolt.V_Dist_BtoBCn;
+                jointIn.DoubleFields[14] = joint.Info_Sp_PLT.SectionUp.Bolt.Diameter;
+                jointIn.DoubleFields[15] = joint.Info_Sp_PLT.SectionUp.Bolt.Length;
+                jointIn.DoubleFields[16] = joint.Info_Sp_PLT.SectionUp.Bolt.H_Dist_Out;
+                jointIn.DoubleFields[17] = joint.Info_Sp_PLT.SectionUp.Bolt.H_Dist_BtoB;
+                jointIn.DoubleFields[18] = joint.Info_Sp_PLT.SectionUp.Bolt.V_Dist_Out;
+                jointIn.DoubleFields[19] = joint.Info_Sp_PLT.SectionUp.Bolt.V_Dist_BtoB;
+                jointIn.DoubleFields[20] = joint.Info_Sp_PLT.SectionUp.Bolt.V_Dist_BtoBCn;
                 jointIn.DoubleFields[21] = joint.Info_Sp_PLT.Gap_CT_Up;
                 jointIn.DoubleFields[22] = joint.Info_Sp_PLT.Gap_CT_Dn;
-                jointIn.DoubleFields[24] = joint.Info_Sp_PLT.F_Up.Bolt.HoleWidth;
-                jointIn.DoubleFields[25] = joint.Info_Sp_PLT.F_Dn.Bolt.HoleWidth;
-                jointIn.DoubleFields[26] = joint.Info_Sp_PLT.S_Up.Bolt.HoleWidth;
-                jointIn.DoubleFields[27] = joint.Info_Sp_PLT.S_Dn.Bolt.HoleWidth;
-                jointIn.DoubleFields[28] = joint.Info_Sp_PLT.F_Up.Bolt.DrillDiameter;
-                jointIn.DoubleFields[29] = joint.Info_Sp_PLT.F_Dn.Bolt.DrillDiameter;
-                jointIn.DoubleFields[30] = joint.Info_Sp_PLT.S_Up.Bolt.DrillDiameter;
-                jointIn.DoubleFields[31] = joint.Info_Sp_PLT.S_Dn.Bolt.DrillDiameter;
+                jointIn.DoubleFields[24] = joint.Info_Sp_PLT.FlangeUp.Bolt.HoleWidth;
+                jointIn.DoubleFields[25] = joint.Info_Sp_PLT.FlangeDown.Bolt.HoleWidth;
+                jointIn.DoubleFields[26] = joint.Info_Sp_PLT.SectionUp.Bolt.HoleWidth;
+                jointIn.DoubleFields[27] = joint.Info_Sp_PLT.SectionDown.Bolt.HoleWidth;
+                jointIn.DoubleFields[28] = joint.Info_Sp_PLT.FlangeUp.Bolt.DrillDiameter;
+                jointIn.DoubleFields[29] = joint.Info_Sp_PLT.FlangeDown.Bolt.DrillDiameter;
+                jointIn.DoubleFields[30] = joint.Info_Sp_PLT.SectionUp.Bolt.DrillDiameter;
+                jointIn.DoubleFields[31] = joint.Info_Sp_PLT.SectionDown.Bolt.DrillDiameter;
 
                 // FLｽﾁﾌﾗﾝｼﾞ No.1
-                jointIn.DoubleFields[32] = joint.Info_Sp_PLT.S_Dn.Bolt.Diameter;
-                jointIn.DoubleFields[33] = joint.Info_Sp_PLT.S_Dn.Bolt.Length;
-                jointIn.DoubleFields[34] = joint.Info_Sp_PLT.S_Dn.Bolt.H_Dist_Out;
-                jointIn.DoubleFields[35] = joint.Info_Sp_PLT.S_Dn.Bolt.H_Dist_BtoB;
-                jointIn.DoubleFields[36] = joint.Info_Sp_PLT.S_Dn.Bolt.V_Dist_Out;
-                jointIn.DoubleFields[37] = joint.Info_Sp_PLT.S_Dn.Bolt.V_Dist_BtoB;
-                jointIn.DoubleFields[38] = joint.Info_Sp_PLT.S_Dn.Bolt.V_Dist_BtoBCn;
-                jointIn.DoubleFields[39] = joint.Info_Sp_PLT.F_Up.Bolt.V_Dist_Out;
-                jointIn.DoubleFields[40] = joint.Info_Sp_PLT.F_Dn.Bolt.V_Dist_Out;
-                jointIn.DoubleFields[41] = (double)joint.Info_Sp_PLT.F_Up.Cut_W;
-                jointIn.DoubleFields[42] = (double)joint.Info_Sp_PLT.F_Dn.Cut_W;
-                jointIn.DoubleFields[43] = (double)joint.Info_Sp_PLT.F_Up.Cut_F;
-                jointIn.DoubleFields[44] = (double)joint.Info_Sp_PLT.F_Dn.Cut_F;
-                jointIn.DoubleFields[45] = joint.Info_Sp_PLT.F_Up.Weight;
-                jointIn.DoubleFields[46] = joint.Info_Sp_PLT.F_Dn.Weight;
+                jointIn.DoubleFields[32] = joint.Info_Sp_PLT.SectionDown.Bolt.Diameter;
+                jointIn.DoubleFields[33] = joint.Info_Sp_PLT.SectionDown.Bolt.Length;
+                jointIn.DoubleFields[34] = joint.Info_Sp_PLT.SectionDown.Bolt.H_Dist_Out;
+                jointIn.DoubleFields[35] = joint.Info_Sp_PLT.SectionDown.Bolt.H_Dist_BtoB;
+                jointIn.DoubleFields[36] = joint.Info_Sp_PLT.SectionDown.Bolt.V_Dist_Out;
+                jointIn.DoubleFields[37] = joint.Info_Sp_PLT.SectionDown.Bolt.V_Dist_BtoB;
+                jointIn.DoubleFields[38] = joint.Info_Sp_PLT.SectionDown.Bolt.V_Dist_BtoBCn;
+                jointIn.DoubleFields[39] = joint.Info_Sp_PLT.FlangeUp.Bolt.V_Dist_Out;
+                jointIn.DoubleFields[40] = joint.Info_Sp_PLT.FlangeDown.Bolt.V_Dist_Out;
+                jointIn.DoubleFields[41] = (double)joint.Info_Sp_PLT.FlangeUp.Cut_W;
+                jointIn.DoubleFields[42] = (double)joint.Info_Sp_PLT.FlangeDown.Cut_W;
+                jointIn.DoubleFields[43] = (double)joint.Info_Sp_PLT.FlangeUp.Cut_F;
+                jointIn.DoubleFields[44] = (double)joint.Info_Sp_PLT.FlangeDown.Cut_F;
+                jointIn.DoubleFields[45] = joint.Info_Sp_PLT.FlangeUp.Weight;
+                jointIn.DoubleFields[46] = joint.Info_Sp_PLT.FlangeDown.Weight;
 
-                jointIn.Name_CT_Up = joint.Info_Sp_PLT.F_Up.Name_CT;
-                jointIn.Name_CT_Dn = joint.Info_Sp_PLT.F_Dn.Name_CT;
+                jointIn.Name_CT_Up = joint.Info_Sp_PLT.FlangeUp.Name_CT;
+                jointIn.Name_CT_Dn = joint.Info_Sp_PLT.FlangeDown.Name_CT;
             }
         }
 
@@ -1694,19 +1694,19 @@ namespace LN
             jointIn.DoubleFields[22] = joint.Info_Base.SupportPlate.Data_H.Pitch;
             jointIn.DoubleFields[23] = joint.Info_Base.SupportPlate.ScallopSize;
 
-            jointIn.FldByte[13] = (byte)joint.Info_Base.EdgeCut.LU.Kind;
-            jointIn.FldByte[14] = (byte)joint.Info_Base.EdgeCut.RU.Kind;
-            jointIn.FldByte[15] = (byte)joint.Info_Base.EdgeCut.LD.Kind;
-            jointIn.FldByte[16] = (byte)joint.Info_Base.EdgeCut.RD.Kind;
+            jointIn.FldByte[13] = (byte)joint.Info_Base.EdgeCut.LeftUpper.Kind;
+            jointIn.FldByte[14] = (byte)joint.Info_Base.EdgeCut.RightUpper.Kind;
+            jointIn.FldByte[15] = (byte)joint.Info_Base.EdgeCut.LeftDown.Kind;
+            jointIn.FldByte[16] = (byte)joint.Info_Base.EdgeCut.RightDown.Kind;
 
-            jointIn.DoubleFields[24] = joint.Info_Base.EdgeCut.LU.Width;
-            jointIn.DoubleFields[25] = joint.Info_Base.EdgeCut.LU.Height;
-            jointIn.DoubleFields[26] = joint.Info_Base.EdgeCut.RU.Width;
-            jointIn.DoubleFields[27] = joint.Info_Base.EdgeCut.RU.Height;
-            jointIn.DoubleFields[28] = joint.Info_Base.EdgeCut.LD.Width;
-            jointIn.DoubleFields[29] = joint.Info_Base.EdgeCut.LD.Height;
-            jointIn.DoubleFields[30] = joint.Info_Base.EdgeCut.RD.Width;
-            jointIn.DoubleFields[31] = joint.Info_Base.EdgeCut.RD.Height;
+            jointIn.DoubleFields[24] = joint.Info_Base.EdgeCut.LeftUpper.Width;
+            jointIn.DoubleFields[25] = joint.Info_Base.EdgeCut.LeftUpper.Height;
+            jointIn.DoubleFields[26] = joint.Info_Base.EdgeCut.RightUpper.Width;
+            jointIn.DoubleFields[27] = joint.Info_Base.EdgeCut.RightUpper.Height;
+            jointIn.DoubleFields[28] = joint.Info_Base.EdgeCut.LeftDown.Width;
+            jointIn.DoubleFields[29] = joint.Info_Base.EdgeCut.LeftDown.Height;
+            jointIn.DoubleFields[30] = joint.Info_Base.EdgeCut.RightDown.Width;
+            jointIn.DoubleFields[31] = joint.Info_Base.EdgeCut.RightDown.Height;
 
             jointIn.IntFields[5] = joint.Info_Base.Stiffener_StdID;
             jointIn.DoubleFields[34] = (double)joint.Info_Base.Stiffener_Thick;
@@ -1741,12 +1741,12 @@ namespace LN
             jointIn.FldByte[18] = (byte)joint.Info_Base.AngleKind_FU;
             jointIn.FldByte[19] = (byte)joint.Info_Base.AngleKind_FD;
             jointIn.FldByte[20] = (byte)joint.Info_Base.Scallop_FU.Kind;
-            jointIn.DoubleFields[37] = (double)joint.Info_Base.Scallop_FU.R1;
-            jointIn.DoubleFields[38] = (double)joint.Info_Base.Scallop_FU.R2;
+            jointIn.DoubleFields[37] = (double)joint.Info_Base.Scallop_FU.Radius1;
+            jointIn.DoubleFields[38] = (double)joint.Info_Base.Scallop_FU.Radius2;
             jointIn.DoubleFields[39] = (double)joint.Info_Base.Scallop_FU.Angle;
             jointIn.FldByte[21] = (byte)joint.Info_Base.Scallop_FD.Kind;
-            jointIn.DoubleFields[40] = (double)joint.Info_Base.Scallop_FD.R1;
-            jointIn.DoubleFields[41] = (double)joint.Info_Base.Scallop_FD.R2;
+            jointIn.DoubleFields[40] = (double)joint.Info_Base.Scallop_FD.Radius1;
+            jointIn.DoubleFields[41] = (double)joint.Info_Base.Scallop_FD.Radius2;
             jointIn.DoubleFields[42] = (double)joint.Info_Base.Scallop_FD.Angle;
             jointIn.FldByte[22] = (byte)joint.Info_Base.TeiPlateKind;
             jointIn.IntFields[14] = (int)joint.Info_Base.BzMatID_TeiPlate;

@@ -1175,8 +1175,8 @@ namespace LN
                     break;
 
                 case SteelMaster.Enums.Joint.Kind.SpT:
-                    sPL_W_Bolt = new SteelMaster.Models.JointData.Bolt(ref vobjJoint.Info_SpT.Web.Bolt);
-                    sPL_F_Bolt = new SteelMaster.Models.JointData.Bolt(ref vobjJoint.Info_SpT.Flange.Bolt);
+                    sPL_W_Bolt = new SteelMaster.Models.JointData.Bolt(ref vobjJoint.Info_SpT.W.Bolt);
+                    sPL_F_Bolt = new SteelMaster.Models.JointData.Bolt(ref vobjJoint.Info_SpT.F.Bolt);
                     break;
 
                 case SteelMaster.Enums.Joint.Kind.Stiffner:
@@ -1184,16 +1184,16 @@ namespace LN
                     break;
 
                 case SteelMaster.Enums.Joint.Kind.Material:
-                    sPL_W_Bolt = new SteelMaster.Models.JointData.Bolt(ref vobjJoint.Info_Mat.WebPart.Bolt);
+                    sPL_W_Bolt = new SteelMaster.Models.JointData.Bolt(ref vobjJoint.Info_Mat.W.Bolt);
                     break;
 
                 case SteelMaster.Enums.Joint.Kind.BrcSplSheet:
-                    sPL_W_Bolt = new SteelMaster.Models.JointData.Bolt(ref vobjJoint.Info_BrcSplSheet.Web.SPL.Bolt);
+                    sPL_W_Bolt = new SteelMaster.Models.JointData.Bolt(ref vobjJoint.Info_BrcSplSheet.W.SPL.Bolt);
                     robjJointBoltDisp.WebLayout1.TypeSPL = true;
                     break;
 
                 case SteelMaster.Enums.Joint.Kind.StrutGusset:
-                    sPL_W_Bolt = new SteelMaster.Models.JointData.Bolt(ref vobjJoint.Info_StrutGusset.Web.Bolt);
+                    sPL_W_Bolt = new SteelMaster.Models.JointData.Bolt(ref vobjJoint.Info_StrutGusset.W.Bolt);
                     break;
 
                 case SteelMaster.Enums.Joint.Kind.SupGusset:
