@@ -312,7 +312,7 @@ namespace LN
         /// Wraps each record of the chosen kind's list in a DataBase record. The result is always
         /// true, and an unlisted kind gives an empty list.
         /// </summary>
-        private bool _GetData(Enums.MstKind venmKind, out List<Records.DataBase> rcolData)
+        private bool GetDataList(Enums.MstKind venmKind, out List<Records.DataBase> rcolData)
         {
             rcolData = new List<Records.DataBase>();
 
@@ -484,7 +484,7 @@ namespace LN
 
             //リスト取得
             List<Records.DataBase> data;
-            if (_GetData(venmKind, out data) == false) return;
+            if (GetDataList(venmKind, out data) == false) return;
 
             for (int i = 0; i < data.Count; i++)
             {

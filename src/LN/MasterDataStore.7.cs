@@ -36,7 +36,7 @@ namespace LN
 
                     objXW.WriteStartElement("MstParts");
                     objXW.WriteStartElement("ID");
-                    objXW.WriteValue(objPartsIn.ID);
+                    objXW.WriteValue(objPartsIn.RecordId);
                     objXW.WriteEndElement();
                     objXW.WriteStartElement("ParentID");
                     objXW.WriteValue(objPartsIn.ParentID);
@@ -173,7 +173,7 @@ namespace LN
 
                     objXW.WriteStartElement("MstStud");
                     objXW.WriteStartElement("ID");
-                    objXW.WriteValue(objStud.ID);
+                    objXW.WriteValue(objStud.RecordId);
                     objXW.WriteEndElement();
                     objXW.WriteStartElement("ParentID");
                     objXW.WriteValue(objStud.ParentID);
@@ -493,7 +493,7 @@ namespace LN
                 case Enums.MstKind.Sleeve:
                     for (int idx = 0; idx < this.sleeves.Count; idx++)
                     {
-                        if (this.sleeves[idx].ID == vintDataID)
+                        if (this.sleeves[idx].RecordId == vintDataID)
                         {
                             intOrderNo = idx;
                             break;
@@ -510,7 +510,7 @@ namespace LN
                 case Enums.MstKind.RaiseBz:
                     for (int idx = 0; idx < this.raiseBzs.Count; idx++)
                     {
-                        if (this.raiseBzs[idx].ID == vintDataID)
+                        if (this.raiseBzs[idx].RecordId == vintDataID)
                         {
                             intOrderNo = idx;
                             break;
@@ -527,7 +527,7 @@ namespace LN
                 case Enums.MstKind.DeckSubPL:
                     for (int idx = 0; idx < this.deckSubPLs.Count; idx++)
                     {
-                        if (this.deckSubPLs[idx].ID == vintDataID)
+                        if (this.deckSubPLs[idx].RecordId == vintDataID)
                         {
                             intOrderNo = idx;
                             break;
@@ -544,7 +544,7 @@ namespace LN
                 case Enums.MstKind.TempPiece:
                     for (int idx = 0; idx < this.tempPieces.Count; idx++)
                     {
-                        if (this.tempPieces[idx].ID == vintDataID)
+                        if (this.tempPieces[idx].RecordId == vintDataID)
                         {
                             intOrderNo = idx;
                             break;
@@ -561,7 +561,7 @@ namespace LN
                 case Enums.MstKind.SecStud:
                     for (int idx = 0; idx < this.studs.Count; idx++)
                     {
-                        if (this.studs[idx].ID == vintDataID)
+                        if (this.studs[idx].RecordId == vintDataID)
                         {
                             intOrderNo = idx;
                             break;
@@ -578,7 +578,7 @@ namespace LN
                 case Enums.MstKind.PartsEx:
                     for (int idx = 0; idx < this.partsExList.Count; idx++)
                     {
-                        if (this.partsExList[idx].ID == vintDataID)
+                        if (this.partsExList[idx].RecordId == vintDataID)
                         {
                             intOrderNo = idx;
                             break;
@@ -595,7 +595,7 @@ namespace LN
                 case Enums.MstKind.PartsEx_Parts:
                     for (int idx = 0; idx < this.partsExParts.Count; idx++)
                     {
-                        if (this.partsExParts[idx].ID == vintDataID)
+                        if (this.partsExParts[idx].RecordId == vintDataID)
                         {
                             intOrderNo = idx;
                             break;
@@ -612,7 +612,7 @@ namespace LN
                 case Enums.MstKind.PartsEx_Material:
                     for (int idx = 0; idx < this.partsExMaterials.Count; idx++)
                     {
-                        if (this.partsExMaterials[idx].ID == vintDataID)
+                        if (this.partsExMaterials[idx].RecordId == vintDataID)
                         {
                             intOrderNo = idx;
                             break;
@@ -629,7 +629,7 @@ namespace LN
                 case Enums.MstKind.Kanzashi:
                     for (int idx = 0; idx < this.kanzashiList.Count; idx++)
                     {
-                        if (this.kanzashiList[idx].ID == vintDataID)
+                        if (this.kanzashiList[idx].RecordId == vintDataID)
                         {
                             intOrderNo = idx;
                             break;
@@ -646,7 +646,7 @@ namespace LN
                 case Enums.MstKind.RCBeam:
                     for (int idx = 0; idx < this.rcBeams.Count; idx++)
                     {
-                        if (this.rcBeams[idx].ID == vintDataID)
+                        if (this.rcBeams[idx].RecordId == vintDataID)
                         {
                             intOrderNo = idx;
                             break;
@@ -664,7 +664,7 @@ namespace LN
                     int intID_RCBeam = -1;
                     for (int idx = 0; idx < this.rcBeamPores.Count; idx++)
                     {
-                        if (this.rcBeamPores[idx].ID == vintDataID)
+                        if (this.rcBeamPores[idx].RecordId == vintDataID)
                         {
                             intOrderNo = idx;
                             intID_RCBeam = this.rcBeamPores[idx].ID_RCBeam;
@@ -692,7 +692,7 @@ namespace LN
                     {
                         for (int idx = 0; idx < objRCBeam.colRCBeam_Pore.Count; idx++)
                         {
-                            if (objRCBeam.colRCBeam_Pore[idx].ID == vintDataID)
+                            if (objRCBeam.colRCBeam_Pore[idx].RecordId == vintDataID)
                             {
                                 objRCBeam.colRCBeam_Pore.RemoveAt(idx);
                                 break;
@@ -704,7 +704,7 @@ namespace LN
                 case Enums.MstKind.RCColumn:
                     for (int idx = 0; idx < this.rcColumns.Count; idx++)
                     {
-                        if (this.rcColumns[idx].ID == vintDataID)
+                        if (this.rcColumns[idx].RecordId == vintDataID)
                         {
                             intOrderNo = idx;
                             break;
@@ -722,7 +722,7 @@ namespace LN
                     int intID_RCColumn = -1;
                     for (int idx = 0; idx < this.rcColumnSeps.Count; idx++)
                     {
-                        if (this.rcColumnSeps[idx].ID == vintDataID)
+                        if (this.rcColumnSeps[idx].RecordId == vintDataID)
                         {
                             intOrderNo = idx;
                             intID_RCColumn = this.rcColumnSeps[idx].ID_RCColumn;
@@ -750,7 +750,7 @@ namespace LN
                     {
                         for (int idx = 0; idx < objRCColumn.colRCColumn_Sep.Count; idx++)
                         {
-                            if (objRCColumn.colRCColumn_Sep[idx].ID == vintDataID)
+                            if (objRCColumn.colRCColumn_Sep[idx].RecordId == vintDataID)
                             {
                                 objRCColumn.colRCColumn_Sep.RemoveAt(idx);
                                 break;
@@ -763,7 +763,7 @@ namespace LN
                     intID_RCColumn = -1;
                     for (int idx = 0; idx < this.rcColumnLRs.Count; idx++)
                     {
-                        if (this.rcColumnLRs[idx].ID == vintDataID)
+                        if (this.rcColumnLRs[idx].RecordId == vintDataID)
                         {
                             intOrderNo = idx;
                             intID_RCColumn = this.rcColumnLRs[idx].ID_RCColumn;
@@ -791,7 +791,7 @@ namespace LN
                     {
                         for (int idx = 0; idx < objRCColumnLR.colRCColumn_LR.Count; idx++)
                         {
-                            if (objRCColumnLR.colRCColumn_LR[idx].ID == vintDataID)
+                            if (objRCColumnLR.colRCColumn_LR[idx].RecordId == vintDataID)
                             {
                                 objRCColumnLR.colRCColumn_LR.RemoveAt(idx);
                                 break;
@@ -803,7 +803,7 @@ namespace LN
                 case Enums.MstKind.RCGirder:
                     for (int idx = 0; idx < this.rcGirders.Count; idx++)
                     {
-                        if (this.rcGirders[idx].ID == vintDataID)
+                        if (this.rcGirders[idx].RecordId == vintDataID)
                         {
                             intOrderNo = idx;
                             break;
@@ -821,7 +821,7 @@ namespace LN
                     int intID_RCGirder = -1;
                     for (int idx = 0; idx < this.rcGirderPores.Count; idx++)
                     {
-                        if (this.rcGirderPores[idx].ID == vintDataID)
+                        if (this.rcGirderPores[idx].RecordId == vintDataID)
                         {
                             intOrderNo = idx;
                             intID_RCGirder = this.rcGirderPores[idx].ID_RCGirder;
@@ -849,7 +849,7 @@ namespace LN
                     {
                         for (int idx = 0; idx < objRCGirder.colRCGirder_Pore.Count; idx++)
                         {
-                            if (objRCGirder.colRCGirder_Pore[idx].ID == vintDataID)
+                            if (objRCGirder.colRCGirder_Pore[idx].RecordId == vintDataID)
                             {
                                 objRCGirder.colRCGirder_Pore.RemoveAt(idx);
                                 break;
@@ -862,8 +862,8 @@ namespace LN
 
         public bool Edit_Sleeve(ref Records.Sleeve vobjData)
         {
-            this.biById.Remove(vobjData.ID);
-            int idx = FindIndexById(Enums.MstKind.Sleeve, vobjData.ID);
+            this.biById.Remove(vobjData.RecordId);
+            int idx = FindIndexById(Enums.MstKind.Sleeve, vobjData.RecordId);
             if (idx == -1) return false;
 
             Records.Sleeve objData = new Records.Sleeve(vobjData);
@@ -875,8 +875,8 @@ namespace LN
 
         public bool Edit_RaiseBz(ref Records.RaiseBz vobjData)
         {
-            this.bjById.Remove(vobjData.ID);
-            int idx = FindIndexById(Enums.MstKind.RaiseBz, vobjData.ID);
+            this.bjById.Remove(vobjData.RecordId);
+            int idx = FindIndexById(Enums.MstKind.RaiseBz, vobjData.RecordId);
             if (idx == -1) return false;
 
             Records.RaiseBz objData = new Records.RaiseBz(vobjData);
@@ -888,8 +888,8 @@ namespace LN
 
         public bool Edit_DeckSubPL(ref Records.DeckSubPL vobjData)
         {
-            this.bkById.Remove(vobjData.ID);
-            int idx = FindIndexById(Enums.MstKind.DeckSubPL, vobjData.ID);
+            this.bkById.Remove(vobjData.RecordId);
+            int idx = FindIndexById(Enums.MstKind.DeckSubPL, vobjData.RecordId);
             if (idx == -1) return false;
 
             Records.DeckSubPL objData = new Records.DeckSubPL(vobjData);
@@ -901,8 +901,8 @@ namespace LN
 
         public bool Edit_Kanzashi(ref Records.Kanzashi vobjData)
         {
-            this.bqById.Remove(vobjData.ID);
-            int idx = FindIndexById(Enums.MstKind.Kanzashi, vobjData.ID);
+            this.bqById.Remove(vobjData.RecordId);
+            int idx = FindIndexById(Enums.MstKind.Kanzashi, vobjData.RecordId);
             if (idx == -1) return false;
 
             Records.Kanzashi objData = new Records.Kanzashi(vobjData);
@@ -914,8 +914,8 @@ namespace LN
 
         public bool Edit_RCBeam(ref Records.RCBeam vobjData)
         {
-            this.btById.Remove(vobjData.ID);
-            int idx = FindIndexById(Enums.MstKind.RCBeam, vobjData.ID);
+            this.btById.Remove(vobjData.RecordId);
+            int idx = FindIndexById(Enums.MstKind.RCBeam, vobjData.RecordId);
             if (idx == -1) return false;
 
             Records.RCBeam objData = new Records.RCBeam(vobjData);
@@ -936,7 +936,7 @@ namespace LN
                 {
                     for (int i = 0; i < objRCBeam.colRCBeam_Pore.Count; i++)
                     {
-                        coldouID.Add(objRCBeam.colRCBeam_Pore[i].ID);
+                        coldouID.Add(objRCBeam.colRCBeam_Pore[i].RecordId);
                     }
 
                     //辞書からも消しておく
@@ -969,7 +969,7 @@ namespace LN
                 List<int> coldouID = new List<int>();
                 for (int i = 0; i < objRCBeam.colRCBeam_Pore.Count; i++)
                 {
-                    coldouID.Add(objRCBeam.colRCBeam_Pore[i].ID);
+                    coldouID.Add(objRCBeam.colRCBeam_Pore[i].RecordId);
                 }
                 objRCBeam.colRCBeam_Pore = new List<Records.RCBeam_Pore>();
 
@@ -1004,8 +1004,8 @@ namespace LN
 
         public bool Edit_RCGirder(ref Records.RCGirder vobjData)
         {
-            this.bzById.Remove(vobjData.ID);
-            int idx = FindIndexById(Enums.MstKind.RCGirder, vobjData.ID);
+            this.bzById.Remove(vobjData.RecordId);
+            int idx = FindIndexById(Enums.MstKind.RCGirder, vobjData.RecordId);
             if (idx == -1) return false;
 
             Records.RCGirder objData = new Records.RCGirder(vobjData);

@@ -963,11 +963,11 @@ namespace LN
                             // not referenced from Data.
                             if (!objPartsMaterialIDSet.ContainsKey(objtemp.ID))
                             {
-                                objPartsMaterialIDSet.Add(objtemp.ID, objTemp2.ID);
+                                objPartsMaterialIDSet.Add(objtemp.ID, objTemp2.RecordId);
                             }
-                            if (!objPartsMaterialGuidSet.ContainsKey(objTemp2.ID))
+                            if (!objPartsMaterialGuidSet.ContainsKey(objTemp2.RecordId))
                             {
-                                objPartsMaterialGuidSet.Add(objTemp2.ID, objTemp2.GUID);
+                                objPartsMaterialGuidSet.Add(objTemp2.RecordId, objTemp2.GUID);
                             }
                         }
                     }
@@ -992,7 +992,7 @@ namespace LN
                                 // read with key 17. Swapping these two lines would look up the
                                 // GUID with the old ID.
                                 objPartsEx.PartsGUID = objPartsMaterialGuidSet[objPartsEx.PartsID];
-                                Edit_PartsEx_Data(objParts.ID, objPartsEx);
+                                Edit_PartsEx_Data(objParts.RecordId, objPartsEx);
                             }
                         }
                     }

@@ -809,7 +809,7 @@ namespace LN{
 					subtreeReader.Read();
 					while (subtreeReader.EOF == false){
 						if(subtreeReader.IsStartElement("ID")){
-							iel.ID = subtreeReader.ReadElementContentAsInt();
+							iel.RecordId = subtreeReader.ReadElementContentAsInt();
 							continue;
 						}
 						if(subtreeReader.IsStartElement("ParentID")){
@@ -932,8 +932,8 @@ namespace LN{
 						subtreeReader.Skip();
 					}
 					// Temporary pieces use ID rather than RecordId for the running maximum.
-					if (iel.ID > this.maxIdTempPiece) {
-						this.maxIdTempPiece = iel.ID;
+					if (iel.RecordId > this.maxIdTempPiece) {
+						this.maxIdTempPiece = iel.RecordId;
 					}
 					num++;
 					iel.OrderNo = num;

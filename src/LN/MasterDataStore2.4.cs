@@ -389,13 +389,13 @@ namespace LN
 			#endregion
 			#region 部材情報更新
 			// 桁(小口等製作部材)情報取得
-			int inum = this.GetRecordPosition(MstKind.Purlin, vobjData.ID);
+			int inum = this.FindDataIndex(MstKind.Purlin, vobjData.ID);
 			if (inum == -1) {
 				return false; // 指定部材IDがマスタに登録されていない
 			}
 			// 指定したデータを格納した部材情報を作成
 			Records.Purlin purlin = new Records.Purlin(vobjData);
-			this.RefreshRecord(ref purlin);
+			this.RegisterMaterial(ref purlin);
 			// マスタに指定した部材情報を設定
 			this.purlins[inum] = purlin;
 			#endregion
@@ -421,13 +421,13 @@ namespace LN
 			#endregion
 			#region 部材情報更新
 			// ピース(小口等製作部材)情報取得
-			int inum = this.GetRecordPosition(MstKind.Piece, vobjData.ID);
+			int inum = this.FindDataIndex(MstKind.Piece, vobjData.ID);
 			if (inum == -1) {
 				return false; // 指定部材IDがマスタに登録されていない
 			}
 			// 指定したデータを格納した部材情報を作成
 			Records.Piece piece = new Records.Piece(vobjData);
-			this.RefreshRecord(ref piece);
+			this.RegisterMaterial(ref piece);
 			// マスタに指定した部材情報を設定
 			this.pieces[inum] = piece;
 			#endregion
@@ -453,7 +453,7 @@ namespace LN
 			#endregion
 			#region 部材情報更新
 			// 窓枠(小口等製作部材)情報取得
-			int inum = this.GetRecordPosition(MstKind.Window, vobjData.ID);
+			int inum = this.FindDataIndex(MstKind.Window, vobjData.ID);
 			if (inum == -1) { 
 				return false;	// 指定部材IDがマスタに登録されていない
 			}
@@ -484,7 +484,7 @@ namespace LN
 			#endregion
 			#region 部材情報更新
 			// パターン情報取得
-			int inum = this.GetRecordPosition(MstKind.Pattern, vobjData.ID);
+			int inum = this.FindDataIndex(MstKind.Pattern, vobjData.ID);
 			if (inum == -1) {
 				return false;	// 指定部材IDがマスタに登録されていない
 			}
@@ -515,13 +515,13 @@ namespace LN
 			#endregion
 			#region 部材情報更新
 			// フランブレース関連情報取得
-			int inum = this.GetRecordPosition(MstKind.FLGBrace, vobjData.ID);
+			int inum = this.FindDataIndex(MstKind.FLGBrace, vobjData.ID);
 			if (inum == -1) {
 				return false;	// 指定部材IDがマスタに登録されていない
 			}
 			// 指定したデータを格納した部材情報を作成
 			Records.FLGBrace flgBrace = new Records.FLGBrace(vobjData);
-			this.RefreshRecord(ref flgBrace);
+			this.RegisterMaterial(ref flgBrace);
 			// マスタに指定した部材情報を設定
 			this.flgBraces[inum] = flgBrace;
 			#endregion

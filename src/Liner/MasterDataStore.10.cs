@@ -277,7 +277,7 @@ namespace LN
                         {
                             // Temp pieces are clsPartsIn and are matched on ID, while every other
                             // kind is matched on RecordId.
-                            if (tempPieces[i].ID == vintID)
+                            if (tempPieces[i].RecordId == vintID)
                             {
                                 tempPieces[i].OrderNo = vintOrder;
                                 break;
@@ -500,7 +500,7 @@ namespace LN
                         {
                             // Matched on ID, as in Change_OrderNumber, because tempPieces holds
                             // clsPartsIn.
-                            if (tempPieces[i].ID == vintID)
+                            if (tempPieces[i].RecordId == vintID)
                             {
                                 tempPieces[i].Name = vstrName;
                                 rstrNewDispName = tempPieces[i].Name + tempPieces[i].NickName;

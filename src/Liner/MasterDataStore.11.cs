@@ -273,7 +273,7 @@ namespace LN
           robjGroup = null;
           foreach (PartsEx_Group objGroupBase in vcolGroup)
           {
-            if (objGroupBase.RecordId == vintID)
+            if (objGroupBase.ID == vintID)
             {
               robjGroup = objGroupBase;
               return true;

@@ -235,7 +235,7 @@ namespace LN
 				{
 					// ID is set to zero here as well as whatever the base constructor does, so a
 					// new opening starts unnumbered.
-					ID = 0;
+					RecordId = 0;
 					ID_RCGirder = 0;
 					// A new opening is placed from the LUp basis point with zero spacing in both
 					// directions.
@@ -255,7 +255,7 @@ namespace LN
 				{
 					// ID is copied explicitly as well as through the base, so the copy keeps the
 					// source's number.
-					ID = vobjItem.ID;
+					RecordId = vobjItem.RecordId;
 					// ID_RCGirder is the link to the parent girder. Copying it keeps the copied
 					// opening attached to the same girder.
 					ID_RCGirder = vobjItem.ID_RCGirder;

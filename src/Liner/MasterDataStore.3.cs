@@ -1078,7 +1078,7 @@ namespace LN
 
             List<Records.DataBase> colData;
             // Returns false when the master kind has no record list available.
-            if (!GetPart(venmKind, out colData))
+            if (!GetDataList(venmKind, out colData))
             {
                 return false;
             }
@@ -1129,7 +1129,7 @@ namespace LN
             // defaults of the new ComList.
             robjOut = new Records.ComList();
             //ID
-            robjOut.ID = robjIn.RecordId;
+            robjOut.RecordId = robjIn.RecordId;
             //親ID
             robjOut.ParentID = robjIn.ParentID;
             //製作有無

@@ -17,7 +17,7 @@ namespace LN
 		private void ConvertTempPiecePart(ref clsPartsIn src, out Records.TempPieceParts dst)
 		{
 			dst = new Records.TempPieceParts();
-			dst.RecordId = src.ID;
+			dst.RecordId = src.RecordId;
 			dst.ParentID = src.ParentID;
 			dst.OrderNo = src.OrderNo;
 			dst.MakeFlg = src.MakeFlg;
@@ -463,7 +463,7 @@ namespace LN
 					for (int i = 0; i < tempPieces.Count; i++)
 					{
 						// Temp pieces are matched on ID. Every other list is matched on RecordId.
-						if (tempPieces[i].ID == id)
+						if (tempPieces[i].RecordId == id)
 						{
 							RetVal = i;
 							break;

@@ -820,16 +820,16 @@ namespace LN
             // order and ID.
             this.ConvertPiece(robjParts, out cobjPartsIn);
             cobjPartsIn.OrderNo = intOrderNo;
-            cobjPartsIn.ID = (this.maxIdTempPiece + 1);
+            cobjPartsIn.RecordId = (this.maxIdTempPiece + 1);
             this.maxIdTempPiece = this.maxIdTempPiece + 1;
             if (cobjPartsIn.ParentID == 0)
             {
-                cobjPartsIn.ParentID = cobjPartsIn.ID;
+                cobjPartsIn.ParentID = cobjPartsIn.RecordId;
             }
 
             // The assigned IDs and the resolved material are copied back so the caller's record
             // matches the stored one.
-            robjParts.RecordId = cobjPartsIn.ID;
+            robjParts.RecordId = cobjPartsIn.RecordId;
             robjParts.ParentID = cobjPartsIn.ParentID;
             robjParts.BzMatID = cobjPartsIn.BzMatID;
             // BaseMaterial is rebuilt from the stored material rather than sharing the same

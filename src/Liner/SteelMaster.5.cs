@@ -132,7 +132,7 @@ namespace LN
     /// <returns>OK:true</returns>
     public bool Add_Joint_Fix(ref Models.Joint robjJoint)
     {
-      // This fixed variant keeps the caller's ID and OrderNo, and it never lowers MaxJointId.
+      // This fixed variant keeps the caller's ID and OrderNo, and it never lowers maxJointId.
       return this.InsertJoint(ref robjJoint, -1, true);
     }
     
@@ -171,19 +171,19 @@ namespace LN
       if(vblnFix == false)
       {
         objIn.OrderNo = intOrderNo;
-        MaxJointId += 1;
-        objIn.ID = MaxJointId;
+        maxJointId += 1;
+        objIn.ID = maxJointId;
         if(objIn.ParentID == 0){
           objIn.ParentID = objIn.ID;
         }
       }
       else
       {
-        // This is the same rule as for SRCColumn: a fixed ID never lowers MaxJointId, so automatic
+        // This is the same rule as for SRCColumn: a fixed ID never lowers maxJointId, so automatic
         // IDs stay above every loaded ID.
-        if(MaxJointId < objIn.ID)
+        if(maxJointId < objIn.ID)
         {
-          MaxJointId = objIn.ID;
+          maxJointId = objIn.ID;
         }
       }
       // The IDs are written back through ref only after they are final. The caller can then use
@@ -214,7 +214,7 @@ namespace LN
       ColumnCache.Remove(vobjColumn.ID);
       
       //該当データのインデックスを取得する
-      int intIndex = pfGetEditDataIndex(Enums.MstKind.Column, vobjColumn.ID);
+      int intIndex = FindDataIndex(Enums.MstKind.Column, vobjColumn.ID);
       if(intIndex == -1){return false;}
       
       // A copy is stored rather than the caller's instance. Later changes to vobjColumn do not
@@ -243,7 +243,7 @@ namespace LN
       PostCache.Remove(vobjPost.ID);
       
       //該当データのインデックスを取得する
-      int intIndex = pfGetEditDataIndex(Enums.MstKind.Post, vobjPost.ID);
+      int intIndex = FindDataIndex(Enums.MstKind.Post, vobjPost.ID);
       if(intIndex == -1){return false;}
       
       // As with columns, the Post is copied, materials are filled in on the copy, and the copy
@@ -268,7 +268,7 @@ namespace LN
       SRCColumnCache.Remove(vobjSRCColumn.ID);
 
       //該当データのインデックスを取得する
-      int intIndex = pfGetEditDataIndex(Enums.MstKind.SRCColumn, vobjSRCColumn.ID);
+      int intIndex = FindDataIndex(Enums.MstKind.SRCColumn, vobjSRCColumn.ID);
       if(intIndex == -1){return false;}
 
       // A copied SRCColumn is stored. The caller's object is not changed by the material lookup.
@@ -292,7 +292,7 @@ namespace LN
       GirderCache.Remove(vobjGirder.ID);
       
       //該当データのインデックスを取得する
-      int intIndex = pfGetEditDataIndex(Enums.MstKind.Girder, vobjGirder.ID);
+      int intIndex = FindDataIndex(Enums.MstKind.Girder, vobjGirder.ID);
       if(intIndex == -1){return false;}
       
       // A copied Girder is stored, and the materials are set on the copy only.
@@ -315,7 +315,7 @@ namespace LN
       BeamCache.Remove(vobjBeam.ID);
       
       //該当データのインデックスを取得する
-      int intIndex = pfGetEditDataIndex(Enums.MstKind.Beam, vobjBeam.ID);
+      int intIndex = FindDataIndex(Enums.MstKind.Beam, vobjBeam.ID);
       if(intIndex == -1){return false;}
       
       // A copied Beam is stored, and the materials are set on the copy only.
@@ -338,7 +338,7 @@ namespace LN
       BraceCache.Remove(vobjBrace.ID);
       
       //該当データのインデックスを取得する
-      int intIndex = pfGetEditDataIndex(Enums.MstKind.Brace, vobjBrace.ID);
+      int intIndex = FindDataIndex(Enums.MstKind.Brace, vobjBrace.ID);
       if(intIndex == -1){return false;}
       
       // A copied Brace is stored, and the materials are set on the copy only.
@@ -361,7 +361,7 @@ namespace LN
       BaseCache.Remove(vobjBase.ID);
       
       //該当データのインデックスを取得する
-      int intIndex = pfGetEditDataIndex(Enums.MstKind.Base, vobjBase.ID);
+      int intIndex = FindDataIndex(Enums.MstKind.Base, vobjBase.ID);
       if(intIndex == -1){return false;}
       
       // A copied Base is stored, and the materials are set on the copy only.
@@ -386,7 +386,7 @@ namespace LN
       SheetInputColCache.Remove(vobjSheetInput.ID);
 
       //該当データのインデックスを取得する
-      int intIndex = pfGetEditDataIndex(Enums.MstKind.SheetInput_Col, vobjSheetInput.ID);
+      int intIndex = FindDataIndex(Enums.MstKind.SheetInput_Col, vobjSheetInput.ID);
       if(intIndex == -1){return false;}
 
       // Unlike the structural kinds, the caller's SheetInput instance is stored directly, without
@@ -406,7 +406,7 @@ namespace LN
       SheetInputGrdCache.Remove(vobjSheetInput.ID);
 
       //該当データのインデックスを取得する
-      int intIndex = pfGetEditDataIndex(Enums.MstKind.SheetInput_Grd, vobjSheetInput.ID);
+      int intIndex = FindDataIndex(Enums.MstKind.SheetInput_Grd, vobjSheetInput.ID);
       if(intIndex == -1){return false;}
 
       // The caller's instance is stored directly here too.
@@ -425,7 +425,7 @@ namespace LN
       SheetInputPostCache.Remove(vobjSheetInput.ID);
 
       //該当データのインデックスを取得する
-      int intIndex = pfGetEditDataIndex(Enums.MstKind.SheetInput_Post, vobjSheetInput.ID);
+      int intIndex = FindDataIndex(Enums.MstKind.SheetInput_Post, vobjSheetInput.ID);
       if(intIndex == -1){return false;}
 
       // The caller's instance is stored directly here too.
@@ -444,7 +444,7 @@ namespace LN
       SheetInputBeamCache.Remove(vobjSheetInput.ID);
 
       //該当データのインデックスを取得する
-      int intIndex = pfGetEditDataIndex(Enums.MstKind.SheetInput_Beam, vobjSheetInput.ID);
+      int intIndex = FindDataIndex(Enums.MstKind.SheetInput_Beam, vobjSheetInput.ID);
       if(intIndex == -1){return false;}
 
       // The caller's instance is stored directly here too.
@@ -464,7 +464,7 @@ namespace LN
       PartsCache.Remove(vobjParts.ID);
       
       //該当データのインデックスを取得する
-      int intIndex = pfGetEditDataIndex(Enums.MstKind.Parts, vobjParts.ID);
+      int intIndex = FindDataIndex(Enums.MstKind.Parts, vobjParts.ID);
       if(intIndex == -1){return false;}
       
       //ID、ParentID を付加したクラスにデータをセットする
@@ -490,7 +490,7 @@ namespace LN
       JointCache.Remove(vobjJoint.ID);
       
       //該当データのインデックスを取得する
-      int intIndex = pfGetEditDataIndex(Enums.MstKind.Joint, vobjJoint.ID);
+      int intIndex = FindDataIndex(Enums.MstKind.Joint, vobjJoint.ID);
       if(intIndex == -1){return false;}
       
       //ID、ParentID を付加したクラスにデータをセットする

@@ -778,7 +778,7 @@ namespace LN {
 
             // GetMastIndex gives -1 for an unknown ID. The caller then gets an empty Joint and
             // false, and GetData_Joint caches that failure.
-            int intIndex = GetMastIndex(Enums.MstKind.Joint, vintID);
+            int intIndex = FindDataIndex(Enums.MstKind.Joint, vintID);
             if (intIndex == -1) return false;
 
             // The raw joint record is copied before conversion, so SetStructure_Joint never works
