@@ -35,7 +35,6 @@ using SteelFrame.zIO.Dafult;
 using SteelFrame.zIO.typ;
 using SteelFrame.zOption;
 
-using LN.typ;
 using Microsoft.VisualBasic;
 
 
