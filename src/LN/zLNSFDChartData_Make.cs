@@ -263,7 +263,7 @@ namespace LN {
 						LN.zLNSFDLiner.Enums.PatInfo_Weld PatInfo_Weld;
 						List<LN.zLNSFDLiner.Enums.PatInfo_PLCut> PatInfo_PLCut;
 						//プレート情報更新
-						this.MakePatInfo(zPlate_C, zPlate_Data, out PatInfo_Pattern, out PatInfo_CutOff, out PatInfo_Weld, out PatInfo_PLCut);
+						this.GetPatInfo(zPlate_C, zPlate_Data, out PatInfo_Pattern, out PatInfo_CutOff, out PatInfo_Weld, out PatInfo_PLCut);
 						//情報
 						//溶接
 						if(PatInfo_Weld != LN.zLNSFDLiner.Enums.PatInfo_Weld.None) {

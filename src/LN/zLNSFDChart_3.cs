@@ -864,7 +864,7 @@ namespace LN
 								extraInfoArgs.PlateNo = ka;
 								zLNSFDLiner.Enums.PatInfo_Pattern patternNo;
 								zLNSFDLiner.Enums.PatInfo_CutOff patInfo_CutOff;
-								GetPlatePatternInfo(PLData, extraInfoArgs, out patternNo, out patInfo_CutOff, out zLNSFDLiner.Enums.PatInfo_Weld patInfo_Weld, out List<zLNSFDLiner.Enums.PatInfo_PLCut> patInfo_PLCut);
+								GetPatInfo(PLData, extraInfoArgs, out patternNo, out patInfo_CutOff, out zLNSFDLiner.Enums.PatInfo_Weld patInfo_Weld, out List<zLNSFDLiner.Enums.PatInfo_PLCut> patInfo_PLCut);
 								if (patInfo_Weld != zLNSFDLiner.Enums.PatInfo_Weld.None)
 								{
 									data.PatInfo_Weld = patInfo_Weld;

@@ -502,7 +502,10 @@ namespace LN
             public enum BoltConKind : byte
             {
                 Material = 1,
-                Plate = 2
+                Plate = 2,
+                Main = Material,
+                Sub = Plate,
+                MatConnection = Material
             }
 
 

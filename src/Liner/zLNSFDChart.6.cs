@@ -17,7 +17,7 @@ namespace LN
         }
 
         void
-        CalcPlateMassArea(ref ChartTypes.ChartData CDat, zLNSFDLiner.Types.PatShape PatShape)
+        ApplyPlateSize(ref ChartTypes.ChartData CDat, zLNSFDLiner.Types.PatShape PatShape)
         {
             CDat.Mass = CDat.PLHeight * CDat.PLWidth / 1000000.0d * CDat.BzMatInfo.UnitMass;
             CDat.Area = CDat.PLHeight * CDat.PLWidth / 1000000.0d * CDat.BzMatInfo.UnitArea;
@@ -55,7 +55,7 @@ namespace LN
         }
 
         void
-        GetPlatePatInfo(zLNSFDLiner.Types.Plate Plate, zLNSFDLiner.Types.ReflectPlateExtraInfoArgs ReflectPlateEx, out LN.zLNSFDLiner.Enums.PatInfo_Pattern PatInfo_Pat, out LN.zLNSFDLiner.Enums.PatInfo_CutOff PatInfo_CO,out LN.zLNSFDLiner.Enums.PatInfo_Weld PatInfo_Weld, out List<LN.zLNSFDLiner.Enums.PatInfo_PLCut> PatInfo_PLCut)
+        GetPatInfo(zLNSFDLiner.Types.Plate Plate, zLNSFDLiner.Types.ReflectPlateExtraInfoArgs ReflectPlateEx, out LN.zLNSFDLiner.Enums.PatInfo_Pattern PatInfo_Pat, out LN.zLNSFDLiner.Enums.PatInfo_CutOff PatInfo_CO,out LN.zLNSFDLiner.Enums.PatInfo_Weld PatInfo_Weld, out List<LN.zLNSFDLiner.Enums.PatInfo_PLCut> PatInfo_PLCut)
         {
             zLNSFDLiner.Types.ReflectPlateExtraInfoArgs a = new zLNSFDLiner.Types.ReflectPlateExtraInfoArgs(ReflectPlateEx);
 

@@ -201,7 +201,26 @@ namespace LN
                 /// <summary>
                 /// 合成板の部位
                 /// </summary>
-                Plate = 2
+                Plate = 2,
+
+                /// <summary>
+                /// 部材端部の部位
+                /// </summary>
+                Edge = 3,
+
+                // 同じ値の別名（各集計処理での呼び名）
+                none = None,
+                Non = None,
+                Primitive = None,
+                Sec_DeckPlate_Main = None,
+                Sec_Material_Main = None,
+                material = Material,
+                Parts = Material,
+                Main = Material,
+                Sec_DeckSubPL_Main = Material,
+                plate = Plate,
+                Sub = Plate,
+                Sec_DeckSubPL_Plate = Plate
             }
         }
     }
