@@ -1239,7 +1239,7 @@ namespace LN
                 }
 
                 // KP寸法
-                public enum KPDim : byte
+                public enum KeyPlanDimensionMode : byte
                 {
                     One = 1,
                     Both = 2
