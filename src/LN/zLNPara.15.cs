@@ -524,7 +524,7 @@ public  class BuildMethods															//-<mtyp 許容限度での入力変数
 		public class BuildScallop : Geometry.IDLCopy<BuildMethods.BuildScallop>
 		{
 			/// <summary>
-			/// The field initialisers below already give Normal, ScSize, ScCRPlus, GelType,
+			/// The field initialisers below already give Normal, ScSize, ScCRPlus, Gal,
 			/// GalShape, GalScSize and GalScCRPlus these same values. The constructor sets them
 			/// again, together with the diameters, radii and position, which have no initialiser.
 			/// </summary>
@@ -536,10 +536,10 @@ public  class BuildMethods															//-<mtyp 許容限度での入力変数
 				ScSize			=  Enums.Build.ScallopMaterial.OFF;						//<通常:材料寸法と付加寸法で作る>
 				ScCRPlus		=   0.0;												//<通常:材料付加寸法RCとHの最大値となる>
 
-				GelType			=  Enums.Build.ScallopGel.Scallop;						//<ガルバ:形状>
-				GelDiameter		=  40.0;												//<ガルバ:径>
+				Gal			=  Enums.Build.ScallopGel.Scallop;						//<ガルバ:形状>
+				GalDia		=  40.0;												//<ガルバ:径>
 				GalPos			=  20.0;												//<ガルバ:材料端面からのスキャラップ中心線までの位置(先端が丸い場合除く)>
-				GelRadius		=   0.0;												//<ガルバ:R>
+				GalR		=   0.0;												//<ガルバ:R>
 				GalShape		=  Enums.Build.GalShape.CornerR;						//<ガルバ:節点先端形状指定：亜鉛メッキ>
 				GalShapeDia		=  35.0;												//<ガルバ:節点先端形状指定の場合はスキャラップの径を指定し削り込む>
 				GalScSize		=  Enums.Build.ScallopMaterial.OFF;						//<ガルバ:材料寸法と付加寸法で作る>
@@ -571,10 +571,10 @@ public  class BuildMethods															//-<mtyp 許容限度での入力変数
 				robjItem.ScSize		   =  this.ScSize;									//<通常:材料寸法と付加寸法で作る>
 				robjItem.ScCRPlus      =  this.ScCRPlus;								//<通常:材料付加寸法RとHの最大値となる>
 
-				robjItem.GelType	   =  this.GelType;									//<ガルバ:形状>
-				robjItem.GelDiameter   =  this.GelDiameter;								//<ガルバ:径>
+				robjItem.Gal	   =  this.Gal;									//<ガルバ:形状>
+				robjItem.GalDia   =  this.GalDia;								//<ガルバ:径>
 				robjItem.GalPos        =  this.GalPos;									//<ガルバ:材料端面からのスキャラップ中心線までの位置(先端が丸い場合除く)>
-				robjItem.GelRadius     =  this.GelRadius;								//<ガルバ:R>
+				robjItem.GalR     =  this.GalR;								//<ガルバ:R>
 				robjItem.GalShape      =  this.GalShape;								//<ガルバ:節点先端形状指定：亜鉛メッキ>
 				robjItem.GalShapeDia   =  this.GalShapeDia;								//<ガルバ:節点先端形状指定の場合はスキャラップの径を指定し削り込む>
 				robjItem.GalScSize     =  this.GalScSize;								//<ガルバ:材料寸法と付加寸法で作る>
@@ -588,10 +588,10 @@ public  class BuildMethods															//-<mtyp 許容限度での入力変数
 			public Enums.Build.ScallopMaterial ScSize  = Enums.Build.ScallopMaterial.OFF;		//<通常:材料寸法で作る:Normal.Materialの付加寸法となる>
 			public double   ScCRPlus = 0.0;													//<通常:材料付加寸法RCとHの最大値となる>
 
-			public Enums.Build.ScallopGel GelType	 = Enums.Build.ScallopGel.Scallop;		//<ガルバ:形状>
-			public double   GelDiameter;
+			public Enums.Build.ScallopGel Gal	 = Enums.Build.ScallopGel.Scallop;		//<ガルバ:形状>
+			public double   GalDia;
 			public double   GalPos;														    //<ガルバ:材料端面からのスキャラップ中心線までの位置(先端が丸い場合除く)>
-			public double   GelRadius;
+			public double   GalR;
 
 			public Enums.Build.GalShape GalShape = Enums.Build.GalShape.CornerR;			    //<ガルバ:節点先端形状指定：亜鉛メッキ>
 			public double   GalShapeDia;												    //<ガルバ:節点先端形状指定の場合はスキャラップの径を指定し削り込む>
