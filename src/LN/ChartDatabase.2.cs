@@ -49,8 +49,8 @@ namespace LN {
             PlateInfos = new Dictionary<int, zLNSFDChart.ChartTypes.PlateInfo>();
             HoleLists = new Dictionary<int, List<zLNSFDChart.ChartTypes.Hole>>();
             WeldDataByChartId = new Dictionary<int, List<zLNSFDChart.ChartTypes.WeldData>>();
-            Items = new Dictionary<int, SF.WeldCommon.WeldModel.Item>();
-            BPStdSetsByWeldId = new Dictionary<int, List<SF.WeldCommon.WeldModel.BPStdSet>>();
+            Items = new Dictionary<int, SteelFrame.WeldCommon.WeldModel.Item>();
+            BPStdSetsByWeldId = new Dictionary<int, List<SteelFrame.WeldCommon.WeldModel.BPStdSet>>();
             Keys = new Dictionary<int, zLNTTK_IDManager.KeyModel.Key>();
             #endregion
 
@@ -216,7 +216,7 @@ namespace LN {
                         read.PairData.Length = DBcls.GetData_REAL("Length");
                         // The value is cut to byte before the enum cast, so values above 255 wrap
                         // around.
-                        read.PairData.Pair = (SF.BarModel.BarEnums.Pair)((byte)DBcls.GetData_INTEGER("Pair"));
+                        read.PairData.Pair = (SteelFrame.BarModel.BarEnums.Pair)((byte)DBcls.GetData_INTEGER("Pair"));
 
                         PairDbs.Add(read.ChartDataID, read);
                     }
@@ -388,7 +388,7 @@ namespace LN {
                         read.ID = DBcls.GetData_INTEGER("ID");
                         read.BzMatInfo.Kind = DBcls.GetData_INTEGER("Kind");
                         // The shape code is cut to short before the enum cast.
-                        read.BzMatInfo.Shape = (SF.BarModel.BarEnums.Shape)((short)DBcls.GetData_INTEGER("Shape"));
+                        read.BzMatInfo.Shape = (SteelFrame.BarModel.BarEnums.Shape)((short)DBcls.GetData_INTEGER("Shape"));
                         read.BzMatInfo.WH = DBcls.GetData_REAL("WH");
                         read.BzMatInfo.FH = DBcls.GetData_REAL("FH");
                         read.BzMatInfo.WT = DBcls.GetData_REAL("WT");
@@ -422,7 +422,7 @@ namespace LN {
                     while (DBcls.Read()) {
                         zLNSFDChart.ChartTypes.Paint read = new zLNSFDChart.ChartTypes.Paint();
                         read.ID = DBcls.GetData_INTEGER("ID");
-                        read.Kind = (SF.zSFComPaint.enm.Kind)DBcls.GetData_INTEGER("Kind");
+                        read.Kind = (SteelFrame.zSFComPaint.enm.Kind)DBcls.GetData_INTEGER("Kind");
                         read.Rate = DBcls.GetData_REAL("Rate");
                         read.ID_ComMst = DBcls.GetData_INTEGER("ID_ComMst");
                         read.Name = DBcls.GetData_TEXT("Name");
@@ -793,7 +793,7 @@ namespace LN {
                     // Sets build up a list for each WeldID. The order of that list is the order of
                     // the rows.
                     while (DBcls.Read()) {
-                        SF.WeldCommon.WeldModel.BPStdSet read = new SF.WeldCommon.WeldModel.BPStdSet();
+                        SteelFrame.WeldCommon.WeldModel.BPStdSet read = new SteelFrame.WeldCommon.WeldModel.BPStdSet();
                         int WeldID = DBcls.GetData_INTEGER("WeldID");
                         read.StdID = DBcls.GetData_INTEGER("StdID");
                         read.StdIDBPL = DBcls.GetData_INTEGER("StdIDBPL");
@@ -801,7 +801,7 @@ namespace LN {
                         if (BPStdSetsByWeldId.ContainsKey(WeldID)) {
                             BPStdSetsByWeldId[WeldID].Add(read);
                         } else {
-                            List<SF.WeldCommon.WeldModel.BPStdSet> wwk = new List<SF.WeldCommon.WeldModel.BPStdSet>();
+                            List<SteelFrame.WeldCommon.WeldModel.BPStdSet> wwk = new List<SteelFrame.WeldCommon.WeldModel.BPStdSet>();
                             wwk.Add(read);
                             BPStdSetsByWeldId.Add(WeldID, wwk);
                         }
@@ -821,7 +821,7 @@ namespace LN {
                     //WeldItem
                     DBcls.Read_Open("WeldItem");
                     while (DBcls.Read()) {
-                        SF.WeldCommon.WeldModel.Item read = new SF.WeldCommon.WeldModel.Item();
+                        SteelFrame.WeldCommon.WeldModel.Item read = new SteelFrame.WeldCommon.WeldModel.Item();
                         // ChartDataID is read here but not used. Items are filed only by WeldID.
                         int ChartDataID = DBcls.GetData_INTEGER("ChartDataID");
                         read.ID = DBcls.GetData_INTEGER("ID");
@@ -833,20 +833,20 @@ namespace LN {
                         read.PlanCode = DBcls.GetData_INTEGER("PlanCode");
                         read.PlanName = DBcls.GetData_TEXT("PlanName");
                         read.PlanMark = DBcls.GetData_TEXT("PlanMark");
-                        read.MeltKind = (SF.WeldCommon.WeldEnums.MeltKind)DBcls.GetData_INTEGER("MeltKind");
-                        read.HandAuto = (SF.WeldCommon.WeldEnums.HandAuto)DBcls.GetData_INTEGER("HandAuto");
-                        read.WeldJoint = (SF.WeldCommon.WeldEnums.JointKind)DBcls.GetData_INTEGER("WeldJoint");
-                        read.JointCode = (SF.WeldCommon.WeldEnums.JointKind)DBcls.GetData_INTEGER("JointCode");
+                        read.MeltKind = (SteelFrame.WeldCommon.WeldEnums.MeltKind)DBcls.GetData_INTEGER("MeltKind");
+                        read.HandAuto = (SteelFrame.WeldCommon.WeldEnums.HandAuto)DBcls.GetData_INTEGER("HandAuto");
+                        read.WeldJoint = (SteelFrame.WeldCommon.WeldEnums.JointKind)DBcls.GetData_INTEGER("WeldJoint");
+                        read.JointCode = (SteelFrame.WeldCommon.WeldEnums.JointKind)DBcls.GetData_INTEGER("JointCode");
                         read.JointName = DBcls.GetData_TEXT("JointName");
                         read.JointMark = DBcls.GetData_TEXT("JointMark");
-                        read.TipCode = (SF.WeldCommon.WeldEnums.TipKind)DBcls.GetData_INTEGER("TipCode");
+                        read.TipCode = (SteelFrame.WeldCommon.WeldEnums.TipKind)DBcls.GetData_INTEGER("TipCode");
                         read.TipName = DBcls.GetData_TEXT("TipName");
                         read.TipMark = DBcls.GetData_TEXT("TipMark");
                         read.FaceCode = DBcls.GetData_INTEGER("FaceCode");
                         read.FaceName = DBcls.GetData_TEXT("FaceName");
                         read.FaceMark = DBcls.GetData_TEXT("FaceMark");
-                        read.FaceFlg = (SF.WeldCommon.WeldEnums.Face)DBcls.GetData_INTEGER("FaceFlg");
-                        read.BackPlate = (SF.WeldCommon.WeldEnums.BPlate)DBcls.GetData_INTEGER("BackPlate");
+                        read.FaceFlg = (SteelFrame.WeldCommon.WeldEnums.Face)DBcls.GetData_INTEGER("FaceFlg");
+                        read.BackPlate = (SteelFrame.WeldCommon.WeldEnums.BPlate)DBcls.GetData_INTEGER("BackPlate");
                         read.ThickFrom = DBcls.GetData_REAL("ThickFrom");
                         read.ThickTo = DBcls.GetData_REAL("ThickTo");
                         read.GapNum = DBcls.GetData_REAL("GapNum");
@@ -860,29 +860,29 @@ namespace LN {
                         // The byte casts below wrap any stored value that does not fit in 0 to
                         // 255.
                         read.UTAuto = (byte)DBcls.GetData_INTEGER("UTAuto");
-                        read.RateFlg = (SF.WeldCommon.WeldEnums.RateFlg)((byte)DBcls.GetData_INTEGER("RateFlg"));
-                        read.FSizeFlg = (SF.WeldCommon.WeldEnums.FSizeFlg)((byte)DBcls.GetData_INTEGER("FSizeFlg"));
+                        read.RateFlg = (SteelFrame.WeldCommon.WeldEnums.RateFlg)((byte)DBcls.GetData_INTEGER("RateFlg"));
+                        read.FSizeFlg = (SteelFrame.WeldCommon.WeldEnums.FSizeFlg)((byte)DBcls.GetData_INTEGER("FSizeFlg"));
                         read.FSizeKei1 = (byte)DBcls.GetData_INTEGER("FSizeKei1");
                         read.FSizeKei2 = DBcls.GetData_REAL("FSizeKei2");
-                        read.TipDFlg1 = (SF.WeldCommon.WeldEnums.TipDFlg)((byte)DBcls.GetData_INTEGER("TipDFlg1"));
+                        read.TipDFlg1 = (SteelFrame.WeldCommon.WeldEnums.TipDFlg)((byte)DBcls.GetData_INTEGER("TipDFlg1"));
                         read.TipD1Kei1 = (byte)DBcls.GetData_INTEGER("TipD1Kei1");
                         read.TipD1Kei2 = (byte)DBcls.GetData_INTEGER("TipD1Kei2");
                         read.TipD1Kei3 = (byte)DBcls.GetData_INTEGER("TipD1Kei3");
-                        read.TipDFlg2 = (SF.WeldCommon.WeldEnums.TipDFlg)((byte)DBcls.GetData_INTEGER("TipDFlg2"));
+                        read.TipDFlg2 = (SteelFrame.WeldCommon.WeldEnums.TipDFlg)((byte)DBcls.GetData_INTEGER("TipDFlg2"));
                         read.TipD2Kei1 = (byte)DBcls.GetData_INTEGER("TipD2Kei1");
                         read.TipD2Kei2 = (byte)DBcls.GetData_INTEGER("TipD2Kei2");
                         read.TipD2Kei3 = (byte)DBcls.GetData_INTEGER("TipD2Kei3");
                         read.Rate = DBcls.GetData_REAL("Rate");
                         read.BPLKindID = DBcls.GetData_INTEGER("BPLKindID");
                         read.BPLStdID = DBcls.GetData_INTEGER("BPLStdID");
-                        read.BPStdMode = (SF.WeldCommon.WeldEnums.BPlateMode)DBcls.GetData_INTEGER("BPStdMode");
+                        read.BPStdMode = (SteelFrame.WeldCommon.WeldEnums.BPlateMode)DBcls.GetData_INTEGER("BPStdMode");
 
                         // Every backing-plate set is deep-copied through Copy, so that changing
                         // one item's sets later does not touch the lookup list that other items
                         // share.
                         if (BPStdSetsByWeldId.ContainsKey(WeldID)) {
                             for (int Cnt = 0; Cnt < BPStdSetsByWeldId[WeldID].Count; Cnt++) {
-                                SF.WeldCommon.WeldModel.BPStdSet wwk = new SF.WeldCommon.WeldModel.BPStdSet();
+                                SteelFrame.WeldCommon.WeldModel.BPStdSet wwk = new SteelFrame.WeldCommon.WeldModel.BPStdSet();
                                 BPStdSetsByWeldId[WeldID][Cnt].Copy(ref wwk);
                                 read.BPStdSet.Add(wwk);
                             }
@@ -918,12 +918,12 @@ namespace LN {
                         int ChartDataID = DBcls.GetData_INTEGER("ChartDataID");
                         int WeldID = DBcls.GetData_INTEGER("WeldID");
                         read.Pos = (zLNSFDChart.ChartEnums.WeldPos)DBcls.GetData_INTEGER("Pos");
-                        read.WeldBuiIndex = (SF.WeldCommon.WeldEnums.WeldBuiIndex)DBcls.GetData_INTEGER("WeldBuiIndex");
+                        read.WeldBuiIndex = (SteelFrame.WeldCommon.WeldEnums.WeldBuiIndex)DBcls.GetData_INTEGER("WeldBuiIndex");
 
                         if (Items.ContainsKey(WeldID)) {
                             // Every weld row gets its own copy of the item it shares, so that two
                             // rows pointing to one WeldID do not end up sharing an object.
-                            read.WeldItem = new SF.WeldCommon.WeldModel.Item(Items[WeldID]);
+                            read.WeldItem = new SteelFrame.WeldCommon.WeldModel.Item(Items[WeldID]);
                         }
                         read.KindName = DBcls.GetData_TEXT("KindName");
                         read.Thick = DBcls.GetData_REAL("Thick");
@@ -937,7 +937,7 @@ namespace LN {
                         read.Qty = DBcls.GetData_INTEGER("Qty");
                         read.PanPlace = DBcls.GetData_INTEGER("PanPlace");
                         read.TabCt = DBcls.GetData_INTEGER("TabCt");
-                        read.Place = (SF.WeldCommon.WeldEnums.Place)((byte)DBcls.GetData_INTEGER("Place"));
+                        read.Place = (SteelFrame.WeldCommon.WeldEnums.Place)((byte)DBcls.GetData_INTEGER("Place"));
                         read.WeldFace = (zLNSFDChart.ChartEnums.WeldFace)DBcls.GetData_INTEGER("WeldFace");
 
                         // Weld rows build up a list for each chart row, in the order the rows
@@ -1065,7 +1065,7 @@ namespace LN {
                         Read.BzMatID = DBcls.GetData_INTEGER("BzMatID");
                         int wro_Material = DBcls.GetData_INTEGER("BzMatID_DB");
                         if (Materials.ContainsKey(wro_Material)) {
-                            Read.BzMatInfo = new SF.BarModel.BarTypes.Material(Materials[wro_Material].BzMatInfo);
+                            Read.BzMatInfo = new SteelFrame.BarModel.BarTypes.Material(Materials[wro_Material].BzMatInfo);
                         }
 
                         Read.SPLFlg = (zLNSFDChart.ChartEnums.SPL)DBcls.GetData_INTEGER("SPLFlg");

@@ -198,7 +198,7 @@ namespace LN
                 }
 
                 weld.WeldBuiIndex = info.BuiIndex;
-                weld.WeldItem = WeldCommon.Get.WeldInfo(info.BuiIndex, info.MethodID, plate.Thick, info.Bui, info.GapHalf, plate.Std);
+                weld.WeldItem = WeldCommon.Get.WeldInfo(info.BuiIndex, info.MethodID, plate.Thick, info.Bui, info.GapHalf, plate.Standard);
                 weld.KindName = WeldCommon.Get.ChartWeldName(weld.WeldItem);
                 weld.Thick = plate.Thick;
                 weld.Len = info.Length;
@@ -672,7 +672,7 @@ namespace LN
                     // BPLData fills the backing-plate kind, standard, thickness and width for this
                     // weld. A kind of 0 means no backing plate. Welds of zero length never get
                     // one.
-                    WeldCommon.Get.BPLData(weld.WeldItem, plate.Std, ref bplKind, ref bplStd, ref bplThick, ref bplWidth);
+                    WeldCommon.Get.BPLData(weld.WeldItem, plate.Standard, ref bplKind, ref bplStd, ref bplThick, ref bplWidth);
 
                     if (bplKind != 0)
                     {

@@ -128,8 +128,8 @@ namespace LN
             // order swaps the thickness and standard used.
             Material.WT = BPLPL[1].Thick;
             Material.FT = BPLPL[0].Thick;
-            Material.StdW = BPLPL[1].Std;
-            Material.StdF = BPLPL[0].Std;
+            Material.StdW = BPLPL[1].Standard;
+            Material.StdF = BPLPL[0].Standard;
 
             // コア方向と各面の法線方向を取得
             Geometry.zDL_3DPoint[] FaceDirs = new Geometry.zDL_3DPoint[5];

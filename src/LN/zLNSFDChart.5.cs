@@ -6,11 +6,11 @@ using System.Linq;
 using SteelFrame;
 using SteelFrame.zSFHub;
 using SteelFrame.zSFEditBz;
-using SteelFrame.BarModel.typ;
-using SteelFrame.BarModel.BarEnums;
-using SteelFrame.BarModel;
-using SteelFrame.BarModel.zSFBzDB;
-using SteelFrame.BarModel.zSFBzBzVer1;
+using static SteelFrame.BarModel.typ;
+using static SteelFrame.BarModel.BarEnums;
+using static SteelFrame.BarModel;
+using static SteelFrame.BarModel.zSFBzDB;
+using static SteelFrame.BarModel.zSFBzBzVer1;
 using SteelFrame.zSFBaseCenter;
 using SteelFrame.zSFSnow;
 using SteelFrame.zSFSnow.cp;
@@ -25,8 +25,8 @@ using SteelFrame.zSFComRCBz;
 using SteelFrame.zSFLoadMember;
 using SteelFrame.zSFJoint;
 using SteelFrame.zSFJoint.typ;
-using SteelFrame.WeldCommon.WeldModel;
-using SteelFrame.WeldCommon.WeldEnums;
+using static SteelFrame.WeldCommon.WeldModel;
+using static SteelFrame.WeldCommon.WeldEnums;
 
 using SteelFrame.zNumber;
 using SteelFrame.zBelong;
@@ -77,7 +77,7 @@ namespace LN {
 			}
 
 			//エラーチェック
-			if (ets_JointCombo.Err != zLNSFDLiner.Enums.ErrKind.NoProblem) {
+			if (ets_JointCombo.Err != zLNSFDLiner.Enums.Err.None) {
 				return;
 			}
 
@@ -310,7 +310,7 @@ namespace LN {
 				ListData.Add(tmpChart);
 
 				zLNSFDChart.ChartLookups.BoltConKey tmpCon = new zLNSFDChart.ChartLookups.BoltConKey(zLNSFDLiner.Enums.DataType.JointCombo, ets_JointCombo.ID,
-						zLNSFDLiner.Enums.BoltConKind.Mat, (byte)no);
+						zLNSFDLiner.Enums.BoltConKind.Material, (byte)no);
 				// Dictionary.Add throws on a duplicate key. Each member index must appear only
 				// once per joint, and the index is cast to byte, so indexes of 256 or more wrap
 				// onto earlier keys.
@@ -539,7 +539,7 @@ namespace LN {
 				ListData.Add(tmpChart);
 
 				zLNSFDChart.ChartLookups.BoltConKey tmpCon = new zLNSFDChart.ChartLookups.BoltConKey(zLNSFDLiner.Enums.DataType.PairFiller, z_PairFiller.ID,
-						zLNSFDLiner.Enums.BoltConKind.Mat, (byte)no);
+						zLNSFDLiner.Enums.BoltConKind.Material, (byte)no);
 				DicConToDataID.Add(tmpCon, tmpChart.ID);
 
 			}
@@ -801,7 +801,7 @@ namespace LN {
 				ListData.Add(tmpChart);
 
 				zLNSFDChart.ChartLookups.BoltConKey tmpCon = new zLNSFDChart.ChartLookups.BoltConKey(zLNSFDLiner.Enums.DataType.RipSupport, z_RipSupport.ID,
-						zLNSFDLiner.Enums.BoltConKind.Mat, (byte)no);
+						zLNSFDLiner.Enums.BoltConKind.Material, (byte)no);
 				// Rib supports list members only. Plates are not charted here, so DicConToData
 				// always stays empty.
 				DicConToDataID.Add(tmpCon, tmpChart.ID);

@@ -353,7 +353,7 @@ namespace LN {
 				zLNSFDLiner.Types.Plate oPl = LNCSLog_Core.Plate[Plate];
 				// Only plates marked as in use get chart entries. Their entries keep the plate
 				// index as PlateNo.
-				if(oPl.Flag == zLNSFDLiner.Enums.PlateUseKind.Using) {
+				if(oPl.Flag == zLNSFDLiner.Enums.MaterialFlag.Real) {
 					//プレートも含める
 					LN.zLNSFDChart.ChartTypes.ChartData STPL = new LN.zLNSFDChart.ChartTypes.ChartData();
 					STPL.Product = LN1_Product;
@@ -689,7 +689,7 @@ namespace LN {
 			//プレートをチャートに落とし込み
 			for(int Plate = 0; Plate < oRS.Plate.Count; Plate++) {
 				zLNSFDLiner.Types.Plate oPl = oRS.Plate[Plate];
-				if(oPl.Flag == zLNSFDLiner.Enums.PlateUseKind.Using) {
+				if(oPl.Flag == zLNSFDLiner.Enums.MaterialFlag.Real) {
 					//プレートも含める
 					LN.zLNSFDChart.ChartTypes.ChartData STPL = new LN.zLNSFDChart.ChartTypes.ChartData();
 					STPL.Product = LN1_Product;

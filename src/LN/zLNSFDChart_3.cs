@@ -579,7 +579,7 @@ namespace LN
 						case zLNSFDLiner.Enums.PlateKind.Material_BoxDn:
 						case zLNSFDLiner.Enums.PlateKind.Material_BoxLf:
 						case zLNSFDLiner.Enums.PlateKind.Material_BoxRg:
-							if (parts.Plate[k175].Flag != zLNSFDLiner.Enums.PlateFlag.None)
+							if (parts.Plate[k175].Flag != zLNSFDLiner.Enums.MaterialFlag.Real)
 							{
 								HanFlag = true;
 							}
@@ -786,7 +786,7 @@ namespace LN
 					for (var ka = 0; ka < parts.Plate.Count; ka += 1)
 					{
 						var PLData = parts.Plate[ka];
-						if (PLData.Flag == zLNSFDLiner.Enums.PlateFlag.None)
+						if (PLData.Flag == zLNSFDLiner.Enums.MaterialFlag.Real)
 						{
 							if (PLData.Kind == zLNSFDLiner.Enums.PlateKind.Material_FlgUp || PLData.Kind == zLNSFDLiner.Enums.PlateKind.Material_FlgDn || PLData.Kind == zLNSFDLiner.Enums.PlateKind.Material_Web || PLData.Kind == zLNSFDLiner.Enums.PlateKind.Material_BoxUp || PLData.Kind == zLNSFDLiner.Enums.PlateKind.Material_BoxDn || PLData.Kind == zLNSFDLiner.Enums.PlateKind.Material_BoxLf || PLData.Kind == zLNSFDLiner.Enums.PlateKind.Material_BoxRg)
 							{
@@ -1061,7 +1061,7 @@ namespace LN
 					for (var kb = 0; kb < parts.Plate.Count; kb += 1)
 					{
 						var plate95 = parts.Plate[kb];
-						if (plate95.Flag == zLNSFDLiner.Enums.PlateFlag.None)
+						if (plate95.Flag == zLNSFDLiner.Enums.MaterialFlag.Real)
 						{
 							// A plate chart is produced for every unflagged plate of an expanded
 							// part, or for non-section plates (ribs, spread plates) in any part;

@@ -339,7 +339,7 @@ namespace LN
 			Boolean ret = basisInfo.zLNSFDLiner.Get_SecMaterial(zLNSFDLiner.Enums.IDKind.Index, pSecMat, out secMat);
 			if(!ret) return;
 		
-			if(secMat.Flag != zLNSFDLiner.Enums.Flag.Nomal)return;
+			if(secMat.Flag != zLNSFDLiner.Enums.MaterialFlag.Real)return;
 
 			BuildStatus buildStatus = GetBuildStatus((zLNSFDLiner.Types.Info)secMat);
 		
@@ -785,7 +785,7 @@ namespace LN
 			{
 				zLNSFDLiner.Types.Plate seSecLinPLate = secDeckSubPL.Plate[loopPlate];
 				// Plates whose flag is not Nomal produce no row and no entry in pPlate.
-				if(seSecLinPLate.Flag == zLNSFDLiner.Enums.Flag.Nomal)
+				if(seSecLinPLate.Flag == zLNSFDLiner.Enums.MaterialFlag.Real)
 				{
 					ChartData ch = new ChartData();
 					List<ChartData> listW = new List<ChartData>();

@@ -331,7 +331,7 @@ namespace LN {
                 zLNSFDLiner.Types.Plate aPlate = w.Plate[i];
                 // Only plates flagged Normal make records, and the index i still counts the
                 // skipped ones, so PlateNo and the hole lookup keep the position in w.Plate.
-                if (aPlate.Flag == zLNSFDLiner.Enums.PlateFlag.Normal) {
+                if (aPlate.Flag == zLNSFDLiner.Enums.MaterialFlag.Real) {
 
                     //部品の登録---
                     ChartTypes.ChartData t = new ChartTypes.ChartData();

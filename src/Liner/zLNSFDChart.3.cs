@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SteelFrame;
 using static LN.zLNSFDLiner.Types;
-using SteelFrame.BarModel;
+using static SteelFrame.BarModel;
 using ChartData = LN.zLNSFDChart.ChartTypes.ChartData;
 
 namespace LN
@@ -213,7 +213,7 @@ namespace LN
                 Plate plate = sd.Plate[i];
                 // Only normal plates produce records, the plate itself together with its loose
                 // parts.
-                if (plate.Flag == zLNSFDLiner.Enums.Plate.Flag.Normal)
+                if (plate.Flag == zLNSFDLiner.Enums.MaterialFlag.Real)
                 {
                     ChartData ss = new ChartData();
                     ss.Product = prod1;

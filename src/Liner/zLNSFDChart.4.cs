@@ -285,7 +285,7 @@ namespace LN
 
             //標準のサイズを取得
             MasterDataStore.Records.Sleeve wMst;
-            basisInfo.BzMst2.GetData(wSleeve.MasterId, out wMst);
+            basisInfo.BzMst2.GetData(wSleeve.MstID, out wMst);
 
             double wT = 0;
             int wStdW = 0;

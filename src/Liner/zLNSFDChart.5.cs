@@ -198,7 +198,7 @@ namespace LN
                     var CadPlate = TempJoinBase.Plate[ii];
 
                     //有効チェック
-                    if (CadPlate.Flag != zLNSFDLiner.Enums.PlateFlag.Valid)
+                    if (CadPlate.Flag != zLNSFDLiner.Enums.MaterialFlag.Real)
                     {
                         continue;
                     }
@@ -347,7 +347,7 @@ namespace LN
                 var zLnsTmpPlta = TempJoinBase.Plate[ii];
 
                 //有効チェック
-                if (zLnsTmpPlta.Flag != zLNSFDLiner.Enums.PlateFlag.Valid)
+                if (zLnsTmpPlta.Flag != zLNSFDLiner.Enums.MaterialFlag.Real)
                 {
                     continue;
                 }
@@ -569,7 +569,7 @@ namespace LN
                 var zLnsTmpPlta = TmpSec.Plate[ii];
 
                 //有効チェック
-                if (zLnsTmpPlta.Flag != zLNSFDLiner.Enums.PlateFlag.Valid)
+                if (zLnsTmpPlta.Flag != zLNSFDLiner.Enums.MaterialFlag.Real)
                 {
                     continue;
                 }
@@ -891,7 +891,7 @@ namespace LN
                 var zLnsTmpPlta = TmpSec.Plate[ii];
 
                 //有効チェック
-                if (zLnsTmpPlta.Flag != zLNSFDLiner.Enums.PlateFlag.Valid)
+                if (zLnsTmpPlta.Flag != zLNSFDLiner.Enums.MaterialFlag.Real)
                 {
                     continue;
                 }

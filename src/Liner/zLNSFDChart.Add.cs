@@ -451,7 +451,7 @@ namespace LN
                 zLNSFDLiner.Types.Plate LN_Plate = Fta_LN.Plate[pn];
 
                 // 削除された部材を除外
-                if (LN_Plate.Flag != zLNSFDLiner.Enums.PlateFlag.Add)
+                if (LN_Plate.Flag != zLNSFDLiner.Enums.MaterialFlag.Real)
                 {
                     continue;
                 }
@@ -853,7 +853,7 @@ namespace LN
                 zLNSFDLiner.Types.Plate LN_Plate = Fta_LN.Plate[pn];
 
                 // 削除された部材を除外
-                if (LN_Plate.Flag != zLNSFDLiner.Enums.PlateFlag.Add)
+                if (LN_Plate.Flag != zLNSFDLiner.Enums.MaterialFlag.Real)
                 {
                     continue;
                 }

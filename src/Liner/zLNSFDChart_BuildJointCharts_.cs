@@ -414,7 +414,7 @@ namespace LN
                     continue;
                 }
 
-                if (item2.Flag != zLNSFDLiner.Enums.Flg.Use)
+                if (item2.Flag != zLNSFDLiner.Enums.MaterialFlag.Real)
                 {
                     continue;
                 }
@@ -554,7 +554,7 @@ namespace LN
 
                 arg_acData.Add(ac2);
                 ChartLookups.BoltConKey conkey = new ChartLookups.BoltConKey(zLNSFDLiner.Enums.DataType.JointI, ijoint.ID
-                    , zLNSFDLiner.Enums.BoltConKind.PlateConnection, (byte)i);
+                    , zLNSFDLiner.Enums.BoltConKind.Plate, (byte)i);
 
                 arg_peData.Add(conkey, ac2.ID);
 
