@@ -1,11 +1,9 @@
 // Stand-in for the maker's Geometry library, written from the program's callers.
+// A program file imports the namespace Geometry.DLExt but calls nothing in it. A namespace is
+// seen from another assembly only when a type is declared in it, so it holds an internal marker.
 namespace Geometry.DLExt
 {
-    /// <summary>
-    /// Holds the namespace Geometry.DLExt, which a program file imports; none of the program's
-    /// calls needs a member of it.
-    /// </summary>
-    public static class DLExtensions
+    internal static class NamespaceMarker
     {
     }
 }
