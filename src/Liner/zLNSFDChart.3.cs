@@ -213,7 +213,7 @@ namespace LN
                 Plate plate = sd.Plate[i];
                 // Only normal plates produce records, the plate itself together with its loose
                 // parts.
-                if (plate.Flag == zLNSFDLiner.Enums.Plate.Flag.Normal)
+                if (plate.Flag == zLNSFDLiner.Enums.MaterialFlag.Real)
                 {
                     ChartData ss = new ChartData();
                     ss.Product = prod1;
