@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 
 using Geometry;
-using Geometry.zDLMDBRead.typ;
+using static Geometry.zDLMDBRead.typ;
 
 using LN;
 
