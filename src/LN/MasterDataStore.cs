@@ -588,7 +588,7 @@ namespace LN{
 							XmlReader subtreeReader2 = xmlReader.ReadSubtree();
 							subtreeReader2.Read();
 							subtreeReader2.Read();
-							ReadPartsExHole(ref subtreeReader2,iel.HoleInfo);
+							ReadHolePointList(ref subtreeReader2,iel.HoleInfo);
 							subtreeReader.Read();
 							continue;
 						}
@@ -769,7 +769,7 @@ namespace LN{
 							XmlReader subtreeReader2 = xmlReader.ReadSubtree();
 							subtreeReader2.Read();
 							subtreeReader2.Read();
-							ReadPartsExHoleMat(ref subtreeReader2, iel.HoleInfo);
+							ReadHolePointList(ref subtreeReader2, iel.HoleInfo);
 							subtreeReader.Read();
 							continue;
 						}

@@ -226,7 +226,7 @@ namespace LN
                 {
                     // Every list and nested record is created here rather than left null, so the
                     // copy constructor and Compare can read Count on a default-built Piece.
-                    this.Kind = MasterDataStore2.Enums.Piece.Kind.RAFTER;
+                    this.Kind = MasterDataStore2.Enums.Piece.Kind.Support;
                     this.ID_Standard = 0;
                     this.MstMatID = 0;
                     this.BzMatID = 0;

@@ -705,7 +705,7 @@ namespace LN {
                 /// </summary>
                 public bool Comp(Records.PartsEx vobjBase_Parent, List<Records.PartsEx_Parts> vcolParts_Base, List<Records.PartsEx_Material2> vcolMaterial2_Base, List<Records.PartsEx_Group> vcolGroup_Base,
                     Records.PartsEx vobjDest, Records.PartsEx vobjDest_Parent, List<Records.PartsEx_Parts> vcolParts_Dest, List<Records.PartsEx_Material2> vcolMaterial2_Dest, List<Records.PartsEx_Group> vcolGroup_Dest) {
-                    return this.Comp(this, vobjBase_Parent, vcolParts_Base, vcolMaterial2_Base, vcolGroup_Base, vobjDest, vobjDest_Parent, vcolParts_Dest, vcolMaterial2_Dest, vcolGroup_Dest);
+                    return Comp(this, vobjBase_Parent, vcolParts_Base, vcolMaterial2_Base, vcolGroup_Base, vobjDest, vobjDest_Parent, vcolParts_Dest, vcolMaterial2_Dest, vcolGroup_Dest);
                 }
             }
             #endregion

@@ -896,7 +896,7 @@ namespace LN
                     // value set above. If it ran earlier, it would find its target parts still
                     // null or have its values replaced.
                     Joint objThis = this;
-                    this.Set_StdDefValue(ref objThis);
+                    Set_StdDefValue(ref objThis);
                 }
 
                 /// <summary>

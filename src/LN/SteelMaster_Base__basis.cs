@@ -535,7 +535,7 @@ namespace LN {
                     objSub.ID = 1;
                     objSub.MePos = Enums.SRC.MatPos.WEB_LF;
                     objSub.PartnerID = 0;
-                    objSub.InfoPartner = new Models.SRCColumnSubInfoMatPos(Enums.SRC.MatPos.WEB_RG, Enums.SRC.DisBasis.HH, vobjSRCColumn.T1Pos);
+                    objSub.InfoPartner = new Models.SRCColumnSubInfoMatPos(Enums.SRC.MatPos.WEB_RG, Enums.SRC.DisBasis.HPos, vobjSRCColumn.T1Pos);
                     objSub.AngleFU = vobjSRCColumn.T1AngleF;
                     objSub.AngleFD = 0;
                     objSub.AngleW = vobjSRCColumn.T1AngleW;
@@ -574,7 +574,7 @@ namespace LN {
                     objSub.ID = 2;
                     objSub.MePos = Enums.SRC.MatPos.WEB_RG;
                     objSub.PartnerID = 0;
-                    objSub.InfoPartner = new Models.SRCColumnSubInfoMatPos(Enums.SRC.MatPos.WEB_LF, Enums.SRC.DisBasis.HH, vobjSRCColumn.T2Pos);
+                    objSub.InfoPartner = new Models.SRCColumnSubInfoMatPos(Enums.SRC.MatPos.WEB_LF, Enums.SRC.DisBasis.HPos, vobjSRCColumn.T2Pos);
                     objSub.AngleFU = vobjSRCColumn.T2AngleF;
                     objSub.AngleFD = 0;
                     objSub.AngleW = vobjSRCColumn.T2AngleW;

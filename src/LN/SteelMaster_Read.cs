@@ -119,13 +119,13 @@ namespace LN
             // Text cleanup runs only after the whole subtree is read, so it sees the final value
             // of each field whatever the element order. The value is copied to a local first
             // because the same field is passed as the out target.
-            text = result.Plane.ABoltValue_H; this.Treat_MitevikBase_Value(text, out result.Plane.ABoltValue_H);
-            text = result.Plane.ABoltValue_V; this.Treat_MitevikBase_Value(text, out result.Plane.ABoltValue_V);
-            text = result.Side.BoltValue_H; this.Treat_MitevikBase_Value(text, out result.Side.BoltValue_H);
-            text = result.Side.BoltValue_V; this.Treat_MitevikBase_Value(text, out result.Side.BoltValue_V);
+            text = result.Plane.ABoltValue_H; Treat_MitevikBase_Value(text, out result.Plane.ABoltValue_H);
+            text = result.Plane.ABoltValue_V; Treat_MitevikBase_Value(text, out result.Plane.ABoltValue_V);
+            text = result.Side.BoltValue_H; Treat_MitevikBase_Value(text, out result.Side.BoltValue_H);
+            text = result.Side.BoltValue_V; Treat_MitevikBase_Value(text, out result.Side.BoltValue_V);
             // A field whose element was absent still goes through Treat_MitevikBase_Value with its
             // default value.
-            text = result.Rib.RibValue; this.Treat_MitevikBase_Value(text, out result.Rib.RibValue);
+            text = result.Rib.RibValue; Treat_MitevikBase_Value(text, out result.Rib.RibValue);
         }
 
         /// <summary>

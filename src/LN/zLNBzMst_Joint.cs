@@ -1828,8 +1828,8 @@ namespace LN
             {
                 robjJoint.Info_Gst.W.HighSkip_Flag = df.Joint.GstEnums.HighSkip.Parameter;
                 robjJoint.Info_Gst.W.HighSkip_Weld.Count = 0;
-                robjJoint.Info_Gst.W.HighSkip_Weld.A = 0;
-                robjJoint.Info_Gst.W.HighSkip_Weld.B = 0;
+                robjJoint.Info_Gst.W.HighSkip_Weld.FirstDimension = 0;
+                robjJoint.Info_Gst.W.HighSkip_Weld.SecondDimension = 0;
             }
             else
             {
@@ -1842,8 +1842,8 @@ namespace LN
                     robjJoint.Info_Gst.W.HighSkip_Flag = df.Joint.GstEnums.HighSkip.Parameter;
                 }
                 robjJoint.Info_Gst.W.HighSkip_Weld.Count = vobjJointIn.IntFields[13];
-                robjJoint.Info_Gst.W.HighSkip_Weld.A = vobjJointIn.DoubleFields[54];
-                robjJoint.Info_Gst.W.HighSkip_Weld.B = vobjJointIn.DoubleFields[55];
+                robjJoint.Info_Gst.W.HighSkip_Weld.FirstDimension = vobjJointIn.DoubleFields[54];
+                robjJoint.Info_Gst.W.HighSkip_Weld.SecondDimension = vobjJointIn.DoubleFields[55];
             }
 
             // 水平在りの挿入

@@ -1101,8 +1101,8 @@ namespace LN
             jointIn.IntFields[12] = (int)joint.Info_Gst.W.EdgePlate.BzMatID_TeiPlate;
             jointIn.FldByte[35] = (byte)joint.Info_Gst.W.HighSkip_Flag;
             jointIn.IntFields[13] = (int)joint.Info_Gst.W.HighSkip_Weld.Count;
-            jointIn.DoubleFields[54] = (double)joint.Info_Gst.W.HighSkip_Weld.A;
-            jointIn.DoubleFields[55] = (double)joint.Info_Gst.W.HighSkip_Weld.B;
+            jointIn.DoubleFields[54] = (double)joint.Info_Gst.W.HighSkip_Weld.FirstDimension;
+            jointIn.DoubleFields[55] = (double)joint.Info_Gst.W.HighSkip_Weld.SecondDimension;
             jointIn.ConnectBolt_Detail_H = joint.Info_Gst.W.Bolt.ConnectBolt_Detail_H;
             jointIn.ConnectBolt_Detail_V = joint.Info_Gst.W.Bolt.ConnectBolt_Detail_V;
             jointIn.IntFields[14] = (int)joint.Info_Gst.W.SupportRib_ID;

@@ -1189,7 +1189,7 @@ namespace LN
                         switch ((MasterDataStore.Enums.DeckSubPL.Kind)obj.Kind)
                         {
                             case MasterDataStore.Enums.DeckSubPL.Kind.Joint:
-                                robjOut.BzMatID1 = obj.Joint.BzMatID;
+                                robjOut.BzMatID1 = obj.Joint.BzMatId;
                                 robjOut.BzMatInfo1.Material = new SteelFrame.BarModel.BarTypes.Material(obj.Joint.BzMat);
                                 break;
                             case MasterDataStore.Enums.DeckSubPL.Kind.Core:

@@ -382,7 +382,7 @@ namespace LN {
 							{
 								theP[count] = objDataEx.Point[count];
 							}
-							zLNSFDLiner.Types.MaterialParts parts = this.Make_MaterialParts(objMaterial);
+							zLNSFDLiner.Types.MaterialParts parts = Make_MaterialParts(objMaterial);
 
 							Geometry.zDLAffine3D affine;
 							// The transform is applied only when exactly three placement points
@@ -712,7 +712,7 @@ namespace LN {
 		/// </param>
 		private bool LoadRCBeamPoreList(int w, out System.Collections.Generic.List<Records.RCColumn_Sep> x) {
 			x = new System.Collections.Generic.List<Records.RCColumn_Sep>();
-			this.GetRcBeamPores(Enums.MstKind.RCColumn_Sep, w, out x);
+			this.GetRcColumnSeps(Enums.MstKind.RCColumn_Sep, w, out x);
 			if (x.Count <= 0) {
 				return false;
 			}
@@ -731,7 +731,7 @@ namespace LN {
 		/// </param>
 		private bool LoadRCBeamPoreList(int w, out System.Collections.Generic.List<Records.RCColumn_LR> x) {
 			x = new System.Collections.Generic.List<Records.RCColumn_LR>();
-			this.GetRcBeamPores(Enums.MstKind.RCColumn_LR, w, out x);
+			this.GetRcColumnLRs(Enums.MstKind.RCColumn_LR, w, out x);
 			if (x.Count <= 0) {
 				return false;
 			}
@@ -770,7 +770,7 @@ namespace LN {
 		/// </param>
 		private bool LoadRCBeamPoreList(int w, out System.Collections.Generic.List<Records.RCGirder_Pore> x) {
 			x = new System.Collections.Generic.List<Records.RCGirder_Pore>();
-			this.GetRcBeamPores(Enums.MstKind.RCGirder_Pore, w, out x);
+			this.GetRcGirderPores(Enums.MstKind.RCGirder_Pore, w, out x);
 			if (x.Count <= 0) {
 				return false;
 			}

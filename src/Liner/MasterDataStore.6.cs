@@ -685,7 +685,7 @@ namespace LN
                 wHole.Dia = v.Hole.Diameter4;
 
                 // Slot data exists only for shaped holes. Plain holes keep only Dia.
-                if (v.Hole.Shape != MasterDataStore.Enums.PartsEx.HoleShape.None)
+                if (v.Hole.Shape != MasterDataStore.Enums.PartsEx.HoleShape.Circle)
                 {
                     wHole.SlotInfo = new zLNSFDLiner.Types.MaterialHole_SlotInfo();
                     switch (v.Hole.Shape)

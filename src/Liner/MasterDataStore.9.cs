@@ -348,7 +348,7 @@ namespace LN {
                     xmlW.WriteStartElement("Joint");                     //取り合わせ鋼材
                     if (this.bzMatExpanded == false) { //標準仕様？
                         xmlW.WriteStartElement("BzMatID");               //材料種ＩＤ
-                        xmlW.WriteValue(udt.Joint.BzMatID);
+                        xmlW.WriteValue(udt.Joint.BzMatId);
                         xmlW.WriteEndElement();
                     }
                     if (this.bzMatExpanded == true) {  //自由断面の材料種
@@ -624,7 +624,7 @@ namespace LN {
 
             // This passes the full file path and partsExList to the overload that takes a path and
             // a list. Its result is returned unchanged.
-            return this.FileWrite_PartsEx(strFilePath, this.partsExList);
+            return FileWrite_PartsEx(strFilePath, this.partsExList);
 
         }
     }

@@ -398,6 +398,100 @@ namespace LN
             stubCol.Read();
             return;
         }
+
+        /// <summary>
+        /// 自由断面の材料種（Kind～Seam）を読み込む。読んだ場合はtrue
+        /// </summary>
+        private static bool ReadSteelMaterialField(XmlReader robjXml, BarModel.BarTypes.Material vobjBzMat)
+        {
+            if (robjXml.IsStartElement("Kind")) vobjBzMat.Kind = robjXml.ReadElementContentAsInt();
+            else if (robjXml.IsStartElement("Shape")) vobjBzMat.Shape = (BarModel.BarEnums.Shape)(short)robjXml.ReadElementContentAsInt();
+            else if (robjXml.IsStartElement("WH")) vobjBzMat.WH = robjXml.ReadElementContentAsDouble();
+            else if (robjXml.IsStartElement("FH")) vobjBzMat.FH = robjXml.ReadElementContentAsDouble();
+            else if (robjXml.IsStartElement("WT")) vobjBzMat.WT = robjXml.ReadElementContentAsDouble();
+            else if (robjXml.IsStartElement("FT")) vobjBzMat.FT = robjXml.ReadElementContentAsDouble();
+            else if (robjXml.IsStartElement("Size")) vobjBzMat.Size = robjXml.ReadElementContentAsString();
+            else if (robjXml.IsStartElement("StdF")) vobjBzMat.StdF = robjXml.ReadElementContentAsInt();
+            else if (robjXml.IsStartElement("StdW")) vobjBzMat.StdW = robjXml.ReadElementContentAsInt();
+            else if (robjXml.IsStartElement("R1")) vobjBzMat.R1 = robjXml.ReadElementContentAsDouble();
+            else if (robjXml.IsStartElement("R2")) vobjBzMat.R2 = robjXml.ReadElementContentAsDouble();
+            else if (robjXml.IsStartElement("R3")) vobjBzMat.R3 = robjXml.ReadElementContentAsDouble();
+            else if (robjXml.IsStartElement("UnitMass")) vobjBzMat.UnitMass = robjXml.ReadElementContentAsDouble();
+            else if (robjXml.IsStartElement("UnitArea")) vobjBzMat.UnitArea = robjXml.ReadElementContentAsDouble();
+            else if (robjXml.IsStartElement("Seam")) vobjBzMat.Seam = (byte)robjXml.ReadElementContentAsInt();
+            else return false;
+            return true;
+        }
+
+        /// <summary>
+        /// 補強万力の材料（mat）を読み込む（FileWrite_RaiseBzの書式）
+        /// 標準仕様ではBzMatIDから、自由断面では寸法要素から材料を得る
+        /// </summary>
+        private void ReadSteelMaterial(ref XmlReader robjXml, ref Records.RaiseBzmat robjMat)
+        {
+            while (!robjXml.EOF)
+            {
+                if (!this.bzMatExpanded && robjXml.IsStartElement("BzMatID"))
+                {
+                    robjMat.BzMatID = robjXml.ReadElementContentAsInt();
+                    this.materialData.Get(robjMat.BzMatID, out robjMat.BzMatInfo.Material);
+                }
+                else if (this.bzMatExpanded && ReadSteelMaterialField(robjXml, robjMat.BzMatInfo.Material)) { }
+                else if (robjXml.IsStartElement("MatCenter")) robjMat.BzMatInfo.Center = robjXml.ReadElementContentAsDouble();
+                else if (robjXml.IsStartElement("MatBzSpan")) robjMat.BzMatInfo.BzSpan = robjXml.ReadElementContentAsDouble();
+                else if (robjXml.IsStartElement("MatFillerID")) robjMat.BzMatInfo.FillerID = robjXml.ReadElementContentAsInt();
+                else if (robjXml.IsStartElement("MatPair")) robjMat.BzMatInfo.Pair = (BarModel.BarEnums.Pair)(byte)robjXml.ReadElementContentAsInt();
+                else if (robjXml.IsStartElement("Width")) robjMat.Width = robjXml.ReadElementContentAsDouble();
+                else if (robjXml.IsStartElement("GapFLG")) robjMat.GapFLG = robjXml.ReadElementContentAsDouble();
+                else if (robjXml.IsStartElement("GapWEB")) robjMat.GapWEB = robjXml.ReadElementContentAsDouble();
+                else if (robjXml.IsStartElement("GapNonPL")) robjMat.GapNonPL = robjXml.ReadElementContentAsDouble();
+                else if (robjXml.IsStartElement("WeldLen")) robjMat.WeldLen = robjXml.ReadElementContentAsDouble();
+                else if (robjXml.IsStartElement("Span")) robjMat.WeldSpan = robjXml.ReadElementContentAsDouble();
+                else robjXml.Skip();
+            }
+            robjXml.Read();
+        }
+
+        /// <summary>
+        /// 補強万力の腹板材料（FBmat）を読み込む（FileWrite_RaiseBzの書式）
+        /// </summary>
+        private void ReadSteelMaterial(ref XmlReader robjXml, ref Records.RaiseBzFBmat robjMat)
+        {
+            while (!robjXml.EOF)
+            {
+                if (!this.bzMatExpanded && robjXml.IsStartElement("BzMatID"))
+                {
+                    robjMat.BzMatID = robjXml.ReadElementContentAsInt();
+                    this.materialData.Get(robjMat.BzMatID, out robjMat.BzMat);
+                }
+                else if (this.bzMatExpanded && ReadSteelMaterialField(robjXml, robjMat.BzMat)) { }
+                else if (robjXml.IsStartElement("UseFlg")) robjMat.UseFlg = (Enums.RizeBz.Use)robjXml.ReadElementContentAsInt();
+                else if (robjXml.IsStartElement("Width")) robjMat.Width = robjXml.ReadElementContentAsDouble();
+                else if (robjXml.IsStartElement("LenType")) robjMat.LenType = (Enums.RizeBz.PLLenType)robjXml.ReadElementContentAsInt();
+                else if (robjXml.IsStartElement("WeldLen")) robjMat.WeldLen = robjXml.ReadElementContentAsDouble();
+                else if (robjXml.IsStartElement("Length")) robjMat.Length = robjXml.ReadElementContentAsDouble();
+                else robjXml.Skip();
+            }
+            robjXml.Read();
+        }
+
+        /// <summary>
+        /// スリーブの材料（SVmat）を読み込む（FileWrite_Sleeveの書式）
+        /// </summary>
+        private void ReadSteelMaterial(ref XmlReader robjXml, ref Records.Sleevemat robjMat)
+        {
+            while (!robjXml.EOF)
+            {
+                if (robjXml.IsStartElement("BzMatID"))
+                {
+                    robjMat.BzMatID = robjXml.ReadElementContentAsInt();
+                    this.materialData.Get(robjMat.BzMatID, out robjMat.BzMat);
+                }
+                else if (robjXml.IsStartElement("UseFlg")) robjMat.UseFlg = (Enums.Sleeve.Use)robjXml.ReadElementContentAsInt();
+                else robjXml.Skip();
+            }
+            robjXml.Read();
+        }
         #endregion
         // =========================================================================================
         #region 補強万力

@@ -147,7 +147,7 @@ namespace LN
                 // Centring vertically works the same way on the material's flange height. For
                 // example, height 150 with 2 rows at 90 gives (150 − 90) × 0.5 = 30. The lower
                 // edge copies the upper edge, so the group is always symmetric.
-                result.Bolt.V_EdgeDist_Up = (part.BzMaterial.FlangeHeight - (result.Bolt.V_Count - 1) * result.Bolt.V_Dist_BtoB) * 0.5;
+                result.Bolt.V_EdgeDist_Up = (part.BzMaterial.FH - (result.Bolt.V_Count - 1) * result.Bolt.V_Dist_BtoB) * 0.5;
                 result.Bolt.V_EdgeDist_Dn = result.Bolt.V_EdgeDist_Up;
             }
             return result;

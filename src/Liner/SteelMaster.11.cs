@@ -157,7 +157,7 @@ namespace LN
             // The first result is kept, but the detail data is still filled from robjSRCColumn
             // even when the lookup failed. In that case the default SRCColumn is used.
             result = this.GetData_SRCColumn(vintID, out robjSRCColumn);
-            this.Get_Dt_SRCColumn(ref robjSRCColumn, out robjSRCColumnDt);
+            Get_Dt_SRCColumn(ref robjSRCColumn, out robjSRCColumnDt);
             return result;
         }
 
@@ -178,7 +178,7 @@ namespace LN
             // The base id comes from the column just fetched. If the column was not found, this is
             // the ID_Base of a default SRCColumn.
             result = this.GetData_Base(robjSRCColumn.ID_Base, out robjBase);
-            this.Get_Dt_SRCBase(ref robjBase, ref robjSRCColumn, out robjSRCColumnDt);
+            Get_Dt_SRCBase(ref robjBase, ref robjSRCColumn, out robjSRCColumnDt);
             return result;
         }
 

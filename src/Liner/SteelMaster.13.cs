@@ -674,6 +674,16 @@ namespace LN
 		public partial class Enums
 		{
 
+			/// <summary>ND Core</summary>
+			public class ND
+			{
+				/// <summary>形式 (NDCore.Type: 1→I型、2→T型)</summary>
+				public enum Type : int
+				{
+					Std = 1,
+					Peri_Non = 2
+				}
+			}
 
 			public class CommonEnums
 			{
