@@ -236,7 +236,7 @@ namespace LN
 
         // Colour comes from the matching member collection, looked up by ID. A kind outside these
         // five writes no colour fields.
-        if (xKind == ChartDatabase.ChartDatabaseEnums.BasisKind.Area)
+        if (xKind == ChartDatabase.ChartDatabaseEnums.BasisKind.AreaData)
         {
           // This is a linear search where the first entry with the same ID wins. If no entry
           // matches, A, R, G and B are not written for this row.

@@ -2222,27 +2222,27 @@ namespace LN
          // Unlike the other record-level checks, these breaks sit directly in the record loop, so
          // they leave it at once. For a difference here the message below is not shown, and the
          // method returns false.
-         if (colData1[i].GALBETIA_Key != null && colData2[i].GALBETIA_Key != null)
+         if (colData1[i].TTK_Key != null && colData2[i].TTK_Key != null)
          {
-             if (colData1[i].GALBETIA_Key.ID != colData2[i].GALBETIA_Key.ID)
+             if (colData1[i].TTK_Key.ID != colData2[i].TTK_Key.ID)
              {
                  msg = "GALBETIA_Key.ID";
                  bRes = false;
                  break;
              }
-             if (colData1[i].GALBETIA_Key.Mat_PartsNo != colData2[i].GALBETIA_Key.Mat_PartsNo)
+             if (colData1[i].TTK_Key.Mat_PartsNo != colData2[i].TTK_Key.Mat_PartsNo)
              {
                  msg = "GALBETIA_Key.Mat_PartsNo";
                  bRes = false;
                  break;
              }
-             if (colData1[i].GALBETIA_Key.PartsKind != colData2[i].GALBETIA_Key.PartsKind)
+             if (colData1[i].TTK_Key.PartsKind != colData2[i].TTK_Key.PartsKind)
              {
                  msg = "GALBETIA_Key.PartsKind";
                  bRes = false;
                  break;
              }
-             if (colData1[i].GALBETIA_Key.PartsNo != colData2[i].GALBETIA_Key.PartsNo)
+             if (colData1[i].TTK_Key.PartsNo != colData2[i].TTK_Key.PartsNo)
              {
                  msg = "GALBETIA_Key.PartsNo";
                  bRes = false;
@@ -2251,13 +2251,13 @@ namespace LN
          }
          else
          {
-             if (colData1[i].GALBETIA_Key == null && colData2[i].GALBETIA_Key != null)
+             if (colData1[i].TTK_Key == null && colData2[i].TTK_Key != null)
              {
                  msg = "GALBETIA_Key";
                  bRes = false;
                  break;
              }
-             if (colData1[i].GALBETIA_Key != null && colData2[i].GALBETIA_Key == null)
+             if (colData1[i].TTK_Key != null && colData2[i].TTK_Key == null)
              {
                  msg = "GALBETIA_Key";
                  bRes = false;

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using SteelFrame;
 using System.Windows.Forms;
 using Geometry;
@@ -85,6 +85,7 @@ namespace LN
                 /// Last explicit value, 28. A new kind needs a number that is not already used.
                 /// </summary>
                 FLGBrace = 28,
+                Data = 8
 
             }
             /// <summary>
@@ -1042,6 +1043,7 @@ namespace LN
                     E_Base_New_2018 = 22,
                     SmartBase = 23,
                     FreeBase = 24,
+                    ACBase = 25,
                 }
                 /// <summary>
                 /// Parameter=1 means the value comes from the parameter settings. Zero is not

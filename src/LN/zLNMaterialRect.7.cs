@@ -561,6 +561,8 @@ namespace LN
             public enum WeldInOut : byte { OutLine = 1, InLine = 2, }
 
             public enum WeldFig : byte { Thick = 1, Special = 2, }
+
+            public enum RectPos : byte { Up = 0, Left = 1, Right = 2, Down = 3, }
         }
         
 

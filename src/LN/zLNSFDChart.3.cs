@@ -1046,13 +1046,13 @@ namespace LN
                                         // 上仮設材
                                         cw2s[0] = new ChartLookups.ChartBoltGroup();
                                         cw2s[0].GroupKind = Enums.TempBolt_GroupKind.SplitT_TUp;
-                                        cw2s[0].Mst_TempBoltCt1 = m.Info_Sp_PLT.F_Up.KBolt;
+                                        cw2s[0].Mst_TempBoltCt1 = m.Info_Sp_PLT.FlangeUp.KBolt;
                                         cw2s[0].CalcKind = SteelFrame.zSFComBolt.ComBoltEnums.TempBoltKind.梁_縦が一般部と同じ;
 
                                         // 下仮設材
                                         cw2s[1] = new ChartLookups.ChartBoltGroup();
                                         cw2s[1].GroupKind = Enums.TempBolt_GroupKind.SplitT_TDn;
-                                        cw2s[1].Mst_TempBoltCt1 = m.Info_Sp_PLT.F_Dn.KBolt;
+                                        cw2s[1].Mst_TempBoltCt1 = m.Info_Sp_PLT.FlangeDown.KBolt;
                                         cw2s[1].CalcKind = SteelFrame.zSFComBolt.ComBoltEnums.TempBoltKind.梁_縦が一般部と２分の１;
 
                                         for (int i = 0; i < boltEntries.Count; i++)
@@ -1357,7 +1357,7 @@ namespace LN
                                     {
                                         ChartLookups.ChartBoltGroup cw = new ChartLookups.ChartBoltGroup();
                                         cw.GroupKind = Enums.TempBolt_GroupKind.OtherJoint;
-                                        cw.Mst_TempBoltCt1 = m.Info_SupGusset.W.KBolt;
+                                        cw.Mst_TempBoltCt1 = m.Info_SupGusset.Web.KBolt;
                                         cw.CalcKind = SteelFrame.zSFComBolt.ComBoltEnums.TempBoltKind.ピース;
 
                                         for (int i = 0; i < boltEntries.Count; i++)

@@ -306,14 +306,14 @@ namespace LN
 								Sp_EJ.UpperList[0].Kind == zLNSFDLiner.Enums.Figure2DSideConKind.Material &&
 								Sp_EJ.UpperList[0].No == i)
 							{
-								cd.Mass = IMST.Info_Sp_PLT.F_Up.Weight;
+								cd.Mass = IMST.Info_Sp_PLT.FlangeUp.Weight;
 								cd.MassReal = cd.Mass;
 							}
 							else if (Sp_EJ.LowerList.Count > 0 &&
 								Sp_EJ.LowerList[0].Kind == zLNSFDLiner.Enums.Figure2DSideConKind.Material &&
 								Sp_EJ.LowerList[0].No == i)
 							{
-								cd.Mass = IMST.Info_Sp_PLT.F_Dn.Weight;
+								cd.Mass = IMST.Info_Sp_PLT.FlangeDown.Weight;
 								cd.MassReal = cd.Mass;
 							}
 						}
@@ -325,7 +325,7 @@ namespace LN
 				if (jo.Material[i].Kind == zLNSFDLiner.Enums.MaterialKind2.Parts_PipeFiller)
 				{
 					// 鋼管フィラー
-					basisInfo.BzMst.GetData(jo.Material[i].MstID, out var bzmst);
+					basisInfo.BzMst.GetData(jo.Material[i].MstID, out SteelMaster.Models.Parts bzmst);
 					// The weld is sized by the thickest plate in the filler's thickness list. If
 					// that list is empty, the thickness stays 0.
 					double maxThick = 0;

@@ -991,12 +991,12 @@ namespace LN
 
                                 group_data_sp[0] = new ChartLookups.ChartBoltGroup();
                                 group_data_sp[0].GroupKind = Enums.TempBolt_GroupKind.SplitT_TUp;
-                                group_data_sp[0].Mst_TempBoltCt1 = mjt.Info_Sp_PLT.F_Up.KBolt;
+                                group_data_sp[0].Mst_TempBoltCt1 = mjt.Info_Sp_PLT.FlangeUp.KBolt;
                                 group_data_sp[0].CalcKind = SteelFrame.zSFComBolt.ComBoltEnums.TempBoltKind.C;
 
                                 group_data_sp[1] = new ChartLookups.ChartBoltGroup();
                                 group_data_sp[1].GroupKind = Enums.TempBolt_GroupKind.SplitT_TDn;
-                                group_data_sp[1].Mst_TempBoltCt1 = mjt.Info_Sp_PLT.F_Dn.KBolt;
+                                group_data_sp[1].Mst_TempBoltCt1 = mjt.Info_Sp_PLT.FlangeDown.KBolt;
                                 group_data_sp[1].CalcKind = SteelFrame.zSFComBolt.ComBoltEnums.TempBoltKind.D;
 
                                 for (index = 0; index < bolt.Count; index++)
@@ -1284,7 +1284,7 @@ namespace LN
 
                                 ChartLookups.ChartBoltGroup cSup = new ChartLookups.ChartBoltGroup();
                                 cSup.GroupKind = Enums.TempBolt_GroupKind.OtherJoint;
-                                cSup.Mst_TempBoltCt1 = mjt2.Info_SupGusset.W.KBolt;
+                                cSup.Mst_TempBoltCt1 = mjt2.Info_SupGusset.Web.KBolt;
                                 cSup.CalcKind = SteelFrame.zSFComBolt.ComBoltEnums.TempBoltKind._I;
 
                                 for (int sup_index = 0; sup_index < bolt.Count; sup_index++)

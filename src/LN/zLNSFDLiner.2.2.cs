@@ -243,7 +243,11 @@ namespace LN
                 xAttribute_SecStud = 906,
                 xAttribute_SecPartsEx = 907,
                 xAttribute_SecKanzashi = 908,
-                xPickRubber = 999
+                xPickRubber = 999,
+                TempPiece = SecTempPiece,
+                Studs = SecStud,
+                BoltAssy = Bolt,
+                JointT_Connect = Material
             }
 
 
@@ -444,7 +448,15 @@ namespace LN
                 xWall_PieceRib = 89,
                 xWall_PairFiller = 90,
                 xWall_RipFiller = 91,
-                xWall_Reinforcing = 92
+                xWall_Reinforcing = 92,
+                EndTab = xEndTab,
+                BackingPlate = xBackingMetal,
+                F = xAnchorFixPL,
+                SubCoverPL = CoverPL,
+                二次部材 = PartsEx,
+                BPL_CorePanel = 119,
+                TemplatePiece = 120,
+                BO_Beam1_Cius = 121
             }
 
 
@@ -495,7 +507,11 @@ namespace LN
                 Lf = 3,
                 Rg = 4,
                 VC = 5,
-                HC = 6
+                HC = 6,
+                FrangeUpOut = Up,
+                FrangeDownOut = Dn,
+                WebLeftOut = Lf,
+                WebRightOut = Rg
             }
 
 
@@ -731,7 +747,9 @@ namespace LN
                 xScallop_OutlineR = 208,
                 xScallop_CurveR = 209,
                 xScallop_RollR = 210,
-                xHighSkip_WeldMark = 220
+                xHighSkip_WeldMark = 220,
+                WebSide_CutBgnLF = 221,
+                WebSide_CutBgnRG = 222
             }
 
 

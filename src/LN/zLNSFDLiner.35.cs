@@ -199,7 +199,9 @@ public partial class zLNSFDLiner {
 			,xRibStiffener_HancePL_Column	= 252	// ハンチプレート
 			,xRibStiffener_HancePL_Post		= 253	// ハンチプレート
 			,xRibStiffener_HancePL_Girder	= 254	// ハンチプレート
-			,xRibStiffener_HancePL_Brace	= 255	// ハンチプレート(高強度Zハンチ用)
+			,xRibStiffener_HancePL_Brace	= 255,	// ハンチプレート(高強度Zハンチ用)
+			設定なし = 0,
+			PaintInformation = SecStud
 		}
 
 		///材上下区分（オフセット入力時に使用）
@@ -627,7 +629,14 @@ public partial class zLNSFDLiner {
 			,xRaiseBz        = 231
 			,xTight          = 232
 			,xDeck           = 233
-			,xDeckPlate      = 234  // ADD 2014-11-11
+			,xDeckPlate      = 234,  // ADD 2014-11-11
+			None = Dummy,
+			DeckPL_Under = xDeckPlate,
+			SecTight = xTight,
+			SecDeck = xDeck,
+			SecGeneral = xRaiseBz,
+			H = 235,
+			zElvodor_CombiColumn = 236
 		}
 
 		///部材種別（追加用）
@@ -712,6 +721,8 @@ public partial class zLNSFDLiner {
 		public enum PatInfo_CutOff : byte {
 			Gas = 1,
 			Shirring = 2,
+			Automatic = Gas,
+			Manual = Shirring
 		}
 
 		///鋼板切り欠きの種類
@@ -730,6 +741,7 @@ public partial class zLNSFDLiner {
 			Kata = 1,
 			Sun = 2,
 			Zu = 3,
+			Special = 4
 		}
 
 		///パターン形状の種別
@@ -1057,6 +1069,8 @@ public partial class zLNSFDLiner {
 		public enum PatInfo_Weld : byte {
 			None = 1,
 			Kaisaki = 2,
+			OneSide = 3,
+			Seizou = 4
 		}
 
 		///補助線の形
@@ -1141,6 +1155,7 @@ public partial class zLNSFDLiner {
 			Bottom = 2,
 			/// 上端
 			Top    = 3,
+			Base = Bottom
 		}
 
 		///Core_IDia,CorePNo の接合種別指示
@@ -1438,6 +1453,65 @@ public partial class zLNSFDLiner {
 			RCSHybrid_Core_RibPL_Up   = 1104,
 			RCSHybrid_Core_RibPL_Dn   = 1105,
 			RCSHybrid_Core_TempPL     = 1106, // ADD 2017-06-12
+			Core_InsideWP = 1107,
+			Core_PanelExceptWP = 1108,
+			Core_OutSidePL = 1109,
+			Core_SidePL_Out = 1110,
+			Core_SidePL_In = 1111,
+			Core_FlgPL_Left = 1112,
+			Core_FlgPL_Right = 1113,
+			Core_BaseRib_WP = 1114,
+			Core_BaseRib_BP = 1115,
+			Core_BaseRib_WP_CL = 1116,
+			Core_BaseRib_BP_CL = 1117,
+			ThroughPL_UpL = 1118,
+			ThroughPL_UpR = 1119,
+			ThroughPL_TpR = 1120,
+			ThroughPL_DwL = 1121,
+			ThroughPL_DwR = 1122,
+			ThroughPL_KS2kaku = 1123,
+			ThroughPL_KSkaku = 1124,
+			Core_FillerFlgPL_Left_Right = 1125,
+			Core_TWFiller = 1126,
+			Core_TIP_D = 1127,
+			Core_TIP_2L = 1128,
+			Core_TIP_2R = 1129,
+			Core_TIP_Tp = 1130,
+			Material_BoxLfFront = 1131,
+			Material_BoxRgFront = 1132,
+			Material_BoxLfBack = 1133,
+			Material_BoxRgBack = 1134,
+			Material_BWUpLf = 1135,
+			Material_BWUpLfBt = 1136,
+			Material_BWDwLf = 1137,
+			Material_BWDwLfBt = 1138,
+			Material_BWUpRg = 1139,
+			Material_BWUpRgBt = 1140,
+			Material_BWDwRg = 1141,
+			Material_BWDwRgBt = 1142,
+			Material_BWUpLf2 = 1143,
+			Material_BWUpLfBt2 = 1144,
+			Material_BWDwLf2 = 1145,
+			Material_BWDwLfBt2 = 1146,
+			Material_BWUpRg2 = 1147,
+			Material_BWUpRgBt2 = 1148,
+			Material_BWDwRg2 = 1149,
+			Material_BWDwRgBt2 = 1150,
+			Material_SpreadCapUp = 1151,
+			Material_SpreadCapDn = 1152,
+			Material_SpreadCapLf = 1153,
+			Material_SpreadCapRg = 1154,
+			Core_TDia_HiStage = 1155,
+			Core_TDia_HiStage_Filler = 1156,
+			Material_HiStage = 1157,
+			Material_CornerFillerUpLf = 1158,
+			Material_CornerFillerUpRg = 1159,
+			Material_CornerFillerDwLf = 1160,
+			Material_CornerFillerDwRg = 1161,
+			CornerBeam_LfUp = 1162,
+			CornerBeam_LfDn = 1163,
+			CornerBeam_RgUp = 1164,
+			CornerBeam_RgDn = 1165
 		}
 
 		///スカラップ切欠き識別
@@ -1620,6 +1694,7 @@ public partial class zLNSFDLiner {
 			WallHoleSet      = 8,
 			/// xSleeve: 袖付きガセット孔
 			xSleeve          = 200,
+			Sleeve = xSleeve
 		}
 
 		///部材配置部品 種別

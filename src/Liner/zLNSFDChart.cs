@@ -782,7 +782,7 @@ namespace LN
                                     if (vobj_zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, vobjjointsup.ConSub.ID, out vobjMat))
                                     {
                                         // 補剛板の種類が設定されている場合のみ出力する
-                                        if (vobjMat.Kind != zLNPara.Enums.Material.Kind.None)
+                                        if (vobjMat.Kind != zLNSFDLiner.Enums.MaterialKind.None)
                                         {
                                             rbytResult = 1;
                                             break;

@@ -257,7 +257,7 @@ namespace LN
                         bool ms = false;
                         for (int p = 0; p < ijoint.ConFace_PipeFillerLF.Count; p++)
                         {
-                            zLNSFDLiner.Types.Figure2DSideCon figPipeFiller = ijoint.ConFace_PipeFillerLF[p];
+                            zLNSFDLiner.Types.JointPipeFillerConnectFace figPipeFiller = ijoint.ConFace_PipeFillerLF[p];
 
                             if (figPipeFiller.DataKind == zLNSFDLiner.Enums.Figure2DSideConKind.Material
                                 && figPipeFiller.DataNo == i)
@@ -278,7 +278,7 @@ namespace LN
                         {
                             for (int p = 0; p < ijoint.ConFace_PipeFillerRG.Count; p++)
                             {
-                                zLNSFDLiner.Types.Figure2DSideCon figPipeFiller = ijoint.ConFace_PipeFillerRG[p];
+                                zLNSFDLiner.Types.JointPipeFillerConnectFace figPipeFiller = ijoint.ConFace_PipeFillerRG[p];
 
                                 if (figPipeFiller.DataKind == zLNSFDLiner.Enums.Figure2DSideConKind.Material
                                     && figPipeFiller.DataNo == i)
@@ -332,7 +332,7 @@ namespace LN
                     // Weld data is computed only for pipe fillers. The weld thickness is the
                     // largest plate thickness in the filler's thickness list, and it is 0 when the
                     // list is empty.
-                    basisInfo.BzMst.GetData(ijoint.Material[i].MstID, out var pbz);
+                    basisInfo.BzMst.GetData(ijoint.Material[i].MstID, out SteelMaster.Models.Parts pbz);
                     double wmax = 0;
                     int window = 0;
                     List<double> list;
