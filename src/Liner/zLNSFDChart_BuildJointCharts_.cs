@@ -257,7 +257,7 @@ namespace LN
                         bool ms = false;
                         for (int p = 0; p < ijoint.ConFace_PipeFillerLF.Count; p++)
                         {
-                            zLNSFDLiner.Types.Figure2DSideCon figPipeFiller = ijoint.ConFace_PipeFillerLF[p];
+                            zLNSFDLiner.Types.JointPipeFillerConnectFace figPipeFiller = ijoint.ConFace_PipeFillerLF[p];
 
                             if (figPipeFiller.DataKind == zLNSFDLiner.Enums.Figure2DSideConKind.Material
                                 && figPipeFiller.DataNo == i)
@@ -278,7 +278,7 @@ namespace LN
                         {
                             for (int p = 0; p < ijoint.ConFace_PipeFillerRG.Count; p++)
                             {
-                                zLNSFDLiner.Types.Figure2DSideCon figPipeFiller = ijoint.ConFace_PipeFillerRG[p];
+                                zLNSFDLiner.Types.JointPipeFillerConnectFace figPipeFiller = ijoint.ConFace_PipeFillerRG[p];
 
                                 if (figPipeFiller.DataKind == zLNSFDLiner.Enums.Figure2DSideConKind.Material
                                     && figPipeFiller.DataNo == i)
@@ -332,7 +332,7 @@ namespace LN
                     // Weld data is computed only for pipe fillers. The weld thickness is the
                     // largest plate thickness in the filler's thickness list, and it is 0 when the
                     // list is empty.
-                    basisInfo.BzMst.GetData(ijoint.Material[i].MstID, out var pbz);
+                    basisInfo.BzMst.GetData(ijoint.Material[i].MstID, out SteelMaster.Models.Parts pbz);
                     double wmax = 0;
                     int window = 0;
                     List<double> list;
@@ -414,7 +414,7 @@ namespace LN
                     continue;
                 }
 
-                if (item2.Flag != zLNSFDLiner.Enums.Flg.Use)
+                if (item2.Flag != zLNSFDLiner.Enums.MaterialFlag.Real)
                 {
                     continue;
                 }
@@ -554,7 +554,7 @@ namespace LN
 
                 arg_acData.Add(ac2);
                 ChartLookups.BoltConKey conkey = new ChartLookups.BoltConKey(zLNSFDLiner.Enums.DataType.JointI, ijoint.ID
-                    , zLNSFDLiner.Enums.BoltConKind.PlateConnection, (byte)i);
+                    , zLNSFDLiner.Enums.BoltConKind.Plate, (byte)i);
 
                 arg_peData.Add(conkey, ac2.ID);
 
