@@ -87,6 +87,17 @@ namespace LN
 
         #region 腹板算出
         /// <summary>
+        /// 腹板の面の線（材料番号・面番号と始終点）
+        /// </summary>
+        private class MaterialFaceLine
+        {
+            public int intMatNo;
+            public int intFaceNo;
+            public zDL_Point Ps;
+            public zDL_Point Pe;
+        }
+
+        /// <summary>
         /// Boxを含む腹板の線算出(図心からの座標)
         /// </summary>
         static void BuildFaceLines(ref Models.SRCColumn_Dt outpBaseCs, int vintHFirst, int vintHSecond, int vintWFirst, int vintWSecond, int vintHFirst_1, int vintHSecond_1, int vintHFirst_3, int vintHSecond_3)
