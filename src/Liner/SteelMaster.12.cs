@@ -89,12 +89,10 @@ namespace LN
         /// <summary>
         /// 腹板の面の線（材料番号・面番号と始終点）
         /// </summary>
-        private class MaterialFaceLine
+        private class MaterialFaceLine : zDL_Line
         {
             public int intMatNo;
             public int intFaceNo;
-            public zDL_Point Ps;
-            public zDL_Point Pe;
         }
 
         /// <summary>
