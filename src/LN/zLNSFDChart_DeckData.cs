@@ -291,7 +291,7 @@ namespace LN
 			}
 		
 			ch.MatName = basisInfo.BzMst2.GetName(
-				MasterDataStore.Enums.MstKind.DeckSubPL ,deck.ID, false);
+				MasterDataStore.Enums.MstKind.DeckSubPL ,deck.RecordId, false);
 
 		
 			ch.Paint = paint;
