@@ -17,7 +17,7 @@ namespace LN
         public bool FileWrite_TempPiece(string vstrPath, string vstrName)
         {
             bool FileWrite_TempPiece = true;
-            string strNewFile = zDLFile.AddFolderYen(vstrPath) + "CYRERIO-TempPiece" + vstrName + ".mst";
+            string strNewFile = zDLFile.AddFolderYen(vstrPath) + "SKP-TempPiece" + vstrName + ".mst";
             string strTempFile = zDLFile.AddFolderYen(ProjectInfo.Sysp1.Temp) + "CYRERIO-TempPieceTemp.Xml";
             try
             {
@@ -151,7 +151,7 @@ namespace LN
 
             if (vblnComMst == false)
             {
-                strNewFile = zDLFile.AddFolderYen(vstrPath) + "CYRERIO-Stud.mst";
+                strNewFile = zDLFile.AddFolderYen(vstrPath) + "SKP-Stud.mst";
                 blnSKPorComMst = false;
             }
             else

@@ -1,0 +1,333 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using LN;
+using Xunit;
+using BarEnums = SteelFrame.BarModel.BarEnums;
+using Material = SteelFrame.BarModel.BarTypes.Material;
+
+/// <summary>
+/// The masters: material master (SFMatData.mst), SteelMaster (SKP-*.Mst), MasterDataStore,
+/// MasterDataStore2 (SKP-FP_*.mst) and StairMasterStore (SKP-Stair.mst), run on a project folder
+/// built from Data/Masters.
+/// </summary>
+public class MastersTests : IDisposable
+{
+    private readonly string root;
+    private readonly string project;
+
+    public MastersTests()
+    {
+        root = Path.Combine(Path.GetTempPath(), "LN.MastersTests", Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        project = Path.Combine(root, "project") + Path.DirectorySeparatorChar;
+        Directory.CreateDirectory(project);
+        Directory.CreateDirectory(root + "temp");
+        SteelFrame.ProjectInfo.Sysp1.Temp = root + "temp" + Path.DirectorySeparatorChar;
+        SteelFrame.ProjectInfo.Sysp1.Master = project;
+        string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Masters");
+        foreach (string f in Directory.GetFiles(data)) File.Copy(f, project + Path.GetFileName(f));
+    }
+
+    public void Dispose()
+    {
+        try { Directory.Delete(root, true); } catch (IOException) { }
+    }
+
+    private string NewFolder(string name)
+    {
+        string d = root + name + Path.DirectorySeparatorChar;
+        Directory.CreateDirectory(d);
+        File.Copy(project + zLNMatData.FileName_XML, d + zLNMatData.FileName_XML);
+        return d;
+    }
+
+    private static zLNMatData OpenMat(string folder)
+    {
+        zLNMatData mat = new zLNMatData();
+        Assert.True(mat.Open(folder));
+        return mat;
+    }
+
+    private static SteelMaster OpenSteel(string folder, zLNMatData mat)
+    {
+        SteelMaster sm = new SteelMaster();
+        Assert.True(sm.Open(folder, ref mat));
+        return sm;
+    }
+
+    // ---- one test per job ----
+
+    [Fact]
+    public void MaterialMaster_Open_ReadsSectionsByStandardId()
+    {
+        zLNMatData mat = OpenMat(project);
+        Material h, pl;
+        mat.Get(10001, out h);
+        mat.Get(10002, out pl);
+        Assert.Equal(new[] { 400.0, 200, 8, 13 }, new[] { h.WH, h.FH, h.WT, h.FT });
+        Assert.Equal("H-400x200x8x13", h.Size);
+        Assert.Equal(BarEnums.Shape.PL, pl.Shape);
+        Assert.Equal(12.0, pl.WH);
+    }
+
+    [Fact]
+    public void SteelMaster_Open_ReadsColumnsJointsAndParts()
+    {
+        SteelMaster sm = OpenSteel(project, OpenMat(project));
+
+        SteelMaster.Models.Column c;
+        Assert.True(sm.GetData_Column(1, out c));
+        Assert.Equal("C1", c.Name);
+        Assert.Equal("-A", c.NickName);
+        Assert.Equal(400.0, c.BzMatInfo.Material.WH);
+
+        SteelMaster.Models.Joint j;
+        Assert.True(sm.GetData_Joint(1, out j));
+        Assert.Equal(SteelMaster.Enums.Joint.Kind.Spl, j.Kind);
+        Assert.Equal(BarEnums.Shape.PL, j.SpBzMatInfo.Material.Shape);
+
+        SteelMaster.Models.Parts p;
+        Assert.True(sm.GetData_Parts(1, out p));
+        Assert.Equal(SteelMaster.Enums.Parts.Kind.Sti, p.Kind);
+        Assert.Equal(150.0, p.PLHeight);
+    }
+
+    [Fact]
+    public void MasterDataStore_Open_ReadsStuds()
+    {
+        MasterDataStore mds = new MasterDataStore();
+        Assert.True(mds.Open(project, OpenMat(project)));
+        MasterDataStore.Records.Stud s;
+        Assert.True(mds.GetData(1, out s));
+        Assert.Equal("S1", s.Name);
+    }
+
+    [Fact]
+    public void MasterDataStore2_Open_ReadsWindowsPatternsAndFlgBraces()
+    {
+        MasterDataStore2 m2 = new MasterDataStore2();
+        Assert.True(m2.Open(project, OpenMat(project)));
+
+        MasterDataStore2.Records.Window w;
+        Assert.True(m2.GetData_Window(1, out w));
+        Assert.Equal(new[] { 1800.0, 900 }, new[] { w.WindowH, w.WindowW });
+
+        MasterDataStore2.Records.Pattern pt;
+        Assert.True(m2.GetData_Pattern(1, out pt));
+        Assert.Equal(MasterDataStore2.Enums.Pattern.Direct.Hor, pt.Direct);
+        Assert.Equal(new[] { 455.0, 910 }, pt.PatternData.ConvertAll(d => d.Pitch).ToArray());
+
+        MasterDataStore2.Records.FLGBrace fb;
+        Assert.True(m2.GetData_FLGBrace(1, out fb));
+        Assert.Equal(50.0, fb.SupPosition);
+        Assert.Equal(BarEnums.Shape.PL, fb.BzMaterial.Shape);
+    }
+
+    [Fact]
+    public void StairMasterStore_Open_ReadsStairs()
+    {
+        StairMasterStore ss = new StairMasterStore();
+        Assert.True(ss.Open(project, OpenMat(project)));
+        StairMasterStore.Models.Stair st;
+        Assert.True(ss.GetData_Stair(1, out st));
+        Assert.Equal("ST1", st.Name);
+        Assert.Equal(14, st.StepCount);
+    }
+
+    // ---- add / edit / delete ----
+
+    [Fact]
+    public void SteelMaster_AddEditDelete_ChangeTheNamedRecordAndAreWrittenBack()
+    {
+        zLNMatData mat = OpenMat(project);
+        SteelMaster sm = OpenSteel(project, mat);
+
+        SteelMaster.Models.Column c;
+        Assert.True(sm.GetData_Column(2, out c));   // cached before the edit
+        c.Name = "C2-edited";
+        Assert.True(sm.Edit_Column(ref c));
+
+        SteelMaster.Models.Column added = new SteelMaster.Models.Column();
+        added.Name = "C3";
+        Assert.True(sm.Add_Column(ref added));
+        Assert.Equal(3, added.ID);                    // after the highest ID read
+        Assert.Equal(3, added.ParentID);              // a new record is its own parent
+
+        sm.Delete(SteelMaster.Enums.MstKind.Column, 1);   // Delete returns false whatever it removed
+        Assert.False(sm.GetData_Column(1, out c));
+        Assert.False(sm.Edit_Column(ref c));          // no record 1 left to edit
+
+        sm.FileWrite(project);
+        SteelMaster back = OpenSteel(project, mat);
+        Assert.True(back.GetData_Column(2, out c));
+        Assert.Equal("C2-edited", c.Name);
+        Assert.Equal(1, c.OrderNo);                   // order closed up after the delete
+        Assert.True(back.GetData_Column(3, out c));
+        Assert.Equal("C3", c.Name);
+        Assert.False(back.GetData_Column(1, out c));
+    }
+
+    [Fact]
+    public void MasterDataStore_AddEditDelete_StudsWrittenToTheFileTheReaderReads()
+    {
+        zLNMatData mat = OpenMat(project);
+        MasterDataStore mds = new MasterDataStore();
+        Assert.True(mds.Open(project, mat));
+
+        MasterDataStore.Records.Stud s = new MasterDataStore.Records.Stud();
+        s.Name = "S2";
+        Assert.True(mds.Add_Stud(ref s));
+        int added = s.RecordId;
+        Assert.True(mds.GetData(1, out s));
+        s.Name = "S1-edited";
+        Assert.True(mds.Edit_Stud(ref s));
+        mds.Delete(MasterDataStore.Enums.MstKind.SecStud, added);
+        Assert.True(mds.FileWrite_Stud(project, false));
+
+        MasterDataStore back = new MasterDataStore();
+        Assert.True(back.Open(project, mat));
+        Assert.True(back.GetData(1, out s));
+        Assert.Equal("S1-edited", s.Name);
+        Assert.False(back.GetData(added, out s));
+    }
+
+    [Fact]
+    public void MasterDataStore2_AddEditDelete_Windows()
+    {
+        MasterDataStore2 m2 = new MasterDataStore2();
+        Assert.True(m2.Open(project, OpenMat(project)));
+
+        MasterDataStore2.Records.Window w = new MasterDataStore2.Records.Window();
+        w.Name = "W2";
+        Assert.True(m2.Add_Window(ref w));
+        Assert.Equal(2, w.ID);                        // numbered after the IDs read from the file
+
+        Assert.True(m2.GetData_Window(1, out w));     // cached
+        w.WindowH = 2000;
+        Assert.True(m2.Edit_Window(ref w));
+        Assert.True(m2.GetData_Window(1, out w));
+        Assert.Equal(2000.0, w.WindowH);
+
+        m2.Delete(MasterDataStore2.Enums.MstKind.Window, 1);
+        Assert.False(m2.GetData_Window(1, out w));
+        Assert.False(m2.Edit_Window(ref w));
+    }
+
+    [Fact]
+    public void StairMasterStore_AddEditDelete_Stairs()
+    {
+        zLNMatData mat = OpenMat(project);
+        StairMasterStore ss = new StairMasterStore();
+        Assert.True(ss.Open(project, mat));
+
+        StairMasterStore.Models.Stair st = new StairMasterStore.Models.Stair();
+        st.Name = "ST2";
+        Assert.True(ss.Add_Main(ref st));
+        int added = st.ID;
+        Assert.True(ss.GetData_Stair(1, out st));
+        st.Width = 900;
+        Assert.True(ss.Edit_Main(ref st));
+        ss.Delete(StairMasterStore.Enums.MstKind.Stair, added);
+        Assert.True(ss.FileWrite_Main(project, false));
+
+        StairMasterStore back = new StairMasterStore();
+        Assert.True(back.Open(project, mat));
+        Assert.True(back.GetData_Stair(1, out st));
+        Assert.Equal(900.0, st.Width);
+        Assert.False(back.GetData_Stair(added, out st));
+    }
+
+    // ---- round trips ----
+
+    [Fact]
+    public void SteelMaster_FileWrite_ReadsBackTheSameRecords()
+    {
+        zLNMatData mat = OpenMat(project);
+        SteelMaster sm = OpenSteel(project, mat);
+        SteelMaster.Models.Joint j;
+        Assert.True(sm.GetData_Joint(1, out j));
+        j.Info_Spl.F.Bolt.H_Count = 3;                // kept in the joint's packed fields
+        Assert.True(sm.Edit_Joint(ref j));
+
+        string copy = NewFolder("steel");
+        sm.FileWrite(copy);
+        SteelMaster back = OpenSteel(copy, OpenMat(copy));
+
+        SteelMaster.Models.Column c;
+        Assert.True(back.GetData_Column(1, out c));
+        Assert.Equal("C1", c.Name);
+        Assert.Equal(400.0, c.BzMatInfo.Material.WH);
+        Assert.True(back.GetData_Joint(1, out j));
+        Assert.Equal(SteelMaster.Enums.Joint.Kind.Spl, j.Kind);
+        Assert.Equal(3, j.Info_Spl.F.Bolt.H_Count);
+        SteelMaster.Models.Parts p;
+        Assert.True(back.GetData_Parts(1, out p));
+        Assert.Equal(150.0, p.PLHeight);
+    }
+
+    [Fact]
+    public void MasterDataStore2_FileWrite_ReadsBackWindowsPatternsAndFlgBraces()
+    {
+        zLNMatData mat = OpenMat(project);
+        MasterDataStore2 m2 = new MasterDataStore2();
+        Assert.True(m2.Open(project, mat));
+
+        string copy = NewFolder("fp");
+        Assert.True(m2.FileWrite_Window(copy, false));
+        Assert.True(m2.FileWrite_Pattern(copy, false));
+        Assert.True(m2.FileWrite_FLGBrace(copy, false));
+        MasterDataStore2 back = new MasterDataStore2();
+        Assert.True(back.Open(copy, OpenMat(copy)));
+
+        MasterDataStore2.Records.Window w;
+        Assert.True(back.GetData_Window(1, out w));
+        Assert.Equal("W1", w.Name);
+        Assert.Equal(900.0, w.WindowW);
+        MasterDataStore2.Records.Pattern pt;
+        Assert.True(back.GetData_Pattern(1, out pt));
+        Assert.Equal(new[] { 1, 2 }, pt.PatternData.ConvertAll(d => d.No).ToArray());
+        MasterDataStore2.Records.FLGBrace fb;
+        Assert.True(back.GetData_FLGBrace(1, out fb));
+        Assert.Equal(BarEnums.Shape.PL, fb.BzMaterial.Shape);
+        Assert.Equal(double.MaxValue, fb.GC_BltDrillDia);   // the "not set" default survives
+    }
+
+    // ---- files that are not well-formed ----
+
+    [Fact]
+    public void SteelMaster_Open_RefusesAMasterFileThatIsNotWellFormed()
+    {
+        File.WriteAllText(project + "SKP-Column.Mst", "<Root><MstColumn><ID>1</ID></Root>");
+        SteelMaster sm = new SteelMaster();
+        zLNMatData mat = OpenMat(project);
+        AggregateException e = Assert.Throws<AggregateException>(() => sm.Open(project, ref mat));
+        Assert.IsType<System.Xml.XmlException>(e.InnerException);
+    }
+
+    [Fact]
+    public void SteelMaster_BraceMode_SkipsAPartsFileThatIsNotWellFormed()
+    {
+        File.WriteAllText(project + "SKP-Parts.Mst", "<Root><MstParts>");
+        SteelMaster sm = new SteelMaster(true);
+        zLNMatData mat = OpenMat(project);
+        Assert.True(sm.Open(project, ref mat));
+        SteelMaster.Models.Parts p;
+        Assert.False(sm.GetData_Parts(1, out p));
+    }
+
+    [Fact]
+    public void MasterDataStore2_Open_RefusesAMasterFileThatIsNotWellFormed()
+    {
+        File.WriteAllText(project + "SKP-FP_Pattern.mst", "<Root><Version>1.00</Version><FPMst>");
+        MasterDataStore2 m2 = new MasterDataStore2();
+        Assert.Throws<System.Xml.XmlException>(() => m2.Open(project, OpenMat(project)));
+    }
+
+    [Fact]
+    public void MaterialMaster_Open_RefusesAFileThatIsNotAWorkbook()
+    {
+        File.WriteAllText(project + zLNMatData.FileName_XML, "<Root/>");
+        zLNMatData mat = new zLNMatData();
+        Assert.ThrowsAny<Exception>(() => mat.Open(project));
+    }
+}
