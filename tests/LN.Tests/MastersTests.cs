@@ -108,6 +108,11 @@ public class MastersTests : IDisposable
         MasterDataStore2 m2 = new MasterDataStore2();
         Assert.True(m2.Open(project, OpenMat(project)));
 
+        MasterDataStore2.Records.Purlin pu;
+        Assert.True(m2.GetData(1, out pu));
+        Assert.Equal(12.0, pu.BzMatInfo.Material.WH);
+        Assert.Equal(2, pu.colBoltInfo.Count);
+
         MasterDataStore2.Records.Window w;
         Assert.True(m2.GetData_Window(1, out w));
         Assert.Equal(new[] { 1800.0, 900 }, new[] { w.WindowH, w.WindowW });
@@ -290,6 +295,64 @@ public class MastersTests : IDisposable
         Assert.True(back.GetData_FLGBrace(1, out fb));
         Assert.Equal(BarEnums.Shape.PL, fb.BzMaterial.Shape);
         Assert.Equal(double.MaxValue, fb.GC_BltDrillDia);   // the "not set" default survives
+    }
+
+    [Fact]
+    public void MasterDataStore_FileWrite_ReadsBackRaiseBzAndSleeveMaterials()
+    {
+        zLNMatData mat = OpenMat(project);
+        Material pl;
+        mat.Get(10002, out pl);
+        MasterDataStore mds = new MasterDataStore();
+        Assert.True(mds.Open(project, mat));
+        MasterDataStore.Records.RaiseBz rb = new MasterDataStore.Records.RaiseBz();
+        rb.mat.BzMatInfo.Material = pl;
+        rb.mat.WeldSpan = 75;                         // written as <Span>
+        rb.FBmat.BzMat = pl;
+        rb.FBmat.Length = 120;
+        Assert.True(mds.Add_RaiseBz(ref rb));
+        MasterDataStore.Records.Sleeve sl = new MasterDataStore.Records.Sleeve();
+        sl.SVmat.BzMat = pl;
+        sl.SVmat.UseFlg = MasterDataStore.Enums.Sleeve.Use.ON;
+        Assert.True(mds.Add_Sleeve(ref sl));
+        Assert.True(mds.FileWrite_RaiseBz(project, false));
+        Assert.True(mds.FileWrite_Sleeve(project));
+
+        MasterDataStore back = new MasterDataStore();
+        Assert.True(back.Open(project, mat));
+        Assert.True(back.GetData(rb.RecordId, out rb));
+        Assert.Equal(75.0, rb.mat.WeldSpan);
+        Assert.Equal(12.0, rb.mat.BzMatInfo.Material.WH);   // looked up again by BzMatID
+        Assert.Equal(120.0, rb.FBmat.Length);
+        Assert.Equal(BarEnums.Shape.PL, rb.FBmat.BzMat.Shape);
+        Assert.True(back.GetData(sl.RecordId, out sl));
+        Assert.Equal(MasterDataStore.Enums.Sleeve.Use.ON, sl.SVmat.UseFlg);
+        Assert.Equal(BarEnums.Shape.PL, sl.SVmat.BzMat.Shape);
+    }
+
+    [Fact]
+    public void MasterDataStore2_SharedMaster_CarriesTheMaterialInTheFile()
+    {
+        zLNMatData mat = OpenMat(project);
+        Material pl;
+        mat.Get(10002, out pl);
+        MasterDataStore2 shared = new MasterDataStore2();
+        shared.prpComMode = true;
+        Assert.True(shared.Open(project, mat, true));
+        MasterDataStore2.Records.FLGBrace fb = new MasterDataStore2.Records.FLGBrace();
+        fb.BzMaterial = pl;
+        fb.Pur_RibMaterial = pl;
+        Assert.True(shared.Add_FLGBrace(ref fb));
+        string folder = root + "shared" + Path.DirectorySeparatorChar;
+        Assert.True(shared.FileWrite_FLGBrace(folder, true));
+        Assert.DoesNotContain("<BzMatID>", File.ReadAllText(folder + "SFP-FP_FLGBrace.mst"));
+
+        MasterDataStore2 back = new MasterDataStore2();
+        back.prpComMode = true;
+        Assert.True(back.Open(folder, new zLNMatData(), true));   // no material master needed
+        Assert.True(back.GetData_FLGBrace(fb.ID, out fb));
+        Assert.Equal("PL-12", fb.BzMaterial.Size);
+        Assert.Equal(12.0, fb.Pur_RibMaterial.WH);
     }
 
     // ---- files that are not well-formed ----
