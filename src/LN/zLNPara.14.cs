@@ -97,7 +97,7 @@ namespace LN {
             public CADOut3D() {
                 // The folder defaults to a key constant, not to a real path. The file name starts
                 // empty until one is chosen.
-                Folder = zLNPara.con.CAD3D.cstrDxfFolderKey;
+                Folder = zLNPara.Constants.CadConstants.cstrDxfFolderKey;
                 File = "";
             }
             /// <summary>

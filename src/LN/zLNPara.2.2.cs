@@ -232,5 +232,78 @@ namespace LN
 				return hshFinded;
 			}
 		}
+
+		/// <summary>
+		/// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+		/// </summary>
+		private static bool ReadBuildWeldElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.BuildWeld robjBuildWeld)
+		{
+			bool blnRead = true;
+
+			switch (vstrName)
+			{
+				case "GScWEBCutp"   : robjBuildWeld.GScWEBCutp = vobjReader.ReadElementContentAsDouble(); break;
+				case "BPGstPos"     : robjBuildWeld.BPGstPos = ReadEnumElement<Enums.BuildWeld.BPGstPos>(vobjReader); break;
+				case "WeldGroove"   : robjBuildWeld.WeldGroove = ReadEnumElement<Enums.BuildWeld.WeldGroove>(vobjReader); break;
+				case "SHGExpMin"    : robjBuildWeld.SHGExpMin = vobjReader.ReadElementContentAsDouble(); break;
+				case "SHGExpMax"    : robjBuildWeld.SHGExpMax = vobjReader.ReadElementContentAsDouble(); break;
+				case "SHGExpDn"     : robjBuildWeld.SHGExpDn = vobjReader.ReadElementContentAsDouble(); break;
+				case "SHGExpMd"     : robjBuildWeld.SHGExpMd = vobjReader.ReadElementContentAsDouble(); break;
+				case "SHGExpUp"     : robjBuildWeld.SHGExpUp = vobjReader.ReadElementContentAsDouble(); break;
+				case "WeldType"     : robjBuildWeld.WeldType = ReadEnumElement<Enums.BuildWeld.WeldType>(vobjReader); break;
+				case "CRHExpMin"    : robjBuildWeld.CRHExpMin = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRHExpMax"    : robjBuildWeld.CRHExpMax = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRHExpDn"     : robjBuildWeld.CRHExpDn = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRHExpMd"     : robjBuildWeld.CRHExpMd = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRHExpUp"     : robjBuildWeld.CRHExpUp = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRHSideMin"   : robjBuildWeld.CRHSideMin = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRHSideMax"   : robjBuildWeld.CRHSideMax = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRHSideDn"    : robjBuildWeld.CRHSideDn = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRHSideMd"    : robjBuildWeld.CRHSideMd = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRHSideUp"    : robjBuildWeld.CRHSideUp = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRCExpMin"    : robjBuildWeld.CRCExpMin = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRCExpMax"    : robjBuildWeld.CRCExpMax = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRCExpDn"     : robjBuildWeld.CRCExpDn = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRCExpMd"     : robjBuildWeld.CRCExpMd = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRCExpUp"     : robjBuildWeld.CRCExpUp = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRCSideMin"   : robjBuildWeld.CRCSideMin = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRCSideMax"   : robjBuildWeld.CRCSideMax = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRCSideDn"    : robjBuildWeld.CRCSideDn = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRCSideMd"    : robjBuildWeld.CRCSideMd = vobjReader.ReadElementContentAsDouble(); break;
+				case "CRCSideUp"    : robjBuildWeld.CRCSideUp = vobjReader.ReadElementContentAsDouble(); break;
+				case "SHHExpMin"    : robjBuildWeld.SHHExpMin = vobjReader.ReadElementContentAsDouble(); break;
+				case "SHHExpMax"    : robjBuildWeld.SHHExpMax = vobjReader.ReadElementContentAsDouble(); break;
+				case "SHHExpDn"     : robjBuildWeld.SHHExpDn = vobjReader.ReadElementContentAsDouble(); break;
+				case "SHHExpMd"     : robjBuildWeld.SHHExpMd = vobjReader.ReadElementContentAsDouble(); break;
+				case "SHHExpUp"     : robjBuildWeld.SHHExpUp = vobjReader.ReadElementContentAsDouble(); break;
+				case "SHCExpMin"    : robjBuildWeld.SHCExpMin = vobjReader.ReadElementContentAsDouble(); break;
+				case "SHCExpMax"    : robjBuildWeld.SHCExpMax = vobjReader.ReadElementContentAsDouble(); break;
+				case "SHCExpDn"     : robjBuildWeld.SHCExpDn = vobjReader.ReadElementContentAsDouble(); break;
+				case "SHCExpMd"     : robjBuildWeld.SHCExpMd = vobjReader.ReadElementContentAsDouble(); break;
+				case "SHCExpUp"     : robjBuildWeld.SHCExpUp = vobjReader.ReadElementContentAsDouble(); break;
+				case "OneCRH"       : robjBuildWeld.OneCRH = vobjReader.ReadElementContentAsDouble(); break;
+				case "OneCRC"       : robjBuildWeld.OneCRC = vobjReader.ReadElementContentAsDouble(); break;
+				case "OneSHH"       : robjBuildWeld.OneSHH = vobjReader.ReadElementContentAsDouble(); break;
+				case "OneSHC"       : robjBuildWeld.OneSHC = vobjReader.ReadElementContentAsDouble(); break;
+				case "TwoCRH"       : robjBuildWeld.TwoCRH = vobjReader.ReadElementContentAsDouble(); break;
+				case "TwoCRC"       : robjBuildWeld.TwoCRC = vobjReader.ReadElementContentAsDouble(); break;
+				case "TwoSHH"       : robjBuildWeld.TwoSHH = vobjReader.ReadElementContentAsDouble(); break;
+				case "TwoSHC"       : robjBuildWeld.TwoSHC = vobjReader.ReadElementContentAsDouble(); break;
+				case "ThreeCRH"     : robjBuildWeld.ThreeCRH = vobjReader.ReadElementContentAsDouble(); break;
+				case "ThreeCRC"     : robjBuildWeld.ThreeCRC = vobjReader.ReadElementContentAsDouble(); break;
+				case "ThreeSHH"     : robjBuildWeld.ThreeSHH = vobjReader.ReadElementContentAsDouble(); break;
+				case "ThreeSHC"     : robjBuildWeld.ThreeSHC = vobjReader.ReadElementContentAsDouble(); break;
+				case "FourCRH"      : robjBuildWeld.FourCRH = vobjReader.ReadElementContentAsDouble(); break;
+				case "FourCRC"      : robjBuildWeld.FourCRC = vobjReader.ReadElementContentAsDouble(); break;
+				case "FourSHH"      : robjBuildWeld.FourSHH = vobjReader.ReadElementContentAsDouble(); break;
+				case "FourSHC"      : robjBuildWeld.FourSHC = vobjReader.ReadElementContentAsDouble(); break;
+				case "PaintMatKind" : robjBuildWeld.PaintMatKind = new List<zLNSFDLiner.Enums.MaterialKind>(); ReadGroupElement(vobjReader, ref robjBuildWeld.PaintMatKind, ReadEnumListItem<zLNSFDLiner.Enums.MaterialKind>); break;
+				case "PaintCompType": robjBuildWeld.PaintCompType = new List<zLNSFDLiner.Enums.ComponentType>(); ReadGroupElement(vobjReader, ref robjBuildWeld.PaintCompType, ReadEnumListItem<zLNSFDLiner.Enums.ComponentType>); break;
+				case "PaintBolt"    : robjBuildWeld.PaintBolt = new List<zLNSFDChart.ChartEnums.Parts>(); ReadGroupElement(vobjReader, ref robjBuildWeld.PaintBolt, ReadEnumListItem<zLNSFDChart.ChartEnums.Parts>); break;
+				default             : blnRead = false; break;
+			}
+
+			return blnRead;
+		}
 	}
 }

@@ -362,6 +362,133 @@ namespace LN
                 return hasUserParameter ;
             }
         }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool xfReadXml_Beam(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Beam robjBeam)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "Folder"             : robjBeam.Folder = vobjReader.ReadElementContentAsString(); break;
+                case "FName"              : robjBeam.FName = vobjReader.ReadElementContentAsString(); break;
+                case "MNCode"             : robjBeam.MNCode = vobjReader.ReadElementContentAsString(); break;
+                case "TMNCode"            : robjBeam.TMNCode = vobjReader.ReadElementContentAsString(); break;
+                case "Layout"             : robjBeam.Layout = ReadEnumElement<Enums.Beam.Layout>(vobjReader); break;
+                case "MScale"             : robjBeam.MScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "KPScale"            : robjBeam.KPScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "KPAreaX"            : robjBeam.KPAreaX = vobjReader.ReadElementContentAsDouble(); break;
+                case "KPAreaY"            : robjBeam.KPAreaY = vobjReader.ReadElementContentAsDouble(); break;
+                case "Span1"              : robjBeam.Span1 = vobjReader.ReadElementContentAsDouble(); break;
+                case "Span2"              : robjBeam.Span2 = vobjReader.ReadElementContentAsDouble(); break;
+                case "Span3"              : robjBeam.Span3 = vobjReader.ReadElementContentAsDouble(); break;
+                case "KPScaleBm"          : robjBeam.KPScaleBm = vobjReader.ReadElementContentAsDouble(); break;
+                case "Span1Bm"            : robjBeam.Span1Bm = vobjReader.ReadElementContentAsDouble(); break;
+                case "Span2Bm"            : robjBeam.Span2Bm = vobjReader.ReadElementContentAsDouble(); break;
+                case "Span3Bm"            : robjBeam.Span3Bm = vobjReader.ReadElementContentAsDouble(); break;
+                case "SpanAuto"           : robjBeam.SpanAuto = ReadEnumElement<Enums.Beam.SpanAuto>(vobjReader); break;
+                case "NList"              : robjBeam.NList = ReadEnumElement<Enums.Beam.NList>(vobjReader); break;
+                case "AreaList"           : robjBeam.AreaList = ReadEnumElement<Enums.Beam.AreaList>(vobjReader); break;
+                case "BuildList"          : robjBeam.BuildList = ReadEnumElement<Enums.Beam.BuildList>(vobjReader); break;
+                case "PaintList"          : robjBeam.PaintList = ReadEnumElement<Enums.Beam.PaintList>(vobjReader); break;
+                case "NodeList"           : robjBeam.NodeList = ReadEnumElement<Enums.Beam.NodeList>(vobjReader); break;
+                case "ShipList"           : robjBeam.ShipList = ReadEnumElement<Enums.Beam.ShipList>(vobjReader); break;
+                case "BzList"             : robjBeam.BzList = ReadEnumElement<Enums.Beam.BzList>(vobjReader); break;
+                case "BzWeight"           : robjBeam.BzWeight = ReadEnumElement<Enums.Beam.BzWeight>(vobjReader); break;
+                case "BzWeightDec"        : robjBeam.BzWeightDec = vobjReader.ReadElementContentAsInt(); break;
+                case "Joint"              : robjBeam.Joint = ReadEnumElement<Enums.Beam.Joint>(vobjReader); break;
+                case "Joint2PLDim"        : robjBeam.Joint2PLDim = ReadEnumElement<Enums.Beam.Joint2PLDim>(vobjReader); break;
+                case "JointPLStyle"       : robjBeam.JointPLStyle = ReadEnumElement<Enums.Beam.JointPLStyle>(vobjReader); break;
+                case "JointBoltStyle"     : robjBeam.JointBoltStyle = ReadEnumElement<Enums.Beam.JointBoltStyle>(vobjReader); break;
+                case "JointBracket"       : robjBeam.JointBracket = ReadEnumElement<Enums.Beam.JointBracket>(vobjReader); break;
+                case "JointWeld"          : robjBeam.JointWeld = ReadEnumElement<Enums.Beam.JointWeld>(vobjReader); break;
+                case "ScallopStyle"       : robjBeam.ScallopStyle = ReadEnumElement<Enums.Beam.ScallopStyle>(vobjReader); break;
+                case "BmStyle"            : robjBeam.BmStyle = ReadEnumElement<Enums.Beam.BmStyle>(vobjReader); break;
+                case "VBmHAng"            : robjBeam.VBmHAng = vobjReader.ReadElementContentAsDouble(); break;
+                case "BmAngStyle"         : robjBeam.BmAngStyle = ReadEnumElement<Enums.Beam.BmAngStyle>(vobjReader); break;
+                case "GaStyle"            : robjBeam.GaStyle = ReadEnumElement<Enums.Beam.GaStyle>(vobjReader); break;
+                case "SGPropo"            : robjBeam.SGPropo = ReadEnumElement<Enums.Beam.SGPropo>(vobjReader); break;
+                case "SGDim"              : robjBeam.SGDim = ReadEnumElement<Enums.Beam.SGDim>(vobjReader); break;
+                case "BrkSize"            : robjBeam.BrkSize = ReadEnumElement<Enums.Beam.BrkSize>(vobjReader); break;
+                case "BltSpanDim"         : robjBeam.BltSpanDim = ReadEnumElement<Enums.Beam.BltSpanDim>(vobjReader); break;
+                case "BmBasis"            : robjBeam.BmBasis = ReadEnumElement<Enums.Beam.BmBasis>(vobjReader); break;
+                case "BmMark"             : robjBeam.BmMark = ReadEnumElement<Enums.Beam.BmMark>(vobjReader); break;
+                case "BmDraw"             : robjBeam.BmDraw = ReadEnumElement<Enums.Beam.BmDraw>(vobjReader); break;
+                case "BmName"             : robjBeam.BmName = vobjReader.ReadElementContentAsString(); break;
+                case "BmNameWeld"         : robjBeam.BmNameWeld = vobjReader.ReadElementContentAsString(); break;
+                case "BmDimUpDn"          : robjBeam.BmDimUpDn = ReadEnumElement<Enums.Beam.BmDimUpDn>(vobjReader); break;
+                case "BmDimPos"           : robjBeam.BmDimPos = ReadEnumElement<Enums.Beam.BmDimPos>(vobjReader); break;
+                case "BmDim"              : robjBeam.BmDim = ReadEnumElement<Enums.Beam.BmDim>(vobjReader); break;
+                case "BmDimBs"            : robjBeam.BmDimBs = ReadEnumElement<Enums.Beam.BmDimBs>(vobjReader); break;
+                case "PoZDim"             : robjBeam.PoZDim = ReadEnumElement<Enums.Beam.PoZDim>(vobjReader); break;
+                case "PoDim"              : robjBeam.PoDim = ReadEnumElement<Enums.Beam.PoDim>(vobjReader); break;
+                case "BmStaPos"           : robjBeam.BmStaPos = ReadEnumElement<Enums.Beam.BmStaPos>(vobjReader); break;
+                case "StName"             : robjBeam.StName = vobjReader.ReadElementContentAsString(); break;
+                case "StDim"              : robjBeam.StDim = ReadEnumElement<Enums.Beam.StDim>(vobjReader); break;
+                case "SRGstPos"           : robjBeam.SRGstPos = ReadEnumElement<Enums.Beam.SRGstPos>(vobjReader); break;
+                case "FLGMarkAng"         : robjBeam.FLGMarkAng = ReadEnumElement<Enums.Beam.FLGMarkAng>(vobjReader); break;
+                case "FLGPattern"         : robjBeam.FLGPattern = ReadEnumElement<Enums.Beam.FLGPattern>(vobjReader); break;
+                case "FLGStfMark"         : robjBeam.FLGStfMark = ReadEnumElement<Enums.Beam.FLGStfMark>(vobjReader); break;
+                case "SecMark"            : robjBeam.SecMark = ReadEnumElement<Enums.Beam.SecMark>(vobjReader); break;
+                case "SecMarkOP"          : robjBeam.SecMarkOP = vobjReader.ReadElementContentAsDouble(); break;
+                case "SecMarkAng"         : robjBeam.SecMarkAng = ReadEnumElement<Enums.Beam.SecMarkAng>(vobjReader); break;
+                case "SecMarkOdr"         : robjBeam.SecMarkOdr = ReadEnumElement<Enums.Beam.SecMarkOdr>(vobjReader); break;
+                case "SecMarkAsp"         : robjBeam.SecMarkAsp = ReadEnumElement<Enums.Beam.SecMarkAsp>(vobjReader); break;
+                case "BmPropo"            : robjBeam.BmPropo = ReadEnumElement<Enums.Beam.BmPropo>(vobjReader); break;
+                case "BmWEBPropo"         : robjBeam.BmWEBPropo = ReadEnumElement<Enums.Beam.BmWEBPropo>(vobjReader); break;
+                case "BmWEBInteg"         : robjBeam.BmWEBInteg = ReadEnumElement<Enums.Beam.BmWEBInteg>(vobjReader); break;
+                case "PartsDim"           : robjBeam.PartsDim = ReadEnumElement<Enums.Beam.PartsDim>(vobjReader); break;
+                case "FloorName"          : robjBeam.FloorName = ReadEnumElement<Enums.Beam.FloorName>(vobjReader); break;
+                case "FloorDim"           : robjBeam.FloorDim = ReadEnumElement<Enums.Beam.FloorDim>(vobjReader); break;
+                case "FDim"               : robjBeam.FDim = ReadEnumElement<Enums.Beam.FDim>(vobjReader); break;
+                case "FDimMark"           : robjBeam.FDimMark = ReadEnumElement<Enums.Beam.FDimMark>(vobjReader); break;
+                case "FDimPos"            : robjBeam.FDimPos = ReadEnumElement<Enums.Beam.FDimPos>(vobjReader); break;
+                case "SndRBz"             : robjBeam.SndRBz = ReadEnumElement<Enums.Beam.SndRBz>(vobjReader); break;
+                case "SndRBzMark"         : robjBeam.SndRBzMark = vobjReader.ReadElementContentAsString(); break;
+                case "SndRBzMarkAgg"      : robjBeam.SndRBzMarkAgg = ReadEnumElement<Enums.Beam.SndRBzMarkAgg>(vobjReader); break;
+                case "SndCovPL"           : robjBeam.SndCovPL = ReadEnumElement<Enums.Beam.SndCovPL>(vobjReader); break;
+                case "SndCovPLMark"       : robjBeam.SndCovPLMark = ReadEnumElement<Enums.Beam.SndCovPLMark>(vobjReader); break;
+                case "SndSleeveMark"      : robjBeam.SndSleeveMark = ReadEnumElement<Enums.Beam.SndSleeveMark>(vobjReader); break;
+                case "SndSleeveDim"       : robjBeam.SndSleeveDim = ReadEnumElement<Enums.Beam.SndSleeveDim>(vobjReader); break;
+                case "SndSleeveDimBs"     : robjBeam.SndSleeveDimBs = ReadEnumElement<Enums.Beam.SndSleeveDimBs>(vobjReader); break;
+                case "SndDeck"            : robjBeam.SndDeck = ReadEnumElement<Enums.Beam.SndDeck>(vobjReader); break;
+                case "SndDeckMark"        : robjBeam.SndDeckMark = vobjReader.ReadElementContentAsString(); break;
+                case "DbcPiece"           : robjBeam.DbcPiece = ReadEnumElement<Enums.Beam.PieceView>(vobjReader); break;
+                case "PuPiece"            : robjBeam.PuPiece = ReadEnumElement<Enums.Beam.PieceView>(vobjReader); break;
+                case "SndNetHook"         : robjBeam.SndNetHook = ReadEnumElement<Enums.Beam.SndNetHook>(vobjReader); break;
+                case "SndNetHookDim"      : robjBeam.SndNetHookDim = ReadEnumElement<Enums.Beam.SndNetHookDim>(vobjReader); break;
+                case "SecTempPieceMark"   : robjBeam.SecTempPieceMark = ReadEnumElement<Enums.Beam.SecTempPieceMark>(vobjReader); break;
+                case "SecWeatherboard"    : robjBeam.SecWeatherboard = ReadEnumElement<Enums.Beam.SecWeatherboard>(vobjReader); break;
+                case "SecWeatherboardMark": robjBeam.SecWeatherboardMark = vobjReader.ReadElementContentAsString(); break;
+                case "SecStudBeam"        : robjBeam.SecStudBeam = ReadEnumElement<Enums.Beam.SecStudBeam>(vobjReader); break;
+                case "SecHangPiece"       : robjBeam.SecHangPiece = ReadEnumElement<Enums.Beam.SecHangPiece>(vobjReader); break;
+                case "SecWeatherboardCut" : robjBeam.SecWeatherboardCut = ReadEnumElement<Enums.Beam.SecWeatherboardCut>(vobjReader); break;
+                case "SecSpShp"           : robjBeam.SecSpShp = ReadEnumElement<Enums.Beam.SecSpShp>(vobjReader); break;
+                case "SecStdBeam"         : robjBeam.SecStdBeam = ReadEnumElement<Enums.Beam.SecStdBeam>(vobjReader); break;
+                case "SecDbc"             : robjBeam.SecDbc = ReadEnumElement<Enums.Beam.SecDbc>(vobjReader); break;
+                case "SecFrame"           : robjBeam.SecFrame = ReadEnumElement<Enums.Beam.SecFrame>(vobjReader); break;
+                case "SecVSpan"           : robjBeam.SecVSpan = vobjReader.ReadElementContentAsDouble(); break;
+                case "SecHSpan"           : robjBeam.SecHSpan = vobjReader.ReadElementContentAsDouble(); break;
+                case "LSStyle"            : robjBeam.LSStyle = ReadEnumElement<Enums.Beam.LSStyle>(vobjReader); break;
+                case "LSName"             : robjBeam.LSName = vobjReader.ReadElementContentAsDouble(); break;
+                case "SizePos"            : robjBeam.SizePos = ReadEnumElement<Enums.Beam.SizePos>(vobjReader); break;
+                case "ComboOrder"         : robjBeam.ComboOrder = ReadEnumElement<Enums.Beam.ComboOrder>(vobjReader); break;
+                case "ComboOrderAD"       : robjBeam.ComboOrderAD = ReadEnumElement<Enums.Beam.ComboOrderAD>(vobjReader); break;
+                case "ComboOrderSub"      : robjBeam.ComboOrderSub = ReadEnumElement<Enums.Beam.ComboOrder>(vobjReader); break;
+                case "ComboOrderSubAD"    : robjBeam.ComboOrderSubAD = ReadEnumElement<Enums.Beam.ComboOrderAD>(vobjReader); break;
+                case "ComboNest"          : robjBeam.ComboNest = ReadEnumElement<Enums.Beam.ComboNest>(vobjReader); break;
+                case "ComboStyle"         : robjBeam.ComboStyle = ReadEnumElement<Enums.Beam.ComboStyle>(vobjReader); break;
+                case "ComboSec"           : robjBeam.ComboSec = ReadEnumElement<Enums.Beam.ComboSec>(vobjReader); break;
+                case "ComboKP"            : robjBeam.ComboKP = ReadEnumElement<Enums.Beam.ComboKP>(vobjReader); break;
+                case "SepSec"             : robjBeam.SepSec = ReadEnumElement<Enums.Beam.SepSec>(vobjReader); break;
+                case "SepKP"              : robjBeam.SepKP = ReadEnumElement<Enums.Beam.SepKP>(vobjReader); break;
+                default                   : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
         #endregion ビーム
         #endregion ビーム
 
@@ -501,6 +628,30 @@ namespace LN
                                                     , MessageBoxIcon.Stop ) ;
                 return hasUserParameter ;
             }
+        }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool xfReadXml_KeyPlan(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.KeyPlan robjKeyPlan)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "MOut"   : robjKeyPlan.MOut = vobjReader.ReadElementContentAsDouble(); break;
+                case "MStyle" : robjKeyPlan.MStyle = ReadEnumElement<Enums.KeyPlan.MStyle>(vobjReader); break;
+                case "MPos"   : robjKeyPlan.MPos = ReadEnumElement<Enums.KeyPlan.MPos>(vobjReader); break;
+                case "MDia"   : robjKeyPlan.MDia = vobjReader.ReadElementContentAsDouble(); break;
+                case "MLength": robjKeyPlan.MLength = vobjReader.ReadElementContentAsDouble(); break;
+                case "MNo"    : robjKeyPlan.MNo = ReadEnumElement<Enums.KeyPlan.MNo>(vobjReader); break;
+                case "MSubN"  : robjKeyPlan.MSubN = ReadEnumElement<Enums.KeyPlan.MSubN>(vobjReader); break;
+                case "MSubF"  : robjKeyPlan.MSubF = ReadEnumElement<Enums.KeyPlan.MSubF>(vobjReader); break;
+                case "MSubLS" : robjKeyPlan.MSubLS = ReadEnumElement<Enums.KeyPlan.MSubLS>(vobjReader); break;
+                default       : blnRead = false; break;
+            }
+
+            return blnRead;
         }
         #endregion キープラン
         #endregion キープラン
@@ -775,6 +926,68 @@ namespace LN
                 return hasUserParameter ;
             }
         }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool xfReadXml_FurringAPlan(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.FurringAPlan robjFurringAPlan)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "Folder"       : robjFurringAPlan.Folder = vobjReader.ReadElementContentAsString(); break;
+                case "FName"        : robjFurringAPlan.FName = vobjReader.ReadElementContentAsString(); break;
+                case "MNCode"       : robjFurringAPlan.MNCode = vobjReader.ReadElementContentAsString(); break;
+                case "MScale"       : robjFurringAPlan.MScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "Color"        : robjFurringAPlan.Color = ReadEnumElement<Enums.Common.Color>(vobjReader); break;
+                case "DraftPce"     : robjFurringAPlan.DraftPce = ReadEnumElement<Enums.FurringAPlan.DraftPce>(vobjReader); break;
+                case "DimDbc"       : robjFurringAPlan.DimDbc = ReadEnumElement<Enums.FurringAPlan.DimDbc>(vobjReader); break;
+                case "DimDbcUp"     : robjFurringAPlan.DimDbcUp = ReadEnumElement<Enums.FurringAPlan.DimDbcUp>(vobjReader); break;
+                case "DimDbcUpSpc"  : robjFurringAPlan.DimDbcUpSpc = vobjReader.ReadElementContentAsDouble(); break;
+                case "DimDbcDn"     : robjFurringAPlan.DimDbcDn = ReadEnumElement<Enums.FurringAPlan.DimDbcDn>(vobjReader); break;
+                case "DimDbcDnSpc"  : robjFurringAPlan.DimDbcDnSpc = vobjReader.ReadElementContentAsDouble(); break;
+                case "DimDbcLf"     : robjFurringAPlan.DimDbcLf = ReadEnumElement<Enums.FurringAPlan.DimDbcLf>(vobjReader); break;
+                case "DimDbcLfSpc"  : robjFurringAPlan.DimDbcLfSpc = vobjReader.ReadElementContentAsDouble(); break;
+                case "DimDbcRg"     : robjFurringAPlan.DimDbcRg = ReadEnumElement<Enums.FurringAPlan.DimDbcRg>(vobjReader); break;
+                case "DimDbcRgSpc"  : robjFurringAPlan.DimDbcRgSpc = vobjReader.ReadElementContentAsDouble(); break;
+                case "DimDbcOse"    : robjFurringAPlan.DimDbcOse = ReadEnumElement<Enums.FurringAPlan.DimDbcOse>(vobjReader); break;
+                case "DimDbcOseH"   : robjFurringAPlan.DimDbcOseH = ReadEnumElement<Enums.FurringAPlan.DimDbcOseH>(vobjReader); break;
+                case "DimDbcOseV"   : robjFurringAPlan.DimDbcOseV = ReadEnumElement<Enums.FurringAPlan.DimDbcOseV>(vobjReader); break;
+                case "DimWindSide"  : robjFurringAPlan.DimWindSide = ReadEnumElement<Enums.FurringAPlan.DimWindSide>(vobjReader); break;
+                case "DimWindLeg"   : robjFurringAPlan.DimWindLeg = ReadEnumElement<Enums.FurringAPlan.DimWindLeg>(vobjReader); break;
+                case "DimWindDimPos": robjFurringAPlan.DimWindDimPos = ReadEnumElement<Enums.FurringAPlan.DimWindDimPos>(vobjReader); break;
+                case "DMark"        : robjFurringAPlan.DMark = vobjReader.ReadElementContentAsString(); break;
+                case "DmarkViewRule": robjFurringAPlan.DmarkViewRule = ReadEnumElement<Enums.FurringAPlan.DmarkViewRule>(vobjReader); break;
+                case "DMarkViewStr" : robjFurringAPlan.DMarkViewStr = vobjReader.ReadElementContentAsString(); break;
+                case "DDepthView"   : robjFurringAPlan.DDepthView = ReadEnumElement<Enums.FurringAPlan.DDepthView>(vobjReader); break;
+                case "PMark"        : robjFurringAPlan.PMark = vobjReader.ReadElementContentAsString(); break;
+                case "VName"        : robjFurringAPlan.VName = vobjReader.ReadElementContentAsString(); break;
+                case "Vmode"        : robjFurringAPlan.Vmode = ReadEnumElement<Enums.FurringAPlan.Vmode>(vobjReader); break;
+                case "CentLn"       : robjFurringAPlan.CentLn = ReadEnumElement<Enums.FurringAPlan.CentLn>(vobjReader); break;
+                case "ThickLn"      : robjFurringAPlan.ThickLn = ReadEnumElement<Enums.FurringAPlan.ThickLn>(vobjReader); break;
+                case "List"         : robjFurringAPlan.List = new ParameterTypes.FurringAPlan_List(); ReadGroupElement(vobjReader, ref robjFurringAPlan.List, ReadFurringAPlanListElement); break;
+                default             : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
+
+        /// <summary>
+        /// 「List」グループの子要素を読込む。
+        /// </summary>
+        private static bool ReadFurringAPlanListElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.FurringAPlan_List robjList)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "LPos": robjList.LPos = ReadEnumElement<Enums.FurringAPlan.LPos>(vobjReader); break;
+                default    : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
         #endregion 胴差
         #endregion 胴差
 
@@ -918,6 +1131,36 @@ namespace LN
             }
         }
 
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool xfReadXml_Form(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Form robjForm)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "PForm"     : robjForm.PForm = vobjReader.ReadElementContentAsInt(); break;
+                case "PEFile"    : robjForm.PEFile = vobjReader.ReadElementContentAsString(); break;
+                case "LForm"     : robjForm.LForm = vobjReader.ReadElementContentAsInt(); break;
+                case "LEFile"    : robjForm.LEFile = vobjReader.ReadElementContentAsString(); break;
+                case "DrawFrame" : robjForm.DrawFrame = ReadEnumElement<Enums.Form.DrawFrame>(vobjReader); break;
+                case "FilePrefix": robjForm.FilePrefix = vobjReader.ReadElementContentAsString(); break;
+                case "DrawBase"  : robjForm.DrawBase = ReadEnumElement<Enums.Form.DrawBase>(vobjReader); break;
+                case "HiSkip"    : robjForm.HiSkip = ReadEnumElement<Enums.Form.HiSkip>(vobjReader); break;
+                case "Mode"      : robjForm.Mode = ReadEnumElement<Enums.Form.Mode>(vobjReader); break;
+                case "DHCore"    : robjForm.DHCore = ReadEnumElement<Enums.Form.DHCore>(vobjReader); break;
+                case "DHSlv"     : robjForm.DHSlv = ReadEnumElement<Enums.Form.DHSlv>(vobjReader); break;
+                case "DHStdPL"   : robjForm.DHStdPL = ReadEnumElement<Enums.Form.DHStdPL>(vobjReader); break;
+                case "DHRibPL"   : robjForm.DHRibPL = ReadEnumElement<Enums.Form.DHRibPL>(vobjReader); break;
+                case "DHDeckPL"  : robjForm.DHDeckPL = ReadEnumElement<Enums.Form.DHDeckPL>(vobjReader); break;
+                case "DHDiaPL"   : robjForm.DHDiaPL = ReadEnumElement<Enums.Form.DHDiaPL>(vobjReader); break;
+                default          : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
        #endregion フォーム
         #endregion 通しフォーム
 
@@ -938,7 +1181,7 @@ namespace LN
                         if( reader.NodeType == XmlNodeType.Element ) {
                             bool result = true ;
                             string strName = reader.LocalName ;
-                            result = xfReadXml_Detail( strName, reader, ref robjDetail ) ;
+                            result = ReadDetailElement( strName, reader, ref robjDetail ) ;
 
                             if( result ){ hasUserParameter.Add( strName ) ; }
                         }

@@ -46,6 +46,72 @@ namespace LN
         private static HashSet<string> ParseDetailFileFiltered(string path, HashSet<string> readItems, ref ParameterTypes.Detail detail) { HashSet<string> readNames = new HashSet<string>(); try { using (XmlTextReader xr = new XmlTextReader(path) { XmlResolver = null }) { while (xr.Read()) { if (xr.NodeType == XmlNodeType.Element) { bool isRead = true; string name = xr.LocalName; if (readItems.Contains(name)) { isRead = ReadDetailElement(name, xr, ref detail); if (isRead) readNames.Add(name);} } } } return readNames; } catch { MessageBox.Show(path + Language.Res.ファイル読込みエラー_ID20979, Language.Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Hand); return readNames; } }
 
         /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool ReadDetailElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Detail detail)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "Numfigure"    : detail.Numfigure = ReadEnumElement<Enums.Detail.Numfigure>(vobjReader); break;
+                case "NumPoint"     : detail.NumPoint = ReadEnumElement<Enums.Detail.NumPoint>(vobjReader); break;
+                case "GstDimType"   : detail.GstDimType = ReadEnumElement<Enums.Detail.GstDimType>(vobjReader); break;
+                case "GstDimFit"    : detail.GstDimFit = ReadEnumElement<Enums.Detail.GstDimFit>(vobjReader); break;
+                case "FLGBmAng"     : detail.FLGBmAng = ReadEnumElement<Enums.Detail.FLGBmAng>(vobjReader); break;
+                case "BWeldDimPos"  : detail.BWeldDimPos = ReadEnumElement<Enums.Detail.BWeldDimPos>(vobjReader); break;
+                case "BrcParts"     : detail.BrcParts = ReadEnumElement<Enums.Detail.BrcParts>(vobjReader); break;
+                case "BrcDPropo"    : detail.BrcDPropo = ReadEnumElement<Enums.Detail.BrcDPropo>(vobjReader); break;
+                case "BrcNumfigure" : detail.BrcNumfigure = ReadEnumElement<Enums.Detail.BrcNumfigure>(vobjReader); break;
+                case "BrcNumPoint"  : detail.BrcNumPoint = ReadEnumElement<Enums.Detail.BrcNumPoint>(vobjReader); break;
+                case "BrcBPCirc"    : detail.BrcBPCirc = vobjReader.ReadElementContentAsDouble(); break;
+                case "BrcMark"      : detail.BrcMark = vobjReader.ReadElementContentAsString(); break;
+                case "BrcSize"      : detail.BrcSize = ReadEnumElement<Enums.Detail.BrcSize>(vobjReader); break;
+                case "BrcHoleCLDim" : detail.BrcHoleCLDim = ReadEnumElement<Enums.Detail.BrcHoleCLDim>(vobjReader); break;
+                case "BrcBoltDim"   : detail.BrcBoltDim = ReadEnumElement<Enums.Detail.BrcBoltDim>(vobjReader); break;
+                case "BrcSeetPatJnt": detail.BrcSeetPatJnt = ReadEnumElement<Enums.Detail.BrcSeetPatJnt>(vobjReader); break;
+                case "BrcSeetPat"   : detail.BrcSeetPat = vobjReader.ReadElementContentAsString(); break;
+                case "BrcBKPatKak"  : detail.BrcBKPatKak = ReadEnumElement<Enums.Detail.BrcBKPatKak>(vobjReader); break;
+                case "BrcBkPat"     : detail.BrcBkPat = vobjReader.ReadElementContentAsString(); break;
+                case "SidePLMark"   : detail.SidePLMark = vobjReader.ReadElementContentAsString(); break;
+                case "SndSleeveInfo": detail.SndSleeveInfo = ReadEnumElement<Enums.Detail.SndSleeveInfo>(vobjReader); break;
+                case "SndDeckPL"    : detail.SndDeckPL = ReadEnumElement<Enums.Detail.SndDeckPL>(vobjReader); break;
+                case "SndNekoInfo"  : detail.SndNekoInfo = ReadEnumElement<Enums.Detail.SndNekoInfo>(vobjReader); break;
+                case "DbcWebDimPos" : detail.DbcWebDimPos = ReadEnumElement<Enums.Detail.DbcWebDimPos>(vobjReader); break;
+                case "SecVSize"     : detail.SecVSize = vobjReader.ReadElementContentAsDouble(); break;
+                case "SecHSize"     : detail.SecHSize = vobjReader.ReadElementContentAsDouble(); break;
+                case "SecGroup"     : detail.SecGroup = ReadEnumElement<Enums.Detail.SecGroup>(vobjReader); break;
+                case "SecLimit"     : detail.SecLimit = vobjReader.ReadElementContentAsDouble(); break;
+                case "SecCutAng"    : detail.SecCutAng = vobjReader.ReadElementContentAsDouble(); break;
+                case "SecStyle"     : detail.SecStyle = ReadEnumElement<Enums.Detail.SecStyle>(vobjReader); break;
+                case "SecBadChar"   : detail.SecBadChar = vobjReader.ReadElementContentAsString(); break;
+                case "SecDim"       : detail.SecDim = ReadEnumElement<Enums.Detail.SecDim>(vobjReader); break;
+                case "SecMBmCL"     : detail.SecMBmCL = ReadEnumElement<Enums.Detail.SecMBmCL>(vobjReader); break;
+                case "SecBoltWDim"  : detail.SecBoltWDim = ReadEnumElement<Enums.Detail.SecBoltWDim>(vobjReader); break;
+                case "SecBoltDim"   : detail.SecBoltDim = ReadEnumElement<Enums.Detail.SecBoltDim>(vobjReader); break;
+                case "SecGstDim"    : detail.SecGstDim = ReadEnumElement<Enums.Detail.SecGstDim>(vobjReader); break;
+                case "SecPat"       : detail.SecPat = ReadEnumElement<Enums.Detail.SecPat>(vobjReader); break;
+                case "SecPatNotch"  : detail.SecPatNotch = ReadEnumElement<Enums.Detail.SecPatNotch>(vobjReader); break;
+                case "SecGstDraw"   : detail.SecGstDraw = ReadEnumElement<Enums.Detail.SecGstDraw>(vobjReader); break;
+                case "SecSDPropo"   : detail.SecSDPropo = ReadEnumElement<Enums.Detail.SecSDPropo>(vobjReader); break;
+                case "SecBmFT"      : detail.SecBmFT = ReadEnumElement<Enums.Detail.SecBmFT>(vobjReader); break;
+                case "SecJntPos"    : detail.SecJntPos = ReadEnumElement<Enums.Detail.SecJntPos>(vobjReader); break;
+                case "SecG2Spl"     : detail.SecG2Spl = ReadEnumElement<Enums.Detail.SecG2Spl>(vobjReader); break;
+                case "SecBrace"     : detail.SecBrace = ReadEnumElement<Enums.Detail.SecBrace>(vobjReader); break;
+                case "SecStrutDraw" : detail.SecStrutDraw = ReadEnumElement<Enums.Detail.SecStrutDraw>(vobjReader); break;
+                case "SecStrut"     : detail.SecStrut = ReadEnumElement<Enums.Detail.SecStrut>(vobjReader); break;
+                case "SecPerlin"    : detail.SecPerlin = ReadEnumElement<Enums.Detail.SecPerlin>(vobjReader); break;
+                case "SecTemp"      : detail.SecTemp = ReadEnumElement<Enums.Detail.SecTemp>(vobjReader); break;
+                case "SecHPDim"     : detail.SecHPDim = ReadEnumElement<Enums.Detail.SecHPDim>(vobjReader); break;
+                case "HoleLPos"     : detail.HoleLPos = ReadEnumElement<Enums.Detail.HoleLPos>(vobjReader); break;
+                case "HoleLSpace"   : detail.HoleLSpace = vobjReader.ReadElementContentAsInt(); break;
+                default             : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
+
+        /// <summary>
         /// けた段Xml読込み
         /// </summary>
         /// <param name="vstrPath">ディレクトリパス</param>
@@ -198,6 +264,80 @@ namespace LN
         /// <param name="reader">XmlTextReader</param>
         private static int ReadByteEnumElement<T>(XmlTextReader reader) { int value = reader.ReadElementContentAsInt(); try { if (!Enum.IsDefined(typeof(T), (byte)value)) { foreach (byte first in Enum.GetValues(typeof(T))) { return first; } } } catch { return value; } return value; }
 
+
+        /// <summary>
+        /// 要素1個の読込み関数(ReadXxxElement と同じ形)
+        /// </summary>
+        private delegate bool ElementReader<T>(string vstrName, XmlTextReader vobjReader, ref T robjItem);
+
+        /// <summary>
+        /// 子要素を持つ要素(グループ)を読込む。子要素ごとに vfncRead を呼び、知らない子要素は飛ばす。
+        /// 読み終えるとグループの終了タグの上で止まるので、呼び出し元の Read で次の要素へ進む。
+        /// </summary>
+        /// <param name="vobjReader">グループの開始タグの上にある XmlTextReader</param>
+        /// <param name="robjItem">読込み先</param>
+        /// <param name="vfncRead">子要素の読込み関数</param>
+        private static void ReadGroupElement<T>(XmlTextReader vobjReader, ref T robjItem, ElementReader<T> vfncRead)
+        {
+            if (vobjReader.IsEmptyElement) return;
+
+            int intDepth = vobjReader.Depth;
+            vobjReader.Read();
+            while (vobjReader.Depth > intDepth)
+            {
+                if (vobjReader.NodeType == XmlNodeType.Element)
+                {
+                    if (!vfncRead(vobjReader.LocalName, vobjReader, ref robjItem)) vobjReader.Skip();
+                    continue;
+                }
+                vobjReader.Read();
+            }
+        }
+
+        /// <summary>
+        /// 列挙のリストの1項目を読込む(子要素の名前は問わない)
+        /// </summary>
+        private static bool ReadEnumListItem<T>(string vstrName, XmlTextReader vobjReader, ref List<T> rcolItem)
+        {
+            rcolItem.Add(ReadEnumElement<T>(vobjReader));
+            return true;
+        }
+
+        /// <summary>
+        /// スカラップ(グループ要素)を新しい BuildScallop に読込む。書かれていない項目は既定値のまま。
+        /// </summary>
+        private static BuildMethods.BuildScallop ReadScallopElement(XmlTextReader vobjReader)
+        {
+            BuildMethods.BuildScallop objScallop = new BuildMethods.BuildScallop();
+            ReadGroupElement(vobjReader, ref objScallop, ReadScallopItem);
+            return objScallop;
+        }
+
+        private static bool ReadScallopItem(string vstrName, XmlTextReader vobjReader, ref BuildMethods.BuildScallop robjScallop)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "Normal"     : robjScallop.Normal = ReadEnumElement<Enums.Build.ScallopNormal>(vobjReader); break;
+                case "NormalDia"  : robjScallop.NormalDia = vobjReader.ReadElementContentAsDouble(); break;
+                case "NormalR"    : robjScallop.NormalR = vobjReader.ReadElementContentAsDouble(); break;
+                case "ScSize"     : robjScallop.ScSize = ReadEnumElement<Enums.Build.ScallopMaterial>(vobjReader); break;
+                case "ScCRPlus"   : robjScallop.ScCRPlus = vobjReader.ReadElementContentAsDouble(); break;
+                case "Gal"        : robjScallop.Gal = ReadEnumElement<Enums.Build.ScallopGel>(vobjReader); break;
+                case "GalDia"     : robjScallop.GalDia = vobjReader.ReadElementContentAsDouble(); break;
+                case "GalPos"     : robjScallop.GalPos = vobjReader.ReadElementContentAsDouble(); break;
+                case "GalR"       : robjScallop.GalR = vobjReader.ReadElementContentAsDouble(); break;
+                case "GalShape"   : robjScallop.GalShape = ReadEnumElement<Enums.Build.GalShape>(vobjReader); break;
+                case "GalShapeDia": robjScallop.GalShapeDia = vobjReader.ReadElementContentAsDouble(); break;
+                case "GalScSize"  : robjScallop.GalScSize = ReadEnumElement<Enums.Build.ScallopMaterial>(vobjReader); break;
+                case "GalScCRPlus": robjScallop.GalScCRPlus = vobjReader.ReadElementContentAsDouble(); break;
+                default           : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
+
         /// <summary>
         /// Walks every element of the file and passes each one to ReadPostElement. Element names
         /// can repeat, and the set records each recognised name once, while a later occurrence
@@ -206,6 +346,46 @@ namespace LN
         /// </summary>
         private static HashSet<string> ParsePostFile(string path, ref ParameterTypes.Post post) { HashSet<string> readNames = new HashSet<string>(); try { using (XmlTextReader xr = new XmlTextReader(path) { XmlResolver = null }) { while (xr.Read()) { if (xr.NodeType == XmlNodeType.Element) { bool isRead = true; string name = xr.LocalName; isRead = ReadPostElement(name, xr, ref post); if (isRead) readNames.Add(name); } } } return readNames; } catch { MessageBox.Show(path + Language.Res.ファイル読込みエラー_ID20979, Language.Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Hand); return readNames; } }
         private static HashSet<string> ParsePostFileFiltered(string path, HashSet<string> readItems, ref ParameterTypes.Post post) { HashSet<string> readNames = new HashSet<string>(); try { using (XmlTextReader xr = new XmlTextReader(path) { XmlResolver = null }) { while (xr.Read()) { if (xr.NodeType == XmlNodeType.Element) { bool isRead = true; string name = xr.LocalName; if (readItems.Contains(name)) { isRead = ReadPostElement(name, xr, ref post); if (isRead) readNames.Add(name);} } } } return readNames; } catch { MessageBox.Show(path + Language.Res.ファイル読込みエラー_ID20979, Language.Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Hand); return readNames; } }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool ReadPostElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Post post)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "Folder"        : post.Folder = vobjReader.ReadElementContentAsString(); break;
+                case "FName"         : post.FName = vobjReader.ReadElementContentAsString(); break;
+                case "MNCode"        : post.MNCode = vobjReader.ReadElementContentAsString(); break;
+                case "TMNCode"       : post.TMNCode = vobjReader.ReadElementContentAsString(); break;
+                case "Layout"        : post.Layout = ReadEnumElement<Enums.Post.Layout>(vobjReader); break;
+                case "MScale"        : post.MScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "PostDim"       : post.PostDim = ReadEnumElement<Enums.Post.PostDim>(vobjReader); break;
+                case "DSpan1"        : post.DSpan1 = vobjReader.ReadElementContentAsDouble(); break;
+                case "DSpan2"        : post.DSpan2 = vobjReader.ReadElementContentAsDouble(); break;
+                case "DSpan3"        : post.DSpan3 = vobjReader.ReadElementContentAsDouble(); break;
+                case "DSpan4"        : post.DSpan4 = vobjReader.ReadElementContentAsDouble(); break;
+                case "DSpan5L"       : post.DSpan5L = vobjReader.ReadElementContentAsDouble(); break;
+                case "DSpan5R"       : post.DSpan5R = vobjReader.ReadElementContentAsDouble(); break;
+                case "PList"         : post.PList = ReadEnumElement<Enums.Post.PList>(vobjReader); break;
+                case "AreaList"      : post.AreaList = ReadEnumElement<Enums.Post.AreaList>(vobjReader); break;
+                case "BuildList"     : post.BuildList = ReadEnumElement<Enums.Post.BuildList>(vobjReader); break;
+                case "PaintList"     : post.PaintList = ReadEnumElement<Enums.Post.PaintList>(vobjReader); break;
+                case "NodeList"      : post.NodeList = ReadEnumElement<Enums.Post.NodeList>(vobjReader); break;
+                case "ShipList"      : post.ShipList = ReadEnumElement<Enums.Post.ShipList>(vobjReader); break;
+                case "SecPos"        : post.SecPos = ReadEnumElement<Enums.Post.SecPos>(vobjReader); break;
+                case "EdgeJointName" : post.EdgeJointName = ReadEnumElement<Enums.Post.EdgeJointName>(vobjReader); break;
+                case "EdgeGaSet"     : post.EdgeGaSet = ReadEnumElement<Enums.Post.EdgeGaSet>(vobjReader); break;
+                case "GaSetJointName": post.GaSetJointName = ReadEnumElement<Enums.Post.GaSetJointName>(vobjReader); break;
+                case "DbcPiece"      : post.DbcPiece = ReadEnumElement<Enums.Post.PieceView>(vobjReader); break;
+                case "PuPiece"       : post.PuPiece = ReadEnumElement<Enums.Post.PieceView>(vobjReader); break;
+                default              : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
 
         /// <summary>
         /// 生産管理Xml読込み
@@ -354,6 +534,31 @@ namespace LN
         private static HashSet<string> ParseBuildRaiseBzFileFiltered(string path, HashSet<string> readItems, ref ParameterTypes.BuildRaiseBz raiseBz) { HashSet<string> readNames = new HashSet<string>(); try { using (XmlTextReader xr = new XmlTextReader(path) { XmlResolver = null }) { while (xr.Read()) { if (xr.NodeType == XmlNodeType.Element) { bool isRead = true; string name = xr.LocalName; if (readItems.Contains(name)) { isRead = ReadBuildRaiseBzElement(name, xr, ref raiseBz); if (isRead) readNames.Add(name);} } } } return readNames; } catch { MessageBox.Show(path + Language.Res.ファイル読込みエラー_ID20979, Language.Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Hand); return readNames; } }
 
         /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool ReadBuildRaiseBzElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.BuildRaiseBz raiseBz)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "seRBBGap"    : raiseBz.seRBBGap = vobjReader.ReadElementContentAsDouble(); break;
+                case "seRBBGapBm"  : raiseBz.seRBBGapBm = vobjReader.ReadElementContentAsDouble(); break;
+                case "seRBHPVGap"  : raiseBz.seRBHPVGap = vobjReader.ReadElementContentAsDouble(); break;
+                case "seRBHPHGap"  : raiseBz.seRBHPHGap = vobjReader.ReadElementContentAsDouble(); break;
+                case "seRBHPGapPL" : raiseBz.seRBHPGapPL = ReadEnumElement<Enums.BuildRaiseBz.seRBHPGapPL>(vobjReader); break;
+                case "seRBLimitLen": raiseBz.seRBLimitLen = vobjReader.ReadElementContentAsDouble(); break;
+                case "seDkPLStyle" : raiseBz.seDkPLStyle = ReadEnumElement<Enums.BuildRaiseBz.DkPLStyle>(vobjReader); break;
+                case "seCPLUDSpace": raiseBz.seCPLUDSpace = vobjReader.ReadElementContentAsDouble(); break;
+                case "seCPLEdgeSp" : raiseBz.seCPLEdgeSp = vobjReader.ReadElementContentAsDouble(); break;
+                case "seCPLEdge"   : raiseBz.seCPLEdge = vobjReader.ReadElementContentAsDouble(); break;
+                default            : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
+
+        /// <summary>
         /// 出力形状Xml読込み
         /// </summary>
         /// <param name="vstrPath">ディレクトリパス</param>
@@ -427,6 +632,138 @@ namespace LN
         /// </summary>
         private static HashSet<string> ParseBuildPatternFile(string path, ref ParameterTypes.BuildPattern pattern) { HashSet<string> readNames = new HashSet<string>(); try { using (XmlTextReader xr = new XmlTextReader(path) { XmlResolver = null }) { while (xr.Read()) { if (xr.NodeType == XmlNodeType.Element) { bool isRead = true; string name = xr.LocalName; isRead = ReadBuildPatternElement(name, xr, ref pattern); if (isRead) readNames.Add(name); } } } pattern.PNJointSPL = Enums.BuildPattern.PNJointSPL.Com; return readNames; } catch { MessageBox.Show(path + Language.Res.ファイル読込みエラー_ID20979, Language.Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Hand); pattern.PNJointSPL = Enums.BuildPattern.PNJointSPL.Com; return readNames; } }
         private static HashSet<string> ParseBuildPatternFileFiltered(string path, HashSet<string> readItems, ref ParameterTypes.BuildPattern pattern) { HashSet<string> readNames = new HashSet<string>(); try { using (XmlTextReader xr = new XmlTextReader(path) { XmlResolver = null }) { while (xr.Read()) { if (xr.NodeType == XmlNodeType.Element) { bool isRead = true; string name = xr.LocalName; if (readItems.Contains(name)) { isRead = ReadBuildPatternElement(name, xr, ref pattern); if (isRead) readNames.Add(name);} } } } pattern.PNJointSPL = Enums.BuildPattern.PNJointSPL.Com; return readNames; } catch { MessageBox.Show(path + Language.Res.ファイル読込みエラー_ID20979, Language.Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Hand); pattern.PNJointSPL = Enums.BuildPattern.PNJointSPL.Com; return readNames; } }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool ReadBuildPatternElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.BuildPattern pattern)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "CountStyle"      : pattern.CountStyle = ReadEnumElement<Enums.BuildPattern.CountStyle>(vobjReader); break;
+                case "BrcCountStyle"   : pattern.BrcCountStyle = ReadEnumElement<Enums.BuildPattern.BrcCountStyle>(vobjReader); break;
+                case "BrcReverse"      : pattern.BrcReverse = ReadEnumElement<Enums.BuildPattern.BrcReverse>(vobjReader); break;
+                case "RemarkCount"     : pattern.RemarkCount = ReadEnumElement<Enums.BuildPattern.RemarkCount>(vobjReader); break;
+                case "GosaCom"         : pattern.GosaCom = vobjReader.ReadElementContentAsDouble(); break;
+                case "GosaInDia"       : pattern.GosaInDia = vobjReader.ReadElementContentAsDouble(); break;
+                case "BrcGosa"         : pattern.BrcGosa = vobjReader.ReadElementContentAsDouble(); break;
+                case "CountSecParts"   : pattern.CountSecParts = ReadEnumElement<Enums.BuildPattern.CountSecParts>(vobjReader); break;
+                case "GBOwner"         : pattern.GBOwner = ReadEnumElement<Enums.BuildPattern.GBOwner>(vobjReader); break;
+                case "GBChild"         : pattern.GBChild = ReadEnumElement<Enums.BuildPattern.GBChild>(vobjReader); break;
+                case "BrkBHOutput"     : pattern.BrkBHOutput = ReadEnumElement<Enums.BuildPattern.BrkBHOutput>(vobjReader); break;
+                case "SRCHWEBOutput"   : pattern.SRCHWEBOutput = ReadEnumElement<Enums.BuildPattern.SRCHWEBOutput>(vobjReader); break;
+                case "BaseOutput"      : pattern.BaseOutput = ReadEnumElement<Enums.BuildPattern.BaseOutput>(vobjReader); break;
+                case "BrcRmSheetOutput": pattern.BrcRmSheetOutput = ReadEnumElement<Enums.BuildPattern.BrcRmSheetOutput>(vobjReader); break;
+                case "PLWeightHole"    : pattern.PLWeightHole = vobjReader.ReadElementContentAsDouble(); break;
+                case "AssistLine"      : pattern.AssistLine = ReadEnumElement<Enums.BuildPattern.AssistLine>(vobjReader); break;
+                case "WeldInfo"        : pattern.WeldInfo = ReadEnumElement<Enums.BuildPattern.WeldInfo>(vobjReader); break;
+                case "PLBoltMark"      : pattern.PLBoltMark = ReadEnumElement<Enums.BuildPattern.PLBoltMark>(vobjReader); break;
+                case "ABasePLBoltMark" : pattern.ABasePLBoltMark = ReadEnumElement<Enums.BuildPattern.ABasePLBoltMark>(vobjReader); break;
+                case "DgEdge"          : pattern.DgEdge = vobjReader.ReadElementContentAsDouble(); break;
+                case "DgSpPosF"        : pattern.DgSpPosF = ReadEnumElement<Enums.BuildPattern.DgSpPosF>(vobjReader); break;
+                case "DgSizeF"         : pattern.DgSizeF = vobjReader.ReadElementContentAsDouble(); break;
+                case "DgSizeW"         : pattern.DgSizeW = vobjReader.ReadElementContentAsDouble(); break;
+                case "ErrOutput"       : pattern.ErrOutput = ReadEnumElement<Enums.BuildPattern.ErrOutput>(vobjReader); break;
+                case "PNCom"           : pattern.PNCom = vobjReader.ReadElementContentAsString(); break;
+                case "PNComCount"      : pattern.PNComCount = ReadEnumElement<Enums.BuildPattern.PNComCount>(vobjReader); break;
+                case "PNComPFlag"      : pattern.PNComPFlag = ReadEnumElement<Enums.BuildPattern.PNComPFlag>(vobjReader); break;
+                case "PNBGPLF"         : pattern.PNBGPLF = ReadEnumElement<Enums.BuildPattern.PNBGPLF>(vobjReader); break;
+                case "PNBGPL"          : pattern.PNBGPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNBGPL1"         : pattern.PNBGPL1 = vobjReader.ReadElementContentAsString(); break;
+                case "PNBGPL2"         : pattern.PNBGPL2 = vobjReader.ReadElementContentAsString(); break;
+                case "PNBGPL3"         : pattern.PNBGPL3 = vobjReader.ReadElementContentAsString(); break;
+                case "PNBGPL4"         : pattern.PNBGPL4 = vobjReader.ReadElementContentAsString(); break;
+                case "PNBGPL5"         : pattern.PNBGPL5 = vobjReader.ReadElementContentAsString(); break;
+                case "PNCGPLF"         : pattern.PNCGPLF = ReadEnumElement<Enums.BuildPattern.PNCGPLF>(vobjReader); break;
+                case "PNCGPL"          : pattern.PNCGPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNCGPL1"         : pattern.PNCGPL1 = vobjReader.ReadElementContentAsString(); break;
+                case "PNCGPL2"         : pattern.PNCGPL2 = vobjReader.ReadElementContentAsString(); break;
+                case "PNPGPLF"         : pattern.PNPGPLF = ReadEnumElement<Enums.BuildPattern.PNPGPLF>(vobjReader); break;
+                case "PNPGPL"          : pattern.PNPGPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNPGPL1"         : pattern.PNPGPL1 = vobjReader.ReadElementContentAsString(); break;
+                case "PNPGPL2"         : pattern.PNPGPL2 = vobjReader.ReadElementContentAsString(); break;
+                case "PNPGPL3"         : pattern.PNPGPL3 = vobjReader.ReadElementContentAsString(); break;
+                case "PNPGPL4"         : pattern.PNPGPL4 = vobjReader.ReadElementContentAsString(); break;
+                case "PNPGPL5"         : pattern.PNPGPL5 = vobjReader.ReadElementContentAsString(); break;
+                case "BrcPNCom"        : pattern.BrcPNCom = vobjReader.ReadElementContentAsString(); break;
+                case "BrcPNPLF"        : pattern.BrcPNPLF = ReadEnumElement<Enums.BuildPattern.BrcPNPLF>(vobjReader); break;
+                case "BrcPNPL"         : pattern.BrcPNPL = vobjReader.ReadElementContentAsString(); break;
+                case "BrcPNPL1"        : pattern.BrcPNPL1 = vobjReader.ReadElementContentAsString(); break;
+                case "BrcPNPL2"        : pattern.BrcPNPL2 = vobjReader.ReadElementContentAsString(); break;
+                case "BrcPNPL3"        : pattern.BrcPNPL3 = vobjReader.ReadElementContentAsString(); break;
+                case "BrcPNPL4"        : pattern.BrcPNPL4 = vobjReader.ReadElementContentAsString(); break;
+                case "BrcPNPL5"        : pattern.BrcPNPL5 = vobjReader.ReadElementContentAsString(); break;
+                case "BrcPNPL6"        : pattern.BrcPNPL6 = vobjReader.ReadElementContentAsString(); break;
+                case "BrcPNBGPLF"      : pattern.BrcPNBGPLF = ReadEnumElement<Enums.BuildPattern.BrcPNBGPLF>(vobjReader); break;
+                case "BrcPNBGPL"       : pattern.BrcPNBGPL = vobjReader.ReadElementContentAsString(); break;
+                case "BrcPNTPLF"       : pattern.BrcPNTPLF = ReadEnumElement<Enums.BuildPattern.BrcPNTPLF>(vobjReader); break;
+                case "BrcPNTPL"        : pattern.BrcPNTPL = vobjReader.ReadElementContentAsString(); break;
+                case "BrcPNFLGF"       : pattern.BrcPNFLGF = ReadEnumElement<Enums.BuildPattern.BrcPNFLGF>(vobjReader); break;
+                case "BrcPNFLG"        : pattern.BrcPNFLG = vobjReader.ReadElementContentAsString(); break;
+                case "BrcPNWEBF"       : pattern.BrcPNWEBF = ReadEnumElement<Enums.BuildPattern.BrcPNWEBF>(vobjReader); break;
+                case "BrcPNWEB"        : pattern.BrcPNWEB = vobjReader.ReadElementContentAsString(); break;
+                case "PNBSPLF"         : pattern.PNBSPLF = ReadEnumElement<Enums.BuildPattern.PNBSPLF>(vobjReader); break;
+                case "PNBSPL"          : pattern.PNBSPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNCSPL1"         : pattern.PNCSPL1 = vobjReader.ReadElementContentAsString(); break;
+                case "PNCSPL2"         : pattern.PNCSPL2 = vobjReader.ReadElementContentAsString(); break;
+                case "PNBSPL1"         : pattern.PNBSPL1 = vobjReader.ReadElementContentAsString(); break;
+                case "PNBSPL2"         : pattern.PNBSPL2 = vobjReader.ReadElementContentAsString(); break;
+                case "PNBSPL3"         : pattern.PNBSPL3 = vobjReader.ReadElementContentAsString(); break;
+                case "PNBSPL4"         : pattern.PNBSPL4 = vobjReader.ReadElementContentAsString(); break;
+                case "PNBSPL5"         : pattern.PNBSPL5 = vobjReader.ReadElementContentAsString(); break;
+                case "PNBSPLCore"      : pattern.PNBSPLCore = vobjReader.ReadElementContentAsString(); break;
+                case "PNBSPLRoof"      : pattern.PNBSPLRoof = vobjReader.ReadElementContentAsString(); break;
+                case "PNBSPLWall"      : pattern.PNBSPLWall = vobjReader.ReadElementContentAsString(); break;
+                case "PNFLPLF"         : pattern.PNFLPLF = ReadEnumElement<Enums.BuildPattern.PNFLPLF>(vobjReader); break;
+                case "PNFLPL"          : pattern.PNFLPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNBrkRibF"       : pattern.PNBrkRibF = ReadEnumElement<Enums.BuildPattern.PNBrkRibF>(vobjReader); break;
+                case "PNBrkRib"        : pattern.PNBrkRib = vobjReader.ReadElementContentAsString(); break;
+                case "PNAddFLGF"       : pattern.PNAddFLGF = ReadEnumElement<Enums.BuildPattern.PNAddFLGF>(vobjReader); break;
+                case "PNAddFLG"        : pattern.PNAddFLG = vobjReader.ReadElementContentAsString(); break;
+                case "PNBzFLPLF"       : pattern.PNBzFLPLF = ReadEnumElement<Enums.BuildPattern.PNBzFLPLF>(vobjReader); break;
+                case "PNBzFLPL"        : pattern.PNBzFLPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNJoinPLF"       : pattern.PNJoinPLF = ReadEnumElement<Enums.BuildPattern.PNJoinPLF>(vobjReader); break;
+                case "PNJoinPL"        : pattern.PNJoinPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNSBPLF"         : pattern.PNSBPLF = ReadEnumElement<Enums.BuildPattern.PNSBPLF>(vobjReader); break;
+                case "PNSBPL"          : pattern.PNSBPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNEleThPLF"      : pattern.PNEleThPLF = ReadEnumElement<Enums.BuildPattern.PNEleThPLF>(vobjReader); break;
+                case "PNEleThPL"       : pattern.PNEleThPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNCorePLF"       : pattern.PNCorePLF = ReadEnumElement<Enums.BuildPattern.PNCorePLF>(vobjReader); break;
+                case "PNSDFPL"         : pattern.PNSDFPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNSHSPL"         : pattern.PNSHSPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNSPNPL"         : pattern.PNSPNPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNSCPPL"         : pattern.PNSCPPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNSVSPL"         : pattern.PNSVSPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNSBHFPL"        : pattern.PNSBHFPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNSBHWPL"        : pattern.PNSBHWPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNSRCCrPLF"      : pattern.PNSRCCrPLF = ReadEnumElement<Enums.BuildPattern.PNSRCCrPLF>(vobjReader); break;
+                case "PNSRCDFPL"       : pattern.PNSRCDFPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNSRCHSPL"       : pattern.PNSRCHSPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNSRCPNPL"       : pattern.PNSRCPNPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNSRCCPPL"       : pattern.PNSRCCPPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNSRCVSPL"       : pattern.PNSRCVSPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNSRCBHFPL"      : pattern.PNSRCBHFPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNSRCBHWPL"      : pattern.PNSRCBHWPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNSlvPL"         : pattern.PNSlvPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNCovPL"         : pattern.PNCovPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNWeatherPL"     : pattern.PNWeatherPL = vobjReader.ReadElementContentAsString(); break;
+                case "PiecePref"       : pattern.PiecePref = vobjReader.ReadElementContentAsString(); break;
+                case "PiecePref2"      : pattern.PiecePref2 = vobjReader.ReadElementContentAsString(); break;
+                case "PatternPref"     : pattern.PatternPref = vobjReader.ReadElementContentAsString(); break;
+                case "PatternPref2"    : pattern.PatternPref2 = vobjReader.ReadElementContentAsString(); break;
+                case "PieceFull"       : pattern.PieceFull = vobjReader.ReadElementContentAsString(); break;
+                case "PieceFull2"      : pattern.PieceFull2 = vobjReader.ReadElementContentAsString(); break;
+                case "PatternFull"     : pattern.PatternFull = vobjReader.ReadElementContentAsString(); break;
+                case "PatternFull2"    : pattern.PatternFull2 = vobjReader.ReadElementContentAsString(); break;
+                case "PatternCVPL"     : pattern.PatternCVPL = vobjReader.ReadElementContentAsString(); break;
+                case "PNJointSPL"      : pattern.PNJointSPL = ReadEnumElement<Enums.BuildPattern.PNJointSPL>(vobjReader); break;
+                default                : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
 
         /// <summary>
         /// 加工物形状Xml読込み

@@ -106,6 +106,34 @@ namespace LN
                 return l_hs;
             }
         }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool ReadBraceElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Brace robjBrace)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "Folder"   : robjBrace.Folder = vobjReader.ReadElementContentAsString(); break;
+                case "FName"    : robjBrace.FName = vobjReader.ReadElementContentAsString(); break;
+                case "MNCode"   : robjBrace.MNCode = vobjReader.ReadElementContentAsString(); break;
+                case "TMNCode"  : robjBrace.TMNCode = vobjReader.ReadElementContentAsString(); break;
+                case "Layout"   : robjBrace.Layout = ReadEnumElement<Enums.Brace.Layout>(vobjReader); break;
+                case "MScale"   : robjBrace.MScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "BrcList"  : robjBrace.BrcList = ReadEnumElement<Enums.Brace.BrcList>(vobjReader); break;
+                case "BrcDim"   : robjBrace.BrcDim = ReadEnumElement<Enums.Brace.BrcDim>(vobjReader); break;
+                case "AreaList" : robjBrace.AreaList = ReadEnumElement<Enums.Brace.AreaList>(vobjReader); break;
+                case "BuildList": robjBrace.BuildList = ReadEnumElement<Enums.Brace.BuildList>(vobjReader); break;
+                case "PaintList": robjBrace.PaintList = ReadEnumElement<Enums.Brace.PaintList>(vobjReader); break;
+                case "NodeList" : robjBrace.NodeList = ReadEnumElement<Enums.Brace.NodeList>(vobjReader); break;
+                case "ShipList" : robjBrace.ShipList = ReadEnumElement<Enums.Brace.ShipList>(vobjReader); break;
+                default         : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
         /// <summary>
         /// 方杖のパラメータ取得(デフォルト)
         /// </summary>
@@ -267,6 +295,56 @@ namespace LN
                 MessageBox.Show(vstrFilePath + zR4Language.Res.ファイル読込みエラー_ID20979, zR4Language.Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return l_hs;
             }
+        }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool ReadBuildFurringElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.BuildFurring robjBuildFurring)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "ShapeWEB"    : robjBuildFurring.ShapeWEB = ReadEnumElement<Enums.BuildFurring.ShapeWEB>(vobjReader); break;
+                case "ShapeFLG"    : robjBuildFurring.ShapeFLG = ReadEnumElement<Enums.BuildFurring.ShapeFLG>(vobjReader); break;
+                case "DBC_ErrLen"  : robjBuildFurring.DBC_ErrLen = vobjReader.ReadElementContentAsDouble(); break;
+                case "PurlinSet"   : robjBuildFurring.PurlinSet = ReadEnumElement<Enums.BuildFurring.PurlinSet>(vobjReader); break;
+                case "RafterSet"   : robjBuildFurring.RafterSet = ReadEnumElement<Enums.BuildFurring.RafterSet>(vobjReader); break;
+                case "WindSpc"     : robjBuildFurring.WindSpc = vobjReader.ReadElementContentAsDouble(); break;
+                case "PceSpcEdg1"  : robjBuildFurring.PceSpcEdg1 = ReadEnumElement<Enums.BuildFurring.PceSpcEdg1>(vobjReader); break;
+                case "PceSpcEdg2"  : robjBuildFurring.PceSpcEdg2 = ReadEnumElement<Enums.BuildFurring.PceSpcEdg2>(vobjReader); break;
+                case "PceSpcEdg3"  : robjBuildFurring.PceSpcEdg3 = vobjReader.ReadElementContentAsDouble(); break;
+                case "PceSpcEdg4"  : robjBuildFurring.PceSpcEdg4 = vobjReader.ReadElementContentAsDouble(); break;
+                case "PceSpcSing"  : robjBuildFurring.PceSpcSing = vobjReader.ReadElementContentAsDouble(); break;
+                case "PceSpcWide"  : robjBuildFurring.PceSpcWide = vobjReader.ReadElementContentAsDouble(); break;
+                case "PcePosWide"  : robjBuildFurring.PcePosWide = vobjReader.ReadElementContentAsDouble(); break;
+                case "PceBoltWide" : robjBuildFurring.PceBoltWide = ReadEnumElement<Enums.BuildFurring.PceBoltWide>(vobjReader); break;
+                case "TierodHole"  : robjBuildFurring.TierodHole = vobjReader.ReadElementContentAsDouble(); break;
+                case "BoltLengList": robjBuildFurring.BoltLengList.Add(vobjReader.ReadElementContentAsDouble()); break;
+                case "GosaPurlin"  : robjBuildFurring.GosaPurlin = vobjReader.ReadElementContentAsDouble(); break;
+                case "PuJBoltStyle": robjBuildFurring.PuJBoltStyle = ReadEnumElement<Enums.BuildFurring.PuJBoltStyle>(vobjReader); break;
+                case "PuJBolt"     : robjBuildFurring.PuJBolt = ReadEnumElement<Enums.BuildFurring.PuJBolt>(vobjReader); break;
+                case "PuJBoltPitch": robjBuildFurring.PuJBoltPitch = ReadEnumElement<Enums.BuildFurring.PuJBoltPitch>(vobjReader); break;
+                case "FilArrange"  : robjBuildFurring.FilArrange = ReadEnumElement<Enums.BuildFurring.FilArrange>(vobjReader); break;
+                case "FilDivNum"   : robjBuildFurring.FilDivNum = vobjReader.ReadElementContentAsInt(); break;
+                case "FilSpan"     : robjBuildFurring.FilSpan = vobjReader.ReadElementContentAsDouble(); break;
+                case "FilMinPitch" : robjBuildFurring.FilMinPitch = vobjReader.ReadElementContentAsDouble(); break;
+                case "RFilArrange" : robjBuildFurring.RFilArrange = ReadEnumElement<Enums.BuildFurring.RFilArrange>(vobjReader); break;
+                case "RFilDivNum"  : robjBuildFurring.RFilDivNum = vobjReader.ReadElementContentAsInt(); break;
+                case "RFilSpan"    : robjBuildFurring.RFilSpan = vobjReader.ReadElementContentAsDouble(); break;
+                case "RFilMinPitch": robjBuildFurring.RFilMinPitch = vobjReader.ReadElementContentAsDouble(); break;
+                case "PScWEB1"     : robjBuildFurring.PScWEB1 = vobjReader.ReadElementContentAsDouble(); break;
+                case "PScFLG1"     : robjBuildFurring.PScFLG1 = vobjReader.ReadElementContentAsDouble(); break;
+                case "PScWEB2"     : robjBuildFurring.PScWEB2 = vobjReader.ReadElementContentAsDouble(); break;
+                case "PScFLG2"     : robjBuildFurring.PScFLG2 = vobjReader.ReadElementContentAsDouble(); break;
+                case "PScDn"       : robjBuildFurring.PScDn = ReadScallopElement(vobjReader); break;
+                case "PScMd"       : robjBuildFurring.PScMd = ReadScallopElement(vobjReader); break;
+                case "PScUp"       : robjBuildFurring.PScUp = ReadScallopElement(vobjReader); break;
+                default            : blnRead = false; break;
+            }
+
+            return blnRead;
         }
         /// <summary>
         /// 架構部材の取得値を用いるために参照する変数
@@ -912,6 +990,32 @@ namespace LN
                 return l_hs;
             }
         }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool ReadFurringBPlanElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.FurringBPlan robjFurringBPlan)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "Folder"     : robjFurringBPlan.Folder = vobjReader.ReadElementContentAsString(); break;
+                case "FName"      : robjFurringBPlan.FName = vobjReader.ReadElementContentAsString(); break;
+                case "MNCode"     : robjFurringBPlan.MNCode = vobjReader.ReadElementContentAsString(); break;
+                case "MScale"     : robjFurringBPlan.MScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "DimSpace"   : robjFurringBPlan.DimSpace = ReadEnumElement<Enums.FurringBPlan.DimSpace>(vobjReader); break;
+                case "DimPce"     : robjFurringBPlan.DimPce = ReadEnumElement<Enums.FurringBPlan.DimPce>(vobjReader); break;
+                case "DimPceAng"  : robjFurringBPlan.DimPceAng = ReadEnumElement<Enums.FurringBPlan.DimPceAng>(vobjReader); break;
+                case "PMark"      : robjFurringBPlan.PMark = vobjReader.ReadElementContentAsString(); break;
+                case "VName"      : robjFurringBPlan.VName = vobjReader.ReadElementContentAsString(); break;
+                case "Vmode"      : robjFurringBPlan.Vmode = ReadEnumElement<Enums.FurringBPlan.Vmode>(vobjReader); break;
+                case "NekoDimBase": robjFurringBPlan.NekoDimBase = ReadEnumElement<Enums.FurringBPlan.NekoDimBase>(vobjReader); break;
+                default           : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
         /// <summary>
         /// 柱付帯鉄骨配置図のパラメータ取得(デフォルト)
         /// </summary>
@@ -1060,6 +1164,193 @@ namespace LN
                 MessageBox.Show(vstrFilePath + zR4Language.Res.ファイル読込みエラー_ID20979, zR4Language.Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return l_hs;
             }
+        }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool ReadColumnElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Column robjColumn)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "Folder"             : robjColumn.Folder = vobjReader.ReadElementContentAsString(); break;
+                case "FName"              : robjColumn.FName = vobjReader.ReadElementContentAsString(); break;
+                case "MNCode"             : robjColumn.MNCode = vobjReader.ReadElementContentAsString(); break;
+                case "MScale"             : robjColumn.MScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "KPScale"            : robjColumn.KPScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "KPAreaX"            : robjColumn.KPAreaX = vobjReader.ReadElementContentAsDouble(); break;
+                case "KPAreaY"            : robjColumn.KPAreaY = vobjReader.ReadElementContentAsDouble(); break;
+                case "DTurn"              : robjColumn.DTurn = ReadEnumElement<Enums.Column.DTurn>(vobjReader); break;
+                case "DTurnSec"           : robjColumn.DTurnSec = ReadEnumElement<Enums.Column.DTurnSec>(vobjReader); break;
+                case "DLayout"            : robjColumn.DLayout = ReadEnumElement<Enums.Column.DLayout>(vobjReader); break;
+                case "DSpan1"             : robjColumn.DSpan1 = vobjReader.ReadElementContentAsDouble(); break;
+                case "DSpan2"             : robjColumn.DSpan2 = vobjReader.ReadElementContentAsDouble(); break;
+                case "DSpan3"             : robjColumn.DSpan3 = vobjReader.ReadElementContentAsDouble(); break;
+                case "DSpan4"             : robjColumn.DSpan4 = vobjReader.ReadElementContentAsDouble(); break;
+                case "DSpan5L"            : robjColumn.DSpan5L = vobjReader.ReadElementContentAsDouble(); break;
+                case "DSpan5R"            : robjColumn.DSpan5R = vobjReader.ReadElementContentAsDouble(); break;
+                case "DPosV"              : robjColumn.DPosV = ReadEnumElement<Enums.Column.DPosV>(vobjReader); break;
+                case "AreaList"           : robjColumn.AreaList = ReadEnumElement<Enums.Column.AreaList>(vobjReader); break;
+                case "BuildList"          : robjColumn.BuildList = ReadEnumElement<Enums.Column.BuildList>(vobjReader); break;
+                case "PaintList"          : robjColumn.PaintList = ReadEnumElement<Enums.Column.PaintList>(vobjReader); break;
+                case "NodeList"           : robjColumn.NodeList = ReadEnumElement<Enums.Column.NodeList>(vobjReader); break;
+                case "ShipList"           : robjColumn.ShipList = ReadEnumElement<Enums.Column.ShipList>(vobjReader); break;
+                case "DPosV1X"            : robjColumn.DPosV1X = vobjReader.ReadElementContentAsDouble(); break;
+                case "DPosV1Y"            : robjColumn.DPosV1Y = vobjReader.ReadElementContentAsDouble(); break;
+                case "DPosV2X"            : robjColumn.DPosV2X = vobjReader.ReadElementContentAsDouble(); break;
+                case "Title1"             : robjColumn.Title1 = vobjReader.ReadElementContentAsString(); break;
+                case "Title2"             : robjColumn.Title2 = vobjReader.ReadElementContentAsString(); break;
+                case "TitleRep"           : robjColumn.TitleRep = ReadEnumElement<Enums.Column.TitleRep>(vobjReader); break;
+                case "TitleCt"            : robjColumn.TitleCt = ReadEnumElement<Enums.Column.TitleCt>(vobjReader); break;
+                case "TitleScale"         : robjColumn.TitleScale = ReadEnumElement<Enums.Column.TitleScale>(vobjReader); break;
+                case "BzWeight"           : robjColumn.BzWeight = ReadEnumElement<Enums.Column.BzWeight>(vobjReader); break;
+                case "BzWeightDec"        : robjColumn.BzWeightDec = vobjReader.ReadElementContentAsInt(); break;
+                case "FlNamePos"          : robjColumn.FlNamePos = ReadEnumElement<Enums.Column.FlNamePos>(vobjReader); break;
+                case "CGSizeDim"          : robjColumn.CGSizeDim = ReadEnumElement<Enums.Column.CGSizeDim>(vobjReader); break;
+                case "CMark"              : robjColumn.CMark = vobjReader.ReadElementContentAsString(); break;
+                case "BrMark"             : robjColumn.BrMark = vobjReader.ReadElementContentAsString(); break;
+                case "GMark"              : robjColumn.GMark = vobjReader.ReadElementContentAsString(); break;
+                case "JointGi"            : robjColumn.JointGi = ReadEnumElement<Enums.Column.JointGi>(vobjReader); break;
+                case "JointGipos"         : robjColumn.JointGipos = vobjReader.ReadElementContentAsDouble(); break;
+                case "GJCBasis"           : robjColumn.GJCBasis = ReadEnumElement<Enums.Column.GJCBasis>(vobjReader); break;
+                case "JointCo"            : robjColumn.JointCo = ReadEnumElement<Enums.Column.JointCo>(vobjReader); break;
+                case "JointBoltStyle"     : robjColumn.JointBoltStyle = ReadEnumElement<Enums.Column.JointBoltStyle>(vobjReader); break;
+                case "JointELP"           : robjColumn.JointELP = ReadEnumElement<Enums.Column.JointELP>(vobjReader); break;
+                case "JointELPDim"        : robjColumn.JointELPDim = ReadEnumElement<Enums.Column.JointELPDim>(vobjReader); break;
+                case "JointStiPDim"       : robjColumn.JointStiPDim = ReadEnumElement<Enums.Column.JointStiPDim>(vobjReader); break;
+                case "FLLine"             : robjColumn.FLLine = ReadEnumElement<Enums.Column.FLLine>(vobjReader); break;
+                case "KPLine"             : robjColumn.KPLine = ReadEnumElement<Enums.Column.KPLine>(vobjReader); break;
+                case "KPMarkFR"           : robjColumn.KPMarkFR = ReadEnumElement<Enums.Column.KPMarkFR>(vobjReader); break;
+                case "BaseLine"           : robjColumn.BaseLine = ReadEnumElement<Enums.Column.BaseLine>(vobjReader); break;
+                case "CPFLG"              : robjColumn.CPFLG = ReadEnumElement<Enums.Column.CPFLG>(vobjReader); break;
+                case "ColDiaDim"          : robjColumn.ColDiaDim = ReadEnumElement<Enums.Column.ColDiaDim>(vobjReader); break;
+                case "CCPos"              : robjColumn.CCPos = ReadEnumElement<Enums.Column.CCPos>(vobjReader); break;
+                case "ColDim"             : robjColumn.ColDim = ReadEnumElement<Enums.Column.ColDim>(vobjReader); break;
+                case "WeldExpandView"     : robjColumn.WeldExpandView = ReadEnumElement<Enums.Column.WeldExpandView>(vobjReader); break;
+                case "Length"             : robjColumn.Length = ReadEnumElement<Enums.Column.Length>(vobjReader); break;
+                case "ColSizeDim"         : robjColumn.ColSizeDim = ReadEnumElement<Enums.Column.ColSizeDim>(vobjReader); break;
+                case "JointCoDim"         : robjColumn.JointCoDim = ReadEnumElement<Enums.Column.JointCoDim>(vobjReader); break;
+                case "DimPos"             : robjColumn.DimPos = ReadEnumElement<Enums.Column.DimPos>(vobjReader); break;
+                case "BzName"             : robjColumn.BzName = ReadEnumElement<Enums.Column.BzName>(vobjReader); break;
+                case "BzLength"           : robjColumn.BzLength = ReadEnumElement<Enums.Column.BzLength>(vobjReader); break;
+                case "PartsDim"           : robjColumn.PartsDim = ReadEnumElement<Enums.Column.PartsDim>(vobjReader); break;
+                case "FLPTopDim"          : robjColumn.FLPTopDim = ReadEnumElement<Enums.Column.FLPTopDim>(vobjReader); break;
+                case "BrkHorDim"          : robjColumn.BrkHorDim = ReadEnumElement<Enums.Column.BrkHorDim>(vobjReader); break;
+                case "BrkSlpDim"          : robjColumn.BrkSlpDim = ReadEnumElement<Enums.Column.BrkSlpDim>(vobjReader); break;
+                case "DimBmUD"            : robjColumn.DimBmUD = ReadEnumElement<Enums.Column.DimBmUD>(vobjReader); break;
+                case "DimPosBk"           : robjColumn.DimPosBk = ReadEnumElement<Enums.Column.DimPosBk>(vobjReader); break;
+                case "HncFLGDim"          : robjColumn.HncFLGDim = ReadEnumElement<Enums.Column.HncFLGDim>(vobjReader); break;
+                case "HncWEBDim"          : robjColumn.HncWEBDim = ReadEnumElement<Enums.Column.HncWEBDim>(vobjReader); break;
+                case "SRCBktSize"         : robjColumn.SRCBktSize = ReadEnumElement<Enums.Column.SRCBktSize>(vobjReader); break;
+                case "ColGstDim"          : robjColumn.ColGstDim = ReadEnumElement<Enums.Column.ColGstDim>(vobjReader); break;
+                case "B1stDim"            : robjColumn.B1stDim = ReadEnumElement<Enums.Column.B1stDim>(vobjReader); break;
+                case "PinB1stDim"         : robjColumn.PinB1stDim = ReadEnumElement<Enums.Column.PinB1stDim>(vobjReader); break;
+                case "BrSheetDim"         : robjColumn.BrSheetDim = ReadEnumElement<Enums.Column.BrSheetDim>(vobjReader); break;
+                case "RMBrSheetDim"       : robjColumn.RMBrSheetDim = ReadEnumElement<Enums.Column.RMBrSheetDim>(vobjReader); break;
+                case "ColGstPL"           : robjColumn.ColGstPL = ReadEnumElement<Enums.Column.ColGstPL>(vobjReader); break;
+                case "ColGstPLMark"       : robjColumn.ColGstPLMark = ReadEnumElement<Enums.Column.ColGstPLMark>(vobjReader); break;
+                case "PinDraw"            : robjColumn.PinDraw = ReadEnumElement<Enums.Column.PinDraw>(vobjReader); break;
+                case "PinWeldDraw"        : robjColumn.PinWeldDraw = ReadEnumElement<Enums.Column.PinWeldDraw>(vobjReader); break;
+                case "PinCanti"           : robjColumn.PinCanti = vobjReader.ReadElementContentAsDouble(); break;
+                case "PartsWeldDraw"      : robjColumn.PartsWeldDraw = ReadEnumElement<Enums.Column.PartsWeldDraw>(vobjReader); break;
+                case "PartsWeldCutDraw"   : robjColumn.PartsWeldCutDraw = ReadEnumElement<Enums.Column.PartsWeldCutDraw>(vobjReader); break;
+                case "PinBzSize"          : robjColumn.PinBzSize = ReadEnumElement<Enums.Column.PinBzSize>(vobjReader); break;
+                case "PinThick"           : robjColumn.PinThick = ReadEnumElement<Enums.Column.PinThick>(vobjReader); break;
+                case "PinHBmDim"          : robjColumn.PinHBmDim = ReadEnumElement<Enums.Column.PinHBmDim>(vobjReader); break;
+                case "PinPostDim"         : robjColumn.PinPostDim = ReadEnumElement<Enums.Column.PinPostDim>(vobjReader); break;
+                case "CoreDim"            : robjColumn.CoreDim = ReadEnumElement<Enums.Column.CoreDim>(vobjReader); break;
+                case "DiaPLMark"          : robjColumn.DiaPLMark = ReadEnumElement<Enums.Column.DiaPLMark>(vobjReader); break;
+                case "DiaPtnMark"         : robjColumn.DiaPtnMark = ReadEnumElement<Enums.Column.DiaPtnMark>(vobjReader); break;
+                case "ODTDim"             : robjColumn.ODTDim = ReadEnumElement<Enums.Column.ODTDim>(vobjReader); break;
+                case "IDTDim"             : robjColumn.IDTDim = ReadEnumElement<Enums.Column.IDTDim>(vobjReader); break;
+                case "CRPanelDim"         : robjColumn.CRPanelDim = ReadEnumElement<Enums.Column.CRPanelDim>(vobjReader); break;
+                case "CoreName"           : robjColumn.CoreName = vobjReader.ReadElementContentAsString(); break;
+                case "CoreTubeName"       : robjColumn.CoreTubeName = vobjReader.ReadElementContentAsString(); break;
+                case "SDelta"             : robjColumn.SDelta = ReadEnumElement<Enums.Column.SDelta>(vobjReader); break;
+                case "SDPropo"            : robjColumn.SDPropo = ReadEnumElement<Enums.Column.SDPropo>(vobjReader); break;
+                case "BmPropo"            : robjColumn.BmPropo = ReadEnumElement<Enums.Column.BmPropo>(vobjReader); break;
+                case "BmWEBPropo"         : robjColumn.BmWEBPropo = ReadEnumElement<Enums.Column.BmWEBPropo>(vobjReader); break;
+                case "BmWEBInteg"         : robjColumn.BmWEBInteg = ReadEnumElement<Enums.Column.BmWEBInteg>(vobjReader); break;
+                case "Section"            : robjColumn.Section = ReadEnumElement<Enums.Column.Section>(vobjReader); break;
+                case "SecPos"             : robjColumn.SecPos = ReadEnumElement<Enums.Column.SecPos>(vobjReader); break;
+                case "SecDraftPos"        : robjColumn.SecDraftPos = ReadEnumElement<Enums.Column.SecDraftPos>(vobjReader); break;
+                case "SecKPDim"           : robjColumn.SecKPDim = ReadEnumElement<Enums.Column.SecKPDim>(vobjReader); break;
+                case "SecColCL"           : robjColumn.SecColCL = ReadEnumElement<Enums.Column.SecColCL>(vobjReader); break;
+                case "SecGPos"            : robjColumn.SecGPos = ReadEnumElement<Enums.Column.SecGPos>(vobjReader); break;
+                case "SecFaceDim"         : robjColumn.SecFaceDim = ReadEnumElement<Enums.Column.SecFaceDim>(vobjReader); break;
+                case "SecPGstDimFit"      : robjColumn.SecPGstDimFit = ReadEnumElement<Enums.Column.SecPGstDimFit>(vobjReader); break;
+                case "SecGstDim"          : robjColumn.SecGstDim = ReadEnumElement<Enums.Column.SecGstDim>(vobjReader); break;
+                case "SecDiaDim"          : robjColumn.SecDiaDim = ReadEnumElement<Enums.Column.SecDiaDim>(vobjReader); break;
+                case "SecBrkCRDimPs"      : robjColumn.SecBrkCRDimPs = ReadEnumElement<Enums.Column.SecBrkCRDimPs>(vobjReader); break;
+                case "SecBrkCRDimL"       : robjColumn.SecBrkCRDimL = ReadEnumElement<Enums.Column.SecBrkCRDimL>(vobjReader); break;
+                case "SecBrkCRDim"        : robjColumn.SecBrkCRDim = ReadEnumElement<Enums.Column.SecBrkCRDim>(vobjReader); break;
+                case "SecGLength"         : robjColumn.SecGLength = ReadEnumElement<Enums.Column.SecGLength>(vobjReader); break;
+                case "SecGCut"            : robjColumn.SecGCut = ReadEnumElement<Enums.Column.SecGCut>(vobjReader); break;
+                case "SecWeldGst"         : robjColumn.SecWeldGst = ReadEnumElement<Enums.Column.SecWeldGst>(vobjReader); break;
+                case "SecBrMark"          : robjColumn.SecBrMark = vobjReader.ReadElementContentAsString(); break;
+                case "SecGMark"           : robjColumn.SecGMark = vobjReader.ReadElementContentAsString(); break;
+                case "SecACArea"          : robjColumn.SecACArea = ReadEnumElement<Enums.Column.SecACArea>(vobjReader); break;
+                case "SecACPos"           : robjColumn.SecACPos = ReadEnumElement<Enums.Column.SecACPos>(vobjReader); break;
+                case "SecCJoint"          : robjColumn.SecCJoint = ReadEnumElement<Enums.Column.SecCJoint>(vobjReader); break;
+                case "KpStyleMark"        : robjColumn.KpStyleMark = ReadEnumElement<Enums.Column.KpStyleMark>(vobjReader); break;
+                case "KpStyleAsp"         : robjColumn.KpStyleAsp = ReadEnumElement<Enums.Column.KpStyleAsp>(vobjReader); break;
+                case "BaseDim"            : robjColumn.BaseDim = ReadEnumElement<Enums.Column.BaseDim>(vobjReader); break;
+                case "BPLSecPos"          : robjColumn.BPLSecPos = ReadEnumElement<Enums.Column.BPLSecPos>(vobjReader); break;
+                case "AnchorBase"         : robjColumn.AnchorBase = ReadEnumElement<Enums.Column.AnchorBase>(vobjReader); break;
+                case "StdSec"             : robjColumn.StdSec = ReadEnumElement<Enums.Column.StdSec>(vobjReader); break;
+                case "StdDim"             : robjColumn.StdDim = ReadEnumElement<Enums.Column.StdDim>(vobjReader); break;
+                case "SecStdBeam"         : robjColumn.SecStdBeam = ReadEnumElement<Enums.Column.SecStdBeam>(vobjReader); break;
+                case "SeamSec"            : robjColumn.SeamSec = ReadEnumElement<Enums.Column.SeamSec>(vobjReader); break;
+                case "TempSec"            : robjColumn.TempSec = ReadEnumElement<Enums.Column.TempSec>(vobjReader); break;
+                case "SecWeatherboardCut" : robjColumn.SecWeatherboardCut = ReadEnumElement<Enums.Column.SecWeatherboardCut>(vobjReader); break;
+                case "SecSpShipCut"       : robjColumn.SecSpShipCut = ReadEnumElement<Enums.Column.SecSpShipCut>(vobjReader); break;
+                case "ScallopDraft"       : robjColumn.ScallopDraft = ReadEnumElement<Enums.Column.ScallopDraft>(vobjReader); break;
+                case "Dbc"                : robjColumn.Dbc = ReadEnumElement<Enums.Column.Dbc>(vobjReader); break;
+                case "SecDbc"             : robjColumn.SecDbc = ReadEnumElement<Enums.Column.SecDbc>(vobjReader); break;
+                case "ScallopStyleCol"    : robjColumn.ScallopStyleCol = ReadEnumElement<Enums.Column.ScallopStyleCol>(vobjReader); break;
+                case "ScallopStyleCore"   : robjColumn.ScallopStyleCore = ReadEnumElement<Enums.Column.ScallopStyleCore>(vobjReader); break;
+                case "ScallopStyle"       : robjColumn.ScallopStyle = ReadEnumElement<Enums.Column.ScallopStyle>(vobjReader); break;
+                case "CGPat"              : robjColumn.CGPat = ReadEnumElement<Enums.Column.CGPat>(vobjReader); break;
+                case "BandDim"            : robjColumn.BandDim = ReadEnumElement<Enums.Column.BandDim>(vobjReader); break;
+                case "BandBPLStyle"       : robjColumn.BandBPLStyle = ReadEnumElement<Enums.Column.BandBPLStyle>(vobjReader); break;
+                case "SRCPLMark"          : robjColumn.SRCPLMark = ReadEnumElement<Enums.Column.SRCPLMark>(vobjReader); break;
+                case "SRCWidthDim"        : robjColumn.SRCWidthDim = ReadEnumElement<Enums.Column.SRCWidthDim>(vobjReader); break;
+                case "SecBrkSize"         : robjColumn.SecBrkSize = ReadEnumElement<Enums.Column.SecBrkSize>(vobjReader); break;
+                case "SecBrkEGDim"        : robjColumn.SecBrkEGDim = ReadEnumElement<Enums.Column.SecBrkEGDim>(vobjReader); break;
+                case "SecRebarDim"        : robjColumn.SecRebarDim = ReadEnumElement<Enums.Column.SecRebarDim>(vobjReader); break;
+                case "SecHoopDim"         : robjColumn.SecHoopDim = ReadEnumElement<Enums.Column.SecHoopDim>(vobjReader); break;
+                case "SecSleeve"          : robjColumn.SecSleeve = ReadEnumElement<Enums.Column.SecSleeve>(vobjReader); break;
+                case "SecSleeveDimSt"     : robjColumn.SecSleeveDimSt = ReadEnumElement<Enums.Column.SecSleeveDimSt>(vobjReader); break;
+                case "SecDeckPL"          : robjColumn.SecDeckPL = ReadEnumElement<Enums.Column.SecDeckPL>(vobjReader); break;
+                case "SecDeckMark"        : robjColumn.SecDeckMark = vobjReader.ReadElementContentAsString(); break;
+                case "SecRBz"             : robjColumn.SecRBz = ReadEnumElement<Enums.Column.SecRBz>(vobjReader); break;
+                case "SecRBzMark"         : robjColumn.SecRBzMark = vobjReader.ReadElementContentAsString(); break;
+                case "SecCovPL"           : robjColumn.SecCovPL = ReadEnumElement<Enums.Column.SecCovPL>(vobjReader); break;
+                case "SecLife"            : robjColumn.SecLife = ReadEnumElement<Enums.Column.SecLife>(vobjReader); break;
+                case "SecHangPiece"       : robjColumn.SecHangPiece = ReadEnumElement<Enums.Column.SecHangPiece>(vobjReader); break;
+                case "SecNetHook"         : robjColumn.SecNetHook = ReadEnumElement<Enums.Column.SecNetHook>(vobjReader); break;
+                case "SecTempPiece"       : robjColumn.SecTempPiece = ReadEnumElement<Enums.Column.SecTempPiece>(vobjReader); break;
+                case "SecTempPieceMark"   : robjColumn.SecTempPieceMark = ReadEnumElement<Enums.Column.SecTempPieceMark>(vobjReader); break;
+                case "SecWeatherboard"    : robjColumn.SecWeatherboard = ReadEnumElement<Enums.Column.SecWeatherboard>(vobjReader); break;
+                case "SecStudBeam"        : robjColumn.SecStudBeam = ReadEnumElement<Enums.Column.SecStudBeam>(vobjReader); break;
+                case "SecWeatherboardMark": robjColumn.SecWeatherboardMark = vobjReader.ReadElementContentAsString(); break;
+                case "SecSpShp"           : robjColumn.SecSpShp = ReadEnumElement<Enums.Column.SecSpShp>(vobjReader); break;
+                case "SecHoleSet"         : robjColumn.SecHoleSet = ReadEnumElement<Enums.Column.SecHoleSet>(vobjReader); break;
+                case "SecSepa"            : robjColumn.SecSepa = ReadEnumElement<Enums.Column.SecSepa>(vobjReader); break;
+                case "SecKanzashi"        : robjColumn.SecKanzashi = ReadEnumElement<Enums.Column.SecKanzashi>(vobjReader); break;
+                case "SecHighstage"       : robjColumn.SecHighstage = ReadEnumElement<Enums.Column.SecHighstage>(vobjReader); break;
+                case "DbcPiece"           : robjColumn.DbcPiece = ReadEnumElement<Enums.Column.PieceView>(vobjReader); break;
+                case "DBNekoDimBase"      : robjColumn.DBNekoDimBase = ReadEnumElement<Enums.Column.DBNekoDimBase>(vobjReader); break;
+                case "DBNekoNamePos"      : robjColumn.DBNekoNamePos = ReadEnumElement<Enums.Column.DBNekoNamePos>(vobjReader); break;
+                case "DBNekoDim"          : robjColumn.DBNekoDim = ReadEnumElement<Enums.Column.DBNekoDim>(vobjReader); break;
+                case "DBNekoDimPos"       : robjColumn.DBNekoDimPos = ReadEnumElement<Enums.Column.DBNekoDimPos>(vobjReader); break;
+                case "PuPiece"            : robjColumn.PuPiece = ReadEnumElement<Enums.Column.PieceView>(vobjReader); break;
+                default                   : blnRead = false; break;
+            }
+
+            return blnRead;
         }
         /// <summary>
         /// 柱付帯鉄骨拘束材配置図のパラメータ取得(デフォルト)

@@ -624,6 +624,26 @@ namespace LN {
                 return wz;
             }
         }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool ReadBuildNameElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.BuildName robjBuildName)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "ModeMatProd" : robjBuildName.ModeMatProd = ReadEnumElement<Enums.BuildName.ModeMatProd>(vobjReader); break;
+                case "LockName"    : robjBuildName.LockName = ReadEnumElement<Enums.BuildName.LockName>(vobjReader); break;
+                case "ModeFuPanelP": robjBuildName.ModeFuPanelP = ReadEnumElement<Enums.BuildName.ModeFuPanelP>(vobjReader); break;
+                case "ModeFuPanel" : robjBuildName.ModeFuPanel = ReadEnumElement<Enums.BuildName.ModeFuPanel>(vobjReader); break;
+                case "ModeLength"  : robjBuildName.ModeLength = ReadEnumElement<Enums.BuildName.ModeLength>(vobjReader); break;
+                default            : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
         /// <summary>
         /// Starts the shared BuildName from a new instance, so values absent from the file are
         /// defaults.

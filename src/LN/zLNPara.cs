@@ -156,6 +156,19 @@ namespace LN
 			}
 			return mhsReadItem;
 		}
+		/// <summary>コラム・小梁基準線上検討図情報
+		/// </summary>
+		public static HashSet<string> xRead_ProcessCore(string vstrPath, ref ParameterTypes.ProcessCore robjProcessCore)
+		{
+			HashSet<string> mhsReadItem = new HashSet<string>();
+			string mstrPath_FileName;
+
+			if (pmtd_Get_FilePath(vstrPath, "LNP-ProcessCore.Xml", out mstrPath_FileName))
+			{
+				mhsReadItem = ReadXmlNames(mstrPath_FileName, ref robjProcessCore);
+			}
+			return mhsReadItem;
+		}
 		/// <summary>コラム・小梁基準線上検討図情報(詳細)
 		/// </summary>
 		public static HashSet<string> xRead_ProcessCore_Detail(string vstrPath, string vstrUserFileName

@@ -218,6 +218,181 @@ namespace LN
         }
 
         /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool rReadXml_Framing(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Framing ioFraming)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "Folder"         : ioFraming.Folder = vobjReader.ReadElementContentAsString(); break;
+                case "File"           : ioFraming.File = vobjReader.ReadElementContentAsString(); break;
+                case "MNCode"         : ioFraming.MNCode = vobjReader.ReadElementContentAsString(); break;
+                case "MScale"         : ioFraming.MScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "Color"          : ioFraming.Color = ReadEnumElement<Enums.Common.Color>(vobjReader); break;
+                case "Span1"          : ioFraming.Span1 = vobjReader.ReadElementContentAsDouble(); break;
+                case "KPDim"          : ioFraming.KPDim = ReadEnumElement<Enums.Framing.KPDim>(vobjReader); break;
+                case "CPStyle"        : ioFraming.CPStyle = ReadEnumElement<Enums.Framing.CPStyle>(vobjReader); break;
+                case "CPStyleR"       : ioFraming.CPStyleR = ReadEnumElement<Enums.Framing.CPStyleR>(vobjReader); break;
+                case "CDraw"          : ioFraming.CDraw = ReadEnumElement<Enums.Framing.CDraw>(vobjReader); break;
+                case "CCDim"          : ioFraming.CCDim = ReadEnumElement<Enums.Framing.CCDim>(vobjReader); break;
+                case "CCPos"          : ioFraming.CCPos = ReadEnumElement<Enums.Framing.CCPos>(vobjReader); break;
+                case "CPLimit"        : ioFraming.CPLimit = vobjReader.ReadElementContentAsDouble(); break;
+                case "PDraw"          : ioFraming.PDraw = ReadEnumElement<Enums.Framing.PDraw>(vobjReader); break;
+                case "PCDim"          : ioFraming.PCDim = ReadEnumElement<Enums.Framing.PCDim>(vobjReader); break;
+                case "PCDimMode"      : ioFraming.PCDimMode = ReadEnumElement<Enums.Framing.PCDimMode>(vobjReader); break;
+                case "PCPos"          : ioFraming.PCPos = ReadEnumElement<Enums.Framing.PCPos>(vobjReader); break;
+                case "PPLimit"        : ioFraming.PPLimit = vobjReader.ReadElementContentAsDouble(); break;
+                case "GJDim"          : ioFraming.GJDim = ReadEnumElement<Enums.Framing.GJDim>(vobjReader); break;
+                case "GJDimMode"      : ioFraming.GJDimMode = ReadEnumElement<Enums.Framing.GJDimMode>(vobjReader); break;
+                case "GJDimStyle"     : ioFraming.GJDimStyle = ReadEnumElement<Enums.Framing.GJDimStyle>(vobjReader); break;
+                case "GJXSpan"        : ioFraming.GJXSpan = vobjReader.ReadElementContentAsDouble(); break;
+                case "GJYSpan"        : ioFraming.GJYSpan = vobjReader.ReadElementContentAsDouble(); break;
+                case "BSDim"          : ioFraming.BSDim = ReadEnumElement<Enums.Framing.BSDim>(vobjReader); break;
+                case "BSDimMode"      : ioFraming.BSDimMode = ReadEnumElement<Enums.Framing.BSDimMode>(vobjReader); break;
+                case "BSDPos"         : ioFraming.BSDPos = ReadEnumElement<Enums.Framing.BSDPos>(vobjReader); break;
+                case "GJCBasis"       : ioFraming.GJCBasis = ReadEnumElement<Enums.Framing.GJCBasis>(vobjReader); break;
+                case "GJGBasis"       : ioFraming.GJGBasis = ReadEnumElement<Enums.Framing.GJGBasis>(vobjReader); break;
+                case "JSSpace"        : ioFraming.JSSpace = vobjReader.ReadElementContentAsDouble(); break;
+                case "JSScale"        : ioFraming.JSScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "JGSpace"        : ioFraming.JGSpace = vobjReader.ReadElementContentAsDouble(); break;
+                case "JGScale"        : ioFraming.JGScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "JBSpace"        : ioFraming.JBSpace = vobjReader.ReadElementContentAsDouble(); break;
+                case "JBScale"        : ioFraming.JBScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "MstGSwap"       : ioFraming.MstGSwap = vobjReader.ReadElementContentAsString(); break;
+                case "JHMark"         : ioFraming.JHMark = ReadEnumElement<Enums.Framing.JHMark>(vobjReader); break;
+                case "CMark"          : ioFraming.CMark = vobjReader.ReadElementContentAsString(); break;
+                case "CMarkPos"       : ioFraming.CMarkPos = ReadEnumElement<Enums.Framing.CMarkPos>(vobjReader); break;
+                case "CMarkFL"        : ioFraming.CMarkFL = ReadEnumElement<Enums.Framing.CMarkFL>(vobjReader); break;
+                case "PMark"          : ioFraming.PMark = vobjReader.ReadElementContentAsString(); break;
+                case "PMInfo"         : ioFraming.PMInfo = ReadEnumElement<Enums.Framing.PMInfo>(vobjReader); break;
+                case "GMark"          : ioFraming.GMark = vobjReader.ReadElementContentAsString(); break;
+                case "GMPos"          : ioFraming.GMPos = ReadEnumElement<Enums.Framing.GMPos>(vobjReader); break;
+                case "BrMark"         : ioFraming.BrMark = vobjReader.ReadElementContentAsString(); break;
+                case "BMark"          : ioFraming.BMark = vobjReader.ReadElementContentAsString(); break;
+                case "BMPos"          : ioFraming.BMPos = ReadEnumElement<Enums.Framing.BMPos>(vobjReader); break;
+                case "StMark"         : ioFraming.StMark = vobjReader.ReadElementContentAsString(); break;
+                case "StMPos"         : ioFraming.StMPos = ReadEnumElement<Enums.Framing.StMPos>(vobjReader); break;
+                case "PuInfo"         : ioFraming.PuInfo = ReadEnumElement<Enums.Framing.PuInfo>(vobjReader); break;
+                case "PuBzMark"       : ioFraming.PuBzMark = vobjReader.ReadElementContentAsString(); break;
+                case "PuMPos"         : ioFraming.PuMPos = ReadEnumElement<Enums.Framing.PuMPos>(vobjReader); break;
+                case "PuMarkViewRule" : ioFraming.PuMarkViewRule = ReadEnumElement<Enums.Framing.PuMarkViewRule>(vobjReader); break;
+                case "PuMarkViewStr"  : ioFraming.PuMarkViewStr = vobjReader.ReadElementContentAsString(); break;
+                case "PuPcMark"       : ioFraming.PuPcMark = vobjReader.ReadElementContentAsString(); break;
+                case "DbcPLine"       : ioFraming.DbcPLine = ReadEnumElement<Enums.Framing.DbcPLine>(vobjReader); break;
+                case "GBLen"          : ioFraming.GBLen = ReadEnumElement<Enums.Framing.GBLen>(vobjReader); break;
+                case "GBLenPos"       : ioFraming.GBLenPos = ReadEnumElement<Enums.Framing.GBLenPos>(vobjReader); break;
+                case "GBPat"          : ioFraming.GBPat = ReadEnumElement<Enums.Framing.GBPat>(vobjReader); break;
+                case "ThDia"          : ioFraming.ThDia = ReadEnumElement<Enums.Framing.ThDia>(vobjReader); break;
+                case "GBJoint"        : ioFraming.GBJoint = ReadEnumElement<Enums.Framing.GBJoint>(vobjReader); break;
+                case "GBNJoint"       : ioFraming.GBNJoint = vobjReader.ReadElementContentAsString(); break;
+                case "GBSJoint"       : ioFraming.GBSJoint = ReadEnumElement<Enums.Framing.GBSJoint>(vobjReader); break;
+                case "GBFit"          : ioFraming.GBFit = ReadEnumElement<Enums.Framing.GBFit>(vobjReader); break;
+                case "GBud"           : ioFraming.GBud = ReadEnumElement<Enums.Framing.GBud>(vobjReader); break;
+                case "GBudPos"        : ioFraming.GBudPos = ReadEnumElement<Enums.Framing.GBudPos>(vobjReader); break;
+                case "GBudZero"       : ioFraming.GBudZero = ReadEnumElement<Enums.Framing.GBudZero>(vobjReader); break;
+                case "BrcParts"       : ioFraming.BrcParts = ReadEnumElement<Enums.Framing.BrcParts>(vobjReader); break;
+                case "BrcMark"        : ioFraming.BrcMark = vobjReader.ReadElementContentAsString(); break;
+                case "BrcDim"         : ioFraming.BrcDim = ReadEnumElement<Enums.Framing.BrcDim>(vobjReader); break;
+                case "BrcPos"         : ioFraming.BrcPos = ReadEnumElement<Enums.Framing.BrcPos>(vobjReader); break;
+                case "BrcDPropo"      : ioFraming.BrcDPropo = ReadEnumElement<Enums.Framing.BrcDPropo>(vobjReader); break;
+                case "BrcBPCirc"      : ioFraming.BrcBPCirc = vobjReader.ReadElementContentAsDouble(); break;
+                case "BrcSeetUD"      : ioFraming.BrcSeetUD = ReadEnumElement<Enums.Framing.BrcSeetUD>(vobjReader); break;
+                case "BrcSeetPat"     : ioFraming.BrcSeetPat = ReadEnumElement<Enums.Framing.BrcSeetPat>(vobjReader); break;
+                case "MainMatGray"    : ioFraming.MainMatGray = ReadEnumElement<Enums.Framing.MainMatGray>(vobjReader); break;
+                case "SecDimBasis"    : ioFraming.SecDimBasis = ReadEnumElement<Enums.Framing.SecDimBasis>(vobjReader); break;
+                case "SlvMarkAng"     : ioFraming.SlvMarkAng = ReadEnumElement<Enums.Framing.SlvMarkAng>(vobjReader); break;
+                case "SlvInfo"        : ioFraming.SlvInfo = ReadEnumElement<Enums.Framing.Mat2Info>(vobjReader); break;
+                case "SlvMark"        : ioFraming.SlvMark = ReadEnumElement<Enums.Framing.SlvMark>(vobjReader); break;
+                case "SlvMarkCPL"     : ioFraming.SlvMarkCPL = ReadEnumElement<Enums.Framing.SlvMarkCPL>(vobjReader); break;
+                case "SlvMarkUD"      : ioFraming.SlvMarkUD = ReadEnumElement<Enums.Framing.SlvMarkUD>(vobjReader); break;
+                case "SecRBz"         : ioFraming.SecRBz = ReadEnumElement<Enums.Framing.SecRBz>(vobjReader); break;
+                case "SecRBzInfo"     : ioFraming.SecRBzInfo = ReadEnumElement<Enums.Framing.Mat2Info>(vobjReader); break;
+                case "SecRBzInfoPos"  : ioFraming.SecRBzInfoPos = ReadEnumElement<Enums.Framing.SecRBzInfoPos>(vobjReader); break;
+                case "SecCovPL"       : ioFraming.SecCovPL = ReadEnumElement<Enums.Framing.SecCovPL>(vobjReader); break;
+                case "SecDeckPiece"   : ioFraming.SecDeckPiece = ReadEnumElement<Enums.Framing.SecDeckPiece>(vobjReader); break;
+                case "SecHangPiece"   : ioFraming.SecHangPiece = ReadEnumElement<Enums.Framing.SecPieceInfo>(vobjReader); break;
+                case "SecNetHook"     : ioFraming.SecNetHook = ReadEnumElement<Enums.Framing.SecPieceInfo>(vobjReader); break;
+                case "SecHoleSet"     : ioFraming.SecHoleSet = ReadEnumElement<Enums.Framing.SecHoleSet>(vobjReader); break;
+                case "SecKanzashi"    : ioFraming.SecKanzashi = ReadEnumElement<Enums.Framing.SecKanzashi>(vobjReader); break;
+                case "SecHighstage"   : ioFraming.SecHighstage = ReadEnumElement<Enums.Framing.SecHighstage>(vobjReader); break;
+                case "SecSepHole"     : ioFraming.SecSepHole = ReadEnumElement<Enums.Framing.SecSepHole>(vobjReader); break;
+                case "SRCMortar"      : ioFraming.SRCMortar = ReadEnumElement<Enums.Framing.SRCMortar>(vobjReader); break;
+                case "SecTempPiece"   : ioFraming.SecTempPiece = ReadEnumElement<Enums.Framing.SecTempPiece>(vobjReader); break;
+                case "SecWeatherboard": ioFraming.SecWeatherboard = ReadEnumElement<Enums.Framing.SecWeatherboard>(vobjReader); break;
+                case "SecStudBeam"    : ioFraming.SecStudBeam = ReadEnumElement<Enums.Framing.SecStudBeam>(vobjReader); break;
+                case "SecSpShp"       : ioFraming.SecSpShp = ReadEnumElement<Enums.Framing.SecSpShp>(vobjReader); break;
+                case "CPLine"         : ioFraming.CPLine = ReadEnumElement<Enums.Framing.CPLine>(vobjReader); break;
+                case "GBLine"         : ioFraming.GBLine = ReadEnumElement<Enums.Framing.GBLine>(vobjReader); break;
+                case "CPLineFlg"      : ioFraming.CPLineFlg = ReadEnumElement<Enums.Framing.CPLineFlg>(vobjReader); break;
+                case "GBLineFlg"      : ioFraming.GBLineFlg = ReadEnumElement<Enums.Framing.GBLineFlg>(vobjReader); break;
+                case "GBLinePos"      : ioFraming.GBLinePos = ReadEnumElement<Enums.Framing.GBLinePos>(vobjReader); break;
+                case "GBHide"         : ioFraming.GBHide = ReadEnumElement<Enums.Framing.GBHide>(vobjReader); break;
+                case "List"           : ioFraming.List = new ParameterTypes.Framing_List(); ReadGroupElement(vobjReader, ref ioFraming.List, ReadFramingListElement); break;
+                case "SRCList"        : ioFraming.SRCList = new ParameterTypes.Framing_SRCList(); ReadGroupElement(vobjReader, ref ioFraming.SRCList, ReadFramingSRCListElement); break;
+                default               : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
+
+        /// <summary>
+        /// 「List」グループの子要素を読込む。
+        /// </summary>
+        private static bool ReadFramingListElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Framing_List robjList)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "LPos"        : robjList.LPos = ReadEnumElement<Enums.Framing.LPos>(vobjReader); break;
+                case "LSName"      : robjList.LSName = vobjReader.ReadElementContentAsDouble(); break;
+                case "LSParts"     : robjList.LSParts = vobjReader.ReadElementContentAsDouble(); break;
+                case "LSJoint"     : robjList.LSJoint = vobjReader.ReadElementContentAsDouble(); break;
+                case "LSRemark"    : robjList.LSRemark = vobjReader.ReadElementContentAsDouble(); break;
+                case "LSHeight"    : robjList.LSHeight = vobjReader.ReadElementContentAsDouble(); break;
+                case "LSpace"      : robjList.LSpace = (short)vobjReader.ReadElementContentAsInt(); break;
+                case "LMax"        : robjList.LMax = (short)vobjReader.ReadElementContentAsInt(); break;
+                case "LBzHnc"      : robjList.LBzHnc = ReadEnumElement<Enums.Framing.LBzHnc>(vobjReader); break;
+                case "LBzBrk"      : robjList.LBzBrk = ReadEnumElement<Enums.Framing.LBzBrk>(vobjReader); break;
+                case "LCPStyle"    : robjList.LCPStyle = ReadEnumElement<Enums.Framing.LCPStyle>(vobjReader); break;
+                case "LBzZai"      : robjList.LBzZai = ReadEnumElement<Enums.Framing.LBzZai>(vobjReader); break;
+                case "LBzSort"     : robjList.LBzSort = ReadEnumElement<Enums.Framing.LBzSort>(vobjReader); break;
+                case "LBzSortOrder": robjList.LBzSortOrder = ReadEnumElement<Enums.Framing.LBzSortOrder>(vobjReader); break;
+                case "LBzJointSort": robjList.LBzJointSort = ReadEnumElement<Enums.Framing.LBzJointSort>(vobjReader); break;
+                case "LbzBeamType" : robjList.LbzBeamType = ReadEnumElement<Enums.Framing.LbzBeamType>(vobjReader); break;
+                default            : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
+
+        /// <summary>
+        /// 「SRCList」グループの子要素を読込む。
+        /// </summary>
+        private static bool ReadFramingSRCListElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Framing_SRCList robjSRCList)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "SRCLPos"  : robjSRCList.SRCLPos = ReadEnumElement<Enums.Framing.SRCLPos>(vobjReader); break;
+                case "SRCLPos2" : robjSRCList.SRCLPos2 = ReadEnumElement<Enums.Framing.SRCLPos2>(vobjReader); break;
+                case "SRCLCol"  : robjSRCList.SRCLCol = (short)vobjReader.ReadElementContentAsInt(); break;
+                case "SRCLScale": robjSRCList.SRCLScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "SRCLVSize": robjSRCList.SRCLVSize = vobjReader.ReadElementContentAsDouble(); break;
+                case "SRCLHSize": robjSRCList.SRCLHSize = vobjReader.ReadElementContentAsDouble(); break;
+                case "SRCLSpace": robjSRCList.SRCLSpace = vobjReader.ReadElementContentAsDouble(); break;
+                case "SRCLStyle": robjSRCList.SRCLStyle = ReadEnumElement<Enums.Framing.SRCLStyle>(vobjReader); break;
+                case "SRCLBand" : robjSRCList.SRCLBand = ReadEnumElement<Enums.Framing.SRCLBand>(vobjReader); break;
+                default         : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
+
+        /// <summary>
         /// ブレース/スタッド共通データ
         /// </summary>
         public static void xRead_Framing(string vstrPath)
@@ -352,6 +527,82 @@ namespace LN
                 MessageBox.Show(xmlFile + zR4Language.Res.ファイル読込みエラー_ID20979, zR4Language.Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return stbSheets;
             }
+        }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool rReadXml_BuildBrace(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.BuildBrace ioBuildBrace)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "LenCom"     : ioBuildBrace.LenCom = ReadEnumElement<Enums.BuildBrace.LenCom>(vobjReader); break;
+                case "LenAdjust"  : ioBuildBrace.LenAdjust = vobjReader.ReadElementContentAsInt(); break;
+                case "LenCut"     : ioBuildBrace.LenCut = vobjReader.ReadElementContentAsInt(); break;
+                case "ColSpan"    : ioBuildBrace.ColSpan = ReadEnumElement<Enums.BuildBrace.ColSpan>(vobjReader); break;
+                case "LenComTh"   : ioBuildBrace.LenComTh = ReadEnumElement<Enums.BuildBrace.LenComTh>(vobjReader); break;
+                case "RBGosa"     : ioBuildBrace.RBGosa = vobjReader.ReadElementContentAsDouble(); break;
+                case "RBCount"    : ioBuildBrace.RBCount = ReadEnumElement<Enums.BuildBrace.RBCount>(vobjReader); break;
+                case "TSSpan"     : ioBuildBrace.TSSpan = ReadEnumElement<Enums.BuildBrace.TSSpan>(vobjReader); break;
+                case "BkStPL"     : ioBuildBrace.BkStPL = ReadEnumElement<Enums.BuildBrace.BkStPL>(vobjReader); break;
+                case "BkStPLThick": ioBuildBrace.BkStPLThick = vobjReader.ReadElementContentAsDouble(); break;
+                case "BRSpace"    : ioBuildBrace.BRSpace = vobjReader.ReadElementContentAsDouble(); break;
+                case "BESpFLG1"   : ioBuildBrace.BESpFLG1 = vobjReader.ReadElementContentAsDouble(); break;
+                case "BESpFLG2"   : ioBuildBrace.BESpFLG2 = vobjReader.ReadElementContentAsDouble(); break;
+                case "BESpDn"     : ioBuildBrace.BESpDn = vobjReader.ReadElementContentAsDouble(); break;
+                case "BESpMd"     : ioBuildBrace.BESpMd = vobjReader.ReadElementContentAsDouble(); break;
+                case "BESpUp"     : ioBuildBrace.BESpUp = vobjReader.ReadElementContentAsDouble(); break;
+                case "GosaBrace"  : ioBuildBrace.GosaBrace = vobjReader.ReadElementContentAsDouble(); break;
+                case "StWebBasis" : ioBuildBrace.StWebBasis = ReadEnumElement<Enums.BuildBrace.StWebBasis>(vobjReader); break;
+                case "StWebSpan"  : ioBuildBrace.StWebSpan = ReadEnumElement<Enums.BuildBrace.StWebSpan>(vobjReader); break;
+                case "BsAngle"    : ioBuildBrace.BsAngle = ReadEnumElement<Enums.BuildBrace.BsAngle>(vobjReader); break;
+                case "Sc"         : ioBuildBrace.Sc = ReadEnumElement<Enums.BuildBrace.Sc>(vobjReader); break;
+                case "ScDia"      : ioBuildBrace.ScDia = vobjReader.ReadElementContentAsDouble(); break;
+                case "UpSpace"    : ioBuildBrace.UpSpace = vobjReader.ReadElementContentAsDouble(); break;
+                case "DnSpace"    : ioBuildBrace.DnSpace = vobjReader.ReadElementContentAsDouble(); break;
+                case "EdgeH"      : ioBuildBrace.EdgeH = vobjReader.ReadElementContentAsDouble(); break;
+                case "EdgeAng"    : ioBuildBrace.EdgeAng = vobjReader.ReadElementContentAsDouble(); break;
+                case "ArrMark"    : ioBuildBrace.ArrMark = ReadEnumElement<Enums.BuildBrace.ArrMark>(vobjReader); break;
+                case "KPMark"     : ioBuildBrace.KPMark = ReadEnumElement<Enums.BuildBrace.KPMark>(vobjReader); break;
+                case "FLMark"     : ioBuildBrace.FLMark = ReadEnumElement<Enums.BuildBrace.FLMark>(vobjReader); break;
+                case "AdMark"     : ioBuildBrace.AdMark = vobjReader.ReadElementContentAsDouble(); break;
+                case "AdMarkAPos" : ioBuildBrace.AdMarkAPos = ReadEnumElement<Enums.BuildBrace.AdMarkAPos>(vobjReader); break;
+                case "TSUpMark"   : ioBuildBrace.TSUpMark = ReadEnumElement<Enums.BuildBrace.TSUpMark>(vobjReader); break;
+                case "StrutSet"   : ioBuildBrace.StrutSet = new List<ParameterTypes.BuildBrace.Strut>(); ReadGroupElement(vobjReader, ref ioBuildBrace.StrutSet, ReadStrutSetItem); break;
+                default           : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
+
+        /// <summary>
+        /// 「StrutSet」の火打ち1個(子要素「Strut」)を読込んで追加する。
+        /// </summary>
+        private static bool ReadStrutSetItem(string vstrName, XmlTextReader vobjReader, ref List<ParameterTypes.BuildBrace.Strut> rcolStrutSet)
+        {
+            ParameterTypes.BuildBrace.Strut objStrut = new ParameterTypes.BuildBrace.Strut();
+            ReadGroupElement(vobjReader, ref objStrut, ReadStrutElement);
+            rcolStrutSet.Add(objStrut);
+            return true;
+        }
+
+        /// <summary>
+        /// 火打ち1個の子要素を読込む。
+        /// </summary>
+        private static bool ReadStrutElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.BuildBrace.Strut robjStrut)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "StrutFH"  : robjStrut.StrutFH = vobjReader.ReadElementContentAsDouble(); break;
+                case "StrutEdge": robjStrut.StrutEdge = vobjReader.ReadElementContentAsDouble(); break;
+                default         : blnRead = false; break;
+            }
+
+            return blnRead;
         }
 
         /// <summary>

@@ -267,6 +267,33 @@ namespace LN
                 return ri;
             }
         }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool ReadIronframeElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Ironframe robjIronframe)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "CPFLG"           : robjIronframe.CPFLG = ReadEnumElement<Enums.Ironframe.CPFLG>(vobjReader); break;
+                case "ScallopDraft"    : robjIronframe.ScallopDraft = ReadEnumElement<Enums.Ironframe.ScallopDraft>(vobjReader); break;
+                case "ScallopStyleCol" : robjIronframe.ScallopStyleCol = ReadEnumElement<Enums.Ironframe.ScallopStyleCol>(vobjReader); break;
+                case "ScallopStyleCore": robjIronframe.ScallopStyleCore = ReadEnumElement<Enums.Ironframe.ScallopStyleCore>(vobjReader); break;
+                case "ScallopStyle"    : robjIronframe.ScallopStyle = ReadEnumElement<Enums.Ironframe.ScallopStyle>(vobjReader); break;
+                case "CoreDim"         : robjIronframe.CoreDim = ReadEnumElement<Enums.Ironframe.CoreDim>(vobjReader); break;
+                case "CDim"            : robjIronframe.CDim = ReadEnumElement<Enums.Ironframe.CDim>(vobjReader); break;
+                case "PDim"            : robjIronframe.PDim = ReadEnumElement<Enums.Ironframe.PDim>(vobjReader); break;
+                case "BDim"            : robjIronframe.BDim = ReadEnumElement<Enums.Ironframe.BDim>(vobjReader); break;
+                case "GBJointStyle"    : robjIronframe.GBJointStyle = ReadEnumElement<Enums.Ironframe.GBJointStyle>(vobjReader); break;
+                case "BrkRPlate"       : robjIronframe.BrkRPlate = ReadEnumElement<Enums.Ironframe.BrkRPlate>(vobjReader); break;
+                case "drIStdDim"       : robjIronframe.drIStdDim = ReadEnumElement<Enums.Ironframe.drIStdDim>(vobjReader); break;
+                default                : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
         #endregion private 読み込み
 
         #region public
@@ -421,6 +448,36 @@ namespace LN
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return ri;
             }
+        }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool ReadDataExMasterElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.DataExMaster robjDataExMaster)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "CCore"                : robjDataExMaster.CCore = ReadEnumElement<Enums.DataExMaster.CCore>(vobjReader); break;
+                case "CBase"                : robjDataExMaster.CBase = ReadEnumElement<Enums.DataExMaster.CBase>(vobjReader); break;
+                case "CSetBack"             : robjDataExMaster.CSetBack = ReadEnumElement<Enums.DataExMaster.CSetBack>(vobjReader); break;
+                case "CBmWeld"              : robjDataExMaster.CBmWeld = ReadEnumElement<Enums.DataExMaster.CBmWeld>(vobjReader); break;
+                case "CBmJoint"             : robjDataExMaster.CBmJoint = ReadEnumElement<Enums.DataExMaster.CBmJoint>(vobjReader); break;
+                case "BCoWeld"              : robjDataExMaster.BCoWeld = ReadEnumElement<Enums.DataExMaster.BCoWeld>(vobjReader); break;
+                case "BCoJoint"             : robjDataExMaster.BCoJoint = ReadEnumElement<Enums.DataExMaster.BCoJoint>(vobjReader); break;
+                case "BBmWeld"              : robjDataExMaster.BBmWeld = ReadEnumElement<Enums.DataExMaster.BBmWeld>(vobjReader); break;
+                case "BBmJoint"             : robjDataExMaster.BBmJoint = ReadEnumElement<Enums.DataExMaster.BBmJoint>(vobjReader); break;
+                case "BGstRib"              : robjDataExMaster.BGstRib = ReadEnumElement<Enums.DataExMaster.BGstRib>(vobjReader); break;
+                case "BBrSpl"               : robjDataExMaster.BBrSpl = ReadEnumElement<Enums.DataExMaster.BBrSpl>(vobjReader); break;
+                case "CoreWeld"             : robjDataExMaster.CoreWeld = ReadEnumElement<Enums.DataExMaster.CoreWeld>(vobjReader); break;
+                case "Weight"               : robjDataExMaster.Weight = ReadEnumElement<Enums.DataExMaster.Weight>(vobjReader); break;
+                case "Hanch"                : robjDataExMaster.Hanch = ReadEnumElement<Enums.DataExMaster.Hanch>(vobjReader); break;
+                case "ReadyMadeBaseMassMode": robjDataExMaster.ReadyMadeBaseMassMode = ReadEnumElement<Enums.DataExMaster.ReadyMadeBaseMassMode>(vobjReader); break;
+                default                     : blnRead = false; break;
+            }
+
+            return blnRead;
         }
         #endregion private 読み込み
 
@@ -577,6 +634,32 @@ namespace LN
                 return ri;
             }
         }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool ReadBuildSleeveElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.BuildSleeve robjBuildSleeve)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "seSDnBase"     : robjBuildSleeve.seSDnBase = ReadEnumElement<Enums.BuildSleeve.seSDnBase>(vobjReader); break;
+                case "seSDnSSpan"    : robjBuildSleeve.seSDnSSpan = ReadEnumElement<Enums.BuildSleeve.seSDnSSpan>(vobjReader); break;
+                case "seSTFSpan"     : robjBuildSleeve.seSTFSpan = vobjReader.ReadElementContentAsDouble(); break;
+                case "seSTShape"     : robjBuildSleeve.seSTShape = ReadEnumElement<Enums.BuildSleeve.seSTShape>(vobjReader); break;
+                case "seSTShapeSRC"  : robjBuildSleeve.seSTShapeSRC = ReadEnumElement<Enums.BuildSleeve.seSTShape>(vobjReader); break;
+                case "seSTShapeSlope": robjBuildSleeve.seSTShapeSlope = vobjReader.ReadElementContentAsDouble(); break;
+                case "seSPLFSpan"    : robjBuildSleeve.seSPLFSpan = vobjReader.ReadElementContentAsDouble(); break;
+                case "seSPLJSpan"    : robjBuildSleeve.seSPLJSpan = vobjReader.ReadElementContentAsDouble(); break;
+                case "seSPLUSpan"    : robjBuildSleeve.seSPLUSpan = vobjReader.ReadElementContentAsDouble(); break;
+                case "seSPLOtherAdd" : robjBuildSleeve.seSPLOtherAdd = ReadEnumElement<Enums.BuildSleeve.seSPLOtherAdd>(vobjReader); break;
+                case "seSPLCSpan"    : robjBuildSleeve.seSPLCSpan = vobjReader.ReadElementContentAsDouble(); break;
+                default              : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
         #endregion private 読み込み
 
         #region public
@@ -730,6 +813,31 @@ namespace LN
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return ri;
             }
+        }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool ReadBuildNetHookElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.BuildNetHook robjBuildNetHook)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "seNHSSpan"      : robjBuildNetHook.seNHSSpan = vobjReader.ReadElementContentAsDouble(); break;
+                case "seNHSSpanBeam"  : robjBuildNetHook.seNHSSpanBeam = vobjReader.ReadElementContentAsDouble(); break;
+                case "seNHSpan"       : robjBuildNetHook.seNHSpan = vobjReader.ReadElementContentAsDouble(); break;
+                case "seNHJSpan"      : robjBuildNetHook.seNHJSpan = vobjReader.ReadElementContentAsDouble(); break;
+                case "seNHJSpanBs"    : robjBuildNetHook.seNHJSpanBs = ReadEnumElement<Enums.BuildNetHook.seNHJSpanBs>(vobjReader); break;
+                case "seNHJSpanChk"   : robjBuildNetHook.seNHJSpanChk = ReadEnumElement<Enums.BuildNetHook.seNHJSpanChk>(vobjReader); break;
+                case "seNHSpanMin"    : robjBuildNetHook.seNHSpanMin = vobjReader.ReadElementContentAsDouble(); break;
+                case "seNHOBeam"      : robjBuildNetHook.seNHOBeam = vobjReader.ReadElementContentAsDouble(); break;
+                case "seNHOSplice"    : robjBuildNetHook.seNHOSplice = vobjReader.ReadElementContentAsDouble(); break;
+                case "seNHLayEdgeSpan": robjBuildNetHook.seNHLayEdgeSpan = vobjReader.ReadElementContentAsDouble(); break;
+                default               : blnRead = false; break;
+            }
+
+            return blnRead;
         }
         #endregion private 読み込み
 
@@ -911,6 +1019,63 @@ namespace LN
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return ri;
             }
+        }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool ReadConnectElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Connect robjConnect)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "Folder"    : robjConnect.Folder = vobjReader.ReadElementContentAsString(); break;
+                case "FName"     : robjConnect.FName = vobjReader.ReadElementContentAsString(); break;
+                case "MNCode"    : robjConnect.MNCode = vobjReader.ReadElementContentAsString(); break;
+                case "DMode"     : robjConnect.DMode = ReadEnumElement<Enums.Connect.DMode>(vobjReader); break;
+                case "MScale"    : robjConnect.MScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "SRCScale"  : robjConnect.SRCScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "SScale"    : robjConnect.SScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "GScale"    : robjConnect.GScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "BScale"    : robjConnect.BScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "TScale"    : robjConnect.TScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "PScale"    : robjConnect.PScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "Span1"     : robjConnect.Span1 = vobjReader.ReadElementContentAsDouble(); break;
+                case "Span2"     : robjConnect.Span2 = vobjReader.ReadElementContentAsDouble(); break;
+                case "Order"     : robjConnect.Order = ReadEnumElement<Enums.Connect.Order>(vobjReader); break;
+                case "VOut"      : robjConnect.VOut = vobjReader.ReadElementContentAsInt(); break;
+                case "HOut"      : robjConnect.HOut = vobjReader.ReadElementContentAsInt(); break;
+                case "SRCVOut"   : robjConnect.SRCVOut = vobjReader.ReadElementContentAsInt(); break;
+                case "SRCHOut"   : robjConnect.SRCHOut = vobjReader.ReadElementContentAsInt(); break;
+                case "CSPage"    : robjConnect.CSPage = ReadEnumElement<Enums.Connect.CSPage>(vobjReader); break;
+                case "PSPage"    : robjConnect.PSPage = ReadEnumElement<Enums.Connect.PSPage>(vobjReader); break;
+                case "GSPage"    : robjConnect.GSPage = ReadEnumElement<Enums.Connect.GSPage>(vobjReader); break;
+                case "BSPage"    : robjConnect.BSPage = ReadEnumElement<Enums.Connect.BSPage>(vobjReader); break;
+                case "PGPage"    : robjConnect.PGPage = ReadEnumElement<Enums.Connect.PGPage>(vobjReader); break;
+                case "GGPage"    : robjConnect.GGPage = ReadEnumElement<Enums.Connect.GGPage>(vobjReader); break;
+                case "BGPage"    : robjConnect.BGPage = ReadEnumElement<Enums.Connect.BGPage>(vobjReader); break;
+                case "BPPage"    : robjConnect.BPPage = ReadEnumElement<Enums.Connect.BPPage>(vobjReader); break;
+                case "TPPage"    : robjConnect.TPPage = ReadEnumElement<Enums.Connect.TPPage>(vobjReader); break;
+                case "PTPage"    : robjConnect.PTPage = ReadEnumElement<Enums.Connect.PTPage>(vobjReader); break;
+                case "PLCount"   : robjConnect.PLCount = ReadEnumElement<Enums.Connect.PLCount>(vobjReader); break;
+                case "BTCount"   : robjConnect.BTCount = ReadEnumElement<Enums.Connect.BTCount>(vobjReader); break;
+                case "FillerMark": robjConnect.FillerMark = ReadEnumElement<Enums.Connect.FillerMark>(vobjReader); break;
+                case "Filler"    : robjConnect.Filler = ReadEnumElement<Enums.Connect.Filler>(vobjReader); break;
+                case "FillerSize": robjConnect.FillerSize = ReadEnumElement<Enums.Connect.FillerSize>(vobjReader); break;
+                case "NameList"  : robjConnect.NameList = ReadEnumElement<Enums.Connect.NameList>(vobjReader); break;
+                case "ListHTitle": robjConnect.ListHTitle = vobjReader.ReadElementContentAsDouble(); break;
+                case "ListHSize" : robjConnect.ListHSize = vobjReader.ReadElementContentAsDouble(); break;
+                case "ListSpace" : robjConnect.ListSpace = vobjReader.ReadElementContentAsDouble(); break;
+                case "DCombi"    : robjConnect.DCombi = ReadEnumElement<Enums.Connect.DCombi>(vobjReader); break;
+                case "Standard"  : robjConnect.Standard = ReadEnumElement<Enums.Connect.Standard>(vobjReader); break;
+                case "GSTGirder" : robjConnect.GSTGirder = ReadEnumElement<Enums.Connect.GSTGirder>(vobjReader); break;
+                case "UseCount"  : robjConnect.UseCount = ReadEnumElement<Enums.Connect.UseCount>(vobjReader); break;
+                case "BTLength"  : robjConnect.BTLength = ReadEnumElement<Enums.Connect.BTLength>(vobjReader); break;
+                default          : blnRead = false; break;
+            }
+
+            return blnRead;
         }
         #endregion private 読み込み
 
@@ -1244,6 +1409,50 @@ namespace LN
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return ri;
             }
+        }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool ReadAnchorElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Anchor robjAnchor)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "MNCode"             : robjAnchor.MNCode = vobjReader.ReadElementContentAsString(); break;
+                case "Folder"             : robjAnchor.Folder = vobjReader.ReadElementContentAsString(); break;
+                case "File"               : robjAnchor.File = vobjReader.ReadElementContentAsString(); break;
+                case "MScale"             : robjAnchor.MScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "BScale"             : robjAnchor.BScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "Span1"              : robjAnchor.Span1 = vobjReader.ReadElementContentAsDouble(); break;
+                case "PFoot"              : robjAnchor.PFoot = ReadEnumElement<Enums.Anchor.PFoot>(vobjReader); break;
+                case "KeyPlanDimension"   : robjAnchor.KeyPlanDimension = ReadEnumElement<Enums.Anchor.KeyPlanDimensionMode>(vobjReader); break;
+                case "BaseStyle"          : robjAnchor.BaseStyle = ReadEnumElement<Enums.Anchor.BaseStyle>(vobjReader); break;
+                case "BaseDimIT"          : robjAnchor.BaseDimIT = vobjReader.ReadElementContentAsString(); break;
+                case "ColumnBaseDimension": robjAnchor.ColumnBaseDimension = ReadEnumElement<Enums.Anchor.BaseDim>(vobjReader); break;
+                case "CCPos"              : robjAnchor.CCPos = ReadEnumElement<Enums.Anchor.BaseShiftDim>(vobjReader); break;
+                case "CSPos"              : robjAnchor.CSPos = ReadEnumElement<Enums.Anchor.BaseShiftDim>(vobjReader); break;
+                case "CPLimit"            : robjAnchor.CPLimit = vobjReader.ReadElementContentAsDouble(); break;
+                case "PostBaseDimension"  : robjAnchor.PostBaseDimension = ReadEnumElement<Enums.Anchor.BaseDim>(vobjReader); break;
+                case "PCPos"              : robjAnchor.PCPos = ReadEnumElement<Enums.Anchor.BaseShiftDim>(vobjReader); break;
+                case "PSPos"              : robjAnchor.PSPos = ReadEnumElement<Enums.Anchor.BaseShiftDim>(vobjReader); break;
+                case "PPLimit"            : robjAnchor.PPLimit = vobjReader.ReadElementContentAsDouble(); break;
+                case "BMark"              : robjAnchor.BMark = vobjReader.ReadElementContentAsString(); break;
+                case "LScale"             : robjAnchor.LScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "LPos"               : robjAnchor.LPos = ReadEnumElement<Enums.Anchor.LPos>(vobjReader); break;
+                case "LVSize"             : robjAnchor.LVSize = vobjReader.ReadElementContentAsDouble(); break;
+                case "LHSize"             : robjAnchor.LHSize = vobjReader.ReadElementContentAsDouble(); break;
+                case "LSpace"             : robjAnchor.LSpace = vobjReader.ReadElementContentAsDouble(); break;
+                case "LColumnStd"         : robjAnchor.LColumnStd = ReadEnumElement<Enums.Anchor.LColumnStd>(vobjReader); break;
+                case "LRMBaseSize"        : robjAnchor.LRMBaseSize = ReadEnumElement<Enums.Anchor.LRMBaseSize>(vobjReader); break;
+                case "LDoubleNut"         : robjAnchor.LDoubleNut = vobjReader.ReadElementContentAsString(); break;
+                case "LGBase"             : robjAnchor.LGBase = ReadEnumElement<Enums.Anchor.LGBase>(vobjReader); break;
+                case "ABolt"              : robjAnchor.ABolt = ReadEnumElement<Enums.Anchor.ABolt>(vobjReader); break;
+                default                   : blnRead = false; break;
+            }
+
+            return blnRead;
         }
         #endregion private 読み込み
 

@@ -693,6 +693,40 @@ namespace LN
         }
 
         /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool pv_Read_Mark_Unit(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Mark robjMark)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "DTitle"   : robjMark.DTitle = ReadEnumElement<Enums.Mark.DTitle>(vobjReader); break;
+                case "MStyle"   : robjMark.MStyle = ReadEnumElement<Enums.Mark.MStyle>(vobjReader); break;
+                case "NFile"    : robjMark.NFile = vobjReader.ReadElementContentAsString(); break;
+                case "NAngle"   : robjMark.NAngle = vobjReader.ReadElementContentAsDouble(); break;
+                case "NNorth"   : robjMark.NNorth = vobjReader.ReadElementContentAsString(); break;
+                case "NWest"    : robjMark.NWest = vobjReader.ReadElementContentAsString(); break;
+                case "NSouth"   : robjMark.NSouth = vobjReader.ReadElementContentAsString(); break;
+                case "NEast"    : robjMark.NEast = vobjReader.ReadElementContentAsString(); break;
+                case "NType"    : robjMark.NType = ReadEnumElement<Enums.Mark.NType>(vobjReader); break;
+                case "NFFile"   : robjMark.NFFile = vobjReader.ReadElementContentAsString(); break;
+                case "NameStyle": robjMark.NameStyle = ReadEnumElement<Enums.Mark.NameStyle>(vobjReader); break;
+                case "Asp"      : robjMark.Asp = ReadEnumElement<Enums.Mark.Asp>(vobjReader); break;
+                case "AspType"  : robjMark.AspType = ReadEnumElement<Enums.Mark.AspType>(vobjReader); break;
+                case "JStyle"   : robjMark.JStyle = ReadEnumElement<Enums.Mark.JStyle>(vobjReader); break;
+                case "JBolt"    : robjMark.JBolt = ReadEnumElement<Enums.Mark.JBolt>(vobjReader); break;
+                case "JPSymbol" : robjMark.JPSymbol = vobjReader.ReadElementContentAsString(); break;
+                case "BsSteel"  : robjMark.BsSteel = vobjReader.ReadElementContentAsString(); break;
+                case "SecFlag"  : robjMark.SecFlag = ReadEnumElement<Enums.Mark.SecFlag>(vobjReader); break;
+                case "PtMark"   : robjMark.PtMark = vobjReader.ReadElementContentAsString(); break;
+                default         : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
+
+        /// <summary>
         /// 「マーク」パラメータ読み込み(自動)
         /// </summary>
         /// <param name="vstrPath"></param>
@@ -837,6 +871,122 @@ namespace LN
                                                      Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return HashReadItem;
             }
+        }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool pv_Read_Elevation_Unit(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Elevation robjElevation)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "Folder"         : robjElevation.Folder = vobjReader.ReadElementContentAsString(); break;
+                case "FName"          : robjElevation.FName = vobjReader.ReadElementContentAsString(); break;
+                case "MNCode"         : robjElevation.MNCode = vobjReader.ReadElementContentAsString(); break;
+                case "MScale"         : robjElevation.MScale = vobjReader.ReadElementContentAsDouble(); break;
+                case "Color"          : robjElevation.Color = ReadEnumElement<Enums.Common.Color>(vobjReader); break;
+                case "Span1"          : robjElevation.Span1 = vobjReader.ReadElementContentAsDouble(); break;
+                case "Span2"          : robjElevation.Span2 = vobjReader.ReadElementContentAsDouble(); break;
+                case "FLine"          : robjElevation.FLine = ReadEnumElement<Enums.Elevation.FLine>(vobjReader); break;
+                case "FlNamePos"      : robjElevation.FlNamePos = ReadEnumElement<Enums.Elevation.FlNamePos>(vobjReader); break;
+                case "KPFit"          : robjElevation.KPFit = ReadEnumElement<Enums.Elevation.KPFit>(vobjReader); break;
+                case "PVLimit"        : robjElevation.PVLimit = vobjReader.ReadElementContentAsDouble(); break;
+                case "PVLimitBk"      : robjElevation.PVLimitBk = vobjReader.ReadElementContentAsDouble(); break;
+                case "PVLimitLF"      : robjElevation.PVLimitLF = vobjReader.ReadElementContentAsDouble(); break;
+                case "PVLimitRG"      : robjElevation.PVLimitRG = vobjReader.ReadElementContentAsDouble(); break;
+                case "PVLimitParts"   : robjElevation.PVLimitParts = ReadEnumElement<Enums.Elevation.PVLimitParts>(vobjReader); break;
+                case "ODia"           : robjElevation.ODia = ReadEnumElement<Enums.Elevation.ODia>(vobjReader); break;
+                case "IDia"           : robjElevation.IDia = ReadEnumElement<Enums.Elevation.IDia>(vobjReader); break;
+                case "PLThick"        : robjElevation.PLThick = ReadEnumElement<Enums.Elevation.PLThick>(vobjReader); break;
+                case "CPLineFlg"      : robjElevation.CPLineFlg = ReadEnumElement<Enums.Elevation.CPLineFlg>(vobjReader); break;
+                case "GBLineFlg"      : robjElevation.GBLineFlg = ReadEnumElement<Enums.Elevation.GBLineFlg>(vobjReader); break;
+                case "BMCut"          : robjElevation.BMCut = ReadEnumElement<Enums.Elevation.BMCut>(vobjReader); break;
+                case "BMFit"          : robjElevation.BMFit = ReadEnumElement<Enums.Elevation.BMFit>(vobjReader); break;
+                case "GBud"           : robjElevation.GBud = ReadEnumElement<Enums.Elevation.GBud>(vobjReader); break;
+                case "PBase"          : robjElevation.PBase = ReadEnumElement<Enums.Elevation.PBase>(vobjReader); break;
+                case "CCPos"          : robjElevation.CCPos = ReadEnumElement<Enums.Elevation.CCPos>(vobjReader); break;
+                case "PosLimit"       : robjElevation.PosLimit = vobjReader.ReadElementContentAsDouble(); break;
+                case "PCDim"          : robjElevation.PCDim = ReadEnumElement<Enums.Elevation.PCDim>(vobjReader); break;
+                case "GJCBasis"       : robjElevation.GJCBasis = ReadEnumElement<Enums.Elevation.GJCBasis>(vobjReader); break;
+                case "GJGBasis"       : robjElevation.GJGBasis = ReadEnumElement<Enums.Elevation.GJGBasis>(vobjReader); break;
+                case "CTopDim"        : robjElevation.CTopDim = ReadEnumElement<Enums.Elevation.CTopDim>(vobjReader); break;
+                case "Slope"          : robjElevation.Slope = ReadEnumElement<Enums.Elevation.Slope>(vobjReader); break;
+                case "CPWidthDim"     : robjElevation.CPWidthDim = ReadEnumElement<Enums.Elevation.CPWidthDim>(vobjReader); break;
+                case "SDelta"         : robjElevation.SDelta = ReadEnumElement<Enums.Elevation.SDelta>(vobjReader); break;
+                case "SDPropo"        : robjElevation.SDPropo = ReadEnumElement<Enums.Elevation.SDPropo>(vobjReader); break;
+                case "Numfigure"      : robjElevation.Numfigure = ReadEnumElement<Enums.Elevation.Numfigure>(vobjReader); break;
+                case "NumPoint"       : robjElevation.NumPoint = ReadEnumElement<Enums.Elevation.NumPoint>(vobjReader); break;
+                case "SDPoint"        : robjElevation.SDPoint = ReadEnumElement<Enums.Elevation.SDPoint>(vobjReader); break;
+                case "SCTop"          : robjElevation.SCTop = ReadEnumElement<Enums.Elevation.SCTop>(vobjReader); break;
+                case "CMark"          : robjElevation.CMark = vobjReader.ReadElementContentAsString(); break;
+                case "CMarkAsp"       : robjElevation.CMarkAsp = ReadEnumElement<Enums.Elevation.CMarkAsp>(vobjReader); break;
+                case "PMark"          : robjElevation.PMark = vobjReader.ReadElementContentAsString(); break;
+                case "PMarkAsp"       : robjElevation.PMarkAsp = ReadEnumElement<Enums.Elevation.PMarkAsp>(vobjReader); break;
+                case "BrMark"         : robjElevation.BrMark = vobjReader.ReadElementContentAsString(); break;
+                case "BsBrMark"       : robjElevation.BsBrMark = vobjReader.ReadElementContentAsString(); break;
+                case "BrcJoint"       : robjElevation.BrcJoint = vobjReader.ReadElementContentAsString(); break;
+                case "GMark"          : robjElevation.GMark = vobjReader.ReadElementContentAsString(); break;
+                case "SMark"          : robjElevation.SMark = vobjReader.ReadElementContentAsString(); break;
+                case "BMark"          : robjElevation.BMark = vobjReader.ReadElementContentAsString(); break;
+                case "BaseDim"        : robjElevation.BaseDim = ReadEnumElement<Enums.Elevation.BaseDim>(vobjReader); break;
+                case "ABasePL"        : robjElevation.ABasePL = ReadEnumElement<Enums.Elevation.ABasePL>(vobjReader); break;
+                case "GBPat"          : robjElevation.GBPat = ReadEnumElement<Enums.Elevation.GBPat>(vobjReader); break;
+                case "GBJoint"        : robjElevation.GBJoint = vobjReader.ReadElementContentAsString(); break;
+                case "GBSJoint"       : robjElevation.GBSJoint = ReadEnumElement<Enums.Elevation.GBSJoint>(vobjReader); break;
+                case "CPJointDim"     : robjElevation.CPJointDim = ReadEnumElement<Enums.Elevation.CPJointDim>(vobjReader); break;
+                case "CombiFillerDim" : robjElevation.CombiFillerDim = ReadEnumElement<Enums.Elevation.CombiFillerDim>(vobjReader); break;
+                case "SecDimBasis"    : robjElevation.SecDimBasis = ReadEnumElement<Enums.Elevation.SecDimBasis>(vobjReader); break;
+                case "SecSleeve"      : robjElevation.SecSleeve = ReadEnumElement<Enums.Elevation.SecSleeve>(vobjReader); break;
+                case "SecSepa"        : robjElevation.SecSepa = ReadEnumElement<Enums.Elevation.SecSepa>(vobjReader); break;
+                case "SecRBz"         : robjElevation.SecRBz = ReadEnumElement<Enums.Elevation.SecRBz>(vobjReader); break;
+                case "SecCovPL"       : robjElevation.SecCovPL = ReadEnumElement<Enums.Elevation.SecCovPL>(vobjReader); break;
+                case "SecLife"        : robjElevation.SecLife = ReadEnumElement<Enums.Elevation.SecLife>(vobjReader); break;
+                case "SecHangPiece"   : robjElevation.SecHangPiece = ReadEnumElement<Enums.Elevation.SecHangPiece>(vobjReader); break;
+                case "SecNetHook"     : robjElevation.SecNetHook = ReadEnumElement<Enums.Elevation.SecNetHook>(vobjReader); break;
+                case "SecTempPiece"   : robjElevation.SecTempPiece = ReadEnumElement<Enums.Elevation.SecTempPiece>(vobjReader); break;
+                case "SecWeatherboard": robjElevation.SecWeatherboard = ReadEnumElement<Enums.Elevation.SecWeatherboard>(vobjReader); break;
+                case "SecStudBeam"    : robjElevation.SecStudBeam = ReadEnumElement<Enums.Elevation.SecStudBeam>(vobjReader); break;
+                case "SecSpShp"       : robjElevation.SecSpShp = ReadEnumElement<Enums.Elevation.SecSpShp>(vobjReader); break;
+                case "SecHoleSet"     : robjElevation.SecHoleSet = ReadEnumElement<Enums.Elevation.SecHoleSet>(vobjReader); break;
+                case "SecRebarHole"   : robjElevation.SecRebarHole = ReadEnumElement<Enums.Elevation.SecRebarHole>(vobjReader); break;
+                case "SecHoopHole"    : robjElevation.SecHoopHole = ReadEnumElement<Enums.Elevation.SecHoopHole>(vobjReader); break;
+                case "SecKanzashi"    : robjElevation.SecKanzashi = ReadEnumElement<Enums.Elevation.SecKanzashi>(vobjReader); break;
+                case "SecHighstage"   : robjElevation.SecHighstage = ReadEnumElement<Enums.Elevation.SecHighstage>(vobjReader); break;
+                case "SRCMortar"      : robjElevation.SRCMortar = ReadEnumElement<Enums.Elevation.SRCMortar>(vobjReader); break;
+                case "BrcParts"       : robjElevation.BrcParts = ReadEnumElement<Enums.Elevation.BrcParts>(vobjReader); break;
+                case "BrcMark"        : robjElevation.BrcMark = vobjReader.ReadElementContentAsString(); break;
+                case "BrcDim"         : robjElevation.BrcDim = ReadEnumElement<Enums.Elevation.BrcDim>(vobjReader); break;
+                case "FBrcPos"        : robjElevation.FBrcPos = ReadEnumElement<Enums.Elevation.FBrcPos>(vobjReader); break;
+                case "BrcDPropo"      : robjElevation.BrcDPropo = ReadEnumElement<Enums.Elevation.BrcDPropo>(vobjReader); break;
+                case "BrcBPCirc"      : robjElevation.BrcBPCirc = vobjReader.ReadElementContentAsDouble(); break;
+                case "BrcSeetUD"      : robjElevation.BrcSeetUD = ReadEnumElement<Enums.Elevation.BrcSeetUD>(vobjReader); break;
+                case "BrcSeetPat"     : robjElevation.BrcSeetPat = ReadEnumElement<Enums.Elevation.BrcSeetPat>(vobjReader); break;
+                case "DbcPiece"       : robjElevation.DbcPiece = ReadEnumElement<Enums.Elevation.DbcPiece>(vobjReader); break;
+                case "PuBzMark"       : robjElevation.PuBzMark = vobjReader.ReadElementContentAsString(); break;
+                case "PuPiece"        : robjElevation.PuPiece = ReadEnumElement<Enums.Elevation.PuPiece>(vobjReader); break;
+                case "List"           : robjElevation.List = new ParameterTypes.Elevation_List(); ReadGroupElement(vobjReader, ref robjElevation.List, ReadElevationListElement); break;
+                default               : blnRead = false; break;
+            }
+
+            return blnRead;
+        }
+
+        /// <summary>
+        /// 「List」グループの子要素を読込む。
+        /// </summary>
+        private static bool ReadElevationListElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Elevation_List robjList)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "LPos": robjList.LPos = ReadEnumElement<Enums.Elevation.LPos>(vobjReader); break;
+                default    : blnRead = false; break;
+            }
+
+            return blnRead;
         }
 
         /// <summary>
@@ -992,6 +1142,52 @@ namespace LN
                                                      Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return HashReadItem;
             }
+        }
+
+        /// <summary>
+        /// 要素名に合う項目へ値を読込む。知らない要素名は false を返す。
+        /// </summary>
+        private static bool pv_Read_BuildPurlin_Unit(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.BuildPurlin robjBuildPurlin)
+        {
+            bool blnRead = true;
+
+            switch (vstrName)
+            {
+                case "ShapeWEB"    : robjBuildPurlin.ShapeWEB = ReadEnumElement<Enums.BuildPurlin.ShapeWEB>(vobjReader); break;
+                case "ShapeFLG"    : robjBuildPurlin.ShapeFLG = ReadEnumElement<Enums.BuildPurlin.ShapeFLG>(vobjReader); break;
+                case "DBC_ErrLen"  : robjBuildPurlin.DBC_ErrLen = vobjReader.ReadElementContentAsDouble(); break;
+                case "PurlinSet"   : robjBuildPurlin.PurlinSet = ReadEnumElement<Enums.BuildPurlin.PurlinSet>(vobjReader); break;
+                case "RafterSet"   : robjBuildPurlin.RafterSet = ReadEnumElement<Enums.BuildPurlin.RafterSet>(vobjReader); break;
+                case "DblBasis"    : robjBuildPurlin.DblBasis = ReadEnumElement<Enums.BuildPurlin.DblBasis>(vobjReader); break;
+                case "PceSpcEdg1"  : robjBuildPurlin.PceSpcEdg1 = ReadEnumElement<Enums.BuildPurlin.PceSpcEdg1>(vobjReader); break;
+                case "PceSpcEdg2"  : robjBuildPurlin.PceSpcEdg2 = ReadEnumElement<Enums.BuildPurlin.PceSpcEdg2>(vobjReader); break;
+                case "PceSpcEdg3"  : robjBuildPurlin.PceSpcEdg3 = vobjReader.ReadElementContentAsDouble(); break;
+                case "PceSpcSing"  : robjBuildPurlin.PceSpcSing = vobjReader.ReadElementContentAsDouble(); break;
+                case "PceSpcWide"  : robjBuildPurlin.PceSpcWide = vobjReader.ReadElementContentAsDouble(); break;
+                case "PceSpcEdg4"  : robjBuildPurlin.PceSpcEdg4 = vobjReader.ReadElementContentAsDouble(); break;
+                case "PiecePurSet" : robjBuildPurlin.PiecePurSet = ReadEnumElement<Enums.BuildPurlin.PiecePurSet>(vobjReader); break;
+                case "BoltLengList": robjBuildPurlin.BoltLengList.Add(vobjReader.ReadElementContentAsDouble()); break;
+                case "Scalap"      : robjBuildPurlin.Scalap = vobjReader.ReadElementContentAsDouble(); break;
+                case "GosaPurlin"  : robjBuildPurlin.GosaPurlin = vobjReader.ReadElementContentAsDouble(); break;
+                case "PuJBoltStyle": robjBuildPurlin.PuJBoltStyle = ReadEnumElement<Enums.BuildPurlin.PuJBoltStyle>(vobjReader); break;
+                case "PuJBolt"     : robjBuildPurlin.PuJBolt = ReadEnumElement<Enums.BuildPurlin.PuJBolt>(vobjReader); break;
+                case "PuJBoltPitch": robjBuildPurlin.PuJBoltPitch = ReadEnumElement<Enums.BuildPurlin.PuJBoltPitch>(vobjReader); break;
+                case "FilArrange"  : robjBuildPurlin.FilArrange = ReadEnumElement<Enums.BuildPurlin.FilArrange>(vobjReader); break;
+                case "FilDivNum"   : robjBuildPurlin.FilDivNum = vobjReader.ReadElementContentAsInt(); break;
+                case "FilSpan"     : robjBuildPurlin.FilSpan = vobjReader.ReadElementContentAsDouble(); break;
+                case "FilMinPitch" : robjBuildPurlin.FilMinPitch = vobjReader.ReadElementContentAsDouble(); break;
+                case "PScWEB1"     : robjBuildPurlin.PScWEB1 = vobjReader.ReadElementContentAsDouble(); break;
+                case "PScFLG1"     : robjBuildPurlin.PScFLG1 = vobjReader.ReadElementContentAsDouble(); break;
+                case "PScWEB2"     : robjBuildPurlin.PScWEB2 = vobjReader.ReadElementContentAsDouble(); break;
+                case "PScFLG2"     : robjBuildPurlin.PScFLG2 = vobjReader.ReadElementContentAsDouble(); break;
+                case "PScDn"       : robjBuildPurlin.PScDn = ReadScallopElement(vobjReader); break;
+                case "PScMd"       : robjBuildPurlin.PScMd = ReadScallopElement(vobjReader); break;
+                case "PScUp"       : robjBuildPurlin.PScUp = ReadScallopElement(vobjReader); break;
+                case "PScUpScSize" : robjBuildPurlin.PScUpScSize = ReadEnumElement<Enums.Build.ScallopMaterial>(vobjReader); break;
+                default            : blnRead = false; break;
+            }
+
+            return blnRead;
         }
 
         /// <summary>
