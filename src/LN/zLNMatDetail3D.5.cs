@@ -4,13 +4,14 @@ using System.Linq;
 using System.Windows.Forms;
 using Geometry;
 using SteelFrame;
-using SteelFrame.BarModel;
-using SteelFrame.BarModel.BarTypes;
-using SteelFrame.DrawingDocument;
-using SteelFrame.DrawingDocument.DocumentTypes;
-using SteelFrame.DrawingDocument.DocumentEnums;
-using SteelFrame.Document3D;
-using SteelFrame.Document3D.typ3D;
+using static SteelFrame.BarModel;
+using static SteelFrame.BarModel.BarTypes;
+using static SteelFrame.DrawingDocument;
+using static SteelFrame.DrawingDocument.DocumentTypes;
+using static SteelFrame.DrawingDocument.DocumentEnums;
+using static SteelFrame.Document3D;
+using static SteelFrame.Document3D.typ3D;
+using DataType = SteelFrame.DrawingDocument.DocumentEnums.DataType;
 
 using static LN.zLNMatDetail3D.Model;
 using static LN.zLNMatDetail3D.Definitions;
@@ -849,7 +850,7 @@ namespace LN
             {
                 // Materials not found in the lining data, and materials that are not Straight, are
                 // skipped without notice.
-                if (vobjSFDLiner.Get_BzMaterial(vobjCore.Material[i].BzMatID, out Material objMat) == true)
+                if (vobjSFDLiner.Get_BzMaterial(vobjCore.Material[i].BzMatID, out BarTypes.Material objMat) == true)
                 {
                     if (vobjCore.Material[i].CoordKind == MaterialCoordKind.Straight)
                     {

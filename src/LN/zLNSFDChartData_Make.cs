@@ -263,7 +263,7 @@ namespace LN {
 						LN.zLNSFDLiner.Enums.PatInfo_Weld PatInfo_Weld;
 						List<LN.zLNSFDLiner.Enums.PatInfo_PLCut> PatInfo_PLCut;
 						//プレート情報更新
-						this.MakePatInfo(zPlate_C, zPlate_Data, out PatInfo_Pattern, out PatInfo_CutOff, out PatInfo_Weld, out PatInfo_PLCut);
+						this.GetPatInfo(zPlate_C, zPlate_Data, out PatInfo_Pattern, out PatInfo_CutOff, out PatInfo_Weld, out PatInfo_PLCut);
 						//情報
 						//溶接
 						if(PatInfo_Weld != LN.zLNSFDLiner.Enums.PatInfo_Weld.None) {
@@ -353,7 +353,7 @@ namespace LN {
 				zLNSFDLiner.Types.Plate oPl = LNCSLog_Core.Plate[Plate];
 				// Only plates marked as in use get chart entries. Their entries keep the plate
 				// index as PlateNo.
-				if(oPl.Flag == zLNSFDLiner.Enums.PlateUseKind.Using) {
+				if(oPl.Flag == zLNSFDLiner.Enums.MaterialFlag.Real) {
 					//プレートも含める
 					LN.zLNSFDChart.ChartTypes.ChartData STPL = new LN.zLNSFDChart.ChartTypes.ChartData();
 					STPL.Product = LN1_Product;
@@ -689,7 +689,7 @@ namespace LN {
 			//プレートをチャートに落とし込み
 			for(int Plate = 0; Plate < oRS.Plate.Count; Plate++) {
 				zLNSFDLiner.Types.Plate oPl = oRS.Plate[Plate];
-				if(oPl.Flag == zLNSFDLiner.Enums.PlateUseKind.Using) {
+				if(oPl.Flag == zLNSFDLiner.Enums.MaterialFlag.Real) {
 					//プレートも含める
 					LN.zLNSFDChart.ChartTypes.ChartData STPL = new LN.zLNSFDChart.ChartTypes.ChartData();
 					STPL.Product = LN1_Product;
