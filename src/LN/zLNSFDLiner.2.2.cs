@@ -456,7 +456,14 @@ namespace LN
                 二次部材 = PartsEx,
                 BPL_CorePanel = 119,
                 TemplatePiece = 120,
-                BO_Beam1_Cius = 121
+                BO_Beam1_Cius = 121,
+                StFlBeam = 122,
+                Brace = 123,
+                BraceBack = 124,
+                BacingBar = xBackingMetal,
+                StDetachableBrace = 125,
+                AnchorReinforce = 126,
+                WebStFl = 127
             }
 
 
