@@ -354,7 +354,7 @@ namespace LN
         /// <returns></returns>
         public static bool Check_NoProblemErr(Enums.Err venmErr)
         {
-            if (venmErr == Enums.Err.OK)
+            if (venmErr == Enums.Err.None)
             {
                 return true;
             }

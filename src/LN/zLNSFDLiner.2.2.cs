@@ -247,7 +247,12 @@ namespace LN
                 TempPiece = SecTempPiece,
                 Studs = SecStud,
                 BoltAssy = Bolt,
-                JointT_Connect = Material
+                JointT_Connect = Material,
+                Unknown = 1000,
+                Non = None,
+                All = 1001,
+                MaterialEx = MaterialEdge,
+                Plate = 1002
             }
 
 
@@ -456,7 +461,14 @@ namespace LN
                 二次部材 = PartsEx,
                 BPL_CorePanel = 119,
                 TemplatePiece = 120,
-                BO_Beam1_Cius = 121
+                BO_Beam1_Cius = 121,
+                BacingBar = xBackingMetal,
+                StFlBeam = 122,
+                Brace = 123,
+                BraceBack = 124,
+                StDetachableBrace = 125,
+                AnchorReinforce = 126,
+                WebStFl = 127
             }
 
 
@@ -528,7 +540,8 @@ namespace LN
             public enum BoltType : byte
             {
                 Normal = 1,
-                Anchor = 2
+                Anchor = 2,
+                Unknown = 0
             }
 
 
@@ -749,7 +762,38 @@ namespace LN
                 xScallop_RollR = 210,
                 xHighSkip_WeldMark = 220,
                 WebSide_CutBgnLF = 221,
-                WebSide_CutBgnRG = 222
+                WebSide_CutBgnRG = 222,
+                All = 223,
+                GridU1 = 224,
+                GridU2 = 225,
+                CenterU1 = 226,
+                GridD1 = 227,
+                GridD2 = 228,
+                CenterD1 = 229,
+                UpperFlange_Top = 230,
+                UpperFlange_Bottom = 231,
+                LowerFlange_Top = 232,
+                LowerFlange_Bottom = 233,
+                MatEdge_Square_LZ_Start = 234,
+                MatEdge_Square_RZ_Start = 235,
+                MatEdge_Square_LZ_End = 236,
+                MatEdge_Square_RZ_End = 237,
+                PL_StartSide_Core = 238,
+                PL_EndSide_Core = 239,
+                PL_StartSide_Outline = 240,
+                PL_EndSide_Outline = 241,
+                FlgCut_FrayEndLF = 242,
+                FlgCut_FrayEndRG = 243,
+                Flg_LenzokuLF = 244,
+                Flg_LenzokuRG = 245,
+                Web_LenzokuLF = 246,
+                Web_LenzokuRG = 247,
+                LenzokuWork_LF = 248,
+                LenzokuWork_RG = 249,
+                xOriginStart = 250,
+                xOriginFinish = 251,
+                xWebOriginStart = 252,
+                xWebOriginFinish = 253
             }
 
 
@@ -795,7 +839,20 @@ namespace LN
                 /// Every bit except GetWeldLength and PlanGeneral, which gives 3711. Including
                 /// PlanDetail adds no new bits.
                 /// </summary>
-                All = WeldGap | Gusset_UDSpace | Gusset_UpCut | Scallop | OutlineR | CurveR | WeldTip | PlanDetail | JointCut | AnchorBaseCut | HighSkip
+                All = WeldGap | Gusset_UDSpace | Gusset_UpCut | Scallop | OutlineR | CurveR | WeldTip | PlanDetail | JointCut | AnchorBaseCut | HighSkip,
+                Calc_PlateInfo_All = All,
+                Calc_PlateInfo_Pl = 1 << 12,
+                Reflect_PlateInfo_WeldGap = WeldGap,
+                Reflect_PlateInfo_ExtGap = Gusset_UDSpace,
+                Reflect_PlateInfo_ExtGap2 = HighSkip,
+                Reflect_PlateInfo_UpCut = Gusset_UpCut,
+                Reflect_PlateInfo_Scallop = Scallop,
+                Reflect_PlateInfo_Scallop_W = Scallop,
+                Reflect_PlateInfo_Paint = Scallop,
+                Reflect_PlateInfo_JointCut = JointCut,
+                Reflect_PlateInfo_JointCut_AnchorBase = AnchorBaseCut,
+                Roll = 1 << 13,
+                SideChamfer = 1 << 14
             }
 
 
@@ -809,7 +866,8 @@ namespace LN
                 Mat_WeldDetail = 2,
                 None2 = 10,
                 Mat_WeldNormal2 = 11,
-                Mat_WeldDetail2 = 12
+                Mat_WeldDetail2 = 12,
+                Defualt = None
             }
 
 
@@ -852,7 +910,8 @@ namespace LN
             {
                 None = 0,
                 StreetDummy = 1,
-                HideKeyplan = 2
+                HideKeyplan = 2,
+                Not_DummyStreet = StreetDummy
             }
         }
     }

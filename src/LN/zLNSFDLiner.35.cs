@@ -289,6 +289,7 @@ public partial class zLNSFDLiner {
 			SpecialShape1     = 202,
 			/// 梁本溶接部材
 			WeldAuto          = 255,
+			KZPlate           = 203,
 		}
 
 		///連結部品種別
@@ -448,6 +449,7 @@ public partial class zLNSFDLiner {
 			CoreT         = 7,
 			/// コア通し接合部
 			CoreThrough   = 8,
+			Grid          = 4,
 		}
 
 		///コアＴ型のウェブ配置
@@ -468,6 +470,8 @@ public partial class zLNSFDLiner {
 			Channel = 2,
 			/// コアスプライス
 			Rip     = 3,
+			Surface = 4,
+			Back    = 5,
 		}
 
 		///MaterialCoordFace Flags
@@ -636,7 +640,8 @@ public partial class zLNSFDLiner {
 			SecDeck = xDeck,
 			SecGeneral = xRaiseBz,
 			H = 235,
-			zElvodor_CombiColumn = 236
+			zElvodor_CombiColumn = 236,
+			NONE = Dummy
 		}
 
 		///部材種別（追加用）
@@ -678,6 +683,16 @@ public partial class zLNSFDLiner {
 			HorizontalLeftDown = 214,
 			HorizontalRightUp = 223,
 			HorizontalRightDown = 224,
+			VDR_SE = 225,
+			VDR_FU = 226,
+			VDL_PT = 227,
+			HLU_SE = 228,
+			HLU_FU = 229,
+			HRU_PT = 230,
+			FlangeEdge = 231,
+			Web_V1 = 232,
+			WelBead = 233,
+			ReinForce = 234,
 		}
 
 		///部材スプレット情報
@@ -732,6 +747,10 @@ public partial class zLNSFDLiner {
 			SnipCut = 3,
 			SnipNaname = 4,
 			CornerR = 5,
+			ShibanNormal = Scallop,
+			ShibanCup = SnipCut,
+			ShibanSnip = SnipNaname,
+			CornerCut = CornerR,
 		}
 
 		///パターンの形タイプ
@@ -1155,7 +1174,8 @@ public partial class zLNSFDLiner {
 			Bottom = 2,
 			/// 上端
 			Top    = 3,
-			Base = Bottom
+			Base = Bottom,
+			X_Y = 4
 		}
 
 		///Core_IDia,CorePNo の接合種別指示
@@ -1204,6 +1224,8 @@ public partial class zLNSFDLiner {
 			CADHole = 6,
 			/// スカラップ穴を作成するときの穴
 			xScallop_PlatingHole = 200,
+			None = 0,
+			NO = None,
 		}
 
 		///プレート穴形状の指定
