@@ -2267,7 +2267,7 @@ namespace LN
                                 }
                             }
 
-                            zDL_Point objCc = null;
+                            zDL_Point objCc = new zDL_Point();
                             if (zDLCAD.Cross.LineToLine(ref objOffLine[0], ref objOffLine[1], ref objCc))
                             {
                                 Types.PlateHole objHole = new Types.PlateHole();
@@ -2712,7 +2712,7 @@ namespace LN
                                                     if (objFig2D.SideKind == enmSideKind2_2 && objFig2D.SideInfo != null && objFig2D.Kind == Enums.Figure2DKind.Line)
                                                     {
                                                         zDL_Line objLine2D = (zDL_Line)objFig2D.Figure;
-                                                        zDL_Point objCc = null;
+                                                        zDL_Point objCc = new zDL_Point();
                                                         bool blnRet = zDLCAD.Cross.LineToLine(ref objLine2, ref objLine2D, ref objCc);
                                                         if (blnRet)
                                                         {
@@ -2735,7 +2735,7 @@ namespace LN
                                                 }
                                                 if (objPlane != null)
                                                 {
-                                                    zDL_3DPoint objCc3 = null;
+                                                    zDL_3DPoint objCc3 = new zDL_3DPoint();
                                                     // A plane that meets the line gives a point on it.
                                                     // Its distance from the line is added only if that
                                                     // distance is not 0.
@@ -2937,7 +2937,7 @@ namespace LN
                                             if (objFig2D.SideKind == enmSideKind2_2 && objFig2D.Kind == Enums.Figure2DKind.Line)
                                             {
                                                 zDL_Line objLine2D = (zDL_Line)objFig2D.Figure;
-                                                zDL_Point objCc = null;
+                                                zDL_Point objCc = new zDL_Point();
                                                 bool blnRet = zDLCAD.Cross.LineToLine(ref objLine2, ref objLine2D, ref objCc);
                                                 if (blnRet)
                                                 {
@@ -2976,7 +2976,7 @@ namespace LN
                                         }
                                         if (objPlane != null)
                                         {
-                                            zDL_3DPoint objCc3 = null;
+                                            zDL_3DPoint objCc3 = new zDL_3DPoint();
                                             objPlane.CrossPlaneToLine(ref objLine3, ref objCc3, 0.001);
                                             dblCutLength = Geometry3D.Dis.LineEx(ref objCc3, ref objLine3.Ps, ref objLine3.Pe);
                                             // When GScWEBCutp is 0 the end cut length from above
@@ -3173,7 +3173,7 @@ namespace LN
                                 }
                                 if (blnShared)
                                 {
-                                    zDL_Point objMid = null;
+                                    zDL_Point objMid = new zDL_Point();
                                     if (objScFig[k].Kind == Enums.Figure2DKind.Line)
                                     {
                                         zDL_Line objMidLine = (zDL_Line)objScFig[k].Figure;

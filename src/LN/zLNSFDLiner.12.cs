@@ -584,9 +584,9 @@ namespace LN
                     rdblScallop_AngR = joint.Info_Sti.W.Scallop_AngR;
                     break;
                 case SteelMaster.Enums.Joint.Kind.SupGusset:
-                    renmScallopKind = joint.Info_SupGusset.W.ScallopKind;
-                    rdblScallopRad = joint.Info_SupGusset.W.ScallopRad;
-                    rdblScallop_AngR = joint.Info_SupGusset.W.Scallop_AngR;
+                    renmScallopKind = joint.Info_SupGusset.Web.ScallopKind;
+                    rdblScallopRad = joint.Info_SupGusset.Web.ScallopRad;
+                    rdblScallop_AngR = joint.Info_SupGusset.Web.Scallop_AngR;
                     break;
                 case SteelMaster.Enums.Joint.Kind.ConGusset:
                     renmScallopKind = joint.Info_ConGusset.W.ScallopKind;

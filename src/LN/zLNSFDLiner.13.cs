@@ -91,9 +91,9 @@ namespace LN
                                 case zLNSFDLiner.Enums.DataType.Core:
                                     if (objsideinfo.ConKind == zLNSFDLiner.Enums.Figure2DSideConKind.Plate)
                                     {
-                                        zLNSFDLiner.Types.Figure2D_SideExPlate objsideex = (zLNSFDLiner.Types.Figure2D_SideExPlate)objsideinfo.ExtraInfo;
+                                        zLNSFDLiner.Types.Figure2D_SideExPlate objsideex_pl = (zLNSFDLiner.Types.Figure2D_SideExPlate)objsideinfo.ExtraInfo;
 
-                                        if (objsideex.ConKind == zLNSFDLiner.Enums.PlateConKind.Face && objsideex.FaceKind == zLNSFDLiner.Enums.PlateFaceKind.Down)
+                                        if (objsideex_pl.ConKind == zLNSFDLiner.Enums.PlateConKind.Face && objsideex_pl.FaceKind == zLNSFDLiner.Enums.PlateFaceKind.Down)
                                         {//裏についているプレートだった
                                             // A back-face plate counts only if its PlateNo appears
                                             // among the diaphragm plates of the core looked up by
@@ -105,7 +105,7 @@ namespace LN
                                                 {
                                                     for (int jc = 0; jc < objCore.DiaInfo[ic].Plate.Count; jc++)
                                                     {
-                                                        if (objCore.DiaInfo[ic].Plate[jc].PlateNo == objsideex.PlateNo)
+                                                        if (objCore.DiaInfo[ic].Plate[jc].PlateNo == objsideex_pl.PlateNo)
                                                         {
                                                             bln_hit_dwon = true;
                                                             break;

@@ -1062,7 +1062,7 @@ namespace LN
             // The argument is passed through Conv_CodeToCode before comparing, and each core's
             // material code goes through the same conversion below, so the match is made on
             // converted codes on both sides, never on a raw code against a converted one.
-            this.Conv_CodeToCode(vlngCode, out lngTempCode);
+            Conv_CodeToCode(vlngCode, out lngTempCode);
             // The out value is set before the loop so that the method returns null together with
             // false when no core matches or the collection is empty.
             robjCore = null;
@@ -1086,7 +1086,7 @@ namespace LN
                     // Get_Material sets robjMat to null when no material has that ID, so the value
                     // returned by Get_Material must be checked before this line if a core can name
                     // a missing material.
-                    this.Conv_CodeToCode(robjMat.Code , out lngMatCode); 
+                    Conv_CodeToCode(robjMat.Code , out lngMatCode); 
                     if (lngTempCode == lngMatCode)
                     {
                         robjCore = objCore;

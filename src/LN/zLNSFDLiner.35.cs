@@ -1912,6 +1912,12 @@ public partial class zLNSFDLiner {
 			/// 窓幅間を測るための寸法線
 			SepGap = 3,
 		}
+
+		///材料図形の辺の接続面Ex（Figure2D_SideExMaterial.FaceEx：面番号×10＋面内位置）
+		public enum MaterialParts_Figure_SideFaceEx : byte {
+			/// 指定なし
+			Non = 0,
+		}
 	}
 }
 

@@ -549,6 +549,160 @@ namespace LN
 						this.Conv_FacePointFigure2D(ref vobjFaceAff, vbytFlg, out rcolFigure2D, out void_num, out rcolHoleFigure2D, out rcolHoleKind, out void_list, 0);
 					}
 
+					/// <summary>
+					/// 板の表面パーツを得る（全体）
+					/// </summary>
+					/// <param name="vobjFaceAff">任意方向から算出する</param>
+					/// <param name="vbytFlg">0:Basisから求めた表面(上面) それ以外:もう一方の面</param>
+					/// <param name="rcolFigure2D">板の構成要素</param>
+					/// <param name="rcolPartsNo">構成要素毎の部品番号</param>
+					/// <param name="rcolHoleFigure2D">穴の構成要素</param>
+					/// <param name="rcolHoleKind">穴の構成要素毎の穴の種類</param>
+					/// <param name="rcolInsideFigure2D">内抜きの構成要素(内抜き毎)</param>
+					/// <param name="vdblOffset">面の法線方向への追加移動量</param>
+					public void Conv_FacePointFigure2D(ref zDLAffine3D vobjFaceAff, byte vbytFlg,
+													   out List<Figure2D> rcolFigure2D, out List<int> rcolPartsNo,
+													   out List<Figure2D> rcolHoleFigure2D, out List<Enums.PlateHoleKind> rcolHoleKind,
+													   out List<List<Figure2D>> rcolInsideFigure2D, double vdblOffset)
+					{
+						rcolFigure2D = new List<Figure2D>();
+						rcolPartsNo = new List<int>();
+						rcolHoleFigure2D = new List<Figure2D>();
+						rcolHoleKind = new List<Enums.PlateHoleKind>();
+						rcolInsideFigure2D = new List<List<Figure2D>>();
+
+						double dblThick = mdblGet_FaceThick(vbytFlg) + vdblOffset;
+						for (int i = 0; i < this.Parts.Count; i++)
+						{
+							PlateParts objParts = this.Parts[i];
+							zDLAffine3D objMatrix;
+							objParts.Get_Affine3D(out objMatrix);
+
+							//外形
+							for (int j = 0; j < objParts.Figure.Count; j++)
+							{
+								List<Figure2D> colOut;
+								msubGetFacePoint2D(ref objMatrix, ref vobjFaceAff, dblThick, objParts.Figure[j], out colOut, out zDL_3DPoint usrVector);
+								for (int k = 0; k < colOut.Count; k++)
+								{
+									msubCopy_FigureInfo(objParts.Figure[j], colOut[k]);
+									rcolFigure2D.Add(colOut[k]);
+									rcolPartsNo.Add(i);
+								}
+							}
+
+							//穴(鍍金用の穴を含む)
+							List<PlateHole> colHole = new List<PlateHole>(objParts.Hole);
+							if (objParts.xHole_Plating != null) colHole.AddRange(objParts.xHole_Plating);
+							for (int j = 0; j < colHole.Count; j++)
+							{
+								Figure2D objHoleFig = new Figure2D();
+								objHoleFig.Kind = Enums.Figure2DKind.Circle;
+								objHoleFig.Figure = new zDL_Circ(colHole[j].Pos, colHole[j].Dia * 0.5);
+								List<Figure2D> colOut;
+								msubGetFacePoint2D(ref objMatrix, ref vobjFaceAff, dblThick, objHoleFig, out colOut, out zDL_3DPoint usrVector);
+								for (int k = 0; k < colOut.Count; k++)
+								{
+									rcolHoleFigure2D.Add(colOut[k]);
+									rcolHoleKind.Add(colHole[j].Kind);
+								}
+							}
+
+							//内抜き
+							for (int j = 0; j < objParts.Inside.Count; j++)
+							{
+								List<Figure2D> colInside = new List<Figure2D>();
+								for (int k = 0; k < objParts.Inside[j].Figure.Count; k++)
+								{
+									List<Figure2D> colOut;
+									msubGetFacePoint2D(ref objMatrix, ref vobjFaceAff, dblThick, objParts.Inside[j].Figure[k], out colOut, out zDL_3DPoint usrVector);
+									for (int m = 0; m < colOut.Count; m++)
+									{
+										msubCopy_FigureInfo(objParts.Inside[j].Figure[k], colOut[m]);
+										colInside.Add(colOut[m]);
+									}
+								}
+								rcolInsideFigure2D.Add(colInside);
+							}
+						}
+					}
+
+					/// <summary>
+					/// 1部品の表面図形を得る（元の図形Index・線の方向付き）
+					/// </summary>
+					/// <param name="vobjFaceAff">任意方向から算出する</param>
+					/// <param name="vbytFlg">0:Basisから求めた表面(上面) それ以外:もう一方の面</param>
+					/// <param name="vintPartsNo">部品番号</param>
+					/// <param name="rcolFigure2D">変換後の図形</param>
+					/// <param name="rcolVector">変換後の図形Index → 線の3次元方向(線のみ)</param>
+					/// <param name="rcolIndex">変換後の図形Index → 部品の図形Index</param>
+					private void msubConvIndexFacePointFigure2D(ref zDLAffine3D vobjFaceAff, byte vbytFlg, int vintPartsNo,
+																out List<Figure2D> rcolFigure2D,
+																out Dictionary<int, zDL_3DPoint> rcolVector,
+																out Dictionary<int, int> rcolIndex)
+					{
+						rcolFigure2D = new List<Figure2D>();
+						rcolVector = new Dictionary<int, zDL_3DPoint>();
+						rcolIndex = new Dictionary<int, int>();
+
+						PlateParts objParts = this.Parts[vintPartsNo];
+						zDLAffine3D objMatrix;
+						objParts.Get_Affine3D(out objMatrix);
+						double dblThick = mdblGet_FaceThick(vbytFlg);
+
+						for (int j = 0; j < objParts.Figure.Count; j++)
+						{
+							List<Figure2D> colOut;
+							zDL_3DPoint usrVector;
+							msubGetFacePoint2D(ref objMatrix, ref vobjFaceAff, dblThick, objParts.Figure[j], out colOut, out usrVector);
+							for (int k = 0; k < colOut.Count; k++)
+							{
+								msubCopy_FigureInfo(objParts.Figure[j], colOut[k]);
+								if (objParts.Figure[j].Kind == Enums.Figure2DKind.Line)
+								{
+									rcolVector.Add(rcolFigure2D.Count, usrVector);
+								}
+								rcolIndex.Add(rcolFigure2D.Count, j);
+								rcolFigure2D.Add(colOut[k]);
+							}
+						}
+					}
+
+					/// <summary>
+					/// 面の高さ(部品座標のZ)：0はBasis・BasisShiftから求めた上面、それ以外は下面
+					/// </summary>
+					private double mdblGet_FaceThick(byte vbytFlg)
+					{
+						double[] dblFace = new double[2];
+						switch (this.Basis)
+						{
+							case Enums.PlateBasis.Center:
+								dblFace[0] = this.Thick * 0.5;
+								dblFace[1] = -this.Thick * 0.5;
+								break;
+							case Enums.PlateBasis.Bottom:
+								dblFace[0] = this.Thick - this.BasisShift;
+								dblFace[1] = -this.BasisShift;
+								break;
+							case Enums.PlateBasis.Top:
+								dblFace[0] = this.BasisShift;
+								dblFace[1] = -this.Thick + this.BasisShift;
+								break;
+						}
+						return vbytFlg == 0 ? dblFace[0] : dblFace[1];
+					}
+
+					/// <summary>
+					/// 変換前の図形の辺情報を変換後の図形へ引き継ぐ
+					/// </summary>
+					private static void msubCopy_FigureInfo(Figure2D vobjFrom, Figure2D robjTo)
+					{
+						robjTo.ID = vobjFrom.ID;
+						robjTo.SideKind = vobjFrom.SideKind;
+						robjTo.SideInfo = vobjFrom.SideInfo;
+						robjTo.ExtraInfo = vobjFrom.ExtraInfo;
+					}
+
                 #endregion
             }
         }

@@ -165,7 +165,7 @@ namespace LN
                             case Enums.DataType.Core:
                                 if (fig.SideInfo.ConKind == Enums.Figure2DSideConKind.Material)
                                 {
-                                    Types.Figure2D_SideExMaterial matinfo = (Types.Figure2D_SideExMaterial)fig.SideInfo.ExtraInfo;
+                                    matinfo = (Types.Figure2D_SideExMaterial)fig.SideInfo.ExtraInfo;
                                     if (matinfo.FaceEx == 21 || matinfo.FaceEx == 31) enm = MemberEnums.SideUD.Up;
                                     else if (matinfo.FaceEx == 41 || matinfo.FaceEx == 11) enm = MemberEnums.SideUD.Down;
                                     else

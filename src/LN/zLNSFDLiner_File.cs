@@ -118,7 +118,7 @@ namespace LN
                             }
                             else if (objReader.IsStartElement("Attribute"))
                             {
-                                this.msubRead_AttributeInfo(ref objReader, ref objCode.Attribute);
+                                msubRead_AttributeInfo(ref objReader, ref objCode.Attribute);
 
                             }
                             else if (objReader.IsStartElement("ColorInfoID"))
@@ -943,12 +943,12 @@ namespace LN
                             else if (objReader.IsStartElement("PlanePos"))
                             {
                                 // PlanePos and PlaneVector are both read with the 3D point reader.
-                                this.msubRead_3DPoint(ref objReader, ref objCode.PlanePos);
+                                msubRead_3DPoint(ref objReader, ref objCode.PlanePos);
 
                             }
                             else if (objReader.IsStartElement("PlaneVector"))
                             {
-                                this.msubRead_3DPoint(ref objReader, ref objCode.PlaneVector);
+                                msubRead_3DPoint(ref objReader, ref objCode.PlaneVector);
 
                             }
                             else if (objReader.IsStartElement("Angle"))
@@ -1069,12 +1069,12 @@ namespace LN
                             }
                             else if (objReader.IsStartElement("PlanePos"))
                             {
-                                this.msubRead_3DPoint(ref objReader, ref objCode.PlanePos);
+                                msubRead_3DPoint(ref objReader, ref objCode.PlanePos);
 
                             }
                             else if (objReader.IsStartElement("PlaneVector"))
                             {
-                                this.msubRead_3DPoint(ref objReader, ref objCode.PlaneVector);
+                                msubRead_3DPoint(ref objReader, ref objCode.PlaneVector);
 
                             }
                             else if (objReader.IsStartElement("Basis"))

@@ -122,7 +122,7 @@ namespace LN
                 // Without the back-flange flag, an edge whose extended face code has "1" as its
                 // second character gives no face; the check reads the enum name as text, so
                 // renaming enum members changes the result.
-                if (!vblnMat_FLGBack && conEx.FaceEx != Enums.MaterialParts_Figure_SideFaceEx.Non && conEx.FaceEx.ToString().Substring(1, 1) == "1")
+                if (!vblnMat_FLGBack && conEx.FaceEx != (byte)Enums.MaterialParts_Figure_SideFaceEx.Non && conEx.FaceEx.ToString().Substring(1, 1) == "1")
                 {
                     return null;
                 }

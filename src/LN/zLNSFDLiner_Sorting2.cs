@@ -1618,7 +1618,7 @@ using System.Collections.Generic;
                                                 // Otherwise it is taken relative to the floor's
                                                 // UpDown; for example 50 on a floor with UpDown 300
                                                 // gives 350.
-                                                if (vobjInpGird.UpDown == zLNSFDLiner.Enums.UpDownKind.Select)
+                                                if (vobjInpGird.UpDown == zLNSFDLiner.Enums.InpUpDown.Steel)
                                                 {
                                                     vobjvalue = (T)(object)vobjInpGird.UpDownValue;
                                                 }

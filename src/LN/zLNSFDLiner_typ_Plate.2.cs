@@ -587,12 +587,12 @@ namespace LN {
                                     this.Kind == Enums.PlateKind.Material_SpreadTrianglePL_Web ||
                                     this.Kind == Enums.PlateKind.Material_SpreadDoublePL_Web) {
                                     if (j == 0) {
-                                        this.msubConv_Vector2Pos(ref objVector_Line1[0], ref objLine1[0].Ps, ref objLine1[1].Ps);
+                                        msubConv_Vector2Pos(ref objVector_Line1[0], ref objLine1[0].Ps, ref objLine1[1].Ps);
                                     } else {
                                         var objPos1 = new Geometry.zDL_Point(ref objVector_Line1[0]);
                                         objPos1.X = objPos1.X * -1;
                                         objPos1.X = objPos1.X * -1;
-                                        this.msubConv_Vector2Pos(ref objPos1, ref objLine1[0].Pe, ref objLine1[1].Pe);
+                                        msubConv_Vector2Pos(ref objPos1, ref objLine1[0].Pe, ref objLine1[1].Pe);
                                     }
                                 }
 

@@ -737,6 +737,7 @@ namespace LN
 					SnipLine = 3,
 					CornerR= 4,
 					AngScp = 5,
+					Fillet = 6,
 				}
 
 				public enum TPosition : byte
