@@ -289,7 +289,11 @@ namespace LN
                 case "GBJointStyle"    : robjIronframe.GBJointStyle = ReadEnumElement<Enums.Ironframe.GBJointStyle>(vobjReader); break;
                 case "BrkRPlate"       : robjIronframe.BrkRPlate = ReadEnumElement<Enums.Ironframe.BrkRPlate>(vobjReader); break;
                 case "drIStdDim"       : robjIronframe.drIStdDim = ReadEnumElement<Enums.Ironframe.drIStdDim>(vobjReader); break;
-                default                : blnRead = false; break;
+                default:
+                    // 軸組図(Elevation)から引き継いだ項目
+                    ParameterTypes.Elevation objElevation = robjIronframe;
+                    blnRead = pv_Read_Elevation_Unit(vstrName, vobjReader, ref objElevation);
+                    break;
             }
 
             return blnRead;
