@@ -12,6 +12,13 @@ using Xunit;
 namespace LN.Tests
 {
     /// <summary>
+    /// Tests that set ProjectInfo.Sysp1 (a static the whole program reads) run in this collection,
+    /// on their own after the parallel ones.
+    /// </summary>
+    [CollectionDefinition("ProjectInfo.Sysp1", DisableParallelization = true)]
+    public class ProjectInfoSysp1Collection { }
+
+    /// <summary>
     /// The parameter files (LNP-Para\LNP-*.Xml) as the program reads and writes them through zLNPara.
     /// The readers look in ProjectInfo.Sysp1.Input + "LNP-Para", so these tests share that static
     /// with every test that sets it.
