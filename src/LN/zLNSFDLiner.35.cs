@@ -1913,6 +1913,14 @@ public partial class zLNSFDLiner {
 			SepGap = 3,
 		}
 
+		///角丸め頂点の種類（右上・左上・左下・右下の円弧）
+		public enum RoundEdgePosKind : byte {
+			RBezierArcUR = 1,
+			RBezierArcUL = 2,
+			RBezierArcLL = 3,
+			RBezierArcLR = 4,
+		}
+
 		///材料図形の辺の接続面Ex（Figure2D_SideExMaterial.FaceEx：面番号×10＋面内位置）
 		public enum MaterialParts_Figure_SideFaceEx : byte {
 			/// 指定なし
