@@ -419,6 +419,16 @@ namespace LN
                     FaceEx = vbytFaceEx;
                 }
 
+                public PosInfo(Geometry.zDL_Point vusrPos, byte vbytFaceNo)
+                    : this(vusrPos, vbytFaceNo, 0)
+                {
+                }
+
+                public PosInfo(Geometry.zDL_Point vusrPos, double vdblR, byte vbytFaceNo)
+                    : this(vusrPos, vdblR, vbytFaceNo, 0)
+                {
+                }
+
                 /// <summary>
                 /// A non-zero radius turns the point into a circle arc: the long and short axis
                 /// points are both set one radius from the centre, e.g. R 5 at (0,0) gives (5,0)
