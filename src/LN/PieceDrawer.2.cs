@@ -31,7 +31,7 @@ namespace LN
           // vR is the outer bend radius: the inner radius Rad plus the material thickness WH. The
           // outer arc uses vR and the inner arc uses Rad, and both share one centre, so the two
           // outlines stay WH apart.
-          double vR = iTempPiecePartsDataNetHook.VShape.Rad + iMaterial.WH;
+          double vR = iTempPiecePartsDataNetHook.VShape.Radius + iMaterial.WH;
           // Points 0 to 7 go round the outline in order: the outer edge out to the tip, then the
           // inner edge back to the start. Each figure below joins consecutive points, so changing
           // the order changes the shape.
@@ -134,7 +134,7 @@ namespace LN
           vArc2.Pe = vFP[6];
           vArc2.Pc = vP1;
           // The inner arc radius is Rad, not vR, because it lies WH inside the outer arc.
-          vArc2.R = iTempPiecePartsDataNetHook.VShape.Rad;
+          vArc2.R = iTempPiecePartsDataNetHook.VShape.Radius;
           vArc2.Direction = Geometry.Arc2D.ArcEnums.ArcDirection.CW;
           vFigGroup.Figure.Add(new zLNSFDLiner.Types.Figure2D(vArc2));
 

@@ -135,7 +135,7 @@ namespace LN
                                 //法線を逆転
                                 t_Hole.Vector.X *= -1; t_Hole.Vector.Y *= -1; t_Hole.Vector.Z *= -1;
                             }
-                            t_Hole.Dia = colHoleInfo[i2].Hole.Dia;
+                            t_Hole.Dia = colHoleInfo[i2].Hole.Diameter4;
                             // Only non-circular holes get SlotInfo. Circular holes keep SlotInfo
                             // unset.
                             if (colHoleInfo[i2].Hole.Shape != MasterDataStore.Enums.PartsEx.HoleShape.Circle)
@@ -478,7 +478,7 @@ namespace LN
                             {
                                 zLNSFDLiner.Types.PlateHole objHole = new zLNSFDLiner.Types.PlateHole();
                                 objHole.Kind = zLNSFDLiner.Enums.PlateHoleKind.SecPartsExHole;
-                                objHole.Dia = objParts.HoleInfo[i2].Dia;
+                                objHole.Dia = objParts.HoleInfo[i2].Diameter3;
                                 objHole.Pos = objParts.HoleInfo[i2].Pos;
                                 if(objParts.HoleInfo[i2].Shape != MasterDataStore.Enums.PartsEx.HoleShape.Circle)
                                 {

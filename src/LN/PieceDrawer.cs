@@ -349,25 +349,25 @@ namespace LN
                             dblLen = 0.0;
 
                             //端部の長さ
-                            dblLen1 = robjTempPiece.NetHook.V.Len1;
+                            dblLen1 = robjTempPiece.NetHook.VShape.Len1;
                             // The straight leg excludes the bend radius and bar height. For
                             // example, Len1 100, Rad 10 and WH 6 leave 84.
-                            dblLen1 = dblLen1 - robjTempPiece.NetHook.V.Rad;
+                            dblLen1 = dblLen1 - robjTempPiece.NetHook.VShape.Radius;
                             dblLen1 = dblLen1 - robjTempPiece.BaseMaterial.WH;
                             dblLen = dblLen + dblLen1;
 
                             //端部の長さ
-                            dblLen2 = robjTempPiece.NetHook.V.Len2;
-                            dblLen2 = dblLen2 - robjTempPiece.NetHook.V.Rad;
+                            dblLen2 = robjTempPiece.NetHook.VShape.Len2;
+                            dblLen2 = dblLen2 - robjTempPiece.NetHook.VShape.Radius;
                             dblLen2 = dblLen2 - robjTempPiece.BaseMaterial.WH;
                             dblLen = dblLen + dblLen2;
 
                             //折曲げ部分の長さ
-                            dblArea = (double)robjTempPiece.NetHook.V.Rad + ((double)robjTempPiece.BaseMaterial.WH * 0.5);
+                            dblArea = (double)robjTempPiece.NetHook.VShape.Radius + ((double)robjTempPiece.BaseMaterial.WH * 0.5);
                             // The bend is measured along the bar's centre line, at radius Rad +
                             // WH/2. For example, Rad 10 and WH 6 give radius 13, and a 90 degree
                             // bend adds about 20.4.
-                            dblArea = Geometry.zDLCAD.Distance.Arc(dblArea, 0.0, robjTempPiece.NetHook.V.Angle);
+                            dblArea = Geometry.zDLCAD.Distance.Arc(dblArea, 0.0, robjTempPiece.NetHook.VShape.Angle);
                             dblLen = dblLen + dblArea;
 
                             // The length is in mm and the unit values are per metre, so the

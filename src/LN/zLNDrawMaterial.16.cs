@@ -539,7 +539,7 @@ namespace LN
             {
                 DrawInfo.ThickFigure lFig = ioFig[i];
 
-                if (lFig.Kind == PlateDrawKind.DrawPlate)
+                if (lFig.Kind == 0)
                 {
                     if (lFig.PlateKind == PlateKind.Material_Web)
                     {

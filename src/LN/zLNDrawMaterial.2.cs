@@ -548,7 +548,7 @@ namespace LN
 			u = c.Parts.Info_PL;
 
 			// With no cap material set, no stiffener is drawn.
-			if (u.BzMatInfo_C.Material.Kind == SteelMaster.Enums.Base.MaterialKind.MAT_NONE)
+			if (u.BzMatInfo_C.Material.Kind == 0)
 			{
 				return;
 			}

@@ -9,7 +9,7 @@ namespace LN
 		/// Returns 0 for Combine and SpecialShape1 joints and 1 for everything else, including a
 		/// null joint; jointT is never read.
 		/// </summary>
-		private static byte GetJointDrawFlag(ref zLNSFDLiner.Types.JointI joint, ref zLNSFDLiner.Types.JointT jointT)
+		private static byte GetJointCloseKind(ref zLNSFDLiner.Types.JointI joint, ref zLNSFDLiner.Types.JointT jointT)
 		{
 			byte result = 1;
 			if ((joint != null))

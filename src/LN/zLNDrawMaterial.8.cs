@@ -220,13 +220,13 @@ namespace LN
 				}
 
 				#region "[BaseLine]基準線の作成"
-				MatDraw.BaseLine = ConvMatDrawBaseLine(
+				MatDraw.BaseLine = PartFaceLine(
 					M.DrawMode,
 					M.outMatFaceNo,
 					ref M_R,
 					-1);
 
-				MatDrawCoreLine(
+				BuildPartLines(
 					M.DrawMode, ref M_R,
 					out MatDraw.CenterLine,
 					out MatDraw.CenterPartsLine);
@@ -242,7 +242,7 @@ namespace LN
 					{
 						iCut = 1;
 					}
-					MatDraw.CutLine = CutLineCreate(
+					MatDraw.CutLine = OffsetPerpendicularLine(
 						ref MatDraw.BaseLine,
 						iCut, M.Length);
 				}
@@ -755,11 +755,11 @@ namespace LN
 				// outMatFaceNo reports face 1.
 				byte cmp_iMatNo = 3;
 
-				MatDraw.BaseLine = ConvMatDrawBaseLine(
+				MatDraw.BaseLine = PartFaceLine(
 					M.DrawMode, cmp_iMatNo,
 					ref M_R, -1);
 
-				MatDrawCoreLine(
+				BuildPartLines(
 					M.DrawMode, ref M_R,
 					out MatDraw.CenterLine,
 					out MatDraw.CenterPartsLine);
@@ -774,7 +774,7 @@ namespace LN
 						iCut = 1;
 					}
 
-					MatDraw.CutLine = CutLineCreate(ref MatDraw.BaseLine,
+					MatDraw.CutLine = OffsetPerpendicularLine(ref MatDraw.BaseLine,
 						iCut, M.Length);
 				}
 				#endregion
@@ -1404,7 +1404,7 @@ namespace LN
 			#endregion
 
 			#region "板端部の板取用"
-			GetFlgBackCutGusset(ref MatDraw,
+			GetCutWidthLines(ref MatDraw,
 				out M.outFlgCutGussetLF_F,
 				out M.outFlgCutGussetRG_F,
 				out M.outFlgCutGussetSup_F,
@@ -1430,7 +1430,7 @@ namespace LN
 			else if (M.MatFlgCutBackLine == 1 &&
 				M.MatFlgCutFrameLine == 1)
 			{
-				CalcMaterialNo_FlgBackCutGusset(
+				DrawMatThickEdges(
 					ref MatDraw,
 					ref M.outFlgCutGussetLF_F,
 					ref M.outFlgCutGussetRG_F,
@@ -1449,7 +1449,7 @@ namespace LN
 			#endregion
 
 			#region "幅方向のセンター線"
-			MatDrawCoreLine(outDView,
+			BuildMaterialLines(outDView,
 				ref MatDraw,
 				out M.outCoreLine,
 				out M.outLWidthLine,
@@ -1465,7 +1465,7 @@ namespace LN
 			#endregion
 
 			#region "カバー板の取り合い線"
-			DrawSportPlateCross(
+			AddWebCornerFLines(
 				ref MatDraw,
 				M.DrawPlateCross,
 				ref M.zLNSFDLiner,

@@ -640,7 +640,7 @@ namespace LN
                         // Two-leg V shape: the width is the first leg length. The bend allowance
                         // is the bend radius plus the member's WH.
                         rMaxX = t.VShape.Len1;
-                        double num2 = t.VShape.Rad + mat.WH;
+                        double num2 = t.VShape.Radius + mat.WH;
                         zDL_Point[] array = new zDL_Point[3];
                         // The first point is offset by the allowance in -X and +Y. The second
                         // point starts the allowance further along X and is turned about the first

@@ -48,7 +48,7 @@ namespace LN
                 }
                 else
                 {
-                    coord = material.Parts[head].Coord;
+                    coord = (zLNSFDLiner.Types.MaterialCoord)material.Parts[head].Coord;
                 }
                 // This first result is always overwritten below, so only the call inside the
                 // InpType branch decides the face.
@@ -246,7 +246,7 @@ namespace LN
                 }
             }
 
-            DrawInfo.MatThickFigSet nsfd = new DrawInfo.MatThickFigSet();
+            DrawInfo.MatThickFigureSet nsfd = new DrawInfo.MatThickFigureSet();
             nsfd.Pair = side.Material.Pair;
 
             //SRC
@@ -305,7 +305,7 @@ namespace LN
             {
                 // Plain members draw the contiguous part range seen from the reference face. SRC
                 // draws every part whose face was found.
-                GetPartRange(ref matSide.Material, side.outMatFaceNo, zLNMaterialSide.Enums.DView.Side, out int part_from, out int part_to);
+                GetPartRange(ref matSide.Material, side.outMatFaceNo, zLNMaterialSide.Enums.DView.Normal, out int part_from, out int part_to);
                 for (int head = part_from; head <= part_to; head++)
                 {
                     part_no.Add(head);
@@ -769,7 +769,7 @@ namespace LN
             CollectCutSegments(ref nsfd, out side.outWebCutGussetLF, out side.outWebCutGussetRG);
 
             //中心線幅線
-            BuildMaterialLines(zLNMaterialSide.Enums.DView.Side, ref nsfd, out side.outCoreLine, out side.outLWidthLine, out side.outRWidthLine, out side.outLEdgeThick, out side.outREdgeThick);
+            BuildMaterialLines(zLNMaterialSide.Enums.DView.Normal, ref nsfd, out side.outCoreLine, out side.outLWidthLine, out side.outRWidthLine, out side.outLEdgeThick, out side.outREdgeThick);
 
             //ウェブの図形
             CollectWebPlateFigures(ref nsfd.MatThickFig, out side.outWebFaceFigure);

@@ -429,7 +429,7 @@ namespace LN
                             Figure2D1.Figure = Line0;
                             List<zLNSFDLiner.Types.Figure2D> Figure2D2 = new List<zLNSFDLiner.Types.Figure2D>();
                             Figure2D2.Add(Figure2D1);
-                            robjData.outWeldLine.Add(MaterialRectEnums.WeldLineKind.B, Figure2D2);
+                            robjData.outWeldLine.Add(MaterialRectEnums.WeldLineKind.FlgDn, Figure2D2);
                         }
                         if (!object.ReferenceEquals(Line1, null))
                         {
@@ -438,7 +438,7 @@ namespace LN
                             Figure2D1.Figure = Line1;
                             List<zLNSFDLiner.Types.Figure2D> Figure2D2 = new List<zLNSFDLiner.Types.Figure2D>();
                             Figure2D2.Add(Figure2D1);
-                            robjData.outWeldLine.Add(MaterialRectEnums.WeldLineKind.T, Figure2D2);
+                            robjData.outWeldLine.Add(MaterialRectEnums.WeldLineKind.FlgUp, Figure2D2);
                         }
                         if (!object.ReferenceEquals(Line2, null))
                         {
@@ -447,7 +447,7 @@ namespace LN
                             Figure2D1.Figure = Line2;
                             List<zLNSFDLiner.Types.Figure2D> Figure2D2 = new List<zLNSFDLiner.Types.Figure2D>();
                             Figure2D2.Add(Figure2D1);
-                            robjData.outWeldLine.Add(MaterialRectEnums.WeldLineKind.W, Figure2D2);
+                            robjData.outWeldLine.Add(MaterialRectEnums.WeldLineKind.Web, Figure2D2);
                         }
                     }
                     break;
@@ -622,7 +622,7 @@ namespace LN
                         // Any other shape is drawn as one closed outline from group 0 under the
                         // Core kind.
                         BuildFigures(ref Geometry0, out ListCore);
-                        robjData.outWeldLine.Add(MaterialRectEnums.WeldLineKind.Core, ListCore);
+                        robjData.outWeldLine.Add(MaterialRectEnums.WeldLineKind.Etc, ListCore);
                     }
                     break;
             }
