@@ -212,7 +212,7 @@ namespace LN
                                 // Without splitting, the arc is kept as a true arc in the local XY
                                 // plane, with its normal along +Z.
                                 PosInfo3D objInfo = new PosInfo3D();
-                                objInfo.DataType = DataType.EllipseArc;
+                                objInfo.DataType = DataType.Arc;
                                 Arc3D objArc = new Arc3D();
                                 objArc.Pc.X = colPair[intPair].PDat[intS].FEllipseArc.Pc.X;
                                 objArc.Pc.Y = colPair[intPair].PDat[intS].FEllipseArc.Pc.Y;
@@ -420,7 +420,7 @@ namespace LN
                                 rcolOutsideE[i1].PartData[j].SideInfo.Plane_Vector = objVector;
                             }
                             break;
-                        case DataType.EllipseArc:
+                        case DataType.Arc:
                             Arc3D objArcS = (Arc3D)rcolOutsideS[i1].PartData[j].Data;
                             objArcS.Transform_Affine3DInverse(ref objAffineS);
                             Arc3D objArcE = (Arc3D)rcolOutsideE[i1].PartData[j].Data;
@@ -522,7 +522,7 @@ namespace LN
                     zDL_3DLine objLine1 = (zDL_3DLine)vobjInfo1.Data;
                     robjSFF3D.Add(ref robjFH, ref objLine1);
                     break;
-                case DataType.EllipseArc:
+                case DataType.Arc:
                     Arc3D objArc1 = (Arc3D)vobjInfo1.Data;
                     robjSFF3D.Add(ref robjFH, ref objArc1);
                     break;
@@ -537,7 +537,7 @@ namespace LN
                     zDL_3DLine objLine2 = (zDL_3DLine)vobjInfo2.Data;
                     robjSFF3D.Add(ref robjFH, ref objLine2);
                     break;
-                case DataType.EllipseArc:
+                case DataType.Arc:
                     Arc3D objArc2 = (Arc3D)vobjInfo2.Data;
                     robjSFF3D.Add(ref robjFH, ref objArc2);
                     break;
@@ -550,7 +550,7 @@ namespace LN
 
         /// <summary>
         /// Like AddPosInfoPair, but each added entity's key is also registered under unit vlngID
-        /// with its matching kind. EllipseArc maps to Arc and Ellipse maps to EllipseArc.
+        /// with its matching kind. Arc maps to Arc and Ellipse maps to EllipseArc.
         /// </summary>
         private static void AddPosInfoPairWithUnit(PosInfo3D vobjInfo1, PosInfo3D vobjInfo2, long vlngID
             , ref FHeader robjFH, ref Document3D robjSFF3D)
@@ -563,7 +563,7 @@ namespace LN
                     intKeyNo = robjSFF3D.Add(ref robjFH, ref objLine1);
                     robjSFF3D.AddUnitData(vlngID, DataKind.Line, intKeyNo);
                     break;
-                case DataType.EllipseArc:
+                case DataType.Arc:
                     Arc3D objArc1 = (Arc3D)vobjInfo1.Data;
                     intKeyNo = robjSFF3D.Add(ref robjFH, ref objArc1);
                     robjSFF3D.AddUnitData(vlngID, DataKind.Arc, intKeyNo);
@@ -581,7 +581,7 @@ namespace LN
                     intKeyNo = robjSFF3D.Add(ref robjFH, ref objLine2);
                     robjSFF3D.AddUnitData(vlngID, DataKind.Line, intKeyNo);
                     break;
-                case DataType.EllipseArc:
+                case DataType.Arc:
                     Arc3D objArc2 = (Arc3D)vobjInfo2.Data;
                     intKeyNo = robjSFF3D.Add(ref robjFH, ref objArc2);
                     robjSFF3D.AddUnitData(vlngID, DataKind.Arc, intKeyNo);
