@@ -114,6 +114,10 @@ namespace LN
 		/// </summary>
 		private static Geometry.zDL_Line PartFaceLine(byte side, byte faceNo, ref zLNSFDLiner.Types.Material material, int partIndex)
 		{
+			return PartFaceLine(side != 1 ? Geometry.Geometry3D.enm.ConvPlane.XZ : Geometry.Geometry3D.enm.ConvPlane.YZ, faceNo, ref material, partIndex);
+		}
+		private static Geometry.zDL_Line PartFaceLine(Geometry.Geometry3D.enm.ConvPlane plane, byte faceNo, ref zLNSFDLiner.Types.Material material, int partIndex)
+		{
 			zLNSFDLiner.Types.MaterialParts part;
 			if ((partIndex != -1))
 			{
@@ -138,15 +142,8 @@ namespace LN
 				coreLine3D = coord.Core;
 			}
 			Geometry.zDL_Line line = new Geometry.zDL_Line();
-			if ((side != 1))
-			{
-				Geometry.Geometry3D.Conv.Point3DTo2D(ref coreLine3D.Ps, Geometry.Geometry3D.enm.ConvPlane.XZ, ref line.Ps);
-				Geometry.Geometry3D.Conv.Point3DTo2D(ref coreLine3D.Pe, Geometry.Geometry3D.enm.ConvPlane.XZ, ref line.Pe);
-			} else
-			{
-				Geometry.Geometry3D.Conv.Point3DTo2D(ref coreLine3D.Ps, Geometry.Geometry3D.enm.ConvPlane.YZ, ref line.Ps);
-				Geometry.Geometry3D.Conv.Point3DTo2D(ref coreLine3D.Pe, Geometry.Geometry3D.enm.ConvPlane.YZ, ref line.Pe);
-			}
+			Geometry.Geometry3D.Conv.Point3DTo2D(ref coreLine3D.Ps, plane, ref line.Ps);
+			Geometry.Geometry3D.Conv.Point3DTo2D(ref coreLine3D.Pe, plane, ref line.Pe);
 			return line;
 		}
 		/// <summary>
@@ -155,18 +152,14 @@ namespace LN
 		/// </summary>
 		private static void BuildPartLines(byte side, ref zLNSFDLiner.Types.Material material, out Geometry.zDL_Line centerLine, out List<Geometry.zDL_Line> partLines)
 		{
+			BuildPartLines(side != 1 ? Geometry.Geometry3D.enm.ConvPlane.XZ : Geometry.Geometry3D.enm.ConvPlane.YZ, ref material, out centerLine, out partLines);
+		}
+		private static void BuildPartLines(Geometry.Geometry3D.enm.ConvPlane plane, ref zLNSFDLiner.Types.Material material, out Geometry.zDL_Line centerLine, out List<Geometry.zDL_Line> partLines)
+		{
 			centerLine = new Geometry.zDL_Line();
 			partLines = new List<Geometry.zDL_Line>();
 			zLNSFDLiner.Types.MaterialCoord coord;
 			ToMaterialCoord(material.LineKind, ref material.Coord, out coord);
-			Geometry.Geometry3D.enm.ConvPlane plane;
-			if ((side != 1))
-			{
-				plane = Geometry.Geometry3D.enm.ConvPlane.XZ;
-			} else
-			{
-				plane = Geometry.Geometry3D.enm.ConvPlane.YZ;
-			}
 			Geometry.Geometry3D.Conv.Point3DTo2D(ref coord.Center.Ps, plane, ref centerLine.Ps);
 			Geometry.Geometry3D.Conv.Point3DTo2D(ref coord.Center.Pe, plane, ref centerLine.Pe);
 			int index;

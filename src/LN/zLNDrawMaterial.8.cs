@@ -220,13 +220,13 @@ namespace LN
 				}
 
 				#region "[BaseLine]基準線の作成"
-				MatDraw.BaseLine = PartFaceLine(
+				MatDraw.BaseLine = ConvMatDrawBaseLine(
 					M.DrawMode,
 					M.outMatFaceNo,
 					ref M_R,
 					-1);
 
-				BuildPartLines(
+				MatDrawCoreLine(
 					M.DrawMode, ref M_R,
 					out MatDraw.CenterLine,
 					out MatDraw.CenterPartsLine);
@@ -755,11 +755,11 @@ namespace LN
 				// outMatFaceNo reports face 1.
 				byte cmp_iMatNo = 3;
 
-				MatDraw.BaseLine = PartFaceLine(
+				MatDraw.BaseLine = ConvMatDrawBaseLine(
 					M.DrawMode, cmp_iMatNo,
 					ref M_R, -1);
 
-				BuildPartLines(
+				MatDrawCoreLine(
 					M.DrawMode, ref M_R,
 					out MatDraw.CenterLine,
 					out MatDraw.CenterPartsLine);
@@ -1557,6 +1557,25 @@ namespace LN
 			#endregion
 
 			#endregion
+		}
+
+		/// <summary>
+		/// 基準線: the member's face core line (faceNo) seen in the beam's view, from above (ZX)
+		/// for DrawMode 0 and from the side (ZY) otherwise, the planes BuildMaterialSide draws the
+		/// same member on. A partIndex of -1 means the whole member, as in PartFaceLine.
+		/// </summary>
+		private static zDL_Line ConvMatDrawBaseLine(byte vbytDrawMode, byte vbytFaceNo, ref Material robjMaterial, int vintPartsNo)
+		{
+			return PartFaceLine(vbytDrawMode == 0 ? Geometry3D.enm.ConvPlane.ZX : Geometry3D.enm.ConvPlane.ZY, vbytFaceNo, ref robjMaterial, vintPartsNo);
+		}
+
+		/// <summary>
+		/// 中心線: the member's centre line and one centre line per part, in part order, seen in
+		/// the beam's view (ZX for DrawMode 0, ZY otherwise).
+		/// </summary>
+		private static void MatDrawCoreLine(byte vbytDrawMode, ref Material robjMaterial, out zDL_Line robjCenterLine, out List<zDL_Line> rcolCenterPartsLine)
+		{
+			BuildPartLines(vbytDrawMode == 0 ? Geometry3D.enm.ConvPlane.ZX : Geometry3D.enm.ConvPlane.ZY, ref robjMaterial, out robjCenterLine, out rcolCenterPartsLine);
 		}
 	}
 }
