@@ -13,6 +13,12 @@ namespace LN.Tests
     /// </summary>
     public class DrawingDocumentTests
     {
+        public DrawingDocumentTests()
+        {
+            // Dimension settings as the program starts them: no parameter file, so the defaults.
+            zLNPara.xRead_Dimension(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "LN.Tests-no-parameters") + System.IO.Path.DirectorySeparatorChar);
+        }
+
         [Fact]
         public void LinearDimension_IsKeptInTheDocument()
         {
@@ -62,7 +68,6 @@ namespace LN.Tests
             mark.prpHeader = new FHeader();
             mark.prpHeader_Text = new FHeader();
             mark.prpTStyleID = styleId;
-            zLNPara.Dimension.OFont = 1;
 
             mark.Beam(new zDL_Point(1000, 500), "G1", 0, 0, 300);
 
@@ -71,10 +76,12 @@ namespace LN.Tests
             FText text = null;
             Assert.True(doc.Real.Get(GetArgType2.ID, ids[0], ref text));
             Assert.Equal("G1", text.Text.Value);
-            // Frame height 2 x 1.3 x 50 + 1 x 50 = 180: the leader hangs 300 below its bottom edge.
+            // Frame height: text height 2 x 1.3 x scale 50 plus the text gap (at least 1) x 50; the
+            // leader hangs 300 below the frame's bottom edge.
+            double frameH = 2 * 1.3 * 50 + System.Math.Max(zLNPara.Dimension.OFont, 1) * 50;
             Assert.True(doc.Real.Get(GetArgType2.ID, ids[1], out FLine leader));
-            Assert.Equal(410, leader.Ps.Y, 6);
-            Assert.Equal(110, leader.Pe.Y, 6);
+            Assert.Equal(500 - frameH / 2, leader.Ps.Y, 6);
+            Assert.Equal(500 - frameH / 2 - 300, leader.Pe.Y, 6);
             FPolyline frame = null;
             Assert.True(doc.Real.Get(GetArgType2.ID, ids[2], ref frame));
             Assert.Equal(5, frame.Pos.Count);
