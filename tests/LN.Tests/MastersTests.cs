@@ -11,6 +11,7 @@ using Material = SteelFrame.BarModel.BarTypes.Material;
 /// MasterDataStore2 (SKP-FP_*.mst) and StairMasterStore (SKP-Stair.mst), run on a project folder
 /// built from Data/Masters.
 /// </summary>
+[Collection("ProjectInfo.Sysp1")]
 public class MastersTests : IDisposable
 {
     private readonly string root;
@@ -166,7 +167,7 @@ public class MastersTests : IDisposable
         SteelMaster back = OpenSteel(project, mat);
         Assert.True(back.GetData_Column(2, out c));
         Assert.Equal("C2-edited", c.Name);
-        Assert.Equal(1, c.OrderNo);                   // order closed up after the delete
+        Assert.Equal(1, c.OrderNo);                   // OrderNo is the position in the file
         Assert.True(back.GetData_Column(3, out c));
         Assert.Equal("C3", c.Name);
         Assert.False(back.GetData_Column(1, out c));
