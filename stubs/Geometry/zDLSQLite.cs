@@ -403,8 +403,17 @@ namespace Geometry
             return reader.GetValue(reader.GetOrdinal(xField));
         }
 
+        /// <summary>
+        /// 名前を識別子として囲む（呼び出し側で [ ] や " " で囲んだ名前はそのまま）
+        /// </summary>
         private static string Quote(string xName)
         {
+            if (xName.Length >= 2
+                && ((xName[0] == '[' && xName[xName.Length - 1] == ']')
+                    || (xName[0] == '"' && xName[xName.Length - 1] == '"')))
+            {
+                return xName;
+            }
             return "\"" + xName.Replace("\"", "\"\"") + "\"";
         }
 
