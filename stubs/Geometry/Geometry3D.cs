@@ -12,15 +12,16 @@ namespace Geometry
             /// <summary>
             /// Plane a point is seen on, and so which two coordinates it keeps: XY (x, y), the
             /// view along Z; XZ (x, z), the view along Y; YZ (y, z), the view along X. Angles on a
-            /// plane run from its first axis toward its second. PlaneXZ_1 is the plane a turn about
-            /// X works in: the flattening code measures the roll on it and undoes it with RotateX.
+            /// plane run from its first axis toward its second. The names follow the callers'
+            /// use: Zx and zX measure a turn about Z (undone with RotateZ), ZX, PlaneXZ_1 and
+            /// depth_Y a roll about X (undone with RotateX), zY and e_ZXminus a turn about Y.
             /// </summary>
             public enum ConvPlane
             {
                 XY = 0, xy = 0, _XY = 0, en_XY = 0, XYPlane = 0, PlaneXY_0 = 0, e_XYplus = 0, XYc = 0,
-                ZX = 0, Zx = 0, zX = 0, X = 0, ImageL = 0,
+                Zx = 0, zX = 0, X = 0, ImageL = 0,
                 XZ = 1, _XZ = 1, XZ2D = 1, e_ZXminus = 1, ZY = 1, zY = 1,
-                YZ = 2, YZPlane = 2, e_YZminus = 2, PlaneXZ_1 = 2, zXY = 2, depth_Y = 2,
+                YZ = 2, YZPlane = 2, e_YZminus = 2, PlaneXZ_1 = 2, ZX = 2, zXY = 2, depth_Y = 2,
             }
 
             /// <summary>Kind of the 2D figure a 3D curve projects to.</summary>
