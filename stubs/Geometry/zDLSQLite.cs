@@ -400,11 +400,16 @@ namespace Geometry
         private object RawValue(string xField)
         {
             if (reader == null) throw new InvalidOperationException("Read_Open has not been called.");
-            return reader.GetValue(reader.GetOrdinal(xField));
+            int i = reader.GetOrdinal(xField);
+            // Mono.Data.Sqlite gives a REAL column as float; the stored value is a double.
+            if (!reader.IsDBNull(i) && reader.GetFieldType(i) == typeof(float)) return reader.GetDouble(i);
+            return reader.GetValue(i);
         }
 
         private static string Quote(string xName)
         {
+            // A name the caller already quotes as an SQLite identifier ("[Area]") is that name.
+            if (xName.Length > 2 && xName[0] == '[' && xName[xName.Length - 1] == ']') xName = xName.Substring(1, xName.Length - 2);
             return "\"" + xName.Replace("\"", "\"\"") + "\"";
         }
 
