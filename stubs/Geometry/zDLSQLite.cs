@@ -400,7 +400,10 @@ namespace Geometry
         private object RawValue(string xField)
         {
             if (reader == null) throw new InvalidOperationException("Read_Open has not been called.");
-            return reader.GetValue(reader.GetOrdinal(xField));
+            int i = reader.GetOrdinal(xField);
+            // Mono.Data.Sqlite gives a REAL column as float; the stored value is a double.
+            if (!reader.IsDBNull(i) && reader.GetFieldType(i) == typeof(float)) return reader.GetDouble(i);
+            return reader.GetValue(i);
         }
 
         /// <summary>
