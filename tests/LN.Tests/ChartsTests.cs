@@ -10,8 +10,8 @@ using DataType = LN.zLNSFDLiner.Enums.DataType;
 
 /// <summary>
 /// The takeoff charts (zLNSFDChart, ChartDatabase) on a project folder built from Data/Charts:
-/// the chart test model (SKBld: column C1 with a welded plate, girders G1 and G2 spliced by
-/// bolted joint I 1, a sleeve on G1), its masters (SFMatData.mst, SKP-*.Mst) and the SteelFrame
+/// the chart test model (SKBld: column C1 with a welded plate, girder G1 welded to it by joint T 1,
+/// girders G1 and G2 spliced by bolted joint I 1, a sleeve on G1), its masters (SFMatData.mst, SKP-*.Mst) and the SteelFrame
 /// master tables (SF-*.txt), with the program's shipped parameter set (src/Data/LNP-Para).
 /// </summary>
 [Collection("ProjectInfo.Sysp1")]
@@ -174,6 +174,11 @@ public class ChartsTests : IDisposable
         Assert.Equal(4, bolts.Num);
         Assert.Equal("M20x60", bolts.BzMatInfo.Size);
         Assert.Equal(2.45 * 0.06 * 4, bolts.Mass, 6);
+        // The plate of welded joint T 1 (G1's start on C1) belongs to the column, the main member.
+        ChartTypes.ChartData gusset = Row(rows, DataType.JointT, 1, ChartEnums.SortType.Plate2);
+        Assert.Equal(c1.ID, gusset.ParentID);
+        Assert.Equal(g1.ID, gusset.ParentID2);
+        Assert.Single(gusset.WeldData);
         // Temporary bolts for transport: 30% of the 4, at least 2.
         Assert.Equal(2, rows.Single(r => r.Parts == ChartEnums.Parts.PreBoltTransport).Num);
 
