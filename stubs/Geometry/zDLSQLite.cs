@@ -406,10 +406,17 @@ namespace Geometry
             return reader.GetValue(i);
         }
 
+        /// <summary>
+        /// 名前を識別子として囲む（呼び出し側で [ ] や " " で囲んだ名前はそのまま）
+        /// </summary>
         private static string Quote(string xName)
         {
-            // A name the caller already quotes as an SQLite identifier ("[Area]") is that name.
-            if (xName.Length > 2 && xName[0] == '[' && xName[xName.Length - 1] == ']') xName = xName.Substring(1, xName.Length - 2);
+            if (xName.Length >= 2
+                && ((xName[0] == '[' && xName[xName.Length - 1] == ']')
+                    || (xName[0] == '"' && xName[xName.Length - 1] == '"')))
+            {
+                return xName;
+            }
             return "\"" + xName.Replace("\"", "\"\"") + "\"";
         }
 
