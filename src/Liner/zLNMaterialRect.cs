@@ -329,8 +329,8 @@ namespace LN
                     {
                         Geometry.zDL_Line Line0 = null, Line1 = null, Line2 = null;
 
-                        // Each H variant gives up to three lines: B (from Line0), T (from Line1)
-                        // and W (from Line2), which is the mid-line through the web. A line left
+                        // Each H variant gives up to three lines: FlgDn (from Line0), FlgUp (from Line1)
+                        // and Web (from Line2), which is the mid-line through the web. A line left
                         // null produces no entry.
                         switch (d.Material.Shape)
                         {
@@ -355,8 +355,8 @@ namespace LN
                                 Geometry.zDLCAD.MidPos.Line(ref Geometry0.PDat[1].Pos, ref Geometry0.PDat[2].Pos, ref Line2.Pe);
                                 break;
                             case SteelFrame.BarModel.BarEnums.Shape.H3:
-                                // H3 has one flange, and the set decides whether it is stored as B
-                                // or as T. The web mid-line is built in reverse for the other
+                                // H3 has one flange, and the set decides whether it is stored as FlgDn
+                                // or as FlgUp. The web mid-line is built in reverse for the other
                                 // sets.
                                 switch (d.MaterialSet)
                                 {
@@ -379,8 +379,8 @@ namespace LN
                                 break;
                             case SteelFrame.BarModel.BarEnums.Shape.H4:
                                 {
-                                    // For H4, the flange edge goes to B for left sets, to T for
-                                    // right sets, and to T for the remaining sets. Geometry0 is
+                                    // For H4, the flange edge goes to FlgDn for left sets, to FlgUp for
+                                    // right sets, and to FlgUp for the remaining sets. Geometry0 is
                                     // switched to group 1 only after the line it needs from group
                                     // 0 has been read.
                                     switch (d.MaterialSet)
@@ -620,7 +620,7 @@ namespace LN
                     {
                         List<zLNSFDLiner.Types.Figure2D> ListCore;
                         // Any other shape is drawn as one closed outline from group 0 under the
-                        // Core kind.
+                        // Etc kind.
                         BuildFigures(ref Geometry0, out ListCore);
                         robjData.outWeldLine.Add(MaterialRectEnums.WeldLineKind.Etc, ListCore);
                     }
