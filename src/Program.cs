@@ -120,11 +120,14 @@ namespace LN
             {
                 case "load": return Load();
                 case "area": return Area(args);
+                case "chart": return Chart();
+                case "draw": return Draw(args);
+                case "detail3d": return Detail3D(args);
                 case "check": return Check();
                 case "save": return Save();
                 case "autosave": return AutoSave();
             }
-            return Fail("not yet joined: " + command) == 0;
+            return false;
         }
 
         private static void PrintCounts(zLNSFDLiner model)
@@ -176,6 +179,132 @@ namespace LN
                 int? grade = sorting.Get_Value(new zLNSFDLiner_Sorting.InfoKeys.Key(new zLNSFDLiner.Types.DataInfo(zLNSFDLiner.Enums.DataType.Material, m.ID), 0, -1));
                 Console.WriteLine("  material " + m.ID + " " + m.Name + ": grade " + (grade.HasValue ? grade.Value.ToString() : "-"));
             }
+            return true;
+        }
+
+        private static bool Chart()
+        {
+            zLNSFDChart.ChartTypes.BasisInfo basis = new zLNSFDChart.ChartTypes.BasisInfo();
+            basis.zLNSFDLiner = liner;
+            basis.BzMst = steelMaster;
+            basis.zLNMatData = matData;
+            basis.zSFComMaterialStyle = new zSFComMaterialStyle();
+            basis.BzMst2 = masterStore;
+            basis.BzMstP = masterStore2;
+            List<zLNSFDChart.ChartTypes.ChartData> rows;
+            List<zLNSFDChart.ChartTypes.Sleeve> sleeves;
+            using (zLNSFDChart chart = new zLNSFDChart(basis))
+            {
+                chart.Get_ChartData(out rows, zLNSFDChart.ChartEnums.Hanch.Mat, zLNSFDChart.ChartEnums.PartsEx_Expand.OFF, zLNSFDChart.ChartEnums.DeckAreaMode.Total, false, false);
+                chart.Get_ChartData_Sleeve(out sleeves);
+            }
+            Console.WriteLine("chart rows: " + rows.Count + ", sleeves: " + sleeves.Count);
+            foreach (var g in rows.GroupBy(r => r.SortType + " " + r.DataInfo.Type).OrderBy(g => g.Key))
+                Console.WriteLine("  " + g.Key + ": " + g.Count() + " rows, " + g.Sum(r => r.Mass).ToString("0.###") + " kg");
+            foreach (zLNSFDChart.ChartTypes.Sleeve s in sleeves) Console.WriteLine("  sleeve " + s.Fugou + " D" + s.Diameter);
+            const string file = "SFDChart.dbr4";
+            using (ChartDatabase db = new ChartDatabase()) db.Write(rows, file);
+            Console.WriteLine("written: " + ProjectInfo.Sysp1.Static + file);
+            using (zDLSQLite sql = new zDLSQLite())
+            {
+                sql.DB_Open(ProjectInfo.Sysp1.Static + file);
+                List<string> tables = new List<string>();
+                sql.ReadSQL_Open("SELECT name FROM sqlite_master WHERE type = 'table' ORDER BY name");
+                while (sql.Read()) tables.Add(sql.GetData_TEXT("name"));
+                sql.Read_Close();
+                foreach (string table in tables)
+                {
+                    sql.ReadSQL_Open("SELECT COUNT(*) AS n FROM [" + table + "]");
+                    if (sql.Read()) Console.WriteLine("  table " + table + ": " + sql.GetData_INTEGER("n") + " rows");
+                    sql.Read_Close();
+                }
+                sql.DB_Close();
+            }
+            return true;
+        }
+
+        private static bool FindMaterial(string[] args, out zLNSFDLiner.Types.Material material)
+        {
+            int id;
+            material = null;
+            if (args.Length != 1 || !int.TryParse(args[0], out id)) return Fail("a material id is wanted") == 0;
+            if (!liner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, id, out material)) return Fail("material not found: " + id) == 0;
+            return true;
+        }
+
+        /// <summary>The entities of a drawing document by kind.</summary>
+        private static void PrintEntities(DrawingDocument doc)
+        {
+            Dictionary<string, int> kinds = new Dictionary<string, int>();
+            DrawingDocument.DocumentTypes.FHeader header = null;
+            for (int i = 0; i < doc.Real.Count_Header; i++)
+            {
+                if (!doc.Real.Get(DrawingDocument.DocumentEnums.GetArgType.Index, i, ref header)) continue;
+                string kind = header.Type.ToString();
+                kinds[kind] = kinds.ContainsKey(kind) ? kinds[kind] + 1 : 1;
+            }
+            foreach (var k in kinds.OrderBy(k => k.Key)) Console.WriteLine("  " + k.Key + ": " + k.Value);
+        }
+
+        private static bool Draw(string[] args)
+        {
+            zLNSFDLiner.Types.Material m;
+            if (!FindMaterial(args, out m)) return false;
+            DrawingDocument doc = new DrawingDocument();
+            doc.Real.prpScale = 50;
+            DrawingDocument.DocumentTypes.TStyle style = new DrawingDocument.DocumentTypes.TStyle();
+            style.Size.Height = 2.5;
+            style.Size.Width = 2.5;
+            int styleId = doc.Real.Add(ref style);
+            zDL_Line core;
+            if (m.InpType == zLNSFDLiner.Enums.InpType.Column || m.InpType == zLNSFDLiner.Enums.InpType.Post)
+            {
+                zLNDrawMaterial.DrawTypes.DrawSidePostMat post = new zLNDrawMaterial.DrawTypes.DrawSidePostMat();
+                post.zLNSFDLiner = liner;
+                post.Material = m;
+                post.FHeader_Solid = new DrawingDocument.DocumentTypes.FHeader();
+                post.FHeader_Dot = new DrawingDocument.DocumentTypes.FHeader();
+                zLNDrawMaterial.DrawSidePostMat(ref post, ref doc);
+                core = new zDL_Line(new zDL_Point(0, 0), new zDL_Point(0, m.Length));
+            }
+            else
+            {
+                zLNDrawMaterial.DrawTypes.DrawSideBeamMat beam = new zLNDrawMaterial.DrawTypes.DrawSideBeamMat();
+                beam.zLNSFDLiner = liner;
+                beam.Material = m;
+                zDLAffine3D flat;
+                zDL_3DPoint basePos;
+                zLNDrawMaterial.Get_FlatMatrix_Material_All(out flat, out basePos, ref beam.Material, liner);
+                beam.DrawAffine3D = flat;
+                beam.DrawMode = 1;
+                beam.FHeader_Solid = new DrawingDocument.DocumentTypes.FHeader();
+                beam.FHeader_Dot = new DrawingDocument.DocumentTypes.FHeader();
+                zLNDrawMaterial.DrawSideBeamMat(ref beam, ref doc);
+                core = beam.outCoreLine;
+            }
+            zLNMark mark = new zLNMark(ref doc);
+            mark.prpHeader = new DrawingDocument.DocumentTypes.FHeader();
+            mark.prpHeader_Text = new DrawingDocument.DocumentTypes.FHeader();
+            mark.prpTStyleID = styleId;
+            mark.Beam(new zDL_Point((core.Ps.X + core.Pe.X) / 2, (core.Ps.Y + core.Pe.Y) / 2 + 500), m.Name, 0, 0, 300);
+            zLNDimension dim = new zLNDimension(ref doc);
+            dim.prpHeader = new DrawingDocument.DocumentTypes.FHeader();
+            dim.Linear_Single(ref core.Ps, ref core.Pe, 1000);
+            Console.WriteLine("side view of material " + m.ID + " " + m.Name + " (" + m.InpType + "), length " + m.Length + ":");
+            PrintEntities(doc);
+            return true;
+        }
+
+        private static bool Detail3D(string[] args)
+        {
+            zLNSFDLiner.Types.Material m;
+            if (!FindMaterial(args, out m)) return false;
+            Document3D doc3 = new Document3D();
+            zLNMatDetail3D.DrawMatDetail(ref m, m.Name, m.ID, 1, 0, liner, ref doc3);
+            Console.WriteLine("3D detail of material " + m.ID + " " + m.Name + ": from (" + doc3.prpFMin.X + ", " + doc3.prpFMin.Y + ", " + doc3.prpFMin.Z + ") to (" + doc3.prpFMax.X + ", " + doc3.prpFMax.Y + ", " + doc3.prpFMax.Z + ")");
+            DrawingDocument view = null;
+            doc3.Copy(ref view, DrawingDocument.DocumentEnums.CopyMode.V6R);
+            PrintEntities(view);
             return true;
         }
 
