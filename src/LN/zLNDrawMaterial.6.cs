@@ -108,13 +108,14 @@ namespace LN
 			result.FrameRD.Pe = arch.FrameRD.Pe;
 		}
 		/// <summary>
-		/// Projects a part's face core line onto XZ, or onto YZ when side is 1. A partIndex of -1
+		/// Projects a part's face core line onto XY, or onto XZ when side (the draw mode) is 1, the
+		/// planes the plates land on without and with RotateX(-90). A partIndex of -1
 		/// means the whole member: an untilted first part is replaced by a part built from the
 		/// member's own coordinates.
 		/// </summary>
 		private static Geometry.zDL_Line PartFaceLine(byte side, byte faceNo, ref zLNSFDLiner.Types.Material material, int partIndex)
 		{
-			return PartFaceLine(side != 1 ? Geometry.Geometry3D.enm.ConvPlane.XZ : Geometry.Geometry3D.enm.ConvPlane.YZ, faceNo, ref material, partIndex);
+			return PartFaceLine(side != 1 ? Geometry.Geometry3D.enm.ConvPlane.XY : Geometry.Geometry3D.enm.ConvPlane.XZ, faceNo, ref material, partIndex);
 		}
 		private static Geometry.zDL_Line PartFaceLine(Geometry.Geometry3D.enm.ConvPlane plane, byte faceNo, ref zLNSFDLiner.Types.Material material, int partIndex)
 		{
@@ -152,7 +153,7 @@ namespace LN
 		/// </summary>
 		private static void BuildPartLines(byte side, ref zLNSFDLiner.Types.Material material, out Geometry.zDL_Line centerLine, out List<Geometry.zDL_Line> partLines)
 		{
-			BuildPartLines(side != 1 ? Geometry.Geometry3D.enm.ConvPlane.XZ : Geometry.Geometry3D.enm.ConvPlane.YZ, ref material, out centerLine, out partLines);
+			BuildPartLines(side != 1 ? Geometry.Geometry3D.enm.ConvPlane.XY : Geometry.Geometry3D.enm.ConvPlane.XZ, ref material, out centerLine, out partLines);
 		}
 		private static void BuildPartLines(Geometry.Geometry3D.enm.ConvPlane plane, ref zLNSFDLiner.Types.Material material, out Geometry.zDL_Line centerLine, out List<Geometry.zDL_Line> partLines)
 		{
@@ -288,7 +289,7 @@ namespace LN
 				materialEdge = new zLNSFDLiner.Types.MaterialEdge(ref materialEdge);
 				materialEdge.Coord.Transform_Affine3D(ref drawData.DrawAffine3D);
 			}
-			// DrawMode 0 projects onto XZ using faceInfo[2]; any other mode projects onto YZ using
+			// DrawMode 0 projects onto XY using faceInfo[2]; any other mode projects onto XZ using
 			// faceInfo[1] or faceInfo[3].
 			if ((drawData.DrawMode == 0))
 			{
@@ -297,6 +298,47 @@ namespace LN
 				// Each face number picks the two adjacent frame corners that bound that face. A
 				// face number outside 1–4 leaves LineL and LineR unset.
 				switch (faceNo) {
+					case 1:
+						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRD.Ps, Geometry.Geometry3D.enm.ConvPlane.XY, ref edge.LineL.Ps);
+						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRD.Pe, Geometry.Geometry3D.enm.ConvPlane.XY, ref edge.LineL.Pe);
+						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRU.Ps, Geometry.Geometry3D.enm.ConvPlane.XY, ref edge.LineR.Ps);
+						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRU.Pe, Geometry.Geometry3D.enm.ConvPlane.XY, ref edge.LineR.Pe);
+						break;
+					case 2:
+						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRU.Ps, Geometry.Geometry3D.enm.ConvPlane.XY, ref edge.LineL.Ps);
+						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRU.Pe, Geometry.Geometry3D.enm.ConvPlane.XY, ref edge.LineL.Pe);
+						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameLU.Ps, Geometry.Geometry3D.enm.ConvPlane.XY, ref edge.LineR.Ps);
+						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameLU.Pe, Geometry.Geometry3D.enm.ConvPlane.XY, ref edge.LineR.Pe);
+						break;
+					case 3:
+						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameLU.Ps, Geometry.Geometry3D.enm.ConvPlane.XY, ref edge.LineL.Ps);
+						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameLU.Pe, Geometry.Geometry3D.enm.ConvPlane.XY, ref edge.LineL.Pe);
+						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameLD.Ps, Geometry.Geometry3D.enm.ConvPlane.XY, ref edge.LineR.Ps);
+						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameLD.Pe, Geometry.Geometry3D.enm.ConvPlane.XY, ref edge.LineR.Pe);
+						break;
+					case 4:
+						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameLD.Ps, Geometry.Geometry3D.enm.ConvPlane.XY, ref edge.LineL.Ps);
+						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameLD.Pe, Geometry.Geometry3D.enm.ConvPlane.XY, ref edge.LineL.Pe);
+						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRD.Ps, Geometry.Geometry3D.enm.ConvPlane.XY, ref edge.LineR.Ps);
+						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRD.Pe, Geometry.Geometry3D.enm.ConvPlane.XY, ref edge.LineR.Pe);
+						break;
+				}
+				// For a blind-in SrsStut edge on face 1, left and right are swapped.
+				if ((((materialEdge.Kind == zLNSFDLiner.Enums.MaterialEdgeKind.Blind_In) && ((edge.Parts.BzMatInfo.Material.Shape == SteelFrame.BarModel.BarEnums.Shape.SrsStut) && (edge.FaceNo == 1)))))
+				{
+					Geometry.zDL_Point.Swap(ref edge.LineL.Ps, ref edge.LineR.Ps);
+					Geometry.zDL_Point.Swap(ref edge.LineL.Pe, ref edge.LineR.Pe);
+				}
+			} else
+			{
+				if ((((drawData.DrawSideAuto == 0) && (coord.Core.Ps.X > coord.Core.Pe.X))))
+				{
+					edge.FaceNo = faceInfo[1];
+				} else
+				{
+					edge.FaceNo = faceInfo[3];
+				}
+				switch (edge.FaceNo) {
 					case 1:
 						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRD.Ps, Geometry.Geometry3D.enm.ConvPlane.XZ, ref edge.LineL.Ps);
 						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRD.Pe, Geometry.Geometry3D.enm.ConvPlane.XZ, ref edge.LineL.Pe);
@@ -322,47 +364,6 @@ namespace LN
 						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRD.Pe, Geometry.Geometry3D.enm.ConvPlane.XZ, ref edge.LineR.Pe);
 						break;
 				}
-				// For a blind-in SrsStut edge on face 1, left and right are swapped.
-				if ((((materialEdge.Kind == zLNSFDLiner.Enums.MaterialEdgeKind.Blind_In) && ((edge.Parts.BzMatInfo.Material.Shape == SteelFrame.BarModel.BarEnums.Shape.SrsStut) && (edge.FaceNo == 1)))))
-				{
-					Geometry.zDL_Point.Swap(ref edge.LineL.Ps, ref edge.LineR.Ps);
-					Geometry.zDL_Point.Swap(ref edge.LineL.Pe, ref edge.LineR.Pe);
-				}
-			} else
-			{
-				if ((((drawData.DrawSideAuto == 0) && (coord.Core.Ps.X > coord.Core.Pe.X))))
-				{
-					edge.FaceNo = faceInfo[1];
-				} else
-				{
-					edge.FaceNo = faceInfo[3];
-				}
-				switch (edge.FaceNo) {
-					case 1:
-						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRD.Ps, Geometry.Geometry3D.enm.ConvPlane.YZ, ref edge.LineL.Ps);
-						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRD.Pe, Geometry.Geometry3D.enm.ConvPlane.YZ, ref edge.LineL.Pe);
-						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRU.Ps, Geometry.Geometry3D.enm.ConvPlane.YZ, ref edge.LineR.Ps);
-						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRU.Pe, Geometry.Geometry3D.enm.ConvPlane.YZ, ref edge.LineR.Pe);
-						break;
-					case 2:
-						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRU.Ps, Geometry.Geometry3D.enm.ConvPlane.YZ, ref edge.LineL.Ps);
-						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRU.Pe, Geometry.Geometry3D.enm.ConvPlane.YZ, ref edge.LineL.Pe);
-						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameLU.Ps, Geometry.Geometry3D.enm.ConvPlane.YZ, ref edge.LineR.Ps);
-						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameLU.Pe, Geometry.Geometry3D.enm.ConvPlane.YZ, ref edge.LineR.Pe);
-						break;
-					case 3:
-						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameLU.Ps, Geometry.Geometry3D.enm.ConvPlane.YZ, ref edge.LineL.Ps);
-						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameLU.Pe, Geometry.Geometry3D.enm.ConvPlane.YZ, ref edge.LineL.Pe);
-						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameLD.Ps, Geometry.Geometry3D.enm.ConvPlane.YZ, ref edge.LineR.Ps);
-						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameLD.Pe, Geometry.Geometry3D.enm.ConvPlane.YZ, ref edge.LineR.Pe);
-						break;
-					case 4:
-						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameLD.Ps, Geometry.Geometry3D.enm.ConvPlane.YZ, ref edge.LineL.Ps);
-						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameLD.Pe, Geometry.Geometry3D.enm.ConvPlane.YZ, ref edge.LineL.Pe);
-						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRD.Ps, Geometry.Geometry3D.enm.ConvPlane.YZ, ref edge.LineR.Ps);
-						Geometry.Geometry3D.Conv.Point3DTo2D(ref materialEdge.Coord.FrameRD.Pe, Geometry.Geometry3D.enm.ConvPlane.YZ, ref edge.LineR.Pe);
-						break;
-				}
 				if ((
 								((materialEdge.Kind == zLNSFDLiner.Enums.MaterialEdgeKind.Blind_In) 
 								&& (edge.Parts.BzMatInfo.Material.Shape == SteelFrame.BarModel.BarEnums.Shape.SrsStut))))
@@ -374,7 +375,7 @@ namespace LN
 					}
 				} else
 				{
-					// In the YZ view, LineL is kept as the line whose start point has the larger
+					// In the XZ view, LineL is kept as the line whose start point has the larger
 					// Y, unless the blind-in SrsStut rule above applies.
 					if ((edge.LineL.Ps.Y < edge.LineR.Ps.Y))
 					{

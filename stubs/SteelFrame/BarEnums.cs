@@ -28,7 +28,7 @@ namespace SteelFrame
                 Angle_65 = 14,
                 ArchL = 15,
                 ArchP = 16,
-                B = 17,
+                B = BOX,
                 BH = 18,
                 BHC = 19,
                 BHVariable = 20,

@@ -402,6 +402,75 @@ namespace LN.Tests
         }
 
         [Fact]
+        public void ABoxColumnIn3D_TakesTheBoxOutline()
+        {
+            // C1's BOX section goes the way of the box (B) outline: a solid over its 300 x 300 x 4000.
+            var doc3 = new Document3D();
+            var m = Member(1);
+
+            zLNMatDetail3D.DrawMatDetail(ref m, "C1", 7, 1, 0, liner, ref doc3);
+
+            Assert.Equal(new[] { -150.0, -150, 0 }, new[] { doc3.prpFMin.X, doc3.prpFMin.Y, doc3.prpFMin.Z }.Select(v => Math.Round(v, 6)));
+            Assert.Equal(new[] { 150.0, 150, 4000 }, new[] { doc3.prpFMax.X, doc3.prpFMax.Y, doc3.prpFMax.Z }.Select(v => Math.Round(v, 6)));
+        }
+
+        [Fact]
+        public void AColumnOfPlates_KeepsItsCoreLineInTheViewOfItsPlates()
+        {
+            // C1 made of the flange on its viewed face (Y -150): seen along Y, the flange and the
+            // face's core line both stand on X, the core line at the face's middle.
+            var m = Member(1);
+            m.Parts[0].Plate.Add(Plate(zLNSFDLiner.Enums.PlateKind.Material_FlgDn, 12, zLNSFDLiner.Enums.PlateBasis.Bottom,
+                new zDL_3DPoint(-150, -150, 0), new zDL_3DPoint(-150, -150, 4000), new zDL_3DPoint(150, -150, 0), 4000, 300,
+                SideKind.Flg_OutlineRG, SideKind.FlgCut_EdgeShapeRG, SideKind.Flg_OutlineLF, SideKind.FlgCut_EdgeShapeLF));
+            var doc = new DrawingDocument();
+            var d = new zLNDrawMaterial.DrawTypes.DrawSidePostMat();
+            d.zLNSFDLiner = liner;
+            d.Material = m;
+            d.DrawAffine3D = new zDLAffine3D();
+            d.PlateAddKind = zLNDrawMaterial.DrawEnums.PlateAddKind.None;
+            d.FHeader_Solid = new FHeader();
+            d.FHeader_Dot = new FHeader();
+
+            zLNDrawMaterial.DrawSidePostMat(ref d, ref doc);
+
+            Assert.Equal(Sorted("-150,0 150,0", "-150,4000 150,4000", "-150,0 -150,4000", "150,0 150,4000"), Lines(doc));
+            Assert.Equal("0,0 0,4000", P(d.outCoreLine.Ps) + " " + P(d.outCoreLine.Pe));
+        }
+
+        [Fact]
+        public void AnEndPlate_StandsAtTheBeamsEndInItsSideView()
+        {
+            // A 25 thick end plate on G1's far end (edge 1 of parts master 1): its width lines run
+            // from X 6000 to 6025 at the bottom and top of the side view.
+            string f = "<Ps><X>{0}</X><Y>{1}</Y><Z>{2}</Z></Ps><Pe><X>{3}</X><Y>{1}</Y><Z>{2}</Z></Pe>";
+            File.WriteAllText(project + "SKBld" + Path.DirectorySeparatorChar + "SKBldMaterialEdge.Xml", "<Root><MaterialEdge><Info><ID>1</ID></Info><Kind>1</Kind><MstID>1</MstID><Coord>"
+                + "<Core>" + string.Format(f, 6000, 0, 4000, 6025) + "</Core><Center>" + string.Format(f, 6000, 0, 3800, 6025) + "</Center>"
+                + "<FrameLU>" + string.Format(f, 6000, -100, 4000, 6025) + "</FrameLU><FrameRU>" + string.Format(f, 6000, 100, 4000, 6025) + "</FrameRU>"
+                + "<FrameLD>" + string.Format(f, 6000, -100, 3600, 6025) + "</FrameLD><FrameRD>" + string.Format(f, 6000, 100, 3600, 6025) + "</FrameRD>"
+                + "</Coord></MaterialEdge></Root>");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Masters", "SKP-Parts.Mst"), project + "SKP-Parts.Mst");
+            zLNMatData mat = new zLNMatData();
+            Assert.True(mat.Open(project));
+            var withEdge = new zLNSFDLiner(mat);
+            Assert.True(withEdge.FileRead(project));
+            var master = new SteelMaster();
+            Assert.True(master.Open(project, ref mat));
+            zLNSFDLiner.Types.Material m;
+            Assert.True(withEdge.Get_Material(zLNSFDLiner.Enums.IDKind.ID, 2, out m));
+            m.RG.EdgeID = 1;
+            var doc = new DrawingDocument();
+            var d = BeamView(m, 1);
+            d.zLNSFDLiner = withEdge;
+            d.zLNBzMst = master;
+
+            zLNDrawMaterial.DrawSideBeamMat(ref d, ref doc);
+
+            Assert.Equal("6000,-400 6025,-400", P(d.outREdge_LWidthLine.Ps) + " " + P(d.outREdge_LWidthLine.Pe));
+            Assert.Equal("6000,0 6025,0", P(d.outREdge_RWidthLine.Ps) + " " + P(d.outREdge_RWidthLine.Pe));
+        }
+
+        [Fact]
         public void DittoMarks_ReplaceRepeatsInsideARow()
         {
             // CompBA_Tag: 50, 50, 50, 50 keeps the first and last and marks the inner ones 〃.
