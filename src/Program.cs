@@ -31,7 +31,11 @@ namespace LN
                 return 2;
             }
             string folder = zDLFile.AddFolderYen(Path.GetFullPath(args[1]));
-            if (!Directory.Exists(folder)) return Fail("project folder not found: " + folder);
+            if (!Directory.Exists(folder))
+            {
+                Refuse("project folder not found: " + folder);
+                return 1;
+            }
             try
             {
                 if (!Open(folder)) return 1;
@@ -39,14 +43,16 @@ namespace LN
             }
             catch (IOException ex)
             {
-                return Fail(ex.Message);
+                Refuse(ex.Message);
+                return 1;
             }
         }
 
-        private static int Fail(string message)
+        /// <summary>Says why a job can't go on.</summary>
+        private static bool Refuse(string message)
         {
             Console.Error.WriteLine(message);
-            return 1;
+            return false;
         }
 
         /// <summary>Sets the folders, opens the masters, reads the parameters and loads the model.</summary>
@@ -68,23 +74,23 @@ namespace LN
                 foreach (string f in Directory.GetFiles(home + "LNP-Para")) File.Copy(f, para + Path.GetFileName(f));
             }
 
-            if (!File.Exists(folder + zLNMatData.FileName_XML)) return Fail("material master not found: " + folder + zLNMatData.FileName_XML) == 0;
+            if (!File.Exists(folder + zLNMatData.FileName_XML)) return Refuse("material master not found: " + folder + zLNMatData.FileName_XML);
             matData = new zLNMatData();
-            if (!matData.Open(folder)) return Fail("material master could not be read: " + folder + zLNMatData.FileName_XML) == 0;
+            if (!matData.Open(folder)) return Refuse("material master could not be read: " + folder + zLNMatData.FileName_XML);
             steelMaster = new SteelMaster();
-            if (!steelMaster.Open(folder, ref matData)) return Fail("steel master could not be read: " + folder) == 0;
+            if (!steelMaster.Open(folder, ref matData)) return Refuse("steel master could not be read: " + folder);
             masterStore = new MasterDataStore();
-            if (!masterStore.Open(folder, matData)) return Fail("master data could not be read: " + folder) == 0;
+            if (!masterStore.Open(folder, matData)) return Refuse("master data could not be read: " + folder);
             masterStore2 = new MasterDataStore2();
-            if (!masterStore2.Open(folder, matData)) return Fail("fittings master could not be read: " + folder) == 0;
+            if (!masterStore2.Open(folder, matData)) return Refuse("fittings master could not be read: " + folder);
             stairStore = new StairMasterStore();
-            if (!stairStore.Open(folder, matData)) return Fail("stair master could not be read: " + folder) == 0;
+            if (!stairStore.Open(folder, matData)) return Refuse("stair master could not be read: " + folder);
 
             ReadParameters();
 
-            if (!Directory.Exists(folder + "SKBld")) return Fail("model folder not found: " + folder + "SKBld") == 0;
+            if (!Directory.Exists(folder + "SKBld")) return Refuse("model folder not found: " + folder + "SKBld");
             liner = new zLNSFDLiner(matData);
-            if (!liner.FileRead(folder)) return Fail("model could not be read: " + folder + "SKBld") == 0;
+            if (!liner.FileRead(folder)) return Refuse("model could not be read: " + folder + "SKBld");
             return true;
         }
 
@@ -162,7 +168,7 @@ namespace LN
         {
             double x1, y1, x2, y2;
             if (args.Length != 4 || !double.TryParse(args[0], out x1) || !double.TryParse(args[1], out y1) || !double.TryParse(args[2], out x2) || !double.TryParse(args[3], out y2))
-                return Fail("area takes four numbers: x1 y1 x2 y2") == 0;
+                return Refuse("area takes four numbers: x1 y1 x2 y2");
             List<zDL_Point> area = new List<zDL_Point> { new zDL_Point(x1, y1), new zDL_Point(x2, y1), new zDL_Point(x2, y2), new zDL_Point(x1, y2), new zDL_Point(x1, y1) };
             zLNSFDLiner part = new zLNSFDLiner_OutputArea(liner, area).Create_zLNSFDLiner();
             Console.WriteLine("inside (" + x1 + "," + y1 + ")-(" + x2 + "," + y2 + "):");
@@ -227,8 +233,8 @@ namespace LN
         {
             int id;
             material = null;
-            if (args.Length != 1 || !int.TryParse(args[0], out id)) return Fail("a material id is wanted") == 0;
-            if (!liner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, id, out material)) return Fail("material not found: " + id) == 0;
+            if (args.Length != 1 || !int.TryParse(args[0], out id)) return Refuse("a material id is wanted");
+            if (!liner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, id, out material)) return Refuse("material not found: " + id);
             return true;
         }
 
@@ -347,13 +353,24 @@ namespace LN
         private static bool Save()
         {
             string folder = ProjectInfo.Sysp1.Input;
+            DateTime start = DateTime.Now;
             steelMaster.FileWrite(folder);
             masterStore.FileWrite_Stud(folder, false);
+            masterStore.FileWrite_Sleeve(folder);
+            masterStore.FileWrite_RaiseBz(folder, false);
+            masterStore.FileWrite_DeckSubPL(folder, false);
+            masterStore.FileWrite_PartsEx(folder, false);
             masterStore2.FileWrite_Main(folder, false);
+            masterStore2.FileWrite_Piece(folder, false);
+            masterStore2.FileWrite_Window(folder, false);
+            masterStore2.FileWrite_Pattern(folder, false);
+            masterStore2.FileWrite_FLGBrace(folder, false);
             stairStore.FileWrite_Main(folder, false);
             string para = folder + "LNP-Para" + Path.DirectorySeparatorChar;
             zLNPara.xWrite_LnData_Dimension(para, zLNPara.Dimension);
-            Console.WriteLine("written: masters and parameters in " + folder);
+            Console.WriteLine("written in " + folder + ":");
+            foreach (string f in Directory.GetFiles(folder).Concat(Directory.GetFiles(para)).Where(f => File.GetLastWriteTime(f) >= start).OrderBy(f => f))
+                Console.WriteLine("  " + f.Substring(folder.Length));
             return true;
         }
 
