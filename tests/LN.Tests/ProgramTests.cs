@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using Geometry;
 using LN;
 using Xunit;
 
@@ -59,24 +61,54 @@ public class ProgramTests : IDisposable
         Assert.Contains("HideKeyplan: 1", output);
 
         Assert.Equal(0, Run(out output, out error, "chart", project));
-        Assert.Contains("chart rows: 10, sleeves: 1", output);
-        Assert.Contains("table ChartData: 10 rows", output);
-        Assert.True(File.Exists(project + "Static" + Path.DirectorySeparatorChar + "SFDChart.dbr4"));
+        Assert.Contains("chart rows: 12, sleeves: 1", output);
+        Assert.Contains("table ChartData: 12 rows", output);
+        // G2's three plates by their outlines and thicknesses (7.85 t/m3): two flanges
+        // 6000 x 200 x 13 and the web 6000 x 374 x 8; the stiffener on joint T 1, 200 x 100 PL-12.
+        Assert.Contains("Plate2 Material: 3 rows, 385.843 kg", output);
+        Assert.Contains("Plate2 JointT: 1 rows, 1.884 kg", output);
+        // The welds written with them: the web's two 6000 edges on the flanges (on G2's row and
+        // its web's row), the stiffener's 100 edge on C1 and 200 edge under G1 as one run of 300.
+        Assert.Equal(new[] { "50 3 8 6000", "50 3 8 6000", "50 3 8 6000", "50 3 8 6000", "104 1 12 300" }, Welds());
 
         Assert.Equal(0, Run(out output, out error, "draw", project, "2"));
         Assert.Contains("side view of material 2 G1", output);
         Assert.Contains("DImensionL: 1", output);
+
+        // C1 has no plates of its own: its outline (4 lines) is drawn; G2 is drawn plate by
+        // plate (3 x 4 lines); one more line is the mark's.
+        Assert.Equal(0, Run(out output, out error, "draw", project, "1"));
+        Assert.Contains("Seg: 5", output);
+        Assert.Equal(0, Run(out output, out error, "draw", project, "3"));
+        Assert.Contains("side view of material 3 G2", output);
+        Assert.Contains("Seg: 13", output);
 
         Assert.Equal(0, Run(out output, out error, "detail3d", project, "2"));
         Assert.Contains("to (6000, 100, 4000)", output);
 
         Assert.Equal(0, Run(out output, out error, "check", project));
         Assert.Contains("meets 1 C1: Vertical", output);
-        Assert.Contains("weld Fillet 400", output);
+        Assert.Contains("plate 0.2 Material_Web: weld Fillet 6000, Fillet 6000", output);
+        Assert.DoesNotContain("Stiffener", output);
 
         Assert.Equal(0, Run(out output, out error, "save", project));
         Assert.Equal(0, Run(out output, out error, "autosave", project));
         Assert.Single(Directory.GetFiles(project + "AutoSave_Para"));
+    }
+
+    /// <summary>The chart's welds: the owner's type and ID, the plate thickness and the length.</summary>
+    private string[] Welds()
+    {
+        List<string> welds = new List<string>();
+        using (zDLSQLite sql = new zDLSQLite())
+        {
+            sql.DB_Open(project + "Static" + Path.DirectorySeparatorChar + "SFDChart.dbr4");
+            sql.ReadSQL_Open("SELECT d.Type, d.ID, w.Thick, w.Len FROM WeldData w JOIN DataInfo d ON d.ChartDataID = w.ChartDataID WHERE w.WeldBuiIndex = 19 ORDER BY d.Type, w.WeldID");
+            while (sql.Read()) welds.Add(sql.GetData_INTEGER("Type") + " " + sql.GetData_INTEGER("ID") + " " + sql.GetData_REAL("Thick") + " " + sql.GetData_REAL("Len"));
+            sql.Read_Close();
+            sql.DB_Close();
+        }
+        return welds.ToArray();
     }
 
     [Fact]
