@@ -95,7 +95,7 @@ namespace LN
         }
 
         /// <summary>The parameter files that the drawing and chart code read, from Input\LNP-Para.</summary>
-        private static void ReadParameters()
+        internal static void ReadParameters()
         {
             zLNPara.xRead_Build("");
             zLNPara.xRead_BuildPurlin("");

@@ -58,20 +58,7 @@ public class ChartsTests : IDisposable
         string para = project + "LNP-Para" + Path.DirectorySeparatorChar;
         Directory.CreateDirectory(para);
         foreach (string f in Directory.GetFiles(shipped)) File.Copy(f, para + Path.GetFileName(f));
-        zLNPara.xRead_Build("");
-        zLNPara.xRead_BuildPurlin("");
-        zLNPara.xRead_BuildFurring("");
-        zLNPara.xRead_BuildBrace("");
-        zLNPara.xRead_Dimension("");
-        zLNPara.xRead_Mark("");
-        zLNPara.xRead_KeyPlan("");
-        zLNPara.xRead_BuildPattern("");
-        zLNPara.xRead_Form("");
-        zLNPara.xRead_BuildWeld("");
-        zLNPara.xRead_BuildRaiseBz("");
-        zLNPara.ProcessDbcKako = new zLNPara.ParameterTypes.ProcessDbcKako();
-        HashSet<string> items = new HashSet<string>(System.Xml.Linq.XDocument.Load(para + "LNP-ProcessDbcKako.Xml").Root.Elements().Select(e => e.Name.LocalName));
-        zLNPara.xRead_ProcessDbcKako("", "", items, ref zLNPara.ProcessDbcKako);
+        Program.ReadParameters();
     }
 
     private void EditModelFile(string name, string from, string to)

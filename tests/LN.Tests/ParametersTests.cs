@@ -62,32 +62,6 @@ namespace LN.Tests
 
         // ---- the job: the program start reads every parameter file the drawing and chart code use ----
 
-        /// <summary>Reads the parameter set the way the program does, into zLNPara's static fields.</summary>
-        private static void ReadParameterSet()
-        {
-            zLNPara.xRead_Build("");                // BuildFrame + BuildCore
-            zLNPara.xRead_BuildPurlin("");
-            zLNPara.xRead_BuildFurring("");
-            zLNPara.xRead_BuildBrace("");
-            zLNPara.xRead_Dimension("");
-            zLNPara.xRead_Mark("");
-            zLNPara.xRead_KeyPlan("");
-            zLNPara.xRead_SecondaryRebar("");
-            zLNPara.xRead_BuildPattern("");
-            zLNPara.xRead_Form("");
-            zLNPara.xRead_BuildWeld("");
-            zLNPara.xRead_BuildRaiseBz("");
-            zLNPara.ProcessCommon = new zLNPara.ParameterTypes.ProcessCommon();
-            zLNPara.xRead_ProcessCommon("", "", ElementNames("LNP-ProcessCommon.Xml"), ref zLNPara.ProcessCommon);
-            zLNPara.ProcessDbcKako = new zLNPara.ParameterTypes.ProcessDbcKako();
-            zLNPara.xRead_ProcessDbcKako("", "", ElementNames("LNP-ProcessDbcKako.Xml"), ref zLNPara.ProcessDbcKako);
-        }
-
-        private static HashSet<string> ElementNames(string vstrFile)
-        {
-            return new HashSet<string>(XDocument.Load(Path.Combine(ShippedFolder(), vstrFile)).Root.Elements().Select(e => e.Name.LocalName));
-        }
-
         [Fact]
         public void EveryShippedFileLoadsIntoZLNParaWithTheValuesInTheFile()
         {
@@ -100,7 +74,7 @@ namespace LN.Tests
                 doc.Save(f);
             }
 
-            ReadParameterSet();
+            Program.ReadParameters();
 
             foreach (string f in Directory.GetFiles(mstrPara))
             {
