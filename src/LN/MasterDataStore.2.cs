@@ -607,9 +607,9 @@ namespace LN
                             w1 = new RCBeam_Pore(w.colRCBeam_Pore[i]);
                             rcolData.Add(w1);
                         }
-                        return true;
+                        return w.blnError;
                     }
-                    return true;
+                    return w.blnError;
                 }
                 bool blnRtn = LoadRCBeamPoreList(vintRCBeamID, out rcolData);
                 // The cache keeps its own rebuilt entries, not the objects in rcolData, so later
