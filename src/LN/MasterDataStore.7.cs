@@ -680,7 +680,7 @@ namespace LN
                     //後ろから削除
                     for (int j = this.rcBeamPores.Count - 1; j >= 0; j--)
                     {
-                        if (this.rcBeamPores[j].ID_RCBeam == intID_RCBeam)
+                        if (this.rcBeamPores[j].RecordId == vintDataID)
                         {
                             this.rcBeamPores.RemoveAt(j);
                         }
@@ -738,7 +738,7 @@ namespace LN
                     //後ろから削除
                     for (int j = this.rcColumnSeps.Count - 1; j >= 0; j--)
                     {
-                        if (this.rcColumnSeps[j].ID_RCColumn == intID_RCColumn)
+                        if (this.rcColumnSeps[j].RecordId == vintDataID)
                         {
                             this.rcColumnSeps.RemoveAt(j);
                         }
@@ -779,7 +779,7 @@ namespace LN
                     //後ろから削除
                     for (int j = this.rcColumnLRs.Count - 1; j >= 0; j--)
                     {
-                        if (this.rcColumnLRs[j].ID_RCColumn == intID_RCColumn)
+                        if (this.rcColumnLRs[j].RecordId == vintDataID)
                         {
                             this.rcColumnLRs.RemoveAt(j);
                         }
@@ -837,7 +837,7 @@ namespace LN
                     //後ろから削除
                     for (int j = this.rcGirderPores.Count - 1; j >= 0; j--)
                     {
-                        if (this.rcGirderPores[j].ID_RCGirder == intID_RCGirder)
+                        if (this.rcGirderPores[j].RecordId == vintDataID)
                         {
                             this.rcGirderPores.RemoveAt(j);
                         }
