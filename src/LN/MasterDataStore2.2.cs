@@ -258,9 +258,9 @@ namespace LN
             ReadField(vstrTextSplit, vdicTextIndex, "BzSpan", ref robjData.BzSpan);
             ReadField(vstrTextSplit, vdicTextIndex, "IDpt_Filler", ref robjData.FillerID);
             // With BIM on, the filler ID is replaced when partIdMap has an entry. The lookup key
-            // here is vintMatID, not the filler ID read above.
+            // here is the filler ID read above.
             Int32 rintFillerID;
-            if (vblnBIM && partIdMap.TryGetValue(vintMatID, out rintFillerID))
+            if (vblnBIM && partIdMap.TryGetValue(robjData.FillerID, out rintFillerID))
             {
                 robjData.FillerID = rintFillerID;
             }
@@ -722,8 +722,7 @@ namespace LN
                     Int32 rintOffset = 0;
 
                     // Any exception, including a missing key in mappedFileCache or boltFiles, is
-                    // caught and ignored. The method still returns true, and robjData holds only
-                    // the fields set before the failure.
+                    // caught. The method then returns false with a default record.
                     try
                     {
 
@@ -827,13 +826,13 @@ namespace LN
                     }
                     catch
                     {
-
+                        robjData = new MasterDataStore2.Records.Purlin();
+                        return false;
                     }
 
                 }
 
-                // The return value is true whether or not the read succeeded, so it cannot be used
-                // to detect a missing ID.
+                // The return value is true only when the read succeeded.
                 return true;
 
             }
@@ -922,8 +921,10 @@ namespace LN
                     mtypMMF_Main structMain = new mtypMMF_Main();
                     objAccessor.Read<mtypMMF_Main>(i * rintSize, out structMain);
                     Records.Purlin rub_Purlin;
-                    GetData_PurlinMMF(structMain.ID, out rub_Purlin);
-                    rcolData.Add(rub_Purlin);
+                    if (GetData_PurlinMMF(structMain.ID, out rub_Purlin))
+                    {
+                        rcolData.Add(rub_Purlin);
+                    }
                 }
 
             }
