@@ -223,6 +223,8 @@ namespace LN
 				return;
 			}
 
+			try
+			{
 			//DataTable取得
 			DataTable kobjTbl = null;
 			string lstrSql;
@@ -262,6 +264,11 @@ namespace LN
 					lobjOleDBCmd.ExecuteNonQuery();
 				}
 			}
+			}
+			finally
+			{
+				lobjDB.Close();
+			}
 		}
 		public void DBEdit_Pirce_FillerID(string vstrInputFolder, List<int> vcolID, Dictionary<int, int> vcolChangeID)
 		{
@@ -284,6 +291,8 @@ namespace LN
 				return;
 			}
 
+			try
+			{
 			//DataTable取得
 			DataTable kobjTbl = null;
 			string lstrSql;
@@ -347,6 +356,11 @@ namespace LN
 					lobjOleDBCmd.Parameters.AddWithValue("@ID", lintID);
 					lobjOleDBCmd.ExecuteNonQuery();
 				}
+			}
+			}
+			finally
+			{
+				lobjDB.Close();
 			}
 		}
 
@@ -1156,6 +1170,29 @@ namespace LN
 						break;
 					case Enums.MstKind.FLGBrace:
 						for (int i = lintIndex + 1; i < flgBraces.Count; i++) flgBraces[i].OrderNo++;
+						break;
+					default:
+						return false;
+				}
+			}
+			else if (rintAfterID == 0)
+			{
+				switch (venmMstKind)
+				{
+					case Enums.MstKind.Purlin:
+						for (int i = 0; i < purlins.Count; i++) purlins[i].OrderNo++;
+						break;
+					case Enums.MstKind.Piece:
+						for (int i = 0; i < pieces.Count; i++) pieces[i].OrderNo++;
+						break;
+					case Enums.MstKind.Window:
+						for (int i = 0; i < windows.Count; i++) windows[i].OrderNo++;
+						break;
+					case Enums.MstKind.Pattern:
+						for (int i = 0; i < patterns.Count; i++) patterns[i].OrderNo++;
+						break;
+					case Enums.MstKind.FLGBrace:
+						for (int i = 0; i < flgBraces.Count; i++) flgBraces[i].OrderNo++;
 						break;
 					default:
 						return false;
