@@ -255,6 +255,7 @@ namespace LN
 			bool exist = false;     //  部材が存在したか true:あり false:なし
 			#endregion
 			#region 削除
+			exist = this.FindDataIndex(venmKind, vintDataID) != -1;
 			switch (venmKind) {
 				case MstKind.Purlin:
 					this.RemoveRecordAndShiftOrder(MstKind.Purlin, vintDataID);
