@@ -56,7 +56,7 @@ namespace LN
                     // フィラーボルト設定情報
                     this.BltInfo_Fil = new LN.MasterDataStore2.Records.BoltInfo(vobjItem.BltInfo_Fil);
                     // 回転時母材材質ID
-                    this.BzMatID_RotKeepMat = 0;
+                    this.BzMatID_RotKeepMat = vobjItem.BzMatID_RotKeepMat;
                     // 回転時母材材質情報
                     this.BzMatInfo_RotKeepMat = new SteelFrame.BarModel.BarTypes.Material(ref vobjItem.BzMatInfo_RotKeepMat);
                     // 母材回転フィッティング有無
