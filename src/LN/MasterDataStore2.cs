@@ -439,7 +439,7 @@ namespace LN
 			try {
 				//Mainデータをメモリーマップシーケンシャルファイル上に配列化
 				int Master_size = Marshal.SizeOf(typeof(mtypMMF_Main)) + 1020;
-				int size = this.CalcAllocSize(Master_size, PurlinData.Count);
+				int size = this.CalcAllocSize(Master_size, Math.Max(PurlinData.Count, 1));
 
 				bodyMapFile = MemoryMappedFile.CreateNew("FPMain", size);
 				for (var n = 0; n < PurlinData.Count; n++) {
@@ -454,18 +454,18 @@ namespace LN
 						pointer.Add(znkMF.ID, n * Master_size);
 
 						var hill_Name = Encoding.UTF8.GetBytes(PurTextData[n].Name);
-						// Text is written as UTF-8 without a terminator or a length limit. Text
-						// longer than 255 bytes runs into the next field.
-						acsr.WriteArray(n * Master_size + stc, hill_Name, 0, hill_Name.Length);
+						// Text is written as UTF-8 without a terminator, at most 255 bytes per
+						// field.
+						acsr.WriteArray(n * Master_size + stc, hill_Name, 0, Math.Min(hill_Name.Length, 255));
 
 						var hill_nikname = Encoding.UTF8.GetBytes(PurTextData[n].NickName);
-						acsr.WriteArray(n * Master_size + stc + 255, hill_nikname, 0, hill_nikname.Length);
+						acsr.WriteArray(n * Master_size + stc + 255, hill_nikname, 0, Math.Min(hill_nikname.Length, 255));
 
 						var hill_memo = Encoding.UTF8.GetBytes(PurTextData[n].DMemo);
-						acsr.WriteArray(n * Master_size + stc + 255 * 2, hill_memo, 0, hill_memo.Length);
+						acsr.WriteArray(n * Master_size + stc + 255 * 2, hill_memo, 0, Math.Min(hill_memo.Length, 255));
 
 						var hill_size = Encoding.UTF8.GetBytes(PurTextData[n].Size);
-						acsr.WriteArray(n * Master_size + stc + 255 * 3, hill_size, 0, hill_size.Length);
+						acsr.WriteArray(n * Master_size + stc + 255 * 3, hill_size, 0, Math.Min(hill_size.Length, 255));
 					}
 				}
 
