@@ -555,7 +555,8 @@ namespace LN
             {
                 // For the bolt kind the first two groups both assign the area, so group 1 replaces
                 // group 0 and only later groups are subtracted from it.
-                if (vobjTempPiece.NetHook.Kind == MasterDataStore.Enums.TempPiece.NetHookKind.Bolt)
+                if (vobjTempPiece.Kind == MasterDataStore.Enums.TempPiece.Kind.NetHook
+                &&  vobjTempPiece.NetHook.Kind == MasterDataStore.Enums.TempPiece.NetHookKind.Bolt)
                 {
                     if (lngCnt == 0
                     ||  lngCnt == 1)
