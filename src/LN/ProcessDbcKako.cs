@@ -122,7 +122,7 @@ namespace LN
                 }
                 /// <summary>
                 /// this() applies the defaults and the frame-based paper number before Copy
-                /// overwrites the other fields.
+                /// overwrites the fields.
                 /// </summary>
                 public ProcessDbcKako(ref ParameterTypes.ProcessDbcKako vobjItem) : this()
                 {
@@ -132,21 +132,18 @@ namespace LN
                 }
 
                 /// <summary>
-                /// Copies the fields into robjItem, except the paper number, which is not copied
-                /// from this instance.
+                /// Copies the fields into robjItem, including the paper number.
                 /// </summary>
                 public void Copy(ref ParameterTypes.ProcessDbcKako robjItem)
                 {
                     robjItem.PurKakoFolder = this.PurKakoFolder;
-                    // Re-reads the frame definitions on every copy, so the target's paper number
-                    // reflects the current contents of frame entry 3, not the source's value.
+                    // Re-reads the frame definitions on every copy.
                     SteelFrame.zSFFrameInfo.Read();
                     SteelFrame.zSFFrameInfo.FrameTypes.Frame mudt;
                     SteelFrame.zSFFrameInfo.Get_FrameType(SteelFrame.zSFFrameInfo.FrameData[3].PType, out mudt);
 
-                    // Any paper number chosen on the source is replaced here by the current
-                    // frame-derived default.
-                    robjItem.PurKakoPaperNo = mudt.ID;
+                    // The paper number chosen on the source is carried over to the target.
+                    robjItem.PurKakoPaperNo = this.PurKakoPaperNo;
                     robjItem.PurKakoLocate = this.PurKakoLocate;
                     robjItem.PurKakoWakuMode = this.PurKakoWakuMode;
                     robjItem.PurKakoDdfMode = this.PurKakoDdfMode;
