@@ -111,8 +111,7 @@ namespace LN {
 			{
 				// 挿入位置の配置順を取得
 				int intIdx = -1;
-				// The position is searched in a copy built from colStairMst in the same order, so
-				// intIdx is also the index into colStairMst used in the shift below.
+				// The position is searched in a copy built from colStairMst in the same order.
 				for ( int I = 0; I <= ( list.Count - 1 ); I++ )
 				{
 					if ( list[ I ].ID == vintAfterID )
@@ -131,16 +130,24 @@ namespace LN {
 				switch ( venmMstKind )
 				{
 					case global::LN.StairMasterStore.Enums.MstKind.Stair:
-						// Every entry after the anchor index gets one added to its OrderNo, so the
+						// Every entry ordered after the anchor gets one added to its OrderNo, so the
 						// new entry can take anchor+1. Example: orders 1,2,3,4 with the anchor at
 						// order 2 become 1,2,4,5, and the new entry gets 3.
-						for ( int I = intIdx + 1; I <= ( colStairMst.Count - 1 ); I++ ) { colStairMst[ I ].OrderNo += 1; }
+						for ( int I = 0; I <= ( colStairMst.Count - 1 ); I++ ) { if ( colStairMst[ I ].OrderNo > intSrtB ) { colStairMst[ I ].OrderNo += 1; } }
+						dicStairCache.Clear();
 						break;
 
 					default:
 						return false;
 				} // Select Case
 			} // If (途中挿入)
+
+			// 先頭挿入時は既存データの配置順を後ろへずらす
+			if ( vintAfterID == 0 )
+			{
+				for ( int I = 0; I <= ( colStairMst.Count - 1 ); I++ ) { colStairMst[ I ].OrderNo += 1; }
+				dicStairCache.Clear();
+			}
 
 			// 末尾配置を設定
 			switch ( vintAfterID )
@@ -206,6 +213,7 @@ namespace LN {
 						{
 							// 対象配置順更新
 							colStairMst[ I ].OrderNo = vintOrder;
+							dicStairCache.Remove( vintID );
 							break;
 						}
 					} // I
@@ -239,6 +247,7 @@ namespace LN {
 						if ( colStairMst[ I ].ID == vintID )
 						{
 							colStairMst[ I ].Name = vstrName;
+							dicStairCache.Remove( vintID );
 							rstrNewDispName = colStairMst[ I ].Name + colStairMst[ I ].NickName;
 							break;
 						}
