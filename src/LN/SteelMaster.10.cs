@@ -624,14 +624,14 @@ namespace LN {
 				/// コピー
 				/// </summary>
 				public void Copy(ref Fabluxe robjItem) {
-					// This Copy does not assign StdID; the target keeps whatever StdID it already
-					// had.
+					// This Copy assigns every field, StdID included, as the copy constructor does.
 					robjItem.ID = ID;
 					robjItem.Mark = Mark;
 					robjItem.Diameter2 = Diameter2;
 					robjItem.Height2 = Height2;
 					robjItem.Thickness = Thickness;
 					robjItem.Mass = Mass;
+					robjItem.StdID = StdID;
 					robjItem.Eccentricity = Eccentricity;
 					robjItem.Plate = new Fabluxe_Plate(Plate);
 				}
@@ -809,13 +809,14 @@ namespace LN {
 				/// コピー
 				/// </summary>
 				public void Copy(ref NDCore robjItem) {
-					// This Copy does not assign StdID; the target keeps its existing value.
+					// This Copy assigns every field, StdID included, as the copy constructor does.
 					robjItem.ID = ID;
 					robjItem.Mark = Mark;
 					robjItem.Type = Type;
 					robjItem.Breadth = Breadth;
 					robjItem.Length4 = Length4;
 					robjItem.Thickness = Thickness;
+					robjItem.StdID = StdID;
 					robjItem.Eccentricity = Eccentricity;
 					robjItem.Plate = new NDCore_Plate(Plate);
 				}
@@ -988,7 +989,7 @@ namespace LN {
 				/// コンストラクタ  V2.0.0.0 
 				/// </summary>
 				public KHColumn(KHColumn vobjData) {
-					// Plate is rebuilt so the copy owns a separate KHColumn_Plate. Unlike Fabluxe
+					// Plate is rebuilt so the copy owns a separate KHColumn_Plate. As in Fabluxe
 					// and NDCore, both the copy constructor and Copy include StdID.
 					this.ID = vobjData.ID;
 					this.Mark = vobjData.Mark;
