@@ -11,8 +11,7 @@ namespace LN
         {
             /// <summary>
             /// Holds one rib setup: an ID, the input kind, the summary input and the per-rib detail
-            /// list. Copy gives the target a new BaseRibInput and a new list, but the list elements
-            /// stay shared.
+            /// list. Copy gives the target a new BaseRibInput, a new list and new list elements.
             /// </summary>
             public class BaseRibAll : IDLCopy<BaseRibAll>
             {
@@ -46,11 +45,10 @@ namespace LN
                     robjItem.ID_Rib = this.ID_Rib;
                     robjItem.InputKind = this.InputKind;
                     robjItem.RibInput = new BaseRibInput(ref this.RibInput);
-                    // Only the list itself is new. Both lists hold the same BaseRibDetailOne
-                    // objects, so changing an element's Shift through one object also shows
-                    // through the other. Adding or removing elements affects only one list. A null
-                    // source list makes the List constructor throw ArgumentNullException.
-                    robjItem.RibDetail = new List<BaseRibDetailOne>(this.RibDetail);
+                    // The list and each BaseRibDetailOne are new, so changing an element's Shift
+                    // through one object does not show through the other. Adding or removing
+                    // elements affects only one list. A null source list throws.
+                    robjItem.RibDetail = this.RibDetail.ConvertAll(d => new BaseRibDetailOne(d));
 
                 }
             }
