@@ -147,7 +147,7 @@ namespace LN
             }
 
             //Before insertion structural data of the sorting order values get
-            if (vintInsertID > 0)
+            if (vintInsertID >= 0)
             {
                 //Acquisition of array index of structures before insertion
                 int intSearchIndex = -1;
@@ -159,16 +159,16 @@ namespace LN
                         break;
                     }
                 }
-                if (intSearchIndex == -1)
+                if (intSearchIndex == -1 && vintInsertID > 0)
                 {
                     return false;
                 }
 
                 //Sequence placement numbered structure data prior to insert
-                n = databaselist[intSearchIndex].OrderNo;
+                n = (intSearchIndex == -1) ? 0 : databaselist[intSearchIndex].OrderNo;
                 // An order number of 0 or less is treated as corrupt data, and the method fails
                 // before any entry is renumbered.
-                if (n <= 0)
+                if (n <= 0 && vintInsertID > 0)
                 {
                     return false;
                 }
@@ -300,8 +300,8 @@ namespace LN
                     }
                 case 0:
                     {
-                        // Insert at the head: order number 1. This method does not shift the
-                        // existing entries for this case.
+                        // Insert at the head: order number 1. The existing entries were shifted
+                        // up by one above.
                         robjInsertOrderNo = 1;
                         break;
                     }
