@@ -1854,9 +1854,8 @@ namespace LN
                     robjItem.Pos = Pos;
                     robjItem.PL = PL;
                     robjItem.PLMatID = PLMatID;
-                    // PLMatInfo is assigned directly here, unlike the other Copy methods, which
-                    // construct a new MaterialInfo.
-                    robjItem.PLMatInfo = PLMatInfo;
+                    // PLMatInfo is copied into a new MaterialInfo, as in the other Copy methods.
+                    robjItem.PLMatInfo = new SteelFrame.BarModel.BarTypes.MaterialInfo( ref  this.PLMatInfo );
                     robjItem.PLHeight = PLHeight;
                     robjItem.PLGap = PLGap;
                     robjItem.Rad = Rad;
