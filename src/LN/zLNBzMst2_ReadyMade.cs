@@ -922,6 +922,9 @@ namespace LN
             eg2.BackOuterDia = 192;
             eg2.DesignRingWidth = 32;
             eg2.FrontRingWidth = 16;
+
+            vobjEG.Add(eg1);
+            vobjEG.Add(eg2);
         }
         #endregion
 
