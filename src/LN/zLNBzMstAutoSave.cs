@@ -202,16 +202,33 @@ namespace LN
 
             List<EntryContainer.FileEntry> prmPathList = new List<EntryContainer.FileEntry>();
 
-            // The master folders are deleted before extraction, so files that exist only in the
-            // current data do not survive the restore.
+            // The archive is extracted into a temp folder first, and the master folders are
+            // deleted only after that succeeds, so files that exist only in the current data do
+            // not survive the restore.
             AddMasterFolders(ref prmPathList);
+
+            string mloExtractFolder = zDLFile.AddFolderYen(ProjectInfo.Sysp1.Temp + "RST" + DateTime.Now.ToString("yyyyMMddHHmmss"));
+
+            try
+            {
+                if (Directory.Exists(mloExtractFolder)) Directory.Delete(mloExtractFolder, true);
+                Directory.CreateDirectory(mloExtractFolder);
+                ZipFile tgtZip = new ZipFile(vrrPath, System.Text.Encoding.GetEncoding("shift_jis"));
+                tgtZip.UseUnicodeAsNecessary = true;//要注意!! 日本語ファイル名対策(zLNAsmFixExtract.cs参照)
+                tgtZip.ExtractAll(mloExtractFolder, ExtractExistingFileAction.OverwriteSilently);
+                tgtZip.Dispose();
+            }
+            catch (Exception)
+            {
+                return false;
+            }
 
             for (int i = 0; i < prmPathList.Count; i++)
             {
                 EntryContainer.FileEntry tgtPath = prmPathList[i];
 
                 // These deletes run outside the try, so an exception here propagates to the caller
-                // before anything is extracted.
+                // before anything is copied back.
                 if (tgtPath.File_Kind == EntryKinds.File_Kind.Folder) Directory.Delete(tgtPath.Path, true);
                 else File.Delete(tgtPath.Path);
 
@@ -219,16 +236,25 @@ namespace LN
 
             try
             {
-                ZipFile tgtZip = new ZipFile(vrrPath, System.Text.Encoding.GetEncoding("shift_jis"));
-                tgtZip.UseUnicodeAsNecessary = true;//要注意!! 日本語ファイル名対策(zLNAsmFixExtract.cs参照)
                 // The archive root maps onto the input folder, so each master folder returns to
                 // its original place.
-                tgtZip.ExtractAll(ProjectInfo.Sysp1.Input, ExtractExistingFileAction.OverwriteSilently);
-                tgtZip.Dispose();
+                string mloInput = zDLFile.AddFolderYen(ProjectInfo.Sysp1.Input);
+                foreach (string mlrPath in Directory.GetDirectories(mloExtractFolder)) zDLFile.CopyFolder(mlrPath, zDLFile.AddFolderYen(mloInput + Path.GetFileName(mlrPath)));
+                foreach (string mlrPath in Directory.GetFiles(mloExtractFolder)) File.Copy(mlrPath, mloInput + Path.GetFileName(mlrPath), true);
             }
             catch (Exception)
             {
                 return false;
+            }
+
+            try
+            {
+                ClearReadOnly(new DirectoryInfo(mloExtractFolder));
+                Directory.Delete(mloExtractFolder, true);
+            }
+            catch (Exception)
+            {
+                //抜け
             }
 
             return true;
