@@ -1812,7 +1812,7 @@ namespace LN
             }
             else
             {
-                if (vobjJointIn.FldByte[34] >= 1 && vobjJointIn.FldByte[34] <= 1)
+                if (vobjJointIn.FldByte[34] >= 1 && vobjJointIn.FldByte[34] <= 2)
                 {
                     robjJoint.Info_Gst.W.EdgePlate.TeiPlateKind = (df.Base.TeiPlateKind)System.Enum.Parse(typeof(df.Base.TeiPlateKind), vobjJointIn.FldByte[34].ToString());
                 }
