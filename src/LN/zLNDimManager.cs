@@ -394,7 +394,6 @@ namespace LN
 						}
 						if ((lo_HideParts & SteelFrame.DrawingDocument.DocumentEnums.DimLinearHideParts.HidePe) == SteelFrame.DrawingDocument.DocumentEnums.DimLinearHideParts.HidePe)
 						{
-							lo_dlinA.HideParts &= ~SteelFrame.DrawingDocument.DocumentEnums.DimLinearHideParts.HidePe;
 							lo_dlinA.HideParts |= SteelFrame.DrawingDocument.DocumentEnums.DimLinearHideParts.HidePs;
 						}
 						if ((lo_HideParts & SteelFrame.DrawingDocument.DocumentEnums.DimLinearHideParts.HideLnPs) == SteelFrame.DrawingDocument.DocumentEnums.DimLinearHideParts.HideLnPs)
@@ -404,7 +403,6 @@ namespace LN
 						}
 						if ((lo_HideParts & SteelFrame.DrawingDocument.DocumentEnums.DimLinearHideParts.HideLnPe) == SteelFrame.DrawingDocument.DocumentEnums.DimLinearHideParts.HideLnPe)
 						{
-							lo_dlinA.HideParts &= ~SteelFrame.DrawingDocument.DocumentEnums.DimLinearHideParts.HideLnPe;
 							lo_dlinA.HideParts |= SteelFrame.DrawingDocument.DocumentEnums.DimLinearHideParts.HideLnPs;
 						}
 					}
