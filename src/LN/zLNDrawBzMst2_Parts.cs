@@ -754,7 +754,7 @@ namespace LN
                 objPlateParts.Figure = objTargetParts.Figure; // 外形状
 
                 //穴の標準クラスへの置き換え
-                foreach (MasterDataStore.Records.PartsEx_Hole objPartsHole in objTargetParts.HoleInfo)
+                foreach (MasterDataStore.Records.PartsEx_Hole objPartsHole in objTargetParts.HoleInfo ?? new List<MasterDataStore.Records.PartsEx_Hole>())
                 {
                     zLNSFDLiner.Types.PlateHole objPlateHole = new zLNSFDLiner.Types.PlateHole();
                     objPlateHole.Pos = objPartsHole.Pos;    //穴位置
