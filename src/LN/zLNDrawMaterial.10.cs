@@ -593,8 +593,7 @@ namespace LN
                 // starts a new entry.
                 if (mF.SideKind != zLNSFDLiner.Enums.Figure2DSideKind2.FlgCut_GussetSup)
                 {
-                    mArea[0] = -1;
-                    mArea[1] = -1;
+                    mArea = new int[] { -1, -1 };
                 }
                 switch (mF.SideKind)
                 {
@@ -696,13 +695,11 @@ namespace LN
                 // different kind.
                 if (mF.SideKind != zLNSFDLiner.Enums.Figure2DSideKind2.WebCut_GussetLF)
                 {
-                    mArea[0] = -1;
-                    mArea[1] = -1;
+                    mArea = new int[] { -1, -1 };
                 }
                 if (mF.SideKind != zLNSFDLiner.Enums.Figure2DSideKind2.WebCut_GussetRG)
                 {
-                    mArea2[0] = -1;
-                    mArea2[1] = -1;
+                    mArea2 = new int[] { -1, -1 };
                 }
                 switch (mF.SideKind)
                 {
