@@ -356,9 +356,9 @@ namespace LN
                     // figure list. Only segment data is projected, so arcs in a cut are skipped.
                     if (lfCut[0] != -1)
                     {
-                        for (int i = 0; i < lfCut.Length; i++)
+                        for (int i = lfCut[0]; i <= lfCut[1]; i++)
                         {
-                            zLNMatDetail3D.Definitions.PosInfo3D posInfo = posGroup.PartData[lfCut[i]];
+                            zLNMatDetail3D.Definitions.PosInfo3D posInfo = posGroup.PartData[i];
                             if (posInfo.DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Seg)
                             {
                                 ProjectLineOntoPlane(ref affine, ref plane, ref direction, posInfo, ref figures);
