@@ -571,7 +571,7 @@ namespace LN
             objLineD2.Ps.X = (objMaterialCoord2.FrameLD.Ps.X + objMaterialCoord2.FrameRD.Ps.X) * 0.5;
             objLineD2.Ps.Y = (objMaterialCoord2.FrameLD.Ps.Y + objMaterialCoord2.FrameRD.Ps.Y) * 0.5;
 
-            objLineD2.Pe.X = (objMaterialCoord2.FrameLU.Pe.X + objMaterialCoord2.FrameRU.Ps.X) * 0.5;
+            objLineD2.Pe.X = (objMaterialCoord2.FrameLU.Pe.X + objMaterialCoord2.FrameRU.Pe.X) * 0.5;
             objLineD2.Pe.Y = (objMaterialCoord2.FrameLU.Pe.Y + objMaterialCoord2.FrameRU.Pe.Y) * 0.5;
             MyAngle = Geometry.zDLCAD.Angle.Line(ref objLineD2.Ps, ref objLineD2.Pe);
             MyAffine.RotateZ(90 - MyAngle); // Y 平行にする
