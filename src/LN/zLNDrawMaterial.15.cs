@@ -200,7 +200,7 @@ namespace LN
 
 							//ここからはマーク系処理
 							//マークを設定しないと、処理しても意味なし
-							if (vobj_zSFBoltMark == null || vobjFHeader_FillerBolt == null) { break; }
+							if (vobj_zSFBoltMark == null || vobjFHeader_FillerBolt == null) { continue; }
 							SteelFrame.zSFBoltMark.typ.BoltArgs cobjBArg = new SteelFrame.zSFBoltMark.typ.BoltArgs();
 							cobjBArg.colPos.AddRange(cobj_SubBSof.BoltPos);
 							cobjBArg.BoltKind = t_Bolt.Kind;
@@ -299,7 +299,7 @@ namespace LN
 							}
 						}
 					}
-					rcolFillerInfo.Add(cobjSOF);
+					if (cobjSOF != null) { rcolFillerInfo.Add(cobjSOF); }
 				}
 
 			}
