@@ -842,9 +842,8 @@ namespace LN
 
             BuildBeamMatWidthLines(ref lData, ref robjF6x);
 
-            // The result is taken from outDataID, while the build method adds its IDs to
-            // outPCFrameDataID.
-            robjData.outPCFrameDataID = lData.outDataID;
+            // The result is taken from outPCFrameDataID, where the build method adds its IDs.
+            robjData.outPCFrameDataID = lData.outPCFrameDataID;
         }
 
         /// <summary>
@@ -917,8 +916,8 @@ namespace LN
                 }
                 else
                 {
-                    // The left-side check also tests PosL[0], although the points added for the
-                    // left list come from PosR.
+                    // Each side tests the first point of the polyline whose points it adds: PosL
+                    // for the right list here, PosR for the left list below.
                     Geometry.zDL_Point lPoint = lMline.PosL[0];
                     if (Geometry.zDLCAD.Check.RelationLineToPoint(ref lPoint,
                         ref ioData.outRWidthRCFrame[0].Ps, ref ioData.outRWidthRCFrame[0].Pe) == lComp)
@@ -943,7 +942,7 @@ namespace LN
                 }
                 else
                 {
-                    Geometry.zDL_Point lPoint = lMline.PosL[0];
+                    Geometry.zDL_Point lPoint = lMline.PosR[0];
                     if (Geometry.zDLCAD.Check.RelationLineToPoint(ref lPoint,
                         ref ioData.outLWidthRCFrame[0].Ps, ref ioData.outLWidthRCFrame[0].Pe) == lComp1)
                     {
