@@ -396,6 +396,33 @@ namespace LN {
               for(int i = 0; i < vobjItem.outBraceRibInfo.Count; i++) {
                 outBraceRibInfo.Add(new DrawSideOutBraceRib(vobjItem.outBraceRibInfo[i]));
               }
+              outSRCInfo = new List<DrawSideOutSRC>();
+              for(int i = 0; i < vobjItem.outSRCInfo.Count; i++) {
+                outSRCInfo.Add(new DrawSideOutSRC(vobjItem.outSRCInfo[i]));
+              }
+
+              //ウェブガセット
+              outWebCutGussetLF = new List<List<Figure2D>>();
+              for(int i = 0; i < vobjItem.outWebCutGussetLF.Count; i++) {
+                List<Figure2D> vobjItem2 = new List<Figure2D>();
+                for(int ii = 0; ii < vobjItem.outWebCutGussetLF[i].Count; ii++) {
+                  vobjItem2.Add(new Figure2D(vobjItem.outWebCutGussetLF[i][ii]));
+                }
+                outWebCutGussetLF.Add(vobjItem2);
+              }
+              outWebCutGussetRG = new List<List<Figure2D>>();
+              for(int i = 0; i < vobjItem.outWebCutGussetRG.Count; i++) {
+                List<Figure2D> vobjItem2 = new List<Figure2D>();
+                for(int ii = 0; ii < vobjItem.outWebCutGussetRG[i].Count; ii++) {
+                  vobjItem2.Add(new Figure2D(vobjItem.outWebCutGussetRG[i][ii]));
+                }
+                outWebCutGussetRG.Add(vobjItem2);
+              }
+
+              outLWidthRCFrame = CopyLineList(vobjItem.outLWidthRCFrame);//RCフレーム
+              outRWidthRCFrame = CopyLineList(vobjItem.outRWidthRCFrame);//RCフレーム
+              outLWidthHoop = CopyLineList(vobjItem.outLWidthHoop);//RCフープ
+              outRWidthHoop = CopyLineList(vobjItem.outRWidthHoop);//RCフープ
 
               // For these ID lists, null means not set. The copy keeps null and empty apart,
               // because the constructor sets them to null rather than to empty lists.
@@ -442,6 +469,17 @@ namespace LN {
               } else {
                 outDataID_Thick4_LineType = new List<byte>(vobjItem.outDataID_Thick4_LineType);
               }
+            }
+
+            private static List<zDL_Line> CopyLineList(List<zDL_Line> vlisSrc) {
+              if(vlisSrc == null) {
+                return null;
+              }
+              List<zDL_Line> vlisNew = new List<zDL_Line>();
+              for(int i = 0; i < vlisSrc.Count; i++) {
+                vlisNew.Add(new zDL_Line(vlisSrc[i]));
+              }
+              return vlisNew;
             }
 
             /// <summary>
@@ -492,6 +530,22 @@ namespace LN {
               }
               if((object)this.outREdge_RWidthLine != null) {
                 zDLCAD.Rotate.LineZero(vdblAngle, ref this.outREdge_RWidthLine);
+              }
+              for(int i = 0; i < this.outCapL_LineS.Count; i++) {
+                zDL_Line vtmpLine = this.outCapL_LineS[i];
+                zDLCAD.Rotate.LineZero(vdblAngle, ref vtmpLine);
+              }
+              for(int i = 0; i < this.outCapL_LineE.Count; i++) {
+                zDL_Line vtmpLine = this.outCapL_LineE[i];
+                zDLCAD.Rotate.LineZero(vdblAngle, ref vtmpLine);
+              }
+              for(int i = 0; i < this.outCapR_LineS.Count; i++) {
+                zDL_Line vtmpLine = this.outCapR_LineS[i];
+                zDLCAD.Rotate.LineZero(vdblAngle, ref vtmpLine);
+              }
+              for(int i = 0; i < this.outCapR_LineE.Count; i++) {
+                zDL_Line vtmpLine = this.outCapR_LineE[i];
+                zDLCAD.Rotate.LineZero(vdblAngle, ref vtmpLine);
               }
               //（面外ガセットのうち、右にガセットを持つ側のガセットの、左端を線種をずらして重ねる向きの線）
               if((object)this.outFlgCutGussetLF_F != null) {
