@@ -194,7 +194,7 @@ namespace LN
 						d.outEdgeID.Add(ss.Real.Add(ref d.FHeader_Solid, ref aLine));
 
 						zDL_Line l4 = new zDL_Line();
-						l4.Ps = LS.Ps;
+						l4.Ps = LE.Ps;
 						zDLCAD.Move.PointOnLineV(100, ref LE.Ps, ref LE.Pe, ref l4.Ps, ref l4.Pe);
 
 						zDL_Line l5 = new zDL_Line();
