@@ -84,7 +84,7 @@ namespace LN
 		}
 		/// <summary>
 		/// Straight coordinates are cast directly; arch coordinates are copied into a new
-		/// MaterialCoord, but only Core and the four frame lines, so Center and any other fields
+		/// MaterialCoord, but only Core, Center and the four frame lines, so any other fields
 		/// stay at their defaults.
 		/// </summary>
 		private static void ToMaterialCoord(zLNSFDLiner.Enums.MaterialCoordKind kind, ref object coord, out zLNSFDLiner.Types.MaterialCoord result)
@@ -98,6 +98,8 @@ namespace LN
 			result = new zLNSFDLiner.Types.MaterialCoord();
 			result.Core.Ps = arch.Core.Ps;
 			result.Core.Pe = arch.Core.Pe;
+			result.Center.Ps = arch.Center.Ps;
+			result.Center.Pe = arch.Center.Pe;
 			result.FrameLU.Ps = arch.FrameLU.Ps;
 			result.FrameLU.Pe = arch.FrameLU.Pe;
 			result.FrameRU.Ps = arch.FrameRU.Ps;
