@@ -458,15 +458,15 @@ namespace LN
 						{
 							if (objMatLine.MatLineL.Count != 0)
 							{
-								Geometry.zDLCAD.Cross.LineToLine(ref objMatLine.MatLineL[0].Line, ref MatLine_LR, ref StPo);
+								Geometry.zDLCAD.Cross.LineToLine(ref objMatLine.MatLineL[objMatLine.MatLineL.Count - 1].Line, ref MatLine_LR, ref StPo);
 								MatLine_LR.Ps = StPo;
-								objMatLine.MatLineL[0].Line.Pe = StPo;
+								objMatLine.MatLineL[objMatLine.MatLineL.Count - 1].Line.Pe = StPo;
 							}
 							if (objMatLine.MatLineR.Count != 0)
 							{
-								Geometry.zDLCAD.Cross.LineToLine(ref objMatLine.MatLineR[0].Line, ref MatLine_LR, ref EdPo);
+								Geometry.zDLCAD.Cross.LineToLine(ref objMatLine.MatLineR[objMatLine.MatLineR.Count - 1].Line, ref MatLine_LR, ref EdPo);
 								MatLine_LR.Pe = EdPo;
-								objMatLine.MatLineR[0].Line.Pe = EdPo;
+								objMatLine.MatLineR[objMatLine.MatLineR.Count - 1].Line.Pe = EdPo;
 							}
 						}
 						else if (!TrimLineToBoundary(1, ref robjDrawD, ref objMatLine, ref MatLine_LR))
