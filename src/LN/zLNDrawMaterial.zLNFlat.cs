@@ -210,7 +210,7 @@ namespace LN
                     {
                         zLNSFDLiner.Types.Bolt objBolt;
                         vobjSFDLiner.Get_Bolt(zLNSFDLiner.Enums.IDKind.ID, objBoltConn.BoltID, out objBolt);
-                        if (objBolt.BaseData.Type == zLNSFDLiner.Enums.DataType.PairFiller)
+                        if (objBolt.BaseData.Type == zLNSFDLiner.Enums.DataType.PairFiller && !rdicBoltID.ContainsKey(objBolt.BaseData.ID))
                         {
                             rdicBoltID.Add(objBolt.BaseData.ID, objBolt.ID);
                         }
