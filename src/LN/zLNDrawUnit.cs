@@ -82,6 +82,10 @@ namespace LN
 			// group at once, not only this one.
 			Element_End(0,vstrName,vlngExtend);
 			WriteUnit();
+			mUnitID.Clear();
+			mUnit.Clear();
+			mUnlID.Clear();
+			mUnl.Clear();
 		}
 
 		public void Unit_Add(int vintKeyID)
