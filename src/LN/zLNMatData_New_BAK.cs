@@ -334,6 +334,7 @@ namespace LN
                 }
                 catch
                 {
+                    throw;
                 }
             }
         }
