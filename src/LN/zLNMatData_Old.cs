@@ -816,9 +816,10 @@ namespace LN
             }
             catch (Exception)
             {
-                // Any failure here returns 0, which Add then uses as the Material ID for the
-                // MaterialStd row.
+                // Any failure here is passed on to the caller, so Add does not go on to save a
+                // MaterialStd row without a Material ID.
                 rint_KindCode = 0;
+                throw;
             }
 
             return rint_KindCode;
