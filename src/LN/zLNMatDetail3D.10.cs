@@ -312,7 +312,7 @@ namespace LN
             }
 
             // 上(左)フランジの板厚分オフセット
-            if (ldblThick[0] == 0d)
+            if (ldblThick[0] == 0d || vobjMaterialParts.Hance.FlgUL.Count < 2)
             {
                 robjHance.FlgUL = vobjMaterialParts.Hance.FlgUL;
             }
@@ -393,7 +393,7 @@ namespace LN
             }
 
             // 下(右)フランジの板厚分オフセット
-            if (ldblThick[1] == 0d)
+            if (ldblThick[1] == 0d || vobjMaterialParts.Hance.FlgDR.Count < 2)
             {
                 robjHance.FlgDR = vobjMaterialParts.Hance.FlgDR;
             }
