@@ -99,11 +99,12 @@ namespace LN
                 else if (z.DataType == DrawingDocument.DocumentEnums.DataType.Ellipse)
                 {
                     SteelFrame.Document3D.typ3D.EllipseArc3D wPoss = new SteelFrame.Document3D.typ3D.EllipseArc3D((SteelFrame.Document3D.typ3D.EllipseArc3D)z.Data);
+                    bool wIsFull = Geometry.zDL_3DPoint.Zero.Comp(ref wPoss.Ps) == true && Geometry.zDL_3DPoint.Zero.Comp(ref wPoss.Pe) == true;
                     wPoss.Transform_Affine3D(ref wMat);
                     zLNSFDLiner.Types.Figure2D wF = new zLNSFDLiner.Types.Figure2D();
                     // An elliptic arc whose start and end are both zero is treated as a full
                     // ellipse.
-                    if (Geometry.zDL_3DPoint.Zero.Comp(ref wPoss.Ps) == true && Geometry.zDL_3DPoint.Zero.Comp(ref wPoss.Pe) == true)
+                    if (wIsFull == true)
                     {
                         wF.Kind = zLNSFDLiner.Enums.Figure2DKind.Ellipse;
                         wF.Figure = new Geometry.zDL_Ellipse(new Geometry.zDL_Point(wPoss.Pc.X, wPoss.Pc.Y), new Geometry.zDL_Point(wPoss.LPos.X, wPoss.LPos.Y), new Geometry.zDL_Point(wPoss.SPos.X, wPoss.SPos.Y));
