@@ -182,10 +182,10 @@ namespace LN {
             // one group.
             var pm = new MaterialRectTypes.PosGroup();
             double dotWT = d.Material.WT, dotFT = d.Material.FT, dotR3 = d.Material.R3;
-            // f starts at WT here. When FT is thicker, f becomes FT and g is taken from StdW.
-            f = dotWT; g = d.Material.StdF;
+            // f starts at WT here. When FT is thicker, f becomes FT and g is taken from StdF.
+            f = dotWT; g = d.Material.StdW;
             //取較厚板厚度 / 對應規格
-            if (f < dotFT) { f = dotFT; g = d.Material.StdW; }
+            if (f < dotFT) { f = dotFT; g = d.Material.StdF; }
             //方位資料
             if (d.RectPos == null) return;
             //主材與接材相反
