@@ -407,6 +407,7 @@ namespace LN {
 			_objData.Material = robjData.Material;
 			_objData.MaterialSet = robjData.MaterialSet;
 			_objData.FaceNo = robjData.FaceNo;
+			_objData.DView = robjData.DView;
 			_objData.EndCut = robjData.EndCut;
 			_objData.FHeader_Solid = robjData.FHeader_Solid;
 			_objData.FHeader_Dot = robjData.FHeader_Dot;
