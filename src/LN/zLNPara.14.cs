@@ -35,7 +35,7 @@ namespace LN {
                     robjItem.CRHSideMax = this.CRHSideMax;
                     robjItem.CRHSideDn = this.CRHSideDn;
                     robjItem.CRHSideMd = this.CRHSideMd;
-                    robjItem.CRHExpDn = this.CRHExpDn;
+                    robjItem.CRHSideUp = this.CRHSideUp;
                     robjItem.CRCExpMin = this.CRCExpMin;
                     robjItem.CRCExpMax = this.CRCExpMax;
                     robjItem.CRCExpDn = this.CRCExpDn;
