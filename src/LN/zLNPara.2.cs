@@ -107,7 +107,9 @@ namespace LN
                     // Clearing the resolver stops the reader from fetching external DTDs or
                     // entities named in the file.
                     reader.XmlResolver = null ;
-                    while( reader.Read() ) {
+                    bool blnConsumed = false ;
+                    while( blnConsumed || reader.Read() ) {
+                        blnConsumed = false ;
                         if( reader.NodeType == XmlNodeType.Element ) {
                             bool result = true ;
                             string strName = reader.LocalName ;
@@ -115,7 +117,7 @@ namespace LN
 
                             // A name that appears twice is stored once, and the later value
                             // overwrites the earlier one in the object.
-                            if( result ){ hasUserParameter.Add( strName ) ; }
+                            if( result ){ hasUserParameter.Add( strName ) ; blnConsumed = true ; }
                         }
                     }
                 }
