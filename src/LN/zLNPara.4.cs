@@ -425,8 +425,18 @@ namespace LN
                 }
             }
             // 取得しなかったパラメータには代わりのパラメータを設定
-            ApplyBuildFrameDefaults2(l_hsReadItem, BuildFrame);
-            ApplyBuildPurlinDefaults(l_hsReadItem, BuildPurlin);
+            var l_objSavedBuildFurring = BuildFurring;
+            BuildFurring = robjBuildFurring;
+            try
+            {
+                ApplyBuildFrameDefaults2(l_hsReadItem, BuildFrame);
+                ApplyBuildPurlinDefaults(l_hsReadItem, BuildPurlin);
+                robjBuildFurring = BuildFurring;
+            }
+            finally
+            {
+                BuildFurring = l_objSavedBuildFurring;
+            }
 
             return l_hsReadItem;
         }
