@@ -42,13 +42,15 @@ namespace LN
                         if (vobjReader.LocalName == "BuildCPHole")
                         {
                             ParameterTypes.BuildCore.BuildCPHole objBuildCPHole = new ParameterTypes.BuildCore.BuildCPHole();
-                            while (vobjReader.Read())
+                            bool blnReadNext = true;
+                            while (!blnReadNext || vobjReader.Read())
                             {
+                                blnReadNext = false;
                                 switch (vobjReader.LocalName)
                                 {
                                     // ReadElementContentAsDouble moves the reader past the end
                                     // tag. The check below may therefore see the next node, and
-                                    // the outer Read may skip a node that follows.
+                                    // the outer Read is skipped once after a value is read.
                                     case "Size":        objBuildCPHole.Size       = vobjReader.ReadElementContentAsDouble(); break;
                                     case "HoleMid":     objBuildCPHole.HoleMid    = vobjReader.ReadElementContentAsDouble(); break;
                                     case "HoleEdge":    objBuildCPHole.HoleEdge   = vobjReader.ReadElementContentAsDouble(); break;
@@ -57,6 +59,7 @@ namespace LN
                                     case "GalHoleMid":     objBuildCPHole.GalHoleMid    = vobjReader.ReadElementContentAsDouble(); break;
                                     case "GalHoleEdge":    objBuildCPHole.GalHoleEdge   = vobjReader.ReadElementContentAsDouble(); break;
                                     case "GalHoleEdgePos": objBuildCPHole.GalHoleEdgePos= vobjReader.ReadElementContentAsDouble(); break;
+                                    default: blnReadNext = true; break;
                                 }
 
                                 // 現要素の終了有無
