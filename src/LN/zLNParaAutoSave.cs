@@ -221,8 +221,9 @@ namespace LN
         private static bool zRetFun(string a_arg)
         {
             List<Entries.BackupEntry> DataPathA = new List<Entries.BackupEntry>();
-            // The current parameter folders are deleted before extraction starts. If the archive
-            // then fails to open or extract, the existing parameters are already gone.
+            // The current parameter folders are deleted before extraction starts, and only after
+            // the archive has been opened and test-extracted successfully.
+            if (!Ionic.Zip.ZipFile.IsZipFile(a_arg, true)) { return false; }
             GetDataFilePath(ref DataPathA);
             for (int i = 0; i < DataPathA.Count; i++)
             {
