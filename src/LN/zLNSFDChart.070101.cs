@@ -305,10 +305,11 @@ namespace LN
                 public Floor(Floor vobjData)
                     : this()
                 {
-                    // This constructor copies ID, ID2, Name, ComType and Z only. ID3 and Color
-                    // keep their defaults of 0 and white, unlike Copy, which writes all fields.
+                    // This constructor copies every Basis field and Z, as Copy does.
                     this.ID = vobjData.ID;
                     this.ID2 = vobjData.ID2;
+                    this.ID3 = vobjData.ID3;
+                    this.Color = vobjData.Color;
                     this.Name = vobjData.Name;
                     this.ComType = vobjData.ComType;
                     this.Z = vobjData.Z;
@@ -790,6 +791,7 @@ namespace LN
                     robjItem.GroupID = this.GroupID;
                     robjItem.GroupOrder = this.GroupOrder;
                     robjItem.NodeID = this.NodeID;
+                    robjItem.NodeName = this.NodeName;
                     robjItem.NodeOrder = this.NodeOrder;
                     robjItem.BuildID = this.BuildID;
                     robjItem.BuildOrder = this.BuildOrder;
@@ -805,11 +807,12 @@ namespace LN
                 public Product(Product vobjData)
                     : this()
                 {
-                    // Like the Floor copy constructor, ID3 and Color are not copied here and keep
-                    // their defaults, while Copy transfers them. NodeName is not copied by either
-                    // path.
+                    // Like the Floor copy constructor, ID3 and Color are copied here as Copy
+                    // does. NodeName is copied by both paths.
                     ID = vobjData.ID;
                     ID2 = vobjData.ID2;
+                    ID3 = vobjData.ID3;
+                    Color = vobjData.Color;
                     Name = vobjData.Name;
                     ComType = vobjData.ComType;
                     Length = vobjData.Length;
@@ -831,6 +834,7 @@ namespace LN
                     GroupID = vobjData.GroupID;
                     GroupOrder = vobjData.GroupOrder;
                     NodeID = vobjData.NodeID;
+                    NodeName = vobjData.NodeName;
                     NodeOrder = vobjData.NodeOrder;
                     BuildID = vobjData.BuildID;
                     BuildOrder = vobjData.BuildOrder;
