@@ -635,6 +635,13 @@ namespace LN
 			// Collects the remaining partner outline from the figure after the cut round to the
 			// figure before it. With 5 figures and a cut at 2, the order is 3,4,0,1; with a cut at
 			// 0, it is 1..4 in the first branch.
+			List<zLNSFDLiner.Types.PlateScallop> _gobjScrallops2Org = new List<zLNSFDLiner.Types.PlateScallop>();
+			for (int i = 0; i < gobjScrallops2.Count; i++)
+			{
+				zLNSFDLiner.Types.PlateScallop _gobjOrg = new zLNSFDLiner.Types.PlateScallop();
+				gobjScrallops2[i].Copy(ref _gobjOrg);
+				_gobjScrallops2Org.Add(_gobjOrg);
+			}
 			if (gintPTo < gintPFrom)
 			{
 				for (int i = gintPTo; i <= gintPFrom; i++)
@@ -649,12 +656,12 @@ namespace LN
 					{
 						// Partner scallop figure numbers are rewritten in place to positions in
 						// the collected list.
-						if (gobjScrallops2[j].FigID1 == i)
+						if (_gobjScrallops2Org[j].FigID1 == i)
 						{
 							gobjScrallops2[j].FigID1 = gobjAppPlateParts.Figure.Count - 1;
 						}
 
-						if (gobjScrallops2[j].FigID2 == i)
+						if (_gobjScrallops2Org[j].FigID2 == i)
 						{
 							gobjScrallops2[j].FigID2 = gobjAppPlateParts.Figure.Count - 1;
 						}
@@ -673,12 +680,12 @@ namespace LN
 					//スキャロップ番号振り直し
 					for (int j = 0; j < gobjScrallops2.Count; j++)
 					{
-						if (gobjScrallops2[j].FigID1 == i)
+						if (_gobjScrallops2Org[j].FigID1 == i)
 						{
 							gobjScrallops2[j].FigID1 = gobjAppPlateParts.Figure.Count - 1;
 						}
 
-						if (gobjScrallops2[j].FigID2 == i)
+						if (_gobjScrallops2Org[j].FigID2 == i)
 						{
 							gobjScrallops2[j].FigID2 = gobjAppPlateParts.Figure.Count - 1;
 						}
@@ -695,12 +702,12 @@ namespace LN
 					//スキャロップ番号振り直し
 					for (int j = 0; j < gobjScrallops2.Count; j++)
 					{
-						if (gobjScrallops2[j].FigID1 == i)
+						if (_gobjScrallops2Org[j].FigID1 == i)
 						{
 							gobjScrallops2[j].FigID1 = gobjAppPlateParts.Figure.Count - 1;
 						}
 
-						if (gobjScrallops2[j].FigID2 == i)
+						if (_gobjScrallops2Org[j].FigID2 == i)
 						{
 							gobjScrallops2[j].FigID2 = gobjAppPlateParts.Figure.Count - 1;
 						}
