@@ -578,9 +578,8 @@ namespace LN
                                     arc2.Pe = p1;
                                     arc2.R = arc.R;
                                     arc2.Pc = arc.Pc;
-                                    // The two arc pieces are forced counter-clockwise whatever the
-                                    // original direction was.
-                                    arc2.Direction = Arc2D.ArcEnums.ArcDirection.en_CounterClockWise;
+                                    // The two arc pieces keep the original direction.
+                                    arc2.Direction = arc.Direction;
                                     Figure2D result = new Figure2D();
                                     o_dummy.Copy(ref result);
                                     result.Kind = Figure2DKind.Arc;
@@ -594,7 +593,7 @@ namespace LN
                                     arc3.Pe = arc.Pe;
                                     arc3.R = arc.R;
                                     arc3.Pc = arc.Pc;
-                                    arc3.Direction = Arc2D.ArcEnums.ArcDirection.en_CounterClockWise;
+                                    arc3.Direction = arc.Direction;
                                     o_dummy.Kind = Figure2DKind.Arc;
                                     o_dummy.Figure = arc3;
                                     fig2dNew.Add(o_dummy);
