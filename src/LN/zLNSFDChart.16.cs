@@ -436,8 +436,8 @@ namespace LN
                 {
                     // Walks backwards from the entry to find the parent chart entry with the
                     // matching ID, since a parent is listed before its children. If the parent
-                    // also has no key, only zintPID is updated and the search stops, so the entry
-                    // stays without a key and is never hidden.
+                    // also has no key, zintPID is updated and the search goes on to that parent's
+                    // own parent.
                     int zintPID = zobjChart.ParentID;
                     for (int j = i - 1; j >= 0; j -= 1)
                     {
@@ -447,7 +447,7 @@ namespace LN
                             if (zobj.TTK_Key == null)
                             {
                                 zintPID = zobj.ParentID;
-                                break;
+                                continue;
                             }
                             zobjKey = zobj.TTK_Key;
                             break;
