@@ -147,12 +147,13 @@ namespace LN
 					    this.BoltID.Add(vobjData.BoltID[i]);
 				    }
 
-				    // This loop adds the source's Bolt items straight to the new list. The holes
-				    // and joints above are rebuilt through their copy constructors instead.
+				    // Each Bolt is copied into a fresh instance, as in Copy, so the new list
+				    // shares no Bolt objects with the source.
 				    this.Bolt = new List<Bolt>();
                     for (int i = 0; i < vobjData.Bolt.Count; i++)
                     {
-                        Bolt item = vobjData.Bolt[i];
+                        Bolt item = new Bolt();
+                        vobjData.Bolt[i].Copy(ref item);
                         this.Bolt.Add(item);
                     }
 				    this.Slope_W = vobjData.Slope_W;
