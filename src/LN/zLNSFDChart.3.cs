@@ -927,7 +927,7 @@ namespace LN
                                                 if (cws[2].Def_ChartData == null)
                                                 {
                                                     cws[2].Def_ChartData = TbChartD.ChartData;
-                                                    cws[2].BoltRow = Bolt.Point.GetLength(0);
+                                                    cws[2].BoltRow = Bolt.Point.GetLength(1);
                                                 }
 
                                                 cws[2].BoltCt += TbChartD.ChartData.Num;
