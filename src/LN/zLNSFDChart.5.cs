@@ -263,7 +263,7 @@ namespace LN {
 			ExpJointListData.ID = ets_JointCombo.ID;
 			ExpJointListData.Joint_Product = Product;
 			ExpJointListData.Joint_ParentID = ParentID;
-			ExpJointListData.Joint_ParentID2 = ParentID;
+			ExpJointListData.Joint_ParentID2 = ParentID2;
 			ExpJointListData.Joint_FaceDBC = Face_DBC;
 			ExpJointListData.Joint_FacePurlin = Face_Purlin;
 			ExpJointListData.Joint_Panel = Panel;
