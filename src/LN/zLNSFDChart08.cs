@@ -390,6 +390,10 @@ namespace LN {
                 }
             }
             //層データ
+            ChartTypes.Floor noneFloor = new ChartTypes.Floor();
+            noneFloor.ID = 0;
+            noneFloor.Name = ChartConstants.AttributeNone;
+            source.Floor.Add(0, noneFloor);
             for (int i = 0; i < basisInfo.zLNSFDLiner.Count_Floor; i++) {
                 zLNSFDLiner.Types.Floor floor;
                 bool found = basisInfo.zLNSFDLiner.Get_Floor(zLNSFDLiner.Enums.IDKind.Index, i, out floor);
