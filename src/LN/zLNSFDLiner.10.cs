@@ -582,8 +582,8 @@ namespace LN
                     {
                         // A wrapped range is removed as a tail part and a head part. The insertion
                         // point is the new end of the list. For example, with Count 10 and range
-                        // 8..1: removing 2 then 2 gives insP = 8 - 2 - 2 + 1 = 5, which is past
-                        // the 6 remaining items minus one, so the segments are appended.
+                        // 8..1: removing 2 then 2 gives insP = 6, the count of the remaining
+                        // items, so the segments are appended.
                         insP = ReplacedIndex[0];
                         int cnt = Parts.Figure.Count - ReplacedIndex[0];
                         Parts.Figure.RemoveRange(ReplacedIndex[0], cnt);
@@ -591,14 +591,14 @@ namespace LN
                         cnt = ReplacedIndex[1] + 1;
                         Parts.Figure.RemoveRange(0, cnt);
                         insP = insP - cnt;
-                        insP = insP + 1;
+                        insP = Parts.Figure.Count;
                     }
                     //修正図形の補剛材の挿入
                     for (int i = ReplacedFigure.Count - 1; i >= 0; i--)
                     {
                         // Insertion runs backwards at a fixed insP, which keeps ReplacedFigure's
-                        // order in the outline. In the append branch, however, the segments are
-                        // added in reverse order.
+                        // order in the outline. In the append branch only the last segment is
+                        // added at the end; the others are inserted before it, in order.
                         Types.Figure2D tgtFigure = new Types.Figure2D(ReplacedFigure[i]);
                         if (insP > Parts.Figure.Count - 1)
                         {
