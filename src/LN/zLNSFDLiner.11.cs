@@ -3411,7 +3411,7 @@ namespace LN
                         {
                             // Wrapped case: the tail from index 0 to the end of the list is
                             // removed first, then the head from 0 through index 1. The insert
-                            // position is shifted back by both removed counts.
+                            // position is the end of the remaining figures.
                             intInsert = intFig_Index[0];
                             int uw_c9 = objPart.Figure.Count - intFig_Index[0];
                             objPart.Figure.RemoveRange(intFig_Index[0], uw_c9);
@@ -3420,7 +3420,7 @@ namespace LN
                             int uw_c11 = intFig_Index[1] + 1;
                             objPart.Figure.RemoveRange(0, uw_c11);
                             intInsert -= uw_c11;
-                            intInsert++;
+                            intInsert = objPart.Figure.Count;
                         }
 
                         // 図形を挿入する
