@@ -66,6 +66,7 @@ namespace LN
             for (int iPtsNo = 0; iPtsNo < lobjPlate.Parts.Count; iPtsNo++)
             {
                 Types.PlateParts pobjParts = new Types.PlateParts(lobjPlate.Parts[iPtsNo]);
+                int lintPartStartIdx = objWeldLenInfo.Count;
                 //開先ありフラグ
                 bool lblnScallopWeld = false;
                 // A single VWeld edge anywhere on a part sends the whole part through the groove
@@ -165,7 +166,8 @@ namespace LN
                                 // A figure joins the current run only when BuiIndex, MethodID,
                                 // WeldTip and GapHalf all match the last figure that started a
                                 // run.
-                                if (lobjCompBuiIndex == pobjFigure.SideInfo.WeldBuiIndex &&
+                                if (lobjCompBuiIndex != SteelFrame.WeldCommon.WeldEnums.WeldBuiIndex.Null &&
+                                    lobjCompBuiIndex == pobjFigure.SideInfo.WeldBuiIndex &&
                                     lintCompMethodID == pobjFigure.SideInfo.WeldMethodID &&
                                     lenmCompTip == pobjFigure.SideInfo.WeldTip &&
                                     lblnCompGapHalf == pobjFigure.SideInfo.WeldGapHalf)
@@ -497,7 +499,7 @@ namespace LN
                     // entry loses its start return and the last entry loses its end return. Only
                     // BuiIndex being non-Null is checked here, not whether the two specs are
                     // equal.
-                    if (objWeldLenInfo.Count != 0)
+                    if (objWeldLenInfo.Count > lintPartStartIdx)
                     {
                         if (pobjParts.Figure[0].SideInfo != null &&
                             pobjParts.Figure[0].SideInfo.WeldBuiIndex != SteelFrame.WeldCommon.WeldEnums.WeldBuiIndex.Null)
@@ -505,7 +507,7 @@ namespace LN
                             if (pobjParts.Figure[pobjParts.Figure.Count - 1].SideInfo != null &&
                                 pobjParts.Figure[pobjParts.Figure.Count - 1].SideInfo.WeldBuiIndex != SteelFrame.WeldCommon.WeldEnums.WeldBuiIndex.Null)
                             {
-                                MaterialTypes.CalcWeldLenInfo lsructTmpWeldFirst = objWeldLenInfo[0];
+                                MaterialTypes.CalcWeldLenInfo lsructTmpWeldFirst = objWeldLenInfo[lintPartStartIdx];
                                 lsructTmpWeldFirst.ReturnPs = false;
                                 MaterialTypes.CalcWeldLenInfo lsructTmpWeldBack = objWeldLenInfo[objWeldLenInfo.Count - 1];
                                 lsructTmpWeldBack.ReturnPe = false;
