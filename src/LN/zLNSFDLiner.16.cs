@@ -561,7 +561,7 @@ namespace LN
                     {
                         case Enums.PlateBasis.Center:
                             dblThick[0] = objPlate.Thick / 2;
-                            dblThick[1] = objPlate.Thick / 2;
+                            dblThick[1] = -objPlate.Thick / 2;
                             break;
                         case Enums.PlateBasis.Bottom:
                             dblThick[0] = objPlate.Thick;
