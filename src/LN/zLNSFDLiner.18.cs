@@ -738,7 +738,7 @@ namespace LN
                             if (objFig.SideKind == zLNSFDLiner.Enums.Figure2DSideKind2.Web_OutlineUp || objFig.SideKind == zLNSFDLiner.Enums.Figure2DSideKind2.Web_OutlineDn)
                             {
                                 objSideInfo = objFig.SideInfo;
-                                break;
+                                if (objSideInfo != null) { break; }
                             }
                         }
                         if (objSideInfo != null)
