@@ -181,9 +181,9 @@ namespace LN
                     zLNSFDLiner.Types.Figure2D  lobjKouFig = null;
                     for (int j = 0; j < lobjKouPartsOrg.Figure.Count; j++)
                     {
-                        // The placed part's figure is looked up by Parts2.FigID and the other
-                        // part's by Parts1.FigID, whichever side is placed.
-                        if (lobjKouPartsOrg.Figure[j].ID == lobjCombine.Parts2.FigID)
+                        // The placed part's figure is looked up by its own side's FigID and the
+                        // other part's by the other side's FigID, whichever side is placed.
+                        if (lobjKouPartsOrg.Figure[j].ID == lobjKouPart.FigID)
                         {
                             lobjKouFig = lobjKouPartsOrg.Figure[j];
                             break;
@@ -202,7 +202,7 @@ namespace LN
                     zLNSFDLiner.Types.Figure2D lobjOtoFig = null;
                     for (int j = 0; j < lobjOotoPartsOrg.Figure.Count; j++)
                     {
-                        if (lobjOotoPartsOrg.Figure[j].ID == lobjCombine.Parts1.FigID)
+                        if (lobjOotoPartsOrg.Figure[j].ID == lobjOtoPart.FigID)
                         {
                             lobjOtoFig = lobjOotoPartsOrg.Figure[j];
                             break;
