@@ -236,7 +236,7 @@ namespace LN
 					if (Geometry.Geometry3D.Check.LineOnPoint (ref childDL_3DLineObj.Pe, ref intmeiDL_3DLineObj.Ps, ref intmeiDL_3DLineObj.Pe) == false) {
 
 						Geometry.zDLPlane3D intmei_Plane3D = new Geometry.zDLPlane3D();
-						intmei_Plane3D.CalcPlane (ref intmeiDL_3DLineObj.Pe, ref intmeiDL_3DLineObj.Pe, ref childDL_3DLineObj.Ps);
+						intmei_Plane3D.CalcPlane (ref intmeiDL_3DLineObj.Ps, ref intmeiDL_3DLineObj.Pe, ref childDL_3DLineObj.Pe);
 
 						if(intmei_Plane3D.Chk_RelationPoint(ref childDL_3DLineObj.Ps,0.1)==Geometry.zDLPlane3D.enm.PosKind.On){
 							_enmRelation = Enums.DraftRelationMaterial.Parallel;
