@@ -193,6 +193,8 @@ namespace LN
                                     msubRead_SecMaterial_InpSecRaiseBz(ref objXmlInfo, ref udtInpSecRaiseBz);
                                     udtSecMaterial.InpData = udtInpSecRaiseBz;
                                 }
+                                else
+                                    objXmlInfo.Skip();
                             }
                             else
                                 objXmlInfo.Skip();
