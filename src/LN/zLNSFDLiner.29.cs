@@ -408,6 +408,7 @@ namespace LN
                             }
                             break;
                         default:
+                            robjXml.Skip();
                             break;
                     }
                 }
@@ -1101,6 +1102,7 @@ namespace LN
                             }
                             break;
                         default:
+                            objSub.Skip();
                             break;
                     }
                 }
