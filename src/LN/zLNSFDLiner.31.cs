@@ -327,6 +327,9 @@ namespace LN
                             msubRead_CoreDiaBaseInfo(ref objXml, ref wobjBaseInfo);
                             robjDiaInfo.Plate.Add(wobjBaseInfo);
                             break;
+                        default:
+                            objXml.Skip();
+                            break;
                     }
                 }
                 else
