@@ -437,6 +437,9 @@ namespace LN
                             msubRead_Line(ref objSubtree, ref robjLine_web);
                             robjDimInfo.Info = robjLine_web;
                             break;
+                        default:
+                            objSubtree.Skip();
+                            break;
                     }
                 }
                 else
