@@ -388,22 +388,19 @@ namespace LN
 							index = fside.PartsNo;
 
 							Geometry.zDL_Line[] line_1 = new Geometry.zDL_Line[2];
-							int partsindexEnd, figindexEnd;
+							int partsindexEnd, figindexEnd, partsindexNext, figindexNext;
 							// Only the start-side indexes (partsindex[0], figindex[0]) are
 							// refreshed, so the next pass walks on from the new part's start end.
 							msubCalc_PartsThickLine(index, nomalline,
 								out line_1[0],
 								out line_1[1],
-								out partsindex[0],
+								out partsindexNext,
 								out partsindexEnd,
-								out figindex[0],
+								out figindexNext,
 								out figindexEnd);
 							if (line_1[0] == null || line_1[1] == null) {
 								break;
 							}
-							// Remembers which part now owns the start end, so the weld trim below
-							// reads the figure of the last part reached.
-							itemCheck[0] = index;
 
 							//接続する図形，接続させる図形
 							Geometry.zDL_Line[] tataq = new Geometry.zDL_Line[2];
@@ -430,6 +427,11 @@ namespace LN
 								line_1[0].Pe = tCrossP[0];
 								line_1[1].Pe = tCrossP[1];
 							}
+							// Remembers which part now owns the start end, so the weld trim below
+							// reads the figure of the last part reached.
+							itemCheck[0] = index;
+							partsindex[0] = partsindexNext;
+							figindex[0] = figindexNext;
 
 							double[] r = new double[2];
 							Geometry.Arc2D.ArcEnums.ArcDirection ad = Geometry.Arc2D.ArcEnums.ArcDirection.CW;
@@ -567,18 +569,17 @@ namespace LN
 							index = fside.PartsNo;
 
 							Geometry.zDL_Line[] line_1 = new Geometry.zDL_Line[2];
-							int partsindexStart, figindexStart;
+							int partsindexStart, figindexStart, partsindexNext, figindexNext;
 							msubCalc_PartsThickLine(index, nomalline,
 								out line_1[0],
 								out line_1[1],
 								out partsindexStart,
-								out partsindex[1],
+								out partsindexNext,
 								out figindexStart,
-								out figindex[1]);
+								out figindexNext);
 							if (line_1[0] == null || line_1[1] == null) {
 								break;
 							}
-							itemCheck[1] = index;
 
 							//接続する図形，接続させる図形
 							Geometry.zDL_Line[] tataq = new Geometry.zDL_Line[2];
@@ -602,6 +603,9 @@ namespace LN
 								line_1[0].Ps = tCrossP[0];
 								line_1[1].Ps = tCrossP[1];
 							}
+							itemCheck[1] = index;
+							partsindex[1] = partsindexNext;
+							figindex[1] = figindexNext;
 
 							double[] r = new double[2];
 							Geometry.Arc2D.ArcEnums.ArcDirection ad = Geometry.Arc2D.ArcEnums.ArcDirection.CW;
