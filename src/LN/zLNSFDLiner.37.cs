@@ -469,15 +469,24 @@ namespace LN
                             if (fig_no != -1)
                             {
                                 bool Left = true;//ラインの左側の結合情報か、右側の結合情報か
-                                zDL_3DPoint exchange_normal = dic_3dpos[fig_no];
-                                exchange_normal.Y = 0.0;
-                                double val = Math.Abs(Geometry3D.Angle.PlaneXY_Z(ref exchange_normal));
+                                int list_no = -1;
+                                foreach (KeyValuePair<int, int> kv in dic_index)
+                                {
+                                    if (kv.Value == fig_no) { list_no = kv.Key; break; }
+                                }
+                                if (list_no == -1) continue;
+                                zDL_3DPoint exchange_normal;
+                                double val = 90.0;
+                                if (dic_3dpos.TryGetValue(list_no, out exchange_normal))
+                                {
+                                    exchange_normal.Y = 0.0;
+                                    val = Math.Abs(Geometry3D.Angle.PlaneXY_Z(ref exchange_normal));
+                                }
                                 // Joints on faces tilted less than 45 by this measure are not
                                 // taken as thickness ends.
                                 if (val < 45.0) continue;
 
-                                zDL_Line l1 = (zDL_Line)lst_fig2d[fig_no].Figure;
-                                l1.Mapping(out zDL_Point minL, out zDL_Point maxL);
+                                lst_fig2d[list_no].Mapping(out zDL_Point minL, out zDL_Point maxL);
                                 // A joint counts only if its line reaches the left or right
                                 // extreme; the left side is checked first.
                                 if (zDLCAD.Comp.Dbl(minL.X, MinX)) Left = true;
