@@ -306,7 +306,10 @@ namespace LN
                         if (colPoint.Count != 0)
                         {
                             //閉じ込めてAdd
-                            colPoint.Add(colPoint[0]);
+                            if (vobj3DEllipseArc.Ps.Comp(vobj3DEllipseArc.Pe))
+                            {
+                                colPoint.Add(colPoint[0]);
+                            }
 
                             // Each segment runs from point i to point i+1. For example, 4 points
                             // plus the repeated first one give 4 lines.
