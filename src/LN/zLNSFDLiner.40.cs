@@ -327,15 +327,15 @@ namespace LN {
 				/// <param name="rusrLPos"> 基準位置２次元座標 </param>
 				public void Get_Affine3D_Core(out zDLAffine3D robjMatrix, out zDL_3DPoint rusrLPos) {
                     // コア情報がある場合
-                    if (zDLCAD.Comp.Dbl(this.Core.Ps.X, this.Core.Pe.X, 0.001) && zDLCAD.Comp.Dbl(this.Core.Ps.Y, this.Core.Pe.Y, 0.001)) {
-                        // This branch is taken when Core's start and end match in X and Y within
-                        // 0.001, so Core runs along Z.
+                    if (!(zDLCAD.Comp.Dbl(this.Core.Ps.X, this.Core.Pe.X, 0.001) && zDLCAD.Comp.Dbl(this.Core.Ps.Y, this.Core.Pe.Y, 0.001))) {
+                        // This branch is taken when Core's start and end differ in X or Y by more
+                        // than 0.001, so Core has an XY extent.
                         msub_Get_Affine_Core(this.Core, this.FrameLU.Ps, this.FrameRU.Ps, out robjMatrix, out rusrLPos);
                     }
                     // コア線情報がない場合
-                    else if (zDLCAD.Comp.Dbl(this.Center.Ps.X, this.Center.Pe.X, 0.001) && zDLCAD.Comp.Dbl(this.Center.Ps.Y, this.Center.Pe.Y, 0.001)) {
-                        // Falls back to Center when Center's start and end match in X and Y within
-                        // 0.001.
+                    else if (!(zDLCAD.Comp.Dbl(this.Center.Ps.X, this.Center.Pe.X, 0.001) && zDLCAD.Comp.Dbl(this.Center.Ps.Y, this.Center.Pe.Y, 0.001))) {
+                        // Falls back to Center when Center's start and end differ in X or Y by more
+                        // than 0.001.
                         msub_Get_Affine_Core(this.Center, this.FrameLU.Ps, this.FrameRU.Ps, out robjMatrix, out rusrLPos);
                     }
                     // 中央線情報がない場合
