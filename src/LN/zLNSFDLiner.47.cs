@@ -474,9 +474,9 @@ namespace LN
 										zDLCAD.Vector.Line(ref arcList[arcIndex].Pc, ref arcList[arcIndex].Ps, ref arcVectors[0]);
 										zDLCAD.Vector.Line(ref arcList[arcIndex].Pc, ref arcList[arcIndex].Pe, ref arcVectors[1]);
 										// The angle between the centre-to-start and centre-to-end
-										// vectors is compared with 45 as the corner test for each
+										// vectors is compared with 90 as the corner test for each
 										// arc.
-										if (!zDLCAD.Comp.DEG(zDLCAD.Angle.Vector2(ref arcVectors[0], ref arcVectors[1]), 45))
+										if (!zDLCAD.Comp.DEG(zDLCAD.Angle.Vector2(ref arcVectors[0], ref arcVectors[1]), 90))
 										{
 											sameCorners = false;
 											break;
