@@ -233,7 +233,7 @@ namespace LN
                     case Enums.Figure2DKind.Circle: // Circle이면 부재를 Offset하며 Circle을 가져옴
                         {
 
-                            var objCirc = (zDL_Circ)objPlateParts.Figure[lstProcessIndex[0]].Figure;
+                            var objCirc = (zDL_Circ)objPlateParts.Figure[lstProcessIndex[1]].Figure;
                             objCirc.R -= dblGap;
                         }
 
