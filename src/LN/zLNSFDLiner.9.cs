@@ -509,17 +509,15 @@ namespace LN
             {
               //円 半径を縮める
               case Enums.Figure2DKind.Circle:
-                // Index 0 now holds the neighbour, not this figure. For a lone circle, the
-                // neighbour is a wrapped index, which is the circle itself only when it is the
-                // sole figure.
+                // Index 0 now holds the neighbour, so this figure sits at index 1.
                 Geometry.zDL_Circ objCircInf = (Geometry.zDL_Circ)
-                    objPartsInf.Figure[SameFigIndex[0]].Figure;
+                    objPartsInf.Figure[SameFigIndex[1]].Figure;
                 objCircInf.R = objCircInf.R - MaxWelGap;
                 break;
               //楕円 長軸を縮める
               case Enums.Figure2DKind.Ellipse:
                 Geometry.zDL_Ellipse objEllInf = (Geometry.zDL_Ellipse)
-                    objPartsInf.Figure[SameFigIndex[0]].Figure;
+                    objPartsInf.Figure[SameFigIndex[1]].Figure;
 
                 // The copy keeps the original axis ends and centre, so both axis points are moved
                 // from unchanged data.
