@@ -359,10 +359,9 @@ namespace LN
                         //切板
                         for (int k = 0; k < vobjCore.PanelInfo[i].PartsInfo[j].PLInfo.PlateInfo.Count; k++)
                         {
-                            // Key_Plate and Key_Part are changed and added again in the VC and HC
-                            // cases. If they are reference types, both entries would share one
-                            // object and end up with the second face. Add also throws on a
-                            // duplicate plate/face key.
+                            // In the VC and HC cases new Key_Plate and Key_Part objects are made
+                            // for the second entry, so each entry keeps its own face. Add also
+                            // throws on a duplicate plate/face key.
                             MaterialTypes.CorePanelSearchKey_Plate Key_Plate = new MaterialTypes.CorePanelSearchKey_Plate(vobjCore.PanelInfo[i].PartsInfo[j].PLInfo.PlateInfo[k].PlateNo, Enums.PlateFaceKind.Up);
                             MaterialTypes.PanelPartsFaceKey Key_Part = new MaterialTypes.PanelPartsFaceKey((byte)i, (byte)j, 0);
 
@@ -395,16 +394,16 @@ namespace LN
                                     Key_Plate.PlateFaceKind = Enums.PlateFaceKind.Up;
                                     Key_Part.FaceNo = 1;
                                     rcolKey_Plate.Add(Key_Plate, Key_Part);
-                                    Key_Plate.PlateFaceKind = Enums.PlateFaceKind.Down;
-                                    Key_Part.FaceNo = 3;
+                                    Key_Plate = new MaterialTypes.CorePanelSearchKey_Plate(vobjCore.PanelInfo[i].PartsInfo[j].PLInfo.PlateInfo[k].PlateNo, Enums.PlateFaceKind.Down);
+                                    Key_Part = new MaterialTypes.PanelPartsFaceKey((byte)i, (byte)j, 3);
                                     rcolKey_Plate.Add(Key_Plate, Key_Part);
                                     break;
                                 case Enums.CorePanelPosition.HC:
                                     Key_Plate.PlateFaceKind = Enums.PlateFaceKind.Up;
                                     Key_Part.FaceNo = 4;
                                     rcolKey_Plate.Add(Key_Plate, Key_Part);
-                                    Key_Plate.PlateFaceKind = Enums.PlateFaceKind.Down;
-                                    Key_Part.FaceNo = 2;
+                                    Key_Plate = new MaterialTypes.CorePanelSearchKey_Plate(vobjCore.PanelInfo[i].PartsInfo[j].PLInfo.PlateInfo[k].PlateNo, Enums.PlateFaceKind.Down);
+                                    Key_Part = new MaterialTypes.PanelPartsFaceKey((byte)i, (byte)j, 2);
                                     rcolKey_Plate.Add(Key_Plate, Key_Part);
                                     break;
                             }
