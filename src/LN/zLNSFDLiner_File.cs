@@ -1340,6 +1340,10 @@ namespace LN
 
                                         break;
 
+                                    default:
+                                        objReader.Skip();
+                                        break;
+
                                 }
 
                             }
