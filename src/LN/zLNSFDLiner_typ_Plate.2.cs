@@ -81,13 +81,10 @@ namespace LN {
                             intPartNoCur = objPlateFigSide1.PartsNo;
                             var objLine2 = new Geometry.zDL_Line[2];
                             this.msubCalc_PartsThickLine(intPartNoCur, blnMatFlg,
-                                out objLine2[0], out objLine2[1], out intFigNo[0], out int intFig1,
+                                out objLine2[0], out objLine2[1], out int intFig0, out int intFig1,
                                     out intMatNo[0], out int intMat1);
                             if (objLine2[0] == null || objLine2[1] == null) { break; }
 
-                            // Records the part at each outer end of the chain. The weld step reads
-                            // that part's figure and plane.
-                            intPartNo[0] = intPartNoCur;
                             var objLine3 = new Geometry.zDL_Line[2];
                             objLine3[0] = (Geometry.zDL_Line)rcolFig1[0].Figure;
                             objLine3[1] = (Geometry.zDL_Line)rcolFig2[0].Figure;
@@ -108,6 +105,10 @@ namespace LN {
                                 objLine2[0].Pe = objPos1[0];
                                 objLine2[1].Pe = objPos1[1];
                             }
+                            // Records the part at each outer end of the chain. The weld step reads
+                            // that part's figure and plane.
+                            intPartNo[0] = intPartNoCur;
+                            intFigNo[0] = intFig0;
 
                             var dblR1 = new double[2];
                             var enmArcDirection1 = Geometry.Arc2D.ArcEnums.ArcDirection.Right;
