@@ -170,7 +170,7 @@ using zR4Language;
 						    // The opposite leg pivots from its start point and turns by +fReE, so
 						    // the two legs taper symmetrically.
 						    lt=new	zDL_Line(ref	Tr.Ps,ref	Tr.Pe);zDLCAD.Cross.LineToLine(ref	lt,ref	T,ref	p3);zDLCAD.MidPos.Line(ref	lt.Ps,ref	p3,ref	p3);zDLCAD.Rotate.Line(ref	p3,fReE,ref	lt);
-						    zDLCAD.Cross.LineToLine(ref	lt,ref	T,ref	p3);oPDat.PDat.Add(new	MaterialRectTypes.PosInfo(p3,d.Material.R1,(byte)3,(byte)31));
+						    zDLCAD.Cross.LineToLine(ref	lt,ref	T,ref	p3);oPDat.PDat.Add(new	MaterialRectTypes.PosInfo(p3,d.Material.R1,(byte)3,(byte)41));
 						    zDLCAD.Cross.LineToLine(ref	lt.Ps,ref	lt.Pe,ref	Tr.Ps,ref	d.RectPos[1],ref	p3);oPDat.PDat.Add(new	MaterialRectTypes.PosInfo(p3,d.Material.R2,(byte)3,(byte)40));
 						    oPDat.PDat.Add(new	MaterialRectTypes.PosInfo(d.RectPos[1],(byte)4,(byte)0));break;	}
 						case	zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp:	case	zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp:	{
