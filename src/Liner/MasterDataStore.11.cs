@@ -613,13 +613,16 @@ namespace LN
             {
               PartsEx_Parts pobjParts_Base;
               PartsEx.GetData_Parts(vcolParts_Base, vobjBase.PartsID, out pobjParts_Base);
+              if (pobjParts_Base == null)
+                return false;
               PartsEx_Parts pobjParts_ParentBase;
-              // pobjParts_Base is used without a null check. An ID that is not in vcolParts_Base
-              // makes this line throw.
+              // An ID that is not in vcolParts_Base counts as a mismatch.
               PartsEx.GetData_Parts(vcolParts_Base, pobjParts_Base.ParentID, out pobjParts_ParentBase);
 
               PartsEx_Parts pobjParts_Dest;
               PartsEx.GetData_Parts(vcolParts_Dest, vobjDest.PartsID, out pobjParts_Dest);
+              if (pobjParts_Dest == null)
+                return false;
               PartsEx_Parts pobjParts_ParentDest;
               PartsEx.GetData_Parts(vcolParts_Dest, pobjParts_Dest.ParentID, out pobjParts_ParentDest);
 
@@ -634,17 +637,21 @@ namespace LN
           }
           else if (vobjBase.PartsType == Enums.PartsEx.PartsType.Material)
           {
-            // Same scheme as plates, but using the material lists. An unknown ID here also throws
-            // on ParentID.
+            // Same scheme as plates, but using the material lists. An unknown ID here also counts
+            // as a mismatch.
             if (vobjBase.PartsID != 0 && vobjDest.PartsID != 0)
             {
               PartsEx_Material2 pobjMaterial_Base;
               PartsEx.GetData_PartsMaterial2(vcolMaterial2_Base, vobjBase.PartsID, out pobjMaterial_Base);
+              if (pobjMaterial_Base == null)
+                return false;
               PartsEx_Material2 pobjMaterial_ParentBase;
               PartsEx.GetData_PartsMaterial2(vcolMaterial2_Base, pobjMaterial_Base.ParentID, out pobjMaterial_ParentBase);
 
               PartsEx_Material2 pobjMaterial_Dest;
               PartsEx.GetData_PartsMaterial2(vcolMaterial2_Dest, vobjDest.PartsID, out pobjMaterial_Dest);
+              if (pobjMaterial_Dest == null)
+                return false;
               PartsEx_Material2 pobjMaterial_ParentDest;
               PartsEx.GetData_PartsMaterial2(vcolMaterial2_Dest, pobjMaterial_Dest.ParentID, out pobjMaterial_ParentDest);
 
