@@ -208,9 +208,9 @@ namespace LN
                                 }
                                 else if (w_Plate.ConKind == zLNSFDLiner.Enums.PlateConKind.Side)
                                 {
-                                    // This compares references, not contents, so two equal but
-                                    // separate SideInfo objects count as different.
-                                    if ((object)w_Plate.SideInfo != (object)x_Plate.SideInfo)
+                                    // This compares contents, so two equal but separate SideInfo
+                                    // objects count as equal. Two nulls are equal, one null is not.
+                                    if (Equals(w_Plate.SideInfo, x_Plate.SideInfo) == false)
                                     {
                                         return false;
                                     }
