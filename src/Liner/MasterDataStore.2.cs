@@ -300,12 +300,17 @@ namespace LN
 			{
 				if (reader.IsStartElement("Data"))
 				{
+					bool isEmpty = reader.IsEmptyElement;
 					XmlReader subReader = reader.ReadSubtree();
 					subReader.Read();
 					subReader.Read();
 					MasterDataStore.Records.PartsEx_Data data = new MasterDataStore.Records.PartsEx_Data();
 					ReadPartsExData(ref subReader, ref data);
 					dataList.Add(data);
+					if (isEmpty)
+					{
+						reader.Skip();
+					}
 				}
 				else
 				{
