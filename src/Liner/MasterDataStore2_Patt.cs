@@ -21,9 +21,9 @@ namespace LN
             // Rows come back with the ID key passed through ReadRemappedTable. Any ID without a
             // map entry keeps its stored value.
             ReadRemappedTable("SelAllParts", sql, out table, "ID", reader);
-            // The list is always replaced, even when pasting. If the query yields no table, parts
-            // is left empty rather than null.
-            parts = new List<Records.Parts>(); if (table == null) return;
+            // In clipboard mode parts are appended to the list already held instead of replacing
+            // it. If the query yields no table on a normal load, parts is left empty rather than null.
+            if (!isClipboard) parts = new List<Records.Parts>(); if (table == null) return;
 
             // Re-sorting by ID here matters in clipboard mode: a parent must get its new number
             // before any child looks it up.
