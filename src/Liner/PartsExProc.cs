@@ -60,7 +60,7 @@ namespace LN
 
                 objLStyle = new LStyle();
                 objLStyle.Name = "Dash";
-                objLStyle.Kind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+                objLStyle.Kind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dash;
                 objLStyle.Width = 1;
                 robj_zSFF6x.Real.Add(ref objLStyle);
 
@@ -131,7 +131,7 @@ namespace LN
 
 				objLStyle = new LStyle();
 				objLStyle.Name = "Dash";
-				objLStyle.Kind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+				objLStyle.Kind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dash;
 				objLStyle.Width = 1;
 				robj_zSFF6x.Real.Add(ref objLStyle);
 
@@ -210,7 +210,7 @@ namespace LN
 
 				objLStyle = new LStyle();
 				objLStyle.Name = "Dash";
-				objLStyle.Kind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+				objLStyle.Kind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dash;
 				objLStyle.Width = 1;
 				robj_zSFF6x.Real.Add(ref objLStyle);
 
@@ -342,7 +342,11 @@ namespace LN
 				robjFHeader = new FHeader();
 
 				//セット
+				robjFHeader.Flag = SteelFrame.DrawingDocument.DocumentEnums.DataFlag.New;
+				robjFHeader.CPalletID = 0;
+				robjFHeader.LStyleID = 0;
 				robjFHeader.LayerID = FindLayerId(ref vobjF6x, "Layer_AdditinalFigure");
+				robjFHeader.View = true;
 			}
 
             //================================================================================================================

@@ -179,6 +179,7 @@ namespace SteelFrame
                 Phantom = 4,
                 Dash2 = 5,
                 DetailLine1 = 6,
+                Dash = 7,
             }
 
             /// <summary>Mirroring of a drawn piece; tested as flags.</summary>
