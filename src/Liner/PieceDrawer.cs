@@ -138,14 +138,14 @@ namespace LN
                         wdblArc2 = new zDL_Arc();
                         wdblArc2.Pc = wdblStart;
                         wdblArc2.R = wdblHHH;
-                        wdblArc2.Ps = wdblLine.Ps;
-                        wdblArc2.Pe = wdblLine2.Ps;
+                        wdblArc2.Ps = wdblLine2.Ps;
+                        wdblArc2.Pe = wdblLine.Ps;
                         wdblArc2.Direction = Arc2D.ArcEnums.ArcDirection.CW;
                         wdblArc3 = new zDL_Arc();
                         wdblArc3.Pc = wdblEnd;
                         wdblArc3.R = wdblHHH;
-                        wdblArc3.Ps = wdblLine2.Pe;
-                        wdblArc3.Pe = wdblLine.Pe;
+                        wdblArc3.Ps = wdblLine.Pe;
+                        wdblArc3.Pe = wdblLine2.Pe;
                         wdblArc3.Direction = Arc2D.ArcEnums.ArcDirection.CW;
                         // Every point is turned about the same fixed centre wdblP1, so the slot
                         // rotates rigidly. A zero angle skips the rotation.
@@ -447,7 +447,7 @@ namespace LN
                         rFigGroup.Figure.Add(new Figure2D(new zDL_EllipseArc
                         {
                             Ps = pobjEllA.Ps,
-                            Pe = dblSqP,
+                            Pe = pobjEllA.Pe,
                             Pc = pobjEllA.Pc,
                             LPos = pobjEllA.LPos,
                             Direction = pobjEllA.Direction,
