@@ -166,9 +166,9 @@ namespace LN
                         {
                             for (jj = 0; jj < colSheetInpBeam[ii].FloorMasterTable.Count; jj++)
                             {
-                                // Unlike the other sheet searches, this one does not consult
-                                // vcolFloorID. It skips only rows whose MasterId is below 1.
-                                if (colSheetInpBeam[ii].FloorMasterTable[jj].MasterId >= 1)
+                                // Like the other sheet searches, this one consults vcolFloorID.
+                                // It also skips rows whose MasterId is below 1.
+                                if (MatchesFloorFilter(colSheetInpBeam[ii].FloorMasterTable[jj], vcolFloorID) && colSheetInpBeam[ii].FloorMasterTable[jj].MasterId >= 1)
                                 {
                                     if (colSheetInpBeam[ii].FloorMasterTable[jj].MasterId == intID)
                                     {
