@@ -177,7 +177,7 @@ namespace LN
                         writer.WriteValue( column.HBzMatID_2 );
                         writer.WriteEndElement();
                         writer.WriteStartElement("HMatCenter_2");
-                        writer.WriteValue( column.HBzMatInfo.Center );
+                        writer.WriteValue( column.HBzMatInfo_2.Center );
                         writer.WriteEndElement();
                         writer.WriteStartElement("T1BzMatID_2");
                         writer.WriteValue( column.T1BzMatID_2 );
@@ -898,7 +898,7 @@ namespace LN
             writer.WriteValue( material.R1 );
             writer.WriteEndElement();
             writer.WriteStartElement("Size_R2");
-            writer.WriteValue( material.R3 );
+            writer.WriteValue( material.R2 );
             writer.WriteEndElement();
             writer.WriteStartElement("Size_R3");
             writer.WriteValue( material.R3 );
