@@ -522,6 +522,9 @@ namespace LN {
 							if (baseData.BaseKind == Enums.Base.Kind.SRCBase || baseData.BaseKind == Enums.Base.Kind.SuperHiBaseSRC) {
 								ReadSrcBase(ref sub, out baseData.SRCBase);
 							}
+							else {
+								sub.Skip();
+							}
 						}
 						else if (sub.IsStartElement("Version")) {
 							baseData.Version = sub.ReadElementContentAsInt();
@@ -529,6 +532,9 @@ namespace LN {
 						else if (sub.IsStartElement("MitevikInfo")) {
 							if (baseData.BaseKind == Enums.Base.Kind.MitevikBase) {
 								ReadBaseMitevik(ref sub, out baseData.MitevikInfo);
+							}
+							else {
+								sub.Skip();
 							}
 						}
 						else if (sub.IsStartElement("LDoubleNut_Value")) {
@@ -543,6 +549,9 @@ namespace LN {
 						else if (sub.IsStartElement("MitevikInfo_Tio")) {
 							if (baseData.BaseKind == Enums.Base.Kind.MitevikBase_Tio) {
 								ReadBaseMitevikInput(ref sub, out baseData.Mitevik_Tio_Info);
+							}
+							else {
+								sub.Skip();
 							}
 						}
 						else if (sub.IsStartElement("WeldID_FU")) {
@@ -669,6 +678,9 @@ namespace LN {
 								if (baseData.BaseKind == Enums.Base.Kind.MitevikBase) {
 									ReadBaseMitevik(ref sub, out baseData.MitevikInfo);
 								}
+								else {
+									sub.Skip();
+								}
 							}
 							else if (sub.IsStartElement("LDoubleNut_Value")) {
 								baseData.LDoubleNut_Value = (Enums.Base.LDoubleNut)(byte)sub.ReadElementContentAsInt();
@@ -682,6 +694,9 @@ namespace LN {
 							else if (sub.IsStartElement("MitevikInfo_Tio")) {
 								if (baseData.BaseKind == Enums.Base.Kind.MitevikBase_Tio) {
 									ReadBaseMitevikInput(ref sub, out baseData.Mitevik_Tio_Info);
+								}
+								else {
+									sub.Skip();
 								}
 							}
 							else if (sub.IsStartElement("WeldID_FU")) {
