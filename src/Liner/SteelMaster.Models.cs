@@ -342,9 +342,8 @@ namespace LN
                     // A new list of the int IDs, so adding or removing on the copy does not affect
                     // the source.
                     robjItem.Band = new List<int>(this.Band);
-                    // Only the list is new; the SRCColumnSubInfoOne objects inside it are the same
-                    // instances as in the source, unlike SRCColumn_Dt.Copy, which clones each one.
-                    robjItem.SubInfo = new List<SRCColumnSubInfoOne>(this.SubInfo);
+                    // Each SRCColumnSubInfoOne is cloned into a new list, as in SRCColumn_Dt.Copy.
+                    robjItem.SubInfo = this.SubInfo.ConvertAll(s => new SRCColumnSubInfoOne(s));
                     robjItem.ListInfo = new BaseListInfo(ref this.ListInfo);
                     robjItem.ID_Base = this.ID_Base;
                 }
