@@ -167,7 +167,7 @@ namespace LN
                         InData.outDataID.Add(DataIO.Real.Add(ref InData.FHeader_Solid, ref fileLine));
                     }
                     // 材開始側
-                    if (InData.LfClose == 1)
+                    if (work.LfClose == 1)
                     {
                         SteelFrame.DrawingDocument.DocumentTypes.FHeader outHeader = InData.FHeader_Solid;
                         if (work.LfCloseHKind == 1)
@@ -182,7 +182,7 @@ namespace LN
                         InData.outLEndLine.Add(new Geometry.zDL_Line(ref fileLine.Ps, ref fileLine.Pe));
                     }
                     // 材終了側   
-                    if (InData.RgClose == 1)
+                    if (work.RgClose == 1)
                     {
                         SteelFrame.DrawingDocument.DocumentTypes.FHeader outHeader = InData.FHeader_Solid;
                         if (work.RgCloseHKind == 1)
