@@ -269,17 +269,23 @@ public partial class zLNDrawMaterial
         else
         {
           //形鋼は材料幅通りの端点から垂線を下ろした位置
-          if (DLCAD.Cross.LineToLine(ref dlAppLs, ref dliWeld_A, ref dliCr2))
-            dlAppLs.Ps = dliCr2;
-          // The outer line's start is set to the foot of the perpendicular dropped from the
-          // trimmed side-line start, not to the line's own crossing with the weld line.
-          DLCAD.Cross.PointToLine(ref dlAppLs.Ps, ref dlAppL.Ps, ref dlAppL.Pe, ref dliCr2);
-          dlAppL.Ps = dliCr2;
+          if (dlAppLs != null)
+          {
+            if (DLCAD.Cross.LineToLine(ref dlAppLs, ref dliWeld_A, ref dliCr2))
+              dlAppLs.Ps = dliCr2;
+            // The outer line's start is set to the foot of the perpendicular dropped from the
+            // trimmed side-line start, not to the line's own crossing with the weld line.
+            DLCAD.Cross.PointToLine(ref dlAppLs.Ps, ref dlAppL.Ps, ref dlAppL.Pe, ref dliCr2);
+            dlAppL.Ps = dliCr2;
+          }
 
-          if (DLCAD.Cross.LineToLine(ref dlAppRs, ref dliWeld_A, ref dliCr2))
-            dlAppRs.Ps = dliCr2;
-          DLCAD.Cross.PointToLine(ref dlAppRs.Ps, ref dlAppR.Ps, ref dlAppR.Pe, ref dliCr2);
-          dlAppR.Ps = dliCr2;
+          if (dlAppRs != null)
+          {
+            if (DLCAD.Cross.LineToLine(ref dlAppRs, ref dliWeld_A, ref dliCr2))
+              dlAppRs.Ps = dliCr2;
+            DLCAD.Cross.PointToLine(ref dlAppRs.Ps, ref dlAppR.Ps, ref dlAppR.Pe, ref dliCr2);
+            dlAppR.Ps = dliCr2;
+          }
         }
 
         //開先角度
