@@ -803,11 +803,13 @@ namespace LN
                         HashSet<string> hsReadItem = new HashSet<string>();
 
                         //読み込みデータのグループ2
-                        while (vobjReader.Read())
+                        bool bOnNext = false;
+                        while (bOnNext || vobjReader.Read())
                         {
                             // Each case calls ReadElementContentAsInt, which moves the reader past
-                            // the element. The loop's next Read then skips one node, so this
-                            // depends on the layout written by xWrite_BuildCore_CRZaiList.
+                            // the element onto the next node. The loop then examines that node
+                            // without another Read, so no node is skipped.
+                            bOnNext = true;
                             switch (vobjReader.LocalName)
                             {
                                 case "ColumnID":
@@ -837,6 +839,9 @@ namespace LN
                                 case "StiID":
                                     cp.StiID = vobjReader.ReadElementContentAsInt();
                                     hsReadItem.Add("StiID");
+                                    break;
+                                default:
+                                    bOnNext = false;
                                     break;
                             }
 
