@@ -155,18 +155,21 @@ namespace LN
             {
                 using (XmlTextReader objXmlTextReader = new XmlTextReader(vstrFileName))
                 {
-                    while (objXmlTextReader.Read())
+                    bool blnSkipRead = false;
+                    while (blnSkipRead || objXmlTextReader.Read())
                     {
+                        blnSkipRead = false;
                         if (objXmlTextReader.NodeType == XmlNodeType.Element)
                         {
                             bool blnRead = true;
                             string strLocalName = objXmlTextReader.LocalName;
-                            // On success the reader has already moved past the element. The next
-                            // Read() continues from there.
+                            // On success the reader has already moved past the element. If it now
+                            // rests on the next element, that element is handled without another Read().
                             blnRead = ReadGirderSepaElement(strLocalName, objXmlTextReader, ref robjSecondaryGirderSepa);
                             if (blnRead)
                             {
                                 HashReadItem.Add(strLocalName);
+                                blnSkipRead = objXmlTextReader.NodeType == XmlNodeType.Element;
                                 continue;
                             }
                         }
@@ -1235,8 +1238,8 @@ namespace LN
             {
                 HashBuildPurlin = ParseBuildPurlinFile(strFilePath, ref robjBuildPurlin);
             }
-            // The fallback values are written to the static BuildPurlin, not to robjBuildPurlin.
-            // The ref argument only receives them when it is the static field itself.
+            // The fallback values are written to robjBuildPurlin; the static BuildPurlin is
+            // restored afterwards.
             if (HasMissingFilterKeys(HashBuildPurlin))//読み込まれなかったBuildPurlinがあったら
             {
                 string strBuildFrameFilePath = "";
@@ -1244,7 +1247,11 @@ namespace LN
                 {
                     ReadFrameItems(strBuildFrameFilePath, ref BuildFrame);
                 }
+                zLNPara.ParameterTypes.BuildPurlin objSavedBuildPurlin = BuildPurlin;
+                BuildPurlin = robjBuildPurlin;
                 ApplyBuildFrameDefaults(HashBuildPurlin, BuildFrame);
+                robjBuildPurlin = BuildPurlin;
+                BuildPurlin = objSavedBuildPurlin;
             }
             return HashBuildPurlin;
         }
@@ -1263,7 +1270,7 @@ namespace LN
                 HashBuildPurlin = ParseBuildPurlinFile(strFilePath, ref robjBuildPurlin);
             }
             // The supplied frame fills every key that is missing from the file. If the file does
-            // not exist, all four keys are overwritten. As above, the target is the static
+            // not exist, all four keys are overwritten. The target is the static
             // BuildPurlin.
             ApplyBuildFrameDefaults(HashBuildPurlin, vobjBuildFrame);
 
