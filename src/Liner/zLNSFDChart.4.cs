@@ -155,7 +155,7 @@ namespace LN
                 //板厚・標準幅
                 double wThick = 0;
                 int wStdW = 0;
-                // Bars and pipes use the WH size as weld thickness, flat bars and plates use WT;
+                // Bars use the WH size as weld thickness, pipes, flat bars and plates use WT;
                 // any other shape leaves thickness and standard width at zero.
                 if (wChart.BzMatInfo.Shape == SteelFrame.BarModel.BarEnums.Shape.RoundBar ||
                     wChart.BzMatInfo.Shape == SteelFrame.BarModel.BarEnums.Shape.DeformedBar)
@@ -166,7 +166,7 @@ namespace LN
                 else if (wChart.BzMatInfo.Shape == SteelFrame.BarModel.BarEnums.Shape.RoundPipe ||
                          wChart.BzMatInfo.Shape == SteelFrame.BarModel.BarEnums.Shape.SquarePipe)
                 {
-                    wThick = wChart.BzMatInfo.WH;
+                    wThick = wChart.BzMatInfo.WT;
                     wStdW = wChart.BzMatInfo.StdW;
                 }
                 else if (wChart.BzMatInfo.Shape == SteelFrame.BarModel.BarEnums.Shape.FlatBar ||
