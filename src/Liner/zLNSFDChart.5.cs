@@ -697,6 +697,20 @@ namespace LN
                     ChartData0.PrintFlg = zLNSFDLiner.Check_NoProblemErr(TmpSec.Err);
                 }
                 CadDatas.Add(ChartData0);
+
+                //ハンチの複製データも足す
+                for (int iii = 0; iii < ChartDataList.Count; iii++)
+                {
+                    var TmpCarDat = ChartDataList[iii];
+                    TmpCarDat.ID = CadDatas.Count + 1;
+                    CadDatas.Add(TmpCarDat);
+                }
+                for (int iii = 0; iii < ChartDataList3.Count; iii++)
+                {
+                    var TmpCarDat = ChartDataList3[iii];
+                    TmpCarDat.ID = CadDatas.Count + 1;
+                    CadDatas.Add(TmpCarDat);
+                }
             }
         }
 
