@@ -371,6 +371,7 @@ namespace LN
 					// never reach the plate switch.
 					case zLNSFDLiner.Enums.DataType.SecTempPiece:
 						Q.Get_SecTempPiece(zLNSFDLiner.Enums.IDKind.ID, Key.ID, out SecB);
+						if (SecB == null) return Result;
 						switch (SecB.Kind)
 						{
 							case zLNSFDLiner.Enums.SecTempPieceKind.NetHook:
