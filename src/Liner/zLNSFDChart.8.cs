@@ -176,15 +176,23 @@ namespace LN
                 /// <summary>
                 /// Builds a detached copy of the scalar fields, the pipe material and the plate
                 /// list, so changes to the copy's plates or material do not reach the source. The
-                /// Basis, Floor and Paint fields are not set by this constructor.
+                /// Basis, Floor and Paint fields are filled through their own Copy methods.
                 /// </summary>
-                public Sleeve(Sleeve vobjData)
+                public Sleeve(Sleeve vobjData) : this()
                 {
                     MasterId = vobjData.MasterId;
                     Diameter = vobjData.Diameter;
                     SleeveMstSize = vobjData.SleeveMstSize;
                     Fugou = vobjData.Fugou;
                     Location = vobjData.Location;
+                    vobjData.AreaData.Copy(ref AreaData);
+                    vobjData.Node.Copy(ref Node);
+                    vobjData.Group.Copy(ref Group);
+                    vobjData.Build.Copy(ref Build);
+                    vobjData.Ship.Copy(ref Ship);
+                    vobjData.Floor.Copy(ref Floor);
+                    vobjData.Setu.Copy(ref Setu);
+                    vobjData.Paint.Copy(ref Paint);
                     BzMatInfoPipe = new SteelFrame.BarModel.BarTypes.Material(vobjData.BzMatInfoPipe);
                     Length_Pipe = vobjData.Length_Pipe;
                     // A new list of new SleevePL instances, so adding to or removing from either
