@@ -379,7 +379,7 @@ namespace LN
         /// <param name="vintDataID"></param>
         public bool Delete(Enums.MstKind venmKind, int vintDataID)
         {
-            bool Delete = false;
+            bool Delete = FindIndexById(venmKind, vintDataID) != -1;
             switch (venmKind)
             {
                 case Enums.MstKind.Sleeve:
