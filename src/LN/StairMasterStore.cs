@@ -285,7 +285,7 @@ namespace LN {
 		// １レコード削除
 		public bool Delete( StairMasterStore.Enums.MstKind venmKind, int vintDataID )
 		{
-			bool blnRet = false;
+			bool blnRet = ( GetIndexByID( venmKind, vintDataID ) != -1 );
 
 			switch ( venmKind )
 			{
