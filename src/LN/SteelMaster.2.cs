@@ -35,9 +35,8 @@ namespace LN
         /// </summary>
         public bool Delete(Enums.MstKind venmKind, int vintDataID)
         {
-            // This is never set to true, so Delete always returns false even when an entry was
-            // removed.
-            bool k = false;
+            // True when an entry with this ID was there to remove.
+            bool k = this.FindDataIndex(venmKind, vintDataID) != -1;
             switch (venmKind)
             {
                 case Enums.MstKind.Column:

@@ -159,7 +159,7 @@ public class MastersTests : IDisposable
         Assert.Equal(3, added.ID);                    // after the highest ID read
         Assert.Equal(3, added.ParentID);              // a new record is its own parent
 
-        sm.Delete(SteelMaster.Enums.MstKind.Column, 1);   // Delete returns false whatever it removed
+        sm.Delete(SteelMaster.Enums.MstKind.Column, 1);
         Assert.False(sm.GetData_Column(1, out c));
         Assert.False(sm.Edit_Column(ref c));          // no record 1 left to edit
 
