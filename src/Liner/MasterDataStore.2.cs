@@ -788,12 +788,17 @@ namespace LN
 			{
 				if (reader.IsStartElement("Hole"))
 				{
+					bool isEmpty = reader.IsEmptyElement;
 					XmlReader subReader = reader.ReadSubtree();
 					subReader.Read();
 					subReader.Read();
 					Geometry.zDL_3DPoint point = default(Geometry.zDL_3DPoint);
 					ReadPoint3D(ref subReader, ref point);
 					points.Add(point);
+					if (isEmpty)
+					{
+						reader.Skip();
+					}
 				}
 				else
 				{
@@ -809,6 +814,7 @@ namespace LN
 			{
 				if (reader.IsStartElement("PartsEx_Hole"))
 				{
+					bool isEmpty = reader.IsEmptyElement;
 					XmlReader subReader = reader.ReadSubtree();
 					subReader.Read();
 					subReader.Read();
@@ -817,6 +823,10 @@ namespace LN
 					MasterDataStore.Records.PartsEx_Hole hole = new MasterDataStore.Records.PartsEx_Hole();
 					ReadPartsExHole(ref subReader, hole);
 					holes.Add(hole);
+					if (isEmpty)
+					{
+						reader.Skip();
+					}
 				}
 				else
 				{
@@ -1030,12 +1040,17 @@ namespace LN
 			{
 				if (reader.IsStartElement("PartsEx_HoleMat"))
 				{
+					bool isEmpty = reader.IsEmptyElement;
 					XmlReader subReader = reader.ReadSubtree();
 					subReader.Read();
 					subReader.Read();
 					MasterDataStore.Records.PartsEx_HoleMat hole = new MasterDataStore.Records.PartsEx_HoleMat();
 					ReadPartsExHoleMat(ref subReader, hole);
 					holes.Add(hole);
+					if (isEmpty)
+					{
+						reader.Skip();
+					}
 				}
 				else
 				{
@@ -1192,12 +1207,17 @@ namespace LN
 			{
 				if (reader.IsStartElement("Assist"))
 				{
+					bool isEmpty = reader.IsEmptyElement;
 					XmlReader subReader = reader.ReadSubtree();
 					subReader.Read();
 					subReader.Read();
 					MasterDataStore.Records.PartsEx_Assist assist;
 					ReadAssist(ref subReader, out assist);
 					assists.Add(assist);
+					if (isEmpty)
+					{
+						reader.Skip();
+					}
 				}
 				else
 				{
@@ -1259,12 +1279,17 @@ namespace LN
 			{
 				if (reader.IsStartElement("PartsGroup"))
 				{
+					bool isEmpty = reader.IsEmptyElement;
 					XmlReader subReader = reader.ReadSubtree();
 					subReader.Read();
 					subReader.Read();
 					MasterDataStore.Records.PartsEx_PartsGroup group;
 					ReadPartsGroup(matData, ref subReader, out group);
 					groups.Add(group);
+					if (isEmpty)
+					{
+						reader.Skip();
+					}
 				}
 				else
 				{
@@ -1342,12 +1367,17 @@ namespace LN
 			{
 				if (reader.IsStartElement("DimAngle"))
 				{
+					bool isEmpty = reader.IsEmptyElement;
 					XmlReader subReader = reader.ReadSubtree();
 					subReader.Read();
 					subReader.Read();
 					MasterDataStore.Records.DimAngle angle;
 					ReadDimAngle(ref subReader, out angle);
 					angles.Add(angle);
+					if (isEmpty)
+					{
+						reader.Skip();
+					}
 				}
 				else
 				{
@@ -1364,12 +1394,17 @@ namespace LN
 			{
 				if (reader.IsStartElement("PartsMaterial"))
 				{
+					bool isEmpty = reader.IsEmptyElement;
 					XmlReader subReader = reader.ReadSubtree();
 					subReader.Read();
 					subReader.Read();
 					MasterDataStore.Records.PartsEx_Material material;
 					ReadPartsExMaterial(ref subReader, out material);
 					materials.Add(material);
+					if (isEmpty)
+					{
+						reader.Skip();
+					}
 				}
 				else
 				{
