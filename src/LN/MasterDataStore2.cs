@@ -733,11 +733,15 @@ namespace LN
 							} else if (child.IsStartElement("IDpt_Reinforce")) {
 								tmpPurlin.IDpt_Reinforce = child.ReadElementContentAsInt();
 							} else if (child.IsStartElement("BoltInfo")) {
+								bool isEmpty = child.IsEmptyElement;
 								// This reads from the outer reader Xr, not from child.
 								XmlReader child_1 = Xr.ReadSubtree();
 								child_1.Read();
 								child_1.Read();
                                 ReadBoltInfoList(ref child_1, ref tmpPurlin.colBoltInfo);
+								// A purlin without bolts is written as an empty <BoltInfo />,
+								// which the subtree does not move past.
+								if (isEmpty) child.Skip();
                             }
 								else if (child.IsStartElement("IDpi_Support")) {
 								tmpPurlin.IDpi_Support = child.ReadElementContentAsInt();
