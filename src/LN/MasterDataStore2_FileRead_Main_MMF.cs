@@ -165,6 +165,8 @@ namespace LN
                                 dicBoltInfo.Add(dat.ID, lstBlt);
 
                                 dat.BoltInfoCt = lstBlt.Count;
+                                // An empty <BoltInfo /> is not moved past by its subtree.
+                                if (xrSub.IsEmptyElement) xrSub.Skip();
                             }
                             else if (xrSub.IsStartElement("IDpi_Support"))
                             {
