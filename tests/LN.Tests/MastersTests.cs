@@ -243,6 +243,40 @@ public class MastersTests : IDisposable
         Assert.False(back.GetData_Stair(added, out st));
     }
 
+    [Fact]
+    public void MasterDataStore2_AddWindowAtTop_ShiftsTheOthersDown()
+    {
+        MasterDataStore2 m2 = new MasterDataStore2();
+        Assert.True(m2.Open(project, OpenMat(project)));
+
+        MasterDataStore2.Records.Window w = new MasterDataStore2.Records.Window();
+        w.Name = "W0";
+        Assert.True(m2.Add_Window(ref w, 0));         // after-ID 0: insert at the top
+        Assert.Equal(1, w.OrderNo);
+        Assert.True(m2.GetData_Window(1, out w));
+        Assert.Equal(2, w.OrderNo);                   // the window read from the file moved down
+    }
+
+    [Fact]
+    public void MasterDataStore_DeleteOneRCColumnSeparator_KeepsTheColumnsOtherSeparators()
+    {
+        MasterDataStore mds = new MasterDataStore();
+        Assert.True(mds.Open(project, OpenMat(project)));
+        MasterDataStore.Records.RCColumn col = new MasterDataStore.Records.RCColumn();
+        Assert.True(mds.Add_RCColumn(ref col));
+        MasterDataStore.Records.RCColumn_Sep s1 = new MasterDataStore.Records.RCColumn_Sep();
+        s1.ID_RCColumn = col.RecordId;
+        Assert.True(mds.Add_RCColumn_Sep(ref s1));
+        MasterDataStore.Records.RCColumn_Sep s2 = new MasterDataStore.Records.RCColumn_Sep();
+        s2.ID_RCColumn = col.RecordId;
+        Assert.True(mds.Add_RCColumn_Sep(ref s2));
+
+        mds.Delete(MasterDataStore.Enums.MstKind.RCColumn_Sep, s1.RecordId);
+        List<MasterDataStore.Records.RCColumn_Sep> left;
+        mds.GetData_All_RCColumn_Sep(out left);
+        Assert.Equal(new[] { s2.RecordId }, left.ConvertAll(x => x.RecordId).ToArray());
+    }
+
     // ---- round trips ----
 
     [Fact]
