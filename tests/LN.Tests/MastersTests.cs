@@ -333,6 +333,26 @@ public class MastersTests : IDisposable
     }
 
     [Fact]
+    public void MasterDataStore2_FileWriteMain_ReadsBackAPurlinWithoutBolts()
+    {
+        zLNMatData mat = OpenMat(project);
+        MasterDataStore2 m2 = new MasterDataStore2();
+        Assert.True(m2.Open(project, mat));
+        MasterDataStore2.Records.Purlin pu;
+        Assert.True(m2.GetData(1, out pu));
+        pu.colBoltInfo.Clear();                       // written as an empty <BoltInfo />
+        Assert.True(m2.Edit_Main(ref pu));
+        Assert.True(m2.FileWrite_Main(project, false));
+
+        MasterDataStore2 back = new MasterDataStore2();
+        var open = System.Threading.Tasks.Task.Run(() => back.Open(project, mat));
+        Assert.True(open.Wait(20000), "opening the masters hangs");
+        Assert.True(back.GetData(1, out pu));
+        Assert.Empty(pu.colBoltInfo);
+        Assert.Equal(6000.0, pu.MaxLength);
+    }
+
+    [Fact]
     public void MasterDataStore_FileWrite_ReadsBackRaiseBzAndSleeveMaterials()
     {
         zLNMatData mat = OpenMat(project);
