@@ -177,108 +177,107 @@ namespace LN
                 {
                     case Enums.MstKind.Column:
                         {
-                            // This uses the index found in the sorted list from GetDataBaseList on
-                            // the field list. The two must share the same order, or the wrong
-                            // entries get shifted.
-                            for (int i = intSearchIndex + 1; i <= this.columns.Count - 1; i++)
+                            // Every entry ordered after the anchor is shifted, whatever its place
+                            // in the field list.
+                            for (int i = 0; i <= this.columns.Count - 1; i++)
                             {
-                                this.columns[i].OrderNo++;
+                                if (this.columns[i].OrderNo > n) this.columns[i].OrderNo++;
                             }
                             break;
                         }
                     case Enums.MstKind.Post:
                         {
-                            for (int i = intSearchIndex + 1; i <= this.posts.Count - 1; i++)
+                            for (int i = 0; i <= this.posts.Count - 1; i++)
                             {
-                                this.posts[i].OrderNo++;
+                                if (this.posts[i].OrderNo > n) this.posts[i].OrderNo++;
                             }
                             break;
                         }
                     case Enums.MstKind.SRCColumn:
                         {
-                            for (int i = intSearchIndex + 1; i <= this.srcColumns.Count - 1; i++)
+                            for (int i = 0; i <= this.srcColumns.Count - 1; i++)
                             {
-                                this.srcColumns[i].OrderNo++;
+                                if (this.srcColumns[i].OrderNo > n) this.srcColumns[i].OrderNo++;
                             }
                             break;
                         }
                     case Enums.MstKind.Girder:
                         {
-                            for (int i = intSearchIndex + 1; i <= this.girders.Count - 1; i++)
+                            for (int i = 0; i <= this.girders.Count - 1; i++)
                             {
-                                this.girders[i].OrderNo++;
+                                if (this.girders[i].OrderNo > n) this.girders[i].OrderNo++;
                             }
                             break;
                         }
                     case Enums.MstKind.Beam:
                         {
-                            for (int i = intSearchIndex + 1; i <= this.beams.Count - 1; i++)
+                            for (int i = 0; i <= this.beams.Count - 1; i++)
                             {
-                                this.beams[i].OrderNo++;
+                                if (this.beams[i].OrderNo > n) this.beams[i].OrderNo++;
                             }
                             break;
                         }
                     case Enums.MstKind.Base:
                         {
-                            for (int i = intSearchIndex + 1; i <= this.bases.Count - 1; i++)
+                            for (int i = 0; i <= this.bases.Count - 1; i++)
                             {
-                                this.bases[i].OrderNo++;
+                                if (this.bases[i].OrderNo > n) this.bases[i].OrderNo++;
                             }
                             break;
                         }
                     case Enums.MstKind.Joint:
                         {
-                            for (int i = intSearchIndex + 1; i <= this.joints.Count - 1; i++)
+                            for (int i = 0; i <= this.joints.Count - 1; i++)
                             {
-                                this.joints[i].OrderNo++;
+                                if (this.joints[i].OrderNo > n) this.joints[i].OrderNo++;
                             }
                             break;
                         }
                     case Enums.MstKind.Parts:
                         {
-                            for (int i = intSearchIndex + 1; i <= this.parts.Count - 1; i++)
+                            for (int i = 0; i <= this.parts.Count - 1; i++)
                             {
-                                this.parts[i].OrderNo++;
+                                if (this.parts[i].OrderNo > n) this.parts[i].OrderNo++;
                             }
                             break;
                         }
                     case Enums.MstKind.Brace:
                         {
-                            for (int i = intSearchIndex + 1; i <= this.braces.Count - 1; i++)
+                            for (int i = 0; i <= this.braces.Count - 1; i++)
                             {
-                                this.braces[i].OrderNo++;
+                                if (this.braces[i].OrderNo > n) this.braces[i].OrderNo++;
                             }
                             break;
                         }
                     case Enums.MstKind.SheetInput_Col:
                         {
-                            for (int i = intSearchIndex + 1; i <= this.sheetColumns.Count - 1; i++)
+                            for (int i = 0; i <= this.sheetColumns.Count - 1; i++)
                             {
-                                this.sheetColumns[i].OrderNo++;
+                                if (this.sheetColumns[i].OrderNo > n) this.sheetColumns[i].OrderNo++;
                             }
                             break;
                         }
                     case Enums.MstKind.SheetInput_Post:
                         {
-                            for (int i = intSearchIndex + 1; i <= this.sheetPosts.Count - 1; i++)
+                            for (int i = 0; i <= this.sheetPosts.Count - 1; i++)
                             {
-                                this.sheetPosts[i].OrderNo++;
+                                if (this.sheetPosts[i].OrderNo > n) this.sheetPosts[i].OrderNo++;
                             }
                             break;
                         }
                     case Enums.MstKind.SheetInput_Grd:
                         {
-                            for (int i = intSearchIndex + 1; i <= this.sheetGirders.Count - 1; i++)
+                            for (int i = 0; i <= this.sheetGirders.Count - 1; i++)
                             {
-                                this.sheetGirders[i].OrderNo++;
+                                if (this.sheetGirders[i].OrderNo > n) this.sheetGirders[i].OrderNo++;
                             }
                             break;
                         }
                     case Enums.MstKind.SheetInput_Beam:
                         {
-                            for (int i = intSearchIndex + 1; i <= this.sheetBeams.Count - 1; i++)
+                            for (int i = 0; i <= this.sheetBeams.Count - 1; i++)
                             {
-                                this.sheetBeams[i].OrderNo++;
+                                if (this.sheetBeams[i].OrderNo > n) this.sheetBeams[i].OrderNo++;
                             }
                             break;
                         }
