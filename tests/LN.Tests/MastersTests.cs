@@ -277,6 +277,52 @@ public class MastersTests : IDisposable
         Assert.Equal(new[] { s2.RecordId }, left.ConvertAll(x => x.RecordId).ToArray());
     }
 
+    [Fact]
+    public void SteelMaster_InsertAtHeadAndAfterAnId_GiveEachColumnItsOwnOrderNumber()
+    {
+        SteelMaster sm = OpenSteel(project, OpenMat(project));   // C1 (order 1), C2 (order 2)
+        SteelMaster.Models.Column c = new SteelMaster.Models.Column();
+        c.Name = "A";
+        Assert.True(sm.Add_Column(ref c, 0));                    // at the head
+        c = new SteelMaster.Models.Column();
+        c.Name = "B";
+        Assert.True(sm.Add_Column(ref c, 1));                    // after C1
+
+        List<SteelMaster.Models.Column> all;
+        sm.GetData_All_Column(out all);
+        all.Sort((x, y) => x.OrderNo.CompareTo(y.OrderNo));
+        Assert.Equal(new[] { 1, 2, 3, 4 }, all.ConvertAll(x => x.OrderNo).ToArray());
+        Assert.Equal(new[] { "A", "C1", "B", "C2" }, all.ConvertAll(x => x.Name).ToArray());
+    }
+
+    [Fact]
+    public void StairMasterStore_RenameAndInsert_KeepNameAndOrderNumbersCurrent()
+    {
+        StairMasterStore ss = new StairMasterStore();
+        Assert.True(ss.Open(project, OpenMat(project)));        // ST1 (id 1)
+        StairMasterStore.Models.Stair st;
+        Assert.True(ss.GetData_Stair(1, out st));                // cached
+        Assert.True(ss.Change_ParentName(StairMasterStore.Enums.MstKind.Stair, 1, "ST1-renamed"));
+        Assert.True(ss.GetData_Stair(1, out st));
+        Assert.Equal("ST1-renamed", st.Name);
+
+        StairMasterStore.Models.Stair head = new StairMasterStore.Models.Stair();
+        head.Name = "ST0";
+        Assert.True(ss.Add_Main(ref head, 0));                   // at the head
+        st = new StairMasterStore.Models.Stair();
+        st.Name = "A";
+        Assert.True(ss.Add_Main(ref st, 1));                     // after ST1
+        st = new StairMasterStore.Models.Stair();
+        st.Name = "B";
+        Assert.True(ss.Add_Main(ref st, head.ID));               // after ST0, stored before A
+
+        List<StairMasterStore.Models.Stair> all;
+        ss.GetData_All_Stair(out all);
+        all.Sort((x, y) => x.OrderNo.CompareTo(y.OrderNo));
+        Assert.Equal(new[] { 1, 2, 3, 4 }, all.ConvertAll(x => x.OrderNo).ToArray());
+        Assert.Equal(new[] { "ST0", "B", "ST1-renamed", "A" }, all.ConvertAll(x => x.Name).ToArray());
+    }
+
     // ---- round trips ----
 
     [Fact]
@@ -303,6 +349,27 @@ public class MastersTests : IDisposable
         SteelMaster.Models.Parts p;
         Assert.True(back.GetData_Parts(1, out p));
         Assert.Equal(150.0, p.PLHeight);
+    }
+
+    [Fact]
+    public void SteelMaster_FileWrite_KeepsTheSecondMaterialCentreOfAnSrcColumn()
+    {
+        zLNMatData mat = OpenMat(project);
+        SteelMaster sm = OpenSteel(project, mat);
+        SteelMaster.Models.SRCColumn src = new SteelMaster.Models.SRCColumn();
+        src.Name = "SC1";
+        src.HBzMatID = 10001;
+        src.HBzMatID_2 = 10001;
+        src.HBzMatInfo.Center = 10;
+        src.HBzMatInfo_2.Center = 25;
+        Assert.True(sm.Add_SRCColumn(ref src));
+
+        string copy = NewFolder("src");
+        sm.FileWrite(copy);
+        SteelMaster back = OpenSteel(copy, OpenMat(copy));
+        Assert.True(back.GetData_SRCColumn(src.ID, out src));
+        Assert.Equal(10.0, src.HBzMatInfo.Center);
+        Assert.Equal(25.0, src.HBzMatInfo_2.Center);
     }
 
     [Fact]
