@@ -143,7 +143,9 @@ namespace LN
             try{
                 using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
                     reader.XmlResolver = null ;
-                    while( reader.Read() ) {
+                    bool blnConsumed = false ;
+                    while( blnConsumed || reader.Read() ) {
+                        blnConsumed = false ;
                         if( reader.NodeType == XmlNodeType.Element ) {
                             bool result = true ;
                             string strName = reader.LocalName ;
@@ -151,7 +153,7 @@ namespace LN
                             if( vhsReadItem.Contains( strName ) ) {
                                 result = ReadBuildStudBeamElement( strName, reader, ref robjBuildStudBeam ) ;
 
-                                if( result ) { hasUserParameter.Add( strName ) ; }
+                                if( result ) { hasUserParameter.Add( strName ) ; blnConsumed = true ; }
                             }
                         }
                     }
