@@ -198,8 +198,10 @@ namespace LN
             {
                 using (XmlTextReader objXmlTextReader = new XmlTextReader(vstrFileName))
                 {
-                    while (objXmlTextReader.Read())
+                    bool blnSkipRead = false;
+                    while (blnSkipRead || objXmlTextReader.Read())
                     {
+                        blnSkipRead = false;
                         if (objXmlTextReader.NodeType == XmlNodeType.Element)
                         {
                             bool blnRead = true;
@@ -212,6 +214,7 @@ namespace LN
                                 if (blnRead)
                                 {
                                     HashReadItem.Add(strLocalName);
+                                    blnSkipRead = objXmlTextReader.NodeType == XmlNodeType.Element;
                                     continue;
                                 }
                             }
@@ -1270,9 +1273,13 @@ namespace LN
                 HashBuildPurlin = ParseBuildPurlinFile(strFilePath, ref robjBuildPurlin);
             }
             // The supplied frame fills every key that is missing from the file. If the file does
-            // not exist, all four keys are overwritten. The target is the static
-            // BuildPurlin.
+            // not exist, all four keys are overwritten. The target is robjBuildPurlin; the static
+            // BuildPurlin is restored afterwards.
+            zLNPara.ParameterTypes.BuildPurlin objSavedBuildPurlin = BuildPurlin;
+            BuildPurlin = robjBuildPurlin;
             ApplyBuildFrameDefaults(HashBuildPurlin, vobjBuildFrame);
+            robjBuildPurlin = BuildPurlin;
+            BuildPurlin = objSavedBuildPurlin;
 
             return HashBuildPurlin;
         }
