@@ -455,8 +455,18 @@ namespace LN
             }
 
             // 実際に設置面に使用する値を入れる
-            ApplyBuildFrameDefaults2(l_hsReadItem, vobjBuildFrame);
-            ApplyBuildPurlinDefaults(l_hsReadItem, vobjBuildPurlin);
+            var l_objSavedBuildFurring = BuildFurring;
+            BuildFurring = robjBuildFurring;
+            try
+            {
+                ApplyBuildFrameDefaults2(l_hsReadItem, vobjBuildFrame);
+                ApplyBuildPurlinDefaults(l_hsReadItem, vobjBuildPurlin);
+                robjBuildFurring = BuildFurring;
+            }
+            finally
+            {
+                BuildFurring = l_objSavedBuildFurring;
+            }
 
             return l_hsReadItem;
         }
