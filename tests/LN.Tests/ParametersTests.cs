@@ -163,6 +163,64 @@ namespace LN.Tests
             Assert.Contains("StdRank_StiLim", hs);
         }
 
+        [Fact]
+        public void FilesWrittenWithoutIndentationReadEveryValue()
+        {
+            File.WriteAllText(mstrPara + "LNP-BuildStudBeam.Xml",
+                "<BuildStudBeam><seStBmSpan>11</seStBmSpan><seStBmSpanMin>12</seStBmSpanMin><seStBmESpan>13</seStBmESpan><seStBmJSpan>14</seStBmJSpan></BuildStudBeam>");
+            var objStud = new zLNPara.ParameterTypes.BuildStudBeam();
+            zLNPara.xRead_BuildStudBeam("", ref objStud);
+            Assert.Equal(new[] { 11.0, 12, 13, 14 }, new[] { objStud.seStBmSpan, objStud.seStBmSpanMin, objStud.seStBmESpan, objStud.seStBmJSpan });
+
+            File.WriteAllText(mstrPara + "LNP-SecondaryGirderSepa.Xml",
+                "<SecondaryGirderSepa><seGSSSpan>21</seGSSSpan><seGSSpan>22</seGSSpan><seGSJSpan>23</seGSJSpan></SecondaryGirderSepa>");
+            var objSepa = new zLNPara.ParameterTypes.SecondaryGirderSepa();
+            zLNPara.xRead_SecondaryGirderSepa("", ref objSepa);
+            Assert.Equal(new[] { 21.0, 22, 23 }, new[] { objSepa.seGSSSpan, objSepa.seGSSpan, objSepa.seGSJSpan });
+
+            // The core lists through the program's own writers, with the writer's default formatting.
+            var writer = new XmlTextWriter(mstrPara + "LNP-BuildCore.Xml", System.Text.Encoding.UTF8);
+            writer.WriteStartElement("BuildCore");
+            zLNPara.xWrite_BuildCore_CRZaiList(new List<zLNPara.ParameterTypes.BuildCore.ZaiParams>
+            {
+                new zLNPara.ParameterTypes.BuildCore.ZaiParams { ColumnID = 3, ODiaID = 4, IDiaID = 5, SideID = 6, TubeIDiaID = 7, TubeNoIDiaID = 8, StiID = 9 },
+            }, ref writer);
+            zLNPara.xWrite_BuildCore_BuildCPHole("ODHoleColu", new List<zLNPara.ParameterTypes.BuildCore.BuildCPHole>
+            {
+                new zLNPara.ParameterTypes.BuildCore.BuildCPHole { Size = 500, HoleMid = 100, HoleEdge = 50, HoleEdgePos = 30, GalHoleFlg = 2, GalHoleMid = 110, GalHoleEdge = 60, GalHoleEdgePos = 40 },
+            }, ref writer);
+            writer.WriteEndElement();
+            writer.Close();
+            var objCore = new zLNPara.ParameterTypes.BuildCore();
+            zLNPara.xRead_BuildCore("", "", ref objCore);
+            var objZai = Assert.Single(objCore.CRZaiList);
+            Assert.Equal(new[] { 3, 4, 5, 6, 7, 8, 9 }, new[] { objZai.ColumnID, objZai.ODiaID, objZai.IDiaID, objZai.SideID, objZai.TubeIDiaID, objZai.TubeNoIDiaID, objZai.StiID });
+            var objHole = Assert.Single(objCore.ODHoleColu);
+            Assert.Equal(new[] { 500.0, 100, 50, 30, 110, 60, 40 }, new[] { objHole.Size, objHole.HoleMid, objHole.HoleEdge, objHole.HoleEdgePos, objHole.GalHoleMid, objHole.GalHoleEdge, objHole.GalHoleEdgePos });
+        }
+
+        [Fact]
+        public void AReadIntoTheCallersOwnObjectTakesTheFrameFallbacksThereAndLeavesTheGlobalsAlone()
+        {
+            File.WriteAllText(mstrPara + "LNP-BuildFrame.Xml", "<BuildFrame>\n  <FilSpan>1234</FilSpan>\n</BuildFrame>");
+            File.WriteAllText(mstrPara + "LNP-BuildPurlin.Xml", "<BuildPurlin>\n  <FilArrange>Span</FilArrange>\n</BuildPurlin>");
+            File.WriteAllText(mstrPara + "LNP-BuildFurring.Xml", "<BuildFurring>\n  <FilArrange>Span</FilArrange>\n</BuildFurring>");
+            zLNPara.BuildFrame = new zLNPara.ParameterTypes.BuildFrame();
+            zLNPara.BuildPurlin = new zLNPara.ParameterTypes.BuildPurlin();
+            zLNPara.BuildFurring = new zLNPara.ParameterTypes.BuildFurring();
+            double dblDefault = zLNPara.BuildPurlin.FilSpan;
+
+            var objPurlin = new zLNPara.ParameterTypes.BuildPurlin();
+            zLNPara.xRead_BuildPurlin("", ref objPurlin);
+            var objFurring = new zLNPara.ParameterTypes.BuildFurring();
+            zLNPara.xRead_BuildFurring("", ref objFurring);
+
+            Assert.Equal(1234, objPurlin.FilSpan);
+            Assert.Equal(1234, objFurring.FilSpan);
+            Assert.Equal(dblDefault, zLNPara.BuildPurlin.FilSpan);
+            Assert.Equal(dblDefault, zLNPara.BuildFurring.FilSpan);
+        }
+
         // ---- the rules the readers apply ----
 
         [Fact]
