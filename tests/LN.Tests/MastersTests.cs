@@ -477,6 +477,19 @@ public class MastersTests : IDisposable
         Assert.Equal(12.0, fb.Pur_RibMaterial.WH);
     }
 
+    [Fact]
+    public void ReadyMadeSleeves_XmlWithoutEGRings_GetsTheTwoDefaultRings()
+    {
+        File.WriteAllText(project + "SKP-AllSlv.xml", "<Root><Version>1</Version></Root>");
+        zLNBzMst2_ReadyMade rm = new zLNBzMst2_ReadyMade();
+        Assert.True(rm.DBOpen());
+        zLNBzMst2_ReadyMade.Models.EGRing a, b;
+        rm.GetData("100A", out a);
+        rm.GetData("100B", out b);
+        Assert.Equal(new[] { 100.0, 22, 1.4 }, new[] { a.Bore, a.RingThickness, a.Mass });
+        Assert.Equal(new[] { 100.0, 32, 3.3 }, new[] { b.Bore, b.RingThickness, b.Mass });
+    }
+
     // ---- files that are not well-formed ----
 
     [Fact]
