@@ -377,6 +377,26 @@ namespace LN.Tests
         }
 
         [Fact]
+        public void AColumnsDrawArea_LeavesTheCutOpenInItsThicknessWidthView()
+        {
+            // DrawArea 1 keeps the first 2000 of C1 drawn by thickness width (DrawThick 0): the
+            // start stays closed, and no end line stands where it was cut.
+            var doc = new DrawingDocument();
+            var d = new zLNDrawMaterial.DrawTypes.DrawSidePostMat();
+            d.zLNSFDLiner = liner;
+            d.Material = Member(1);
+            d.FHeader_Solid = new FHeader();
+            d.FHeader_Dot = new FHeader();
+            d.DrawThick = 0;
+            d.DrawArea = 1;
+            d.Length = 2000;
+
+            zLNDrawMaterial.DrawSidePostMat(ref d, ref doc);
+
+            Assert.Equal(Sorted("-150,0 150,0", "-150,0 -150,2000", "150,0 150,2000"), Lines(doc));
+        }
+
+        [Fact]
         public void ATopView_SeesTheFlangeFace()
         {
             // DrawMode 0 looks on face 2: G1's 200 wide flange over its full length.
