@@ -397,6 +397,29 @@ namespace LN.Tests
         }
 
         [Fact]
+        public void AWebGussetCutOfOneEdge_IsKeptAsItsOwnRun()
+        {
+            // G1's web with its start end split: the upper half a gusset cut, the lower half the
+            // edge shape. The one-edge gusset run is handed out as it lies in the side view.
+            var m = Member(2);
+            var web = Plate(zLNSFDLiner.Enums.PlateKind.Material_Web, 8, zLNSFDLiner.Enums.PlateBasis.Center,
+                new zDL_3DPoint(0, 0, 3613), new zDL_3DPoint(6000, 0, 3613), new zDL_3DPoint(0, 0, 3987), 6000, 374,
+                SideKind.Web_OutlineDn, SideKind.WebCut_EdgeShapeRG, SideKind.Web_OutlineUp, SideKind.WebCut_EdgeShapeLF);
+            web.Parts[0].Figure[3] = new zLNSFDLiner.Types.Figure2D(new zDL_Line(new zDL_Point(0, 374), new zDL_Point(0, 187)), SideKind.WebCut_GussetLF);
+            web.Parts[0].Figure.Add(new zLNSFDLiner.Types.Figure2D(new zDL_Line(new zDL_Point(0, 187), new zDL_Point(0, 0)), SideKind.WebCut_EdgeShapeLF));
+            m.Parts[0].Plate.Add(web);
+            var doc = new DrawingDocument();
+            var d = BeamView(m, 1);
+            d.PlateAddKind = zLNDrawMaterial.DrawEnums.PlateAddKind.None;
+
+            zLNDrawMaterial.DrawSideBeamMat(ref d, ref doc);
+
+            var run = Assert.Single(d.outWebCutGussetLF);
+            var line = (zDL_Line)Assert.Single(run).Figure;
+            Assert.Equal("0,-13 0,-200", P(line.Ps) + " " + P(line.Pe));
+        }
+
+        [Fact]
         public void ATopView_SeesTheFlangeFace()
         {
             // DrawMode 0 looks on face 2: G1's 200 wide flange over its full length.
