@@ -322,6 +322,28 @@ namespace LN.Tests
         }
 
         [Fact]
+        public void SlottedHole_BulgesOutAtBothEnds()
+        {
+            // One slotted hole 30 long and 10 wide at the origin: its round ends reach x = -15 and 15.
+            var piece = new MasterDataStore.Records.TempPieceParts();
+            piece.Kind = MasterDataStore.Enums.TempPiece.Kind.HoleSet;
+            piece.HoleSet.Kind = MasterDataStore.Enums.TempPiece.HoleSetKind.Hole;
+            piece.HoleSet.HoleShape = MasterDataStore.Enums.TempPiece.HoleShape.Long;
+            piece.HoleSet.Diameter = 10;
+            piece.HoleSet.HoleWidth = 30;
+            piece.HoleSet.H_Count = 1;
+            piece.HoleSet.V_Count = 1;
+            var args = new PieceDrawer.Models.DrawTempPieceInArgs();
+            args.Mst_TempPiece = piece;
+            args.Vector = new zDL_Point(1, 0);
+
+            PieceDrawer.Draw_TempPiece(args, out PieceDrawer.Models.DrawTempPieceOutArgs drawn);
+
+            zLNSFDLiner.Types.Figure2D.MappingList(drawn.FigGroup.SelectMany(g => g.Figure).ToList(), out zDL_Point min, out zDL_Point max);
+            Assert.Equal("-15,-5 15,5", P(min) + " " + P(max));
+        }
+
+        [Fact]
         public void Scallop_CutsTheCornerWhereWebMeetsFlange()
         {
             // The web end (vertical) meets the flange (horizontal) at the origin: a normal
