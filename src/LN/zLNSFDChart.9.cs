@@ -893,7 +893,7 @@ namespace LN
                                     if (group_data[2].Def_ChartData == null)
                                     {
                                         group_data[2].Def_ChartData = bolt_entry.ChartData;
-                                        group_data[2].BoltRow = Anc_Bolt.Point.GetLength(0);
+                                        group_data[2].BoltRow = Anc_Bolt.Point.GetLength(1);
                                     }
                                     group_data[2].BoltCt += bolt_entry.ChartData.Num;
                                 }
