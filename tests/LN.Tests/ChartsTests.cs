@@ -190,6 +190,18 @@ public class ChartsTests : IDisposable
     }
 
     [Fact]
+    public void SleeveListTakesASleeveWithoutAFloor()
+    {
+        EditModelFile("SKBldSecSleeve.Xml", "<SecSleeve><Info><ID>1</ID></Info><Attribute><FloorID>2</FloorID>", "<SecSleeve><Info><ID>1</ID></Info><Attribute><FloorID>0</FloorID>");
+        List<ChartTypes.Sleeve> sleeves;
+        OpenChart().Get_ChartData_Sleeve(out sleeves);
+
+        ChartTypes.Sleeve sleeve = Assert.Single(sleeves);
+        Assert.Equal(0, sleeve.Floor.ID);
+        Assert.Equal(1, sleeve.AreaData.ID);
+    }
+
+    [Fact]
     public void DatabaseWriteStoresTheRowsReadGivesThemBack()
     {
         List<ChartTypes.ChartData> rows = ChartData(OpenChart());
