@@ -147,6 +147,9 @@ namespace LN
                                             udtSecMaterial.BaseLine = udtBaseArc;
                                         }
                                         break;
+                                    default:
+                                        objXmlInfo.Skip();
+                                        break;
                                 }
                             }
                             else if (objXmlInfo.IsStartElement("Coord"))
@@ -170,6 +173,9 @@ namespace LN
                                             msubRead_MaterialCoordArch(ref objXmlInfo, ref udtCoord);
                                             udtSecMaterial.Coord = udtCoord;
                                         }
+                                        break;
+                                    default:
+                                        objXmlInfo.Skip();
                                         break;
                                 }
                             }
