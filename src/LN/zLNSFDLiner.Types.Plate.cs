@@ -100,21 +100,16 @@ namespace LN
                             }
                             intPartsNo = itemPlateFigSide.PartsNo;
                             zDL_Line[] aryLine2 = new zDL_Line[2];
-                            // This overwrites aryFeatureFigIndex1[0] and aryFeatureFigIndex2[0]
-                            // with the new part's start-side values. That is what moves the loop
-                            // on, and what the end treatment later reads. The end-side outputs are
-                            // discarded here.
-                            this.msubCalc_PartsThickLine(intPartsNo, blnNone, out aryLine2[0], out aryLine2[1], out aryFeatureFigIndex1[0], out _, out aryFeatureFigIndex2[0], out _);
+                            // This overwrites aryFeatureFigIndex2[0] with the new part's
+                            // start-side value, which moves the loop on. Its start-side figure
+                            // waits in intFigIndex1 until the part is joined below. The end-side
+                            // outputs are discarded here.
+                            this.msubCalc_PartsThickLine(intPartsNo, blnNone, out aryLine2[0], out aryLine2[1], out int intFigIndex1, out _, out aryFeatureFigIndex2[0], out _);
                             if (aryLine2[0] == null ||
                                 aryLine2[1] == null)
                             {
                                 break;
                             }
-
-                            // This records the last part reached on the start side. If the walk
-                            // never gets past its first check, it stays 0 (part 0), which matches
-                            // the indices from the seed call.
-                            aryTgtPartsNo[0] = intPartsNo;
 
                             // The cast needs the current front figure of each chain to be a line.
                             zDL_Line[] aryLine4 = new zDL_Line[2] { (zDL_Line)rcolFig1[0].Figure, (zDL_Line)rcolFig2[0].Figure };
@@ -138,6 +133,12 @@ namespace LN
                                 aryLine2[0].Pe = aryCenter[0];
                                 aryLine2[1].Pe = aryCenter[1];
                             }
+
+                            // This records the last part joined on the start side and its figure,
+                            // which the end treatment later reads. If no part is joined, they stay
+                            // part 0 and the index from the seed call.
+                            aryTgtPartsNo[0] = intPartsNo;
+                            aryFeatureFigIndex1[0] = intFigIndex1;
 
                             //外周面取り
                             double[] aryR = new double[2];
@@ -298,16 +299,15 @@ namespace LN
                             }
                             intPartsNo = itemPlateFigSide.PartsNo;
                             zDL_Line[] aryLine2 = new zDL_Line[2];
-                            // This overwrites aryFeatureFigIndex1[1] and aryFeatureFigIndex2[1]
-                            // with the new part's end-side values, which moves the loop on.
-                            this.msubCalc_PartsThickLine(intPartsNo, blnNone, out aryLine2[0], out aryLine2[1], out _, out aryFeatureFigIndex1[1], out _, out aryFeatureFigIndex2[1]);
+                            // This overwrites aryFeatureFigIndex2[1] with the new part's end-side
+                            // value, which moves the loop on. Its end-side figure waits in
+                            // intFigIndex1 until the part is joined below.
+                            this.msubCalc_PartsThickLine(intPartsNo, blnNone, out aryLine2[0], out aryLine2[1], out _, out int intFigIndex1, out _, out aryFeatureFigIndex2[1]);
                             if (aryLine2[0] == null ||
                                 aryLine2[1] == null)
                             {
                                 break;
                             }
-
-                            aryTgtPartsNo[1] = intPartsNo;
 
                             // The cast needs the current back figure of each chain to be a line.
                             zDL_Line[] aryLine4 = new zDL_Line[2] { (zDL_Line)rcolFig1[rcolFig1.Count - 1].Figure, (zDL_Line)rcolFig2[rcolFig2.Count - 1].Figure };
@@ -330,6 +330,8 @@ namespace LN
                                 aryLine2[0].Ps = aryCenter[0];
                                 aryLine2[1].Ps = aryCenter[1];
                             }
+                            aryTgtPartsNo[1] = intPartsNo;
+                            aryFeatureFigIndex1[1] = intFigIndex1;
 
                             //外周面取り
                             double[] aryR = new double[2];
