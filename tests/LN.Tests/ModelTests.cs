@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading.Tasks;
 using Geometry;
 using LN;
 using Xunit;
@@ -171,6 +172,24 @@ public class ModelTests : IDisposable
         Assert.Equal(zLNSFDLiner.Enums.Err.Keyplan_StreetID1, key.Err);
         Assert.False(zLNSFDLiner.Check_NoProblemErr(key.Err));
         Assert.Contains("見つかりません", zLNSFDLiner.Get_TextErrMessage(key.Err));
+    }
+
+    [Fact]
+    public void AnOldStraightKindAndAnUnreadInpDataAreSkipped()
+    {
+        // Files of the old version write a straight line's kind as 255: here on each member
+        // part, and on a secondary member (a kanzashi) whose InpData only raised bars read.
+        EditModelFile("SKBldMaterial.Xml", "<CoordKind>1</CoordKind>", "<CoordKind>255</CoordKind>");
+        string line = "<Ps><X>0</X><Y>0</Y><Z>4000</Z></Ps><Pe><X>500</X><Y>0</Y><Z>4000</Z></Pe>";
+        File.WriteAllText(project + "SKBld" + Path.DirectorySeparatorChar + "SKBldSecMaterial.Xml",
+            "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Root>\n  <SecMaterial><Info><ID>1</ID></Info><InpType>201</InpType><Name>K1</Name><LineKind>255</LineKind>" +
+            "<BaseLine>" + line + "</BaseLine><Coord><Core>" + line + "</Core></Coord><InpData><Height>100</Height></InpData><Length>500</Length></SecMaterial>\n</Root>\n");
+        Task<zLNSFDLiner> load = Task.Run(() => Load());
+        Assert.True(load.Wait(TimeSpan.FromSeconds(30)), "the model is still being read");
+        Assert.Equal(5, load.Result.Count_Material);
+        zLNSFDLiner.Types.SecMaterial sec;
+        Assert.True(load.Result.Get_SecMaterial(zLNSFDLiner.Enums.IDKind.ID, 1, out sec));
+        Assert.Equal(500.0, sec.Length);
     }
 
     [Fact]
