@@ -96,6 +96,31 @@ public class ProgramTests : IDisposable
         Assert.Single(Directory.GetFiles(project + "AutoSave_Para"));
     }
 
+    [Fact]
+    public void CheckAddsNoUnweldedEdgeToAGrooveWeld()
+    {
+        // G2's web with a groove weld (a VWeld method added to the weld master) on its lower
+        // edge; its end edge and its upper edge meet G2 without a weld (WeldBuiIndex 0). The two
+        // unwelded edges are no part of the groove weld's run.
+        Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Master"), project + "Master");
+        File.AppendAllText(project + "Master" + Path.DirectorySeparatorChar + "SF-WeldMethod.txt", "3\tVWeld\tNomal\t1\tNormal\tAll\n");
+        File.AppendAllText(project + "Master" + Path.DirectorySeparatorChar + "SF-WeldItem.txt", "3\t0\t3\t3\tV6\t1\tFillet\tFillet\tB\tKata\t0\t40\t6\t1\t0\n");
+        string path = project + "SKBld" + Path.DirectorySeparatorChar + "SKBldMaterial.Xml";
+        string text = File.ReadAllText(path);
+        string weld = "<WeldBuiIndex>19</WeldBuiIndex><WeldMethodID>0</WeldMethodID><WeldBui>8</WeldBui><WeldTip>1</WeldTip><WeldGapHalf>false</WeldGapHalf>";
+        string none = weld.Replace(">19<", ">0<");
+        string end = "<Pe><X>6000</X><Y>374</Y></Pe></Figure><SideKind>113</SideKind>";
+        Assert.Equal(3, text.Split(new[] { weld }, StringSplitOptions.None).Length);   // G2's two web welds
+        int first = text.IndexOf(weld);
+        text = text.Substring(0, first) + weld.Replace(">19<", ">55<") + text.Substring(first + weld.Length).Replace(weld, none)
+            .Replace(end, end + "<SideInfo><Kind>50</Kind><KindID>3</KindID><ConKind>2</ConKind><ExtraInfo><PlateNo>1</PlateNo><ConKind>1</ConKind><FaceKind>1</FaceKind></ExtraInfo>" + none + "</SideInfo>");
+        File.WriteAllText(path, text);
+
+        string output, error;
+        Assert.Equal(0, Run(out output, out error, "check", project));
+        Assert.Contains("plate 0.2 Material_Web: weld VWeld 6000" + Environment.NewLine, output);
+    }
+
     /// <summary>The chart's welds: the owner's type and ID, the plate thickness and the length.</summary>
     private string[] Welds()
     {
