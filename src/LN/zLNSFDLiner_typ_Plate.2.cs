@@ -230,11 +230,10 @@ namespace LN {
                             intPartNoCur = objPlateFigSide1.PartsNo;
                             var objLine2 = new Geometry.zDL_Line[2];
                             this.msubCalc_PartsThickLine(intPartNoCur, blnMatFlg,
-                                out objLine2[0], out objLine2[1], out int intFig1, out intFigNo[1],
+                                out objLine2[0], out objLine2[1], out int intFig1, out int intFig2,
                                     out int intMat1, out intMatNo[1]);
                             if (objLine2[0] == null || objLine2[1] == null) { break; }
 
-                            intPartNo[1] = intPartNoCur;
                             var objLine3 = new Geometry.zDL_Line[2];
                             // The last figure must be a line for this cast. The chain always adds
                             // a line or a Make_OutlineR output at each end.
@@ -254,6 +253,8 @@ namespace LN {
                                 objLine2[0].Ps = objPos1[0];
                                 objLine2[1].Ps = objPos1[1];
                             }
+                            intPartNo[1] = intPartNoCur;
+                            intFigNo[1] = intFig2;
 
                             var dblR1 = new double[2];
                             var enmArcDirection1 = Geometry.Arc2D.ArcEnums.ArcDirection.Right;
