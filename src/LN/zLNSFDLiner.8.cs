@@ -241,7 +241,7 @@ namespace LN
 
                     case Enums.Figure2DKind.Ellipse: // Ellipse이면 부재를 Offset 하며 Ellipse를 가져옴
                         {
-                            var objEll_ORG = (zDL_Ellipse)objPlateParts.Figure[lstProcessIndex[0]].Figure;
+                            var objEll_ORG = (zDL_Ellipse)objPlateParts.Figure[lstProcessIndex[1]].Figure;
                             var objEll_New = new zDL_Ellipse(ref objEll_ORG);
 
                             zDLCAD.Move.PointOnLineH(dblGap, ref objEll_New.LPos, ref objEll_New.Pc, ref objEll_ORG.LPos);
