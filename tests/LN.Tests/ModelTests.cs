@@ -193,6 +193,16 @@ public class ModelTests : IDisposable
     }
 
     [Fact]
+    public async System.Threading.Tasks.Task AJointTWithAnExtraOfAnotherKindStillLoads()
+    {
+        // Only Sp_PLT joints have an Extra layout; the welded joint's Extra is passed over.
+        EditModelFile("SKBldJointT.Xml", "<Kind>9</Kind>", "<Kind>9</Kind><Extra><Pos>1</Pos></Extra>");
+        var load = System.Threading.Tasks.Task.Run(() => Load());
+        Assert.Same(load, await System.Threading.Tasks.Task.WhenAny(load, System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(60))));
+        Assert.Equal(1, (await load).Count_JointT);
+    }
+
+    [Fact]
     public void AFileThatCannotBeReadLeavesABlankModel()
     {
         // Two grids with ID 7: the grid file fails, and every other file's data is dropped too.
