@@ -915,9 +915,9 @@ namespace LN
 
         #region 並列処理用ワーカー
 
-        private sealed partial class ArrayHolder
+        private sealed partial class JointSupChartWorker
         {
-            public void ComputeChartsA(int i)
+            public void ComputeJointSupCharts(int i)
             {
                 List<ChartTypes.ChartData> colChartData;
                 ChartLookups.ChartLookup objJointInfo;
@@ -944,7 +944,7 @@ namespace LN
         /// owner and to output arrays indexed by item, and its Compute method is meant to be called
         /// once per index.
         /// </summary>
-        private sealed class PlateChartWorkerB
+        private sealed class JointLinkChartWorker
         {
             public ChartContext Owner;
             public List<ChartTypes.ChartData>[] colChartData_Array;
@@ -952,7 +952,7 @@ namespace LN
             public Dictionary<ChartLookups.BoltConKey, int>[] colJoint_ChartDataID_Array;
             public Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>[] colPlate_ChartData_Array;
 
-            public void ComputeChartsB(int i)
+            public void ComputeJointLinkCharts(int i)
             {
                 List<ChartTypes.ChartData> colChartData;
                 ChartLookups.ChartLookup objJointInfo;
@@ -960,7 +960,7 @@ namespace LN
                 Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> colPlate_ChartData;
                 Owner.ChartOwner.BuildJointLinkCharts(i, Owner.objChartInfo, Owner.colMat_ProductID, Owner.colMat_ChartData, Owner.vblnApproximateEstimate,
                     out colChartData, out objJointInfo, out colJoint_ChartDataID, out colPlate_ChartData);
-                // This follows the same per-slot, null-when-empty rule as ComputeChartsA. Only the
+                // This follows the same per-slot, null-when-empty rule as ComputeJointSupCharts. Only the
                 // builder that gets called is different.
                 colChartData_Array[i] = colChartData.Count != 0 ? colChartData : null;
                 objJointInfo_Array[i] = objJointInfo.ID != 0 ? objJointInfo : null;
@@ -969,7 +969,7 @@ namespace LN
             }
         }
 
-        private sealed class PlateChartWorkerC
+        private sealed class JointComboChartWorker
         {
             public ChartContext Owner;
             public List<ChartTypes.ChartData>[] colChartData_Array;
@@ -977,7 +977,7 @@ namespace LN
             public Dictionary<ChartLookups.BoltConKey, int>[] colJoint_ChartDataID_Array;
             public Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>[] colPlate_ChartData_Array;
 
-            public void ComputeChartsC(int i)
+            public void ComputeJointComboCharts(int i)
             {
                 List<ChartTypes.ChartData> colChartData;
                 ChartLookups.ChartLookup objJointInfo;
@@ -997,7 +997,7 @@ namespace LN
             }
         }
 
-        private sealed class ChartWorkerD
+        private sealed class PairFillerChartWorker
         {
             public ChartContext Owner;
             public List<ChartTypes.ChartData>[] colChartData_Array;
@@ -1005,7 +1005,7 @@ namespace LN
             public Dictionary<ChartLookups.BoltConKey, int>[] colJoint_ChartDataID_Array;
             public Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>[] colPlate_ChartData_Array;
 
-            public void ComputeChartsD(int i)
+            public void ComputePairFillerCharts(int i)
             {
                 List<ChartTypes.ChartData> colChartData;
                 ChartLookups.ChartLookup objJointInfo;
@@ -1020,7 +1020,7 @@ namespace LN
             }
         }
 
-        private sealed class ChartWorkerE
+        private sealed class RipSupportChartWorker
         {
             public ChartContext Owner;
             public List<ChartTypes.ChartData>[] colChartData_Array;
@@ -1028,7 +1028,7 @@ namespace LN
             public Dictionary<ChartLookups.BoltConKey, int>[] colJoint_ChartDataID_Array;
             public Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>[] colPlate_ChartData_Array;
 
-            public void ComputeChartsE(int i)
+            public void ComputeRipSupportCharts(int i)
             {
                 List<ChartTypes.ChartData> colChartData;
                 ChartLookups.ChartLookup objJointInfo;
@@ -1044,12 +1044,12 @@ namespace LN
             }
         }
 
-        private sealed class ChartWorkerF
+        private sealed class KanzashiChartWorker
         {
             public ChartContext Owner;
             public List<ChartTypes.ChartData>[] colChartData_Array;
 
-            public void ComputeChartsF(int i)
+            public void ComputeKanzashiCharts(int i)
             {
                 List<ChartTypes.ChartData> colChartData;
                 Owner.ChartOwner.BuildKanzashiChart(i, Owner.objChartInfo, Owner.colMat_ProductID, Owner.colMat_ChartData, out colChartData);
@@ -1059,12 +1059,12 @@ namespace LN
             }
         }
 
-        private sealed class ChartWorkerG
+        private sealed class SleeveChartWorker
         {
             public ChartContext Owner;
             public List<ChartTypes.ChartData>[] colChartData_Array;
 
-            public void ComputeChartsG(int i)
+            public void ComputeSleeveCharts(int i)
             {
                 List<ChartTypes.ChartData> colChartData;
                 Owner.ChartOwner.BuildSleeveChart(i, Owner.objChartInfo, Owner.colMat_ProductID, Owner.colMat_ChartData, Owner.vblnApproximateEstimate, out colChartData);
@@ -1072,12 +1072,12 @@ namespace LN
             }
         }
 
-        private sealed class ChartWorkerH
+        private sealed class SleevePLComboChartWorker
         {
             public ChartContext Owner;
             public List<ChartTypes.ChartData>[] colChartData_Array;
 
-            public void ComputeChartsH(int i)
+            public void ComputeSleevePLComboCharts(int i)
             {
                 List<ChartTypes.ChartData> colChartData;
                 Owner.ChartOwner.BuildSleevePlateComboChart(i, Owner.objChartInfo, Owner.colMat_ProductID, Owner.colMat_ChartData, Owner.vblnApproximateEstimate, out colChartData);
@@ -1085,12 +1085,12 @@ namespace LN
             }
         }
 
-        private sealed class ChartWorkerI
+        private sealed class DeckPlateChartWorker
         {
             public ChartContext Owner;
             public List<ChartTypes.ChartData>[] colChartData_Array;
 
-            public void ComputeChartsI(int i)
+            public void ComputeDeckPlateCharts(int i)
             {
                 List<ChartTypes.ChartData> colChartData;
                 // Deck plate rows depend on Owner.venmDeckAreaMode (Total or Real) and not on the
@@ -1100,12 +1100,12 @@ namespace LN
             }
         }
 
-        private sealed class ChartWorkerJ
+        private sealed class SecMaterialChartWorker
         {
             public ChartContext Owner;
             public List<ChartTypes.ChartData>[] colChartData_Array;
 
-            public void ComputeChartsJ(int i)
+            public void ComputeSecMaterialCharts(int i)
             {
                 List<ChartTypes.ChartData> colChartData;
                 Owner.ChartOwner.CreateSecMaterialCharts(i, Owner.objChartInfo, Owner.colMat_ProductID, Owner.colMat_ChartData, Owner.vblnApproximateEstimate, out colChartData);
@@ -1113,13 +1113,13 @@ namespace LN
             }
         }
 
-        private sealed class PlateOnlyWorkerA
+        private sealed class DeckSubPlateChartWorker
         {
             public ChartContext Owner;
             public List<ChartTypes.ChartData>[] colChartData_Array;
             public Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>[] colPlate_ChartData_Array;
 
-            public void ComputePlatesA(int i)
+            public void ComputeDeckSubPlateCharts(int i)
             {
                 List<ChartTypes.ChartData> colChartData;
                 Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> colPlate_ChartData;
@@ -1132,12 +1132,12 @@ namespace LN
             }
         }
 
-        private sealed class ChartWorkerK
+        private sealed class TempPieceChartWorker
         {
             public ChartContext Owner;
             public List<ChartTypes.ChartData>[] colChartData_Array;
 
-            public void ComputeChartsK(int i)
+            public void ComputeTempPieceCharts(int i)
             {
                 List<ChartTypes.ChartData> colChartData;
                 Owner.ChartOwner.BuildPieceChartData(i, Owner.objChartInfo, Owner.colMat_ProductID, Owner.colMat_ChartData, out colChartData);
@@ -1145,12 +1145,12 @@ namespace LN
             }
         }
 
-        private sealed class ChartWorkerL
+        private sealed class StudChartWorker
         {
             public ChartContext Owner;
             public List<ChartTypes.ChartData>[] colChartData_Array;
 
-            public void ComputeChartsL(int i)
+            public void ComputeStudCharts(int i)
             {
                 List<ChartTypes.ChartData> colChartData;
                 Owner.ChartOwner.BuildStudChartData(i, Owner.objChartInfo, Owner.colMat_ProductID, Owner.colMat_ChartData, out colChartData);
@@ -1158,13 +1158,13 @@ namespace LN
             }
         }
 
-        private sealed class PlateOnlyWorkerB
+        private sealed class PartsExChartWorker
         {
             public ChartContext Owner;
             public List<ChartTypes.ChartData>[] colChartData_Array;
             public Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>[] colPlate_ChartData_Array;
 
-            public void ComputePlatesB(int i)
+            public void ComputePartsExCharts(int i)
             {
                 List<ChartTypes.ChartData> colChartData;
                 Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> colPlate_ChartData;
@@ -1177,12 +1177,12 @@ namespace LN
             }
         }
 
-        private sealed class ChartWorkerM
+        private sealed class SRCBandChartWorker
         {
             public ChartContext Owner;
             public List<ChartTypes.ChartData>[] colChartData_Array;
 
-            public void ComputeChartsM(int i)
+            public void ComputeSRCBandCharts(int i)
             {
                 List<ChartTypes.ChartData> colChartData;
                 Owner.ChartOwner.AddSrcBandData(i, Owner.objChartInfo, Owner.colMat_ProductID, Owner.colMat_ChartData, Owner.vblnApproximateEstimate, out colChartData);
@@ -1190,12 +1190,12 @@ namespace LN
             }
         }
 
-        private sealed class ChartWorkerN
+        private sealed class WeatherboardChartWorker
         {
             public ChartContext Owner;
             public List<ChartTypes.ChartData>[] colChartData_Array;
 
-            public void ComputeChartsN(int i)
+            public void ComputeWeatherboardCharts(int i)
             {
                 List<ChartTypes.ChartData> colChartData;
                 Owner.ChartOwner.AddWeatherboardData(i, Owner.objChartInfo, Owner.colMat_ProductID, Owner.colMat_ChartData, Owner.vblnApproximateEstimate,

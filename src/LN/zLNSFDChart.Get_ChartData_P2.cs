@@ -163,58 +163,58 @@ namespace LN
             //添え継手、リンク継手、フィラー、リップ受け
             {
                 int intCount = objLiner.Count_JointSup;
-                ArrayHolder objWorker = new ArrayHolder();
+                JointSupChartWorker objWorker = new JointSupChartWorker();
                 objWorker.Owner = objOwner;
                 objWorker.colChartData_Array = new List<ChartTypes.ChartData>[intCount];
                 objWorker.objJointInfo_Array = new ChartLookups.ChartLookup[intCount];
                 objWorker.colJoint_ChartDataID_Array = new Dictionary<ChartLookups.BoltConKey, int>[intCount];
                 objWorker.colPlate_ChartData_Array = new Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>[intCount];
-                System.Threading.Tasks.Parallel.For(0, intCount, objWorker.ComputeChartsA);
+                System.Threading.Tasks.Parallel.For(0, intCount, objWorker.ComputeJointSupCharts);
                 this.AppendJointCharts(objOwner, objIDs, rcolChartData, zLNSFDLiner.Enums.DataType.JointSup, objWorker.colChartData_Array, objWorker.objJointInfo_Array, objWorker.colJoint_ChartDataID_Array);
             }
             {
                 int intCount = objLiner.Count_JointLink;
-                PlateChartWorkerB objWorker = new PlateChartWorkerB();
+                JointLinkChartWorker objWorker = new JointLinkChartWorker();
                 objWorker.Owner = objOwner;
                 objWorker.colChartData_Array = new List<ChartTypes.ChartData>[intCount];
                 objWorker.objJointInfo_Array = new ChartLookups.ChartLookup[intCount];
                 objWorker.colJoint_ChartDataID_Array = new Dictionary<ChartLookups.BoltConKey, int>[intCount];
                 objWorker.colPlate_ChartData_Array = new Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>[intCount];
-                System.Threading.Tasks.Parallel.For(0, intCount, objWorker.ComputeChartsB);
+                System.Threading.Tasks.Parallel.For(0, intCount, objWorker.ComputeJointLinkCharts);
                 this.AppendJointCharts(objOwner, objIDs, rcolChartData, zLNSFDLiner.Enums.DataType.JointLink, objWorker.colChartData_Array, objWorker.objJointInfo_Array, objWorker.colJoint_ChartDataID_Array);
             }
             {
                 int intCount = objLiner.Count_PairFiller;
-                ChartWorkerD objWorker = new ChartWorkerD();
+                PairFillerChartWorker objWorker = new PairFillerChartWorker();
                 objWorker.Owner = objOwner;
                 objWorker.colChartData_Array = new List<ChartTypes.ChartData>[intCount];
                 objWorker.objJointInfo_Array = new ChartLookups.ChartLookup[intCount];
                 objWorker.colJoint_ChartDataID_Array = new Dictionary<ChartLookups.BoltConKey, int>[intCount];
                 objWorker.colPlate_ChartData_Array = new Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>[intCount];
-                System.Threading.Tasks.Parallel.For(0, intCount, objWorker.ComputeChartsD);
+                System.Threading.Tasks.Parallel.For(0, intCount, objWorker.ComputePairFillerCharts);
                 this.AppendJointCharts(objOwner, objIDs, rcolChartData, zLNSFDLiner.Enums.DataType.PairFiller, objWorker.colChartData_Array, objWorker.objJointInfo_Array, objWorker.colJoint_ChartDataID_Array);
             }
             {
                 int intCount = objLiner.Count_RipSupport;
-                ChartWorkerE objWorker = new ChartWorkerE();
+                RipSupportChartWorker objWorker = new RipSupportChartWorker();
                 objWorker.Owner = objOwner;
                 objWorker.colChartData_Array = new List<ChartTypes.ChartData>[intCount];
                 objWorker.objJointInfo_Array = new ChartLookups.ChartLookup[intCount];
                 objWorker.colJoint_ChartDataID_Array = new Dictionary<ChartLookups.BoltConKey, int>[intCount];
                 objWorker.colPlate_ChartData_Array = new Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>[intCount];
-                System.Threading.Tasks.Parallel.For(0, intCount, objWorker.ComputeChartsE);
+                System.Threading.Tasks.Parallel.For(0, intCount, objWorker.ComputeRipSupportCharts);
                 this.AppendJointCharts(objOwner, objIDs, rcolChartData, zLNSFDLiner.Enums.DataType.RipSupport, objWorker.colChartData_Array, objWorker.objJointInfo_Array, objWorker.colJoint_ChartDataID_Array);
             }
             //組合せ継手（継手の所属情報を使うので他の継手の後）
             {
                 int intCount = objLiner.Count_JointCombo;
-                PlateChartWorkerC objWorker = new PlateChartWorkerC();
+                JointComboChartWorker objWorker = new JointComboChartWorker();
                 objWorker.Owner = objOwner;
                 objWorker.colChartData_Array = new List<ChartTypes.ChartData>[intCount];
                 objWorker.objJointInfo_Array = new ChartLookups.ChartLookup[intCount];
                 objWorker.colJoint_ChartDataID_Array = new Dictionary<ChartLookups.BoltConKey, int>[intCount];
                 objWorker.colPlate_ChartData_Array = new Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>[intCount];
-                System.Threading.Tasks.Parallel.For(0, intCount, objWorker.ComputeChartsC);
+                System.Threading.Tasks.Parallel.For(0, intCount, objWorker.ComputeJointComboCharts);
                 this.AppendJointCharts(objOwner, objIDs, rcolChartData, zLNSFDLiner.Enums.DataType.JointCombo, objWorker.colChartData_Array, objWorker.objJointInfo_Array, objWorker.colJoint_ChartDataID_Array);
             }
 
@@ -222,82 +222,82 @@ namespace LN
             //二次部材
             //=============================================================================
             {
-                ChartWorkerF objWorker = new ChartWorkerF();
+                KanzashiChartWorker objWorker = new KanzashiChartWorker();
                 objWorker.Owner = objOwner;
                 objWorker.colChartData_Array = new List<ChartTypes.ChartData>[objLiner.Count_SecKanzashi];
-                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeChartsF);
+                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeKanzashiCharts);
                 AppendChartData(rcolChartData, objWorker.colChartData_Array, objIDs);
             }
             {
-                ChartWorkerG objWorker = new ChartWorkerG();
+                SleeveChartWorker objWorker = new SleeveChartWorker();
                 objWorker.Owner = objOwner;
                 objWorker.colChartData_Array = new List<ChartTypes.ChartData>[objLiner.Count_SecSleeve];
-                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeChartsG);
+                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeSleeveCharts);
                 AppendChartData(rcolChartData, objWorker.colChartData_Array, objIDs);
             }
             {
-                ChartWorkerH objWorker = new ChartWorkerH();
+                SleevePLComboChartWorker objWorker = new SleevePLComboChartWorker();
                 objWorker.Owner = objOwner;
                 objWorker.colChartData_Array = new List<ChartTypes.ChartData>[objLiner.Count_SecSleevePLCombo];
-                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeChartsH);
+                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeSleevePLComboCharts);
                 AppendChartData(rcolChartData, objWorker.colChartData_Array, objIDs);
             }
             {
-                ChartWorkerI objWorker = new ChartWorkerI();
+                DeckPlateChartWorker objWorker = new DeckPlateChartWorker();
                 objWorker.Owner = objOwner;
                 objWorker.colChartData_Array = new List<ChartTypes.ChartData>[objLiner.Count_SecDeckPlate];
-                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeChartsI);
+                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeDeckPlateCharts);
                 AppendChartData(rcolChartData, objWorker.colChartData_Array, objIDs);
             }
             {
-                ChartWorkerJ objWorker = new ChartWorkerJ();
+                SecMaterialChartWorker objWorker = new SecMaterialChartWorker();
                 objWorker.Owner = objOwner;
                 objWorker.colChartData_Array = new List<ChartTypes.ChartData>[objLiner.Count_SecMaterial];
-                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeChartsJ);
+                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeSecMaterialCharts);
                 AppendChartData(rcolChartData, objWorker.colChartData_Array, objIDs);
             }
             {
-                PlateOnlyWorkerA objWorker = new PlateOnlyWorkerA();
+                DeckSubPlateChartWorker objWorker = new DeckSubPlateChartWorker();
                 objWorker.Owner = objOwner;
                 objWorker.colChartData_Array = new List<ChartTypes.ChartData>[objLiner.Count_SecDeckSubPL];
                 objWorker.colPlate_ChartData_Array = new Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>[objLiner.Count_SecDeckSubPL];
-                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputePlatesA);
+                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeDeckSubPlateCharts);
                 AppendChartData(rcolChartData, objWorker.colChartData_Array, objIDs);
             }
             {
-                ChartWorkerK objWorker = new ChartWorkerK();
+                TempPieceChartWorker objWorker = new TempPieceChartWorker();
                 objWorker.Owner = objOwner;
                 objWorker.colChartData_Array = new List<ChartTypes.ChartData>[objLiner.Count_SecTempPiece];
-                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeChartsK);
+                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeTempPieceCharts);
                 AppendChartData(rcolChartData, objWorker.colChartData_Array, objIDs);
             }
             {
-                ChartWorkerL objWorker = new ChartWorkerL();
+                StudChartWorker objWorker = new StudChartWorker();
                 objWorker.Owner = objOwner;
                 objWorker.colChartData_Array = new List<ChartTypes.ChartData>[objLiner.Count_SecStud];
-                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeChartsL);
+                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeStudCharts);
                 AppendChartData(rcolChartData, objWorker.colChartData_Array, objIDs);
             }
             {
-                PlateOnlyWorkerB objWorker = new PlateOnlyWorkerB();
+                PartsExChartWorker objWorker = new PartsExChartWorker();
                 objWorker.Owner = objOwner;
                 objWorker.colChartData_Array = new List<ChartTypes.ChartData>[objLiner.Count_SecPartsEx];
                 objWorker.colPlate_ChartData_Array = new Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>[objLiner.Count_SecPartsEx];
-                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputePlatesB);
+                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputePartsExCharts);
                 AppendChartData(rcolChartData, objWorker.colChartData_Array, objIDs);
             }
             {
-                ChartWorkerM objWorker = new ChartWorkerM();
+                SRCBandChartWorker objWorker = new SRCBandChartWorker();
                 objWorker.Owner = objOwner;
                 objWorker.colChartData_Array = new List<ChartTypes.ChartData>[objLiner.Count_SecSRCBand];
-                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeChartsM);
+                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeSRCBandCharts);
                 AppendChartData(rcolChartData, objWorker.colChartData_Array, objIDs);
             }
             {
-                ChartWorkerN objWorker = new ChartWorkerN();
+                WeatherboardChartWorker objWorker = new WeatherboardChartWorker();
                 objWorker.Owner = objOwner;
                 objWorker.colChartData_Array = new List<ChartTypes.ChartData>[objLiner.Count_SecWeatherboard];
-                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeChartsN);
+                System.Threading.Tasks.Parallel.For(0, objWorker.colChartData_Array.Length, objWorker.ComputeWeatherboardCharts);
                 AppendChartData(rcolChartData, objWorker.colChartData_Array, objIDs);
             }
 
@@ -946,7 +946,7 @@ namespace LN
             public SteelFrame.zSFComBolt.typ.Kind objMst_BoltKind;
         }
 
-        private sealed partial class ArrayHolder
+        private sealed partial class JointSupChartWorker
         {
             public ChartContext Owner;
             public List<ChartTypes.ChartData>[] colChartData_Array;
