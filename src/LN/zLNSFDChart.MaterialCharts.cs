@@ -6,15 +6,15 @@ namespace LN
 		/// <summary>
 		/// 材料固有形状からPL形状を作成
 		/// </summary>
-		private void BuildMaterialCharts(int a, ChartLookups.ChartSource b, Dictionary<int, int> c, HashSet<int> d, bool e, bool f, ChartEnums.Hanch g, bool h, out List<ChartTypes.ChartData> i, out Dictionary<int, List<ChartTypes.ChartData>> j, out Dictionary<int, List<int>> k, out Dictionary<int, List<int>> l)
+		private void BuildMaterialCharts(int materialIndex, ChartLookups.ChartSource source, Dictionary<int, int> productIndexById, HashSet<int> parentMaterialIds, bool ttkFlag, bool hanchSizeFlag, ChartEnums.Hanch hanch, bool approximateEstimate, out List<ChartTypes.ChartData> charts, out Dictionary<int, List<ChartTypes.ChartData>> chartsByMaterialId, out Dictionary<int, List<int>> plateChartBoltIds, out Dictionary<int, List<int>> materialChartBoltIds)
 		{
 			// Dictionary<int, 素材のID> Dictionary<int, List<自身の図の位置と同じ位置にある孔の図情報のID>>
-			j = new Dictionary<int, List<ChartTypes.ChartData>>();
-			i = new List<ChartTypes.ChartData>();
-			k = new Dictionary<int, List<int>>();
-			l = new Dictionary<int, List<int>>();
+			chartsByMaterialId = new Dictionary<int, List<ChartTypes.ChartData>>();
+			charts = new List<ChartTypes.ChartData>();
+			plateChartBoltIds = new Dictionary<int, List<int>>();
+			materialChartBoltIds = new Dictionary<int, List<int>>();
 			zLNSFDLiner.Types.Material foundMaterial;
-			var isExistMaterial = basisInfo.zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.Index, a, out foundMaterial);
+			var isExistMaterial = basisInfo.zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.Index, materialIndex, out foundMaterial);
 			// An unknown index returns with empty outputs rather than throwing.
 			if (!isExistMaterial)
 			{
@@ -109,9 +109,9 @@ namespace LN
 				}
 			}
 			var enmStatus = this.GetBuildStatus(material1);
-			// c must hold this material's ID, or the indexer throws.
-			var productIndex = c[material1.ID];
-			var just = b.Product[productIndex];
+			// productIndexById must hold this material's ID, or the indexer throws.
+			var productIndex = productIndexById[material1.ID];
+			var just = source.Product[productIndex];
 			ChartTypes.PairData pairData;
 			if (material1.Pair == SteelFrame.BarModel.BarEnums.Pair.Through)
 			{
@@ -127,8 +127,8 @@ namespace LN
 			}
 			zLNSFDLiner.Types.DataInfo info = new zLNSFDLiner.Types.DataInfo(zLNSFDLiner.Enums.DataType.Material, material1.ID);
 			ChartEnums.Parent parentFlg;
-			// Members listed in d are parents; all others are children.
-			if (d.Contains(material1.ID))
+			// Members listed in parentMaterialIds are parents; all others are children.
+			if (parentMaterialIds.Contains(material1.ID))
 			{
 				parentFlg = ChartEnums.Parent.Parent;
 			}
@@ -137,70 +137,70 @@ namespace LN
 				parentFlg = ChartEnums.Parent.Child;
 			}
 			ChartTypes.Basis zone;
-			zone = b.Area[material1.Attribute.AreaID];
+			zone = source.Area[material1.Attribute.AreaID];
 			ChartTypes.Basis node;
-			node = b.Node[material1.Attribute.NodeID];
+			node = source.Node[material1.Attribute.NodeID];
 			ChartTypes.Basis build;
-			build = b.Build[material1.Attribute.BuildID];
+			build = source.Build[material1.Attribute.BuildID];
 			ChartTypes.Basis ship;
-			ship = b.Ship[material1.Attribute.ShipID];
+			ship = source.Ship[material1.Attribute.ShipID];
 			ChartTypes.Basis group;
-			group = b.Group[material1.Attribute.GroupID];
+			group = source.Group[material1.Attribute.GroupID];
 			ChartTypes.Paint paint;
-			paint = b.Paint[material1.Attribute.PaintID];
+			paint = source.Paint[material1.Attribute.PaintID];
 			ChartTypes.Floor floor;
-			floor = b.Floor[material1.Attribute.FloorID];
+			floor = source.Floor[material1.Attribute.FloorID];
 			ChartTypes.Basis stanza;
-			stanza = b.Setu[(int) material1.Attribute.Stanza];
+			stanza = source.Setu[(int) material1.Attribute.Stanza];
 			ChartTypes.Basis faceDBC;
 			if (material1.InpFace == zLNSFDLiner.Enums.InpFace.WallFace)
 			{
-				faceDBC = b.FaceDBC[material1.InpFaceID];
+				faceDBC = source.FaceDBC[material1.InpFaceID];
 			}
 			else
 			{
-				faceDBC = b.FaceDBC[0];
+				faceDBC = source.FaceDBC[0];
 			}
 			ChartTypes.Basis facePurlin;
 			if (material1.InpFace == zLNSFDLiner.Enums.InpFace.RoofFace)
 			{
-				facePurlin = b.FacePurlin[material1.InpFaceID];
+				facePurlin = source.FacePurlin[material1.InpFaceID];
 			}
 			else
 			{
-				facePurlin = b.FacePurlin[0];
+				facePurlin = source.FacePurlin[0];
 			}
 			ChartTypes.Basis panel;
-			panel = b.Panel[0];
+			panel = source.Panel[0];
 			// Wall and roof members take their own panel; all others use panel 0, and face lookups
 			// likewise fall back to index 0.
 			if (material1.InpType == zLNSFDLiner.Enums.InpType.WallMaterial)
 			{
 				zLNSFDLiner.Types.MaterialInpWallMaterial WallMaterial;
 				WallMaterial = (zLNSFDLiner.Types.MaterialInpWallMaterial) material1.InpData;
-				panel = b.Panel[WallMaterial.WallPanelID];
+				panel = source.Panel[WallMaterial.WallPanelID];
 			}
 			ChartTypes.Basis panelPurlin;
-			panelPurlin = b.RoofPanel[0];
+			panelPurlin = source.RoofPanel[0];
 			if (material1.InpType == zLNSFDLiner.Enums.InpType.RoofPurlin)
 			{
 				zLNSFDLiner.Types.MaterialInpRoofPurlin RoofPurlin;
 				RoofPurlin = (zLNSFDLiner.Types.MaterialInpRoofPurlin) material1.InpData;
-				panelPurlin = b.RoofPanel[RoofPurlin.RoofPanelID];
+				panelPurlin = source.RoofPanel[RoofPurlin.RoofPanelID];
 			}
 			var keyID = new int[2];
 			// The two key plan IDs are the member's first and second ends.
 			basisInfo.zLNSFDLiner.Get_MaterialKeyID(material1.ID, out keyID[0], out keyID[1]);
 			//EndData1
-			var replan1 = b.Keyplan[keyID[0]];
+			var replan1 = source.Keyplan[keyID[0]];
 			//EndData2
-			var replan2 = b.Keyplan[keyID[1]];
+			var replan2 = source.Keyplan[keyID[1]];
 			var conPlate_L = new ChartTypes.Connect();
 			if (material1.LF.Joint.Type != zLNSFDLiner.Enums.DataType.None)
 			{
 				ChartTypes.Joint s1_joint_L;
-				// A joint not found in b is skipped, leaving that end with no joint.
-				TryFindJoint(ref b, ref material1.LF.Joint, out s1_joint_L);
+				// A joint not found in source is skipped, leaving that end with no joint.
+				TryFindJoint(ref source, ref material1.LF.Joint, out s1_joint_L);
 				if (s1_joint_L != null)
 				{
 					conPlate_L.Joint.Add(s1_joint_L);
@@ -210,7 +210,7 @@ namespace LN
 			if (material1.RG.Joint.Type != zLNSFDLiner.Enums.DataType.None)
 			{
 				ChartTypes.Joint s2_joint_R;
-				TryFindJoint(ref b, ref material1.RG.Joint, out s2_joint_R);
+				TryFindJoint(ref source, ref material1.RG.Joint, out s2_joint_R);
 				if (s2_joint_R != null)
 				{
 					conPlate_R.Joint.Add(s2_joint_R);
@@ -218,7 +218,7 @@ namespace LN
 			}
 			var conPlate_M = new ChartTypes.Connect();
 			// Middle joints gather supports whose sub ID is this member, links with either end on
-			// it, and BraceKm combos; each is kept only if b.Joint already holds it.
+			// it, and BraceKm combos; each is kept only if source.Joint already holds it.
 			for (var ii = 0; ii < basisInfo.zLNSFDLiner.Count_JointSup; ii += 1)
 			{
 				zLNSFDLiner.Types.JointSup sup;
@@ -229,7 +229,7 @@ namespace LN
 					key.Type = zLNSFDLiner.Enums.DataType.JointSup;
 					key.ID = sup.ID;
 					ChartTypes.Joint sup_Joint;
-					if (b.Joint.TryGetValue(key, out sup_Joint))
+					if (source.Joint.TryGetValue(key, out sup_Joint))
 					{
 						conPlate_M.Joint.Add(sup_Joint);
 					}
@@ -247,7 +247,7 @@ namespace LN
 						key.Type = zLNSFDLiner.Enums.DataType.JointLink;
 						key.ID = Link.ID;
 						ChartTypes.Joint Link_Joint;
-						if (b.Joint.TryGetValue(key, out Link_Joint))
+						if (source.Joint.TryGetValue(key, out Link_Joint))
 						{
 							conPlate_M.Joint.Add(Link_Joint);
 						}
@@ -268,7 +268,7 @@ namespace LN
 							key.Type = zLNSFDLiner.Enums.DataType.JointCombo;
 							key.ID = Combo.ID;
 							ChartTypes.Joint Combo_Joint;
-							if (b.Joint.TryGetValue(key, out Combo_Joint))
+							if (source.Joint.TryGetValue(key, out Combo_Joint))
 							{
 								conPlate_M.Joint.Add(Combo_Joint);
 							}
@@ -436,13 +436,13 @@ namespace LN
 			GetStrutEndKinds(basisInfo.zLNSFDLiner, material1, out CO_Con1, out CO_Con2);
 			// Only this material's own ID is added here; spread plate IDs are added after all
 			// parts, sharing this list.
-			j.Add(material1.ID, new List<ChartTypes.ChartData>());
+			chartsByMaterialId.Add(material1.ID, new List<ChartTypes.ChartData>());
 			for (var k2 = 0; k2 < material1.Parts.Count; k2 += 1)
 			{
 				var parts = material1.Parts[k2];
-				// With e set, straight all-plate parts get their names suffixed -U, -L, -W, -W1 or
+				// With ttkFlag set, straight all-plate parts get their names suffixed -U, -L, -W, -W1 or
 				// -W2 by position.
-				if (e)
+				if (ttkFlag)
 				{
 					if (parts.CoordKind == zLNSFDLiner.Enums.MaterialCoordKind.Straight && parts.Spread == zLNSFDLiner.Enums.MaterialSpread.AllPL)
 					{
@@ -515,7 +515,7 @@ namespace LN
 				}
 				//TTK CORE -> PL
 				Dictionary<int, zLNSFDLiner.Enums.CorePanelPosition> fujiConvert = null;
-				if (e)
+				if (ttkFlag)
 				{
 					if (parts.CoordKind == zLNSFDLiner.Enums.MaterialCoordKind.Straight && parts.Spread == zLNSFDLiner.Enums.MaterialSpread.None)
 					{
@@ -601,9 +601,9 @@ namespace LN
 				}
 				data.DataInfo = info;
 				data.DataInfo_PartNo = k2;
-				// The member record takes the next 1-based position in i; plate charts of this
+				// The member record takes the next 1-based position in charts; plate charts of this
 				// part point back to it through ParentID, which is captured in iD before the Add.
-				data.ID = i.Count + 1;
+				data.ID = charts.Count + 1;
 				data.ParentFlg = parentFlg;
 				if (data.ParentFlg == ChartEnums.Parent.Parent)
 				{
@@ -641,9 +641,9 @@ namespace LN
 				if (parts.Hance != null)
 				{
 					var isCalc = true;
-					// Unless f is set, triangle and double-plate parts keep their plain section
+					// Unless hanchSizeFlag is set, triangle and double-plate parts keep their plain section
 					// heights and are not recalculated as haunches.
-					if (!f)
+					if (!hanchSizeFlag)
 					{
 						if (parts.Spread == zLNSFDLiner.Enums.MaterialSpread.Mat_TrianglePL || parts.Spread == zLNSFDLiner.Enums.MaterialSpread.Mat_DoublePL)
 						{
@@ -755,7 +755,7 @@ namespace LN
 				conPlate_R.Copy(ref data.R);
 				conPlate_M.Copy(ref data.M);
 				//Ver1.45ハンチ部考慮
-				if (g != ChartEnums.Hanch.Mat)
+				if (hanch != ChartEnums.Hanch.Mat)
 				{
 					if (parts.Spread != zLNSFDLiner.Enums.MaterialSpread.None)
 					{
@@ -876,7 +876,7 @@ namespace LN
 										data.PatInfo_PLCut.Add(patInfo_PLCut[kaa]);
 									}
 								}
-								this.BuildChartData(PLData, extraInfoArgs, data.BzMatInfo.Shape, tenpu[0], tenpu[1], h, ref data, out List<ChartTypes.WeldData> weldData, out List<ChartTypes.ChartData> chartData, out List<ChartTypes.ChartData> chartData2);
+								this.BuildChartData(PLData, extraInfoArgs, data.BzMatInfo.Shape, tenpu[0], tenpu[1], approximateEstimate, ref data, out List<ChartTypes.WeldData> weldData, out List<ChartTypes.ChartData> chartData, out List<ChartTypes.ChartData> chartData2);
 								// The lower flange is drawn seen from the other side, so its front
 								// and back welds are swapped before they are merged into the
 								// member's welds.
@@ -919,7 +919,7 @@ namespace LN
 					}
 					if (data.BzMatInfo.Shape == SteelFrame.BarModel.BarEnums.Shape.CODE_H)
 					{
-						this.BuildWeldCharts(material1.ID, parts, material1.Kind, material1.LF, material1.RG, tenpu[0], tenpu[1], false, e, h, ref data, out List<ChartTypes.WeldData> weldData, out List<ChartTypes.ChartData> chartDataForAotu, out List<ChartTypes.ChartData> fairData, out zLNSFDLiner.Enums.PatInfo_Weld patInfo_Weld, out List<zLNSFDLiner.Enums.PatInfo_PLCut> patInfo_PLCut);
+						this.BuildWeldCharts(material1.ID, parts, material1.Kind, material1.LF, material1.RG, tenpu[0], tenpu[1], false, ttkFlag, approximateEstimate, ref data, out List<ChartTypes.WeldData> weldData, out List<ChartTypes.ChartData> chartDataForAotu, out List<ChartTypes.ChartData> fairData, out zLNSFDLiner.Enums.PatInfo_Weld patInfo_Weld, out List<zLNSFDLiner.Enums.PatInfo_PLCut> patInfo_PLCut);
 						for (int k7 = 0; k7 < weldData.Count; k7 += 1)
 						{
 							data.WeldData.Add(weldData[k7]);
@@ -943,7 +943,7 @@ namespace LN
 				else
 				{
 					//鋼材の断面区分
-					this.BuildWeldCharts(material1.ID, parts, material1.Kind, material1.LF, material1.RG, tenpu[0], tenpu[1], true, e, h, ref data, out List<ChartTypes.WeldData> weldData, out List<ChartTypes.ChartData> chartDataForAotu, out List<ChartTypes.ChartData> fairData, out zLNSFDLiner.Enums.PatInfo_Weld patInfo_Weld, out List<zLNSFDLiner.Enums.PatInfo_PLCut> patInfo_PLCut);
+					this.BuildWeldCharts(material1.ID, parts, material1.Kind, material1.LF, material1.RG, tenpu[0], tenpu[1], true, ttkFlag, approximateEstimate, ref data, out List<ChartTypes.WeldData> weldData, out List<ChartTypes.ChartData> chartDataForAotu, out List<ChartTypes.ChartData> fairData, out zLNSFDLiner.Enums.PatInfo_Weld patInfo_Weld, out List<zLNSFDLiner.Enums.PatInfo_PLCut> patInfo_PLCut);
 					for (int k141 = 0; k141 < weldData.Count; k141 += 1)
 					{
 						data.WeldData.Add(weldData[k141]);
@@ -1035,9 +1035,9 @@ namespace LN
 				data.StrutCon1 = CO_Con1;
 				data.StrutCon2 = CO_Con2;
 				var iD = data.ID;
-				i.Add(data);
-				j[material1.ID].Add(data);
-				l.Add(data.ID, key);
+				charts.Add(data);
+				chartsByMaterialId[material1.ID].Add(data);
+				materialChartBoltIds.Add(data.ID, key);
 				//◎表裏判断に使用Flg
 				basisInfo.zLNSFDLiner.Get_BzMaterial(parts.BzMatID, out SteelFrame.BarModel.BarTypes.Material Materiallal);
 				// front stays true for any set value not listed below.
@@ -1134,10 +1134,10 @@ namespace LN
 								chart.DataInfo = info;
 								chart.DataInfo_PartNo = k2;
 								chart.PlateNo = kb;
-								// Chart IDs are 1-based positions in i, so i must not be appended
+								// Chart IDs are 1-based positions in charts, so charts must not be appended
 								// to between this line and the Add below or the ID would no longer
 								// match the record's position.
-								chart.ID = i.Count + 1;
+								chart.ID = charts.Count + 1;
 								chart.ParentID = iD;
 								chart.ParentFlg = parentFlg;
 								if (chart.ParentFlg == ChartEnums.Parent.Parent)
@@ -1163,7 +1163,7 @@ namespace LN
 								{
 									chart.MaterialKind = material1.Kind;
 								}
-								if (e)
+								if (ttkFlag)
 								{
 									chart.MaterialKind = material1.Kind;
 								}
@@ -1220,7 +1220,7 @@ namespace LN
 								}
 								/*Ver1.45 ハンチ部を図形展開から外す
 								*/
-								if (g == ChartEnums.Hanch.Mat || parts.Spread == zLNSFDLiner.Enums.MaterialSpread.None || parts.Spread == zLNSFDLiner.Enums.MaterialSpread.Mat_TrianglePL || parts.Spread == zLNSFDLiner.Enums.MaterialSpread.Mat_DoublePL)
+								if (hanch == ChartEnums.Hanch.Mat || parts.Spread == zLNSFDLiner.Enums.MaterialSpread.None || parts.Spread == zLNSFDLiner.Enums.MaterialSpread.Mat_TrianglePL || parts.Spread == zLNSFDLiner.Enums.MaterialSpread.Mat_DoublePL)
 								{
 									// For unexpanded, triangle or double-plate parts, section
 									// plates are printed through the member record, so their own
@@ -1239,7 +1239,7 @@ namespace LN
 								int k15;
 								int k16;
 								//プレートに対して溶接情報を設定する
-								this.FillChartData(b, plate95, zLNSFDLiner.Enums.DataType.Material, material1.ID, k2, kb, Materiallal.Shape, h, ref chart, out List<ChartTypes.ChartData> chartDataFore, out List<ChartTypes.ChartData> linerFigureFore);
+								this.FillChartData(source, plate95, zLNSFDLiner.Enums.DataType.Material, material1.ID, k2, kb, Materiallal.Shape, approximateEstimate, ref chart, out List<ChartTypes.ChartData> chartDataFore, out List<ChartTypes.ChartData> linerFigureFore);
 								if (chart.PrintFlg)
 								{
 									for (k15 = 0; k15 < chartDataFore.Count; k15 += 1)
@@ -1257,7 +1257,7 @@ namespace LN
 								//巻き鉄骨
 								if (plate95.Kind == zLNSFDLiner.Enums.PlateKind.Material_BoxUp)
 								{
-									this.BuildWeldCharts(material1.ID, parts, material1.Kind, material1.LF, material1.RG, tenpu[0], tenpu[1], false, e, h, ref chart, out List<ChartTypes.WeldData> weldDataFore, out List<ChartTypes.ChartData> boxCharts,out List<ChartTypes.ChartData> boxLinerFigs, out zLNSFDLiner.Enums.PatInfo_Weld patInfo_Weld, out List<zLNSFDLiner.Enums.PatInfo_PLCut> patInfo_PLCut);
+									this.BuildWeldCharts(material1.ID, parts, material1.Kind, material1.LF, material1.RG, tenpu[0], tenpu[1], false, ttkFlag, approximateEstimate, ref chart, out List<ChartTypes.WeldData> weldDataFore, out List<ChartTypes.ChartData> boxCharts,out List<ChartTypes.ChartData> boxLinerFigs, out zLNSFDLiner.Enums.PatInfo_Weld patInfo_Weld, out List<zLNSFDLiner.Enums.PatInfo_PLCut> patInfo_PLCut);
 									for (int k17 = 0; k17 < weldDataFore.Count; k17 += 1)
 									{
 										chart.WeldData.Add(weldDataFore[k17]);
@@ -1277,7 +1277,7 @@ namespace LN
 										}
 									}
 								}
-								if (e)
+								if (ttkFlag)
 								{
 									//略称
 									chart.Fugou = chart.MatName;
@@ -1303,13 +1303,13 @@ namespace LN
 								}
 								chart.StrutCon1 = CO_Con1;
 								chart.StrutCon2 = CO_Con2;
-								i.Add(chart);
-								j[material1.ID].Add(chart);
-								// k maps each plate chart ID to its hole plate numbers, and l maps
+								charts.Add(chart);
+								chartsByMaterialId[material1.ID].Add(chart);
+								// plateChartBoltIds maps each plate chart ID to its hole plate numbers, and materialChartBoltIds maps
 								// each member chart ID the same way; an ID reused across calls
-								// makes Add throw, so i must start where earlier calls left off or
+								// makes Add throw, so charts must start where earlier calls left off or
 								// be used alone.
-								k.Add(chart.ID, plateNoList);
+								plateChartBoltIds.Add(chart.ID, plateNoList);
 							}
 						}
 					}
@@ -1317,17 +1317,17 @@ namespace LN
 					for (int k16 = 0; k16 < cutCharts.Count; k16 += 1)
 					{
 						var data2 = cutCharts[k16];
-						// IDs are renumbered as i.Count + 1 at the moment of insertion, so cut
-						// figures follow all plate charts of this part and IDs in i stay
+						// IDs are renumbered as charts.Count + 1 at the moment of insertion, so cut
+						// figures follow all plate charts of this part and IDs in charts stay
 						// consecutive; IDs the helper assigned earlier are overwritten.
-						data2.ID = i.Count + 1;
-						i.Add(data2);
+						data2.ID = charts.Count + 1;
+						charts.Add(data2);
 					}
 					for (int n138 = 0; n138 < linerFig.Count; n138 += 1)
 					{
 						var data3 = linerFig[n138];
-						data3.ID = i.Count + 1;
-						i.Add(data3);
+						data3.ID = charts.Count + 1;
+						charts.Add(data3);
 					}
 				}
 			}
@@ -1335,8 +1335,8 @@ namespace LN
 			{
 				// Every SpreadPL material ID is mapped to the same list object as this member, so
 				// charts added to the member later also appear under each spread plate ID; a
-				// spread ID already present in j makes Add throw.
-				j.Add(SpreadPL[n83], j[material1.ID]);
+				// spread ID already present in chartsByMaterialId makes Add throw.
+				chartsByMaterialId.Add(SpreadPL[n83], chartsByMaterialId[material1.ID]);
 			}
 		}
 	}
