@@ -1298,7 +1298,7 @@ namespace LN
                 List<ChartTypes.ChartData> colChartData;
                 // The index i is passed on along with the key. The result is stored by position,
                 // so slot i of the output lines up with the i-th dictionary entry.
-                Owner.ChartOwner.BuildChartData(i, objDataInfo, colBoltEntry, Owner.objMst_BoltKind, Owner.colBolt_BoltConnect, Owner.colBolt_MaterialConnect, out colChartData);
+                Owner.ChartOwner.BuildTempBoltCharts(i, objDataInfo, colBoltEntry, Owner.objMst_BoltKind, Owner.colBolt_BoltConnect, Owner.colBolt_MaterialConnect, out colChartData);
                 colChartData_Array[i] = colChartData.Count != 0 ? colChartData : null;
             }
         }

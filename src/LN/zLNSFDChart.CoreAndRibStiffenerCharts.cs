@@ -85,7 +85,7 @@ namespace LN {
 						//追加用
 						ChartLookups.PlateGroup PlD = new ChartLookups.PlateGroup();
 						//出力
-						this.BuildChartData(LNCSLog_Core, PLBP.PLInfo, Zan_Kei, out PlD.WeldData, out PlD.BP_ChartData, out PlD.Main_PlateNo);
+						this.BuildCorePanelWelds(LNCSLog_Core, PLBP.PLInfo, Zan_Kei, out PlD.WeldData, out PlD.BP_ChartData, out PlD.Main_PlateNo);
 						//確認用
 						if(PlD.Main_PlateNo != -1) {
 							for(int Plate = 0; Plate < PLBP.PLInfo.PlateInfo.Count; Plate++) {
@@ -281,7 +281,7 @@ namespace LN {
 						List<LN.zLNSFDChart.ChartTypes.WeldData> Weld;
 						List<LN.zLNSFDChart.ChartTypes.ChartData> PlD;
 						List<LN.zLNSFDChart.ChartTypes.ChartData> BPD;
-						this.BuildChartData(zPlate_C, zPlate_Data, SRci.Shape, LN.zLNSFDChart.ChartEnums.MKind.PlateKind2, LN.zLNSFDChart.ChartEnums.MKind.PlateKind2, Zan_Dai, ref STPL, out Weld, out PlD, out BPD);
+						this.BuildPlateWeldCharts(zPlate_C, zPlate_Data, SRci.Shape, LN.zLNSFDChart.ChartEnums.MKind.PlateKind2, LN.zLNSFDChart.ChartEnums.MKind.PlateKind2, Zan_Dai, ref STPL, out Weld, out PlD, out BPD);
 						//書き込み
 						for(int i = 0; i < Weld.Count; i++) {
 							STPL.WeldData.Add(Weld[i]);

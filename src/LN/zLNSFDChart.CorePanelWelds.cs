@@ -5,7 +5,7 @@ namespace LN
 {
     public partial class zLNSFDChart : IDisposable
     {
-        private void BuildChartData(
+        private void BuildCorePanelWelds(
             zLNSFDLiner.Types.Core LCore,
             zLNSFDLiner.Types.CorePanelPartsPLInfo LCoreParts,
             bool SortCoreFront,

@@ -876,7 +876,7 @@ namespace LN
 										data.PatInfo_PLCut.Add(patInfo_PLCut[kaa]);
 									}
 								}
-								this.BuildChartData(PLData, extraInfoArgs, data.BzMatInfo.Shape, tenpu[0], tenpu[1], approximateEstimate, ref data, out List<ChartTypes.WeldData> weldData, out List<ChartTypes.ChartData> chartData, out List<ChartTypes.ChartData> chartData2);
+								this.BuildPlateWeldCharts(PLData, extraInfoArgs, data.BzMatInfo.Shape, tenpu[0], tenpu[1], approximateEstimate, ref data, out List<ChartTypes.WeldData> weldData, out List<ChartTypes.ChartData> chartData, out List<ChartTypes.ChartData> chartData2);
 								// The lower flange is drawn seen from the other side, so its front
 								// and back welds are swapped before they are merged into the
 								// member's welds.

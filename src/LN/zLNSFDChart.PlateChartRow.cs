@@ -10,7 +10,7 @@ namespace LN
         /// parts shape, resolve the cut shape, fill grouping and material, size, weld and pattern
         /// data, read holes and weld faces, then apply the per-shape and per-master overrides.
         /// Later steps overwrite earlier values, so moving a block changes the result. weldData and
-        /// weldPairData are always assigned by BuildChartData, and the sleeve branch clears them
+        /// weldPairData are always assigned by BuildPlateWeldCharts, and the sleeve branch clears them
         /// again.
         /// </summary>
         private void FillChartData
@@ -68,7 +68,7 @@ namespace LN
                 }
             }
 
-            // The same argument set is passed later to Reflect_PlateExtraInfo, BuildChartData and
+            // The same argument set is passed later to Reflect_PlateExtraInfo, BuildPlateWeldCharts and
             // GetPatInfo, so all three work on the same main type, ID, parts number and plate
             // number.
             zLNSFDLiner.Types.ReflectPlateExtraInfoArgs aParameter =
@@ -199,7 +199,7 @@ namespace LN
 
             // The same enum value is passed for both kind parameters. The row's own weld list is
             // filled through commonData.WeldData together with the two output lists.
-            BuildChartData(
+            BuildPlateWeldCharts(
                 checkPlate,
                 aParameter,
                 laPartsShape,

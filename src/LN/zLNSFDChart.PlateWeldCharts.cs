@@ -17,7 +17,7 @@ namespace LN
         /// the template that tab and backing-plate rows are copied from, and its ID becomes their
         /// ParentID.
         /// </summary>
-        private void BuildChartData(zLNSFDLiner.Types.Plate plate, zLNSFDLiner.Types.ReflectPlateExtraInfoArgs extraInfoArgs, System.Nullable<Shape> shape, ChartEnums.MKind leftKind, ChartEnums.MKind rightKind, bool isHalf, ref ChartTypes.ChartData chartData, out List<ChartTypes.WeldData> welds, out List<ChartTypes.ChartData> backPlateCharts, out List<ChartTypes.ChartData> endTabCharts)
+        private void BuildPlateWeldCharts(zLNSFDLiner.Types.Plate plate, zLNSFDLiner.Types.ReflectPlateExtraInfoArgs extraInfoArgs, System.Nullable<Shape> shape, ChartEnums.MKind leftKind, ChartEnums.MKind rightKind, bool isHalf, ref ChartTypes.ChartData chartData, out List<ChartTypes.WeldData> welds, out List<ChartTypes.ChartData> backPlateCharts, out List<ChartTypes.ChartData> endTabCharts)
         {
             int bplKind = default, bplStd = default;
             double bplThick = default, bplWidth = default;

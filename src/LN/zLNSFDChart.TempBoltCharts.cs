@@ -11,7 +11,7 @@ namespace LN
         /// one quantity row per non-zero count to charts. Each new row is also linked to the
         /// joint's connect records.
         /// </summary>
-        private void BuildChartData(int chartNo, zLNSFDLiner.Types.DataInfo dataInfo, List<zLNSFDChart.ChartLookups.BoltEntry> boltEntries, SteelFrame.zSFComBolt.typ.Kind boltKind, Dictionary<int, List<int>> boltConnects, Dictionary<zLNSFDLiner.Types.DataInfo, List<zLNSFDChart.ChartTypes.Connect>> connects, out List<zLNSFDChart.ChartTypes.ChartData> charts)
+        private void BuildTempBoltCharts(int chartNo, zLNSFDLiner.Types.DataInfo dataInfo, List<zLNSFDChart.ChartLookups.BoltEntry> boltEntries, SteelFrame.zSFComBolt.typ.Kind boltKind, Dictionary<int, List<int>> boltConnects, Dictionary<zLNSFDLiner.Types.DataInfo, List<zLNSFDChart.ChartTypes.Connect>> connects, out List<zLNSFDChart.ChartTypes.ChartData> charts)
         {
             charts = new List<zLNSFDChart.ChartTypes.ChartData>();
 

@@ -12,7 +12,7 @@ namespace LN
         /// IDs are recorded on it. DCList is always assigned, and it stays empty for an unhandled
         /// data type, for a master kind other than Joint, or when no group receives a bolt.
         /// </summary>
-        private void BuildChartData(zLNSFDLiner.Types.DataInfo info, List<ChartLookups.BoltEntry> bolt, SteelFrame.zSFComBolt.typ.Kind kind, Dictionary<int, List<int>> dic_BoltID_to_Connect, Dictionary<zLNSFDLiner.Types.DataInfo, ChartTypes.Connect> dic_Info_to_Connect, out List<ChartTypes.ChartData> DCList)
+        private void BuildTempBoltChartsByConnect(zLNSFDLiner.Types.DataInfo info, List<ChartLookups.BoltEntry> bolt, SteelFrame.zSFComBolt.typ.Kind kind, Dictionary<int, List<int>> dic_BoltID_to_Connect, Dictionary<zLNSFDLiner.Types.DataInfo, ChartTypes.Connect> dic_Info_to_Connect, out List<ChartTypes.ChartData> DCList)
         {
             DCList = new List<ChartTypes.ChartData>();
             List<ChartLookups.ChartBoltGroup> temp = new List<ChartLookups.ChartBoltGroup>();
