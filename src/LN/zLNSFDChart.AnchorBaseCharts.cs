@@ -27,7 +27,7 @@ namespace LN
         /// <param name="nums"></param>
         /// <param name="rebarhash"></param>
         /// <param name="main"></param>
-        private void ApplyMaterial(int id, ChartLookups.ChartSource prod, Dictionary<int, int> hash, Dictionary<int, List<ChartData>> hash2, bool isManyData,
+        private void BuildAnchorBaseCharts(int id, ChartLookups.ChartSource prod, Dictionary<int, int> hash, Dictionary<int, List<ChartData>> hash2, bool isManyData,
                         out List<ChartData> Charts, out ChartLookups.ChartLookup Faces, out Dictionary<ChartLookups.BoltConKey, int> nums, out Dictionary<ChartLookups.ConnectionKey, ChartData> rebarhash, out int main)
         {
             // Every out value is assigned before the lookup, so when the anchor base is not found

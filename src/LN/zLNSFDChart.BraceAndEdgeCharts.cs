@@ -9,7 +9,7 @@ namespace LN {
 
         //------------------------------
         //母材 部品數據
-        private void CreateMaterialCharts(int macID, ChartLookups.ChartSource source, Dictionary<int, int> dicProductID, Dictionary<int, List<ChartTypes.ChartData>> dicFloor, out List<ChartTypes.ChartData> lstData) {
+        private void CreateBraceCharts(int macID, ChartLookups.ChartSource source, Dictionary<int, int> dicProductID, Dictionary<int, List<ChartTypes.ChartData>> dicFloor, out List<ChartTypes.ChartData> lstData) {
             lstData = new List<ChartTypes.ChartData>();
 
             zLNSFDLiner.Types.Material w;

@@ -67,7 +67,7 @@ namespace LN
             for (int i = 0; i < objLiner.Count_Material; i++)
             {
                 List<ChartTypes.ChartData> colChartData;
-                this.CreateMaterialCharts(i, objOwner.objChartInfo, objOwner.colMat_ProductID, objOwner.colMat_ChartData, out colChartData);
+                this.CreateBraceCharts(i, objOwner.objChartInfo, objOwner.colMat_ProductID, objOwner.colMat_ChartData, out colChartData);
                 AppendChartData(rcolChartData, colChartData, objIDs, false);
             }
             //芯材
@@ -124,7 +124,7 @@ namespace LN
                 ChartLookups.ChartLookup objJointInfo;
                 Dictionary<ChartLookups.BoltConKey, int> colJoint_ChartDataID;
                 Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> colPlate_ChartData;
-                this.BuildJointCharts(i, objOwner.objChartInfo, objOwner.colMat_ProductID, objOwner.colMat_ChartData, vblnApproximateEstimate,
+                this.BuildJointICharts(i, objOwner.objChartInfo, objOwner.colMat_ProductID, objOwner.colMat_ChartData, vblnApproximateEstimate,
                     out colChartData, out objParent, out objJointInfo, out colJoint_ChartDataID, out colPlate_ChartData);
                 this.AppendJointCharts(objOwner, objIDs, rcolChartData, zLNSFDLiner.Enums.DataType.JointI, colChartData, objJointInfo, colJoint_ChartDataID);
                 if (objJointInfo.ID != 0)
@@ -139,7 +139,7 @@ namespace LN
                 ChartLookups.ChartLookup objJointInfo;
                 Dictionary<ChartLookups.BoltConKey, int> colJoint_ChartDataID;
                 Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> colPlate_ChartData;
-                this.BuildJointCharts(i, objOwner.objChartInfo, objOwner.colMat_ProductID, objOwner.colMat_ChartData, vblnApproximateEstimate,
+                this.BuildJointTCharts(i, objOwner.objChartInfo, objOwner.colMat_ProductID, objOwner.colMat_ChartData, vblnApproximateEstimate,
                     out colChartData, out objJointInfo, out colJoint_ChartDataID, out colPlate_ChartData);
                 this.AppendJointCharts(objOwner, objIDs, rcolChartData, zLNSFDLiner.Enums.DataType.JointT, colChartData, objJointInfo, colJoint_ChartDataID);
             }
@@ -151,7 +151,7 @@ namespace LN
                 Dictionary<ChartLookups.BoltConKey, int> colJoint_ChartDataID;
                 Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> colPlate_ChartData;
                 int intAnchorBaseID;
-                this.ApplyMaterial(i, objOwner.objChartInfo, objOwner.colMat_ProductID, objOwner.colMat_ChartData, vblnApproximateEstimate,
+                this.BuildAnchorBaseCharts(i, objOwner.objChartInfo, objOwner.colMat_ProductID, objOwner.colMat_ChartData, vblnApproximateEstimate,
                     out colChartData, out objJointInfo, out colJoint_ChartDataID, out colPlate_ChartData, out intAnchorBaseID);
                 this.AppendJointCharts(objOwner, objIDs, rcolChartData, zLNSFDLiner.Enums.DataType.AnchorBase, colChartData, objJointInfo, colJoint_ChartDataID);
                 //柱脚として集計するものはボルトを別に出さない

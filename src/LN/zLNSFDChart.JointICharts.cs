@@ -13,7 +13,7 @@ namespace LN
         /// are created before any lookup, so callers receive empty collections, never null, when
         /// the joint cannot be found.
         /// </summary>
-        private void BuildJointCharts(int arg_MaterialNo, ChartLookups.ChartSource arg_pat, Dictionary<int, int> arg_conmProductNo, Dictionary<int, List<ChartTypes.ChartData>> arg_Data, bool arg_Flg
+        private void BuildJointICharts(int arg_MaterialNo, ChartLookups.ChartSource arg_pat, Dictionary<int, int> arg_conmProductNo, Dictionary<int, List<ChartTypes.ChartData>> arg_Data, bool arg_Flg
             , out List<ChartTypes.ChartData> arg_acData, out ChartTypes.ChartData arg_btData, out ChartLookups.ChartLookup arg_lookup, out Dictionary<ChartLookups.BoltConKey, int> arg_peData
             , out Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> arg_atData)
         {

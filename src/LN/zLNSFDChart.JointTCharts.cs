@@ -15,7 +15,7 @@ namespace LN
 		/// </summary>
 		private
 		void
-		BuildJointCharts(int id_u, ChartLookups.ChartSource source, Dictionary<int, int> key_m_index, Dictionary<int, List<ChartTypes.ChartData>> productsource, bool isReady, out List<ChartTypes.ChartData> listchart, out ChartLookups.ChartLookup product, out Dictionary<ChartLookups.BoltConKey, int> key_m_w, out Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> key_cr)
+		BuildJointTCharts(int id_u, ChartLookups.ChartSource source, Dictionary<int, int> key_m_index, Dictionary<int, List<ChartTypes.ChartData>> productsource, bool isReady, out List<ChartTypes.ChartData> listchart, out ChartLookups.ChartLookup product, out Dictionary<ChartLookups.BoltConKey, int> key_m_w, out Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> key_cr)
 		{
 			listchart = new List<ChartTypes.ChartData>();
 			product = new ChartLookups.ChartLookup();
