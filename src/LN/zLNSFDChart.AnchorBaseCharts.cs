@@ -17,29 +17,29 @@ namespace LN
         /// <summary>
         /// アンカーベースのデータを原紙テーブルに変換
         /// </summary>
-        /// <param name="id">アンカーベースID</param>
-        /// <param name="prod"></param>
-        /// <param name="hash"></param>
-        /// <param name="hash2"></param>
-        /// <param name="isManyData">鉄筋を存在全て設置しているかのフラグ</param>
+        /// <param name="anchorBaseIndex">アンカーベースのインデックス</param>
+        /// <param name="source"></param>
+        /// <param name="productIndexById"></param>
+        /// <param name="chartsById"></param>
+        /// <param name="approximateEstimate">概算計算フラグ　true：概算</param>
         /// <param name="Charts"></param>
-        /// <param name="Faces"></param>
-        /// <param name="nums"></param>
-        /// <param name="rebarhash"></param>
-        /// <param name="main"></param>
-        private void BuildAnchorBaseCharts(int id, ChartLookups.ChartSource prod, Dictionary<int, int> hash, Dictionary<int, List<ChartData>> hash2, bool isManyData,
-                        out List<ChartData> Charts, out ChartLookups.ChartLookup Faces, out Dictionary<ChartLookups.BoltConKey, int> nums, out Dictionary<ChartLookups.ConnectionKey, ChartData> rebarhash, out int main)
+        /// <param name="jointLookup"></param>
+        /// <param name="boltKeyToChartId"></param>
+        /// <param name="plateCharts"></param>
+        /// <param name="anchorBaseId"></param>
+        private void BuildAnchorBaseCharts(int anchorBaseIndex, ChartLookups.ChartSource source, Dictionary<int, int> productIndexById, Dictionary<int, List<ChartData>> chartsById, bool approximateEstimate,
+                        out List<ChartData> Charts, out ChartLookups.ChartLookup jointLookup, out Dictionary<ChartLookups.BoltConKey, int> boltKeyToChartId, out Dictionary<ChartLookups.ConnectionKey, ChartData> plateCharts, out int anchorBaseId)
         {
             // Every out value is assigned before the lookup, so when the anchor base is not found
-            // the caller gets empty collections and main stays 0.
+            // the caller gets empty collections and anchorBaseId stays 0.
             Charts = new List<ChartData>();
-            Faces = new ChartLookups.ChartLookup();
-            nums = new Dictionary<ChartLookups.BoltConKey, int>();
-            rebarhash = new Dictionary<ChartLookups.ConnectionKey, ChartData>();
-            main = 0;
+            jointLookup = new ChartLookups.ChartLookup();
+            boltKeyToChartId = new Dictionary<ChartLookups.BoltConKey, int>();
+            plateCharts = new Dictionary<ChartLookups.ConnectionKey, ChartData>();
+            anchorBaseId = 0;
 
             AnchorBase sd;
-            bool ret = basisInfo.zLNSFDLiner.Get_AnchorBase(zLNSFDLiner.Enums.IDKind.Index, id, out sd);
+            bool ret = basisInfo.zLNSFDLiner.Get_AnchorBase(zLNSFDLiner.Enums.IDKind.Index, anchorBaseIndex, out sd);
             if (!ret) return;
 
             //bzmstを取得
@@ -56,15 +56,15 @@ namespace LN
 
 
             zLNSFDLiner.Enums.BuildStatus sy = GetBuildStatus(sd);
-            // The material's sub ID must be present in hash; there is no fallback and a missing
+            // The material's sub ID must be present in productIndexById; there is no fallback and a missing
             // key throws.
-            int prodID = hash[sd.ConSub.ID];
-            ChartTypes.Product prod1 = prod.Product[prodID];
+            int prodID = productIndexById[sd.ConSub.ID];
+            ChartTypes.Product prod1 = source.Product[prodID];
             DataInfo dt = new DataInfo(zLNSFDLiner.Enums.DataType.AnchorBase, sd.ID);
 
-            // hash2 must hold an entry for the material ID or the indexer throws; the parent ID
+            // chartsById must hold an entry for the material ID or the indexer throws; the parent ID
             // comes from the print chart entry found for it.
-            int para = FindPrintChartEntry(hash2[kk.ID]).ID;
+            int para = FindPrintChartEntry(chartsById[kk.ID]).ID;
 
             //鉄骨面の原紙情報を取得する
             ChartTypes.Basis mem1;
@@ -72,40 +72,40 @@ namespace LN
             // kind of face.
             if (kk.InpFace == zLNSFDLiner.Enums.InpFace.WallFace)
             {
-                mem1 = prod.FaceDBC[kk.InpFaceID];
+                mem1 = source.FaceDBC[kk.InpFaceID];
             }
             else
             {
-                mem1 = prod.FaceDBC[0];
+                mem1 = source.FaceDBC[0];
             }
 
             //屋根面の原紙情報を取得する
             ChartTypes.Basis mem2;
             if (kk.InpFace == zLNSFDLiner.Enums.InpFace.RoofFace)
             {
-                mem2 = prod.FacePurlin[kk.InpFaceID];
+                mem2 = source.FacePurlin[kk.InpFaceID];
             }
             else
             {
-                mem2 = prod.FacePurlin[0];
+                mem2 = source.FacePurlin[0];
             }
 
             //GLパネルを取得する
-            ChartTypes.Basis box = prod.Panel[0];
+            ChartTypes.Basis box = source.Panel[0];
             if (kk.InpType == zLNSFDLiner.Enums.InpType.WallMaterial)
             {
                 // The cast depends on InpType agreeing with the runtime type of InpData; a
                 // mismatch throws InvalidCastException.
                 MaterialInpWallMaterial para1 = (MaterialInpWallMaterial)kk.InpData;
-                box = prod.Panel[para1.WallPanelID];
+                box = source.Panel[para1.WallPanelID];
             }
 
             //屋根パネルを取得する
-            ChartTypes.Basis box2 = prod.RoofPanel[0];
+            ChartTypes.Basis box2 = source.RoofPanel[0];
             if (kk.InpType == zLNSFDLiner.Enums.InpType.RoofPurlin)
             {
                 MaterialInpRoofPurlin para2 = (MaterialInpRoofPurlin)kk.InpData;
-                box2 = prod.RoofPanel[para2.RoofPanelID];
+                box2 = source.RoofPanel[para2.RoofPanelID];
             }
 
             //キープランを取得する
@@ -116,18 +116,18 @@ namespace LN
             // at.
             if (sd.ConSub.Edge == zLNSFDLiner.Enums.MaterialEdge.Start)
             {
-                keyp1 = prod.Keyplan[key[0]];
-                keyp2 = prod.Keyplan[key[0]];
+                keyp1 = source.Keyplan[key[0]];
+                keyp2 = source.Keyplan[key[0]];
             }
             else
             {
-                keyp1 = prod.Keyplan[key[1]];
-                keyp2 = prod.Keyplan[key[1]];
+                keyp1 = source.Keyplan[key[1]];
+                keyp2 = source.Keyplan[key[1]];
             }
 
             ChartEnums.SortType sort;
             // These base kinds are charted as plates; every other kind is charted as a base, and
-            // only then is main set to this anchor base's ID.
+            // only then is anchorBaseId set to this anchor base's ID.
             if (jm.BaseKind == SteelMaster.Enums.Base.Kind.ACBase ||
                 jm.BaseKind == SteelMaster.Enums.Base.Kind.SBase ||
                 jm.BaseKind == SteelMaster.Enums.Base.Kind.Special ||
@@ -143,17 +143,17 @@ namespace LN
             }
 
 
-            Faces.ID = sd.ID;
-            Faces.Joint_Product = prod1;
-            Faces.Joint_ParentID = para;
-            Faces.Joint_ParentID2 = para;
-            Faces.Joint_FaceDBC = mem1;
-            Faces.Joint_FacePurlin = mem2;
-            Faces.Joint_Panel = box;
-            Faces.Joint_Keyplan = keyp1;
+            jointLookup.ID = sd.ID;
+            jointLookup.Joint_Product = prod1;
+            jointLookup.Joint_ParentID = para;
+            jointLookup.Joint_ParentID2 = para;
+            jointLookup.Joint_FaceDBC = mem1;
+            jointLookup.Joint_FacePurlin = mem2;
+            jointLookup.Joint_Panel = box;
+            jointLookup.Joint_Keyplan = keyp1;
             if (sort == ChartEnums.SortType.Base)
             {
-                main = sd.ID;
+                anchorBaseId = sd.ID;
             }
 
             //設置筋チャートを作成する
@@ -185,7 +185,7 @@ namespace LN
                 CheckBoltHoles(zLNSFDLiner.Enums.DataType.AnchorBase, sd.ID, k, out ss1.HoleFlg, out ss1.InsideDiameterFlg);
 
                 //チャートデータを取得する
-                FillChartData(prod, sd.Material[k], ref ss1);
+                FillChartData(source, sd.Material[k], ref ss1);
 
                 //TTK_IDを設定する
                 ss1.TTK_Key = new zLNTTK_IDManager.KeyModel.Key(zLNSFDLiner.Enums.DataType.AnchorBase, sd.ID, 0, zLNTTK_IDManager.IdEnums.PartsKind.Material, k);
@@ -204,7 +204,7 @@ namespace LN
                 ChartLookups.BoltConKey num = new ChartLookups.BoltConKey(zLNSFDLiner.Enums.DataType.AnchorBase, sd.ID, zLNSFDLiner.Enums.BoltConKind.Material, (byte)k);
                 // Dictionary.Add throws on a duplicate key; the key includes the index k cast to
                 // byte, so more than 256 materials would wrap and collide.
-                nums.Add(num, ss1.ID);
+                boltKeyToChartId.Add(num, ss1.ID);
             }
 
             //板(孤立物を含む)チャートを作成する
@@ -239,7 +239,7 @@ namespace LN
 
                     //部材の板を変換する
                     List<ChartData> ps, ps2;
-                    FillChartData(prod, plate, zLNSFDLiner.Enums.DataType.AnchorBase, sd.ID, -1, i, null, isManyData, ref ss, out ps, out ps2);
+                    FillChartData(source, plate, zLNSFDLiner.Enums.DataType.AnchorBase, sd.ID, -1, i, null, approximateEstimate, ref ss, out ps, out ps2);
 
                     ss.TTK_Key = new zLNTTK_IDManager.KeyModel.Key(zLNSFDLiner.Enums.DataType.AnchorBase, sd.ID, 0, zLNTTK_IDManager.IdEnums.PartsKind.Plate, i);
 
@@ -254,7 +254,7 @@ namespace LN
                     ChartLookups.BoltConKey num = new ChartLookups.BoltConKey(zLNSFDLiner.Enums.DataType.AnchorBase, sd.ID, zLNSFDLiner.Enums.BoltConKind.Plate, (byte)i);
                     // Plate keys hold the full plate index i, including skipped non-normal plates,
                     // so keys follow sd.Plate positions rather than record order.
-                    nums.Add(num, ss.ID);
+                    boltKeyToChartId.Add(num, ss.ID);
 
                     //鉄筋との関係
                     ChartLookups.ConnectionKey xx = new ChartLookups.ConnectionKey();
@@ -263,7 +263,7 @@ namespace LN
                     xx.PlateNo = i;
 
                     //数量取得が必要なもの
-                    rebarhash.Add(xx, ss);
+                    plateCharts.Add(xx, ss);
 
 
                     //孤立物
