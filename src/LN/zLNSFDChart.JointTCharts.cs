@@ -15,15 +15,15 @@ namespace LN
 		/// </summary>
 		private
 		void
-		BuildJointTCharts(int id_u, ChartLookups.ChartSource source, Dictionary<int, int> key_m_index, Dictionary<int, List<ChartTypes.ChartData>> productsource, bool isReady, out List<ChartTypes.ChartData> listchart, out ChartLookups.ChartLookup product, out Dictionary<ChartLookups.BoltConKey, int> key_m_w, out Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> key_cr)
+		BuildJointTCharts(int jointIndex, ChartLookups.ChartSource source, Dictionary<int, int> productIndexById, Dictionary<int, List<ChartTypes.ChartData>> chartsById, bool approximateEstimate, out List<ChartTypes.ChartData> charts, out ChartLookups.ChartLookup jointLookup, out Dictionary<ChartLookups.BoltConKey, int> boltKeyToChartId, out Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> plateCharts)
 		{
-			listchart = new List<ChartTypes.ChartData>();
-			product = new ChartLookups.ChartLookup();
-			key_m_w = new Dictionary<ChartLookups.BoltConKey, int>();
-			key_cr = new Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>();
+			charts = new List<ChartTypes.ChartData>();
+			jointLookup = new ChartLookups.ChartLookup();
+			boltKeyToChartId = new Dictionary<ChartLookups.BoltConKey, int>();
+			plateCharts = new Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>();
 
 			// 接合部情報取得
-			var resGetJ = basisInfo.zLNSFDLiner.Get_JointT(zLNSFDLiner.Enums.IDKind.Index, id_u, out var jo);
+			var resGetJ = basisInfo.zLNSFDLiner.Get_JointT(zLNSFDLiner.Enums.IDKind.Index, jointIndex, out var jo);
 			// If the joint lookup fails, all four outputs stay empty but non-null, and callers can
 			// merge them without checks.
 			if (!resGetJ) return;
@@ -61,26 +61,26 @@ namespace LN
 			basisInfo.zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, jo.ConSub.ID, out var mat);
 			// These lookups throw KeyNotFoundException if ConSub has no material index or product
 			// source. Every sub member must be registered before this step runs.
-			int matindex = key_m_index[jo.ConSub.ID];
+			int matindex = productIndexById[jo.ConSub.ID];
 			product2DP[0] = source.Product[matindex];
-			ids_2d[0] = FindPrintChartEntry(productsource[jo.ConSub.ID]).ID;
+			ids_2d[0] = FindPrintChartEntry(chartsById[jo.ConSub.ID]).ID;
 			weldBui[0] = zLNSFDLiner.Conv_MaterialKindToWeldBui(mat.Kind);
 
 			if (jo.ConMain.Type == zLNSFDLiner.Enums.DataType.Material)
 			{// 柱材
 				basisInfo.zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, jo.ConMain.ID, out var mat2);
-				int matindex2 = key_m_index[jo.ConMain.ID];
+				int matindex2 = productIndexById[jo.ConMain.ID];
 				product2DP[1] = source.Product[matindex2];
-				ids_2d[1] = FindPrintChartEntry(productsource[jo.ConMain.ID]).ID;
+				ids_2d[1] = FindPrintChartEntry(chartsById[jo.ConMain.ID]).ID;
 				weldBui[1] = zLNSFDLiner.Conv_MaterialKindToWeldBui(mat2.Kind);
 			}
 			else if (jo.ConMain.Type == zLNSFDLiner.Enums.DataType.Core)
 			{// 心材の場合
 				basisInfo.zLNSFDLiner.Get_Core(zLNSFDLiner.Enums.IDKind.ID, jo.ConMain.ID, out var core);
 				basisInfo.zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, core.ColumnDnID, out var mat2);
-				int matindex2 = key_m_index[core.ColumnDnID];
+				int matindex2 = productIndexById[core.ColumnDnID];
 				product2DP[1] = source.Product[matindex2];
-				ids_2d[1] = FindPrintChartEntry(productsource[core.ColumnDnID]).ID;
+				ids_2d[1] = FindPrintChartEntry(chartsById[core.ColumnDnID]).ID;
 				weldBui[1] = zLNSFDLiner.Conv_MaterialKindToWeldBui(mat2.Kind);
 			}
 			else
@@ -204,14 +204,14 @@ namespace LN
 				patJoint_2d = new ChartTypes.Joint();
 			}
 
-			product.ID = jo.ID;
-			product.Joint_Product = product2DP[2];
-			product.Joint_ParentID = ids_2d[2];
-			product.Joint_ParentID2 = ids_2d[0];
-			product.Joint_FaceDBC = faceDBC_2d;
-			product.Joint_FacePurlin = facePurlin_2d;
-			product.Joint_Panel = panel_2d;
-			product.Joint_Keyplan = keyplan1_2d;
+			jointLookup.ID = jo.ID;
+			jointLookup.Joint_Product = product2DP[2];
+			jointLookup.Joint_ParentID = ids_2d[2];
+			jointLookup.Joint_ParentID2 = ids_2d[0];
+			jointLookup.Joint_FaceDBC = faceDBC_2d;
+			jointLookup.Joint_FacePurlin = facePurlin_2d;
+			jointLookup.Joint_Panel = panel_2d;
+			jointLookup.Joint_Keyplan = keyplan1_2d;
 
 			// 接続キー情報
 			ChartLookups.ConnectionKey keyCr;
@@ -273,9 +273,9 @@ namespace LN
 						break;
 				}
 				cd.DataInfo = dataInfo;
-				// Member entry IDs are 1-based positions in listchart at the moment each entry is
+				// Member entry IDs are 1-based positions in charts at the moment each entry is
 				// added.
-				cd.ID = listchart.Count + 1;
+				cd.ID = charts.Count + 1;
 				cd.Face_DBC = faceDBC_2d;
 				cd.Face_Purlin = facePurlin_2d;
 				cd.Panel = panel_2d;
@@ -379,12 +379,12 @@ namespace LN
 				// PrintFlg can only be turned off here, and only when the joint has a problem
 				// error. It is never turned on.
 				if (cd.PrintFlg) cd.PrintFlg = zLNSFDLiner.Check_NoProblemErr(jo.Err);
-				listchart.Add(cd);
+				charts.Add(cd);
 
 				// Dictionary.Add throws on a duplicate key. The byte cast wraps indexes above 255,
 				// so more than 256 members or plates would collide and throw.
 				var key = new ChartLookups.BoltConKey(zLNSFDLiner.Enums.DataType.JointT, jo.ID, zLNSFDLiner.Enums.BoltConKind.Material, (byte)i);
-				key_m_w.Add(key, cd.ID);
+				boltKeyToChartId.Add(key, cd.ID);
 			}
 
 			// 部品単位で生成
@@ -497,7 +497,7 @@ namespace LN
 				// Plate entries take a negative ID, the negated running count, so they never
 				// collide with member entries, which use positive IDs. Example: with three entries
 				// already in the list, the plate gets -4.
-				cd.ID = -1 * (listchart.Count + 1);
+				cd.ID = -1 * (charts.Count + 1);
 				cd.Face_DBC = faceDBC_2d;
 				cd.Face_Purlin = facePurlin_2d;
 				cd.Panel = panel_2d;
@@ -534,24 +534,24 @@ namespace LN
 				CheckPlateHoles(zLNSFDLiner.Enums.DataType.JointT, jo.ID, i, out cd.HoleFlg, out cd.InsideDiameterFlg);
 
 				// 加工データ情報を設定する(連成データも含め)
-				FillChartData(source, Plate, zLNSFDLiner.Enums.DataType.JointT, jo.ID, -1, i, null, isReady, ref cd, out var addcd, out var addcd2);
+				FillChartData(source, Plate, zLNSFDLiner.Enums.DataType.JointT, jo.ID, -1, i, null, approximateEstimate, ref cd, out var addcd, out var addcd2);
 
 				cd.TTK_Key = new zLNTTK_IDManager.KeyModel.Key(zLNSFDLiner.Enums.DataType.JointT, jo.ID, 0, zLNTTK_IDManager.IdEnums.PartsKind.Plate, i);
 				cd.BuildStatus = bSta;
 
 				if (cd.PrintFlg) cd.PrintFlg = zLNSFDLiner.Check_NoProblemErr(jo.Err);
 
-				listchart.Add(cd);
+				charts.Add(cd);
 				var key = new ChartLookups.BoltConKey(zLNSFDLiner.Enums.DataType.JointT, jo.ID, zLNSFDLiner.Enums.BoltConKind.Plate, (byte)i);
-				key_m_w.Add(key, cd.ID);
+				boltKeyToChartId.Add(key, cd.ID);
 
 				keyCr = new ChartLookups.ConnectionKey();
 				keyCr.ConData.Type = zLNSFDLiner.Enums.DataType.JointT;
 				keyCr.ConData.ID = jo.ID;
 				keyCr.PlateNo = i;
 				// The connection key maps this plate to the same ChartData instance stored in
-				// listchart, not to a copy.
-				key_cr.Add(keyCr, cd);
+				// charts, not to a copy.
+				plateCharts.Add(keyCr, cd);
 
 				// 連成した加工データをIDを入れて出力
 				for (int ac = 0; ac < addcd.Count; ac++)
@@ -560,15 +560,15 @@ namespace LN
 					// Coupled entries returned by FillChartData get positive IDs from the running
 					// count, taken after the plate itself has been added. Each one therefore
 					// follows its plate in the list.
-					data.ID = listchart.Count + 1;
-					listchart.Add(data);
+					data.ID = charts.Count + 1;
+					charts.Add(data);
 				}
 
 				for (int ac = 0; ac < addcd2.Count; ac++)
 				{
 					var data = addcd2[ac];
-					data.ID = listchart.Count + 1;
-					listchart.Add(data);
+					data.ID = charts.Count + 1;
+					charts.Add(data);
 				}
 			}
 		}
