@@ -13,21 +13,21 @@ namespace LN
         /// are created before any lookup, so callers receive empty collections, never null, when
         /// the joint cannot be found.
         /// </summary>
-        private void BuildJointICharts(int arg_MaterialNo, ChartLookups.ChartSource arg_pat, Dictionary<int, int> arg_conmProductNo, Dictionary<int, List<ChartTypes.ChartData>> arg_Data, bool arg_Flg
-            , out List<ChartTypes.ChartData> arg_acData, out ChartTypes.ChartData arg_btData, out ChartLookups.ChartLookup arg_lookup, out Dictionary<ChartLookups.BoltConKey, int> arg_peData
-            , out Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> arg_atData)
+        private void BuildJointICharts(int arg_JointIndex, ChartLookups.ChartSource arg_Source, Dictionary<int, int> arg_ProductIndexById, Dictionary<int, List<ChartTypes.ChartData>> arg_ChartsById, bool arg_ApproximateEstimate
+            , out List<ChartTypes.ChartData> arg_Charts, out ChartTypes.ChartData arg_Parent, out ChartLookups.ChartLookup arg_lookup, out Dictionary<ChartLookups.BoltConKey, int> arg_BoltKeyToChartId
+            , out Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> arg_PlateCharts)
         {
             zLNSFDLiner.Types.JointI ijoint;
 
-            arg_acData = new List<ChartTypes.ChartData>();
-            arg_btData = new ChartTypes.ChartData();
+            arg_Charts = new List<ChartTypes.ChartData>();
+            arg_Parent = new ChartTypes.ChartData();
             arg_lookup = new ChartLookups.ChartLookup();
-            arg_peData = new Dictionary<ChartLookups.BoltConKey, int>();
-            arg_atData = new Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>();
+            arg_BoltKeyToChartId = new Dictionary<ChartLookups.BoltConKey, int>();
+            arg_PlateCharts = new Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData>();
 
-            // The material number is looked up as an index, not an ID. If it does not resolve, the
+            // arg_JointIndex is looked up as an index, not an ID. If it does not resolve, the
             // method returns with every output still empty.
-            bool status = basisInfo.zLNSFDLiner.Get_JointI(zLNSFDLiner.Enums.IDKind.Index, arg_MaterialNo, out ijoint);
+            bool status = basisInfo.zLNSFDLiner.Get_JointI(zLNSFDLiner.Enums.IDKind.Index, arg_JointIndex, out ijoint);
             if (!status)
             {
                 return;
@@ -56,19 +56,19 @@ namespace LN
             basisInfo.zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, ijoint.ConLF.ID, out lowerMat);
             // Indexing the dictionary throws KeyNotFoundException when ConLF has no product
             // number. The same applies to every member ID looked up below.
-            prodNo = arg_conmProductNo[ijoint.ConLF.ID];
-            prod[0] = arg_pat.Product[prodNo];
+            prodNo = arg_ProductIndexById[ijoint.ConLF.ID];
+            prod[0] = arg_Source.Product[prodNo];
 
-            it[0] = FindPrintChartEntry(arg_Data[ijoint.ConLF.ID]);
+            it[0] = FindPrintChartEntry(arg_ChartsById[ijoint.ConLF.ID]);
             pNo[0] = it[0].ID;
 
             bui[0] = zLNSFDLiner.Conv_MaterialKindToWeldBui(lowerMat.Kind);
 
             basisInfo.zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, ijoint.ConRG.ID, out upperMat);
-            prodNo = arg_conmProductNo[ijoint.ConRG.ID];
-            prod[1] = arg_pat.Product[prodNo];
+            prodNo = arg_ProductIndexById[ijoint.ConRG.ID];
+            prod[1] = arg_Source.Product[prodNo];
 
-            it[1] = FindPrintChartEntry(arg_Data[ijoint.ConRG.ID]);
+            it[1] = FindPrintChartEntry(arg_ChartsById[ijoint.ConRG.ID]);
             pNo[1] = it[1].ID;
 
             bui[1] = zLNSFDLiner.Conv_MaterialKindToWeldBui(upperMat.Kind);
@@ -148,9 +148,9 @@ namespace LN
                 {
                     zLNSFDLiner.Types.Material supMat;
                     basisInfo.zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, ijoint.SupInfo.Data.ID, out supMat);
-                    prodNo = arg_conmProductNo[ijoint.SupInfo.Data.ID];
-                    prod[2] = arg_pat.Product[prodNo];
-                    it[2] = FindPrintChartEntry(arg_Data[ijoint.SupInfo.Data.ID]);
+                    prodNo = arg_ProductIndexById[ijoint.SupInfo.Data.ID];
+                    prod[2] = arg_Source.Product[prodNo];
+                    it[2] = FindPrintChartEntry(arg_ChartsById[ijoint.SupInfo.Data.ID]);
                     pNo[2] = it[2].ID;
                     bui[2] = zLNSFDLiner.Conv_MaterialKindToWeldBui(supMat.Kind);
                 }
@@ -160,16 +160,16 @@ namespace LN
                     zLNSFDLiner.Types.Material supMat;
                     basisInfo.zLNSFDLiner.Get_Core(zLNSFDLiner.Enums.IDKind.ID, ijoint.SupInfo.Data.ID, out conCore);
                     basisInfo.zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, conCore.ColumnDnID, out supMat);
-                    prodNo = arg_conmProductNo[conCore.ColumnDnID];
-                    prod[2] = arg_pat.Product[prodNo];
-                    it[2] = FindPrintChartEntry(arg_Data[conCore.ColumnDnID]);
+                    prodNo = arg_ProductIndexById[conCore.ColumnDnID];
+                    prod[2] = arg_Source.Product[prodNo];
+                    it[2] = FindPrintChartEntry(arg_ChartsById[conCore.ColumnDnID]);
                     pNo[2] = it[2].ID;
                     bui[2] = zLNSFDLiner.Conv_MaterialKindToWeldBui(supMat.Kind);
                 }
             }
 
             // The chosen owner's print entry is returned as the joint's base row.
-            arg_btData = it[2];
+            arg_Parent = it[2];
 
             dt = new zLNSFDLiner.Types.DataInfo(zLNSFDLiner.Enums.DataType.JointI, ijoint.ID);
 
@@ -179,34 +179,34 @@ namespace LN
             // the fallback when the face or input type does not match.
             if (faceMat.InpFace == zLNSFDLiner.Enums.InpFace.WallFace)
             {
-                basDBC = arg_pat.FaceDBC[faceMat.InpFaceID];
+                basDBC = arg_Source.FaceDBC[faceMat.InpFaceID];
             }
             else
             {
-                basDBC = arg_pat.FaceDBC[0];
+                basDBC = arg_Source.FaceDBC[0];
             }
 
             if (faceMat.InpFace == zLNSFDLiner.Enums.InpFace.RoofFace)
             {
-                basPurlin = arg_pat.FacePurlin[faceMat.InpFaceID];
+                basPurlin = arg_Source.FacePurlin[faceMat.InpFaceID];
             }
             else
             {
-                basPurlin = arg_pat.FacePurlin[0];
+                basPurlin = arg_Source.FacePurlin[0];
             }
 
-            pan = arg_pat.Panel[0];
+            pan = arg_Source.Panel[0];
             if (faceMat.InpType == zLNSFDLiner.Enums.InpType.WallMaterial)
             {
                 zLNSFDLiner.Types.MaterialInpWallMaterial wall = (zLNSFDLiner.Types.MaterialInpWallMaterial)faceMat.InpData;
-                pan = arg_pat.Panel[wall.WallPanelID];
+                pan = arg_Source.Panel[wall.WallPanelID];
             }
 
-            panPurlin = arg_pat.RoofPanel[0];
+            panPurlin = arg_Source.RoofPanel[0];
             if (faceMat.InpType == zLNSFDLiner.Enums.InpType.RoofPurlin)
             {
                 zLNSFDLiner.Types.MaterialInpRoofPurlin purlin = (zLNSFDLiner.Types.MaterialInpRoofPurlin)faceMat.InpData;
-                panPurlin = arg_pat.RoofPanel[purlin.RoofPanelID];
+                panPurlin = arg_Source.RoofPanel[purlin.RoofPanelID];
             }
 
             int[] keyIds = new int[2];
@@ -215,13 +215,13 @@ namespace LN
             // on. Start uses the first ID and any other edge uses the second.
             if (ijoint.ConLF.Edge == zLNSFDLiner.Enums.MaterialEdge.Start)
             {
-                key1 = arg_pat.Keyplan[keyIds[0]];
-                key2 = arg_pat.Keyplan[keyIds[0]];
+                key1 = arg_Source.Keyplan[keyIds[0]];
+                key2 = arg_Source.Keyplan[keyIds[0]];
             }
             else
             {
-                key1 = arg_pat.Keyplan[keyIds[1]];
-                key2 = arg_pat.Keyplan[keyIds[1]];
+                key1 = arg_Source.Keyplan[keyIds[1]];
+                key2 = arg_Source.Keyplan[keyIds[1]];
             }
 
             zLNSFDLiner.Types.DataInfo jointData = new zLNSFDLiner.Types.DataInfo();
@@ -229,7 +229,7 @@ namespace LN
             jointData.ID = ijoint.ID;
             // A joint with no pattern entry gets a fresh default, so the rows below never hold
             // null.
-            if (!arg_pat.Joint.TryGetValue(jointData, out patJoint))
+            if (!arg_Source.Joint.TryGetValue(jointData, out patJoint))
             {
                 patJoint = new ChartTypes.Joint();
             }
@@ -310,9 +310,9 @@ namespace LN
                 }
 
                 ac.DataInfo = dt;
-                // IDs are 1-based and match this row's position in arg_acData right after it is
+                // IDs are 1-based and match this row's position in arg_Charts right after it is
                 // added. For example, with 3 rows already present, this row gets ID 4.
-                ac.ID = arg_acData.Count + 1;
+                ac.ID = arg_Charts.Count + 1;
                 ac.Face_DBC = basDBC;
                 ac.Face_Purlin = basPurlin;
                 ac.Panel = pan;
@@ -324,7 +324,7 @@ namespace LN
 
                 CheckBoltHoles(zLNSFDLiner.Enums.DataType.JointI, ijoint.ID, i, out ac.HoleFlg, out ac.InsideDiameterFlg);
 
-                FillChartData(arg_pat, ijoint.Material[i], ref ac);
+                FillChartData(arg_Source, ijoint.Material[i], ref ac);
 
                 ChartTypes.WeldData weld = new ChartTypes.WeldData();
                 if (ijoint.Material[i].Kind == zLNSFDLiner.Enums.MaterialKind2.Parts_PipeFiller)
@@ -393,14 +393,14 @@ namespace LN
                     ac.PrintFlg = zLNSFDLiner.Check_NoProblemErr(ijoint.Err);
                 }
 
-                arg_acData.Add(ac);
+                arg_Charts.Add(ac);
 
                 // The byte cast wraps part indexes above 255, which would make the key repeat.
                 // Dictionary.Add throws on a duplicate key.
                 ChartLookups.BoltConKey conkey = new ChartLookups.BoltConKey(zLNSFDLiner.Enums.DataType.JointI, ijoint.ID
                     , zLNSFDLiner.Enums.BoltConKind.MatConnection, (byte)i);
 
-                arg_peData.Add(conkey, ac.ID);
+                arg_BoltKeyToChartId.Add(conkey, ac.ID);
             }
 
             // Plate rows are built here. Jig safety bars and plates not flagged Use are skipped
@@ -498,7 +498,7 @@ namespace LN
                 ac2.PlateNo = i;
                 // The plate ID is the negated next position. For example, with 4 rows present it
                 // is -5, which keeps plate IDs apart from material IDs.
-                ac2.ID = -1 * (arg_acData.Count + 1);
+                ac2.ID = -1 * (arg_Charts.Count + 1);
                 ac2.Face_DBC = basDBC;
                 ac2.Face_Purlin = basPurlin;
                 ac2.Panel = pan;
@@ -539,9 +539,9 @@ namespace LN
                 CheckPlateHoles(zLNSFDLiner.Enums.DataType.JointI, ijoint.ID, i, out ac2.HoleFlg, out ac2.InsideDiameterFlg);
 
                 List<ChartTypes.ChartData> ac2Add, ac2Add2;
-                FillChartData(arg_pat, item2
+                FillChartData(arg_Source, item2
                     , zLNSFDLiner.Enums.DataType.JointI, ijoint.ID, -1, i, null
-                    , arg_Flg
+                    , arg_ApproximateEstimate
                     , ref ac2
                     , out ac2Add, out ac2Add2);
                 ac2.TTK_Key = new zLNTTK_IDManager.KeyModel.Key(zLNSFDLiner.Enums.DataType.JointI, ijoint.ID, 0, zLNTTK_IDManager.IdEnums.PartsKind.plate, i);
@@ -552,11 +552,11 @@ namespace LN
                     ac2.PrintFlg = zLNSFDLiner.Check_NoProblemErr(ijoint.Err);
                 }
 
-                arg_acData.Add(ac2);
+                arg_Charts.Add(ac2);
                 ChartLookups.BoltConKey conkey = new ChartLookups.BoltConKey(zLNSFDLiner.Enums.DataType.JointI, ijoint.ID
                     , zLNSFDLiner.Enums.BoltConKind.Plate, (byte)i);
 
-                arg_peData.Add(conkey, ac2.ID);
+                arg_BoltKeyToChartId.Add(conkey, ac2.ID);
 
                 ChartLookups.ConnectionKey pkey = new ChartLookups.ConnectionKey();
                 pkey.ConData.Type = zLNSFDLiner.Enums.DataType.JointI;
@@ -564,22 +564,22 @@ namespace LN
                 pkey.PlateNo = i;
                 // Only the main plate row is indexed by plate number. Extra rows returned by
                 // FillChartData are not indexed here.
-                arg_atData.Add(pkey, ac2);
+                arg_PlateCharts.Add(pkey, ac2);
 
                 // Extra rows are given positive sequential IDs in the order they are appended. The
                 // first list is appended before the second.
                 for (int ac2AddIndex = 0; ac2AddIndex < ac2Add.Count; ac2AddIndex++)
                 {
                     ChartTypes.ChartData ac2More = ac2Add[ac2AddIndex];
-                    ac2More.ID = arg_acData.Count + 1;
-                    arg_acData.Add(ac2More);
+                    ac2More.ID = arg_Charts.Count + 1;
+                    arg_Charts.Add(ac2More);
                 }
 
                 for (int ac2AddIndex = 0; ac2AddIndex < ac2Add2.Count; ac2AddIndex++)
                 {
                     ChartTypes.ChartData ac2More = ac2Add2[ac2AddIndex];
-                    ac2More.ID = arg_acData.Count + 1;
-                    arg_acData.Add(ac2More);
+                    ac2More.ID = arg_Charts.Count + 1;
+                    arg_Charts.Add(ac2More);
                 }
             }
         }
