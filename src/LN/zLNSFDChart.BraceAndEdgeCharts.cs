@@ -137,7 +137,7 @@ namespace LN {
 
             lstData.Add(t);
         }
-        private void CreateEdgeCharts(int macID, ChartLookups.ChartSource source, Dictionary<int, int> dicProductID, Dictionary<int, List<ChartTypes.ChartData>> dicFloor, bool cpFlg, out List<ChartTypes.ChartData> lstData) {
+        private void CreateEdgeCharts(int macID, ChartLookups.ChartSource source, Dictionary<int, int> dicProductID, Dictionary<int, List<ChartTypes.ChartData>> dicFloor, bool approximateEstimateFlg, out List<ChartTypes.ChartData> lstData) {
             lstData = new List<ChartTypes.ChartData>();
 
             zLNSFDLiner.Types.MaterialEdge w;
@@ -368,7 +368,7 @@ namespace LN {
                                        -1,
                                        i,
                                        null,
-                                       cpFlg,
+                                       approximateEstimateFlg,
                                        ref t,
                                        out lstInnerCornerChart,
                                        out lstInnerCornerChart2);

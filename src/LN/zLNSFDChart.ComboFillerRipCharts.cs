@@ -46,7 +46,7 @@ namespace LN {
 			, zLNSFDChart.ChartLookups.ChartSource BasisBelong			//入力
 			, Dictionary<int, int> SteelIndex					//入力
 			, Dictionary<int, List<zLNSFDChart.ChartTypes.ChartData>> AncSteelInfo	//入力
-			, bool pHoleFlg										//入力
+			, bool pApproximateEstimateFlg										//入力
 			, Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, zLNSFDChart.ChartTypes.Product>> _Product
 			, Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, int>> _RootIdx
 			, Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, int>> _RootIdx2
@@ -352,7 +352,7 @@ namespace LN {
 						BasisBelong,
 						z_Plate,
 						zLNSFDLiner.Enums.DataType.JointCombo, ets_JointCombo.ID, -1, no, null,
-						pHoleFlg,
+						pApproximateEstimateFlg,
 						ref tmpChart,
 						out NutChartData,
 						out TerminalPlateChartData
@@ -409,7 +409,7 @@ namespace LN {
 			, zLNSFDChart.ChartLookups.ChartSource BasisBelong			//入力
 			, Dictionary<int, int> SteelIndex							//入力
 			, Dictionary<int, List<zLNSFDChart.ChartTypes.ChartData>> AncSteelInfo		//入力
-			, bool pHoleFlg											//入力
+			, bool pApproximateEstimateFlg											//入力
 			, out List<zLNSFDChart.ChartTypes.ChartData> ListData
 			, out zLNSFDChart.ChartLookups.ChartLookup ExpJointListData
 			, out Dictionary<zLNSFDChart.ChartLookups.BoltConKey, int> DicConToDataID
@@ -575,7 +575,7 @@ namespace LN {
 						BasisBelong,
 						z_Plate,
 						zLNSFDLiner.Enums.DataType.PairFiller, z_PairFiller.ID, -1, no, null,
-						pHoleFlg,
+						pApproximateEstimateFlg,
 						ref tmpChart,
 						out NutChartData,
 						out TerminalPlateChartData

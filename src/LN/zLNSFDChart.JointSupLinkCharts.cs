@@ -14,12 +14,12 @@ namespace LN
         /// <param name="source">資材情報</param>
         /// <param name="productIndexById">資材情報[key:配置情報ID value:資材情報List[Index]</param>
         /// <param name="chartsById">配置情報[key:ID value:配置リスト]</param>
-        /// <param name="forLayout">配置図用(true=配置図用の板ごとの処理を実施)</param>
+        /// <param name="approximateEstimate">概算計算フラグ　true：概算</param>
         /// <param name="charts">配置情報</param>
         /// <param name="jointLookup">現ST型継手情報</param>
         /// <param name="boltKeyToChartId">[key:接合情報 value:配置情報ID]</param>
         /// <param name="plateCharts">[key:接合プレート情報 value:配置情報]</param>
-        private void BuildJointSupCharts(int jointIndex, ChartLookups.ChartSource source, Dictionary<int, int> productIndexById, Dictionary<int, List<ChartTypes.ChartData>> chartsById, bool forLayout, out List<ChartTypes.ChartData> charts, out ChartLookups.ChartLookup jointLookup, out Dictionary<ChartLookups.BoltConKey, int> boltKeyToChartId, out Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> plateCharts)
+        private void BuildJointSupCharts(int jointIndex, ChartLookups.ChartSource source, Dictionary<int, int> productIndexById, Dictionary<int, List<ChartTypes.ChartData>> chartsById, bool approximateEstimate, out List<ChartTypes.ChartData> charts, out ChartLookups.ChartLookup jointLookup, out Dictionary<ChartLookups.BoltConKey, int> boltKeyToChartId, out Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> plateCharts)
         {
             /***** 汎用型代用Add用変数 *****/
             int[] ChartID;
@@ -515,7 +515,7 @@ namespace LN
                 List<ChartTypes.ChartData> locFtaFreeEndPlate;
 
                 FillChartData(source, LN_Plate, zLNSFDLiner.Enums.DataType.JointSup
-                    , Fta_LN.ID, -1, pn, null, forLayout, ref Ftachart2
+                    , Fta_LN.ID, -1, pn, null, approximateEstimate, ref Ftachart2
                     ,out locFtaFreeWrit, out locFtaFreeEndPlate
                     );
                 //-------------------------
@@ -603,12 +603,12 @@ namespace LN
         /// <param name="source">資材情報</param>
         /// <param name="productIndexById">資材情報[key:配置情報ID value:資材情報List[Index]</param>
         /// <param name="chartsById">配置情報[key:ID value:配置リスト]</param>
-        /// <param name="forLayout">配置図用(true=配置図用の板ごとの処理を実施)</param>
+        /// <param name="approximateEstimate">概算計算フラグ　true：概算</param>
         /// <param name="charts">配置情報</param>
         /// <param name="jointLookup">現ST型継手情報</param>
         /// <param name="boltKeyToChartId">[key:接合情報 value:配置情報ID]</param>
         /// <param name="plateCharts">[key:接合プレート情報 value:配置情報]</param>
-        private void BuildJointLinkCharts(int jointIndex, ChartLookups.ChartSource source, Dictionary<int, int> productIndexById, Dictionary<int, List<ChartTypes.ChartData>> chartsById, bool forLayout, out List<ChartTypes.ChartData> charts, out ChartLookups.ChartLookup jointLookup, out Dictionary<ChartLookups.BoltConKey, int> boltKeyToChartId, out Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> plateCharts)
+        private void BuildJointLinkCharts(int jointIndex, ChartLookups.ChartSource source, Dictionary<int, int> productIndexById, Dictionary<int, List<ChartTypes.ChartData>> chartsById, bool approximateEstimate, out List<ChartTypes.ChartData> charts, out ChartLookups.ChartLookup jointLookup, out Dictionary<ChartLookups.BoltConKey, int> boltKeyToChartId, out Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> plateCharts)
         {
             /***** 汎用型代用Add用変数 *****/
             // 製品種類 ※ST型の場合
@@ -903,7 +903,7 @@ namespace LN
                 List<ChartTypes.ChartData> locFtaLinkFreeEndPlate;
 
                 FillChartData(source, LN_Plate, zLNSFDLiner.Enums.DataType.JointLink
-                    , Fta_LN.ID, -1, pn, null, forLayout, ref Ftachart2
+                    , Fta_LN.ID, -1, pn, null, approximateEstimate, ref Ftachart2
                     ,out locFtaLinkFreeWrit, out locFtaLinkFreeEndPlate
                     );
                 //-------------------

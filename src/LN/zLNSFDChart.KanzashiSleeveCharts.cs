@@ -267,9 +267,9 @@ namespace LN
         /// <param name="zLNSFDChartBuilder">SFDChart作成に必要なデータ</param>
         /// <param name="dicCon2Proc">コンポーネントID❤工程インデックス</param>
         /// <param name="dicDataList">SFDChart作成用データ</param>
-        /// <param name="PartsCutFlg">部材切断指示の有無</param>
+        /// <param name="ApproximateEstimateFlg">概算計算フラグ　true：概算</param>
         /// <param name="dataList">スリーブのSFDChart用データ</param>
-        private void BuildSleeveChart(int a, ChartLookups.ChartSource zLNSFDChartBuilder, Dictionary<int, int> dicCon2Proc, Dictionary<int, List<ChartTypes.ChartData>> dicDataList, bool PartsCutFlg, out List<ChartTypes.ChartData> dataList)
+        private void BuildSleeveChart(int a, ChartLookups.ChartSource zLNSFDChartBuilder, Dictionary<int, int> dicCon2Proc, Dictionary<int, List<ChartTypes.ChartData>> dicDataList, bool ApproximateEstimateFlg, out List<ChartTypes.ChartData> dataList)
         {
             //返却値
             dataList = new List<ChartTypes.ChartData>();
@@ -468,7 +468,7 @@ namespace LN
                     List<ChartTypes.ChartData> wSecondaryChart;
                     List<ChartTypes.ChartData> wSecondaryChart_Cut;
 
-                    FillChartData(zLNSFDChartBuilder, wPlate, zLNSFDLiner.Enums.DataType.SecSleeve, wSleeve.ID, -1, cnt, null, PartsCutFlg, ref wChart, out wSecondaryChart, out wSecondaryChart_Cut);
+                    FillChartData(zLNSFDChartBuilder, wPlate, zLNSFDLiner.Enums.DataType.SecSleeve, wSleeve.ID, -1, cnt, null, ApproximateEstimateFlg, ref wChart, out wSecondaryChart, out wSecondaryChart_Cut);
 
                     wChart.TTK_Key = new zLNTTK_IDManager.KeyModel.Key(zLNSFDLiner.Enums.DataType.SecSleeve, wSleeve.ID, 0, zLNTTK_IDManager.IdEnums.PartsKind.Plate, cnt);
 
@@ -525,9 +525,9 @@ namespace LN
         /// <param name="zLNSFDChartBuilder">SFDChart作成に必要なデータ</param>
         /// <param name="dicCon2Proc">コンポーネントID❤工程インデックス</param>
         /// <param name="dicDataList">SFDChart作成用データ</param>
-        /// <param name="PartsCutFlg">部材切断指示の有無</param>
+        /// <param name="ApproximateEstimateFlg">概算計算フラグ　true：概算</param>
         /// <param name="dataList">スリーブのSFDChart用データ</param>
-        private void BuildSleevePlateComboChart(int a, ChartLookups.ChartSource zLNSFDChartBuilder, Dictionary<int, int> dicCon2Proc, Dictionary<int, List<ChartTypes.ChartData>> dicDataList, bool PartsCutFlg, out List<ChartTypes.ChartData> dataList)
+        private void BuildSleevePlateComboChart(int a, ChartLookups.ChartSource zLNSFDChartBuilder, Dictionary<int, int> dicCon2Proc, Dictionary<int, List<ChartTypes.ChartData>> dicDataList, bool ApproximateEstimateFlg, out List<ChartTypes.ChartData> dataList)
         {
             //返却値
             dataList = new List<ChartTypes.ChartData>();
@@ -641,7 +641,7 @@ namespace LN
                     List<ChartTypes.ChartData> wSecondaryChart;
                     List<ChartTypes.ChartData> wSecondaryChart_Cut;
 
-                    FillChartData(zLNSFDChartBuilder, wPlate, zLNSFDLiner.Enums.DataType.SecSleevePLCombo, wSPLCombo.ID, -1, cnt, null, PartsCutFlg, ref wChart, out wSecondaryChart, out wSecondaryChart_Cut);
+                    FillChartData(zLNSFDChartBuilder, wPlate, zLNSFDLiner.Enums.DataType.SecSleevePLCombo, wSPLCombo.ID, -1, cnt, null, ApproximateEstimateFlg, ref wChart, out wSecondaryChart, out wSecondaryChart_Cut);
 
                     wChart.TTK_Key = new zLNTTK_IDManager.KeyModel.Key(zLNSFDLiner.Enums.DataType.SecSleevePLCombo, wSPLCombo.ID, 0, zLNTTK_IDManager.IdEnums.PartsKind.Plate, cnt);
 

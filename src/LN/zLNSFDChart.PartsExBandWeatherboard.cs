@@ -15,7 +15,7 @@ namespace LN
             ChartLookups.ChartSource PartsMstDB,
             Dictionary<int, int> DicSYSProd,
             Dictionary<int, List<ChartTypes.ChartData>> DicSYSProdDatas,
-            bool PaIDataFlg,
+            bool ApproximateEstimateFlg,
             ChartEnums.PartsEx_Expand PartsEx_Expand,
             out  List<ChartTypes.ChartData> CadDatas,
             out Dictionary<ChartLookups.ConnectionKey, ChartTypes.ChartData> PlatExDic)
@@ -216,7 +216,7 @@ namespace LN
                         -1,
                         ii,
                         null,
-                        PaIDataFlg,
+                        ApproximateEstimateFlg,
                         ref ChartData0,
                         out CadData0,
                         out CadData3);
@@ -390,7 +390,7 @@ namespace LN
                     -1,
                     ii,
                     null,
-                    PaIDataFlg,
+                    ApproximateEstimateFlg,
                     ref ChartData1,
                     out ChartDataList,
                     out ChartDataList3);
@@ -444,7 +444,7 @@ namespace LN
             ChartLookups.ChartSource PartsMstDB,
             Dictionary<int, int> DicSYSProd,
             Dictionary<int, List<ChartTypes.ChartData>> DicSYSProdDatas,
-            bool PaIDataFlg,
+            bool ApproximateEstimateFlg,
             out  List<ChartTypes.ChartData> CadDatas)
         {
             //初期化
@@ -607,7 +607,7 @@ namespace LN
                     -1,
                     ii,
                     null,
-                    PaIDataFlg,
+                    ApproximateEstimateFlg,
                     ref ChartData0,
                     out ChartDataList,
                     out ChartDataList3);
@@ -721,7 +721,7 @@ namespace LN
             ChartLookups.ChartSource PartsMstDB,
             Dictionary<int, int> DicSYSProd,
             Dictionary<int, List<ChartTypes.ChartData>> DicSYSProdDatas,
-            bool PaIDataFlg,
+            bool ApproximateEstimateFlg,
             Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, ChartTypes.Product>> DicProduct,
             Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, int>> DicPkey,
             Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, int>> DicLCnt,
@@ -947,7 +947,7 @@ namespace LN
                     -1,
                     ii,
                     null,
-                    PaIDataFlg,
+                    ApproximateEstimateFlg,
                     ref ChartData1,
                     out ChartDataList,
                     out ChartDataList3);

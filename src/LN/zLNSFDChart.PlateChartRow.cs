@@ -21,7 +21,7 @@ namespace LN
             Int32 PartsNo,
             Int32 PlateNo,
             Nullable<SteelFrame.BarModel.BarEnums.Shape> corePlateShape,
-            bool bShippingKCFFlag,
+            bool bApproximateEstimate,
             ref zLNSFDChart.ChartTypes.ChartData commonData,
             out List<zLNSFDChart.ChartTypes.ChartData> weldData,
             out List<zLNSFDChart.ChartTypes.ChartData> weldPairData)
@@ -205,7 +205,7 @@ namespace LN
                 laPartsShape,
                 zLNSFDChart.ChartEnums.MKind.Mat,
                 zLNSFDChart.ChartEnums.MKind.Mat,
-                bShippingKCFFlag,
+                bApproximateEstimate,
                 ref commonData,
                 out commonData.WeldData,
                 out weldData,

@@ -17,7 +17,7 @@ namespace LN
         /// the template that tab and backing-plate rows are copied from, and its ID becomes their
         /// ParentID.
         /// </summary>
-        private void BuildPlateWeldCharts(zLNSFDLiner.Types.Plate plate, zLNSFDLiner.Types.ReflectPlateExtraInfoArgs extraInfoArgs, System.Nullable<Shape> shape, ChartEnums.MKind leftKind, ChartEnums.MKind rightKind, bool isHalf, ref ChartTypes.ChartData chartData, out List<ChartTypes.WeldData> welds, out List<ChartTypes.ChartData> backPlateCharts, out List<ChartTypes.ChartData> endTabCharts)
+        private void BuildPlateWeldCharts(zLNSFDLiner.Types.Plate plate, zLNSFDLiner.Types.ReflectPlateExtraInfoArgs extraInfoArgs, System.Nullable<Shape> shape, ChartEnums.MKind leftKind, ChartEnums.MKind rightKind, bool approximateEstimate, ref ChartTypes.ChartData chartData, out List<ChartTypes.WeldData> welds, out List<ChartTypes.ChartData> backPlateCharts, out List<ChartTypes.ChartData> endTabCharts)
         {
             int bplKind = default, bplStd = default;
             double bplThick = default, bplWidth = default;
@@ -27,7 +27,7 @@ namespace LN
             List<zLNSFDLiner.Types.ResultWeldLenInfo> weldInfos;
             // weldInfos is filtered in place below, so everything after these filters sees only
             // the weld kinds that survive for this plate kind.
-            basisInfo.zLNSFDLiner.Get_WeldLenInfo_Plate(plate, extraInfoArgs, isHalf, out weldInfos);
+            basisInfo.zLNSFDLiner.Get_WeldLenInfo_Plate(plate, extraInfoArgs, approximateEstimate, out weldInfos);
             // A side plate keeps only its SidePL welds.
             if (plate.Kind == zLNSFDLiner.Enums.PlateKind.SidePL)
             {
@@ -145,10 +145,10 @@ namespace LN
 
                                         List<zLNSFDLiner.Types.ResultWeldLenInfo> sideWeldInfos;
                                         // The side plate's welds are computed with the joint as
-                                        // their main data and with the same isHalf as the flange,
+                                        // their main data and with the same approximateEstimate as the flange,
                                         // so the lengths added here are on the same half or full
                                         // basis.
-                                        basisInfo.zLNSFDLiner.Get_WeldLenInfo_Plate(sidePlate, sideArgs, isHalf, out sideWeldInfos);
+                                        basisInfo.zLNSFDLiner.Get_WeldLenInfo_Plate(sidePlate, sideArgs, approximateEstimate, out sideWeldInfos);
 
                                         for (int sideIndex = 0; sideIndex < sideWeldInfos.Count; sideIndex++)
                                         {
@@ -272,7 +272,7 @@ namespace LN
                 weldInfoByIndex.Add(welds.Count - 1, info);
             }
 
-            // Under isHalf the tab length is not added to the weld. It is kept here by weld index
+            // Under approximateEstimate the tab length is not added to the weld. It is kept here by weld index
             // so that the backing plate can still include it.
             Dictionary<int, double> endTabLengths = new Dictionary<int, double>();
 
@@ -450,7 +450,7 @@ namespace LN
                     // tabs were added.
                     if (weld.Len > 0)
                     {
-                        if (!isHalf)
+                        if (!approximateEstimate)
                         {
                             weld.Len += tabLength * tabCount;
                             weld.WeldLen = WeldCommon.Get.WeldLen(weld.Len, weld.WeldItem.Rate, 1);
@@ -653,8 +653,8 @@ namespace LN
                         {
                             webThick = web.Thick;
 
-                            // Under isHalf the web thickness is not subtracted.
-                            if (isHalf)
+                            // Under approximateEstimate the web thickness is not subtracted.
+                            if (approximateEstimate)
                             {
                                 webThick = 0;
                             }
@@ -833,7 +833,7 @@ namespace LN
                             if (bplChart.BzMatInfo.Shape == Shape.PL)
                             {
                                 // The backing plate is welded along both long edges, so the weld
-                                // length is twice its length, halved under isHalf, then scaled by
+                                // length is twice its length, halved under approximateEstimate, then scaled by
                                 // the rate of the parent weld.
                                 bplWeld.Len = bplChart.PLHeight * 2;
                             }
@@ -842,7 +842,7 @@ namespace LN
                                 bplWeld.Len = bplChart.Length * 2;
                             }
 
-                            if (isHalf)
+                            if (approximateEstimate)
                             {
                                 bplWeld.Len *= 0.5;
                             }
