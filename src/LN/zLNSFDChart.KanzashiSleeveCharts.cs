@@ -9,12 +9,12 @@ namespace LN
         /// <summary>
         /// かんざしの情報を取得ループ
         /// </summary>
-        /// <param name="a">かんざしのインデックス</param>
-        /// <param name="zLNSFDChartBuilder">SFDChart作成に必要なデータ</param>
-        /// <param name="dicCon2Proc">コンポーネントID❤工程インデックス</param>
-        /// <param name="dicDataList">SFDChart作成用データ</param>
+        /// <param name="index">かんざしのインデックス</param>
+        /// <param name="source">SFDChart作成に必要なデータ</param>
+        /// <param name="dicProductIndex">コンポーネントID❤工程インデックス</param>
+        /// <param name="dicChartsById">SFDChart作成用データ</param>
         /// <param name="dataList">かんざしのSFDChart用データ</param>
-        private void BuildKanzashiChart(int a, ChartLookups.ChartSource zLNSFDChartBuilder, Dictionary<int, int> dicCon2Proc, Dictionary<int, List<ChartTypes.ChartData>> dicDataList, out List<ChartTypes.ChartData> dataList)
+        private void BuildKanzashiChart(int index, ChartLookups.ChartSource source, Dictionary<int, int> dicProductIndex, Dictionary<int, List<ChartTypes.ChartData>> dicChartsById, out List<ChartTypes.ChartData> dataList)
         {
             //返却値
             dataList = new List<ChartTypes.ChartData>();
@@ -22,7 +22,7 @@ namespace LN
             //かんざしの取得
             zLNSFDLiner.Types.SecKanzashi wK;
             // A hairpin that cannot be read by index yields an empty list, not an error.
-            bool wCK = basisInfo.zLNSFDLiner.Get_SecKanzashi(zLNSFDLiner.Enums.IDKind.Index, a, out wK);
+            bool wCK = basisInfo.zLNSFDLiner.Get_SecKanzashi(zLNSFDLiner.Enums.IDKind.Index, index, out wK);
             if (!wCK)
             {
                 return;
@@ -41,11 +41,11 @@ namespace LN
             {
                 // The component must already be registered in both dictionaries; a component with
                 // no process entry throws a key lookup error here.
-                int wCtIndex = dicCon2Proc[wK.ConID];
-                wProduct = zLNSFDChartBuilder.Product[wCtIndex];
+                int wCtIndex = dicProductIndex[wK.ConID];
+                wProduct = source.Product[wCtIndex];
                 // The parent ID links every row of this hairpin to the print chart entry of its
                 // component.
-                wProcIndex = FindPrintChartEntry(dicDataList[wK.ConID]).ID;
+                wProcIndex = FindPrintChartEntry(dicChartsById[wK.ConID]).ID;
             }
             #endregion
 
@@ -71,38 +71,38 @@ namespace LN
                 //面
                 if (wMat.InpFace == zLNSFDLiner.Enums.InpFace.WallFace)
                 {
-                    wFace_DBC = zLNSFDChartBuilder.FaceDBC[wMat.InpFaceID];
+                    wFace_DBC = source.FaceDBC[wMat.InpFaceID];
                 }
                 else
                 {
-                    wFace_DBC = zLNSFDChartBuilder.FaceDBC[0];
+                    wFace_DBC = source.FaceDBC[0];
                 }
 
                 if (wMat.InpFace == zLNSFDLiner.Enums.InpFace.RoofFace)
                 {
-                    wFace_Purlin = zLNSFDChartBuilder.FacePurlin[wMat.InpFaceID];
+                    wFace_Purlin = source.FacePurlin[wMat.InpFaceID];
                 }
                 else
                 {
-                    wFace_Purlin = zLNSFDChartBuilder.FacePurlin[0];
+                    wFace_Purlin = source.FacePurlin[0];
                 }
 
                 //下地
-                wPanel = zLNSFDChartBuilder.Panel[0];
+                wPanel = source.Panel[0];
                 // The cast relies on the input type; wall-material input data is expected to be
                 // wall material data.
                 if (wMat.InpType == zLNSFDLiner.Enums.InpType.WallMaterial)
                 {
                     zLNSFDLiner.Types.MaterialInpWallMaterial wInp = (zLNSFDLiner.Types.MaterialInpWallMaterial)wMat.InpData;
-                    wPanel = zLNSFDChartBuilder.Panel[wInp.WallPanelID];
+                    wPanel = source.Panel[wInp.WallPanelID];
                 }
 
                 //下地
-                wPanelPurlin = zLNSFDChartBuilder.RoofPanel[0];
+                wPanelPurlin = source.RoofPanel[0];
                 if (wMat.InpType == zLNSFDLiner.Enums.InpType.RoofPurlin)
                 {
                     zLNSFDLiner.Types.MaterialInpRoofPurlin wInp = (zLNSFDLiner.Types.MaterialInpRoofPurlin)wMat.InpData;
-                    wPanelPurlin = zLNSFDChartBuilder.RoofPanel[wInp.RoofPanelID];
+                    wPanelPurlin = source.RoofPanel[wInp.RoofPanelID];
                 }
 
                 //キープラン
@@ -111,8 +111,8 @@ namespace LN
                 // key plan lookup.
                 basisInfo.zLNSFDLiner.Get_MaterialKeyID(wK.ConID, out wKPidx[0], out wKPidx[1]);
 
-                wKeyPlan = zLNSFDChartBuilder.Keyplan[wKPidx[0]];
-                wKeyPlan2 = zLNSFDChartBuilder.Keyplan[wKPidx[1]];
+                wKeyPlan = source.Keyplan[wKPidx[0]];
+                wKeyPlan2 = source.Keyplan[wKPidx[1]];
             }
             #endregion
 
@@ -147,7 +147,7 @@ namespace LN
                 {
                     wMat2.Component = new zLNSFDLiner.Types.Component(wK.Component);
                 }
-                FillChartData(zLNSFDChartBuilder, wMat2, ref wChart);
+                FillChartData(source, wMat2, ref wChart);
 
                 //溶接情報
                 ChartTypes.WeldData wWeldData = new ChartTypes.WeldData();
@@ -263,13 +263,13 @@ namespace LN
         /// <summary>
         /// スリーブの情報を取得ループ
         /// </summary>
-        /// <param name="a">スリーブのインデックス</param>
-        /// <param name="zLNSFDChartBuilder">SFDChart作成に必要なデータ</param>
-        /// <param name="dicCon2Proc">コンポーネントID❤工程インデックス</param>
-        /// <param name="dicDataList">SFDChart作成用データ</param>
+        /// <param name="index">スリーブのインデックス</param>
+        /// <param name="source">SFDChart作成に必要なデータ</param>
+        /// <param name="dicProductIndex">コンポーネントID❤工程インデックス</param>
+        /// <param name="dicChartsById">SFDChart作成用データ</param>
         /// <param name="ApproximateEstimateFlg">概算計算フラグ　true：概算</param>
         /// <param name="dataList">スリーブのSFDChart用データ</param>
-        private void BuildSleeveChart(int a, ChartLookups.ChartSource zLNSFDChartBuilder, Dictionary<int, int> dicCon2Proc, Dictionary<int, List<ChartTypes.ChartData>> dicDataList, bool ApproximateEstimateFlg, out List<ChartTypes.ChartData> dataList)
+        private void BuildSleeveChart(int index, ChartLookups.ChartSource source, Dictionary<int, int> dicProductIndex, Dictionary<int, List<ChartTypes.ChartData>> dicChartsById, bool ApproximateEstimateFlg, out List<ChartTypes.ChartData> dataList)
         {
             //返却値
             dataList = new List<ChartTypes.ChartData>();
@@ -277,7 +277,7 @@ namespace LN
             //スリーブ取得
             zLNSFDLiner.Types.SecSleeve wSleeve;
             // A sleeve that cannot be read by index yields an empty list.
-            bool wCK = basisInfo.zLNSFDLiner.Get_SecSleeve(zLNSFDLiner.Enums.IDKind.Index, a, out wSleeve);
+            bool wCK = basisInfo.zLNSFDLiner.Get_SecSleeve(zLNSFDLiner.Enums.IDKind.Index, index, out wSleeve);
             if (!wCK)
             {
                 return;
@@ -308,9 +308,9 @@ namespace LN
             ChartTypes.Product wProduct = new ChartTypes.Product();
             int wProcIndex = 0;
             {
-                int wCtIndex = dicCon2Proc[wSleeve.ConID];
-                wProduct = zLNSFDChartBuilder.Product[wCtIndex];
-                wProcIndex = FindPrintChartEntry(dicDataList[wSleeve.ConID]).ID;
+                int wCtIndex = dicProductIndex[wSleeve.ConID];
+                wProduct = source.Product[wCtIndex];
+                wProcIndex = FindPrintChartEntry(dicChartsById[wSleeve.ConID]).ID;
             }
             #endregion
 
@@ -330,36 +330,36 @@ namespace LN
                 //面
                 if (wMat.InpFace == zLNSFDLiner.Enums.InpFace.WallFace)
                 {
-                    wFace_DBC = zLNSFDChartBuilder.FaceDBC[wMat.InpFaceID];
+                    wFace_DBC = source.FaceDBC[wMat.InpFaceID];
                 }
                 else
                 {
-                    wFace_DBC = zLNSFDChartBuilder.FaceDBC[0];
+                    wFace_DBC = source.FaceDBC[0];
                 }
 
                 if (wMat.InpFace == zLNSFDLiner.Enums.InpFace.RoofFace)
                 {
-                    wFace_Purlin = zLNSFDChartBuilder.FacePurlin[wMat.InpFaceID];
+                    wFace_Purlin = source.FacePurlin[wMat.InpFaceID];
                 }
                 else
                 {
-                    wFace_Purlin = zLNSFDChartBuilder.FacePurlin[0];
+                    wFace_Purlin = source.FacePurlin[0];
                 }
 
                 //下地
-                wPanel = zLNSFDChartBuilder.Panel[0];
+                wPanel = source.Panel[0];
                 if (wMat.InpType == zLNSFDLiner.Enums.InpType.WallMaterial)
                 {
                     zLNSFDLiner.Types.MaterialInpWallMaterial wInp = (zLNSFDLiner.Types.MaterialInpWallMaterial)wMat.InpData;
-                    wPanel = zLNSFDChartBuilder.Panel[wInp.WallPanelID];
+                    wPanel = source.Panel[wInp.WallPanelID];
                 }
 
                 //下地
-                wPanelPurlin = zLNSFDChartBuilder.RoofPanel[0];
+                wPanelPurlin = source.RoofPanel[0];
                 if (wMat.InpType == zLNSFDLiner.Enums.InpType.RoofPurlin)
                 {
                     zLNSFDLiner.Types.MaterialInpRoofPurlin wInp = (zLNSFDLiner.Types.MaterialInpRoofPurlin)wMat.InpData;
-                    wPanelPurlin = zLNSFDChartBuilder.RoofPanel[wInp.RoofPanelID];
+                    wPanelPurlin = source.RoofPanel[wInp.RoofPanelID];
                 }
             }
             #endregion
@@ -420,7 +420,7 @@ namespace LN
                 wChart.HoleFlg = false;
                 wChart.InsideDiameterFlg = false;
 
-                FillChartData(zLNSFDChartBuilder, wSleeve.Material[cnt], ref wChart);
+                FillChartData(source, wSleeve.Material[cnt], ref wChart);
 
                 wChart.TTK_Key = new zLNTTK_IDManager.KeyModel.Key(zLNSFDLiner.Enums.DataType.SecSleeve, wSleeve.ID, 0, zLNTTK_IDManager.IdEnums.PartsKind.Parts, cnt);
 
@@ -468,7 +468,7 @@ namespace LN
                     List<ChartTypes.ChartData> wSecondaryChart;
                     List<ChartTypes.ChartData> wSecondaryChart_Cut;
 
-                    FillChartData(zLNSFDChartBuilder, wPlate, zLNSFDLiner.Enums.DataType.SecSleeve, wSleeve.ID, -1, cnt, null, ApproximateEstimateFlg, ref wChart, out wSecondaryChart, out wSecondaryChart_Cut);
+                    FillChartData(source, wPlate, zLNSFDLiner.Enums.DataType.SecSleeve, wSleeve.ID, -1, cnt, null, ApproximateEstimateFlg, ref wChart, out wSecondaryChart, out wSecondaryChart_Cut);
 
                     wChart.TTK_Key = new zLNTTK_IDManager.KeyModel.Key(zLNSFDLiner.Enums.DataType.SecSleeve, wSleeve.ID, 0, zLNTTK_IDManager.IdEnums.PartsKind.Plate, cnt);
 
@@ -521,13 +521,13 @@ namespace LN
         /// <summary>
         /// スリーブPL組み合わせの情報を取得ループ
         /// </summary>
-        /// <param name="a">スリーブのインデックス</param>
-        /// <param name="zLNSFDChartBuilder">SFDChart作成に必要なデータ</param>
-        /// <param name="dicCon2Proc">コンポーネントID❤工程インデックス</param>
-        /// <param name="dicDataList">SFDChart作成用データ</param>
+        /// <param name="index">スリーブのインデックス</param>
+        /// <param name="source">SFDChart作成に必要なデータ</param>
+        /// <param name="dicProductIndex">コンポーネントID❤工程インデックス</param>
+        /// <param name="dicChartsById">SFDChart作成用データ</param>
         /// <param name="ApproximateEstimateFlg">概算計算フラグ　true：概算</param>
         /// <param name="dataList">スリーブのSFDChart用データ</param>
-        private void BuildSleevePlateComboChart(int a, ChartLookups.ChartSource zLNSFDChartBuilder, Dictionary<int, int> dicCon2Proc, Dictionary<int, List<ChartTypes.ChartData>> dicDataList, bool ApproximateEstimateFlg, out List<ChartTypes.ChartData> dataList)
+        private void BuildSleevePlateComboChart(int index, ChartLookups.ChartSource source, Dictionary<int, int> dicProductIndex, Dictionary<int, List<ChartTypes.ChartData>> dicChartsById, bool ApproximateEstimateFlg, out List<ChartTypes.ChartData> dataList)
         {
             //返却値
             dataList = new List<ChartTypes.ChartData>();
@@ -535,7 +535,7 @@ namespace LN
             //スリーブ取得
             zLNSFDLiner.Types.SecSleevePLCombo wSPLCombo;
             // A combination that cannot be read by index yields an empty list.
-            bool wCK = basisInfo.zLNSFDLiner.Get_SecSleevePLCombo(zLNSFDLiner.Enums.IDKind.Index, a, out wSPLCombo);
+            bool wCK = basisInfo.zLNSFDLiner.Get_SecSleevePLCombo(zLNSFDLiner.Enums.IDKind.Index, index, out wSPLCombo);
             if (!wCK)
             {
                 return;
@@ -553,11 +553,11 @@ namespace LN
                 {
                     //先頭のスリーブのコンポーネントから参照する
                     basisInfo.zLNSFDLiner.Get_SecSleeve(zLNSFDLiner.Enums.IDKind.ID, wSPLCombo.DataInfo[0].SecSleeveID, out wSleeve);
-                    wCtIndex = dicCon2Proc[wSleeve.ConID];
+                    wCtIndex = dicProductIndex[wSleeve.ConID];
                 }
 
-                wProduct = zLNSFDChartBuilder.Product[wCtIndex];
-                wProcIndex = FindPrintChartEntry(dicDataList[wSleeve.ConID]).ID;
+                wProduct = source.Product[wCtIndex];
+                wProcIndex = FindPrintChartEntry(dicChartsById[wSleeve.ConID]).ID;
             }
             #endregion
 
@@ -580,36 +580,36 @@ namespace LN
                 //面
                 if (wMat.InpFace == zLNSFDLiner.Enums.InpFace.WallFace)
                 {
-                    wFace_DBC = zLNSFDChartBuilder.FaceDBC[wMat.InpFaceID];
+                    wFace_DBC = source.FaceDBC[wMat.InpFaceID];
                 }
                 else
                 {
-                    wFace_DBC = zLNSFDChartBuilder.FaceDBC[0];
+                    wFace_DBC = source.FaceDBC[0];
                 }
 
                 if (wMat.InpFace == zLNSFDLiner.Enums.InpFace.RoofFace)
                 {
-                    wFace_Purlin = zLNSFDChartBuilder.FacePurlin[wMat.InpFaceID];
+                    wFace_Purlin = source.FacePurlin[wMat.InpFaceID];
                 }
                 else
                 {
-                    wFace_Purlin = zLNSFDChartBuilder.FacePurlin[0];
+                    wFace_Purlin = source.FacePurlin[0];
                 }
 
                 //下地
-                wPanel = zLNSFDChartBuilder.Panel[0];
+                wPanel = source.Panel[0];
                 if (wMat.InpType == zLNSFDLiner.Enums.InpType.WallMaterial)
                 {
                     zLNSFDLiner.Types.MaterialInpWallMaterial wInp = (zLNSFDLiner.Types.MaterialInpWallMaterial)wMat.InpData;
-                    wPanel = zLNSFDChartBuilder.Panel[wInp.WallPanelID];
+                    wPanel = source.Panel[wInp.WallPanelID];
                 }
 
                 //下地
-                wPanelPurlin = zLNSFDChartBuilder.RoofPanel[0];
+                wPanelPurlin = source.RoofPanel[0];
                 if (wMat.InpType == zLNSFDLiner.Enums.InpType.RoofPurlin)
                 {
                     zLNSFDLiner.Types.MaterialInpRoofPurlin wInp = (zLNSFDLiner.Types.MaterialInpRoofPurlin)wMat.InpData;
-                    wPanelPurlin = zLNSFDChartBuilder.RoofPanel[wInp.RoofPanelID];
+                    wPanelPurlin = source.RoofPanel[wInp.RoofPanelID];
                 }
             }
 
@@ -641,7 +641,7 @@ namespace LN
                     List<ChartTypes.ChartData> wSecondaryChart;
                     List<ChartTypes.ChartData> wSecondaryChart_Cut;
 
-                    FillChartData(zLNSFDChartBuilder, wPlate, zLNSFDLiner.Enums.DataType.SecSleevePLCombo, wSPLCombo.ID, -1, cnt, null, ApproximateEstimateFlg, ref wChart, out wSecondaryChart, out wSecondaryChart_Cut);
+                    FillChartData(source, wPlate, zLNSFDLiner.Enums.DataType.SecSleevePLCombo, wSPLCombo.ID, -1, cnt, null, ApproximateEstimateFlg, ref wChart, out wSecondaryChart, out wSecondaryChart_Cut);
 
                     wChart.TTK_Key = new zLNTTK_IDManager.KeyModel.Key(zLNSFDLiner.Enums.DataType.SecSleevePLCombo, wSPLCombo.ID, 0, zLNTTK_IDManager.IdEnums.PartsKind.Plate, cnt);
 
