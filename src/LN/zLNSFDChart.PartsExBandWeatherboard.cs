@@ -12,9 +12,9 @@ namespace LN
         /// 間柱配置の板情報
         /// </summary>
         void AddPartsExData(int i,
-            ChartLookups.ChartSource PartsMstDB,
-            Dictionary<int, int> DicSYSProd,
-            Dictionary<int, List<ChartTypes.ChartData>> DicSYSProdDatas,
+            ChartLookups.ChartSource Source,
+            Dictionary<int, int> DicProductIndex,
+            Dictionary<int, List<ChartTypes.ChartData>> DicChartsById,
             bool ApproximateEstimateFlg,
             ChartEnums.PartsEx_Expand PartsEx_Expand,
             out  List<ChartTypes.ChartData> CadDatas,
@@ -57,59 +57,59 @@ namespace LN
             basisInfo.zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, TmpSec.ConID, out var TmpMaterial);
 
             //製品Index
-            int ProductIndex = DicSYSProd[TmpSec.ConID];
-            // DicSYSProd and DicSYSProdDatas must already hold an entry for the connected material
+            int ProductIndex = DicProductIndex[TmpSec.ConID];
+            // DicProductIndex and DicChartsById must already hold an entry for the connected material
             // ID. A missing key throws instead of falling back.
-            Product = PartsMstDB.Product[ProductIndex];
+            Product = Source.Product[ProductIndex];
 
             //親ID
             int ParentID = 0;
             // The parent ID is the ID of the row chosen by FindPrintChartEntry from the connected
             // material's row list. For weatherboard it is 0 when the connection is neither
             // Material nor JointT.
-            ParentID = FindPrintChartEntry(DicSYSProdDatas[TmpSec.ConID]).ID;
+            ParentID = FindPrintChartEntry(DicChartsById[TmpSec.ConID]).ID;
 
             //面
             ChartTypes.Basis Face_DBC;
             if (TmpMaterial.InpFace == zLNSFDLiner.Enums.InpFace.WallFace)
             {
-                Face_DBC = PartsMstDB.FaceDBC[TmpMaterial.InpFaceID];
+                Face_DBC = Source.FaceDBC[TmpMaterial.InpFaceID];
             }
             else
             {
-                Face_DBC = PartsMstDB.FaceDBC[0];// 0番目（他なし）ゼロでいいです。
+                Face_DBC = Source.FaceDBC[0];// 0番目（他なし）ゼロでいいです。
             }
 
             //小屋組
             ChartTypes.Basis Face_Purlin;
             if (TmpMaterial.InpFace == zLNSFDLiner.Enums.InpFace.RoofFace)
             {
-                Face_Purlin = PartsMstDB.FacePurlin[TmpMaterial.InpFaceID];
+                Face_Purlin = Source.FacePurlin[TmpMaterial.InpFaceID];
             }
             else
             {
-                Face_Purlin = PartsMstDB.FacePurlin[0];// 0番目（他なし）ゼロでいいです。
+                Face_Purlin = Source.FacePurlin[0];// 0番目（他なし）ゼロでいいです。
             }
 
             //壁板
             ChartTypes.Basis Panel;
-            Panel = PartsMstDB.Panel[0];// 0番目（他なし）ゼロでいいです。
+            Panel = Source.Panel[0];// 0番目（他なし）ゼロでいいです。
             // Panel and PanelPurlin default to entry 0 and are only replaced when the material's
             // input type says so. The cast to the wall or roof input data is valid only under that
             // matching InpType check.
             if (TmpMaterial.InpType == zLNSFDLiner.Enums.InpType.WallMaterial)
             {
                 var TmpWallMat = (zLNSFDLiner.Types.MaterialInpWallMaterial)TmpMaterial.InpData;
-                Panel = PartsMstDB.Panel[TmpWallMat.WallPanelID];
+                Panel = Source.Panel[TmpWallMat.WallPanelID];
             }
 
             //屋根板
             ChartTypes.Basis PanelPurlin;
-            PanelPurlin = PartsMstDB.RoofPanel[0];// 0番目（他なし）ゼロでいいです。
+            PanelPurlin = Source.RoofPanel[0];// 0番目（他なし）ゼロでいいです。
             if (TmpMaterial.InpType == zLNSFDLiner.Enums.InpType.RoofPurlin)
             {
                 var TmpWallMat = (zLNSFDLiner.Types.MaterialInpRoofPurlin)TmpMaterial.InpData;
-                PanelPurlin = PartsMstDB.RoofPanel[TmpWallMat.RoofPanelID];
+                PanelPurlin = Source.RoofPanel[TmpWallMat.RoofPanelID];
             }
 
             //KeyPlan
@@ -118,8 +118,8 @@ namespace LN
                 out KeyPlanIndex[0], out KeyPlanIndex[1]);
             ChartTypes.KeyPlan KeyPlan1;
             ChartTypes.KeyPlan KeyPlan2;
-            KeyPlan1 = PartsMstDB.Keyplan[KeyPlanIndex[0]];
-            KeyPlan2 = PartsMstDB.Keyplan[KeyPlanIndex[1]];
+            KeyPlan1 = Source.Keyplan[KeyPlanIndex[0]];
+            KeyPlan2 = Source.Keyplan[KeyPlanIndex[1]];
 
             //データ情報取得
             zLNSFDLiner.Types.DataInfo DataInfo = new zLNSFDLiner.Types.DataInfo(zLNSFDLiner.Enums.DataType.SecPartsEx, TmpSec.ID);
@@ -135,13 +135,13 @@ namespace LN
             CadData.ParentID = ParentID;
             CadData.ParentFlg = ChartEnums.Parent.Child;
 
-            CadData.AreaData = PartsMstDB.Area[TempJoinBase.Attribute.AreaID];
-            CadData.Node = PartsMstDB.Node[TempJoinBase.Attribute.NodeID];
-            CadData.Build = PartsMstDB.Build[TempJoinBase.Attribute.BuildID];
-            CadData.Ship = PartsMstDB.Ship[TempJoinBase.Attribute.ShipID];
-            CadData.Group = PartsMstDB.Group[TempJoinBase.Attribute.GroupID];
-            CadData.Floor = PartsMstDB.Floor[TempJoinBase.Attribute.FloorID];
-            CadData.Setu = PartsMstDB.Setu[(int)TempJoinBase.Attribute.Stanza];
+            CadData.AreaData = Source.Area[TempJoinBase.Attribute.AreaID];
+            CadData.Node = Source.Node[TempJoinBase.Attribute.NodeID];
+            CadData.Build = Source.Build[TempJoinBase.Attribute.BuildID];
+            CadData.Ship = Source.Ship[TempJoinBase.Attribute.ShipID];
+            CadData.Group = Source.Group[TempJoinBase.Attribute.GroupID];
+            CadData.Floor = Source.Floor[TempJoinBase.Attribute.FloorID];
+            CadData.Setu = Source.Setu[(int)TempJoinBase.Attribute.Stanza];
 
             CadData.Face_DBC = Face_DBC;
             CadData.Face_Purlin = Face_Purlin;
@@ -159,7 +159,7 @@ namespace LN
             CadData.Num = 1;
 
             CadData.MatName = TmpPex.Name;
-            CadData.Paint = PartsMstDB.Paint[TempJoinBase.Attribute.PaintID];
+            CadData.Paint = Source.Paint[TempJoinBase.Attribute.PaintID];
             // When parts are being expanded, the Parts parent row is hidden and its child rows
             // print instead. When expansion is OFF the children are hidden, so exactly one of the
             // two levels prints.
@@ -180,7 +180,7 @@ namespace LN
                 for (int ii = 0; ii < TempJoinBase.Material.Count; ii++)
                 {
                     var ChartData00 = new ChartTypes.ChartData();
-                    FillChartData(PartsMstDB, TempJoinBase.Material[ii], ref ChartData00);
+                    FillChartData(Source, TempJoinBase.Material[ii], ref ChartData00);
                     CadData.Mass += ChartData00.Mass;
                     CadData.MassReal += ChartData00.MassReal;
                     CadData.Area += ChartData00.Area;
@@ -209,7 +209,7 @@ namespace LN
                     //板の置き換え用-複製板が出てきたらここが変わります。
                     var CadData0 = new List<ChartTypes.ChartData>();
                     var CadData3 = new List<ChartTypes.ChartData>();
-                    FillChartData(PartsMstDB,
+                    FillChartData(Source,
                         CadPlate,
                         DataInfo.Type,
                         DataInfo.ID,
@@ -327,7 +327,7 @@ namespace LN
                 ChartData0.HoleFlg = false;
                 ChartData0.InsideDiameterFlg = false;
                 ChartData0.HanchFlg = true;
-                FillChartData(PartsMstDB, TempJoinBase.Material[ii], ref ChartData0);
+                FillChartData(Source, TempJoinBase.Material[ii], ref ChartData0);
 
                 ChartData0.TTK_Key = new zLNTTK_IDManager.KeyModel.Key(DataInfo.Type, TmpSec.ID,
                     0, zLNTTK_IDManager.IdEnums.PartsKind.Material, ii);
@@ -383,7 +383,7 @@ namespace LN
                 var ChartDataList3 = new List<ChartTypes.ChartData>();
 
                 //板の置き換え用-複製板が出てきたらここが変わります。
-                FillChartData(PartsMstDB,
+                FillChartData(Source,
                     zLnsTmpPlta,
                     DataInfo.Type,
                     DataInfo.ID,
@@ -441,9 +441,9 @@ namespace LN
         /// 登録筋違情報
         /// </summary>
         void AddSrcBandData(int i,
-            ChartLookups.ChartSource PartsMstDB,
-            Dictionary<int, int> DicSYSProd,
-            Dictionary<int, List<ChartTypes.ChartData>> DicSYSProdDatas,
+            ChartLookups.ChartSource Source,
+            Dictionary<int, int> DicProductIndex,
+            Dictionary<int, List<ChartTypes.ChartData>> DicChartsById,
             bool ApproximateEstimateFlg,
             out  List<ChartTypes.ChartData> CadDatas)
         {
@@ -465,51 +465,51 @@ namespace LN
             basisInfo.zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, TmpSec.ConMainID, out var TmpMaterial);
 
             //製品Index
-            int ProductIndex = DicSYSProd[TmpSec.ConMainID];
-            Product = PartsMstDB.Product[ProductIndex];
+            int ProductIndex = DicProductIndex[TmpSec.ConMainID];
+            Product = Source.Product[ProductIndex];
 
             //親ID
             int ParentID = 0;
-            ParentID = FindPrintChartEntry(DicSYSProdDatas[TmpSec.ConMainID]).ID;
+            ParentID = FindPrintChartEntry(DicChartsById[TmpSec.ConMainID]).ID;
 
             //面
             ChartTypes.Basis Face_DBC;
             if (TmpMaterial.InpFace == zLNSFDLiner.Enums.InpFace.WallFace)
             {
-                Face_DBC = PartsMstDB.FaceDBC[TmpMaterial.InpFaceID];
+                Face_DBC = Source.FaceDBC[TmpMaterial.InpFaceID];
             }
             else
             {
-                Face_DBC = PartsMstDB.FaceDBC[0];// 0番目（他なし）ゼロでいいです。
+                Face_DBC = Source.FaceDBC[0];// 0番目（他なし）ゼロでいいです。
             }
 
             //小屋組
             ChartTypes.Basis Face_Purlin;
             if (TmpMaterial.InpFace == zLNSFDLiner.Enums.InpFace.RoofFace)
             {
-                Face_Purlin = PartsMstDB.FacePurlin[TmpMaterial.InpFaceID];
+                Face_Purlin = Source.FacePurlin[TmpMaterial.InpFaceID];
             }
             else
             {
-                Face_Purlin = PartsMstDB.FacePurlin[0];// 0番目（他なし）ゼロでいいです。
+                Face_Purlin = Source.FacePurlin[0];// 0番目（他なし）ゼロでいいです。
             }
 
             //壁板
             ChartTypes.Basis Panel;
-            Panel = PartsMstDB.Panel[0];// 0番目（他なし）ゼロでいいです。
+            Panel = Source.Panel[0];// 0番目（他なし）ゼロでいいです。
             if (TmpMaterial.InpType == zLNSFDLiner.Enums.InpType.WallMaterial)
             {
                 var TmpWallMat = (zLNSFDLiner.Types.MaterialInpWallMaterial)TmpMaterial.InpData;
-                Panel = PartsMstDB.Panel[TmpWallMat.WallPanelID];
+                Panel = Source.Panel[TmpWallMat.WallPanelID];
             }
 
             //屋根板
             ChartTypes.Basis PanelPurlin;
-            PanelPurlin = PartsMstDB.RoofPanel[0];// 0番目（他なし）ゼロでいいです。
+            PanelPurlin = Source.RoofPanel[0];// 0番目（他なし）ゼロでいいです。
             if (TmpMaterial.InpType == zLNSFDLiner.Enums.InpType.RoofPurlin)
             {
                 var TmpWallMat = (zLNSFDLiner.Types.MaterialInpRoofPurlin)TmpMaterial.InpData;
-                PanelPurlin = PartsMstDB.RoofPanel[TmpWallMat.RoofPanelID];
+                PanelPurlin = Source.RoofPanel[TmpWallMat.RoofPanelID];
             }
 
             //KeyPlan
@@ -518,8 +518,8 @@ namespace LN
                 out KeyPlanIndex[0], out KeyPlanIndex[1]);
             ChartTypes.KeyPlan KeyPlan1;
             ChartTypes.KeyPlan KeyPlan2;
-            KeyPlan1 = PartsMstDB.Keyplan[KeyPlanIndex[0]];
-            KeyPlan2 = PartsMstDB.Keyplan[KeyPlanIndex[1]];
+            KeyPlan1 = Source.Keyplan[KeyPlanIndex[0]];
+            KeyPlan2 = Source.Keyplan[KeyPlanIndex[1]];
 
             //WMat
             WeldCommon.WeldEnums.WeldBui WMatIndex = 0;
@@ -551,7 +551,7 @@ namespace LN
 
                 ChartData0.HoleFlg = false;
                 ChartData0.InsideDiameterFlg = false;
-                FillChartData(PartsMstDB, TmpSec.Material[ii], ref ChartData0);
+                FillChartData(Source, TmpSec.Material[ii], ref ChartData0);
                 ChartData0.TTK_Key = new zLNTTK_IDManager.KeyModel.Key(DataInfo.Type, TmpSec.ID,
                     0, zLNTTK_IDManager.IdEnums.PartsKind.Material, ii);
 
@@ -600,7 +600,7 @@ namespace LN
                 var ChartDataList3 = new List<ChartTypes.ChartData>();
 
                 //板の置き換え用-複製板が出てきたらここが変わります。
-                FillChartData(PartsMstDB,
+                FillChartData(Source,
                     zLnsTmpPlta,
                     DataInfo.Type,
                     DataInfo.ID,
@@ -718,9 +718,9 @@ namespace LN
         /// 外壁下地詳細
         /// </summary>
         void AddWeatherboardData(int i,
-            ChartLookups.ChartSource PartsMstDB,
-            Dictionary<int, int> DicSYSProd,
-            Dictionary<int, List<ChartTypes.ChartData>> DicSYSProdDatas,
+            ChartLookups.ChartSource Source,
+            Dictionary<int, int> DicProductIndex,
+            Dictionary<int, List<ChartTypes.ChartData>> DicChartsById,
             bool ApproximateEstimateFlg,
             Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, ChartTypes.Product>> DicProduct,
             Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, int>> DicPkey,
@@ -753,19 +753,19 @@ namespace LN
 
             //面
             ChartTypes.Basis Face_DBC;
-            Face_DBC = PartsMstDB.FaceDBC[0];// 0番目（他なし）ゼロでいいです。
+            Face_DBC = Source.FaceDBC[0];// 0番目（他なし）ゼロでいいです。
 
             //小屋組
             ChartTypes.Basis Face_Purlin;
-            Face_Purlin = PartsMstDB.FacePurlin[0];// 0番目（他なし）ゼロでいいです。
+            Face_Purlin = Source.FacePurlin[0];// 0番目（他なし）ゼロでいいです。
 
             //壁板
             ChartTypes.Basis Panel;
-            Panel = PartsMstDB.Panel[0];// 0番目（他なし）ゼロでいいです。
+            Panel = Source.Panel[0];// 0番目（他なし）ゼロでいいです。
 
             //屋根板
             ChartTypes.Basis PanelPurlin;
-            PanelPurlin = PartsMstDB.RoofPanel[0];// 0番目（他なし）ゼロでいいです。
+            PanelPurlin = Source.RoofPanel[0];// 0番目（他なし）ゼロでいいです。
 
             //KeyPlan
             ChartTypes.KeyPlan KeyPlan1 = new zLNSFDChart.ChartTypes.KeyPlan();
@@ -781,52 +781,52 @@ namespace LN
                 basisInfo.zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, TmpSec.ConData.ID, out var TmpMaterial);
 
                 //製品Index
-                int ProductIndex = DicSYSProd[TmpSec.ConData.ID];
-                Product = PartsMstDB.Product[ProductIndex];
-                ParentID = FindPrintChartEntry(DicSYSProdDatas[TmpSec.ConData.ID]).ID;
+                int ProductIndex = DicProductIndex[TmpSec.ConData.ID];
+                Product = Source.Product[ProductIndex];
+                ParentID = FindPrintChartEntry(DicChartsById[TmpSec.ConData.ID]).ID;
 
                 //面
                 if (TmpMaterial.InpFace == zLNSFDLiner.Enums.InpFace.WallFace)
                 {
-                    Face_DBC = PartsMstDB.FaceDBC[TmpMaterial.InpFaceID];
+                    Face_DBC = Source.FaceDBC[TmpMaterial.InpFaceID];
                 }
                 else
                 {
-                    Face_DBC = PartsMstDB.FaceDBC[0];// 0番目（他なし）ゼロでいいです。
+                    Face_DBC = Source.FaceDBC[0];// 0番目（他なし）ゼロでいいです。
                 }
 
                 //小屋組
                 if (TmpMaterial.InpFace == zLNSFDLiner.Enums.InpFace.RoofFace)
                 {
-                    Face_Purlin = PartsMstDB.FacePurlin[TmpMaterial.InpFaceID];
+                    Face_Purlin = Source.FacePurlin[TmpMaterial.InpFaceID];
                 }
                 else
                 {
-                    Face_Purlin = PartsMstDB.FacePurlin[0];// 0番目（他なし）ゼロでいいです。
+                    Face_Purlin = Source.FacePurlin[0];// 0番目（他なし）ゼロでいいです。
                 }
 
                 //壁板
-                Panel = PartsMstDB.Panel[0];// 0番目（他なし）ゼロでいいです。
+                Panel = Source.Panel[0];// 0番目（他なし）ゼロでいいです。
                 if (TmpMaterial.InpType == zLNSFDLiner.Enums.InpType.WallMaterial)
                 {
                     var TmpWallMat = (zLNSFDLiner.Types.MaterialInpWallMaterial)TmpMaterial.InpData;
-                    Panel = PartsMstDB.Panel[TmpWallMat.WallPanelID];
+                    Panel = Source.Panel[TmpWallMat.WallPanelID];
                 }
 
                 //屋根板
-                PanelPurlin = PartsMstDB.RoofPanel[0];// 0番目（他なし）ゼロでいいです。
+                PanelPurlin = Source.RoofPanel[0];// 0番目（他なし）ゼロでいいです。
                 if (TmpMaterial.InpType == zLNSFDLiner.Enums.InpType.RoofPurlin)
                 {
                     var TmpWallMat = (zLNSFDLiner.Types.MaterialInpRoofPurlin)TmpMaterial.InpData;
-                    PanelPurlin = PartsMstDB.RoofPanel[TmpWallMat.RoofPanelID];
+                    PanelPurlin = Source.RoofPanel[TmpWallMat.RoofPanelID];
                 }
 
                 //KeyPlan
                 int[] KeyPlanIndex = new int[2];
                 basisInfo.zLNSFDLiner.Get_MaterialKeyID(TmpMaterial.ID,
                     out KeyPlanIndex[0], out KeyPlanIndex[1]);
-                KeyPlan1 = PartsMstDB.Keyplan[KeyPlanIndex[0]];
-                KeyPlan2 = PartsMstDB.Keyplan[KeyPlanIndex[1]];
+                KeyPlan1 = Source.Keyplan[KeyPlanIndex[0]];
+                KeyPlan2 = Source.Keyplan[KeyPlanIndex[1]];
             }
             else if (TmpSec.ConData.Type == zLNSFDLiner.Enums.DataType.JointT)
             {
@@ -854,7 +854,7 @@ namespace LN
                 {
                     if (!DicDBC[TmpDataInfo.Type].TryGetValue(TmpDataInfo.ID, out Face_DBC))
                     {
-                        Face_DBC = PartsMstDB.FaceDBC[0];// 0番目（他なし）ゼロでいいです。
+                        Face_DBC = Source.FaceDBC[0];// 0番目（他なし）ゼロでいいです。
                     }
                 }
 
@@ -863,7 +863,7 @@ namespace LN
                 {
                     if (!DicPurlin[TmpDataInfo.Type].TryGetValue(TmpDataInfo.ID, out Face_Purlin))
                     {
-                        Face_Purlin = PartsMstDB.FacePurlin[0];// 0番目（他なし）ゼロでいいです。
+                        Face_Purlin = Source.FacePurlin[0];// 0番目（他なし）ゼロでいいです。
                     }
                 }
 
@@ -872,7 +872,7 @@ namespace LN
                 {
                     if (!DicPanel[TmpDataInfo.Type].TryGetValue(TmpDataInfo.ID, out Panel))
                     {
-                        Panel = PartsMstDB.Panel[0];
+                        Panel = Source.Panel[0];
                     }
                 }
 
@@ -881,7 +881,7 @@ namespace LN
                 {
                     if (!DicRoofPanel[TmpDataInfo.Type].TryGetValue(TmpDataInfo.ID, out PanelPurlin))
                     {
-                        PanelPurlin = PartsMstDB.RoofPanel[0];// 0番目（他なし）ゼロでいいです。
+                        PanelPurlin = Source.RoofPanel[0];// 0番目（他なし）ゼロでいいです。
                     }
                 }
 
@@ -940,7 +940,7 @@ namespace LN
                 var ChartDataList3 = new List<ChartTypes.ChartData>();
 
                 //板の置き換え用-複製板が出てきたらここが変わります。
-                FillChartData(PartsMstDB,
+                FillChartData(Source,
                     zLnsTmpPlta,
                     DataInfo.Type,
                     DataInfo.ID,
