@@ -9,12 +9,12 @@ namespace LN {
 
         //------------------------------
         //母材 部品數據
-        private void CreateBraceCharts(int macID, ChartLookups.ChartSource source, Dictionary<int, int> dicProductID, Dictionary<int, List<ChartTypes.ChartData>> dicFloor, out List<ChartTypes.ChartData> lstData) {
+        private void CreateBraceCharts(int index, ChartLookups.ChartSource source, Dictionary<int, int> dicProductID, Dictionary<int, List<ChartTypes.ChartData>> dicChartsById, out List<ChartTypes.ChartData> lstData) {
             lstData = new List<ChartTypes.ChartData>();
 
             zLNSFDLiner.Types.Material w;
             // If the base member cannot be found, the list is returned empty, not null.
-            if (!this.basisInfo.zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.Index, macID, out w)) return;        //母材本体
+            if (!this.basisInfo.zLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.Index, index, out w)) return;        //母材本体
 
             //2012/2/25 接続のみエラー回避
             if (w.MstKind != SteelMaster.Enums.MstKind.Brace) return;
@@ -36,9 +36,9 @@ namespace LN {
 
             ChartTypes.Product aProduct = source.Product[aProductID];
             zLNSFDLiner.Types.DataInfo aWhereData = new zLNSFDLiner.Types.DataInfo();
-            // The parent is the printed chart entry for the member's floor group, so dicFloor must
+            // The parent is the printed chart entry for the member, so dicChartsById must
             // already hold an entry for this member's ID.
-            int aParentID = this.FindPrintChartEntry(dicFloor[w.ID]).ID;
+            int aParentID = this.FindPrintChartEntry(dicChartsById[w.ID]).ID;
 
             ChartTypes.Basis aAreaBasis = source.Area[w.Attribute.AreaID];
             ChartTypes.Basis aNodeBasis = source.Node[w.Attribute.NodeID];
@@ -137,11 +137,11 @@ namespace LN {
 
             lstData.Add(t);
         }
-        private void CreateEdgeCharts(int macID, ChartLookups.ChartSource source, Dictionary<int, int> dicProductID, Dictionary<int, List<ChartTypes.ChartData>> dicFloor, bool approximateEstimateFlg, out List<ChartTypes.ChartData> lstData) {
+        private void CreateEdgeCharts(int index, ChartLookups.ChartSource source, Dictionary<int, int> dicProductID, Dictionary<int, List<ChartTypes.ChartData>> dicChartsById, bool approximateEstimateFlg, out List<ChartTypes.ChartData> lstData) {
             lstData = new List<ChartTypes.ChartData>();
 
             zLNSFDLiner.Types.MaterialEdge w;
-            if (this.basisInfo.zLNSFDLiner.Get_MaterialEdge(zLNSFDLiner.Enums.IDKind.Index, macID, out w) == false) return;
+            if (this.basisInfo.zLNSFDLiner.Get_MaterialEdge(zLNSFDLiner.Enums.IDKind.Index, index, out w) == false) return;
 
             SteelMaster.Models.Parts aParts;
             this.basisInfo.BzMst.GetData_Parts(w.MstID, out aParts);
@@ -174,7 +174,7 @@ namespace LN {
             zLNSFDLiner.Types.DataInfo aWhereData = new zLNSFDLiner.Types.DataInfo(zLNSFDLiner.Enums.DataType.Material, w.ID);
 
             //---------------
-            int aParentID = this.FindPrintChartEntry(dicFloor[aMainBracket.ID]).ID;
+            int aParentID = this.FindPrintChartEntry(dicChartsById[aMainBracket.ID]).ID;
             zLNSFDLiner.Types.Material aTargetBracket = aMainBracket;
 
             //パネル割付に使われている面（内装材、配置）
