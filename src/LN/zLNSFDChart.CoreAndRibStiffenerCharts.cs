@@ -8,13 +8,13 @@ namespace LN {
 		/// <summary>
 		/// 柱のキーデータLogicを作成
 		/// </summary>
-		private void BuildColumnChartData(int ColumnID, ChartLookups.ChartSource SF_Chart_Data, Dictionary<int, int> SF_LN_ID, Dictionary<int, List<ChartTypes.ChartData>> CF_ChartData_Dictionary, bool Zan_Kei, bool Zan_Dai, out List<ChartTypes.ChartData> ColumnLog_Keys, out Dictionary<int, List<ChartTypes.ChartData>> ColumnLogD_List) {
+		private void BuildColumnChartData(int CoreIndex, ChartLookups.ChartSource SF_Chart_Data, Dictionary<int, int> SF_LN_ID, Dictionary<int, List<ChartTypes.ChartData>> CF_ChartData_Dictionary, bool Zan_Kei, bool Zan_Dai, out List<ChartTypes.ChartData> ColumnLog_Keys, out Dictionary<int, List<ChartTypes.ChartData>> ColumnLogD_List) {
 			//初期化
 			ColumnLog_Keys = new List<ChartTypes.ChartData>();
 			ColumnLogD_List = new Dictionary<int, List<ChartTypes.ChartData>>();
 			//柱情報取得確認
 			LN.zLNSFDLiner.Types.Core LNCSLog_Core;
-			bool Core_Check = this.basisInfo.zLNSFDLiner.Get_Core(LN.zLNSFDLiner.Enums.IDKind.Index, ColumnID, out LNCSLog_Core);
+			bool Core_Check = this.basisInfo.zLNSFDLiner.Get_Core(LN.zLNSFDLiner.Enums.IDKind.Index, CoreIndex, out LNCSLog_Core);
 			if(Core_Check == false) {
 				return;
 			}
@@ -496,14 +496,14 @@ namespace LN {
 		/// <summary>
 		/// 付加情報を追加(梁,柱も含む)
 		/// </summary>
-		/// <param name="ColumnID"></param>
+		/// <param name="MatID"></param>
 		/// <param name="ColumnLog_Keys"></param>
-		private void LinkConnectedCores(int ColumnID, List<LN.zLNSFDChart.ChartTypes.ChartData> ColumnLog_Keys,
+		private void LinkConnectedCores(int MatID, List<LN.zLNSFDChart.ChartTypes.ChartData> ColumnLog_Keys,
 			Dictionary<int, List<ChartTypes.ChartData>> ColumnLogD_List,
 			Dictionary<int, List<ChartTypes.ChartData>> ColumnL_List
 			) {
 			LN.zLNSFDLiner.Types.Material zMat;
-			this.basisInfo.zLNSFDLiner.Get_Material(LN.zLNSFDLiner.Enums.IDKind.ID, ColumnID, out zMat);
+			this.basisInfo.zLNSFDLiner.Get_Material(LN.zLNSFDLiner.Enums.IDKind.ID, MatID, out zMat);
 			//梁ならば
 			switch(zMat.InpType) {
 				case LN.zLNSFDLiner.Enums.InpType.Girder:
@@ -589,15 +589,15 @@ namespace LN {
 		/// <summary>
 		/// リブスチフナーのキーデータLogicを作成
 		/// </summary>
-		/// <param name="B_Post_Grid_ID">部材ID</param>
+		/// <param name="RibStiffenerIndex">リブスチフナーのインデックス</param>
 		/// <param name="SF_LN_ID">SFLNのチャートへ変換する図面数用リスト</param>
 		/// <param name="ColumnLogD_List"></param>
-		private void BuildRibStiffenerChartData(int B_Post_Grid_ID, ChartLookups.ChartSource SF_Chart_Data, Dictionary<int, int> SF_LN_ID, Dictionary<int, List<ChartTypes.ChartData>> ColumnLogD_List, bool Zan_Dai, out List<ChartTypes.ChartData> Column_Log_Keys) {
+		private void BuildRibStiffenerChartData(int RibStiffenerIndex, ChartLookups.ChartSource SF_Chart_Data, Dictionary<int, int> SF_LN_ID, Dictionary<int, List<ChartTypes.ChartData>> ColumnLogD_List, bool Zan_Dai, out List<ChartTypes.ChartData> Column_Log_Keys) {
 			//初期化
 			Column_Log_Keys = new List<ChartTypes.ChartData>();
 			LN.zLNSFDLiner.Types.RibStiffener oRS;
 			//情報取得確認
-			bool RS_Check = this.basisInfo.zLNSFDLiner.Get_RibStiffener(LN.zLNSFDLiner.Enums.IDKind.Index, B_Post_Grid_ID, out oRS);
+			bool RS_Check = this.basisInfo.zLNSFDLiner.Get_RibStiffener(LN.zLNSFDLiner.Enums.IDKind.Index, RibStiffenerIndex, out oRS);
 			if(RS_Check == false) {
 				return;
 			}
