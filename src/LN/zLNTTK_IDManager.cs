@@ -9,7 +9,7 @@ namespace LN
         /// Issued IDs, kept in ascending order so the last element is the largest and gaps can be
         /// found by comparing neighbours.
         /// </summary>
-        private List<int> mstrIDList;
+        private List<int> mcolIDList;
         /// <summary>
         /// Keys are stored as copies made at registration, so a caller later changing its own Key
         /// object does not move the stored entry out of its hash slot.
@@ -18,7 +18,7 @@ namespace LN
 
         public zLNTTK_IDManager()
         {
-            this.mstrIDList = new List<int>();
+            this.mcolIDList = new List<int>();
             this.mdicID = new Dictionary<KeyModel.Key, int>();
         }
 
@@ -28,7 +28,7 @@ namespace LN
         /// </summary>
         public void Clear()
         {
-            this.mstrIDList.Clear();
+            this.mcolIDList.Clear();
             this.mdicID.Clear();
         }
 
@@ -72,19 +72,19 @@ namespace LN
 
             //まだ登録が無いと判断できた
             //新しくIDを作成する
-            if (this.mstrIDList.Count == 0)
+            if (this.mcolIDList.Count == 0)
             {
                 //何もなければ1を入れておく
                 l_intID = 1;
                 // After Clear the list is empty, so numbering restarts at 1.
-                this.mstrIDList.Add(l_intID);
+                this.mcolIDList.Add(l_intID);
             }
-            else if (this.mstrIDList[this.mstrIDList.Count - 1] < Int32.MaxValue)
+            else if (this.mcolIDList[this.mcolIDList.Count - 1] < Int32.MaxValue)
             {
                 //最後が最大値出なければ+1したのを入れておく
-                l_intID = this.mstrIDList[this.mstrIDList.Count - 1] + 1;
+                l_intID = this.mcolIDList[this.mcolIDList.Count - 1] + 1;
                 // For example, if the last ID is 7, this issues 8.
-                this.mstrIDList.Add(l_intID);
+                this.mcolIDList.Add(l_intID);
             }
             else
             {
@@ -93,18 +93,18 @@ namespace LN
                 // The first gap between neighbours is used. For example, with 1, 2, 5, …,
                 // Int32.MaxValue, this picks 3 and inserts it at index 2, which keeps the list
                 // ascending.
-                for (int i = 0; i < this.mstrIDList.Count - 1; i++)
+                for (int i = 0; i < this.mcolIDList.Count - 1; i++)
                 {
-                    if ((this.mstrIDList[i + 1] - this.mstrIDList[i]) > 1)
+                    if ((this.mcolIDList[i + 1] - this.mcolIDList[i]) > 1)
                     {
-                        l_intID = this.mstrIDList[i] + 1;
+                        l_intID = this.mcolIDList[i] + 1;
                         l_intIndex = i + 1;
                         break;
                     }
                 }
 
                 //挿入する
-                this.mstrIDList.Insert(l_intIndex, l_intID);
+                this.mcolIDList.Insert(l_intIndex, l_intID);
 
             }
 
