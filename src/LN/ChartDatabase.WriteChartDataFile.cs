@@ -370,74 +370,74 @@ namespace LN
                     oDL.WriteData("Num", pData[i].Num, DataType.IntegerType);
                     oDL.WriteData("Mass", pData[i].Mass, DataType.DoubleType);
                     oDL.WriteData("MassOrigin", pData[i].MassOrigin, DataType.DoubleType);
-                    oDL.WriteData("MassReal", pData[i].MassReal, DataType.DoubleType);           // rev.073 追加
-                    oDL.WriteData("MassRealOrigin", pData[i].MassRealOrigin, DataType.DoubleType);// rev.073 追加
+                    oDL.WriteData("MassReal", pData[i].MassReal, DataType.DoubleType);
+                    oDL.WriteData("MassRealOrigin", pData[i].MassRealOrigin, DataType.DoubleType);
                     // The brackets quote the column name as an SQLite identifier. Area is used for
                     // both the value here and the AreaData grouping, so the quoting keeps the
                     // column name literal.
                     oDL.WriteData("[Area]", pData[i].Area, DataType.DoubleType);
-                    oDL.WriteData("AreaReal", pData[i].AreaReal, DataType.DoubleType);           // rev.073 追加
+                    oDL.WriteData("AreaReal", pData[i].AreaReal, DataType.DoubleType);
                     oDL.WriteData("MatName", pData[i].MatName, DataType.StringType);
                     oDL.WriteData("Fugou", pData[i].Fugou, DataType.StringType);
                     oDL.WriteData("Parts", (int)pData[i].Parts, DataType.IntegerType);
                     oDL.WriteData("PParts", pData[i].PParts, DataType.IntegerType);
                     oDL.WriteData("ParentParts", (int)pData[i].ParentParts, DataType.IntegerType);
-                    oDL.WriteData("PaintID", pData[i].Paint.ID, DataType.IntegerType);            // rev.072 変更
-                    oDL.WriteData("PatJointID", pData[i].PatJoint.ID, DataType.IntegerType);      // rev.075 追加
+                    oDL.WriteData("PaintID", pData[i].Paint.ID, DataType.IntegerType);
+                    oDL.WriteData("PatJointID", pData[i].PatJoint.ID, DataType.IntegerType);
                     oDL.WriteData("SortType", (int)pData[i].SortType, DataType.IntegerType);
                     oDL.WriteData("Setudan", pData[i].Setudan, DataType.StringType);
                     oDL.WriteData("Kakou", pData[i].Kakou, DataType.StringType);
                     oDL.WriteData("Bunrui", pData[i].Bunrui, DataType.StringType);
-                    oDL.WriteData("BoltInfoID", pData[i].BoltInfo.ID, DataType.IntegerType);      // rev.069 追加
-                    oDL.WriteData("MaterialKind", nMatKind, DataType.IntegerType);       // rev.069 追加
+                    oDL.WriteData("BoltInfoID", pData[i].BoltInfo.ID, DataType.IntegerType);
+                    oDL.WriteData("MaterialKind", nMatKind, DataType.IntegerType);
                     oDL.WriteData("MaterialKindLiner2", nKindLiner2, DataType.IntegerType);
-                    oDL.WriteData("MaterialKindName", pData[i].MaterialKindName, DataType.StringType); // rev.069 追加
+                    oDL.WriteData("MaterialKindName", pData[i].MaterialKindName, DataType.StringType);
                     // PatInfo_Type is not nullable, so it is always written, with no -1 fallback.
-                    oDL.WriteData("PatInfo_Type", (int)(byte)pData[i].PatInfo_Type, DataType.IntegerType);         // rev.069 追加
+                    oDL.WriteData("PatInfo_Type", (int)(byte)pData[i].PatInfo_Type, DataType.IntegerType);
 
-                    oDL.WriteData("PatInfo_TypeName", pData[i].PatInfo_TypeName, DataType.StringType);     // rev.069 追加
+                    oDL.WriteData("PatInfo_TypeName", pData[i].PatInfo_TypeName, DataType.StringType);
 
                     oDL.WriteData("ComponentType", nCt, DataType.IntegerType);
-                    oDL.WriteData("ComponentType_Name", pData[i].ComponentType_Name, DataType.StringType);     // rev.069 追加
+                    oDL.WriteData("ComponentType_Name", pData[i].ComponentType_Name, DataType.StringType);
                     oDL.WriteData("Parts_Type", nPT, DataType.IntegerType);
-                    oDL.WriteData("Parts_TypeName", pData[i].Parts_TypeName, DataType.StringType);   // rev.069 追加
+                    oDL.WriteData("Parts_TypeName", pData[i].Parts_TypeName, DataType.StringType);
                     oDL.WriteData("Sec_Type", nST, DataType.IntegerType);
-                    oDL.WriteData("Sec_TypeName", pData[i].Sec_TypeName, DataType.StringType);     // rev.069 追加
+                    oDL.WriteData("Sec_TypeName", pData[i].Sec_TypeName, DataType.StringType);
 
-                    oDL.WriteData("PartsSortType", (int)pData[i].PartsSortType, DataType.IntegerType);     // rev.069 追加
-                    oDL.WriteData("PartsSort", pData[i].PartsSort, DataType.IntegerType);           // rev.069 追加
+                    oDL.WriteData("PartsSortType", (int)pData[i].PartsSortType, DataType.IntegerType);
+                    oDL.WriteData("PartsSort", pData[i].PartsSort, DataType.IntegerType);
 
-                    oDL.WriteData("PatInfo_Pattern", pattern, DataType.IntegerType);      // rev.present 追加
-                    oDL.WriteData("PatInfo_CutOff", cutOff, DataType.IntegerType);        // rev.present 追加
-                    oDL.WriteData("PatInfo_Weld", weld, DataType.IntegerType);            // rev.present 追加
-                    oDL.WriteData("HoleFlg", pData[i].HoleFlg, DataType.BooleanType);      // rev.present 追加
-                    oDL.WriteData("PatShapeID", pData[i].PatShapeID, DataType.IntegerType); //rev.190 追加
-                    oDL.WriteData("PrintFlg", pData[i].PrintFlg, DataType.BooleanType);     // rev.present 追加
-                    oDL.WriteData("CoreConnect", pData[i].CoreConnect, DataType.BooleanType); // rev.present 追加
-                    oDL.WriteData("ConnectCoreID", pData[i].ConnectCoreID, DataType.IntegerType); // rev.present 追加 SFD用
-                    oDL.WriteData("ConnectColumID", pData[i].ConnectColumID, DataType.IntegerType); // rev.present 追加 SFD用
+                    oDL.WriteData("PatInfo_Pattern", pattern, DataType.IntegerType);
+                    oDL.WriteData("PatInfo_CutOff", cutOff, DataType.IntegerType);
+                    oDL.WriteData("PatInfo_Weld", weld, DataType.IntegerType);
+                    oDL.WriteData("HoleFlg", pData[i].HoleFlg, DataType.BooleanType);
+                    oDL.WriteData("PatShapeID", pData[i].PatShapeID, DataType.IntegerType);
+                    oDL.WriteData("PrintFlg", pData[i].PrintFlg, DataType.BooleanType);
+                    oDL.WriteData("CoreConnect", pData[i].CoreConnect, DataType.BooleanType);
+                    oDL.WriteData("ConnectCoreID", pData[i].ConnectCoreID, DataType.IntegerType); // SFD用
+                    oDL.WriteData("ConnectColumID", pData[i].ConnectColumID, DataType.IntegerType); // SFD用
 
-                    oDL.WriteData("DBCFlg", pData[i].DBCFlg, DataType.BooleanType);     // rev.present 追加
-                    oDL.WriteData("Expand", pData[i].Expand, DataType.DoubleType);     // rev.present 追加
-                    oDL.WriteData("HanchFlg", pData[i].HanchFlg, DataType.BooleanType);     // rev.present 追加
-                    oDL.WriteData("OutFlg", pData[i].OutFlg, DataType.IntegerType);     // rev.present 追加
-                    oDL.WriteData("InsideDiameterFlg", pData[i].InsideDiameterFlg, DataType.BooleanType);     // rev.present 追加
-                    oDL.WriteData("Arch", pData[i].Arch, DataType.BooleanType);     // rev.present 追加
-                    oDL.WriteData("InpType", iInpType, DataType.IntegerType);     // rev.present 追加
-                    oDL.WriteData("WeldFace", (int)pData[i].WeldFace, DataType.IntegerType);     // rev.present 追加
-                    oDL.WriteData("ConnectGroup", pData[i].ConnectGroup, DataType.StringType);     // rev.present 追加
-                    oDL.WriteData("BuildStatus", (int)(byte)pData[i].BuildStatus, DataType.IntegerType);     // rev.present 追加
-                    oDL.WriteData("TanFlg", pData[i].TanFlg, DataType.BooleanType);     // rev.present 追加
+                    oDL.WriteData("DBCFlg", pData[i].DBCFlg, DataType.BooleanType);
+                    oDL.WriteData("Expand", pData[i].Expand, DataType.DoubleType);
+                    oDL.WriteData("HanchFlg", pData[i].HanchFlg, DataType.BooleanType);
+                    oDL.WriteData("OutFlg", pData[i].OutFlg, DataType.IntegerType);
+                    oDL.WriteData("InsideDiameterFlg", pData[i].InsideDiameterFlg, DataType.BooleanType);
+                    oDL.WriteData("Arch", pData[i].Arch, DataType.BooleanType);
+                    oDL.WriteData("InpType", iInpType, DataType.IntegerType);
+                    oDL.WriteData("WeldFace", (int)pData[i].WeldFace, DataType.IntegerType);
+                    oDL.WriteData("ConnectGroup", pData[i].ConnectGroup, DataType.StringType);
+                    oDL.WriteData("BuildStatus", (int)(byte)pData[i].BuildStatus, DataType.IntegerType);
+                    oDL.WriteData("TanFlg", pData[i].TanFlg, DataType.BooleanType);
 
-                    oDL.WriteData("SecHole", iSecHole, DataType.IntegerType);     // SecHOle rev.120 追加
-                    oDL.WriteData("HoleCt", pData[i].HoleCt, DataType.IntegerType);     // rev.120 追加
+                    oDL.WriteData("SecHole", iSecHole, DataType.IntegerType);
+                    oDL.WriteData("HoleCt", pData[i].HoleCt, DataType.IntegerType);
 
-                    oDL.WriteData("PLOrderFlg", pData[i].PLOrderFlg, DataType.BooleanType);    // rev.125 追加
+                    oDL.WriteData("PLOrderFlg", pData[i].PLOrderFlg, DataType.BooleanType);
 
                     oDL.WriteData("StrutCon1", iStrutCon1, DataType.IntegerType);
                     oDL.WriteData("StrutCon2", iStrutCon2, DataType.IntegerType);
 
-                    oDL.WriteData("SumKind", (int)pData[i].SumKind, DataType.IntegerType);    // rev.180 追加
+                    oDL.WriteData("SumKind", (int)pData[i].SumKind, DataType.IntegerType);
                     // Update commits the ChartData row before its connections, welds and other
                     // child rows are written for the same ID.
                     oDL.Update();
@@ -445,10 +445,10 @@ namespace LN
                     // チャートデータについている関連データを書き込み
                     SaveConnect(oDL, pData[i].ID, pData[i].L, ChartDatabase.ChartDatabaseEnums.ConnectKind.Left);
                     SaveConnect(oDL, pData[i].ID, pData[i].R, ChartDatabase.ChartDatabaseEnums.ConnectKind.Right);
-                    SaveConnect(oDL, pData[i].ID, pData[i].M, ChartDatabase.ChartDatabaseEnums.ConnectKind.Middle);   // rev.103 変更
+                    SaveConnect(oDL, pData[i].ID, pData[i].M, ChartDatabase.ChartDatabaseEnums.ConnectKind.Middle);
 
                     // 溶接情報
-                    SaveWeldData(oDL, pData[i]);   // rev.069 変更
+                    SaveWeldData(oDL, pData[i]);
 
                     // ボルト情報
                     if (pData[i].BoltInfo.ID != 0)
@@ -485,7 +485,7 @@ namespace LN
                         oDL.WriteData("SlopeL", pData[i].PlateInfo.SlopeL, DataType.DoubleType);
                         oDL.WriteData("SlopeR", pData[i].PlateInfo.SlopeR, DataType.DoubleType);
                         oDL.WriteData("InsideDiameter", pData[i].PlateInfo.InsideDiameter, DataType.DoubleType);
-                        // 四隅 rev.110 四隅追加
+                        // 四隅
                         oDL.WriteData("Corner1A", pData[i].PlateInfo.Corner1A, DataType.DoubleType);
                         oDL.WriteData("Corner1B", pData[i].PlateInfo.Corner1B, DataType.DoubleType);
                         oDL.WriteData("Corner2A", pData[i].PlateInfo.Corner2A, DataType.DoubleType);
@@ -581,7 +581,7 @@ namespace LN
                 {
                     // MaterialKind on Product follows the same -1 convention as the ChartData
                     // columns.
-                    int nPMaterialKind = -1;        // rev.127
+                    int nPMaterialKind = -1;
                     if (wkProod[si].MaterialKind.HasValue)
                     {
                         nPMaterialKind = (byte)wkProod[si].MaterialKind.Value;
@@ -596,13 +596,13 @@ namespace LN
                     oDL.WriteData("PType", (int)wkProod[si].PType, DataType.IntegerType);
                     oDL.WriteData("ColGroupCode", wkProod[si].ColGroupCode, DataType.IntegerType);
                     oDL.WriteData("ProductShapeLength", wkProod[si].ProductShapeLength, DataType.StringType);
-                    oDL.WriteData("AreaID", wkProod[si].AreaID, DataType.IntegerType);            // rev.184
-                    oDL.WriteData("FloorID", wkProod[si].FloorID, DataType.IntegerType);          // rev.184
-                    oDL.WriteData("Setu", wkProod[si].Setu, DataType.IntegerType);                // rev.184
-                    oDL.WriteData("GroupID", wkProod[si].GroupID, DataType.IntegerType);          // rev.184
-                    oDL.WriteData("NodeID", wkProod[si].NodeID, DataType.IntegerType);            // rev.184
-                    oDL.WriteData("BuildID", wkProod[si].BuildID, DataType.IntegerType);          // rev.184
-                    oDL.WriteData("ShipID", wkProod[si].ShipID, DataType.IntegerType);            // rev.184
+                    oDL.WriteData("AreaID", wkProod[si].AreaID, DataType.IntegerType);
+                    oDL.WriteData("FloorID", wkProod[si].FloorID, DataType.IntegerType);
+                    oDL.WriteData("Setu", wkProod[si].Setu, DataType.IntegerType);
+                    oDL.WriteData("GroupID", wkProod[si].GroupID, DataType.IntegerType);
+                    oDL.WriteData("NodeID", wkProod[si].NodeID, DataType.IntegerType);
+                    oDL.WriteData("BuildID", wkProod[si].BuildID, DataType.IntegerType);
+                    oDL.WriteData("ShipID", wkProod[si].ShipID, DataType.IntegerType);
                     oDL.WriteData("MaterialKind", nPMaterialKind, DataType.IntegerType);
                     oDL.Update();
                 }
@@ -640,7 +640,7 @@ namespace LN
                     }
                 }
 
-                // DataInfoのテーブル（rev.91 追加）
+                // DataInfoのテーブル
                 // 書き込むテーブル名と列名を指定
                 oDL.Write_Open("DataInfo");
                 // DataInfo is written for every ChartData row, with no empty check.
@@ -719,7 +719,7 @@ namespace LN
                     oDL.WriteData("ID3", wkPaints[ri].ID, DataType.IntegerType);
                     oDL.WriteData("Kind", (int)wkPaints[ri].Kind, DataType.IntegerType);
                     oDL.WriteData("Rate", wkPaints[ri].Rate, DataType.DoubleType);
-                    oDL.WriteData("ID_ComMst", wkPaints[ri].ID_ComMst, DataType.IntegerType); // rev.frame 追加
+                    oDL.WriteData("ID_ComMst", wkPaints[ri].ID_ComMst, DataType.IntegerType);
                     oDL.WriteData("Name", wkPaints[ri].Name, DataType.StringType);
                     oDL.Update();
                 }

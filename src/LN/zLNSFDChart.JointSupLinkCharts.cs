@@ -8,7 +8,7 @@ namespace LN
     {
         /// <summary>
         /// [LNSFDChart.Add]
-        /// [手順確認結果＞Excel配置シート] 接合部の作成【附-3】
+        /// 接合部の作成
         /// </summary>
         /// <param name="jointIndex">継手スタッドIndex</param>
         /// <param name="source">資材情報</param>
@@ -597,7 +597,7 @@ namespace LN
 
         /// <summary>
         /// [LNSFDChart.Add]
-        /// [手順確認結果＞Excel配置シート] 接合部の作成【附-3】link版
+        /// 接合部の作成 link版
         /// </summary>
         /// <param name="jointIndex">継手スタッドIndex</param>
         /// <param name="source">資材情報</param>
