@@ -334,9 +334,7 @@ namespace LN
             // Loading starts only after the version check passes. The result of LoadChartData is
             // returned unchanged, so a false here can mean a load failure as well as a rejected
             // file.
-            bool swResult = LoadChartData(ref rcolChartData, swFilePath);
-
-            return swResult;
+            return LoadChartData(ref rcolChartData, swFilePath);
         }
 
         /// <summary>
@@ -363,9 +361,7 @@ namespace LN
                 return false;
             }
 
-            bool swResult = LoadChartData(ref rcolChartData, swFilePath);
-
-            return swResult;
+            return LoadChartData(ref rcolChartData, swFilePath);
         }
 
         /// <summary>
@@ -388,9 +384,7 @@ namespace LN
 
             // Unlike Read, no list is returned here; LoadWeldData fills the instance's weld data,
             // which callers then read through prpWeldData.
-            bool swResult = LoadWeldData(swFilePath);
-
-            return swResult;
+            return LoadWeldData(swFilePath);
         }
     }
 }
