@@ -393,7 +393,7 @@ namespace LN
                     oDL.WriteData("MaterialKindLiner2", nKindLiner2, DataType.IntegerType);
                     oDL.WriteData("MaterialKindName", pData[i].MaterialKindName, DataType.StringType);
                     // PatInfo_Type is not nullable, so it is always written, with no -1 fallback.
-                    oDL.WriteData("PatInfo_Type", (int)(byte)pData[i].PatInfo_Type, DataType.IntegerType);
+                    oDL.WriteData("PatInfo_Type", (int)pData[i].PatInfo_Type, DataType.IntegerType);
 
                     oDL.WriteData("PatInfo_TypeName", pData[i].PatInfo_TypeName, DataType.StringType);
 
@@ -426,7 +426,7 @@ namespace LN
                     oDL.WriteData("InpType", iInpType, DataType.IntegerType);
                     oDL.WriteData("WeldFace", (int)pData[i].WeldFace, DataType.IntegerType);
                     oDL.WriteData("ConnectGroup", pData[i].ConnectGroup, DataType.StringType);
-                    oDL.WriteData("BuildStatus", (int)(byte)pData[i].BuildStatus, DataType.IntegerType);
+                    oDL.WriteData("BuildStatus", (int)pData[i].BuildStatus, DataType.IntegerType);
                     oDL.WriteData("TanFlg", pData[i].TanFlg, DataType.BooleanType);
 
                     oDL.WriteData("SecHole", iSecHole, DataType.IntegerType);
@@ -470,7 +470,7 @@ namespace LN
                         // writes nothing.
                         oDL.AddNew("PatInfo_PLCut");
                         oDL.WriteData("ChartDataID", pData[i].ID, DataType.IntegerType);
-                        oDL.WriteData("PatInfo_PLCut", (int)(byte)pData[i].PatInfo_PLCut[p], DataType.IntegerType);
+                        oDL.WriteData("PatInfo_PLCut", (int)pData[i].PatInfo_PLCut[p], DataType.IntegerType);
 
                         oDL.Update();
                     }
@@ -634,7 +634,7 @@ namespace LN
                         oDL.WriteData("ChartDataID", pData[i].ID, DataType.IntegerType);
                         oDL.WriteData("ID", pData[i].Pair.ID, DataType.IntegerType);
                         oDL.WriteData("Length", pData[i].Pair.Length, DataType.DoubleType);
-                        oDL.WriteData("Pair", (int)(byte)pData[i].Pair.Pair, DataType.IntegerType);
+                        oDL.WriteData("Pair", (int)pData[i].Pair.Pair, DataType.IntegerType);
 
                         oDL.Update();
                     }

@@ -482,8 +482,8 @@ namespace LN {
 			// Both key plan IDs must be valid indexes into BasisBelong.Keyplan. A zero ID selects
 			// the default row.
 			this.basisInfo.zLNSFDLiner.Get_MaterialKeyID(z_PairFiller.ConMainID, out keyplan_ID[0], out keyplan_ID[1]);
-			KeyPlan1 = BasisBelong.Keyplan[(int)keyplan_ID[0]];
-			KeyPlan2 = BasisBelong.Keyplan[(int)keyplan_ID[1]];
+			KeyPlan1 = BasisBelong.Keyplan[keyplan_ID[0]];
+			KeyPlan2 = BasisBelong.Keyplan[keyplan_ID[1]];
 
 			//チャートデータ用情報
 			DataInfo = new zLNSFDLiner.Types.DataInfo(zLNSFDLiner.Enums.DataType.PairFiller, z_PairFiller.ID);
@@ -692,8 +692,8 @@ namespace LN {
 			}
 			int[] keyplan_ID = new int[2];
 			this.basisInfo.zLNSFDLiner.Get_MaterialKeyID(z_RipSupport.ConMainID, out keyplan_ID[0], out keyplan_ID[1]);
-			KeyPlan1 = BasisBelong.Keyplan[(int)keyplan_ID[0]];
-			KeyPlan2 = BasisBelong.Keyplan[(int)keyplan_ID[1]];
+			KeyPlan1 = BasisBelong.Keyplan[keyplan_ID[0]];
+			KeyPlan2 = BasisBelong.Keyplan[keyplan_ID[1]];
 
 			// The weld position kind comes from the main member's material kind, not from the
 			// support member.
