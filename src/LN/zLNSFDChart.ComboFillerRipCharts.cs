@@ -323,7 +323,7 @@ namespace LN {
 				zLNSFDLiner.Types.Plate z_Plate = ets_JointCombo.Plate[no];
 				// Only plates whose flag byte is zero become chart rows. Any other flag skips the
 				// plate, and with it its bolt key, connection key, nuts and end plates.
-				if ((byte)z_Plate.Flag == 0) {
+				if (z_Plate.Flag == zLNSFDLiner.Enums.MaterialFlag.Real) {
 					zLNSFDChart.ChartTypes.ChartData tmpChart = new zLNSFDChart.ChartTypes.ChartData();
 					tmpChart.Product = Product;
 					tmpChart.DataInfo = DataInfo;
@@ -549,7 +549,7 @@ namespace LN {
 				zLNSFDLiner.Types.Plate z_Plate = z_PairFiller.Plate[no];
 				// As for joint combos, only plates with a zero flag byte are listed, along with
 				// their nuts and end plates.
-				if ((byte)z_Plate.Flag == 0) {
+				if (z_Plate.Flag == zLNSFDLiner.Enums.MaterialFlag.Real) {
 					zLNSFDChart.ChartTypes.ChartData tmpChart = new zLNSFDChart.ChartTypes.ChartData();
 					tmpChart.Product = Product;
 					tmpChart.DataInfo = DataInfo;

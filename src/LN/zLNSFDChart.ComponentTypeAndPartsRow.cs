@@ -199,10 +199,10 @@ namespace LN
                 chartData.Mass = chartData.BzMatInfo.UnitMass;
                 chartData.MassReal = chartData.Mass;
             }
-            // Area is scaled by length for every shape. Shape 50 then overwrites it below.
+            // Area is scaled by length for every shape. Shape PL then overwrites it below.
             chartData.Area = chartData.Length * chartData.BzMatInfo.UnitArea / 1000;
             chartData.AreaReal = chartData.Area;
-            if (chartData.BzMatInfo.Shape == (SteelFrame.BarModel.BarEnums.Shape)50)
+            if (chartData.BzMatInfo.Shape == SteelFrame.BarModel.BarEnums.Shape.PL)
             {
                 // At this point chartData.FH was copied from BzMatInfo.FH above, so both sides are
                 // equal and PLHeight is that FH.
@@ -249,13 +249,13 @@ namespace LN
                         switch (extraInfo.Type)
                         {
                             case zLNSFDLiner.Enums.ComponentSteelType.Core:
-                                chartData.MaterialKind = new zLNSFDLiner.Enums.MaterialKind?((zLNSFDLiner.Enums.MaterialKind)200);
+                                chartData.MaterialKind = new zLNSFDLiner.Enums.MaterialKind?(zLNSFDLiner.Enums.MaterialKind.xCore);
                                 break;
                             case zLNSFDLiner.Enums.ComponentSteelType.Sleeve:
-                                chartData.MaterialKind = new zLNSFDLiner.Enums.MaterialKind?((zLNSFDLiner.Enums.MaterialKind)230);
+                                chartData.MaterialKind = new zLNSFDLiner.Enums.MaterialKind?(zLNSFDLiner.Enums.MaterialKind.xSleeve);
                                 break;
                             case zLNSFDLiner.Enums.ComponentSteelType.PipeFiller:
-                                chartData.MaterialKind = new zLNSFDLiner.Enums.MaterialKind?((zLNSFDLiner.Enums.MaterialKind)13);
+                                chartData.MaterialKind = new zLNSFDLiner.Enums.MaterialKind?(zLNSFDLiner.Enums.MaterialKind.PipeFiller);
                                 break;
                         }
                         chartData.MaterialKindLiner2 = chartData.MaterialKind;

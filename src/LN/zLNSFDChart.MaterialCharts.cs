@@ -829,13 +829,13 @@ namespace LN
 															// side infos of side kinds 102 and 104 on this
 															// flange, and a right edge shape clears 103 and 105,
 															// so the edge is not drawn twice.
-															PlusTopBottomSpread.Add((zLNSFDLiner.Enums.Figure2DSideKind2)102);
-															PlusTopBottomSpread.Add((zLNSFDLiner.Enums.Figure2DSideKind2)104);
+															PlusTopBottomSpread.Add(zLNSFDLiner.Enums.Figure2DSideKind2.FlgCut_EdgeShapeLF);
+															PlusTopBottomSpread.Add(zLNSFDLiner.Enums.Figure2DSideKind2.FlgCut_GussetLF);
 														}
 														else if (Spread_PL.Parts[jj].Figure[kk].SideKind == zLNSFDLiner.Enums.Figure2DSideKind2.FlgCut_EdgeShapeRG)
 														{
-															PlusTopBottomSpread.Add((zLNSFDLiner.Enums.Figure2DSideKind2)103);
-															PlusTopBottomSpread.Add((zLNSFDLiner.Enums.Figure2DSideKind2)105);
+															PlusTopBottomSpread.Add(zLNSFDLiner.Enums.Figure2DSideKind2.FlgCut_EdgeShapeRG);
+															PlusTopBottomSpread.Add(zLNSFDLiner.Enums.Figure2DSideKind2.FlgCut_GussetRG);
 														}
 													}
 												}
