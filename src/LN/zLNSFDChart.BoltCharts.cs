@@ -16,21 +16,21 @@ namespace LN
         /// been resolved.
         /// </summary>
         private void BuildBoltChart(
-            int BoltID,
-            ChartLookups.ChartSource Paint,
-            Dictionary<int, int> IDSuppression,
+            int BoltIndex,
+            ChartLookups.ChartSource Source,
+            Dictionary<int, int> ProductIndexById,
             Dictionary<int, List<ChartTypes.ChartData>> BaseMaterial,
             Dictionary<int, List<int>> ConnectedBoltID,
             Dictionary<int, List<int>> ConnectedPlateID,
-            HashSet<int> FlangeBoltUpperMatKindName,
-            Dictionary<ChartLookups.BoltConKey, int> ParentPL, Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, ChartTypes.Product>> IDOGAProduct,
-            Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, int>> IDShipKind,
+            HashSet<int> AnchorBaseIDs,
+            Dictionary<ChartLookups.BoltConKey, int> ParentPL, Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, ChartTypes.Product>> JointProducts,
+            Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, int>> JointParentIDs,
             Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, ChartTypes.Basis>> IDDC,
             Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, ChartTypes.Basis>> IDPurlin,
             Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, ChartTypes.Basis>> IDPanel,
             Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, ChartTypes.Basis>> IDRoofPanel,
             Dictionary<zLNSFDLiner.Enums.DataType, Dictionary<int, ChartTypes.KeyPlan>> IDKeyPlan,
-            Dictionary<int, List<int>> MaterialBoltID, HashSet<int> FlangeUpperBoltID, HashSet<int> FlangeDownBoltID, HashSet<int> WebBoltID, HashSet<int> CrossHBoltID, HashSet<int> CrossVBoltID, Dictionary<int, int> BoltHoleIDSupression, Dictionary<int, ChartTypes.ChartData> AllBolt, Dictionary<int, ChartTypes.ChartData> AllPL,
+            Dictionary<int, List<int>> MaterialBoltID, HashSet<int> FlangeUpperBoltID, HashSet<int> FlangeDownBoltID, HashSet<int> WebBoltID, HashSet<int> CrossHBoltID, HashSet<int> CrossVBoltID, Dictionary<int, int> BoltBzInfoIDs, Dictionary<int, ChartTypes.ChartData> JointIParentCharts, Dictionary<int, ChartTypes.ChartData> AllCharts,
             out List<ChartTypes.ChartData> OutPut,
             out Dictionary<zLNSFDLiner.Types.DataInfo, List<ChartLookups.BoltEntry>> OutPut2,
             out Dictionary<zLNSFDLiner.Types.DataInfo, List<ChartTypes.Connect>> Bolt_Pair_Con,
@@ -44,20 +44,20 @@ namespace LN
             Bolt_Pair_ID = new Dictionary<int, zLNSFDLiner.Types.DataInfo>();
             bool Ret;
             zLNSFDLiner.Types.Bolt Data;
-            // BoltID is an index, not an ID. The bolt's own ID is Data.ID, and that is the key
+            // BoltIndex is an index, not an ID. The bolt's own ID is Data.ID, and that is the key
             // used for every later lookup (MaterialBoltID, the position sets,
-            // BoltHoleIDSupression).
-            Ret = basisInfo.zLNSFDLiner.Get_Bolt(zLNSFDLiner.Enums.IDKind.Index, BoltID, out Data);
+            // BoltBzInfoIDs).
+            Ret = basisInfo.zLNSFDLiner.Get_Bolt(zLNSFDLiner.Enums.IDKind.Index, BoltIndex, out Data);
             if (!Ret)
             {
                 return;
             }
 
-            // An anchor-base bolt whose base ID is in FlangeBoltUpperMatKindName produces no row
+            // An anchor-base bolt whose base ID is in AnchorBaseIDs produces no row
             // at all. The return happens before any output is filled.
             if (Data.BaseData.Type == zLNSFDLiner.Enums.DataType.AnchorBase)
             {
-                if (FlangeBoltUpperMatKindName.Contains(Data.BaseData.ID))
+                if (AnchorBaseIDs.Contains(Data.BaseData.ID))
                 {
                     return;
                 }
@@ -88,11 +88,11 @@ namespace LN
                         Ret = basisInfo.zLNSFDLiner.Get_AnchorBase(zLNSFDLiner.Enums.IDKind.ID,
                                                                        Data.BaseData.ID, out Info);
 
-                        // IDSuppression maps a member ID to the ID under which identical members
+                        // ProductIndexById maps a member ID to the ID under which identical members
                         // are merged. The product is looked up by that merged ID, while
                         // BaseMaterial is looked up by the raw member ID.
-                        matid = IDSuppression[Info.ConSub.ID];
-                        IDOGA = Paint.Product[matid];
+                        matid = ProductIndexById[Info.ConSub.ID];
+                        IDOGA = Source.Product[matid];
                         IDPL = FindPrintChartEntry(BaseMaterial[Info.ConSub.ID]).ID;
                         // Only a Normal bolt on a base whose master kind is MitevikBase_Tio is
                         // flagged. A failed master read leaves the flag false.
@@ -118,8 +118,8 @@ namespace LN
                                                               Data.BaseData.ID, out Info);
                         // The joint's own product and ship entry are the default. The branch below
                         // may replace them with the member that the bolt actually touches.
-                        IDOGA = IDOGAProduct[Data.BaseData.Type][Data.BaseData.ID];
-                        IDPL = IDShipKind[Data.BaseData.Type][Data.BaseData.ID];
+                        IDOGA = JointProducts[Data.BaseData.Type][Data.BaseData.ID];
+                        IDPL = JointParentIDs[Data.BaseData.Type][Data.BaseData.ID];
 
                         if (Info.Kind == zLNSFDLiner.Enums.JointIKind.PieceConnect ||
                             Info.Kind == zLNSFDLiner.Enums.JointIKind.ConGusset ||
@@ -129,7 +129,7 @@ namespace LN
                             // looking at the bolt connections.
                             if (Info.SupInfo == null)
                             {
-                                IDOGA = Paint.Product[IDSuppression[Info.ConLF.ID]];
+                                IDOGA = Source.Product[ProductIndexById[Info.ConLF.ID]];
                                 IDPL = FindPrintChartEntry(BaseMaterial[Info.ConLF.ID]).ID;
                             }
                             else if (MaterialBoltID.ContainsKey(Data.ID))
@@ -222,7 +222,7 @@ namespace LN
                                         continue;
                                     }
 
-                                    IDOGA = Paint.Product[IDSuppression[MatID]];
+                                    IDOGA = Source.Product[ProductIndexById[MatID]];
                                     IDPL = FindPrintChartEntry(BaseMaterial[MatID]).ID;
                                     // The first connection that resolves to a member decides the
                                     // owner, so the order of MaterialBoltID[Data.ID] matters.
@@ -238,7 +238,7 @@ namespace LN
                         if (Housh基礎水切り == false)
                         {
 
-                            int[] MainSubMatID = { IDSuppression[Info.ConLF.ID], IDSuppression[Info.ConRG.ID] };
+                            int[] MainSubMatID = { ProductIndexById[Info.ConLF.ID], ProductIndexById[Info.ConRG.ID] };
                             int[] MainSubID = { Info.ConLF.ID, Info.ConRG.ID };
                             bool isSyosa = false;
                             for (int ii = 0; ii < MainSubID.Length; ii++)
@@ -280,7 +280,7 @@ namespace LN
 
                         Ret = basisInfo.zLNSFDLiner.Get_JointT(zLNSFDLiner.Enums.IDKind.ID,
                                                               Data.BaseData.ID, out Info);
-                        IDOGA = Paint.Product[IDSuppression[Info.ConSub.ID]];
+                        IDOGA = Source.Product[ProductIndexById[Info.ConSub.ID]];
 
                         IDPL = FindPrintChartEntry(BaseMaterial[Info.ConSub.ID]).ID;
 
@@ -331,7 +331,7 @@ namespace LN
 
                                     if (MatID != 0)
                                     {
-                                        IDOGA = Paint.Product[IDSuppression[MatID]];
+                                        IDOGA = Source.Product[ProductIndexById[MatID]];
                                         IDPL = FindPrintChartEntry(BaseMaterial[MatID]).ID;
                                         Housh基礎水切り = true;
                                     }
@@ -378,7 +378,7 @@ namespace LN
 
                                     if (MatID != 0)
                                     {
-                                        IDOGA = Paint.Product[IDSuppression[MatID]];
+                                        IDOGA = Source.Product[ProductIndexById[MatID]];
                                         IDPL = FindPrintChartEntry(BaseMaterial[MatID]).ID;
                                         Housh基礎水切り = true;
                                     }
@@ -390,18 +390,18 @@ namespace LN
 
                             int[] MainSubMatID = new int[2];
                             int[] MainSubID = new int[2];
-                            MainSubMatID[0] = IDSuppression[Info.ConSub.ID];
+                            MainSubMatID[0] = ProductIndexById[Info.ConSub.ID];
                             MainSubID[0] = Info.ConSub.ID;
                             if (Info.ConMain.Type == zLNSFDLiner.Enums.DataType.Material)
                             {
-                                MainSubMatID[1] = IDSuppression[Info.ConMain.ID];
+                                MainSubMatID[1] = ProductIndexById[Info.ConMain.ID];
                                 MainSubID[1] = Info.ConMain.ID;
                             }
                             else if (Info.ConMain.Type == zLNSFDLiner.Enums.DataType.Core)
                             {
                                 zLNSFDLiner.Types.Core core;
                                 basisInfo.zLNSFDLiner.Get_Core(zLNSFDLiner.Enums.IDKind.ID, Info.ConMain.ID, out core);
-                                MainSubMatID[1] = IDSuppression[core.ColumnDnID];
+                                MainSubMatID[1] = ProductIndexById[core.ColumnDnID];
                                 MainSubID[1] = core.ColumnDnID;
                             }
                             bool isSyosa = false;
@@ -442,27 +442,27 @@ namespace LN
 
                         Ret = basisInfo.zLNSFDLiner.Get_JointSup(zLNSFDLiner.Enums.IDKind.ID,
                                                                Data.BaseData.ID, out Info);
-                        IDOGA = Paint.Product[IDSuppression[Info.ConSubID]];
+                        IDOGA = Source.Product[ProductIndexById[Info.ConSubID]];
                         IDPL = FindPrintChartEntry(BaseMaterial[Info.ConSubID]).ID;
                         if (Housh基礎水切り == false)
                         {
                             int[] MainSubMatID = new int[2];
                             int[] MainSubID = new int[2];
-                            MainSubMatID[0] = IDSuppression[Info.ConSubID];
+                            MainSubMatID[0] = ProductIndexById[Info.ConSubID];
                             MainSubID[0] = Info.ConSubID;
                             // If SupInfo points to neither a Material nor a Core, slot 1 stays 0.
                             // The comparison then sets the flag only when the sub member merges to
                             // 0.
                             if (Info.SupInfo.Data.Type == zLNSFDLiner.Enums.DataType.Material)
                             {
-                                MainSubMatID[1] = IDSuppression[Info.SupInfo.Data.ID];
+                                MainSubMatID[1] = ProductIndexById[Info.SupInfo.Data.ID];
                                 MainSubID[1] = Info.SupInfo.Data.ID;
                             }
                             else if (Info.SupInfo.Data.Type == zLNSFDLiner.Enums.DataType.Core)
                             {
                                 zLNSFDLiner.Types.Core core;
                                 basisInfo.zLNSFDLiner.Get_Core(zLNSFDLiner.Enums.IDKind.ID, Info.SupInfo.Data.ID, out core);
-                                MainSubMatID[1] = IDSuppression[core.ColumnDnID];
+                                MainSubMatID[1] = ProductIndexById[core.ColumnDnID];
                                 MainSubID[1] = core.ColumnDnID;
                             }
                             bool isSyosa = false;
@@ -499,11 +499,11 @@ namespace LN
 
                         Ret = basisInfo.zLNSFDLiner.Get_JointLink(zLNSFDLiner.Enums.IDKind.ID,
                                                                Data.BaseData.ID, out Info);
-                        IDOGA = Paint.Product[IDSuppression[Info.ConSubID]];
+                        IDOGA = Source.Product[ProductIndexById[Info.ConSubID]];
                         IDPL = FindPrintChartEntry(BaseMaterial[Info.ConSubID]).ID;
                         if (Housh基礎水切り == false)
                         {
-                            int[] MainSubMatID = { IDSuppression[Info.ConSubID], IDSuppression[Info.ConMainID] };
+                            int[] MainSubMatID = { ProductIndexById[Info.ConSubID], ProductIndexById[Info.ConMainID] };
                             int[] MainSubID = { Info.ConSubID, Info.ConMainID };
                             bool isSyosa = false;
                             for (int ii = 0; ii < MainSubID.Length; ii++)
@@ -538,7 +538,7 @@ namespace LN
 
                         Ret = basisInfo.zLNSFDLiner.Get_JointCombo(zLNSFDLiner.Enums.IDKind.ID,
                                                                Data.BaseData.ID, out Info);
-                        IDOGA = Paint.Product[IDSuppression[Info.MaterialID]];
+                        IDOGA = Source.Product[ProductIndexById[Info.MaterialID]];
                         IDPL = FindPrintChartEntry(BaseMaterial[Info.MaterialID]).ID;
 
                         break;
@@ -548,8 +548,8 @@ namespace LN
                         zLNSFDLiner.Types.PairFiller Info;
                         Ret = basisInfo.zLNSFDLiner.Get_PairFiller(zLNSFDLiner.Enums.IDKind.ID,
                                                               Data.BaseData.ID, out Info);
-                        IDOGA = IDOGAProduct[Data.BaseData.Type][Data.BaseData.ID];
-                        IDPL = IDShipKind[Data.BaseData.Type][Data.BaseData.ID];
+                        IDOGA = JointProducts[Data.BaseData.Type][Data.BaseData.ID];
+                        IDPL = JointParentIDs[Data.BaseData.Type][Data.BaseData.ID];
                         break;
                     }
                 case zLNSFDLiner.Enums.DataType.xSecTempPiece:
@@ -564,7 +564,7 @@ namespace LN
                                                                     MaterialBoltID[Data.ID][0], out info);
                             if (info.ConData.Type == zLNSFDLiner.Enums.DataType.Material)
                             {
-                                IDOGA = Paint.Product[IDSuppression[info.ConData.ID]];
+                                IDOGA = Source.Product[ProductIndexById[info.ConData.ID]];
                                 IDPL = FindPrintChartEntry(BaseMaterial[info.ConData.ID]).ID;
                                 TempPieceMatID = info.ConData.ID;
                             }
@@ -716,29 +716,29 @@ namespace LN
 
             zLNSFDLiner.Types.DataInfo DataInfo_Pair = new zLNSFDLiner.Types.DataInfo(zLNSFDLiner.Enums.DataType.BoltAssy, Data.ID);
 
-            // Every attribute ID must be present in its Paint table, or the indexer throws. Stanza
+            // Every attribute ID must be present in its Source table, or the indexer throws. Stanza
             // is cast to an int index.
-            ChartTypes.Basis sData1 = Paint.Area[Data.Attribute.AreaID];
-            ChartTypes.Basis sData2 = Paint.Node[Data.Attribute.NodeID];
-            ChartTypes.Basis sData3 = Paint.Build[Data.Attribute.BuildID];
-            ChartTypes.Basis sData4 = Paint.Ship[Data.Attribute.ShipID];
-            ChartTypes.Basis sData5 = Paint.Group[Data.Attribute.GroupID];
-            ChartTypes.Paint sData6 = Paint.Paint[Data.Attribute.PaintID];
-            ChartTypes.Floor ffloor = Paint.Floor[Data.Attribute.FloorID];
-            ChartTypes.Basis setu = Paint.Setu[(int)Data.Attribute.Stanza];
+            ChartTypes.Basis sData1 = Source.Area[Data.Attribute.AreaID];
+            ChartTypes.Basis sData2 = Source.Node[Data.Attribute.NodeID];
+            ChartTypes.Basis sData3 = Source.Build[Data.Attribute.BuildID];
+            ChartTypes.Basis sData4 = Source.Ship[Data.Attribute.ShipID];
+            ChartTypes.Basis sData5 = Source.Group[Data.Attribute.GroupID];
+            ChartTypes.Paint sData6 = Source.Paint[Data.Attribute.PaintID];
+            ChartTypes.Floor ffloor = Source.Floor[Data.Attribute.FloorID];
+            ChartTypes.Basis setu = Source.Setu[(int)Data.Attribute.Stanza];
 
             ChartTypes.Basis DC;
-            // A missing owner type or ID falls back to entry 0 of the matching Paint table.
+            // A missing owner type or ID falls back to entry 0 of the matching Source table.
             if (IDDC.ContainsKey(BaseData.Type))
             {
                 if (IDDC[BaseData.Type].TryGetValue(BaseData.ID, out DC) == false)
                 {
-                    DC = Paint.FaceDBC[0];
+                    DC = Source.FaceDBC[0];
                 }
             }
             else
             {
-                DC = Paint.FaceDBC[0];
+                DC = Source.FaceDBC[0];
             }
 
             ChartTypes.Basis Purlin;
@@ -746,12 +746,12 @@ namespace LN
             {
                 if (IDPurlin[BaseData.Type].TryGetValue(BaseData.ID, out Purlin) == false)
                 {
-                    Purlin = Paint.FacePurlin[0];
+                    Purlin = Source.FacePurlin[0];
                 }
             }
             else
             {
-                Purlin = Paint.FacePurlin[0];
+                Purlin = Source.FacePurlin[0];
             }
 
             ChartTypes.Basis Panel;
@@ -759,12 +759,12 @@ namespace LN
             {
                 if (IDPanel[BaseData.Type].TryGetValue(BaseData.ID, out Panel) == false)
                 {
-                    Panel = Paint.Panel[0];
+                    Panel = Source.Panel[0];
                 }
             }
             else
             {
-                Panel = Paint.Panel[0];
+                Panel = Source.Panel[0];
             }
 
             ChartTypes.Basis RoofPanel;
@@ -772,12 +772,12 @@ namespace LN
             {
                 if (IDRoofPanel[BaseData.Type].TryGetValue(BaseData.ID, out RoofPanel) == false)
                 {
-                    RoofPanel = Paint.RoofPanel[0];
+                    RoofPanel = Source.RoofPanel[0];
                 }
             }
             else
             {
-                RoofPanel = Paint.RoofPanel[0];
+                RoofPanel = Source.RoofPanel[0];
             }
 
             ChartTypes.KeyPlan KeyPlan1;
@@ -813,21 +813,21 @@ namespace LN
             ChartTypes.KeyPlan KeyPlan2 = KeyPlan1;
 
             ChartTypes.Joint Joint;
-            if (Paint.Joint.TryGetValue(BaseData, out Joint) == false)
+            if (Source.Joint.TryGetValue(BaseData, out Joint) == false)
             {
                 Joint = new ChartTypes.Joint();
             }
-            // Add throws if the same BoltID is processed twice against one dictionary. Here the
+            // Add throws if the same BoltIndex is processed twice against one dictionary. Here the
             // dictionary is new per call.
-            Bolt_Pair_ID.Add(BoltID, BaseData);
+            Bolt_Pair_ID.Add(BoltIndex, BaseData);
 
             ChartTypes.BoltInfo BoltInfo = new ChartTypes.BoltInfo();
 
             Enums.BoltPos coPos = Enums.BoltPos.Etc;
-            int COffset = 0;
+            int BzInfoID = 0;
 
             #endregion
-            BoltInfo.ID = BoltID;
+            BoltInfo.ID = BoltIndex;
             // An anchor bolt keeps Data.Kind as its material kind and has no kind name. Other
             // bolts map their bolt kind to a common material kind.
             if (Data.Type == zLNSFDLiner.Enums.BoltType.Anchor)
@@ -875,10 +875,10 @@ namespace LN
                 coPos = Enums.BoltPos.Etc;
             }
 
-            // If the bolt has no entry in the hole-suppression map, the offset is 0.
-            if (BoltHoleIDSupression.TryGetValue(Data.ID, out COffset) == false)
+            // If the bolt has no entry in BoltBzInfoIDs, BzInfoID is 0.
+            if (BoltBzInfoIDs.TryGetValue(Data.ID, out BzInfoID) == false)
             {
-                COffset = 0;
+                BzInfoID = 0;
             }
 
             ChartTypes.ChartData chd2 = new ChartTypes.ChartData();
@@ -888,8 +888,8 @@ namespace LN
             }
             chd2.DataInfo = DataInfo_Pair;
             // Bolt rows use the negated bolt index as their ID, so they cannot collide with the
-            // positive IDs of member and plate rows. Example: BoltID 12 gives row ID -12.
-            chd2.ID = -BoltID;
+            // positive IDs of member and plate rows. Example: BoltIndex 12 gives row ID -12.
+            chd2.ID = -BoltIndex;
             chd2.ParentID = IDPL;
             chd2.ParentIDPL = ParentID_PL;
             chd2.ParentFlg = ChartEnums.Parent.Child;
@@ -993,12 +993,12 @@ namespace LN
             chd2.Area = chd2.BzMatInfo.UnitArea * chd2.Num;
             chd2.AreaReal = chd2.Area;
 
-            // The name and symbol are copied from the parent plate row. AllPL must hold
+            // The name and symbol are copied from the parent plate row. AllCharts must hold
             // ParentID_PL, or chd22 is null.
             if (ParentID_PL != 0)
             {
                 ChartTypes.ChartData chd22;
-                AllPL.TryGetValue(ParentID_PL, out chd22);
+                AllCharts.TryGetValue(ParentID_PL, out chd22);
                 chd2.MatName = chd22.MatName;
                 chd2.Fugou = chd22.Fugou;
             }
@@ -1036,7 +1036,7 @@ namespace LN
             OutPut.Add(chd2);
 
             List<ChartLookups.BoltEntry> ChartID_List = new List<ChartLookups.BoltEntry>();
-            ChartID_List.Add(new ChartLookups.BoltEntry(ref chd2, coPos, COffset, Data.ID));
+            ChartID_List.Add(new ChartLookups.BoltEntry(ref chd2, coPos, BzInfoID, Data.ID));
 
             // OutPut2 is keyed by the joint itself (Data.BaseData), not by the combo substituted
             // above.
@@ -1143,8 +1143,8 @@ namespace LN
                         else
                         {
                             // For other JointI kinds, the owning member is taken from the DataInfo
-                            // ID of the AllBolt row keyed by the joint ID.
-                            ConBaseMat = AllBolt[Info.ID].DataInfo.ID;
+                            // ID of the JointIParentCharts row keyed by the joint ID.
+                            ConBaseMat = JointIParentCharts[Info.ID].DataInfo.ID;
                         }
 
                         // When the member matches neither side, the default Through is kept.
