@@ -23,9 +23,9 @@ namespace LN
             //****** 処理速度を上げるための一時データ ******
             readCount = 0;
             HashSet<int> wkProd = new HashSet<int>();
-            List<LN.zLNSFDChart.ChartTypes.Product> wkProod = new List<LN.zLNSFDChart.ChartTypes.Product>();
+            List<LN.zLNSFDChart.ChartTypes.Product> wkProds = new List<LN.zLNSFDChart.ChartTypes.Product>();
             HashSet<int> wkArea = new HashSet<int>();
-            List<LN.zLNSFDChart.ChartTypes.Basis> wkArears = new List<LN.zLNSFDChart.ChartTypes.Basis>();                    // DB書き込み用 Areaクラスリスト
+            List<LN.zLNSFDChart.ChartTypes.Basis> wkAreas = new List<LN.zLNSFDChart.ChartTypes.Basis>();                    // DB書き込み用 Areaクラスリスト
             HashSet<int> wkSetu = new HashSet<int>();
             List<LN.zLNSFDChart.ChartTypes.Basis> wkSetus = new List<LN.zLNSFDChart.ChartTypes.Basis>();                     // DB書き込み用 節クラスリスト
             HashSet<int> wkBuild = new HashSet<int>();
@@ -46,7 +46,7 @@ namespace LN
             List<LN.zLNSFDChart.ChartTypes.Basis> wkPanels = new List<LN.zLNSFDChart.ChartTypes.Basis>();                    // DB書き込み用 パネルクラスリスト
             HashSet<int> wkPanelLn = new HashSet<int>();
             List<LN.zLNSFDChart.ChartTypes.Basis> wkPanelLns = new List<LN.zLNSFDChart.ChartTypes.Basis>();                  // DB書き込み用 パネル線クラスリスト
-            HashSet<int> sTDNo = new HashSet<int>();
+            HashSet<int> wkShip = new HashSet<int>();
             List<LN.zLNSFDChart.ChartTypes.Basis> wkShips = new List<LN.zLNSFDChart.ChartTypes.Basis>();                     // DB書き込み用 船舶番号クラスリスト
             HashSet<int> wkFloor = new HashSet<int>();
             List<LN.zLNSFDChart.ChartTypes.Floor> wkFloors = new List<LN.zLNSFDChart.ChartTypes.Floor>();                    // DB書き込み用 レベルとZ高さ
@@ -166,13 +166,13 @@ namespace LN
                     if (wkProd.Add(pData[i].Product.ID))
                     {
                         LN.zLNSFDChart.ChartTypes.Product prod = new LN.zLNSFDChart.ChartTypes.Product(pData[i].Product);
-                        wkProod.Add(prod);
+                        wkProds.Add(prod);
                     }
 
                     if (wkArea.Add(pData[i].AreaData.ID))
                     {
                         LN.zLNSFDChart.ChartTypes.Basis area = new LN.zLNSFDChart.ChartTypes.Basis(pData[i].AreaData);
-                        wkArears.Add(area);
+                        wkAreas.Add(area);
                     }
                     if (wkSetu.Add(pData[i].Setu.ID))
                     {
@@ -230,7 +230,7 @@ namespace LN
                         LN.zLNSFDChart.ChartTypes.Basis area = new LN.zLNSFDChart.ChartTypes.Basis(pData[i].PanelLn);
                         wkPanelLns.Add(area);
                     }
-                    if (sTDNo.Add(pData[i].Ship.ID))
+                    if (wkShip.Add(pData[i].Ship.ID))
                     {
                         LN.zLNSFDChart.ChartTypes.Basis area = new LN.zLNSFDChart.ChartTypes.Basis(pData[i].Ship);
                         wkShips.Add(area);
@@ -559,7 +559,7 @@ namespace LN
                 oDL.Write_Open("Basis");
                 // All Basis groupings share one table, and BasisKind tells them apart. Because of
                 // that, the same ID can appear once for each kind.
-                SaveBasis(wkArears, oDL, ChartDatabase.ChartDatabaseEnums.BasisKind.AreaData);
+                SaveBasis(wkAreas, oDL, ChartDatabase.ChartDatabaseEnums.BasisKind.AreaData);
                 SaveBasis(wkNodes, oDL, ChartDatabase.ChartDatabaseEnums.BasisKind.Node);
                 SaveBasis(wkNodeLns, oDL, ChartDatabase.ChartDatabaseEnums.BasisKind.NodeLn);
                 SaveBasis(wkGroups, oDL, ChartDatabase.ChartDatabaseEnums.BasisKind.Group);
@@ -575,34 +575,34 @@ namespace LN
                 // Productのテーブル
                 // 書き込むテーブル名と列名を指定
                 oDL.Write_Open("Product");
-                // Products are written after the row loop because wkProod is complete only once
+                // Products are written after the row loop because wkProds is complete only once
                 // every row has been seen.
-                for (int si = 0; si < wkProod.Count; si++)
+                for (int si = 0; si < wkProds.Count; si++)
                 {
                     // MaterialKind on Product follows the same -1 convention as the ChartData
                     // columns.
                     int nPMaterialKind = -1;
-                    if (wkProod[si].MaterialKind.HasValue)
+                    if (wkProds[si].MaterialKind.HasValue)
                     {
-                        nPMaterialKind = (byte)wkProod[si].MaterialKind.Value;
+                        nPMaterialKind = (byte)wkProds[si].MaterialKind.Value;
                     }
 
                     oDL.AddNew("Product");
-                    oDL.WriteData("ID", wkProod[si].ID, DataType.IntegerType);
-                    oDL.WriteData("ID2", wkProod[si].ID2, DataType.IntegerType);
-                    oDL.WriteData("Name", wkProod[si].Name, DataType.StringType);
-                    oDL.WriteData("ComType", (int)wkProod[si].ComType, DataType.IntegerType);
-                    oDL.WriteData("Length", wkProod[si].Length, DataType.DoubleType);
-                    oDL.WriteData("PType", (int)wkProod[si].PType, DataType.IntegerType);
-                    oDL.WriteData("ColGroupCode", wkProod[si].ColGroupCode, DataType.IntegerType);
-                    oDL.WriteData("ProductShapeLength", wkProod[si].ProductShapeLength, DataType.StringType);
-                    oDL.WriteData("AreaID", wkProod[si].AreaID, DataType.IntegerType);
-                    oDL.WriteData("FloorID", wkProod[si].FloorID, DataType.IntegerType);
-                    oDL.WriteData("Setu", wkProod[si].Setu, DataType.IntegerType);
-                    oDL.WriteData("GroupID", wkProod[si].GroupID, DataType.IntegerType);
-                    oDL.WriteData("NodeID", wkProod[si].NodeID, DataType.IntegerType);
-                    oDL.WriteData("BuildID", wkProod[si].BuildID, DataType.IntegerType);
-                    oDL.WriteData("ShipID", wkProod[si].ShipID, DataType.IntegerType);
+                    oDL.WriteData("ID", wkProds[si].ID, DataType.IntegerType);
+                    oDL.WriteData("ID2", wkProds[si].ID2, DataType.IntegerType);
+                    oDL.WriteData("Name", wkProds[si].Name, DataType.StringType);
+                    oDL.WriteData("ComType", (int)wkProds[si].ComType, DataType.IntegerType);
+                    oDL.WriteData("Length", wkProds[si].Length, DataType.DoubleType);
+                    oDL.WriteData("PType", (int)wkProds[si].PType, DataType.IntegerType);
+                    oDL.WriteData("ColGroupCode", wkProds[si].ColGroupCode, DataType.IntegerType);
+                    oDL.WriteData("ProductShapeLength", wkProds[si].ProductShapeLength, DataType.StringType);
+                    oDL.WriteData("AreaID", wkProds[si].AreaID, DataType.IntegerType);
+                    oDL.WriteData("FloorID", wkProds[si].FloorID, DataType.IntegerType);
+                    oDL.WriteData("Setu", wkProds[si].Setu, DataType.IntegerType);
+                    oDL.WriteData("GroupID", wkProds[si].GroupID, DataType.IntegerType);
+                    oDL.WriteData("NodeID", wkProds[si].NodeID, DataType.IntegerType);
+                    oDL.WriteData("BuildID", wkProds[si].BuildID, DataType.IntegerType);
+                    oDL.WriteData("ShipID", wkProds[si].ShipID, DataType.IntegerType);
                     oDL.WriteData("MaterialKind", nPMaterialKind, DataType.IntegerType);
                     oDL.Update();
                 }
@@ -611,13 +611,13 @@ namespace LN
                 oDL.Write_Open("ProductShape");
                 // One row is written per shape entry, linked back through ProductID. A product
                 // with no shapes has no rows here.
-                for (int si = 0; si < wkProod.Count; si++)
+                for (int si = 0; si < wkProds.Count; si++)
                 {
-                    for (int sb = 0; sb < wkProod[si].ProductShape.Count; sb++)
+                    for (int sb = 0; sb < wkProds[si].ProductShape.Count; sb++)
                     {
                         oDL.AddNew("ProductShape");
-                        oDL.WriteData("ProductID", wkProod[si].ID, DataType.IntegerType);
-                        oDL.WriteData("ProductShape", (int)wkProod[si].ProductShape[sb], DataType.IntegerType);
+                        oDL.WriteData("ProductID", wkProds[si].ID, DataType.IntegerType);
+                        oDL.WriteData("ProductShape", (int)wkProds[si].ProductShape[sb], DataType.IntegerType);
                         oDL.Update();
                     }
                 }
