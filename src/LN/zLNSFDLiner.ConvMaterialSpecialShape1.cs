@@ -72,7 +72,7 @@ namespace LN
 			////////////////////
 			// JointI情報取得、相手材情報取得
 			////////////////////
-			zLNSFDLiner.Types.Material[] GetCon = new zLNSFDLiner.Types.Material[2];
+			zLNSFDLiner.Types.Material[] ConMaterial = new zLNSFDLiner.Types.Material[2];
 			// Slot 0 holds the partner found through LF and slot 1 the partner through RG; a slot
 			// stays null when that side has no JointI, the lookup fails, or the joint kind is not
 			// SpecialShape1.
@@ -94,8 +94,8 @@ namespace LN
 					// JointI情報取得
 					////////////////////
 					zLNSFDLiner.Types.JointI JointI;
-					bool TF3 = vobjzLNSFDLiner.Get_JointI(zLNSFDLiner.Enums.IDKind.ID, MaterialConnect.Joint.ID, out JointI);
-					if (TF3 == true)
+					bool JointIExist = vobjzLNSFDLiner.Get_JointI(zLNSFDLiner.Enums.IDKind.ID, MaterialConnect.Joint.ID, out JointI);
+					if (JointIExist == true)
 					{
 						////////////////////
 						// JointI種別判定
@@ -110,11 +110,11 @@ namespace LN
 								// The partner is whichever end of the SpecialShape1 joint is not
 								// this member, so the same joint works whether this member sits on
 								// its left or right.
-								vobjzLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, JointI.ConRG.ID, out GetCon[i]);
+								vobjzLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, JointI.ConRG.ID, out ConMaterial[i]);
 							}
 							else
 							{
-								vobjzLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, JointI.ConLF.ID, out GetCon[i]);
+								vobjzLNSFDLiner.Get_Material(zLNSFDLiner.Enums.IDKind.ID, JointI.ConLF.ID, out ConMaterial[i]);
 							}
 						}
 					}
@@ -234,19 +234,19 @@ namespace LN
 			////////////////////
 			// 相手材ループ
 			////////////////////
-			for (int i = 0; i < GetCon.Length; i++)
+			for (int i = 0; i < ConMaterial.Length; i++)
 			{
-				if (GetCon[i] != null)
+				if (ConMaterial[i] != null)
 				{
 					////////////////////
 					// Ｗｅｂ選択
 					////////////////////
 					zLNSFDLiner.Types.Plate PlCon = null;
-					for (int k = 0; k < GetCon[i].Parts[0].Plate.Count; k++)
+					for (int k = 0; k < ConMaterial[i].Parts[0].Plate.Count; k++)
 					{
-						if (GetCon[i].Parts[0].Plate[k].Kind == zLNSFDLiner.Enums.PlateKind.Material_Web)
+						if (ConMaterial[i].Parts[0].Plate[k].Kind == zLNSFDLiner.Enums.PlateKind.Material_Web)
 						{
-							PlCon = GetCon[i].Parts[0].Plate[k];
+							PlCon = ConMaterial[i].Parts[0].Plate[k];
 							break;
 						}
 					}
@@ -306,12 +306,12 @@ namespace LN
 								////////////////////
 								// 端部どめ用出力以外使用しない
 								////////////////////
-								List<int> DSI = new List<int>();
+								List<int> Attached = new List<int>();
 
 								////////////////////
 								// Point・図形＃間の連結
 								////////////////////
-								zLNSFDChart.psubPlateConnect(ref PlCoreMat, 0, i1f, ref PlCon, 0, i0f, ref DSI);
+								zLNSFDChart.psubPlateConnect(ref PlCoreMat, 0, i1f, ref PlCon, 0, i0f, ref Attached);
 
 							}
 						}
@@ -322,21 +322,21 @@ namespace LN
 			////////////////////
 			// 相手材ループ
 			////////////////////
-			for (int i = 0; i < GetCon.Length; i++)
+			for (int i = 0; i < ConMaterial.Length; i++)
 			{
-				if (GetCon[i] != null)
+				if (ConMaterial[i] != null)
 				{
 					////////////////////
 					// 相手材のプレート追加
 					////////////////////
-					for (int k = 0; k < GetCon[i].Parts[0].Plate.Count; k++)
+					for (int k = 0; k < ConMaterial[i].Parts[0].Plate.Count; k++)
 					{
-						zLNSFDLiner.Types.Plate ToothPlate = GetCon[i].Parts[0].Plate[k];
+						zLNSFDLiner.Types.Plate ConPlate = ConMaterial[i].Parts[0].Plate[k];
 						// The partner's web is left out because it has already been joined to the
 						// core web. Every other plate is added as a new Plate built from it.
-						if (ToothPlate.Kind != zLNSFDLiner.Enums.PlateKind.Material_Web)
+						if (ConPlate.Kind != zLNSFDLiner.Enums.PlateKind.Material_Web)
 						{
-							robjMaterial.Parts[0].Plate.Add(new zLNSFDLiner.Types.Plate(ref ToothPlate));
+							robjMaterial.Parts[0].Plate.Add(new zLNSFDLiner.Types.Plate(ref ConPlate));
 						}
 					}
 				}
@@ -345,17 +345,17 @@ namespace LN
 			////////////////////
 			// 取得し変更とのMaterialConnect情報
 			////////////////////
-			for (int i = 0; i < GetCon.Length; i++)
+			for (int i = 0; i < ConMaterial.Length; i++)
 			{
-				if (GetCon[i] != null)
+				if (ConMaterial[i] != null)
 				{
 					if (i == 0)
 					{
-						GetCon[i].LF.Copy(ref robjMaterial.LF);
+						ConMaterial[i].LF.Copy(ref robjMaterial.LF);
 					}
 					else
 					{
-						GetCon[i].RG.Copy(ref robjMaterial.RG);
+						ConMaterial[i].RG.Copy(ref robjMaterial.RG);
 					}
 				}
 			}
@@ -365,16 +365,16 @@ namespace LN
 			////////////////////
 			zLNSFDLiner.Types.MaterialCoord NewMaterialCoord = robjMaterial.Coord as zLNSFDLiner.Types.MaterialCoord;
 			zLNSFDLiner.Types.MaterialCoord NewPartCoord = robjMaterial.Parts[0].Coord as zLNSFDLiner.Types.MaterialCoord;
-			for (int i = 0; i < GetCon.Length; i++)
+			for (int i = 0; i < ConMaterial.Length; i++)
 			{
-				if (GetCon[i] != null)
+				if (ConMaterial[i] != null)
 				{
 					// A left partner gives only the start points (Ps) and a right partner only the
 					// end points (Pe), so the member spans from one partner's far end to the
 					// other's. Ends with no partner keep their own points.
 					if (i == 0)
 					{
-						zLNSFDLiner.Types.MaterialCoord CoordMat = GetCon[i].Coord as zLNSFDLiner.Types.MaterialCoord;
+						zLNSFDLiner.Types.MaterialCoord CoordMat = ConMaterial[i].Coord as zLNSFDLiner.Types.MaterialCoord;
 						// New point objects are made so the member does not share point instances
 						// with the partner.
 						NewMaterialCoord.FrameLU.Ps = new Geometry.zDL_3DPoint(CoordMat.FrameLU.Ps);
@@ -392,7 +392,7 @@ namespace LN
 					}
 					else
 					{
-						zLNSFDLiner.Types.MaterialCoord CoordMat = GetCon[i].Coord as zLNSFDLiner.Types.MaterialCoord;
+						zLNSFDLiner.Types.MaterialCoord CoordMat = ConMaterial[i].Coord as zLNSFDLiner.Types.MaterialCoord;
 						NewMaterialCoord.FrameLU.Pe = new Geometry.zDL_3DPoint(CoordMat.FrameLU.Pe);
 						NewMaterialCoord.FrameRU.Pe = new Geometry.zDL_3DPoint(CoordMat.FrameRU.Pe);
 						NewMaterialCoord.FrameLD.Pe = new Geometry.zDL_3DPoint(CoordMat.FrameLD.Pe);
