@@ -654,10 +654,10 @@ namespace LN
                                                             wkL4,
                                                             wkL5,
                                                             0,
-                                                            out wkMt, out Enums.MaterialCoordFace[] DustPlace);
-                        for (Int32 j = 0; j < DustPlace.Length; j++)
+                                                            out wkMt, out Enums.MaterialCoordFace[] MaterialCoordFaces);
+                        for (Int32 j = 0; j < MaterialCoordFaces.Length; j++)
                         {
-                            if (DustPlace[j] == zLNSFDLiner.Enums.MaterialCoordFace.Channel)
+                            if (MaterialCoordFaces[j] == zLNSFDLiner.Enums.MaterialCoordFace.Channel)
                             {
                                 Geometry.zDL_Line wkL6 = new Geometry.zDL_Line();
                                 wkL6.Ps = MainLines[j];
@@ -881,7 +881,7 @@ namespace LN
             }
 
             // 面同士が接しているかを調べる
-            Boolean Scarp0 = false;
+            Boolean blnJoin = false;
             if (Returns_Relation == Enums.RelationMaterial.Parallel &&
                 Main_FaceNo > 0 &&
                 Child_FaceNo > 0 &&
@@ -896,14 +896,14 @@ namespace LN
                 zPlane1.CalcPlane(ref zPs[0], ref zPs[1], ref zPs[2]);
 
                 Geometry.zDL_3DPoint[] zPc = mmtdGet_RectPos_MaterialFace(vobj_zLNSFDLiner, objChildMat, 0, Child_FaceNo, Cut_PlanePos, Cut_PlaneVector);
-                Scarp0 = true;
+                blnJoin = true;
                 for (Int32 Index = 0; Index < zPc.Length; Index++)
                 {
                     Double dblDis = zPlane1.Dis_Vertical(ref zPc[Index]);
                     if (Geometry.zDLCAD.Comp.Dbl(dblDis, 10) == false && dblDis > 10)
                     {
                         // 離れている
-                        Scarp0 = false;
+                        blnJoin = false;
                         break;
                     }
                 }
@@ -915,7 +915,7 @@ namespace LN
             Result1.Relation = Returns_Relation;
             Result1.Main_FaceNo = Main_FaceNo;
             Result1.Child_FaceNo = Child_FaceNo;
-            Result1.Join = Scarp0;
+            Result1.Join = blnJoin;
             Result1.Direction = Returns_Direction;
 
             // スワップしたならば面番号を入れ替える
