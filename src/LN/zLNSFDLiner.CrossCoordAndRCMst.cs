@@ -179,7 +179,7 @@ namespace LN
             if (cInfo.ThroughBeamInfo.Count <= 1) return 0;
 
             // Ă镨WNւ̑ΏۃLXgƂȂ镔ނ𔲏o
-            HashSet<int> pharsPlate = new HashSet<int>();
+            HashSet<int> hsetPlateNo = new HashSet<int>();
             // A material may appear in several entries, so plates from all of its entries are
             // gathered.
             for (int i = 0; i < cInfo.ThroughBeamInfo.Count; i++)
@@ -190,13 +190,13 @@ namespace LN
                 // -1 means no plate and is never added. The Contains checks below therefore never
                 // match an empty slot.
                 if (pTBeam.FlgUpPlateNo != -1)
-                    pharsPlate.Add(pTBeam.FlgUpPlateNo);
+                    hsetPlateNo.Add(pTBeam.FlgUpPlateNo);
 
                 if (pTBeam.FlgDnPlateNo != -1)
-                    pharsPlate.Add(pTBeam.FlgDnPlateNo);
+                    hsetPlateNo.Add(pTBeam.FlgDnPlateNo);
 
                 if (pTBeam.WebPlateNo != -1)
-                    pharsPlate.Add(pTBeam.WebPlateNo);
+                    hsetPlateNo.Add(pTBeam.WebPlateNo);
             }
 
             // harsPlateɊ܂܂镨ނłȂނ𔲏o
@@ -206,9 +206,9 @@ namespace LN
                 Types.CoreThroughBeamInfo pTBeam = cInfo.ThroughBeamInfo[i];
                 if (pTBeam.MaterialID == vintMaterialID) continue;
 
-                if (pharsPlate.Contains(pTBeam.FlgUpPlateNo) == true ||
-                    pharsPlate.Contains(pTBeam.FlgDnPlateNo) == true ||
-                    pharsPlate.Contains(pTBeam.WebPlateNo) == true)
+                if (hsetPlateNo.Contains(pTBeam.FlgUpPlateNo) == true ||
+                    hsetPlateNo.Contains(pTBeam.FlgDnPlateNo) == true ||
+                    hsetPlateNo.Contains(pTBeam.WebPlateNo) == true)
                 {
                     otherMatID = pTBeam.MaterialID; break;
                 }
