@@ -729,8 +729,8 @@ namespace LN
                             f2 = prtsWork.Figure[jj];
                             if (f2.Kind != Enums.Figure2DKind.Line) { bol = false; break; }
                             zDL_Line ll = (zDL_Line)f2.Figure;
-                            bool blooo = zDLCAD.Check.Parallel(ref l1.Ps, ref l1.Pe, ref ll.Ps, ref ll.Pe);
-                            if (blooo == false) { bol = false; break; }
+                            bool bol2 = zDLCAD.Check.Parallel(ref l1.Ps, ref l1.Pe, ref ll.Ps, ref ll.Pe);
+                            if (bol2 == false) { bol = false; break; }
                             lstGPs.Add(jj);
                         }
 
