@@ -293,22 +293,22 @@ namespace LN
                     int lintStartPos = 0;
                     for (int lintFigNo = 0; lintFigNo < pobjParts.Figure.Count; lintFigNo++)
                     {
-                        Types.Figure2D[] Figload2D = new Types.Figure2D[2];
+                        Types.Figure2D[] FigPair = new Types.Figure2D[2];
                         if (lintFigNo == 0)
                         {
-                            Figload2D[0] = pobjParts.Figure[pobjParts.Figure.Count - 1];
+                            FigPair[0] = pobjParts.Figure[pobjParts.Figure.Count - 1];
                         }
                         else
                         {
-                            Figload2D[0] = pobjParts.Figure[lintFigNo - 1];
+                            FigPair[0] = pobjParts.Figure[lintFigNo - 1];
                         }
-                        Figload2D[1] = pobjParts.Figure[lintFigNo];
-                        if (Figload2D[0].SideInfo == null || Figload2D[1].SideInfo == null)
+                        FigPair[1] = pobjParts.Figure[lintFigNo];
+                        if (FigPair[0].SideInfo == null || FigPair[1].SideInfo == null)
                         {
                             lintStartPos = lintFigNo;
                             break;
                         }
-                        else if (Figload2D[0].SideInfo.WeldBuiIndex != Figload2D[1].SideInfo.WeldBuiIndex)
+                        else if (FigPair[0].SideInfo.WeldBuiIndex != FigPair[1].SideInfo.WeldBuiIndex)
                         {
                             lintStartPos = lintFigNo;
                             break;
@@ -1005,36 +1005,36 @@ namespace LN
                         }
                     }
                     objWeldLenInfo.Add(lsructTmpInfo3515);
-                    List<int> ColumtSearch = new List<int>();
+                    List<int> lcolSleeveID = new List<int>();
                     // For a combo, every sleeve listed in its data is checked; for a single
                     // sleeve, only the main ID is checked.
                     if (vobjArgs.Main_Type == Enums.DataType.SecSleeve)
                     {
-                        ColumtSearch.Add(vobjArgs.Main_ID);
+                        lcolSleeveID.Add(vobjArgs.Main_ID);
                     }
                     else if (vobjArgs.Main_Type == Enums.DataType.SecSleevePLCombo)
                     {
                         Types.SecSleevePLCombo lobjTmpCombo;
                         Get_SecSleevePLCombo(Enums.IDKind.ID, vobjArgs.Main_ID, out lobjTmpCombo);
-                        for (int iGetColumnNo = 0; iGetColumnNo < lobjTmpCombo.DataInfo.Count; iGetColumnNo++)
+                        for (int iSleeveNo = 0; iSleeveNo < lobjTmpCombo.DataInfo.Count; iSleeveNo++)
                         {
-                            ColumtSearch.Add(lobjTmpCombo.DataInfo[iGetColumnNo].SecSleeveID);
+                            lcolSleeveID.Add(lobjTmpCombo.DataInfo[iSleeveNo].SecSleeveID);
                         }
                     }
                     // For each sleeve, the core line is intersected with the plane through the
                     // first three 3D points of part 0. The crossing is moved into plate
                     // coordinates and taken as a circle of half PLDia. The tolerance 0.001 is
                     // passed to the intersection.
-                    if (ColumtSearch.Count > 0)
+                    if (lcolSleeveID.Count > 0)
                     {
                         zDLAffine3D lobjTmpAffine;
                         vobjPlate.Parts[0].Get_Affine3D(out lobjTmpAffine);
                         zDLPlane3D lobjTmpPlane = new zDLPlane3D();
                         lobjTmpPlane.CalcPlane(ref lobjPlate.Parts[0].Pos3D[0], ref lobjPlate.Parts[0].Pos3D[1], ref lobjPlate.Parts[0].Pos3D[2]);
-                        for (int iGetColumnNo = 0; iGetColumnNo < ColumtSearch.Count; iGetColumnNo++)
+                        for (int iSleeveNo = 0; iSleeveNo < lcolSleeveID.Count; iSleeveNo++)
                         {
                             Types.SecSleeve lobjSecSleeve;
-                            Get_SecSleeve(Enums.IDKind.ID, ColumtSearch[iGetColumnNo], out lobjSecSleeve);
+                            Get_SecSleeve(Enums.IDKind.ID, lcolSleeveID[iSleeveNo], out lobjSecSleeve);
                             lobjTmpPlane.CrossPlaneToLine(ref lobjSecSleeve.CoreLine, ref lobjCrossPos, 0.001);
                             lobjTmpAffine.ConvertDirect(ref lobjCrossPos);
                             Geometry.zDL_Circ lobjTmpCircSpl = new Geometry.zDL_Circ();
