@@ -694,7 +694,7 @@ namespace LN
 			for (var CC = 0; CC < _zDLLines_Child.Length; CC++) {
 				foreach (var m in _zDLLine_MatCoord) {
 					
-					var _IntContperfect = true;
+					var boo_AllInside = true;
 					
 					for (var CCS = 0; CCS < m.Value.Count ; CCS++) {
 						Geometry.zDL_Point _zDLLineV = new Geometry.zDL_Point ();
@@ -702,12 +702,12 @@ namespace LN
 
 						double dblAngVC = Geometry.zDLCAD.Angle.Vector2 (ref m.Value [CCS].Pe,ref _zDLLineV);
 						if (Geometry.zDLCAD.Comp.DEG (dblAngVC, 90, 0.01) == false && dblAngVC >= 90) {
-							_IntContperfect = false;
+							boo_AllInside = false;
 							break;
 						}
 						
 					}
-					if (_IntContperfect == true) {
+					if (boo_AllInside == true) {
 						_intMesQuadrantCount [m.Key]++;
 					}
 				}
@@ -778,7 +778,7 @@ namespace LN
 				// main face's normal, giving the largest angle. It defaults to 1 if no angle rises
 				// above 0.
 				_bytChildFaceNo = 1;
-				var double90 = 0.0d;
+				var dblMaxDeg = 0.0d;
 				for (var CC = 0; CC < 4; CC++) {
 					var _zDL3D_Vec_refval = new Geometry.zDL_3DPoint ();
 					if (CC == 0) {
@@ -794,9 +794,9 @@ namespace LN
 					double dblDeg90_X = Geometry.Geometry3D.Angle.Vector2(ref _zDL3D_Vec_touch, ref _zDL3D_Vec_refval);
 
 
-					if (Geometry.zDLCAD.Comp.DEG (dblDeg90_X, double90) == false && dblDeg90_X > double90) {
+					if (Geometry.zDLCAD.Comp.DEG (dblDeg90_X, dblMaxDeg) == false && dblDeg90_X > dblMaxDeg) {
 						_bytChildFaceNo = (byte)(CC + 1);
-						double90 = dblDeg90_X;
+						dblMaxDeg = dblDeg90_X;
 					}
 				}
 			}
