@@ -18,10 +18,10 @@ namespace LN
         /// <returns></returns>
         private bool mmtdReflect_HighSkip_WeldInfo(ref SteelMaster vobj_zLNBzMst, ref zLNSFDLiner.Types.Plate robjPlate, zLNSFDLiner.Types.JointT vobjJointT, zLNSFDLiner.Enums.DataType venmDataType, int vintDataID)
         {
-            Geometry.zDL_3DPoint NN = new Geometry.zDL_3DPoint();
-            Geometry.zDL_3DPoint NNN = new Geometry.zDL_3DPoint();
-            Geometry.zDL_Point LNG_X, ptDirU, ptDirX, ptDirY;
-            LNG_X = new Geometry.zDL_Point();
+            Geometry.zDL_3DPoint ptUpNormal = new Geometry.zDL_3DPoint();
+            Geometry.zDL_3DPoint ptDnNormal = new Geometry.zDL_3DPoint();
+            Geometry.zDL_Point ptMid, ptDirU, ptDirX, ptDirY;
+            ptMid = new Geometry.zDL_Point();
             ptDirU = new Geometry.zDL_Point();
             ptDirX = new Geometry.zDL_Point();
             ptDirY = new Geometry.zDL_Point();
@@ -172,7 +172,7 @@ namespace LN
                             if (blnLinea == false)
                             {
                                 Geometry.zDL_3DPoint ptUpBase = objUpPreNext[0].Ps;
-                                Geometry.Geometry3D.Vector.NormalLineUnit(ref objUpPreNext[0].Ps, ref objUpPreNext[1].Ps, ref objUpPreNext[0].Pe, ref NN);
+                                Geometry.Geometry3D.Vector.NormalLineUnit(ref objUpPreNext[0].Ps, ref objUpPreNext[1].Ps, ref objUpPreNext[0].Pe, ref ptUpNormal);
 
                                 Geometry.zDL_3DLine[] objDnPreNext;
                                 objDnPreNext = new Geometry.zDL_3DLine[2];
@@ -184,14 +184,14 @@ namespace LN
                                 if (blnLineb == false)
                                 {
                                     Geometry.zDL_3DPoint ptDnBase = objDnPreNext[0].Ps;
-                                    Geometry.Geometry3D.Vector.NormalLineUnit(ref objDnPreNext[0].Ps, ref objDnPreNext[1].Ps, ref objDnPreNext[0].Pe, ref NNN);
+                                    Geometry.Geometry3D.Vector.NormalLineUnit(ref objDnPreNext[0].Ps, ref objDnPreNext[1].Ps, ref objDnPreNext[0].Pe, ref ptDnNormal);
 
                                     double dblAngVec;
-                                    dblAngVec = Geometry.Geometry3D.Angle.Vector2(ref NN, ref NNN);
+                                    dblAngVec = Geometry.Geometry3D.Angle.Vector2(ref ptUpNormal, ref ptDnNormal);
                                     if (Geometry.zDLCAD.Comp.DEG(dblAngVec, 0) == false) { return false; }
 
                                     Geometry.zDLPlane3D plane = new Geometry.zDLPlane3D();
-                                    plane.CalcPlaneVector(ref NN, ref ptUpBase);
+                                    plane.CalcPlaneVector(ref ptUpNormal, ref ptUpBase);
                                     double dblDisPX;
                                     dblDisPX = plane.Dis_Vertical(ref ptDnBase);
                                     // The distance between the two flange planes must equal the
@@ -470,7 +470,7 @@ namespace LN
             lnOriCd = (Geometry.zDL_Line)figOriCd.Figure;
 
             //フィギュア
-            Geometry.zDLCAD.MidPos.Line(ref lnOriCd.Ps, ref lnOriCd.Pe, ref LNG_X);
+            Geometry.zDLCAD.MidPos.Line(ref lnOriCd.Ps, ref lnOriCd.Pe, ref ptMid);
 
             double dblLineLength = Geometry.zDLCAD.Distance.Line(ref lnOriCd.Ps, ref lnOriCd.Pe);
             // Weld length is the weld segment length times the count, and the gap length is the
@@ -635,22 +635,22 @@ namespace LN
             for (int intGet_n = 0; intGet_n < colID.Count; intGet_n++)
             {
                 int intX = objPlatePart.Get_FigIndex(colID[intGet_n]);
-                List<zLNSFDLiner.Types.Figure2D> coluObj;
+                List<zLNSFDLiner.Types.Figure2D> colRecutFig;
                 bool blnC = zLNScallop.MakeGusset_SideReCut(objPlatePart.Figure[intX],
-                    Geometry.Arc2D.ArcEnums.ArcDirection.ArcC, 2, 2, out coluObj);
+                    Geometry.Arc2D.ArcEnums.ArcDirection.ArcC, 2, 2, out colRecutFig);
                 if (blnC == true)
                 {
-                    if (coluObj.Count > 0)
+                    if (colRecutFig.Count > 0)
                     {
                         objPlatePart.Figure.RemoveAt(intX);
 
-                        for (int intCL_N = coluObj.Count - 1; intCL_N >= 0; intCL_N--)
+                        for (int intCL_N = colRecutFig.Count - 1; intCL_N >= 0; intCL_N--)
                         {
                             zLNSFDLiner.Types.Figure2D objFigTmp;
-                            objFigTmp = new zLNSFDLiner.Types.Figure2D(coluObj[intCL_N]);
+                            objFigTmp = new zLNSFDLiner.Types.Figure2D(colRecutFig[intCL_N]);
 
                             // When the removed figure was the last one, intX now equals Count, so
-                            // Add is used instead of Insert. Reverse insertion keeps coluObj in
+                            // Add is used instead of Insert. Reverse insertion keeps colRecutFig in
                             // its own order.
                             if (intX > objPlatePart.Figure.Count - 1)
                             {
