@@ -469,19 +469,19 @@ namespace LN
 
             //---[0.5]COREの平行四辺形割れチェック
             zLNSFDLiner.Types.MaterialCoord objMaterialCoord = (zLNSFDLiner.Types.MaterialCoord)objMaterialParts2.Coord;
-            zDL_3DPoint[] Rg = new zDL_3DPoint[5];
+            zDL_3DPoint[] usrLineVector = new zDL_3DPoint[5];
             // The core line direction is compared with the four frame edge lines. If all of them
             // are parallel, the core has no parallelogram break, and no box size is shown.
-            Geometry3D.Vector.Line(ref objMaterialCoord.Core.Ps, ref objMaterialCoord.Core.Pe, ref Rg[0]);
+            Geometry3D.Vector.Line(ref objMaterialCoord.Core.Ps, ref objMaterialCoord.Core.Pe, ref usrLineVector[0]);
 
-            Geometry3D.Vector.Line(ref objMaterialCoord.FrameLD.Ps, ref objMaterialCoord.FrameLD.Pe, ref Rg[1]);
-            Geometry3D.Vector.Line(ref objMaterialCoord.FrameRD.Ps, ref objMaterialCoord.FrameRD.Pe, ref Rg[2]);
-            Geometry3D.Vector.Line(ref objMaterialCoord.FrameLU.Ps, ref objMaterialCoord.FrameLU.Pe, ref Rg[3]);
-            Geometry3D.Vector.Line(ref objMaterialCoord.FrameRU.Ps, ref objMaterialCoord.FrameRU.Pe, ref Rg[4]);
+            Geometry3D.Vector.Line(ref objMaterialCoord.FrameLD.Ps, ref objMaterialCoord.FrameLD.Pe, ref usrLineVector[1]);
+            Geometry3D.Vector.Line(ref objMaterialCoord.FrameRD.Ps, ref objMaterialCoord.FrameRD.Pe, ref usrLineVector[2]);
+            Geometry3D.Vector.Line(ref objMaterialCoord.FrameLU.Ps, ref objMaterialCoord.FrameLU.Pe, ref usrLineVector[3]);
+            Geometry3D.Vector.Line(ref objMaterialCoord.FrameRU.Ps, ref objMaterialCoord.FrameRU.Pe, ref usrLineVector[4]);
             bool blnPara = true;
-            for (int i = 1; i < Rg.Length; i++)
+            for (int i = 1; i < usrLineVector.Length; i++)
             {
-                double dblAng = Geometry3D.Angle.Vector2(ref Rg[0], ref Rg[i]);
+                double dblAng = Geometry3D.Angle.Vector2(ref usrLineVector[0], ref usrLineVector[i]);
                 if (zDLCAD.Comp.DEG(dblAng, 0) == false)
                 {
                     blnPara = false;
@@ -545,17 +545,17 @@ namespace LN
 
             //---[0.5]COREの平行四辺形割れチェック
             zLNSFDLiner.Types.MaterialCoord objMaterialCoord = (zLNSFDLiner.Types.MaterialCoord)objMaterialParts2.Coord;
-            zDL_3DPoint[] Rg = new zDL_3DPoint[5];
-            Geometry3D.Vector.Line(ref objMaterialCoord.Core.Ps, ref objMaterialCoord.Core.Pe, ref Rg[0]);
+            zDL_3DPoint[] usrLineVector = new zDL_3DPoint[5];
+            Geometry3D.Vector.Line(ref objMaterialCoord.Core.Ps, ref objMaterialCoord.Core.Pe, ref usrLineVector[0]);
 
-            Geometry3D.Vector.Line(ref objMaterialCoord.FrameLD.Ps, ref objMaterialCoord.FrameLD.Pe, ref Rg[1]);
-            Geometry3D.Vector.Line(ref objMaterialCoord.FrameRD.Ps, ref objMaterialCoord.FrameRD.Pe, ref Rg[2]);
-            Geometry3D.Vector.Line(ref objMaterialCoord.FrameLU.Ps, ref objMaterialCoord.FrameLU.Pe, ref Rg[3]);
-            Geometry3D.Vector.Line(ref objMaterialCoord.FrameRU.Ps, ref objMaterialCoord.FrameRU.Pe, ref Rg[4]);
+            Geometry3D.Vector.Line(ref objMaterialCoord.FrameLD.Ps, ref objMaterialCoord.FrameLD.Pe, ref usrLineVector[1]);
+            Geometry3D.Vector.Line(ref objMaterialCoord.FrameRD.Ps, ref objMaterialCoord.FrameRD.Pe, ref usrLineVector[2]);
+            Geometry3D.Vector.Line(ref objMaterialCoord.FrameLU.Ps, ref objMaterialCoord.FrameLU.Pe, ref usrLineVector[3]);
+            Geometry3D.Vector.Line(ref objMaterialCoord.FrameRU.Ps, ref objMaterialCoord.FrameRU.Pe, ref usrLineVector[4]);
             bool blnPara = true;
-            for (int i = 1; i < Rg.Length; i++)
+            for (int i = 1; i < usrLineVector.Length; i++)
             {
-                double dblAng = Geometry3D.Angle.Vector2(ref Rg[0], ref Rg[i]);
+                double dblAng = Geometry3D.Angle.Vector2(ref usrLineVector[0], ref usrLineVector[i]);
                 if (zDLCAD.Comp.DEG(dblAng, 0) == false)
                 {
                     blnPara = false;
