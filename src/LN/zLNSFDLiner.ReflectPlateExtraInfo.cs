@@ -661,7 +661,7 @@ namespace LN
 
 					//接続部の符号ID
 					int iJointMstID = 0;
-					int iLengthJntSupBracePlate = 0;
+					int iPartsMstID = 0;
 					// Slot 0 holds the plate's own or governing member, and slots 1 and 2 hold the
 					// left and right joint members. Any slot can remain null and is passed on as
 					// null.
@@ -1266,8 +1266,8 @@ namespace LN
 									if (objRibSt.PLInfo[i].PlateNo == vobjArgs.PlateNo)
 									{
 										// For a rib stiffener, the matching plate's MstID is
-										// passed on as the length value.
-										iLengthJntSupBracePlate = objRibSt.PLInfo[i].MstID;
+										// passed on as the parts master ID.
+										iPartsMstID = objRibSt.PLInfo[i].MstID;
 										break;
 									}
 								}
@@ -1432,7 +1432,7 @@ namespace LN
 					for (i = 0; i < robjPlate.Parts.Count; i++)
 					{
 						msubReflect_PlatePartsScallop(ref vobjArgs.BzMst, ref robjPlate, i,
-							bolPaintKind, iJointMstID, iLengthJntSupBracePlate, objBzMat,
+							bolPaintKind, iJointMstID, iPartsMstID, objBzMat,
 							objMatFlgInfo, xExInfo, vobjArgs.Main_Type, vobjArgs.Main_ID);
                     }
 				}
