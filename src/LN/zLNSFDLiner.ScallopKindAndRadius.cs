@@ -10,7 +10,7 @@ namespace LN
         /// </summary>
         private static MemberEnums.ScallopKind mmtdConv_ScallopKind(zLNPara.Enums.Build.GalShape venmGalShape)
         {
-            MemberEnums.ScallopKind mmtdConv_ScallopKind = MemberEnums.ScallopKind.CornerR;
+            MemberEnums.ScallopKind enmScallopKind = MemberEnums.ScallopKind.CornerR;
 
             switch (venmGalShape)
             {
@@ -19,35 +19,35 @@ namespace LN
                 //C ﾄ ﾗｲﾝ	        SnipLine
                 //CornerR	ＲＮＥＷ    CornerR
                 case zLNPara.Enums.Build.GalShape.SnipCut:
-                    mmtdConv_ScallopKind = MemberEnums.ScallopKind.SnipCut;
+                    enmScallopKind = MemberEnums.ScallopKind.SnipCut;
                     break;
                 case zLNPara.Enums.Build.GalShape.SnipLine:
-                    mmtdConv_ScallopKind = MemberEnums.ScallopKind.SnipLine;
+                    enmScallopKind = MemberEnums.ScallopKind.SnipLine;
                     break;
                 case zLNPara.Enums.Build.GalShape.CornerR:
-                    mmtdConv_ScallopKind = MemberEnums.ScallopKind.CornerR;
+                    enmScallopKind = MemberEnums.ScallopKind.CornerR;
                     break;
             }
-            return mmtdConv_ScallopKind;
+            return enmScallopKind;
         }
         /// <summary>
         /// Only NonScallop maps to a weld kind; every other value returns None.
         /// </summary>
         private static MemberEnums.ScallopKind mmtdConv_ScallopKind(zLNPara.Enums.BuildFrame.WScShapGal venmWScShapGal)
         {
-            MemberEnums.ScallopKind mmtdConv_ScallopKind = MemberEnums.ScallopKind.None;
+            MemberEnums.ScallopKind enmScallopKind = MemberEnums.ScallopKind.None;
 
             switch (venmWScShapGal)
             {
                 case zLNPara.Enums.BuildFrame.WScShapGal.None:
-                    mmtdConv_ScallopKind = MemberEnums.ScallopKind.None;
+                    enmScallopKind = MemberEnums.ScallopKind.None;
                     break;
                 case zLNPara.Enums.BuildFrame.WScShapGal.NonScallop:
-                    mmtdConv_ScallopKind = MemberEnums.ScallopKind.Weld_NonScalop;
+                    enmScallopKind = MemberEnums.ScallopKind.Weld_NonScalop;
                     break;
             }
 
-            return mmtdConv_ScallopKind;
+            return enmScallopKind;
         }
         /// <summary>
         /// Returns the shortest length among flange edges for back welding; stays double.MaxValue
@@ -55,7 +55,7 @@ namespace LN
         /// </summary>
         private double mmtdGet_Scallop_FLGBackWeldLenMin(Types.PlateParts vobjPlateParts)
         {
-            double rst_double_ = double.MaxValue;
+            double dblMinLen = double.MaxValue;
 
             for (int i = 0; i < vobjPlateParts.Figure.Count; i++)
             {
@@ -75,11 +75,11 @@ namespace LN
                     if (sidePlate.ConKind == Enums.PlateConMatKind.Face &&
                         (sidePlate.FaceEx == 11 || sidePlate.FaceEx == 21 || sidePlate.FaceEx == 31 || sidePlate.FaceEx == 41))
                     {
-                        double tmp_double_ = figure.GetLength();
+                        double dblLen = figure.GetLength();
 
-                        if (rst_double_ > tmp_double_)
+                        if (dblMinLen > dblLen)
                         {
-                            rst_double_ = tmp_double_;
+                            dblMinLen = dblLen;
                         }
                     }
                 }
@@ -137,12 +137,12 @@ namespace LN
                                     tmp_CorePlatePartsInfo.Position == Enums.CorePanelPosition.Lf ||
                                     tmp_CorePlatePartsInfo.Position == Enums.CorePanelPosition.Rg)
                                 {
-                                    var tmp_double_ = figure.GetLength();
+                                    var dblLen = figure.GetLength();
 
-                                    if (rst_double_ > tmp_double_)
+                                    if (dblMinLen > dblLen)
                                     {
                                         //ﾌﾗﾝｼﾞ下側の幅が最も小さい値を保持
-                                        rst_double_ = tmp_double_;
+                                        dblMinLen = dblLen;
                                     }
                                 }
                             }
@@ -151,7 +151,7 @@ namespace LN
                 }
             }
 
-            return rst_double_;
+            return dblMinLen;
         }
         /// <summary>
         /// Picks the base section for a pair of edges; a non-null result means at least one edge
