@@ -3280,10 +3280,10 @@ namespace LN
                                 // 作成できない場合、同じ辺の次の図形で再作成する
                                 while (objMakeFig.Count == 0)
                                 {
-                                    int uw_c4 = intFig_Index[1] + 1;
-                                    if (uw_c4 > objPart.Figure.Count - 1) uw_c4 = 0;
-                                    if (objFig2[1].SideKind != objPart.Figure[uw_c4].SideKind) break;
-                                    intFig_Index[1] = uw_c4;
+                                    int intNextFig = intFig_Index[1] + 1;
+                                    if (intNextFig > objPart.Figure.Count - 1) intNextFig = 0;
+                                    if (objFig2[1].SideKind != objPart.Figure[intNextFig].SideKind) break;
+                                    intFig_Index[1] = intNextFig;
                                     objFig2[1] = objPart.Figure[intFig_Index[1]];
                                     if (enmScKind == MemberEnums.ScallopKind.Weld_ArcArc)
                                     {
@@ -3322,10 +3322,10 @@ namespace LN
                                 // 作成できない場合、同じ辺の前の図形で再作成する
                                 while (objMakeFig.Count == 0)
                                 {
-                                    int uw_c5 = intFig_Index[0] - 1;
-                                    if (uw_c5 < 0) uw_c5 = objPart.Figure.Count - 1;
-                                    if (objFig2[0].SideKind != objPart.Figure[uw_c5].SideKind) break;
-                                    intFig_Index[0] = uw_c5;
+                                    int intPrevFig = intFig_Index[0] - 1;
+                                    if (intPrevFig < 0) intPrevFig = objPart.Figure.Count - 1;
+                                    if (objFig2[0].SideKind != objPart.Figure[intPrevFig].SideKind) break;
+                                    intFig_Index[0] = intPrevFig;
                                     objFig2[0] = objPart.Figure[intFig_Index[0]];
                                     objFig_Temp[1] = new Types.Figure2D(ref objFig2[0]);
                                     objFig_Temp[1].ReverseSE();
@@ -3403,8 +3403,8 @@ namespace LN
                         // removed. Example: indices 3 and 5 remove three figures and insert at 3.
                         if (intFig_Index[1] > intFig_Index[0])
                         {
-                            int uw_c8 = intFig_Index[1] - intFig_Index[0] + 1;
-                            objPart.Figure.RemoveRange(intFig_Index[0], uw_c8);
+                            int intRemoveCount = intFig_Index[1] - intFig_Index[0] + 1;
+                            objPart.Figure.RemoveRange(intFig_Index[0], intRemoveCount);
                             intInsert = intFig_Index[0];
                         }
                         else
@@ -3413,13 +3413,13 @@ namespace LN
                             // removed first, then the head from 0 through index 1. The insert
                             // position is the end of the remaining figures.
                             intInsert = intFig_Index[0];
-                            int uw_c9 = objPart.Figure.Count - intFig_Index[0];
-                            objPart.Figure.RemoveRange(intFig_Index[0], uw_c9);
-                            intInsert -= uw_c9;
+                            int intTailCount = objPart.Figure.Count - intFig_Index[0];
+                            objPart.Figure.RemoveRange(intFig_Index[0], intTailCount);
+                            intInsert -= intTailCount;
 
-                            int uw_c11 = intFig_Index[1] + 1;
-                            objPart.Figure.RemoveRange(0, uw_c11);
-                            intInsert -= uw_c11;
+                            int intHeadCount = intFig_Index[1] + 1;
+                            objPart.Figure.RemoveRange(0, intHeadCount);
+                            intInsert -= intHeadCount;
                             intInsert = objPart.Figure.Count;
                         }
 
