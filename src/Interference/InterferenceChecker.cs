@@ -170,12 +170,12 @@ namespace Interference
                 // box is built.
                 objAffine3D_Work.CreateInverseClass(out objAffine3D_Orizinal);
 
-                int dbouCount = 0;
+                int intCount = 0;
                 // Each pass builds one box covering 10 degrees of arc, from the previous rotated
                 // points to the newly rotated ones. The loop is capped at 101 passes.
                 do
                 {
-                    dbouCount++;
+                    intCount++;
                     bool blnEnd = false;
                     LN.zLNSFDLiner.Types.MaterialCoordArch typMaterialCoordArch_Rotaded = new LN.zLNSFDLiner.Types.MaterialCoordArch(ref typMaterialCoordArch_Work);
                     Geometry.zDLCAD.Rotate.Point(ref objCenter_Turn, 10, ref objCenter_Next);
@@ -251,7 +251,7 @@ namespace Interference
                     objFrameLU_Start = objFrameLU_Next;
                     objFrameRD_Start = objFrameRD_Next;
                     objFrameRU_Start = objFrameRU_Next;
-                } while (dbouCount <= 100);     //100は回転の回数。
+                } while (intCount <= 100);     //100は回転の回数。
             }
             return;
         }
