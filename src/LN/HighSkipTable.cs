@@ -16,7 +16,7 @@ namespace LN
         /// <summary>
         /// key => [Key]
         /// </summary>
-        private Dictionary<string, string> Lookup_List2;
+        private Dictionary<string, string> Lookup_NearSize;
 
         /// <summary>
         /// Set only after CreateLookup finishes without throwing.
@@ -1006,7 +1006,7 @@ namespace LN
 
             #region "H size"
 
-            // H488x300 is the target of the near size 482x300 from Lookup_List2, so both section
+            // H488x300 is the target of the near size 482x300 from Lookup_NearSize, so both section
             // strings end up looking up these rows.
             string H_Size_488_CH = size488;
 
@@ -1871,13 +1871,13 @@ namespace LN
 
             #endregion
 
-            #region "Lookup_List2"
+            #region "Lookup_NearSize"
 
             // Near-size map. Each key is a section string that is close to a standard one, and its
             // value is the standard string used in Lookup_List. Keys must be unique, or Add throws
             // during construction. A value must be one of the sizes stored in Lookup_List for the
             // mapping to help.
-            Lookup_List2 = new Dictionary<string, string>();
+            Lookup_NearSize = new Dictionary<string, string>();
 
             // Each near size is written with all four figures exactly, so only materials whose
             // figures format to the same string are mapped. A section differing in any one figure
@@ -1905,23 +1905,23 @@ namespace LN
 
             // Near sizes and standard sizes must not share a string. A standard size that appeared
             // as a key here would be replaced by another before lookup.
-            Lookup_List2.Add(H_Size_test1, size150);
-            Lookup_List2.Add(H_Size_test1_chg, size200);
+            Lookup_NearSize.Add(H_Size_test1, size150);
+            Lookup_NearSize.Add(H_Size_test1_chg, size200);
 
-            Lookup_List2.Add(H_Size_test2, size250);
-            Lookup_List2.Add(H_Size_test3, size300);
-            Lookup_List2.Add(H_Size_test4, size350);
-            Lookup_List2.Add(H_Size_test5, size400);
-            Lookup_List2.Add(H_Size_test6, size450);
-            Lookup_List2.Add(H_Size_test7, size500);
-            Lookup_List2.Add(H_Size_test8, size600);
+            Lookup_NearSize.Add(H_Size_test2, size250);
+            Lookup_NearSize.Add(H_Size_test3, size300);
+            Lookup_NearSize.Add(H_Size_test4, size350);
+            Lookup_NearSize.Add(H_Size_test5, size400);
+            Lookup_NearSize.Add(H_Size_test6, size450);
+            Lookup_NearSize.Add(H_Size_test7, size500);
+            Lookup_NearSize.Add(H_Size_test8, size600);
 
-            Lookup_List2.Add(H_Size_test9, size488);
-            Lookup_List2.Add(H_Size_test9_chg, size588);
+            Lookup_NearSize.Add(H_Size_test9, size488);
+            Lookup_NearSize.Add(H_Size_test9_chg, size588);
 
-            Lookup_List2.Add(H_Size_test10, size700);
-            Lookup_List2.Add(H_Size_test11, size800);
-            Lookup_List2.Add(H_Size_test12, size900);
+            Lookup_NearSize.Add(H_Size_test10, size700);
+            Lookup_NearSize.Add(H_Size_test11, size800);
+            Lookup_NearSize.Add(H_Size_test12, size900);
 
             #endregion
         }
@@ -1945,11 +1945,11 @@ namespace LN
             for (int i = 0; i < BzSizeStrings.Length; i++)
             {
                 // Both main and child sizes are passed through the same near-size map before the
-                // key is built. Only sizes listed in Lookup_List2 are replaced; any other size
+                // key is built. Only sizes listed in Lookup_NearSize are replaced; any other size
                 // string is kept unchanged and must match a table size exactly. Example: a main
                 // beam of H 396x199x7x11 becomes the H 400x200x8x13 string, so with child H150, 16
                 // mm bolts, count 2 and gusset 9 the lookup finds Value(2, 90, 70).
-                if (Lookup_List2.TryGetValue(BzSizeStrings[i], out tmpStr) == true)
+                if (Lookup_NearSize.TryGetValue(BzSizeStrings[i], out tmpStr) == true)
                     BzSizeStrings[i] = tmpStr;
             }
             // Bolt diameter, count and gusset thickness are used as given, with no rounding or
