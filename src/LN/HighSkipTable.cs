@@ -1882,46 +1882,46 @@ namespace LN
             // Each near size is written with all four figures exactly, so only materials whose
             // figures format to the same string are mapped. A section differing in any one figure
             // is not.
-            string H_Size_test1 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 175, 90, 5, 8);
+            string nearSize175 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 175, 90, 5, 8);
             // This variant maps to the 200 size, while the one above maps to 150. Each near
             // section has exactly one standard target.
-            string H_Size_test1_chg = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 198, 99, 4.5, 7);
-            string H_Size_test2 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 248, 124, 5, 8);
-            string H_Size_test3 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 298, 149, 5.5, 8);
-            string H_Size_test4 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 346, 174, 6, 9);
-            string H_Size_test5 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 396, 199, 7, 11);
-            string H_Size_test6 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 446, 199, 8, 12);
-            string H_Size_test7 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 496, 199, 9, 14);
-            string H_Size_test8 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 596, 199, 10, 15);
+            string nearSize198 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 198, 99, 4.5, 7);
+            string nearSize248 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 248, 124, 5, 8);
+            string nearSize298 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 298, 149, 5.5, 8);
+            string nearSize346 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 346, 174, 6, 9);
+            string nearSize396 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 396, 199, 7, 11);
+            string nearSize446 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 446, 199, 8, 12);
+            string nearSize496 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 496, 199, 9, 14);
+            string nearSize596 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 596, 199, 10, 15);
 
             // Near sizes of the 300-wide series map to the wide standard sizes. For example,
             // 482x300 maps to 488x300 and 582x300 maps to 588x300.
-            string H_Size_test9 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 482, 300, 11, 15);
-            string H_Size_test9_chg = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 582, 300, 12, 17);
-            string H_Size_test10 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 692, 300, 13, 20);
-            string H_Size_test11 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 792, 300, 14, 22);
+            string nearSize482 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 482, 300, 11, 15);
+            string nearSize582 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 582, 300, 12, 17);
+            string nearSize692 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 692, 300, 13, 20);
+            string nearSize792 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 792, 300, 14, 22);
             // 912x302 maps to the 900x300 standard even though its flange width differs.
-            string H_Size_test12 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 912, 302, 18, 34);
+            string nearSize912 = Records.Key.Create_BzSize(BarModel.BarEnums.Shape.H, 912, 302, 18, 34);
 
             // Near sizes and standard sizes must not share a string. A standard size that appeared
             // as a key here would be replaced by another before lookup.
-            Lookup_NearSize.Add(H_Size_test1, size150);
-            Lookup_NearSize.Add(H_Size_test1_chg, size200);
+            Lookup_NearSize.Add(nearSize175, size150);
+            Lookup_NearSize.Add(nearSize198, size200);
 
-            Lookup_NearSize.Add(H_Size_test2, size250);
-            Lookup_NearSize.Add(H_Size_test3, size300);
-            Lookup_NearSize.Add(H_Size_test4, size350);
-            Lookup_NearSize.Add(H_Size_test5, size400);
-            Lookup_NearSize.Add(H_Size_test6, size450);
-            Lookup_NearSize.Add(H_Size_test7, size500);
-            Lookup_NearSize.Add(H_Size_test8, size600);
+            Lookup_NearSize.Add(nearSize248, size250);
+            Lookup_NearSize.Add(nearSize298, size300);
+            Lookup_NearSize.Add(nearSize346, size350);
+            Lookup_NearSize.Add(nearSize396, size400);
+            Lookup_NearSize.Add(nearSize446, size450);
+            Lookup_NearSize.Add(nearSize496, size500);
+            Lookup_NearSize.Add(nearSize596, size600);
 
-            Lookup_NearSize.Add(H_Size_test9, size488);
-            Lookup_NearSize.Add(H_Size_test9_chg, size588);
+            Lookup_NearSize.Add(nearSize482, size488);
+            Lookup_NearSize.Add(nearSize582, size588);
 
-            Lookup_NearSize.Add(H_Size_test10, size700);
-            Lookup_NearSize.Add(H_Size_test11, size800);
-            Lookup_NearSize.Add(H_Size_test12, size900);
+            Lookup_NearSize.Add(nearSize692, size700);
+            Lookup_NearSize.Add(nearSize792, size800);
+            Lookup_NearSize.Add(nearSize912, size900);
 
             #endregion
         }
