@@ -1934,7 +1934,7 @@ namespace LN
         /// </summary>
         public Records.Value Get_HighSkipValue(BarModel.BarTypes.Material vobjMain_BzMaterial, BarModel.BarTypes.Material vobjChild_BzMaterial, double vdblBolt_Dia, int vintBolt_Count, double vdblGusset_Thick)
         {
-            Records.Key item0;
+            Records.Key objKey;
             // Each material is turned into the same size string format the table was built with,
             // so the keys compare on identical text. A shape other than H yields the early return
             // value of Create_BzSize rather than a formatted size.
@@ -1954,16 +1954,16 @@ namespace LN
             }
             // Bolt diameter, count and gusset thickness are used as given, with no rounding or
             // mapping.
-            item0 = new Records.Key(BzSizeStrings[0], BzSizeStrings[1], vdblBolt_Dia, vintBolt_Count, vdblGusset_Thick);
+            objKey = new Records.Key(BzSizeStrings[0], BzSizeStrings[1], vdblBolt_Dia, vintBolt_Count, vdblGusset_Thick);
 
             // The returned Value is the same instance held in Lookup_List, not a copy, so any
             // change a caller makes to it is also seen by later lookups on this table.
-            Records.Value item1;
+            Records.Value objValue;
             // The exact match needs every field equal, including the two doubles, so the bolt
             // diameter must be exactly 16, 20 or 22 and the gusset thickness exactly 6, 9 or 12 to
             // hit a stored entry.
-            if (Lookup_List.TryGetValue(item0, out item1))
-                return item1;
+            if (Lookup_List.TryGetValue(objKey, out objValue))
+                return objValue;
 
 
             foreach (KeyValuePair<Records.Key, Records.Value> objItem in Lookup_List)
@@ -1976,11 +1976,11 @@ namespace LN
                 // but the stored count-2 entry is larger, so Value(1, 110, 0) is returned. A
                 // requested count above every stored count, or a diameter, thickness or size pair
                 // absent from the table, falls through and gives null.
-                if (objItem.Key.Main_BzSize == item0.Main_BzSize &&
-                    objItem.Key.Child_BzSize == item0.Child_BzSize &&
-                    objItem.Key.Bolt_Dia == item0.Bolt_Dia &&
-                    objItem.Key.Gusset_Thick == item0.Gusset_Thick &&
-                    objItem.Key.Bolt_Count > item0.Bolt_Count)
+                if (objItem.Key.Main_BzSize == objKey.Main_BzSize &&
+                    objItem.Key.Child_BzSize == objKey.Child_BzSize &&
+                    objItem.Key.Bolt_Dia == objKey.Bolt_Dia &&
+                    objItem.Key.Gusset_Thick == objKey.Gusset_Thick &&
+                    objItem.Key.Bolt_Count > objKey.Bolt_Count)
                 {
                     return objItem.Value;
                 }
