@@ -12,7 +12,7 @@ namespace LN
         /// girder. The output list is always created first, so any early return hands back an empty
         /// list rather than null.
         /// </summary>
-        public static void Get_RCReaber_Material(Types.Material vobjMaterial, Enums.MaterialEdge venmEdge, SteelMaster vobj_taldaTraBzMst, MasterDataStore vobj_taldaTraBzMst2, zLNSFDLiner vobj_zLNSFDLiner, out List<Types.ResultRCRebar> rcolRCRebar)
+        public static void Get_RCReaber_Material(Types.Material vobjMaterial, Enums.MaterialEdge venmEdge, SteelMaster vobj_zLNBzMst, MasterDataStore vobj_zLNBzMst2, zLNSFDLiner vobj_zLNSFDLiner, out List<Types.ResultRCRebar> rcolRCRebar)
         {
             rcolRCRebar = new List<Types.ResultRCRebar>();
             // Only straight members are handled. Any other line kind gives an empty result.
@@ -25,16 +25,16 @@ namespace LN
             int vintMstID;
             // The master kind and ID decide which record is read. A kind other than RCBeam or
             // RCGirder, or a failed read, ends the method with no rebars.
-            Get_RCMst_Material(vobj_taldaTraBzMst2, vobjMaterial, out venmMstKind, out vintMstID);
+            Get_RCMst_Material(vobj_zLNBzMst2, vobjMaterial, out venmMstKind, out vintMstID);
 
             switch (venmMstKind)
             {
                 case SteelMaster.Enums.MstKind.RCBeam:
-                    bool blnChk = vobj_taldaTraBzMst2.GetData_RCBeam(vintMstID, out vobj_RCBeam);
+                    bool blnChk = vobj_zLNBzMst2.GetData_RCBeam(vintMstID, out vobj_RCBeam);
                     if (!blnChk) return;
                     break;
                 case SteelMaster.Enums.MstKind.RCGirder:
-                    bool blnChk2 = vobj_taldaTraBzMst2.GetData_RCGirder(vintMstID, out vobj_RCGirder);
+                    bool blnChk2 = vobj_zLNBzMst2.GetData_RCGirder(vintMstID, out vobj_RCGirder);
                     if (!blnChk2) return;
                     break;
                 default:
@@ -78,7 +78,7 @@ namespace LN
             if (vobj_RCBeam == null)
             {
                 // A failed frame conversion ends the method with no rebars.
-                bool blnChk = Conv_RCFrame_Material(ref robjMaterial, vobj_taldaTraBzMst, vobj_taldaTraBzMst2, vobj_zLNSFDLiner, false);
+                bool blnChk = Conv_RCFrame_Material(ref robjMaterial, vobj_zLNBzMst, vobj_zLNBzMst2, vobj_zLNSFDLiner, false);
                 if (!blnChk) return;
             }
             // The first part is assumed to exist. Its core length becomes the rebar length.
@@ -266,7 +266,7 @@ namespace LN
                 List<MasterDataStore.Records.RCBeam_Pore> cPore;
                 // Extra pores from the beam record are placed as X/Y offsets from the top-edge
                 // midpoint. Each one runs the full depth like the row bars.
-                vobj_taldaTraBzMst2.GetData_RCBeam_Pore(vobj_RCBeam.RecordId, out cPore);
+                vobj_zLNBzMst2.GetData_RCBeam_Pore(vobj_RCBeam.RecordId, out cPore);
                 for (int i = 0; i < cPore.Count; i++)
                 {
                     MasterDataStore.Records.RCBeam_Pore pore = cPore[i];
@@ -297,7 +297,7 @@ namespace LN
                 }
 
                 zDL_Point[,] vusrLength1, vusrLength2, vusrLength3, vusrLength4;
-                vobj_taldaTraBzMst2.GetRCGirder_PorePoint(vobj_RCGirder.RecordId, venmDirect, out vusrLength1, out vusrLength2, out vusrLength3, out vusrLength4);
+                vobj_zLNBzMst2.GetRCGirder_PorePoint(vobj_RCGirder.RecordId, venmDirect, out vusrLength1, out vusrLength2, out vusrLength3, out vusrLength4);
 
                 zDL_Point[] vusrDirect = new zDL_Point[2];
                 // Corner table 1 is measured from corner 0. One unit vector runs along the top
