@@ -240,13 +240,13 @@ namespace LN
                     // placed joint edge, so the outline walk below can jump across the gap.
                     if ( !Geometry.zDLCAD.Comp.Dbl(ldbl0,ldbl1, 0.1) )
                     {
-                        int   lintIDxx;
-                        if (mmtd_Get_FigID_BeforeOrAfter(lobjKouPartsOrg, lobjKouPart.FigID, false, out lintIDxx) )
+                        int   lintAfterFigID;
+                        if (mmtd_Get_FigID_BeforeOrAfter(lobjKouPartsOrg, lobjKouPart.FigID, false, out lintAfterFigID) )
                         {
-                            Geometry.zDL_Point   lobjPointXXXX;
-                            lobjOtoFig.Get_EdgePoint(true, out lobjPointXXXX);
+                            Geometry.zDL_Point   lobjOtoPs;
+                            lobjOtoFig.Get_EdgePoint(true, out lobjOtoPs);
                             // Dictionary.Add throws if two such steps share the same point key.
-                            lobjPs1XPsList.Add(lobjPointXXXX, new zLNSFDLiner.Types.PlateFigSide(lobjKouPart.PartsNo, lintIDxx));
+                            lobjPs1XPsList.Add(lobjOtoPs, new zLNSFDLiner.Types.PlateFigSide(lobjKouPart.PartsNo, lintAfterFigID));
                         }
                     }
                 }
@@ -460,9 +460,9 @@ namespace LN
                                         // remembered figure is used, and its start point is moved
                                         // onto the current end point to close the gap.
                                         lobjSS = lobjPs1XPsList[lobjPsXY];
-                                        zLNSFDLiner.Types.PlateParts lobjCCC = lobjPlateOrg.Parts[lobjSS.PartsNo];
-                                        int     lintCCCIndex = lobjCCC.Get_FigIndex(lobjSS.FigID);
-                                        lobjLoopFig = lobjCCC.Figure[lintCCCIndex];
+                                        zLNSFDLiner.Types.PlateParts lobjStepParts = lobjPlateOrg.Parts[lobjSS.PartsNo];
+                                        int     lintStepFigIndex = lobjStepParts.Get_FigIndex(lobjSS.FigID);
+                                        lobjLoopFig = lobjStepParts.Figure[lintStepFigIndex];
                                         // Sets the start point of the figure stored in the part
                                         // itself, not of a copy.
                                         lobjLoopFig.Set_EdgePoint(true, ref lobjOwPsXYPs);                  // 繋がりのため始点座標入れ替え
@@ -516,39 +516,39 @@ namespace LN
                 if (!lobjPartsNoList.Contains(i)) continue;
                 // The copy is changed while the old map is read, so the foreach does not change
                 // the dictionary it is going over.
-                System.Collections.Generic.Dictionary<int, int>  lobjXXIndex= new System.Collections.Generic.Dictionary<int,int>(lobjPartsSerialNo);
+                System.Collections.Generic.Dictionary<int, int>  lobjNewSerialNo= new System.Collections.Generic.Dictionary<int,int>(lobjPartsSerialNo);
                 foreach (System.Collections.Generic.KeyValuePair<int,int> lobjPair in lobjPartsSerialNo)
                 {
                     if (lobjPair.Value == i)
                     {
                         // 削除対象
-                        lobjXXIndex[lobjPair.Key] = 0;
+                        lobjNewSerialNo[lobjPair.Key] = 0;
                         continue;
                     }
                     // Compares against the number before this step, so going from the highest part
                     // down gives each later part one decrement per removed unit part below it.
                     if (lobjPair.Value <= i) continue;
-                    lobjXXIndex[lobjPair.Key] = lobjXXIndex[lobjPair.Key] - 1;
+                    lobjNewSerialNo[lobjPair.Key] = lobjNewSerialNo[lobjPair.Key] - 1;
                 }
-                lobjPartsSerialNo = lobjXXIndex;
+                lobjPartsSerialNo = lobjNewSerialNo;
             }
             //-------------------------------------------------
             // 図形SideInfo部材
             //-------------------------------------------------
             for ( int i = 0; i < lobjNewFigList.Count; i++)
             {
-                zLNSFDLiner.Types.Figure2D    lobjFigXX = lobjNewFigList[i];
-                if (lobjFigXX.SideInfo == null) continue;
+                zLNSFDLiner.Types.Figure2D    lobjNewFig = lobjNewFigList[i];
+                if (lobjNewFig.SideInfo == null) continue;
                 // Every outline figure now belongs to part 0, so material links point at part 0
                 // and plate links to figures merged into the outline get their new index.
-                if (lobjFigXX.SideInfo.ConKind == zLNSFDLiner.Enums.Figure2DSideConKind.Material)
+                if (lobjNewFig.SideInfo.ConKind == zLNSFDLiner.Enums.Figure2DSideConKind.Material)
                 {
-                    zLNSFDLiner.Types.Figure2D_SideExMaterial lobjExInfo = (zLNSFDLiner.Types.Figure2D_SideExMaterial)lobjFigXX.SideInfo.ExtraInfo;
+                    zLNSFDLiner.Types.Figure2D_SideExMaterial lobjExInfo = (zLNSFDLiner.Types.Figure2D_SideExMaterial)lobjNewFig.SideInfo.ExtraInfo;
                     lobjExInfo.PartsNo = (byte)0;
                 }
-                else if (lobjFigXX.SideInfo.ConKind == zLNSFDLiner.Enums.Figure2DSideConKind.Plate)
+                else if (lobjNewFig.SideInfo.ConKind == zLNSFDLiner.Enums.Figure2DSideConKind.Plate)
                 {
-                    zLNSFDLiner.Types.Figure2D_SideExPlate lobjExInfo = (zLNSFDLiner.Types.Figure2D_SideExPlate)lobjFigXX.SideInfo.ExtraInfo;
+                    zLNSFDLiner.Types.Figure2D_SideExPlate lobjExInfo = (zLNSFDLiner.Types.Figure2D_SideExPlate)lobjNewFig.SideInfo.ExtraInfo;
                     zLNSFDLiner.Types.PlateFigSide lobjSideKey = new zLNSFDLiner.Types.PlateFigSide(lobjExInfo.SideInfo.PartsNo, lobjExInfo.SideInfo.FigID);
                     if (lobjFIDSerial.ContainsKey( lobjSideKey ) )
                     {
@@ -568,16 +568,16 @@ namespace LN
                 zLNSFDLiner.Types.PlateParts lobjPP = lobjPlateOrg.Parts[i];
                 for (int j = 0; j < lobjPP.Figure.Count; j++)
                 {
-                    zLNSFDLiner.Types.Figure2D lobjFigXX = lobjPP.Figure[j];
-                    if (lobjFigXX.SideInfo == null) continue;
-                    if (lobjFigXX.SideInfo.ConKind == zLNSFDLiner.Enums.Figure2DSideConKind.Material)
+                    zLNSFDLiner.Types.Figure2D lobjNewFig = lobjPP.Figure[j];
+                    if (lobjNewFig.SideInfo == null) continue;
+                    if (lobjNewFig.SideInfo.ConKind == zLNSFDLiner.Enums.Figure2DSideConKind.Material)
                     {
-                        zLNSFDLiner.Types.Figure2D_SideExMaterial lobjExInfo = (zLNSFDLiner.Types.Figure2D_SideExMaterial)lobjFigXX.SideInfo.ExtraInfo;
+                        zLNSFDLiner.Types.Figure2D_SideExMaterial lobjExInfo = (zLNSFDLiner.Types.Figure2D_SideExMaterial)lobjNewFig.SideInfo.ExtraInfo;
                         lobjExInfo.PartsNo = (byte)lobjPartsSerialNo[i];
                     }
-                    else if (lobjFigXX.SideInfo.ConKind == zLNSFDLiner.Enums.Figure2DSideConKind.Plate)
+                    else if (lobjNewFig.SideInfo.ConKind == zLNSFDLiner.Enums.Figure2DSideConKind.Plate)
                     {
-                        zLNSFDLiner.Types.Figure2D_SideExPlate lobjExInfo = (zLNSFDLiner.Types.Figure2D_SideExPlate)lobjFigXX.SideInfo.ExtraInfo;
+                        zLNSFDLiner.Types.Figure2D_SideExPlate lobjExInfo = (zLNSFDLiner.Types.Figure2D_SideExPlate)lobjNewFig.SideInfo.ExtraInfo;
                         lobjExInfo.SideInfo.PartsNo = lobjPartsSerialNo[i];
                     }
                 }
