@@ -478,12 +478,12 @@ namespace LN
           int i5;
           for (i5 = 0; i5 < SameFigIndex.Count; i5++)
           {
-            double dblXX = 0.0;
-            if (WeldGapInfInf.TryGetValue(SameFigIndex[i5], out dblXX))
+            double dblFigGap = 0.0;
+            if (WeldGapInfInf.TryGetValue(SameFigIndex[i5], out dblFigGap))
             {
-              if (MaxWelGap < dblXX)
+              if (MaxWelGap < dblFigGap)
               {
-                MaxWelGap = dblXX;
+                MaxWelGap = dblFigGap;
               }
             }
           }
@@ -491,7 +491,7 @@ namespace LN
           if (!Geometry.zDLCAD.Comp.Dbl(MaxWelGap, 0.0))
           {
             //始端終端
-            int[] intXX = new int[] {
+            int[] intNeighbour = new int[] {
                SameFigIndex[0] - 1,
                SameFigIndex[SameFigIndex.Count - 1] + 1
             };
@@ -499,11 +499,11 @@ namespace LN
             // The neighbours just outside the group, wrapped around the closed outline: before
             // index 0 comes the last figure, and after the last comes index 0. They are put at
             // both ends of the list so SameFigIndex[1] is the first moved figure.
-            if (intXX[0] < 0) intXX[0] = objPartsInf.Figure.Count - 1;
-            if (intXX[1] > objPartsInf.Figure.Count - 1) intXX[1] = 0;
+            if (intNeighbour[0] < 0) intNeighbour[0] = objPartsInf.Figure.Count - 1;
+            if (intNeighbour[1] > objPartsInf.Figure.Count - 1) intNeighbour[1] = 0;
 
-            SameFigIndex.Insert(0, intXX[0]);
-            SameFigIndex.Add(intXX[1]);
+            SameFigIndex.Insert(0, intNeighbour[0]);
+            SameFigIndex.Add(intNeighbour[1]);
 
             switch (eumFigKind)
             {
