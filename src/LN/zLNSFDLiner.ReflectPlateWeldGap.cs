@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using HK = System.Collections;
 
 namespace LN
 {
@@ -29,7 +28,7 @@ namespace LN
         ref objPartsInf.Pos3D[2], ref Plate_Vector1);
 
       //各図形の溶接開先を算出する
-      HK.Generic.Dictionary<int, double> WeldGapInfInf = new HK.Generic.Dictionary<int, double>();
+      Dictionary<int, double> WeldGapInfInf = new Dictionary<int, double>();
       // Pass one fills WeldGapInfInf with figure index to gap. Figures whose gap compares equal to
       // zero are left out, and pass two treats a missing key as "no gap".
       int Ct;
@@ -324,7 +323,7 @@ namespace LN
       }
 
       //連続した図形で溶接符号があるかチェック
-      HK.Generic.HashSet<int> UseCheckList = new HK.Generic.HashSet<int>();
+      HashSet<int> UseCheckList = new HashSet<int>();
       int i2;
       // Pass two: a line with a gap is grouped with the unbroken run of parallel lines next to it,
       // wrapping around the closed outline. The whole run then moves together by the largest gap
@@ -336,7 +335,7 @@ namespace LN
         if (!UseCheckList.Contains(i2) &&
           WeldGapInfInf.ContainsKey(i2))
         {
-          HK.Generic.List<int> SameFigIndex = new HK.Generic.List<int>();
+          List<int> SameFigIndex = new List<int>();
           Types.Figure2D objFigInf = objPartsInf.Figure[i2];
           Enums.Figure2DKind eumFigKind = objFigInf.Kind;
           // A non-line figure forms a group of one.
