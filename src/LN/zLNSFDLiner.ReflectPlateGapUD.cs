@@ -5,8 +5,6 @@ using System.Linq;
 using Geometry;
 using SteelFrame;
 
-using OW = SteelFrame.WeldCommon.WeldEnums.WeldBuiIndex;
-
 namespace LN
 {
     public partial class zLNSFDLiner
@@ -473,7 +471,7 @@ namespace LN
                 for (int i = 0; i < prtsWork.Figure.Count; i++)
                 {
                     Types.Figure2D fig = prtsWork.Figure[i];
-                    if (fig.SideInfo != null && fig.SideInfo.WeldBuiIndex == OW.BuiLine__Arcs__Arc_Spot)
+                    if (fig.SideInfo != null && fig.SideInfo.WeldBuiIndex == SteelFrame.WeldCommon.WeldEnums.WeldBuiIndex.BuiLine__Arcs__Arc_Spot)
                     {
                         correct = true;
                         break;
