@@ -221,14 +221,14 @@ namespace LN
 
             // Null when neither edge touches a material whose lookup succeeded, so callers must
             // handle a null section.
-            if ((object)matInfo1_2[0] == null && (object)matInfo1_2[1] == null)
+            if (matInfo1_2[0] == null && matInfo1_2[1] == null)
             {
                 return null;
             }
 
-            if ((object)matInfo1_2[1] != null)
+            if (matInfo1_2[1] != null)
             {
-                if ((object)matInfo1_2[0] == null)
+                if (matInfo1_2[0] == null)
                 {
                     matInfo1_2[0] = matInfo1_2[1];
                 }
@@ -372,7 +372,7 @@ namespace LN
             }
 
             // A null section, whether unresolved or rejected, gives 0, meaning no roll R.
-            if ((object)vobjMatInfo1 == null)
+            if (vobjMatInfo1 == null)
             {
                 return 0.0;
             }
@@ -499,7 +499,7 @@ namespace LN
                 }
             }
 
-            if ((object)vobjMatInfo1 == null)
+            if (vobjMatInfo1 == null)
             {
                 return 0.0;
             }
