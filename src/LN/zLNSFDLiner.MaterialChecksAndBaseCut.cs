@@ -190,9 +190,7 @@ namespace LN
         /// </summary>
         public static bool Check_ShapePiep_PipeFiller(SteelFrame.BarModel.BarEnums.Shape venmShape)
         {
-            SteelFrame.BarModel.BarEnums.Shape s = venmShape;
-
-            switch (s)
+            switch (venmShape)
             {
                 case SteelFrame.BarModel.BarEnums.Shape.iLip_After60pi:
                 case SteelFrame.BarModel.BarEnums.Shape.iLip_After60pi_elec:
