@@ -367,8 +367,7 @@ namespace LN
                 {
                     // No wrap is applied here. A first edge at the last index would return
                     // Figure.Count.
-                    int i_R = lia_GstEdge[0] + 1;
-                    return i_R;
+                    return lia_GstEdge[0] + 1;
                 }
             }
             else
