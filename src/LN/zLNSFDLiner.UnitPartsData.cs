@@ -544,7 +544,7 @@ namespace LN
                 if (lobjNewFig.SideInfo.ConKind == zLNSFDLiner.Enums.Figure2DSideConKind.Material)
                 {
                     zLNSFDLiner.Types.Figure2D_SideExMaterial lobjExInfo = (zLNSFDLiner.Types.Figure2D_SideExMaterial)lobjNewFig.SideInfo.ExtraInfo;
-                    lobjExInfo.PartsNo = (byte)0;
+                    lobjExInfo.PartsNo = 0;
                 }
                 else if (lobjNewFig.SideInfo.ConKind == zLNSFDLiner.Enums.Figure2DSideConKind.Plate)
                 {
