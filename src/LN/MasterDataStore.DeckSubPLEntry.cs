@@ -8,7 +8,7 @@ namespace LN
 		/// <summary>
 		/// Pairs an error flag with a private copy of a deck sub-plate record.
 		/// </summary>
-		private class BkRecord
+		private class DeckSubPLEntry
 		{
 			#region 宣言
 
@@ -22,10 +22,10 @@ namespace LN
 			#region コンストラクタ
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BkRecord
+			/// DeckSubPLEntry
 			/// </summary>
 			//--------------------------------------------------------------------------------
-			public BkRecord()
+			public DeckSubPLEntry()
 			{
 				// By default there is no error, and the holder has an empty sub-plate instead of
 				// null.
@@ -36,12 +36,12 @@ namespace LN
 			
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BkRecord
+			/// DeckSubPLEntry
 			/// </summary>
 			/// <param name="vblnError">エラー</param>
 			/// <param name="vobjDeckSubPL">サブPL</param>
 			//--------------------------------------------------------------------------------
-			public BkRecord(bool vblnError, ref Records.DeckSubPL vobjDeckSubPL)
+			public DeckSubPLEntry(bool vblnError, ref Records.DeckSubPL vobjDeckSubPL)
 			{
 				this.blnError = vblnError;
 				// The sub-plate is copied, so the holder keeps its own data whatever the caller

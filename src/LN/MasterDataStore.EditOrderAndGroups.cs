@@ -14,7 +14,7 @@ namespace LN
 
         public bool Edit_RCGirder(ref MasterDataStore.Records.RCGirder_Pore vobjData)
         {
-            MasterDataStore.DRecord objRCGirder;
+            MasterDataStore.RCGirderPoreGroup objRCGirder;
             // False when no girder group is cached under ID_RCGirder; nothing is changed in that
             // case.
             if (!dById.TryGetValue(vobjData.ID_RCGirder, out objRCGirder))

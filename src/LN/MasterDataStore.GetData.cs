@@ -447,7 +447,7 @@ namespace LN
             // the same ID cannot both miss the cache and both call Add for that key, which would
             // throw on the duplicate.
             lock (this) {
-                BiRecord w1;
+                SleeveEntry w1;
                 if (this.biById.TryGetValue(vintID, out w1)) {
                     // A cache hit hands back a new Sleeve built from the cached one, so the caller
                     // never holds the cached instance itself. The stored outcome is returned as it
@@ -459,7 +459,7 @@ namespace LN
                 // the load succeeded or failed, so a failed ID is answered from the cache and not
                 // loaded again.
                 bool blnRtn = LoadSleeve(vintID, out robjSleeve);
-                w1 = new BiRecord(blnRtn, ref robjSleeve);
+                w1 = new SleeveEntry(blnRtn, ref robjSleeve);
                 // The key cannot already be present here, because TryGetValue missed while the
                 // same lock was held.
                 this.biById.Add(vintID, w1);
@@ -471,7 +471,7 @@ namespace LN
             // The lookup and insert share one lock, as in GetData_Sleeve. A failed load is cached
             // too and replayed on later calls.
             lock (this) {
-                BjRecord w;
+                RaiseBzEntry w;
                 if (this.bjById.TryGetValue(vintID, out w)) {
                     // The caller gets a new RaiseBz built from the cached one, not the cached
                     // instance.
@@ -479,7 +479,7 @@ namespace LN
                     return w.blnError;
                 }
                 bool blnRtn = LoadRaiseBz(vintID, out robjData);
-                w = new BjRecord(blnRtn, ref robjData);
+                w = new RaiseBzEntry(blnRtn, ref robjData);
                 this.bjById.Add(vintID, w);
                 return blnRtn;
             }
@@ -489,13 +489,13 @@ namespace LN
             // The lookup and insert share one lock. A failed load is cached too and replayed on
             // later calls.
             lock (this) {
-                BkRecord w;
+                DeckSubPLEntry w;
                 if (this.bkById.TryGetValue(vintID, out w)) {
                     robjData = new DeckSubPL(ref w.objDeckSubPL);
                     return w.blnError;
                 }
                 bool blnRtn = LoadDeckSubPL(vintID, out robjData);
-                w = new BkRecord(blnRtn, ref robjData);
+                w = new DeckSubPLEntry(blnRtn, ref robjData);
                 this.bkById.Add(vintID, w);
                 return blnRtn;
             }
@@ -506,13 +506,13 @@ namespace LN
             // The lookup and insert share one lock. A failed load is cached too and replayed on
             // later calls.
             lock (this) {
-                BqRecord w;
+                KanzashiEntry w;
                 if (this.bqById.TryGetValue(vintID, out w)) {
                     robjData = new Kanzashi(w.objKanzashi);
                     return w.blnError;
                 }
                 bool blnRtn = LoadKanzashi(vintID, out robjData);
-                w = new BqRecord(blnRtn, ref robjData);
+                w = new KanzashiEntry(blnRtn, ref robjData);
                 this.bqById.Add(vintID, w);
                 return blnRtn;
             }
@@ -523,13 +523,13 @@ namespace LN
             // The lookup and insert share one lock. A failed load is cached too and replayed on
             // later calls.
             lock (this) {
-                BlRecord w;
+                PartsExEntry w;
                 if (this.blById.TryGetValue(vintID, out w)) {
                     robjData = new PartsEx(ref w.objPartsEx);
                     return w.blnError;
                 }
                 bool blnRtn = LoadPartsEx(vintID, out robjData);
-                w = new BlRecord(blnRtn, ref robjData);
+                w = new PartsExEntry(blnRtn, ref robjData);
                 this.blById.Add(vintID, w);
                 return blnRtn;
             }
@@ -539,13 +539,13 @@ namespace LN
             // The lookup and insert share one lock. A failed load is cached too and replayed on
             // later calls.
             lock (this) {
-                BmRecord w;
+                PartsExPartsEntry w;
                 if (this.bmById.TryGetValue(vintID, out w)) {
                     robjData = new PartsEx_Parts(w.objPartsEx_Parts);
                     return w.blnError;
                 }
                 bool blnRtn = LoadPartsExParts(vintID, out robjData);
-                w = new BmRecord(blnRtn, ref robjData);
+                w = new PartsExPartsEntry(blnRtn, ref robjData);
                 this.bmById.Add(vintID, w);
                 return blnRtn;
             }
@@ -556,13 +556,13 @@ namespace LN
             // The lookup and insert share one lock. A failed load is cached too and replayed on
             // later calls.
             lock (this) {
-                BnRecord w;
+                PartsExMaterial2Entry w;
                 if (this.bnById.TryGetValue(vintID, out w)) {
                     robjData = new PartsEx_Material2(w.objPartsEx_Material2);
                     return w.blnError;
                 }
                 bool blnRtn = LoadPartsExMaterial(vintID, out robjData);
-                w = new BnRecord(blnRtn, ref robjData);
+                w = new PartsExMaterial2Entry(blnRtn, ref robjData);
                 this.bnById.Add(vintID, w);
                 return blnRtn;
             }
@@ -576,13 +576,13 @@ namespace LN
             // The lookup and insert share one lock. A failed load is cached too and replayed on
             // later calls.
             lock (this) {
-                BtRecord w;
+                RCBeamEntry w;
                 if (this.btById.TryGetValue(vintID, out w)) {
                     robjData = new RCBeam(w.objRCBeam);
                     return w.blnError;
                 }
                 bool blnRtn = LoadRCBeam(vintID, out robjData);
-                w = new BtRecord(blnRtn, ref robjData);
+                w = new RCBeamEntry(blnRtn, ref robjData);
                 this.btById.Add(vintID, w);
                 return blnRtn;
             }
@@ -595,7 +595,7 @@ namespace LN
             // The cache is keyed by the RC beam ID and holds the whole list of entries for that
             // beam, not one entry per ID.
             lock (this) {
-                BuRecord w;
+                RCBeamPoreGroup w;
                 int i;
                 RCBeam_Pore w1;
                 if (this.buById.TryGetValue(vintRCBeamID, out w)) {
@@ -614,7 +614,7 @@ namespace LN
                 bool blnRtn = LoadRCBeamPoreList(vintRCBeamID, out rcolData);
                 // The cache keeps its own rebuilt entries, not the objects in rcolData, so later
                 // changes the caller makes to the returned list do not reach the cache.
-                w = new BuRecord();
+                w = new RCBeamPoreGroup();
                 w.blnError = blnRtn;
                 for (i = 0; i < rcolData.Count; i++) {
                     RCBeam_Pore w2 = new RCBeam_Pore(rcolData[i]);
@@ -629,13 +629,13 @@ namespace LN
         // RC柱
         public bool GetData_RCColumn(int vintID, out RCColumn robjData) {
             lock (this) {
-                BvRecord w;
+                RCColumnEntry w;
                 if (this.bvById.TryGetValue(vintID, out w)) {
                     robjData = new RCColumn(w.objRCColumn);
                     return w.blnError;
                 }
                 bool blnRtn = LoadRCColumn(vintID, out robjData);
-                w = new BvRecord(blnRtn, ref robjData);
+                w = new RCColumnEntry(blnRtn, ref robjData);
                 this.bvById.Add(vintID, w);
                 return blnRtn;
             }

@@ -9,7 +9,7 @@ namespace LN
 		/// <summary>
 		/// Pairs an error flag with a private copy of a Kanzashi record.
 		/// </summary>
-		private class BqRecord
+		private class KanzashiEntry
 		{
 			
 			#region 宣言
@@ -25,10 +25,10 @@ namespace LN
 			#region コンストラクタ
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BqRecord
+			/// KanzashiEntry
 			/// </summary>
 			//--------------------------------------------------------------------------------
-			public BqRecord()
+			public KanzashiEntry()
 			{
 				// By default there is no error, and the holder has an empty Kanzashi record rather
 				// than null.
@@ -39,12 +39,12 @@ namespace LN
 			
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BqRecord
+			/// KanzashiEntry
 			/// </summary>
 			/// <param name="vblnError">エラー</param>
 			/// <param name="vobjKanzashi">筋かい</param>
 			//--------------------------------------------------------------------------------
-			public BqRecord(bool vblnError, 
+			public KanzashiEntry(bool vblnError, 
 					ref Records.Kanzashi vobjKanzashi)
 			{
 				this.blnError = vblnError;

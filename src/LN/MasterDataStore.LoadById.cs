@@ -20,7 +20,7 @@ namespace LN {
 			// kind are serialized.
 			lock (this ) {
 				
-				BzRecord objCache ;
+				RCGirderEntry objCache ;
 				// A cached failure is returned as well: an ID that was not found is stored with
 				// false and is never looked up again.
 				if (this.bzById.TryGetValue(vintID, out objCache)) {
@@ -33,7 +33,7 @@ namespace LN {
 				// The cache entry is added whether or not the load succeeded, so each ID reaches
 				// LoadRCGirder at most once.
 				bool   blnTmpReturnValue = this.LoadRCGirder(vintID, out robjData);
-				objCache = new BzRecord(blnTmpReturnValue, ref robjData);
+				objCache = new RCGirderEntry(blnTmpReturnValue, ref robjData);
 
 				this.bzById.Add(vintID, objCache);
 				return blnTmpReturnValue;
@@ -74,7 +74,7 @@ namespace LN {
 			
 			lock (this) {
 				
-				DRecord objCache;
+				RCGirderPoreGroup objCache;
 				// Both the cached list and the returned list hold element copies, so neither side
 				// can change the other's records.
 				if (this.dById.TryGetValue(vintRCGirderID, out objCache)) {
@@ -90,7 +90,7 @@ namespace LN {
 				// An ID with no openings loads as an empty list and false, and that empty result
 				// is cached like any other.
 				bool blnTmpReturnValue = this.LoadRCBeamPoreList(vintRCGirderID, out rcolData);
-				objCache = new DRecord();
+				objCache = new RCGirderPoreGroup();
 				objCache.blnError = blnTmpReturnValue;
 
 				for (int inti = 0; inti < rcolData.Count; inti++) {
@@ -179,7 +179,7 @@ namespace LN {
 			lock (this) {
 				
 				// This instance is only a placeholder; TryGetValue overwrites it.
-				BoRecord objCache = new BoRecord();
+				TempPieceEntry objCache = new TempPieceEntry();
 				if (this.boById.TryGetValue(vintID, out objCache)) {
 					// The cached parts are copied before they are handed out.
 					robjParts = new Records.TempPieceParts(ref objCache.objParts);
@@ -187,7 +187,7 @@ namespace LN {
 				}
 
 				bool blnTmpReturnValue = this.LoadTempPiece(vintID, out robjParts);
-				objCache = new BoRecord(blnTmpReturnValue, ref robjParts);
+				objCache = new TempPieceEntry(blnTmpReturnValue, ref robjParts);
 
 				this.boById.Add(vintID, objCache);
 				return blnTmpReturnValue;

@@ -9,7 +9,7 @@ namespace LN
 		/// <summary>
 		/// Pairs an error flag with a private copy of a PartsEx record.
 		/// </summary>
-		private class BlRecord
+		private class PartsExEntry
 		{
 			
 			#region 宣言
@@ -25,10 +25,10 @@ namespace LN
 			#region コンストラクタ
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BlRecord
+			/// PartsExEntry
 			/// </summary>
 			//--------------------------------------------------------------------------------
-			public BlRecord()
+			public PartsExEntry()
 			{
 				// By default there is no error, and the holder has an empty PartsEx record rather
 				// than null.
@@ -39,12 +39,12 @@ namespace LN
 			
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BlRecord
+			/// PartsExEntry
 			/// </summary>
 			/// <param name="vblnError">エラー</param>
 			/// <param name="vobjPartsEx">パーツ</param>
 			//--------------------------------------------------------------------------------
-			public BlRecord(bool vblnError, 
+			public PartsExEntry(bool vblnError, 
 					ref Records.PartsEx vobjPartsEx)
 			{
 				this.blnError = vblnError;

@@ -9,7 +9,7 @@ namespace LN
 		/// <summary>
 		/// Pairs an error flag with a private copy of a PartsEx_Material2 record.
 		/// </summary>
-		private class BnRecord
+		private class PartsExMaterial2Entry
 		{
 			
 			#region 宣言
@@ -25,10 +25,10 @@ namespace LN
 			#region コンストラクタ
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BnRecord
+			/// PartsExMaterial2Entry
 			/// </summary>
 			//--------------------------------------------------------------------------------
-			public BnRecord()
+			public PartsExMaterial2Entry()
 			{
 				// By default there is no error, and the holder has an empty record rather than
 				// null.
@@ -39,12 +39,12 @@ namespace LN
 			
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BnRecord
+			/// PartsExMaterial2Entry
 			/// </summary>
 			/// <param name="vblnError">エラー</param>
 			/// <param name="vobjPartsEx_Material2">パーツ</param>
 			//--------------------------------------------------------------------------------
-			public BnRecord(bool vblnError, 
+			public PartsExMaterial2Entry(bool vblnError, 
 					ref Records.PartsEx_Material2 vobjPartsEx_Material2)
 			{
 				this.blnError = vblnError;

@@ -9,7 +9,7 @@ namespace LN
 		/// <summary>
 		/// Pairs an error flag with a private copy of a PartsEx_Parts record.
 		/// </summary>
-		private class BmRecord
+		private class PartsExPartsEntry
 		{
 			
 			#region 宣言
@@ -25,10 +25,10 @@ namespace LN
 			#region コンストラクタ
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BmRecord
+			/// PartsExPartsEntry
 			/// </summary>
 			//--------------------------------------------------------------------------------
-			public BmRecord()
+			public PartsExPartsEntry()
 			{
 				// By default there is no error, and the holder has an empty record rather than
 				// null.
@@ -39,12 +39,12 @@ namespace LN
 			
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BmRecord
+			/// PartsExPartsEntry
 			/// </summary>
 			/// <param name="vblnError">エラー</param>
 			/// <param name="vobjPartsEx_Parts">パーツ</param>
 			//--------------------------------------------------------------------------------
-			public BmRecord(bool vblnError, 
+			public PartsExPartsEntry(bool vblnError, 
 					ref Records.PartsEx_Parts vobjPartsEx_Parts)
 			{
 				this.blnError = vblnError;

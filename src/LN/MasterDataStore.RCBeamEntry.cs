@@ -9,7 +9,7 @@ namespace LN
 		/// <summary>
 		/// Pairs an error flag with a private copy of a beam record.
 		/// </summary>
-		private class BtRecord
+		private class RCBeamEntry
 		{
 			
 			#region 宣言
@@ -25,10 +25,10 @@ namespace LN
 			#region コンストラクタ
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BtRecord
+			/// RCBeamEntry
 			/// </summary>
 			//--------------------------------------------------------------------------------
-			public BtRecord()
+			public RCBeamEntry()
 			{
 				// By default there is no error, and the holder has an empty beam rather than null.
 				this.blnError = false;
@@ -38,12 +38,12 @@ namespace LN
 			
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BtRecord
+			/// RCBeamEntry
 			/// </summary>
 			/// <param name="vblnError">エラー</param>
 			/// <param name="vobjRCBeam">梁</param>
 			//--------------------------------------------------------------------------------
-			public BtRecord(bool vblnError, 
+			public RCBeamEntry(bool vblnError, 
 					ref Records.RCBeam vobjRCBeam)
 			{
 				this.blnError = vblnError;

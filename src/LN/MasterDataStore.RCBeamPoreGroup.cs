@@ -12,7 +12,7 @@ namespace LN
 		/// Pairs an error flag with a list of beam opening records, each copied from the caller's
 		/// list.
 		/// </summary>
-		private class BuRecord
+		private class RCBeamPoreGroup
 		{
 			
 			#region 宣言
@@ -28,10 +28,10 @@ namespace LN
 			#region コンストラクタ
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BuRecord
+			/// RCBeamPoreGroup
 			/// </summary>
 			//--------------------------------------------------------------------------------
-			public BuRecord()
+			public RCBeamPoreGroup()
 			{
 				// By default there is no error, and the list is empty rather than null.
 				this.blnError = false;
@@ -41,12 +41,12 @@ namespace LN
 			
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BuRecord
+			/// RCBeamPoreGroup
 			/// </summary>
 			/// <param name="vblnError">エラー</param>
 			/// <param name="vcolRCBeam_Pore">Beam/Pore</param>
 			//--------------------------------------------------------------------------------
-			public BuRecord(bool vblnError, 
+			public RCBeamPoreGroup(bool vblnError, 
 					ref List<Records.RCBeam_Pore> vcolRCBeam_Pore)
 			{
 				this.blnError = vblnError;

@@ -9,7 +9,7 @@ namespace LN
 		/// <summary>
 		/// Pairs an error flag with a private copy of a column record.
 		/// </summary>
-		private class BvRecord
+		private class RCColumnEntry
 		{
 			#region 宣言
 
@@ -23,10 +23,10 @@ namespace LN
 			#region コンストラクタ
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BvRecord
+			/// RCColumnEntry
 			/// </summary>
 			//--------------------------------------------------------------------------------
-			public BvRecord()
+			public RCColumnEntry()
 			{
 				// By default there is no error, and the holder has an empty column rather than
 				// null.
@@ -37,12 +37,12 @@ namespace LN
 			
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BvRecord
+			/// RCColumnEntry
 			/// </summary>
 			/// <param name="vblnError">エラー</param>
 			/// <param name="vobjRCColumn">柱</param>
 			//--------------------------------------------------------------------------------
-			public BvRecord(bool vblnError, ref Records.RCColumn vobjRCColumn)
+			public RCColumnEntry(bool vblnError, ref Records.RCColumn vobjRCColumn)
 			{
 				this.blnError = vblnError;
 				// The column is copied, so the holder is not affected by later edits to the

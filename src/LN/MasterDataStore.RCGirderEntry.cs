@@ -9,7 +9,7 @@ namespace LN
 		/// <summary>
 		/// Pairs an error flag with a private copy of a girder record.
 		/// </summary>
-		private class BzRecord
+		private class RCGirderEntry
 		{
 			
 			#region 宣言
@@ -25,10 +25,10 @@ namespace LN
 			#region コンストラクタ
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BzRecord
+			/// RCGirderEntry
 			/// </summary>
 			//--------------------------------------------------------------------------------
-			public BzRecord()
+			public RCGirderEntry()
 			{
 				// By default there is no error, and the holder has a default girder with zero
 				// dimensions and spans.
@@ -39,12 +39,12 @@ namespace LN
 			
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BzRecord
+			/// RCGirderEntry
 			/// </summary>
 			/// <param name="vblnError">エラー</param>
 			/// <param name="vobjRCGirder">ガーダー</param>
 			//--------------------------------------------------------------------------------
-			public BzRecord(bool vblnError, 
+			public RCGirderEntry(bool vblnError, 
 					ref Records.RCGirder vobjRCGirder)
 			{
 				this.blnError = vblnError;

@@ -12,7 +12,7 @@ namespace LN
 		/// Pairs an error flag with a list of girder opening records, each copied from the caller's
 		/// list.
 		/// </summary>
-		private class DRecord
+		private class RCGirderPoreGroup
 		{
 			
 			#region 宣言
@@ -28,10 +28,10 @@ namespace LN
 			#region コンストラクタ
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// DRecord
+			/// RCGirderPoreGroup
 			/// </summary>
 			//--------------------------------------------------------------------------------
-			public DRecord()
+			public RCGirderPoreGroup()
 			{
 				// By default there is no error, and the list is empty rather than null.
 				this.blnError = false;
@@ -41,12 +41,12 @@ namespace LN
 			
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// DRecord
+			/// RCGirderPoreGroup
 			/// </summary>
 			/// <param name="vblnError">エラー</param>
 			/// <param name="vcolRCGirder_Pore">ガーダー/Pore</param>
 			//--------------------------------------------------------------------------------
-			public DRecord(bool vblnError, 
+			public RCGirderPoreGroup(bool vblnError, 
 					ref List<Records.RCGirder_Pore> vcolRCGirder_Pore)
 			{
 				this.blnError = vblnError;

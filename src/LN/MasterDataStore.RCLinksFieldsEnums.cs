@@ -1142,22 +1142,22 @@ namespace LN
 
         private zLNBzMst2_ReadyMade readyMade = new zLNBzMst2_ReadyMade();
 
-        private System.Collections.Generic.Dictionary<int, BiRecord> biById = new System.Collections.Generic.Dictionary<int, BiRecord>();
-        private System.Collections.Generic.Dictionary<int, BjRecord> bjById = new System.Collections.Generic.Dictionary<int, BjRecord>();
-        private System.Collections.Generic.Dictionary<int, BkRecord> bkById = new System.Collections.Generic.Dictionary<int, BkRecord>();
-        private System.Collections.Generic.Dictionary<int, BoRecord> boById = new System.Collections.Generic.Dictionary<int, BoRecord>();
-        private System.Collections.Generic.Dictionary<int, BpRecord> bpById = new System.Collections.Generic.Dictionary<int, BpRecord>();
-        private System.Collections.Generic.Dictionary<int, BlRecord> blById = new System.Collections.Generic.Dictionary<int, BlRecord>();
-        private System.Collections.Generic.Dictionary<int, BmRecord> bmById = new System.Collections.Generic.Dictionary<int, BmRecord>();
-        private System.Collections.Generic.Dictionary<int, BnRecord> bnById = new System.Collections.Generic.Dictionary<int, BnRecord>();
-        private System.Collections.Generic.Dictionary<int, BqRecord> bqById = new System.Collections.Generic.Dictionary<int, BqRecord>();
-        private System.Collections.Generic.Dictionary<int, BtRecord> btById = new System.Collections.Generic.Dictionary<int, BtRecord>();
-        private System.Collections.Generic.Dictionary<int, BuRecord> buById = new System.Collections.Generic.Dictionary<int, BuRecord>();
-        private System.Collections.Generic.Dictionary<int, BvRecord> bvById = new System.Collections.Generic.Dictionary<int, BvRecord>();
+        private System.Collections.Generic.Dictionary<int, SleeveEntry> biById = new System.Collections.Generic.Dictionary<int, SleeveEntry>();
+        private System.Collections.Generic.Dictionary<int, RaiseBzEntry> bjById = new System.Collections.Generic.Dictionary<int, RaiseBzEntry>();
+        private System.Collections.Generic.Dictionary<int, DeckSubPLEntry> bkById = new System.Collections.Generic.Dictionary<int, DeckSubPLEntry>();
+        private System.Collections.Generic.Dictionary<int, TempPieceEntry> boById = new System.Collections.Generic.Dictionary<int, TempPieceEntry>();
+        private System.Collections.Generic.Dictionary<int, StudEntry> bpById = new System.Collections.Generic.Dictionary<int, StudEntry>();
+        private System.Collections.Generic.Dictionary<int, PartsExEntry> blById = new System.Collections.Generic.Dictionary<int, PartsExEntry>();
+        private System.Collections.Generic.Dictionary<int, PartsExPartsEntry> bmById = new System.Collections.Generic.Dictionary<int, PartsExPartsEntry>();
+        private System.Collections.Generic.Dictionary<int, PartsExMaterial2Entry> bnById = new System.Collections.Generic.Dictionary<int, PartsExMaterial2Entry>();
+        private System.Collections.Generic.Dictionary<int, KanzashiEntry> bqById = new System.Collections.Generic.Dictionary<int, KanzashiEntry>();
+        private System.Collections.Generic.Dictionary<int, RCBeamEntry> btById = new System.Collections.Generic.Dictionary<int, RCBeamEntry>();
+        private System.Collections.Generic.Dictionary<int, RCBeamPoreGroup> buById = new System.Collections.Generic.Dictionary<int, RCBeamPoreGroup>();
+        private System.Collections.Generic.Dictionary<int, RCColumnEntry> bvById = new System.Collections.Generic.Dictionary<int, RCColumnEntry>();
         private System.Collections.Generic.Dictionary<int, RCColumnSepGroup> bwById = new System.Collections.Generic.Dictionary<int, RCColumnSepGroup>();
         private System.Collections.Generic.Dictionary<int, RCColumnLRGroup> bxById = new System.Collections.Generic.Dictionary<int, RCColumnLRGroup>();
-        private System.Collections.Generic.Dictionary<int, BzRecord> bzById = new System.Collections.Generic.Dictionary<int, BzRecord>();
-        private System.Collections.Generic.Dictionary<int, DRecord> dById = new System.Collections.Generic.Dictionary<int, DRecord>();
+        private System.Collections.Generic.Dictionary<int, RCGirderEntry> bzById = new System.Collections.Generic.Dictionary<int, RCGirderEntry>();
+        private System.Collections.Generic.Dictionary<int, RCGirderPoreGroup> dById = new System.Collections.Generic.Dictionary<int, RCGirderPoreGroup>();
 
         /// <summary>
         /// Static, so the value is shared by every instance in the process.

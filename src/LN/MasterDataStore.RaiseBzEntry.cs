@@ -9,7 +9,7 @@ namespace LN
 		/// <summary>
 		/// Pairs an error flag with a private copy of a raised-wall record.
 		/// </summary>
-		private class BjRecord
+		private class RaiseBzEntry
 		{
 			
 			#region 宣言
@@ -25,10 +25,10 @@ namespace LN
 			#region コンストラクタ
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BjRecord
+			/// RaiseBzEntry
 			/// </summary>
 			//--------------------------------------------------------------------------------
-			public BjRecord()
+			public RaiseBzEntry()
 			{
 				// By default there is no error, and the record is an empty raised wall so callers
 				// never see null.
@@ -39,12 +39,12 @@ namespace LN
 			
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BjRecord
+			/// RaiseBzEntry
 			/// </summary>
 			/// <param name="vblnError">エラー</param>
 			/// <param name="vobjRaiseBz">立ち上がり壁</param>
 			//--------------------------------------------------------------------------------
-			public BjRecord(bool vblnError, 
+			public RaiseBzEntry(bool vblnError, 
 					ref Records.RaiseBz vobjRaiseBz)
 			{
 				this.blnError = vblnError;

@@ -1439,7 +1439,7 @@ namespace LN
             System.Threading.Monitor.Enter(this);
             try
             {
-                BpRecord wobj;
+                StudEntry wobj;
                 if (this.bpById.TryGetValue(vintID, out wobj))
                 {
                     robjStud = new MasterDataStore.Records.Stud(ref wobj.objStud);
@@ -1452,7 +1452,7 @@ namespace LN
                 // list is stored with a false result, and later calls answer from the cache
                 // without searching the list again.
                 bool wblnRet = this.LoadStud(vintID, out robjStud);
-                wobj = new BpRecord(wblnRet, ref robjStud);
+                wobj = new StudEntry(wblnRet, ref robjStud);
                 // Add is reached only after TryGetValue has missed while the lock is held, so the
                 // key cannot already be present here.
                 this.bpById.Add(vintID, wobj);

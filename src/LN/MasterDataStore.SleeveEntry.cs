@@ -10,7 +10,7 @@ namespace LN
 		/// Pairs an error flag with its own copy of a sleeve record, so later changes to the
 		/// caller's sleeve do not reach it.
 		/// </summary>
-		private class BiRecord
+		private class SleeveEntry
 		{
 			
 			#region 宣言
@@ -26,10 +26,10 @@ namespace LN
 			#region コンストラクタ
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BiRecord
+			/// SleeveEntry
 			/// </summary>
 			//--------------------------------------------------------------------------------
-			public BiRecord()
+			public SleeveEntry()
 			{
 				// The default holder reports no error and holds an empty sleeve rather than null.
 				this.blnError = false;
@@ -38,12 +38,12 @@ namespace LN
 			
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BiRecord
+			/// SleeveEntry
 			/// </summary>
 			/// <param name="vblnError">エラー</param>
 			/// <param name="vobjSleeve">掃き出し口</param>
 			//--------------------------------------------------------------------------------
-			public BiRecord(bool vblnError, ref Records.Sleeve vobjSleeve)
+			public SleeveEntry(bool vblnError, ref Records.Sleeve vobjSleeve)
 			{
 				this.blnError = vblnError;
 				// The sleeve is copied, not stored by reference. The ref parameter here only

@@ -9,7 +9,7 @@ namespace LN
 		/// <summary>
 		/// Pairs an error flag with a private copy of a stud record.
 		/// </summary>
-		private class BpRecord
+		private class StudEntry
 		{
 			
 			#region 宣言
@@ -25,10 +25,10 @@ namespace LN
 			#region コンストラクタ
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BpRecord
+			/// StudEntry
 			/// </summary>
 			//--------------------------------------------------------------------------------
-			public BpRecord()
+			public StudEntry()
 			{
 				// By default there is no error, and the holder has an empty stud rather than null.
 				this.blnError = false;
@@ -38,12 +38,12 @@ namespace LN
 			
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BpRecord
+			/// StudEntry
 			/// </summary>
 			/// <param name="vblnError">エラー</param>
 			/// <param name="vobjStud">スタッド</param>
 			//--------------------------------------------------------------------------------
-			public BpRecord(bool vblnError, ref Records.Stud vobjStud)
+			public StudEntry(bool vblnError, ref Records.Stud vobjStud)
 			{
 				this.blnError = vblnError;
 				// The stud is copied, so edits through the caller's reference do not reach the

@@ -464,7 +464,7 @@ namespace LN
             this.rcBeamPores.Add(robjData);
 
             //部材毎に窓をセット
-            BuRecord objBM;
+            RCBeamPoreGroup objBM;
             // The pore is also kept in the owning beam's record. If the beam has no entry in
             // buById, the pore exists only in the master list.
             if (this.buById.TryGetValue(robjData.ID_RCBeam, out objBM))

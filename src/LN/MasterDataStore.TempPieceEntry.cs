@@ -9,7 +9,7 @@ namespace LN
 		/// <summary>
 		/// Pairs an error flag with a private copy of a temporary-piece parts record.
 		/// </summary>
-		private class BoRecord
+		private class TempPieceEntry
 		{
 			
 			#region 宣言
@@ -25,10 +25,10 @@ namespace LN
 			#region コンストラクタ
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BoRecord
+			/// TempPieceEntry
 			/// </summary>
 			//--------------------------------------------------------------------------------
-			public BoRecord()
+			public TempPieceEntry()
 			{
 				// By default there is no error, and the holder has an empty parts record rather
 				// than null.
@@ -39,12 +39,12 @@ namespace LN
 			
 			//--------------------------------------------------------------------------------
 			/// <summary>
-			/// BoRecord
+			/// TempPieceEntry
 			/// </summary>
 			/// <param name="vblnError">エラー</param>
 			/// <param name="vobjParts">パーツ</param>
 			//--------------------------------------------------------------------------------
-			public BoRecord(bool vblnError, ref Records.TempPieceParts vobjParts)
+			public TempPieceEntry(bool vblnError, ref Records.TempPieceParts vobjParts)
 			{
 				this.blnError = vblnError;
 				// The parts record is copied, so the holder stays unaffected by later changes to

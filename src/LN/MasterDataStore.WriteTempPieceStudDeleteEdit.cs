@@ -687,7 +687,7 @@ namespace LN
                     }
 
                     //辞書も更新しておく
-                    BuRecord objRCBeam;
+                    RCBeamPoreGroup objRCBeam;
                     if (this.buById.TryGetValue(intID_RCBeam, out objRCBeam))
                     {
                         for (int idx = 0; idx < objRCBeam.colRCBeam_Pore.Count; idx++)
@@ -844,7 +844,7 @@ namespace LN
                     }
 
                     //辞書も更新しておく
-                    DRecord objRCGirder;
+                    RCGirderPoreGroup objRCGirder;
                     if (this.dById.TryGetValue(intID_RCGirder, out objRCGirder))
                     {
                         for (int idx = 0; idx < objRCGirder.colRCGirder_Pore.Count; idx++)
@@ -931,7 +931,7 @@ namespace LN
             {
                 //辞書にある穴のIDを集めて元のリストから削除
                 List<int> coldouID = new List<int>();
-                BuRecord objRCBeam;
+                RCBeamPoreGroup objRCBeam;
                 if (this.buById.TryGetValue(vintID_RCBeam, out objRCBeam))
                 {
                     for (int i = 0; i < objRCBeam.colRCBeam_Pore.Count; i++)
@@ -959,7 +959,7 @@ namespace LN
             else
             {
                 //辞書に無ければ何もしない
-                BuRecord objRCBeam;
+                RCBeamPoreGroup objRCBeam;
                 if (!this.buById.TryGetValue(vintID_RCBeam, out objRCBeam))
                 {
                     return false;
