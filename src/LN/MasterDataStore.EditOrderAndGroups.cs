@@ -17,7 +17,7 @@ namespace LN
             MasterDataStore.RCGirderPoreGroup objRCGirder;
             // False when no girder group is cached under ID_RCGirder; nothing is changed in that
             // case.
-            if (!dById.TryGetValue(vobjData.ID_RCGirder, out objRCGirder))
+            if (!rcGirderPoreGroupsById.TryGetValue(vobjData.ID_RCGirder, out objRCGirder))
             {
                 return false;
             }
@@ -49,7 +49,7 @@ namespace LN
         {
             // The cache entry is dropped before the index lookup, so it is gone even when the
             // lookup fails and the method returns false.
-            bvById.Remove(vobjData.RecordId);
+            rcColumnEntriesById.Remove(vobjData.RecordId);
             int intIndex = FindIndexById(MasterDataStore.Enums.MstKind.RCColumn, vobjData.RecordId);
             if (intIndex == -1)
             {
@@ -73,7 +73,7 @@ namespace LN
             MasterDataStore.RCColumnSepGroup objRCColumn;
             // Same pattern as the girder pores: the record is looked up in the cached group first,
             // then in the flat list; false when either is missing.
-            if (!bwById.TryGetValue(vobjData.ID_RCColumn, out objRCColumn))
+            if (!rcColumnSepGroupsById.TryGetValue(vobjData.ID_RCColumn, out objRCColumn))
             {
                 return false;
             }
@@ -102,7 +102,7 @@ namespace LN
         {
             MasterDataStore.RCColumnLRGroup objRCColumn;
             // False when no left/right group is cached under ID_RCColumn.
-            if (!bxById.TryGetValue(vobjData.ID_RCColumn, out objRCColumn))
+            if (!rcColumnLRGroupsById.TryGetValue(vobjData.ID_RCColumn, out objRCColumn))
             {
                 return false;
             }
@@ -129,7 +129,7 @@ namespace LN
         {
             // Temp pieces are stored as clsPartsIn, not as the incoming record type, so the record
             // goes through ConvertPiece before replacing the entry.
-            boById.Remove(vobjData.RecordId);
+            tempPieceEntriesById.Remove(vobjData.RecordId);
             int intIndex = FindIndexById(MasterDataStore.Enums.MstKind.TempPiece, vobjData.RecordId);
             if (intIndex == -1)
             {
@@ -143,7 +143,7 @@ namespace LN
 
         public bool Edit_Stud(ref MasterDataStore.Records.Stud vobjStud)
         {
-            bpById.Remove(vobjStud.RecordId);
+            studEntriesById.Remove(vobjStud.RecordId);
             int intIndex = FindIndexById(MasterDataStore.Enums.MstKind.SecStud, vobjStud.RecordId);
             if (intIndex == -1)
             {
@@ -160,7 +160,7 @@ namespace LN
         public bool Edit_PartsEx(ref MasterDataStore.Records.PartsEx vobjPartsEx)
         {
             // The cache is invalidated first; the next lookup by ID rebuilds from the list.
-            blById.Remove(vobjPartsEx.RecordId);
+            partsExEntriesById.Remove(vobjPartsEx.RecordId);
             int intIndex = FindIndexById(MasterDataStore.Enums.MstKind.PartsEx, vobjPartsEx.RecordId);
             if (intIndex == -1)
             {
@@ -174,7 +174,7 @@ namespace LN
         public bool Edit_PartsEx_Data(int vintPartsExID, MasterDataStore.Records.PartsEx_Data vobjPartsEx_Data)
         {
             // Invalidates the parent PartsEx cache entry even if no child data row matches.
-            blById.Remove(vintPartsExID);
+            partsExEntriesById.Remove(vintPartsExID);
             int intIndex = FindIndexById(MasterDataStore.Enums.MstKind.PartsEx, vintPartsExID);
             if (intIndex == -1)
             {
@@ -196,7 +196,7 @@ namespace LN
 
         public bool Edit_PartsEx_Parts(ref MasterDataStore.Records.PartsEx_Parts vobjPartsEx)
         {
-            bmById.Remove(vobjPartsEx.RecordId);
+            partsExPartsEntriesById.Remove(vobjPartsEx.RecordId);
             int intIndex = FindIndexById(MasterDataStore.Enums.MstKind.PartsEx_Parts, vobjPartsEx.RecordId);
             if (intIndex == -1)
             {
@@ -211,7 +211,7 @@ namespace LN
 
         public bool Edit_PartsEx_Material2(ref MasterDataStore.Records.PartsEx_Material2 vobjPartsEx_Material2)
         {
-            bnById.Remove(vobjPartsEx_Material2.RecordId);
+            partsExMaterial2EntriesById.Remove(vobjPartsEx_Material2.RecordId);
             // Material2 records live under the PartsEx_Material kind, and the index lookup uses
             // that kind.
             int intIndex = FindIndexById(MasterDataStore.Enums.MstKind.PartsEx_Material, vobjPartsEx_Material2.RecordId);
@@ -724,7 +724,7 @@ namespace LN
             }
             // Indexes have moved, so the ID cache for this kind is cleared and has to be rebuilt
             // on the next lookup.
-            biById.Clear();
+            sleeveEntriesById.Clear();
         }
 
         /// <summary>
@@ -743,7 +743,7 @@ namespace LN
                 raiseBzs[i] = colSort[i].Data;
             }
             // Cleared because positions changed after the sort.
-            bjById.Clear();
+            raiseBzEntriesById.Clear();
         }
 
         /// <summary>
@@ -762,7 +762,7 @@ namespace LN
                 deckSubPLs[i] = colSort[i].Data;
             }
             // Cleared because positions changed after the sort.
-            bkById.Clear();
+            deckSubPLEntriesById.Clear();
         }
 
         /// <summary>
@@ -781,7 +781,7 @@ namespace LN
                 kanzashiList[i] = colSort[i].Data;
             }
             // Cleared because positions changed after the sort.
-            bqById.Clear();
+            kanzashiEntriesById.Clear();
         }
 
         /// <summary>
@@ -800,7 +800,7 @@ namespace LN
                 rcBeams[i] = colSort[i].Data;
             }
             // Cleared because positions changed after the sort.
-            btById.Clear();
+            rcBeamEntriesById.Clear();
         }
 
         /// <summary>
@@ -819,7 +819,7 @@ namespace LN
                 rcBeamPores[i] = colSort[i].Data;
             }
             // Cleared because positions changed after the sort.
-            buById.Clear();
+            rcBeamPoreGroupsById.Clear();
         }
 
         /// <summary>
@@ -839,7 +839,7 @@ namespace LN
             }
             // Cleared because the column positions changed; the same cache is dropped per record
             // in Edit_RCColumn.
-            bvById.Clear();
+            rcColumnEntriesById.Clear();
         }
 
         /// <summary>
@@ -858,7 +858,7 @@ namespace LN
                 rcColumnSeps[i] = colSort[i].Data;
             }
             // Clears the Sep group cache used by Edit_RCColumn_Sep.
-            bwById.Clear();
+            rcColumnSepGroupsById.Clear();
         }
 
         /// <summary>
@@ -877,7 +877,7 @@ namespace LN
                 rcColumnLRs[i] = colSort[i].Data;
             }
             // Clears the left/right group cache used by Edit_RCColumn_LR.
-            bxById.Clear();
+            rcColumnLRGroupsById.Clear();
         }
 
         /// <summary>
@@ -895,7 +895,7 @@ namespace LN
             {
                 rcGirders[i] = colSort[i].Data;
             }
-            bzById.Clear();
+            rcGirderEntriesById.Clear();
         }
 
         /// <summary>
@@ -914,7 +914,7 @@ namespace LN
                 rcGirderPores[i] = colSort[i].Data;
             }
             // Clears the girder group cache that Edit_RCGirder reads through.
-            dById.Clear();
+            rcGirderPoreGroupsById.Clear();
         }
 
         /// <summary>
@@ -934,7 +934,7 @@ namespace LN
                 tempPieces[i] = colSort[i].Data;
             }
             // Cleared because positions changed after the sort.
-            boById.Clear();
+            tempPieceEntriesById.Clear();
         }
 
         /// <summary>
@@ -953,7 +953,7 @@ namespace LN
                 studs[i] = colSort[i].Data;
             }
             // Cleared because positions changed after the sort.
-            bpById.Clear();
+            studEntriesById.Clear();
         }
 
         /// <summary>
@@ -972,7 +972,7 @@ namespace LN
                 partsExList[i] = colSort[i].Data;
             }
             // Cleared because positions changed after the sort.
-            blById.Clear();
+            partsExEntriesById.Clear();
         }
 
         /// <summary>
@@ -991,7 +991,7 @@ namespace LN
                 partsExParts[i] = colSort[i].Data;
             }
             // Cleared because positions changed after the sort.
-            bmById.Clear();
+            partsExPartsEntriesById.Clear();
         }
 
         /// <summary>
@@ -1010,7 +1010,7 @@ namespace LN
                 partsExMaterials[i] = colSort[i].Data;
             }
             // Cleared because positions changed after the sort.
-            bnById.Clear();
+            partsExMaterial2EntriesById.Clear();
         }
 
         /// <summary>

@@ -448,7 +448,7 @@ namespace LN
             // throw on the duplicate.
             lock (this) {
                 SleeveEntry w1;
-                if (this.biById.TryGetValue(vintID, out w1)) {
+                if (this.sleeveEntriesById.TryGetValue(vintID, out w1)) {
                     // A cache hit hands back a new Sleeve built from the cached one, so the caller
                     // never holds the cached instance itself. The stored outcome is returned as it
                     // was first recorded.
@@ -462,7 +462,7 @@ namespace LN
                 w1 = new SleeveEntry(blnRtn, ref robjSleeve);
                 // The key cannot already be present here, because TryGetValue missed while the
                 // same lock was held.
-                this.biById.Add(vintID, w1);
+                this.sleeveEntriesById.Add(vintID, w1);
                 return blnRtn;
             }
         }
@@ -472,7 +472,7 @@ namespace LN
             // too and replayed on later calls.
             lock (this) {
                 RaiseBzEntry w;
-                if (this.bjById.TryGetValue(vintID, out w)) {
+                if (this.raiseBzEntriesById.TryGetValue(vintID, out w)) {
                     // The caller gets a new RaiseBz built from the cached one, not the cached
                     // instance.
                     robjData = new RaiseBz(ref w.objRaiseBz);
@@ -480,7 +480,7 @@ namespace LN
                 }
                 bool blnRtn = LoadRaiseBz(vintID, out robjData);
                 w = new RaiseBzEntry(blnRtn, ref robjData);
-                this.bjById.Add(vintID, w);
+                this.raiseBzEntriesById.Add(vintID, w);
                 return blnRtn;
             }
         }
@@ -490,13 +490,13 @@ namespace LN
             // later calls.
             lock (this) {
                 DeckSubPLEntry w;
-                if (this.bkById.TryGetValue(vintID, out w)) {
+                if (this.deckSubPLEntriesById.TryGetValue(vintID, out w)) {
                     robjData = new DeckSubPL(ref w.objDeckSubPL);
                     return w.blnError;
                 }
                 bool blnRtn = LoadDeckSubPL(vintID, out robjData);
                 w = new DeckSubPLEntry(blnRtn, ref robjData);
-                this.bkById.Add(vintID, w);
+                this.deckSubPLEntriesById.Add(vintID, w);
                 return blnRtn;
             }
         }
@@ -507,13 +507,13 @@ namespace LN
             // later calls.
             lock (this) {
                 KanzashiEntry w;
-                if (this.bqById.TryGetValue(vintID, out w)) {
+                if (this.kanzashiEntriesById.TryGetValue(vintID, out w)) {
                     robjData = new Kanzashi(w.objKanzashi);
                     return w.blnError;
                 }
                 bool blnRtn = LoadKanzashi(vintID, out robjData);
                 w = new KanzashiEntry(blnRtn, ref robjData);
-                this.bqById.Add(vintID, w);
+                this.kanzashiEntriesById.Add(vintID, w);
                 return blnRtn;
             }
         }
@@ -524,13 +524,13 @@ namespace LN
             // later calls.
             lock (this) {
                 PartsExEntry w;
-                if (this.blById.TryGetValue(vintID, out w)) {
+                if (this.partsExEntriesById.TryGetValue(vintID, out w)) {
                     robjData = new PartsEx(ref w.objPartsEx);
                     return w.blnError;
                 }
                 bool blnRtn = LoadPartsEx(vintID, out robjData);
                 w = new PartsExEntry(blnRtn, ref robjData);
-                this.blById.Add(vintID, w);
+                this.partsExEntriesById.Add(vintID, w);
                 return blnRtn;
             }
         }
@@ -540,13 +540,13 @@ namespace LN
             // later calls.
             lock (this) {
                 PartsExPartsEntry w;
-                if (this.bmById.TryGetValue(vintID, out w)) {
+                if (this.partsExPartsEntriesById.TryGetValue(vintID, out w)) {
                     robjData = new PartsEx_Parts(w.objPartsEx_Parts);
                     return w.blnError;
                 }
                 bool blnRtn = LoadPartsExParts(vintID, out robjData);
                 w = new PartsExPartsEntry(blnRtn, ref robjData);
-                this.bmById.Add(vintID, w);
+                this.partsExPartsEntriesById.Add(vintID, w);
                 return blnRtn;
             }
         }
@@ -557,13 +557,13 @@ namespace LN
             // later calls.
             lock (this) {
                 PartsExMaterial2Entry w;
-                if (this.bnById.TryGetValue(vintID, out w)) {
+                if (this.partsExMaterial2EntriesById.TryGetValue(vintID, out w)) {
                     robjData = new PartsEx_Material2(w.objPartsEx_Material2);
                     return w.blnError;
                 }
                 bool blnRtn = LoadPartsExMaterial(vintID, out robjData);
                 w = new PartsExMaterial2Entry(blnRtn, ref robjData);
-                this.bnById.Add(vintID, w);
+                this.partsExMaterial2EntriesById.Add(vintID, w);
                 return blnRtn;
             }
         }
@@ -577,13 +577,13 @@ namespace LN
             // later calls.
             lock (this) {
                 RCBeamEntry w;
-                if (this.btById.TryGetValue(vintID, out w)) {
+                if (this.rcBeamEntriesById.TryGetValue(vintID, out w)) {
                     robjData = new RCBeam(w.objRCBeam);
                     return w.blnError;
                 }
                 bool blnRtn = LoadRCBeam(vintID, out robjData);
                 w = new RCBeamEntry(blnRtn, ref robjData);
-                this.btById.Add(vintID, w);
+                this.rcBeamEntriesById.Add(vintID, w);
                 return blnRtn;
             }
         }
@@ -598,7 +598,7 @@ namespace LN
                 RCBeamPoreGroup w;
                 int i;
                 RCBeam_Pore w1;
-                if (this.buById.TryGetValue(vintRCBeamID, out w)) {
+                if (this.rcBeamPoreGroupsById.TryGetValue(vintRCBeamID, out w)) {
                     rcolData = new List<RCBeam_Pore>();
                     if (w.colRCBeam_Pore.Count > 0) {
                         for (i = 0; i < w.colRCBeam_Pore.Count; i++) {
@@ -622,7 +622,7 @@ namespace LN
                 }
                 // The list is stored even when the load reports failure or returns no entries, so
                 // this column is not loaded again.
-                this.buById.Add(vintRCBeamID, w);
+                this.rcBeamPoreGroupsById.Add(vintRCBeamID, w);
                 return blnRtn;
             }
         }
@@ -630,13 +630,13 @@ namespace LN
         public bool GetData_RCColumn(int vintID, out RCColumn robjData) {
             lock (this) {
                 RCColumnEntry w;
-                if (this.bvById.TryGetValue(vintID, out w)) {
+                if (this.rcColumnEntriesById.TryGetValue(vintID, out w)) {
                     robjData = new RCColumn(w.objRCColumn);
                     return w.blnError;
                 }
                 bool blnRtn = LoadRCColumn(vintID, out robjData);
                 w = new RCColumnEntry(blnRtn, ref robjData);
-                this.bvById.Add(vintID, w);
+                this.rcColumnEntriesById.Add(vintID, w);
                 return blnRtn;
             }
         }
@@ -651,7 +651,7 @@ namespace LN
                 RCColumnSepGroup w;
                 int i;
                 RCColumn_Sep w1;
-                if (this.bwById.TryGetValue(vintRCColumnID, out w)) {
+                if (this.rcColumnSepGroupsById.TryGetValue(vintRCColumnID, out w)) {
                     rcolData = new List<RCColumn_Sep>();
                     for (i = 0; i < w.colRCColumn_Sep.Count; i++) {
                         // Each entry is rebuilt, so the caller and the cache never share an
@@ -670,7 +670,7 @@ namespace LN
                     RCColumn_Sep w2 = new RCColumn_Sep(rcolData[i]);
                     w.colRCColumn_Sep.Add(w2);
                 }
-                this.bwById.Add(vintRCColumnID, w);
+                this.rcColumnSepGroupsById.Add(vintRCColumnID, w);
                 return blnRtn;
             }
         }
@@ -685,7 +685,7 @@ namespace LN
                 RCColumnLRGroup w;
                 int i;
                 RCColumn_LR w1;
-                if (this.bxById.TryGetValue(vintRCColumnID, out w)) {
+                if (this.rcColumnLRGroupsById.TryGetValue(vintRCColumnID, out w)) {
                     rcolData = new List<RCColumn_LR>();
                     for (i = 0; i < w.colRCColumn_LR.Count; i++) {
                         w1 = new RCColumn_LR(w.colRCColumn_LR[i]);
@@ -702,7 +702,7 @@ namespace LN
                     RCColumn_LR w2 = new RCColumn_LR(rcolData[i]);
                     w.colRCColumn_LR.Add(w2);
                 }
-                this.bxById.Add(vintRCColumnID, w);
+                this.rcColumnLRGroupsById.Add(vintRCColumnID, w);
                 return blnRtn;
             }
         }

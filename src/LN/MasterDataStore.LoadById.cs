@@ -23,7 +23,7 @@ namespace LN {
 				RCGirderEntry objCache ;
 				// A cached failure is returned as well: an ID that was not found is stored with
 				// false and is never looked up again.
-				if (this.bzById.TryGetValue(vintID, out objCache)) {
+				if (this.rcGirderEntriesById.TryGetValue(vintID, out objCache)) {
 					// The caller gets a copy, so changes made to the returned record do not reach
 					// the cached one.
 					robjData = new Records.RCGirder(objCache.objRCGirder);
@@ -35,7 +35,7 @@ namespace LN {
 				bool   blnTmpReturnValue = this.LoadRCGirder(vintID, out robjData);
 				objCache = new RCGirderEntry(blnTmpReturnValue, ref robjData);
 
-				this.bzById.Add(vintID, objCache);
+				this.rcGirderEntriesById.Add(vintID, objCache);
 				return blnTmpReturnValue;
 			}
 		}
@@ -77,7 +77,7 @@ namespace LN {
 				RCGirderPoreGroup objCache;
 				// Both the cached list and the returned list hold element copies, so neither side
 				// can change the other's records.
-				if (this.dById.TryGetValue(vintRCGirderID, out objCache)) {
+				if (this.rcGirderPoreGroupsById.TryGetValue(vintRCGirderID, out objCache)) {
 					
 					rcolData = new System.Collections.Generic.List<Records.RCGirder_Pore>();
 					for (int inti = 0; inti < objCache.colRCGirder_Pore.Count; inti++) {
@@ -98,7 +98,7 @@ namespace LN {
 					objCache.colRCGirder_Pore.Add(objData);
 				}
 
-				this.dById.Add(vintRCGirderID, objCache);
+				this.rcGirderPoreGroupsById.Add(vintRCGirderID, objCache);
 				return blnTmpReturnValue;
 			}
 		}
@@ -180,7 +180,7 @@ namespace LN {
 				
 				// This instance is only a placeholder; TryGetValue overwrites it.
 				TempPieceEntry objCache = new TempPieceEntry();
-				if (this.boById.TryGetValue(vintID, out objCache)) {
+				if (this.tempPieceEntriesById.TryGetValue(vintID, out objCache)) {
 					// The cached parts are copied before they are handed out.
 					robjParts = new Records.TempPieceParts(ref objCache.objParts);
 					return objCache.blnError;
@@ -189,7 +189,7 @@ namespace LN {
 				bool blnTmpReturnValue = this.LoadTempPiece(vintID, out robjParts);
 				objCache = new TempPieceEntry(blnTmpReturnValue, ref robjParts);
 
-				this.boById.Add(vintID, objCache);
+				this.tempPieceEntriesById.Add(vintID, objCache);
 				return blnTmpReturnValue;
 			}
 		}

@@ -1142,22 +1142,22 @@ namespace LN
 
         private zLNBzMst2_ReadyMade readyMade = new zLNBzMst2_ReadyMade();
 
-        private System.Collections.Generic.Dictionary<int, SleeveEntry> biById = new System.Collections.Generic.Dictionary<int, SleeveEntry>();
-        private System.Collections.Generic.Dictionary<int, RaiseBzEntry> bjById = new System.Collections.Generic.Dictionary<int, RaiseBzEntry>();
-        private System.Collections.Generic.Dictionary<int, DeckSubPLEntry> bkById = new System.Collections.Generic.Dictionary<int, DeckSubPLEntry>();
-        private System.Collections.Generic.Dictionary<int, TempPieceEntry> boById = new System.Collections.Generic.Dictionary<int, TempPieceEntry>();
-        private System.Collections.Generic.Dictionary<int, StudEntry> bpById = new System.Collections.Generic.Dictionary<int, StudEntry>();
-        private System.Collections.Generic.Dictionary<int, PartsExEntry> blById = new System.Collections.Generic.Dictionary<int, PartsExEntry>();
-        private System.Collections.Generic.Dictionary<int, PartsExPartsEntry> bmById = new System.Collections.Generic.Dictionary<int, PartsExPartsEntry>();
-        private System.Collections.Generic.Dictionary<int, PartsExMaterial2Entry> bnById = new System.Collections.Generic.Dictionary<int, PartsExMaterial2Entry>();
-        private System.Collections.Generic.Dictionary<int, KanzashiEntry> bqById = new System.Collections.Generic.Dictionary<int, KanzashiEntry>();
-        private System.Collections.Generic.Dictionary<int, RCBeamEntry> btById = new System.Collections.Generic.Dictionary<int, RCBeamEntry>();
-        private System.Collections.Generic.Dictionary<int, RCBeamPoreGroup> buById = new System.Collections.Generic.Dictionary<int, RCBeamPoreGroup>();
-        private System.Collections.Generic.Dictionary<int, RCColumnEntry> bvById = new System.Collections.Generic.Dictionary<int, RCColumnEntry>();
-        private System.Collections.Generic.Dictionary<int, RCColumnSepGroup> bwById = new System.Collections.Generic.Dictionary<int, RCColumnSepGroup>();
-        private System.Collections.Generic.Dictionary<int, RCColumnLRGroup> bxById = new System.Collections.Generic.Dictionary<int, RCColumnLRGroup>();
-        private System.Collections.Generic.Dictionary<int, RCGirderEntry> bzById = new System.Collections.Generic.Dictionary<int, RCGirderEntry>();
-        private System.Collections.Generic.Dictionary<int, RCGirderPoreGroup> dById = new System.Collections.Generic.Dictionary<int, RCGirderPoreGroup>();
+        private System.Collections.Generic.Dictionary<int, SleeveEntry> sleeveEntriesById = new System.Collections.Generic.Dictionary<int, SleeveEntry>();
+        private System.Collections.Generic.Dictionary<int, RaiseBzEntry> raiseBzEntriesById = new System.Collections.Generic.Dictionary<int, RaiseBzEntry>();
+        private System.Collections.Generic.Dictionary<int, DeckSubPLEntry> deckSubPLEntriesById = new System.Collections.Generic.Dictionary<int, DeckSubPLEntry>();
+        private System.Collections.Generic.Dictionary<int, TempPieceEntry> tempPieceEntriesById = new System.Collections.Generic.Dictionary<int, TempPieceEntry>();
+        private System.Collections.Generic.Dictionary<int, StudEntry> studEntriesById = new System.Collections.Generic.Dictionary<int, StudEntry>();
+        private System.Collections.Generic.Dictionary<int, PartsExEntry> partsExEntriesById = new System.Collections.Generic.Dictionary<int, PartsExEntry>();
+        private System.Collections.Generic.Dictionary<int, PartsExPartsEntry> partsExPartsEntriesById = new System.Collections.Generic.Dictionary<int, PartsExPartsEntry>();
+        private System.Collections.Generic.Dictionary<int, PartsExMaterial2Entry> partsExMaterial2EntriesById = new System.Collections.Generic.Dictionary<int, PartsExMaterial2Entry>();
+        private System.Collections.Generic.Dictionary<int, KanzashiEntry> kanzashiEntriesById = new System.Collections.Generic.Dictionary<int, KanzashiEntry>();
+        private System.Collections.Generic.Dictionary<int, RCBeamEntry> rcBeamEntriesById = new System.Collections.Generic.Dictionary<int, RCBeamEntry>();
+        private System.Collections.Generic.Dictionary<int, RCBeamPoreGroup> rcBeamPoreGroupsById = new System.Collections.Generic.Dictionary<int, RCBeamPoreGroup>();
+        private System.Collections.Generic.Dictionary<int, RCColumnEntry> rcColumnEntriesById = new System.Collections.Generic.Dictionary<int, RCColumnEntry>();
+        private System.Collections.Generic.Dictionary<int, RCColumnSepGroup> rcColumnSepGroupsById = new System.Collections.Generic.Dictionary<int, RCColumnSepGroup>();
+        private System.Collections.Generic.Dictionary<int, RCColumnLRGroup> rcColumnLRGroupsById = new System.Collections.Generic.Dictionary<int, RCColumnLRGroup>();
+        private System.Collections.Generic.Dictionary<int, RCGirderEntry> rcGirderEntriesById = new System.Collections.Generic.Dictionary<int, RCGirderEntry>();
+        private System.Collections.Generic.Dictionary<int, RCGirderPoreGroup> rcGirderPoreGroupsById = new System.Collections.Generic.Dictionary<int, RCGirderPoreGroup>();
 
         /// <summary>
         /// Static, so the value is shared by every instance in the process.

@@ -1440,7 +1440,7 @@ namespace LN
             try
             {
                 StudEntry wobj;
-                if (this.bpById.TryGetValue(vintID, out wobj))
+                if (this.studEntriesById.TryGetValue(vintID, out wobj))
                 {
                     robjStud = new MasterDataStore.Records.Stud(ref wobj.objStud);
                     // A cache hit returns the flag that was stored with the record when it was
@@ -1455,7 +1455,7 @@ namespace LN
                 wobj = new StudEntry(wblnRet, ref robjStud);
                 // Add is reached only after TryGetValue has missed while the lock is held, so the
                 // key cannot already be present here.
-                this.bpById.Add(vintID, wobj);
+                this.studEntriesById.Add(vintID, wobj);
                 return wblnRet;
             }
             finally

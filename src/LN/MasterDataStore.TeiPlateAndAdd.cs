@@ -466,8 +466,8 @@ namespace LN
             //部材毎に窓をセット
             RCBeamPoreGroup objBM;
             // The pore is also kept in the owning beam's record. If the beam has no entry in
-            // buById, the pore exists only in the master list.
-            if (this.buById.TryGetValue(robjData.ID_RCBeam, out objBM))
+            // rcBeamPoreGroupsById, the pore exists only in the master list.
+            if (this.rcBeamPoreGroupsById.TryGetValue(robjData.ID_RCBeam, out objBM))
             {
                 bool cblnFind2 = false;
                 int i;
@@ -683,7 +683,7 @@ namespace LN
         public bool Add_PartsEx_Data(ref Records.PartsEx vobjPartsEx, ref Records.PartsEx_Data robjData)
         {
             // The cached entry for this part is dropped before its data changes.
-            this.blById.Remove(vobjPartsEx.RecordId);
+            this.partsExEntriesById.Remove(vobjPartsEx.RecordId);
             int i = this.FindIndexById(Enums.MstKind.PartsEx, vobjPartsEx.RecordId);
             int intMaxId = 0;
 

@@ -384,44 +384,44 @@ namespace LN
             {
                 case Enums.MstKind.Sleeve:
                     RemoveItemById(Enums.MstKind.Sleeve, vintDataID);
-                    biById.Remove(vintDataID); //ピース辞書を削除
+                    sleeveEntriesById.Remove(vintDataID); //ピース辞書を削除
                     break;
                 case Enums.MstKind.RaiseBz:
                     RemoveItemById(Enums.MstKind.RaiseBz, vintDataID);
-                    bjById.Remove(vintDataID);
+                    raiseBzEntriesById.Remove(vintDataID);
                     break;
                 case Enums.MstKind.DeckSubPL:
                     RemoveItemById(Enums.MstKind.DeckSubPL, vintDataID);
-                    bkById.Remove(vintDataID);
+                    deckSubPLEntriesById.Remove(vintDataID);
                     break;
                 case Enums.MstKind.TempPiece:
                     RemoveItemById(Enums.MstKind.TempPiece, vintDataID);
-                    boById.Remove(vintDataID);
+                    tempPieceEntriesById.Remove(vintDataID);
                     break;
                 case Enums.MstKind.SecStud:
                     RemoveItemById(Enums.MstKind.SecStud, vintDataID);
-                    bpById.Remove(vintDataID);
+                    studEntriesById.Remove(vintDataID);
                     break;
                 case Enums.MstKind.PartsEx:
                     RemoveItemById(Enums.MstKind.PartsEx, vintDataID);
-                    blById.Remove(vintDataID);
+                    partsExEntriesById.Remove(vintDataID);
                     break;
                 case Enums.MstKind.PartsEx_Parts:
                     RemoveItemById(Enums.MstKind.PartsEx_Parts, vintDataID);
-                    bmById.Remove(vintDataID);
+                    partsExPartsEntriesById.Remove(vintDataID);
                     break;
                 case Enums.MstKind.PartsEx_Material:
                     RemoveItemById(Enums.MstKind.PartsEx_Material, vintDataID);
-                    bnById.Remove(vintDataID);
+                    partsExMaterial2EntriesById.Remove(vintDataID);
                     break;
                 case Enums.MstKind.Kanzashi:
                     RemoveItemById(Enums.MstKind.Kanzashi, vintDataID);
-                    bqById.Remove(vintDataID);
+                    kanzashiEntriesById.Remove(vintDataID);
                     break;
                 case Enums.MstKind.RCBeam:
                     RemoveItemById(Enums.MstKind.RCBeam, vintDataID);
-                    btById.Remove(vintDataID);
-                    buById.Remove(vintDataID);
+                    rcBeamEntriesById.Remove(vintDataID);
+                    rcBeamPoreGroupsById.Remove(vintDataID);
                     break;
                 case Enums.MstKind.RCBeam_Pore:
                     RemoveItemById(Enums.MstKind.RCBeam_Pore, vintDataID);
@@ -430,9 +430,9 @@ namespace LN
                     break;
                 case Enums.MstKind.RCColumn:
                     RemoveItemById(Enums.MstKind.RCColumn, vintDataID);
-                    bvById.Remove(vintDataID);
-                    bxById.Remove(vintDataID);
-                    bwById.Remove(vintDataID);
+                    rcColumnEntriesById.Remove(vintDataID);
+                    rcColumnLRGroupsById.Remove(vintDataID);
+                    rcColumnSepGroupsById.Remove(vintDataID);
                     break;
                 case Enums.MstKind.RCColumn_Sep:
                     RemoveItemById(Enums.MstKind.RCColumn_Sep, vintDataID);
@@ -446,8 +446,8 @@ namespace LN
                     break;
                 case Enums.MstKind.RCGirder:
                     RemoveItemById(Enums.MstKind.RCGirder, vintDataID);
-                    bzById.Remove(vintDataID);
-                    dById.Remove(vintDataID);
+                    rcGirderEntriesById.Remove(vintDataID);
+                    rcGirderPoreGroupsById.Remove(vintDataID);
                     break;
                 case Enums.MstKind.RCGirder_Pore:
                     RemoveItemById(Enums.MstKind.RCGirder_Pore, vintDataID);
@@ -465,7 +465,7 @@ namespace LN
         /// <param name="vintPartsEx_DataID"></param>
         public void Del_PartsEx_Data(int vintPartsExID, int vintPartsEx_DataID)
         {
-            this.blById.Remove(vintPartsExID);
+            this.partsExEntriesById.Remove(vintPartsExID);
             var cidx = FindIndexById(Enums.MstKind.PartsEx, vintPartsExID);
             if (cidx == -1) return;
             for (int i = 0; i < this.partsExList[cidx].Data.Count; i++)
@@ -688,7 +688,7 @@ namespace LN
 
                     //辞書も更新しておく
                     RCBeamPoreGroup objRCBeam;
-                    if (this.buById.TryGetValue(intID_RCBeam, out objRCBeam))
+                    if (this.rcBeamPoreGroupsById.TryGetValue(intID_RCBeam, out objRCBeam))
                     {
                         for (int idx = 0; idx < objRCBeam.colRCBeam_Pore.Count; idx++)
                         {
@@ -746,7 +746,7 @@ namespace LN
 
                     //辞書も更新しておく
                     RCColumnSepGroup objRCColumn;
-                    if (this.bwById.TryGetValue(intID_RCColumn, out objRCColumn))
+                    if (this.rcColumnSepGroupsById.TryGetValue(intID_RCColumn, out objRCColumn))
                     {
                         for (int idx = 0; idx < objRCColumn.colRCColumn_Sep.Count; idx++)
                         {
@@ -787,7 +787,7 @@ namespace LN
 
                     //辞書も更新しておく
                     RCColumnLRGroup objRCColumnLR;
-                    if (this.bxById.TryGetValue(intID_RCColumn, out objRCColumnLR))
+                    if (this.rcColumnLRGroupsById.TryGetValue(intID_RCColumn, out objRCColumnLR))
                     {
                         for (int idx = 0; idx < objRCColumnLR.colRCColumn_LR.Count; idx++)
                         {
@@ -845,7 +845,7 @@ namespace LN
 
                     //辞書も更新しておく
                     RCGirderPoreGroup objRCGirder;
-                    if (this.dById.TryGetValue(intID_RCGirder, out objRCGirder))
+                    if (this.rcGirderPoreGroupsById.TryGetValue(intID_RCGirder, out objRCGirder))
                     {
                         for (int idx = 0; idx < objRCGirder.colRCGirder_Pore.Count; idx++)
                         {
@@ -862,7 +862,7 @@ namespace LN
 
         public bool Edit_Sleeve(ref Records.Sleeve vobjData)
         {
-            this.biById.Remove(vobjData.RecordId);
+            this.sleeveEntriesById.Remove(vobjData.RecordId);
             int idx = FindIndexById(Enums.MstKind.Sleeve, vobjData.RecordId);
             if (idx == -1) return false;
 
@@ -875,7 +875,7 @@ namespace LN
 
         public bool Edit_RaiseBz(ref Records.RaiseBz vobjData)
         {
-            this.bjById.Remove(vobjData.RecordId);
+            this.raiseBzEntriesById.Remove(vobjData.RecordId);
             int idx = FindIndexById(Enums.MstKind.RaiseBz, vobjData.RecordId);
             if (idx == -1) return false;
 
@@ -888,7 +888,7 @@ namespace LN
 
         public bool Edit_DeckSubPL(ref Records.DeckSubPL vobjData)
         {
-            this.bkById.Remove(vobjData.RecordId);
+            this.deckSubPLEntriesById.Remove(vobjData.RecordId);
             int idx = FindIndexById(Enums.MstKind.DeckSubPL, vobjData.RecordId);
             if (idx == -1) return false;
 
@@ -901,7 +901,7 @@ namespace LN
 
         public bool Edit_Kanzashi(ref Records.Kanzashi vobjData)
         {
-            this.bqById.Remove(vobjData.RecordId);
+            this.kanzashiEntriesById.Remove(vobjData.RecordId);
             int idx = FindIndexById(Enums.MstKind.Kanzashi, vobjData.RecordId);
             if (idx == -1) return false;
 
@@ -914,7 +914,7 @@ namespace LN
 
         public bool Edit_RCBeam(ref Records.RCBeam vobjData)
         {
-            this.btById.Remove(vobjData.RecordId);
+            this.rcBeamEntriesById.Remove(vobjData.RecordId);
             int idx = FindIndexById(Enums.MstKind.RCBeam, vobjData.RecordId);
             if (idx == -1) return false;
 
@@ -932,7 +932,7 @@ namespace LN
                 //辞書にある穴のIDを集めて元のリストから削除
                 List<int> coldouID = new List<int>();
                 RCBeamPoreGroup objRCBeam;
-                if (this.buById.TryGetValue(vintID_RCBeam, out objRCBeam))
+                if (this.rcBeamPoreGroupsById.TryGetValue(vintID_RCBeam, out objRCBeam))
                 {
                     for (int i = 0; i < objRCBeam.colRCBeam_Pore.Count; i++)
                     {
@@ -940,7 +940,7 @@ namespace LN
                     }
 
                     //辞書からも消しておく
-                    this.buById.Remove(vintID_RCBeam);
+                    this.rcBeamPoreGroupsById.Remove(vintID_RCBeam);
                 }
                 else
                 {
@@ -960,7 +960,7 @@ namespace LN
             {
                 //辞書に無ければ何もしない
                 RCBeamPoreGroup objRCBeam;
-                if (!this.buById.TryGetValue(vintID_RCBeam, out objRCBeam))
+                if (!this.rcBeamPoreGroupsById.TryGetValue(vintID_RCBeam, out objRCBeam))
                 {
                     return false;
                 }
@@ -1004,7 +1004,7 @@ namespace LN
 
         public bool Edit_RCGirder(ref Records.RCGirder vobjData)
         {
-            this.bzById.Remove(vobjData.RecordId);
+            this.rcGirderEntriesById.Remove(vobjData.RecordId);
             int idx = FindIndexById(Enums.MstKind.RCGirder, vobjData.RecordId);
             if (idx == -1) return false;
 

@@ -1040,97 +1040,97 @@ namespace LN
             // newly read records.
             maxSleeveId = 0;
             sleeves.Clear();
-            biById.Clear();
+            sleeveEntriesById.Clear();
         }
         private void ResetRaiseBz()
         {
             maxRaiseBzId = 0;
             raiseBzs.Clear();
-            bjById.Clear();
+            raiseBzEntriesById.Clear();
         }
         private void ResetDeckSubPl()
         {
             deckSubPlSeq = 0;
             deckSubPLs.Clear();
-            bkById.Clear();
+            deckSubPLEntriesById.Clear();
         }
         private void ResetPartsEx()
         {
             maxPartsExId = 0;
             partsExList.Clear();
-            blById.Clear();
+            partsExEntriesById.Clear();
         }
         private void ResetKanzashi()
         {
             maxHoleSetId = 0;
             partsExParts.Clear();
-            bmById.Clear();
+            partsExPartsEntriesById.Clear();
         }
         private void ResetLinks()
         {
             maxIdMaterial = 0;
             partsExMaterials.Clear();
-            bnById.Clear();
+            partsExMaterial2EntriesById.Clear();
         }
         private void ResetHoleSets()
         {
             kanzashiSeq = 0;
             kanzashiList.Clear();
-            bqById.Clear();
+            kanzashiEntriesById.Clear();
         }
         private void ResetRcBeams()
         {
             maxRCBeamId = 0;
             rcBeams.Clear();
-            btById.Clear();
+            rcBeamEntriesById.Clear();
         }
         private void ResetRcBeamPores()
         {
             maxRCBeamPoreId = 0;
             rcBeamPores.Clear();
-            buById.Clear();
+            rcBeamPoreGroupsById.Clear();
         }
         private void ResetRcColumns()
         {
             maxRCColumnId = 0;
             rcColumns.Clear();
-            bvById.Clear();
+            rcColumnEntriesById.Clear();
         }
         private void ResetRcColumnSeps()
         {
             maxRCColumnSepId = 0;
             rcColumnSeps.Clear();
-            bwById.Clear();
+            rcColumnSepGroupsById.Clear();
         }
         private void ResetRcColumnLrs()
         {
             maxRCColumnLRId = 0;
             rcColumnLRs.Clear();
-            bxById.Clear();
+            rcColumnLRGroupsById.Clear();
         }
         private void ResetRcGirders()
         {
             maxIdRcGirder = 0;
             rcGirders.Clear();
-            bzById.Clear();
+            rcGirderEntriesById.Clear();
         }
         private void ResetRcGirderPores()
         {
             maxIdRcGirderPore = 0;
             rcGirderPores.Clear();
-            dById.Clear();
+            rcGirderPoreGroupsById.Clear();
         }
         private void ResetTempPieces()
         {
             maxIdTempPiece = 0;
             tempPieces.Clear();
-            boById.Clear();
+            tempPieceEntriesById.Clear();
         }
         private void ResetStuds()
         {
             maxStudId = 0;
             studs.Clear();
-            bpById.Clear();
+            studEntriesById.Clear();
         }
         #endregion
 
