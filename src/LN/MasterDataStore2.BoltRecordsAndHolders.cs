@@ -225,20 +225,20 @@ namespace LN
         /// Result wrapper: blnError carries the outcome, and the record is never null. An empty
         /// wrapper has no error and holds a fresh, empty record.
         /// </summary>
-        private class DbRecord
+        private class PurlinEntry
         {
             public bool blnError;
             public MasterDataStore2.Records.Purlin objPurlin;
 
             /// <summary>空のコンストラクタ</summary>
-            public DbRecord()
+            public PurlinEntry()
             {
                 blnError = false;
                 this.objPurlin = new MasterDataStore2.Records.Purlin();
             }
 
             /// <summary>参照引数を使用したコンストラクタ</summary>
-            public DbRecord(bool vblnError, ref MasterDataStore2.Records.Purlin vobjPurlin)
+            public PurlinEntry(bool vblnError, ref MasterDataStore2.Records.Purlin vobjPurlin)
             {
                 this.blnError = vblnError;
                 // Copies through the record's ref constructor, so the wrapper does not share the
@@ -247,41 +247,41 @@ namespace LN
             }
         }
 
-        private class ComponentInfo
+        private class PieceEntry
         {
             public bool blnError;
             public MasterDataStore2.Records.Piece objPiece;
 
             /// <summary>空のコンストラクタ</summary>
-            public ComponentInfo()
+            public PieceEntry()
             {
                 blnError = false;
                 this.objPiece = new MasterDataStore2.Records.Piece();
             }
 
             /// <summary>参照引数を使用したコンストラクタ</summary>
-            public ComponentInfo(bool vblnError, ref MasterDataStore2.Records.Piece vobjPiece)
+            public PieceEntry(bool vblnError, ref MasterDataStore2.Records.Piece vobjPiece)
             {
                 this.blnError = vblnError;
-                // Same pattern as DbRecord. The wrapper holds its own copy of the Piece.
+                // Same pattern as PurlinEntry. The wrapper holds its own copy of the Piece.
                 this.objPiece = new MasterDataStore2.Records.Piece(ref vobjPiece);
             }
         }
 
-        private class BoltRecord
+        private class PartsEntry
         {
             public bool blnError;
             public MasterDataStore2.Records.Parts objParts;
 
             /// <summary>空のコンストラクタ</summary>
-            public BoltRecord()
+            public PartsEntry()
             {
                 blnError = false;
                 this.objParts = new MasterDataStore2.Records.Parts();
             }
 
             /// <summary>参照引数を使用したコンストラクタ</summary>
-            public BoltRecord(bool vblnError, ref MasterDataStore2.Records.Parts vobjParts)
+            public PartsEntry(bool vblnError, ref MasterDataStore2.Records.Parts vobjParts)
             {
                 this.blnError = vblnError;
                 // Same pattern. The Parts object is copied, not stored by reference.
@@ -289,20 +289,20 @@ namespace LN
             }
         }
 
-        private class BoltElementRecord
+        private class PatternEntry
         {
             public bool blnError;
             public MasterDataStore2.Records.Pattern objPattern;
 
             /// <summary>空のコンストラクタ</summary>
-            public BoltElementRecord()
+            public PatternEntry()
             {
                 blnError = false;
                 this.objPattern = new MasterDataStore2.Records.Pattern();
             }
 
             /// <summary>参照引数を使用したコンストラクタ</summary>
-            public BoltElementRecord(bool vblnError, ref MasterDataStore2.Records.Pattern vobjParts)
+            public PatternEntry(bool vblnError, ref MasterDataStore2.Records.Pattern vobjParts)
             {
                 this.blnError = vblnError;
                 // The parameter is named vobjParts but holds a Pattern. Only the copy is kept.
@@ -310,20 +310,20 @@ namespace LN
             }
         }
 
-        private class DgRecord
+        private class WindowEntry
         {
             public bool blnError;
             public MasterDataStore2.Records.Window objWindow;
 
             /// <summary>空のコンストラクタ</summary>
-            public DgRecord()
+            public WindowEntry()
             {
                 blnError = false;
                 this.objWindow = new MasterDataStore2.Records.Window();
             }
 
             /// <summary>参照引数を使用したコンストラクタ</summary>
-            public DgRecord(bool vblnError, ref MasterDataStore2.Records.Window vobjParts)
+            public WindowEntry(bool vblnError, ref MasterDataStore2.Records.Window vobjParts)
             {
                 this.blnError = vblnError;
                 // The parameter is named vobjParts but holds a Window. Only the copy is kept.
@@ -331,20 +331,20 @@ namespace LN
             }
         }
 
-        private class ConnectionRecord
+        private class FLGBraceEntry
         {
             public bool blnError;
             public MasterDataStore2.Records.FLGBrace objFLGBrace;
 
             /// <summary>空のコンストラクタ</summary>
-            public ConnectionRecord()
+            public FLGBraceEntry()
             {
                 blnError = false;
                 this.objFLGBrace = new MasterDataStore2.Records.FLGBrace();
             }
 
             /// <summary>参照引数を使用したコンストラクタ</summary>
-            public ConnectionRecord(bool vblnError, ref MasterDataStore2.Records.FLGBrace vobjFLGBrace)
+            public FLGBraceEntry(bool vblnError, ref MasterDataStore2.Records.FLGBrace vobjFLGBrace)
             {
                 this.blnError = vblnError;
                 // Uses the ref overload of the FLGBrace copy constructor shown above, so the

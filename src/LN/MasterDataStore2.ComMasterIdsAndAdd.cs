@@ -234,7 +234,7 @@ namespace LN
 			// The in-memory purlin list and index are replaced with empty ones even though the
 			// loop works only on the database. Any purlins that were loaded before are dropped.
 			purlins = new List<Records.Purlin>();
-			purlinIndex = new Dictionary<int, DbRecord>();
+			purlinIndex = new Dictionary<int, PurlinEntry>();
 
 			if (kobjTbl == null) return;
 
@@ -302,7 +302,7 @@ namespace LN
 			// This also resets the purlin collections, not the piece ones, before the piece table
 			// is processed.
 			purlins = new List<Records.Purlin>();
-			purlinIndex = new Dictionary<int, DbRecord>();
+			purlinIndex = new Dictionary<int, PurlinEntry>();
 
 			if (kobjTbl == null) return;
 

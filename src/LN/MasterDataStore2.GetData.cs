@@ -345,7 +345,7 @@ namespace LN
                 // for the same ID returns the cached default record and never searches again.
                 robjData = new LN.MasterDataStore2.Records.Window();
 
-                DgRecord datObj;
+                WindowEntry datObj;
                 if (windowIndex.TryGetValue(vintID, out datObj))
                 {
                     // The caller receives a new Records object built from the cached one, not the
@@ -357,7 +357,7 @@ namespace LN
                 // under vintID. Dictionary.Add is safe here because TryGetValue has just failed
                 // while the lock is held.
                 var rblnFlg = FindWindow(vintID, out robjData);
-                datObj = new DgRecord(rblnFlg, ref robjData);
+                datObj = new WindowEntry(rblnFlg, ref robjData);
                 windowIndex.Add(vintID, datObj);
                 return rblnFlg;
             }
@@ -411,14 +411,14 @@ namespace LN
                 // Cache pattern as in GetData_Window, keyed by purlin ID in purlinIndex.
                 robjData = new LN.MasterDataStore2.Records.Purlin();
 
-                DbRecord datObj;
+                PurlinEntry datObj;
                 if (purlinIndex.TryGetValue(vintID, out datObj))
                 {
                     robjData = new Records.Purlin(ref datObj.objPurlin);
                     return datObj.blnError;
                 }
                 var rblnFlg = FindPurlin(vintID, out robjData);
-                datObj = new DbRecord(rblnFlg, ref robjData);
+                datObj = new PurlinEntry(rblnFlg, ref robjData);
                 purlinIndex.Add(vintID, datObj);
                 return rblnFlg;
             }
@@ -471,14 +471,14 @@ namespace LN
                 // Cache pattern as in GetData_Window, keyed by piece ID in pieceIndex.
                 robjData = new LN.MasterDataStore2.Records.Piece();
 
-                ComponentInfo datObj;
+                PieceEntry datObj;
                 if (pieceIndex.TryGetValue(vintID, out datObj))
                 {
                     robjData = new Records.Piece(ref datObj.objPiece);
                     return datObj.blnError;
                 }
                 var rblnFlg = FindPiece(vintID, out robjData);
-                datObj = new ComponentInfo(rblnFlg, ref robjData);
+                datObj = new PieceEntry(rblnFlg, ref robjData);
                 pieceIndex.Add(vintID, datObj);
                 return rblnFlg;
             }
@@ -530,14 +530,14 @@ namespace LN
                 // Cache pattern as in GetData_Window. Parts are cached in boltLookup.
                 robjData = new LN.MasterDataStore2.Records.Parts();
 
-                BoltRecord datObj;
+                PartsEntry datObj;
                 if (boltLookup.TryGetValue(vintID, out datObj))
                 {
                     robjData = new Records.Parts(ref datObj.objParts);
                     return datObj.blnError;
                 }
                 var rblnFlg = FindParts(vintID, out robjData);
-                datObj = new BoltRecord(rblnFlg, ref robjData);
+                datObj = new PartsEntry(rblnFlg, ref robjData);
                 boltLookup.Add(vintID, datObj);
                 return rblnFlg;
             }
@@ -591,14 +591,14 @@ namespace LN
                 // Cache pattern as in GetData_Window. Patterns are cached in patternIndex.
                 robjData = new LN.MasterDataStore2.Records.Pattern();
 
-                BoltElementRecord datObj;
+                PatternEntry datObj;
                 if (patternIndex.TryGetValue(vintID, out datObj))
                 {
                     robjData = new Records.Pattern(ref datObj.objPattern);
                     return datObj.blnError;
                 }
                 var rblnFlg = FindPattern(vintID, out robjData);
-                datObj = new BoltElementRecord(rblnFlg, ref robjData);
+                datObj = new PatternEntry(rblnFlg, ref robjData);
                 patternIndex.Add(vintID, datObj);
                 return rblnFlg;
             }
@@ -652,14 +652,14 @@ namespace LN
                 // Cache pattern as in GetData_Window. Flange braces are cached in flgBraceIndex.
                 robjData = new Records.FLGBrace();
 
-                ConnectionRecord datObj;
+                FLGBraceEntry datObj;
                 if (flgBraceIndex.TryGetValue(vintID, out datObj))
                 {
                     robjData = new Records.FLGBrace(ref datObj.objFLGBrace);
                     return datObj.blnError;
                 }
                 var rblnFlg = FindFlgBrace(vintID, out robjData);
-                datObj = new ConnectionRecord(rblnFlg, ref robjData);
+                datObj = new FLGBraceEntry(rblnFlg, ref robjData);
                 flgBraceIndex.Add(vintID, datObj);
                 return rblnFlg;
             }

@@ -32,7 +32,7 @@ namespace LN
             if (!flg)
             {
                 this.purlins = new List<Records.Purlin>();
-                this.purlinIndex = new Dictionary<int, DbRecord>();
+                this.purlinIndex = new Dictionary<int, PurlinEntry>();
             }
 			var fDate = new List<string[]>();
 

@@ -424,12 +424,12 @@ namespace LN
 		/// <summary>
 		/// Lookup tables keyed by int ID; each one is separate from the matching list above.
 		/// </summary>
-		private Dictionary<int, MasterDataStore2.DbRecord> purlinIndex = new Dictionary<int, MasterDataStore2.DbRecord>();
-		private Dictionary<int, MasterDataStore2.ComponentInfo> pieceIndex = new Dictionary<int, MasterDataStore2.ComponentInfo>();
-		private Dictionary<int, MasterDataStore2.BoltRecord> boltLookup = new Dictionary<int, MasterDataStore2.BoltRecord>();
-		private Dictionary<int, MasterDataStore2.BoltElementRecord> patternIndex = new Dictionary<int, MasterDataStore2.BoltElementRecord>();
-		private Dictionary<int, MasterDataStore2.DgRecord> windowIndex = new Dictionary<int, MasterDataStore2.DgRecord>();
-		private Dictionary<int, MasterDataStore2.ConnectionRecord> flgBraceIndex = new Dictionary<int, MasterDataStore2.ConnectionRecord>();
+		private Dictionary<int, MasterDataStore2.PurlinEntry> purlinIndex = new Dictionary<int, MasterDataStore2.PurlinEntry>();
+		private Dictionary<int, MasterDataStore2.PieceEntry> pieceIndex = new Dictionary<int, MasterDataStore2.PieceEntry>();
+		private Dictionary<int, MasterDataStore2.PartsEntry> boltLookup = new Dictionary<int, MasterDataStore2.PartsEntry>();
+		private Dictionary<int, MasterDataStore2.PatternEntry> patternIndex = new Dictionary<int, MasterDataStore2.PatternEntry>();
+		private Dictionary<int, MasterDataStore2.WindowEntry> windowIndex = new Dictionary<int, MasterDataStore2.WindowEntry>();
+		private Dictionary<int, MasterDataStore2.FLGBraceEntry> flgBraceIndex = new Dictionary<int, MasterDataStore2.FLGBraceEntry>();
 		private Dictionary<int, int> purlinIdMap = new Dictionary<int, int>();
 		private Dictionary<int, int> materialIdMap = new Dictionary<int, int>();
 		private Dictionary<int, int> pieceIdMap = new Dictionary<int, int>();

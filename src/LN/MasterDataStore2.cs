@@ -766,7 +766,7 @@ namespace LN
                 // Pieces and the piece index are reset only on the base load. Merged pieces are
                 // appended.
                 pieces = new List<Records.Piece>();
-                pieceIndex = new Dictionary<int, ComponentInfo>();
+                pieceIndex = new Dictionary<int, PieceEntry>();
             }
 
             List<string[]> lineValue;
