@@ -527,18 +527,18 @@ namespace LN
             lock (this)
             {
 
-                // Cache pattern as in GetData_Window. Parts are cached in boltLookup.
+                // Cache pattern as in GetData_Window. Parts are cached in partsLookup.
                 robjData = new LN.MasterDataStore2.Records.Parts();
 
                 PartsEntry datObj;
-                if (boltLookup.TryGetValue(vintID, out datObj))
+                if (partsLookup.TryGetValue(vintID, out datObj))
                 {
                     robjData = new Records.Parts(ref datObj.objParts);
                     return datObj.blnError;
                 }
                 var rblnFlg = FindParts(vintID, out robjData);
                 datObj = new PartsEntry(rblnFlg, ref robjData);
-                boltLookup.Add(vintID, datObj);
+                partsLookup.Add(vintID, datObj);
                 return rblnFlg;
             }
         }

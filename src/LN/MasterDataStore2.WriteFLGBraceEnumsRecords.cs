@@ -426,7 +426,7 @@ namespace LN
 		/// </summary>
 		private Dictionary<int, MasterDataStore2.PurlinEntry> purlinIndex = new Dictionary<int, MasterDataStore2.PurlinEntry>();
 		private Dictionary<int, MasterDataStore2.PieceEntry> pieceIndex = new Dictionary<int, MasterDataStore2.PieceEntry>();
-		private Dictionary<int, MasterDataStore2.PartsEntry> boltLookup = new Dictionary<int, MasterDataStore2.PartsEntry>();
+		private Dictionary<int, MasterDataStore2.PartsEntry> partsLookup = new Dictionary<int, MasterDataStore2.PartsEntry>();
 		private Dictionary<int, MasterDataStore2.PatternEntry> patternIndex = new Dictionary<int, MasterDataStore2.PatternEntry>();
 		private Dictionary<int, MasterDataStore2.WindowEntry> windowIndex = new Dictionary<int, MasterDataStore2.WindowEntry>();
 		private Dictionary<int, MasterDataStore2.FLGBraceEntry> flgBraceIndex = new Dictionary<int, MasterDataStore2.FLGBraceEntry>();
