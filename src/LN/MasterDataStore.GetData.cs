@@ -661,7 +661,7 @@ namespace LN
                     }
                     return w.blnError;
                 }
-                bool blnRtn = LoadRCBeamPoreList(vintRCColumnID, out rcolData);
+                bool blnRtn = LoadRCColumnSepList(vintRCColumnID, out rcolData);
                 w = new RCColumnSepGroup();
                 w.blnError = blnRtn;
                 // The cache keeps its own rebuilt copies of the loaded entries, separate from the
@@ -693,7 +693,7 @@ namespace LN
                     }
                     return w.blnError;
                 }
-                bool blnRtn = LoadRCBeamPoreList(vintRCColumnID, out rcolData);
+                bool blnRtn = LoadRCColumnLRList(vintRCColumnID, out rcolData);
                 w = new RCColumnLRGroup();
                 w.blnError = blnRtn;
                 // The cache keeps its own rebuilt copies of the loaded entries, separate from the

@@ -89,7 +89,7 @@ namespace LN {
 
 				// An ID with no openings loads as an empty list and false, and that empty result
 				// is cached like any other.
-				bool blnTmpReturnValue = this.LoadRCBeamPoreList(vintRCGirderID, out rcolData);
+				bool blnTmpReturnValue = this.LoadRCGirderPoreList(vintRCGirderID, out rcolData);
 				objCache = new RCGirderPoreGroup();
 				objCache.blnError = blnTmpReturnValue;
 
@@ -710,7 +710,7 @@ namespace LN {
 		/// <param name="x">
 		/// 柱分割情報を出力します。
 		/// </param>
-		private bool LoadRCBeamPoreList(int w, out System.Collections.Generic.List<Records.RCColumn_Sep> x) {
+		private bool LoadRCColumnSepList(int w, out System.Collections.Generic.List<Records.RCColumn_Sep> x) {
 			x = new System.Collections.Generic.List<Records.RCColumn_Sep>();
 			this.GetRcColumnSeps(Enums.MstKind.RCColumn_Sep, w, out x);
 			if (x.Count <= 0) {
@@ -729,7 +729,7 @@ namespace LN {
 		/// <param name="x">
 		/// 柱左右情報を出力します。
 		/// </param>
-		private bool LoadRCBeamPoreList(int w, out System.Collections.Generic.List<Records.RCColumn_LR> x) {
+		private bool LoadRCColumnLRList(int w, out System.Collections.Generic.List<Records.RCColumn_LR> x) {
 			x = new System.Collections.Generic.List<Records.RCColumn_LR>();
 			this.GetRcColumnLRs(Enums.MstKind.RCColumn_LR, w, out x);
 			if (x.Count <= 0) {
@@ -768,7 +768,7 @@ namespace LN {
 		/// <param name="x">
 		/// 増打ち梁開口情報を出力します。
 		/// </param>
-		private bool LoadRCBeamPoreList(int w, out System.Collections.Generic.List<Records.RCGirder_Pore> x) {
+		private bool LoadRCGirderPoreList(int w, out System.Collections.Generic.List<Records.RCGirder_Pore> x) {
 			x = new System.Collections.Generic.List<Records.RCGirder_Pore>();
 			this.GetRcGirderPores(Enums.MstKind.RCGirder_Pore, w, out x);
 			if (x.Count <= 0) {
