@@ -400,7 +400,7 @@ namespace LN
                                 SubData_reader.Read();
 
                                 // The file data list is stored in objData.Data.
-                                ReadHangHoles(ref SubData_reader, ref objData.Data);
+                                ReadPartsExDataList(ref SubData_reader, ref objData.Data);
                                 MstPartsEx_reader.Read();
                             }
                             else if (MstPartsEx_reader.IsStartElement("Material"))
@@ -480,7 +480,7 @@ namespace LN
 
                                 // The same reader routine serves both the basic and the front view
                                 // angles. Only the target field differs.
-                                ReadAssistList(ref BasicViewAngle_reader, out objData.BasicViewAngle);
+                                ReadDimAngleList(ref BasicViewAngle_reader, out objData.BasicViewAngle);
                                 MstPartsEx_reader.Read();
                             }
                             else if (MstPartsEx_reader.IsStartElement("FrontViewAngleList"))
@@ -490,7 +490,7 @@ namespace LN
                                 FrontViewAngle_reader.Read();
                                 FrontViewAngle_reader.Read();
 
-                                ReadAssistList(ref FrontViewAngle_reader, out objData.FrontViewAngle);
+                                ReadDimAngleList(ref FrontViewAngle_reader, out objData.FrontViewAngle);
                                 MstPartsEx_reader.Read();
                             }
                             else if (MstPartsEx_reader.IsStartElement("PartsMaterialList"))
@@ -502,7 +502,7 @@ namespace LN
 
                                 // PartsMaterial is an out argument and is replaced by what
                                 // ReadPartsExMaterial returns.
-                                ReadAssistList(ref PartsMaterial_reader, out objData.PartsMaterial);
+                                ReadPartsExMaterialList(ref PartsMaterial_reader, out objData.PartsMaterial);
                                 MstPartsEx_reader.Read();
                             }
                             else
@@ -890,7 +890,7 @@ namespace LN
 
                                 // The values are read into objData.PatternDown as an array of
                                 // doubles.
-                                ReadHangHoles(ref RCBeamPatternDown_reader, ref objData.PatternDown);
+                                ReadDoubleList(ref RCBeamPatternDown_reader, ref objData.PatternDown);
 
                                 // 次の要素が見つかるまで読む
                                 MstRCBeam_reader.Read();
@@ -903,7 +903,7 @@ namespace LN
                                 RCBeamPatternCount_reader.Read();
                                 RCBeamPatternCount_reader.Read();
                                 // The count pattern is read as integers into objData.PatternCount.
-                                ReadHangHoles(ref RCBeamPatternCount_reader, ref objData.PatternCount);
+                                ReadByteList(ref RCBeamPatternCount_reader, ref objData.PatternCount);
 
                                 // 次の要素が見つかるまで読む
                                 MstRCBeam_reader.Read();

@@ -294,7 +294,7 @@ namespace LN
 		/// Reads every Data child into a new PartsEx_Data and appends it to dataList in document
 		/// order. Elements with other names are skipped, and an empty parent adds nothing.
 		/// </summary>
-		private static void ReadHangHoles(ref XmlReader reader, ref List<MasterDataStore.Records.PartsEx_Data> dataList)
+		private static void ReadPartsExDataList(ref XmlReader reader, ref List<MasterDataStore.Records.PartsEx_Data> dataList)
 		{
 			while (!reader.EOF)
 			{
@@ -738,7 +738,7 @@ namespace LN
 		/// PatternDown1 followed by PatternDown2 are both read, but an unrelated node between them
 		/// shifts the counter and PatternDown2 is then skipped.
 		/// </summary>
-		private void ReadHangHoles(ref XmlReader reader, ref List<double> values)
+		private void ReadDoubleList(ref XmlReader reader, ref List<double> values)
 		{
 			int number = 0;
 			while (!reader.EOF)
@@ -760,7 +760,7 @@ namespace LN
 		/// Uses the same position-counted naming as the PatternDown overload, here for
 		/// PatternCount1, PatternCount2, .... Each count is cast to byte, so values above 255 wrap.
 		/// </summary>
-		private void ReadHangHoles(ref XmlReader reader, ref List<byte> counts)
+		private void ReadByteList(ref XmlReader reader, ref List<byte> counts)
 		{
 			int number = 0;
 			while (!reader.EOF)
@@ -1339,9 +1339,8 @@ namespace LN
 					XmlReader indexReader = reader.ReadSubtree();
 					indexReader.Read();
 					indexReader.Read();
-					// Despite the shared name, this overload resolves by the out type to the
-					// DimAngle reader. It collects DimAngle children into group.PartsIndex.
-					ReadAssistList(ref indexReader, out group.PartsIndex);
+					// Collects the Index children, as integers, into group.PartsIndex.
+					ReadIntList(ref indexReader, out group.PartsIndex);
 					reader.Read();
 				}
 				else if (reader.IsStartElement("AsstID"))
@@ -1360,7 +1359,7 @@ namespace LN
 			reader.Read();
 		}
 
-		private static void ReadAssistList(ref XmlReader reader, out List<MasterDataStore.Records.DimAngle> angles)
+		private static void ReadDimAngleList(ref XmlReader reader, out List<MasterDataStore.Records.DimAngle> angles)
 		{
 			angles = new List<MasterDataStore.Records.DimAngle>();
 			while (!reader.EOF)
@@ -1387,7 +1386,7 @@ namespace LN
 			reader.Read();
 		}
 
-		private static void ReadAssistList(ref XmlReader reader, out List<MasterDataStore.Records.PartsEx_Material> materials)
+		private static void ReadPartsExMaterialList(ref XmlReader reader, out List<MasterDataStore.Records.PartsEx_Material> materials)
 		{
 			materials = new List<MasterDataStore.Records.PartsEx_Material>();
 			while (!reader.EOF)

@@ -1048,7 +1048,7 @@ namespace LN{
         /// Reads hole-set groups directly from the given reader. An ID tag starts a new group, and
         /// a Name tag commits a copy, so Name must come last in each group.
         /// </summary>
-        private void ReadHangHoles(ref XmlReader reader,ref List<Records.TempPiecePartsData.HoleSetGroup> groups) {
+        private void ReadHoleSetGroups(ref XmlReader reader,ref List<Records.TempPiecePartsData.HoleSetGroup> groups) {
 			Records.TempPiecePartsData.HoleSetGroup group = new Records.TempPiecePartsData.HoleSetGroup();
 			// This overload runs to the end of the reader it is given. It fits only a reader
 			// limited to a subtree.

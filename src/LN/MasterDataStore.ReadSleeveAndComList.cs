@@ -63,7 +63,7 @@ namespace LN
         /// <summary>
         /// 整数配列を取得する
         /// </summary>
-        private static void ReadAssistList(ref System.Xml.XmlReader robjXml, out System.Collections.Generic.List<int> rcolData)
+        private static void ReadIntList(ref System.Xml.XmlReader robjXml, out System.Collections.Generic.List<int> rcolData)
         {
             // If no Index elements are present, the result is an empty list, never null.
             rcolData = new List<int>();

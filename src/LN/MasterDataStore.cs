@@ -637,7 +637,7 @@ namespace LN
                         XmlReader stubCol = stub.ReadSubtree();
                         stubCol.Read(); stubCol.Read();
 
-                        ReadHangHoles(ref stubCol, ref slvPlates);
+                        ReadSlvPlEntries(ref stubCol, ref slvPlates);
 
                         // Steps the outer reader past the element the subtree just read, so the
                         // outer loop does not see it again.
@@ -688,7 +688,7 @@ namespace LN
                         XmlReader stubCol = stub.ReadSubtree();
                         stubCol.Read(); stubCol.Read();
 
-                        ReadHangHoles(ref stubCol, ref holeSetGroups);
+                        ReadHoleSetGroups(ref stubCol, ref holeSetGroups);
 
                         stub.Read();
                     }
@@ -725,7 +725,7 @@ namespace LN
                         XmlReader stubCol = stub.ReadSubtree();
                         stubCol.Read(); stubCol.Read();
 
-                        ReadHangHoles(ref stubCol, ref partsExGroups);
+                        ReadPartsExGroups(ref stubCol, ref partsExGroups);
 
                         stub.Read();
                     }
@@ -738,7 +738,7 @@ namespace LN
 
 
         /// <summary>読み込みデータを格納する</summary>
-        private void ReadHangHoles(ref XmlReader stubCol, ref List<Records.PartsEx_Group> vcolpind)
+        private void ReadPartsExGroups(ref XmlReader stubCol, ref List<Records.PartsEx_Group> vcolpind)
         {
             Records.PartsEx_Group vobjData = new Records.PartsEx_Group();
 
@@ -778,7 +778,7 @@ namespace LN
 
 
         /// <summary>読み込みデータを格納する</summary>
-        private void ReadHangHoles(ref XmlReader stubCol, 
+        private void ReadSlvPlEntries(ref XmlReader stubCol, 
             ref List<Records.SlvPlEntry> vcolpind)
         {
             Records.SlvPlEntry vobjsleeve = new Records.SlvPlEntry();
