@@ -197,84 +197,84 @@ namespace LN {
 		/// <summary>
 		/// 袖壁情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vintID">
 		/// 袖壁IDを入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="robjData">
 		/// 袖壁情報を出力します。
 		/// </param>
-		private bool LoadSleeve(int w, out Records.Sleeve x) {
-			x = new Records.Sleeve();
-			int inti = this.FindIndexById(Enums.MstKind.Sleeve, w);
+		private bool LoadSleeve(int vintID, out Records.Sleeve robjData) {
+			robjData = new Records.Sleeve();
+			int inti = this.FindIndexById(Enums.MstKind.Sleeve, vintID);
 			if (inti == -1) {
 				return false;
 			}
 
-			x = new Records.Sleeve(this.sleeves[inti]);
+			robjData = new Records.Sleeve(this.sleeves[inti]);
 			return true;
 		}
 
 		/// <summary>
 		/// 立ち上がり情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vintID">
 		/// 立ち上がりIDを入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="robjData">
 		/// 立ち上がり情報を出力します。
 		/// </param>
-		private bool LoadRaiseBz(int w, out Records.RaiseBz x) {
-			x = new Records.RaiseBz();
-			int inti = this.FindIndexById(Enums.MstKind.RaiseBz, w);
+		private bool LoadRaiseBz(int vintID, out Records.RaiseBz robjData) {
+			robjData = new Records.RaiseBz();
+			int inti = this.FindIndexById(Enums.MstKind.RaiseBz, vintID);
 			if (inti == -1) {
 				return false;
 			}
 
-			x = new Records.RaiseBz(this.raiseBzs[inti]);
+			robjData = new Records.RaiseBz(this.raiseBzs[inti]);
 			return true;
 		}
 
 		/// <summary>
 		/// 床下地鋼板情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vintID">
 		/// 床下地鋼板IDを入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="robjData">
 		/// 床下地鋼板情報を出力します。
 		/// </param>
-		private bool LoadDeckSubPL(int w, out Records.DeckSubPL x) {
-			x = new Records.DeckSubPL();
-			int inti = this.FindIndexById(Enums.MstKind.DeckSubPL, w);
+		private bool LoadDeckSubPL(int vintID, out Records.DeckSubPL robjData) {
+			robjData = new Records.DeckSubPL();
+			int inti = this.FindIndexById(Enums.MstKind.DeckSubPL, vintID);
 			if (inti == -1) {
 				return false;
 			}
 
-			x = new Records.DeckSubPL(this.deckSubPLs[inti]);
+			robjData = new Records.DeckSubPL(this.deckSubPLs[inti]);
 			return true;
 		}
 
 		/// <summary>
 		/// 設備部材情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vintID">
 		/// 設備部材IDを入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="robjData">
 		/// 設備部材情報を出力します。
 		/// </param>
-		private bool LoadPartsEx(int w, out Records.PartsEx x) {
-			x = new Records.PartsEx();
-			int inti = this.FindIndexById(Enums.MstKind.PartsEx, w);
+		private bool LoadPartsEx(int vintID, out Records.PartsEx robjData) {
+			robjData = new Records.PartsEx();
+			int inti = this.FindIndexById(Enums.MstKind.PartsEx, vintID);
 			if (inti == -1) {
 				return false;
 			}
 
-			x = new Records.PartsEx(this.partsExList[inti]);
+			robjData = new Records.PartsEx(this.partsExList[inti]);
 			// Only Parts-type records get a computed bounding box; other types keep the points
 			// stored in the master.
-			if (x.Type == Enums.PartsEx.Type.Parts) {
-				this.BuildPartsExGeometry(this.partsExParts, this.partsExMaterials, ref x);
+			if (robjData.Type == Enums.PartsEx.Type.Parts) {
+				this.BuildPartsExGeometry(this.partsExParts, this.partsExMaterials, ref robjData);
 			}
 
 			return true;
@@ -584,97 +584,97 @@ namespace LN {
 		/// <summary>
 		/// 設備部材図形情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vintID">
 		/// 設備部材図形IDを入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="robjData">
 		/// 設備部材図形情報を出力します。
 		/// </param>
-		private bool LoadPartsExParts(int w, out Records.PartsEx_Parts x) {
-			x = new Records.PartsEx_Parts();
-			int inti = this.FindIndexById(Enums.MstKind.PartsEx_Parts, w);
+		private bool LoadPartsExParts(int vintID, out Records.PartsEx_Parts robjData) {
+			robjData = new Records.PartsEx_Parts();
+			int inti = this.FindIndexById(Enums.MstKind.PartsEx_Parts, vintID);
 			if (inti == -1) {
 				return false;
 			}
 
-			x = new Records.PartsEx_Parts(this.partsExParts[inti]);
+			robjData = new Records.PartsEx_Parts(this.partsExParts[inti]);
 			return true;
 		}
 
 		/// <summary>
 		/// 設備部材材料情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vintID">
 		/// 設備部材材料IDを入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="robjData">
 		/// 設備部材材料情報を出力します。
 		/// </param>
-		private bool LoadPartsExMaterial(int w, out Records.PartsEx_Material2 x) {
-			x = new Records.PartsEx_Material2();
-			int inti = this.FindIndexById(Enums.MstKind.PartsEx_Material, w);
+		private bool LoadPartsExMaterial(int vintID, out Records.PartsEx_Material2 robjData) {
+			robjData = new Records.PartsEx_Material2();
+			int inti = this.FindIndexById(Enums.MstKind.PartsEx_Material, vintID);
 			if (inti == -1) {
 				return false;
 			}
 
-			x = new Records.PartsEx_Material2(this.partsExMaterials[inti]);
+			robjData = new Records.PartsEx_Material2(this.partsExMaterials[inti]);
 			return true;
 		}
 
 		/// <summary>
 		/// 簪情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vintID">
 		/// 簪IDを入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="robjData">
 		/// 簪情報を出力します。
 		/// </param>
-		private bool LoadKanzashi(int w, out Records.Kanzashi x) {
-			x = new Records.Kanzashi();
-			int inti = this.FindIndexById(Enums.MstKind.Kanzashi, w);
+		private bool LoadKanzashi(int vintID, out Records.Kanzashi robjData) {
+			robjData = new Records.Kanzashi();
+			int inti = this.FindIndexById(Enums.MstKind.Kanzashi, vintID);
 			if (inti == -1) {
 				return false;
 			}
 
-			x = new Records.Kanzashi(this.kanzashiList[inti]);
+			robjData = new Records.Kanzashi(this.kanzashiList[inti]);
 			return true;
 		}
 
 		/// <summary>
 		/// 梁情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vintID">
 		/// 梁IDを入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="robjData">
 		/// 梁情報を出力します。
 		/// </param>
-		private bool LoadRCBeam(int w, out Records.RCBeam x) {
-			x = new Records.RCBeam();
-			int inti = this.FindIndexById(Enums.MstKind.RCBeam, w);
+		private bool LoadRCBeam(int vintID, out Records.RCBeam robjData) {
+			robjData = new Records.RCBeam();
+			int inti = this.FindIndexById(Enums.MstKind.RCBeam, vintID);
 			if (inti == -1) {
 				return false;
 			}
 
-			x = new Records.RCBeam(this.rcBeams[inti]);
+			robjData = new Records.RCBeam(this.rcBeams[inti]);
 			return true;
 		}
 
 		/// <summary>
 		/// すべての梁開口情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vintID">
 		/// 梁IDを入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="rcolData">
 		/// 梁開口情報を出力します。
 		/// </param>
-		private bool LoadRCBeamPoreList(int w, out System.Collections.Generic.List<Records.RCBeam_Pore> x) {
-			x = new System.Collections.Generic.List<Records.RCBeam_Pore>();
-			this.GetRcBeamPores(Enums.MstKind.RCBeam_Pore, w, out x);
+		private bool LoadRCBeamPoreList(int vintID, out System.Collections.Generic.List<Records.RCBeam_Pore> rcolData) {
+			rcolData = new System.Collections.Generic.List<Records.RCBeam_Pore>();
+			this.GetRcBeamPores(Enums.MstKind.RCBeam_Pore, vintID, out rcolData);
 			// An ID with no rows counts as not found.
-			if (x.Count <= 0) {
+			if (rcolData.Count <= 0) {
 				return false;
 			}
 
@@ -684,36 +684,36 @@ namespace LN {
 		/// <summary>
 		/// 柱情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vintID">
 		/// 柱IDを入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="robjData">
 		/// 柱情報を出力します。
 		/// </param>
-		private bool LoadRCColumn(int w, out Records.RCColumn x) {
-			x = new Records.RCColumn();
-			int inti = this.FindIndexById(Enums.MstKind.RCColumn, w);
+		private bool LoadRCColumn(int vintID, out Records.RCColumn robjData) {
+			robjData = new Records.RCColumn();
+			int inti = this.FindIndexById(Enums.MstKind.RCColumn, vintID);
 			if (inti == -1) {
 				return false;
 			}
 
-			x = new Records.RCColumn(this.rcColumns[inti]);
+			robjData = new Records.RCColumn(this.rcColumns[inti]);
 			return true;
 		}
 
 		/// <summary>
 		/// すべての柱分割情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vintID">
 		/// 柱IDを入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="rcolData">
 		/// 柱分割情報を出力します。
 		/// </param>
-		private bool LoadRCColumnSepList(int w, out System.Collections.Generic.List<Records.RCColumn_Sep> x) {
-			x = new System.Collections.Generic.List<Records.RCColumn_Sep>();
-			this.GetRcColumnSeps(Enums.MstKind.RCColumn_Sep, w, out x);
-			if (x.Count <= 0) {
+		private bool LoadRCColumnSepList(int vintID, out System.Collections.Generic.List<Records.RCColumn_Sep> rcolData) {
+			rcolData = new System.Collections.Generic.List<Records.RCColumn_Sep>();
+			this.GetRcColumnSeps(Enums.MstKind.RCColumn_Sep, vintID, out rcolData);
+			if (rcolData.Count <= 0) {
 				return false;
 			}
 
@@ -723,16 +723,16 @@ namespace LN {
 		/// <summary>
 		/// すべての柱左右情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vintID">
 		/// 柱IDを入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="rcolData">
 		/// 柱左右情報を出力します。
 		/// </param>
-		private bool LoadRCColumnLRList(int w, out System.Collections.Generic.List<Records.RCColumn_LR> x) {
-			x = new System.Collections.Generic.List<Records.RCColumn_LR>();
-			this.GetRcColumnLRs(Enums.MstKind.RCColumn_LR, w, out x);
-			if (x.Count <= 0) {
+		private bool LoadRCColumnLRList(int vintID, out System.Collections.Generic.List<Records.RCColumn_LR> rcolData) {
+			rcolData = new System.Collections.Generic.List<Records.RCColumn_LR>();
+			this.GetRcColumnLRs(Enums.MstKind.RCColumn_LR, vintID, out rcolData);
+			if (rcolData.Count <= 0) {
 				return false;
 			}
 
@@ -742,36 +742,36 @@ namespace LN {
 		/// <summary>
 		/// 増打ち梁情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vintID">
 		/// 増打ち梁IDを入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="robjData">
 		/// 増打ち梁情報を出力します。
 		/// </param>
-		private bool LoadRCGirder(int w, out Records.RCGirder x) {
-			x = new Records.RCGirder();
-			int inti = this.FindIndexById(Enums.MstKind.RCGirder, w);
+		private bool LoadRCGirder(int vintID, out Records.RCGirder robjData) {
+			robjData = new Records.RCGirder();
+			int inti = this.FindIndexById(Enums.MstKind.RCGirder, vintID);
 			if (inti == -1) {
 				return false;
 			}
 
-			x = new Records.RCGirder(this.rcGirders[inti]);
+			robjData = new Records.RCGirder(this.rcGirders[inti]);
 			return true;
 		}
 
 		/// <summary>
 		/// 増打ち梁開口情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vintID">
 		/// 増打ち梁IDを入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="rcolData">
 		/// 増打ち梁開口情報を出力します。
 		/// </param>
-		private bool LoadRCGirderPoreList(int w, out System.Collections.Generic.List<Records.RCGirder_Pore> x) {
-			x = new System.Collections.Generic.List<Records.RCGirder_Pore>();
-			this.GetRcGirderPores(Enums.MstKind.RCGirder_Pore, w, out x);
-			if (x.Count <= 0) {
+		private bool LoadRCGirderPoreList(int vintID, out System.Collections.Generic.List<Records.RCGirder_Pore> rcolData) {
+			rcolData = new System.Collections.Generic.List<Records.RCGirder_Pore>();
+			this.GetRcGirderPores(Enums.MstKind.RCGirder_Pore, vintID, out rcolData);
+			if (rcolData.Count <= 0) {
 				return false;
 			}
 
@@ -781,15 +781,15 @@ namespace LN {
 		/// <summary>
 		/// 仮想部材情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vintID">
 		/// 仮想部材IDを入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="robjData">
 		/// 仮想部材情報を出力します。
 		/// </param>
-		private bool LoadTempPiece(int w, out Records.TempPieceParts x) {
-			x = new Records.TempPieceParts();
-			int inti = this.FindIndexById(Enums.MstKind.TempPiece, w);
+		private bool LoadTempPiece(int vintID, out Records.TempPieceParts robjData) {
+			robjData = new Records.TempPieceParts();
+			int inti = this.FindIndexById(Enums.MstKind.TempPiece, vintID);
 			if (inti == -1) {
 				return false;
 			}
@@ -797,35 +797,35 @@ namespace LN {
 			// Unlike ResolveTempPiece, this path does not load the material data before
 			// converting.
 			clsPartsIn objPartsIn = new clsPartsIn(this.tempPieces[inti]);
-			this.ConvertTempPiecePart(ref objPartsIn, out x);
+			this.ConvertTempPiecePart(ref objPartsIn, out robjData);
 			return true;
 		}
 
 		/// <summary>
 		/// 抽象仮想部材情報から仮想部材情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vobjPartsIn">
 		/// 抽象仮想部材情報を入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="robjParts">
 		/// 仮想部材情報を出力します。
 		/// </param>
-		private void ResolveTempPiece(clsPartsIn w, out Records.TempPieceParts x) {
+		private void ResolveTempPiece(clsPartsIn vobjPartsIn, out Records.TempPieceParts robjParts) {
 			// The input is copied first, so setting the material does not change the caller's
 			// object.
-			clsPartsIn objPartsIn = new clsPartsIn(w);
+			clsPartsIn objPartsIn = new clsPartsIn(vobjPartsIn);
 			this.LoadTempPieceMaterial(ref objPartsIn);
-			this.ConvertTempPiecePart(ref objPartsIn, out x);
+			this.ConvertTempPiecePart(ref objPartsIn, out robjParts);
 		}
 
 		/// <summary>
 		/// 抽象仮想部材情報に部材の材料情報を設定します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="robjPartsIn">
 		/// 抽象仮想部材情報を入力し、材料情報を設定して出力します。
 		/// </param>
-		private void LoadTempPieceMaterial(ref clsPartsIn w) {
-			this.materialData.Get(w.BzMatID, out w.BzMat);
+		private void LoadTempPieceMaterial(ref clsPartsIn robjPartsIn) {
+			this.materialData.Get(robjPartsIn.BzMatID, out robjPartsIn.BzMat);
 		}
 
 	}
