@@ -283,20 +283,20 @@ namespace LN {
 		/// <summary>
 		/// 設備部材情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vcolParts">
 		/// 設備部材図形の情報を入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="vcolMaterials">
 		/// 設備部材材料の情報を入力します。
 		/// </param>
-		/// <param name="y">
-		/// w、xを基に設備部材情報を更新して出力します。
+		/// <param name="robjPartsEx">
+		/// vcolParts、vcolMaterialsを基に設備部材情報を更新して出力します。
 		/// </param>
-		private void BuildPartsExGeometry(System.Collections.Generic.List<Records.PartsEx_Parts> w, System.Collections.Generic.List<Records.PartsEx_Material2> x, ref Records.PartsEx y) {
+		private void BuildPartsExGeometry(System.Collections.Generic.List<Records.PartsEx_Parts> vcolParts, System.Collections.Generic.List<Records.PartsEx_Material2> vcolMaterials, ref Records.PartsEx robjPartsEx) {
 			// Builds a scratch 3D document from the member's plates and materials only to read its
-			// extents. The result overwrites y.Point[0] and y.Point[1] with the minimum and
+			// extents. The result overwrites robjPartsEx.Point[0] and robjPartsEx.Point[1] with the minimum and
 			// maximum corners.
-			if (y.Type != Enums.PartsEx.Type.Parts) {
+			if (robjPartsEx.Type != Enums.PartsEx.Type.Parts) {
 				return;
 			}
 
@@ -315,13 +315,13 @@ namespace LN {
 			layer.LStyleID = lstyleID;
 			int layerID = _3d.Real.Add(ref layer);
 
-			for (int inti = 0; inti < y.Data.Count; inti++) {
-				Records.PartsEx_Data objDataEx = y.Data[inti];
+			for (int inti = 0; inti < robjPartsEx.Data.Count; inti++) {
+				Records.PartsEx_Data objDataEx = robjPartsEx.Data[inti];
 
 				switch (objDataEx.PartsType) {
 				case Enums.PartsEx.PartsType.Plate:
 					zLNSFDLiner.Types.Plate plate;
-					if (this.BuildPlate(objDataEx, w, out plate)) {
+					if (this.BuildPlate(objDataEx, vcolParts, out plate)) {
 						// Dummy entries are marked Invalid by BuildPlate and add nothing to the
 						// extents.
 						if (plate.Flag == zLNSFDLiner.Enums.MaterialFlag.Invalid) continue;		// for invalid parts
@@ -371,9 +371,9 @@ namespace LN {
 					break;
 				case Enums.PartsEx.PartsType.Material:
 
-					// Every material whose RecordId matches is drawn, so duplicate IDs in x are
+					// Every material whose RecordId matches is drawn, so duplicate IDs in vcolMaterials are
 					// all added.
-					foreach (Records.PartsEx_Material2 objMaterial in x)
+					foreach (Records.PartsEx_Material2 objMaterial in vcolMaterials)
 					{
 						if (objMaterial.RecordId == objDataEx.PartsID)
 						{
@@ -415,32 +415,32 @@ namespace LN {
 
 			// With no drawable entries, these points are whatever the empty document reports for
 			// its extents.
-			y.Point[0] = new Geometry.zDL_3DPoint(_3d.prpFMin);
-			y.Point[1] = new Geometry.zDL_3DPoint(_3d.prpFMax);
+			robjPartsEx.Point[0] = new Geometry.zDL_3DPoint(_3d.prpFMin);
+			robjPartsEx.Point[1] = new Geometry.zDL_3DPoint(_3d.prpFMax);
 		}
 
 		/// <summary>
 		/// 板情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="vobjData">
 		/// 設備部材データの情報を入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="vcolParts">
 		/// 設備部材図形の情報を入力します。
 		/// </param>
-		/// <param name="y">
+		/// <param name="robjPlate">
 		/// 板情報を出力します。
 		/// </param>
-		private bool BuildPlate(Records.PartsEx_Data w, System.Collections.Generic.List<Records.PartsEx_Parts> x, out zLNSFDLiner.Types.Plate y) {
-			// y stays null when returning false, so callers must check the result before using the
+		private bool BuildPlate(Records.PartsEx_Data vobjData, System.Collections.Generic.List<Records.PartsEx_Parts> vcolParts, out zLNSFDLiner.Types.Plate robjPlate) {
+			// robjPlate stays null when returning false, so callers must check the result before using the
 			// plate.
-			y = null;
+			robjPlate = null;
 
 			Records.PartsEx_Parts obj_tmpPartsParts = null;
 
 			// The first part whose RecordId matches is used; later duplicates are ignored.
-			foreach (Records.PartsEx_Parts obj_tmpPartsEx in x) {
-				if (obj_tmpPartsEx.RecordId == w.PartsID) {
+			foreach (Records.PartsEx_Parts obj_tmpPartsEx in vcolParts) {
+				if (obj_tmpPartsEx.RecordId == vobjData.PartsID) {
 					obj_tmpPartsParts = obj_tmpPartsEx;
 					break;
 				}
@@ -450,8 +450,8 @@ namespace LN {
 				return false;
 			}
 
-			y = new zLNSFDLiner.Types.Plate();
-			y.Thick = obj_tmpPartsParts.BzMat.WH;
+			robjPlate = new zLNSFDLiner.Types.Plate();
+			robjPlate.Thick = obj_tmpPartsParts.BzMat.WH;
 
 			zLNSFDLiner.Types.PlateParts obj_tmpPlateParts = new zLNSFDLiner.Types.PlateParts();
 
@@ -465,9 +465,9 @@ namespace LN {
 				obj_tmpPlateParts.Hole.Add(hole);
 			}
 
-			// Pos3D refers to the same array as w.Point, so the default axes written below also
-			// change w's points.
-			obj_tmpPlateParts.Pos3D = w.Point;
+			// Pos3D refers to the same array as vobjData.Point, so the default axes written below also
+			// change vobjData's points.
+			obj_tmpPlateParts.Pos3D = vobjData.Point;
 			// If the first two placement points coincide, a unit frame is used instead: origin
 			// (0,0,0), X at (1,0,0) and Y at (0,1,0).
 			if (Geometry.zDL_3DPoint.Comp(ref obj_tmpPlateParts.Pos3D[0], ref obj_tmpPlateParts.Pos3D[1])) {
@@ -484,23 +484,23 @@ namespace LN {
 				obj_tmpPlateParts.Pos3D[2].Z = 0;
 			}
 
-			y.Parts.Add(obj_tmpPlateParts);
+			robjPlate.Parts.Add(obj_tmpPlateParts);
 
-			if (w.Kind == Enums.PartsEx.Kind.Dummy) {
-				y.Flag = zLNSFDLiner.Enums.MaterialFlag.Invalid;
+			if (vobjData.Kind == Enums.PartsEx.Kind.Dummy) {
+				robjPlate.Flag = zLNSFDLiner.Enums.MaterialFlag.Invalid;
 			}
 
 			// Any basis other than Center, Bottom or Top leaves the plate's default basis
 			// unchanged.
 			switch (obj_tmpPartsParts.PlateBasis) {
 			case zLNSFDLiner.Enums.PlateBasis.Center:
-				y.Basis = zLNSFDLiner.Enums.PlateBasis.Center;
+				robjPlate.Basis = zLNSFDLiner.Enums.PlateBasis.Center;
 				break;
 			case zLNSFDLiner.Enums.PlateBasis.Bottom:
-				y.Basis = zLNSFDLiner.Enums.PlateBasis.Bottom;
+				robjPlate.Basis = zLNSFDLiner.Enums.PlateBasis.Bottom;
 				break;
 			case zLNSFDLiner.Enums.PlateBasis.Top:
-				y.Basis = zLNSFDLiner.Enums.PlateBasis.Top;
+				robjPlate.Basis = zLNSFDLiner.Enums.PlateBasis.Top;
 				break;
 			}
 			return true;
@@ -509,30 +509,30 @@ namespace LN {
 		/// <summary>
 		/// 3つの座標点でなす面を基準とする変換情報を取得します。
 		/// </summary>
-		/// <param name="w">
+		/// <param name="varyPoints">
 		/// 3つの座標点を入力します。
 		/// </param>
-		/// <param name="x">
+		/// <param name="robjAffine">
 		/// Geometry.zDLAffine3Dクラスのインスタンスを出力します。
 		/// </param>
-		private static bool AlignPoints(Geometry.zDL_3DPoint[] w, out Geometry.zDLAffine3D x) {
+		private static bool AlignPoints(Geometry.zDL_3DPoint[] varyPoints, out Geometry.zDLAffine3D robjAffine) {
 			// Any point count other than 3 returns false with an untouched transform.
-			x = new Geometry.zDLAffine3D();
+			robjAffine = new Geometry.zDLAffine3D();
 
-			if (w.Length != 3) return false;
+			if (varyPoints.Length != 3) return false;
 
 			Geometry.zDL_3DPoint[] pnt = new Geometry.zDL_3DPoint[3];
-			pnt[0] = new Geometry.zDL_3DPoint(w[0]);
-			pnt[1] = new Geometry.zDL_3DPoint(w[1]);
-			pnt[2] = new Geometry.zDL_3DPoint(w[2]);
+			pnt[0] = new Geometry.zDL_3DPoint(varyPoints[0]);
+			pnt[1] = new Geometry.zDL_3DPoint(varyPoints[1]);
+			pnt[2] = new Geometry.zDL_3DPoint(varyPoints[2]);
 
 			// The first point is moved to the origin, so each rotation below turns about it.
-			x.Move_Minus(ref pnt[0]);
+			robjAffine.Move_Minus(ref pnt[0]);
 
-			// Working copies of the points are kept in step with x, so each angle is measured on
+			// Working copies of the points are kept in step with robjAffine, so each angle is measured on
 			// points that have already been rotated.
 			for (int inti = 0; inti < pnt.Length; inti++) {
-				x.ConvertDirect(ref pnt[inti]);
+				robjAffine.ConvertDirect(ref pnt[inti]);
 			}
 
 			//--------------
@@ -540,7 +540,7 @@ namespace LN {
 			//--------------
 			double dblKakudo = Geometry.Geometry3D.Angle.Line(ref pnt[0], ref pnt[1], Geometry.Geometry3D.enm.ConvPlane.e_XYplus);
 			if (Geometry.zDLCAD.Comp.DEG(dblKakudo, 0) == false) {
-				x.RotateZ(-dblKakudo);
+				robjAffine.RotateZ(-dblKakudo);
 
 				Geometry.zDLAffine3D objZXplus = new Geometry.zDLAffine3D();
 				objZXplus.RotateZ(-dblKakudo);
@@ -554,7 +554,7 @@ namespace LN {
 			//--------------
 			double dblKakudo2 = Geometry.Geometry3D.Angle.Line(ref pnt[0], ref pnt[1], Geometry.Geometry3D.enm.ConvPlane.e_ZXminus);
 			if (Geometry.zDLCAD.Comp.DEG(dblKakudo2, 0) == false) {
-				x.RotateY(dblKakudo2);
+				robjAffine.RotateY(dblKakudo2);
 
 				Geometry.zDLAffine3D objYZplus = new Geometry.zDLAffine3D();
 				objYZplus.RotateY(dblKakudo2);
@@ -568,7 +568,7 @@ namespace LN {
 			//--------------
 			double dblKakudo3 = Geometry.Geometry3D.Angle.Line(ref pnt[0], ref pnt[2], Geometry.Geometry3D.enm.ConvPlane.e_YZminus);
 			if (Geometry.zDLCAD.Comp.DEG(dblKakudo3, 0) == false) {
-				x.RotateX(-dblKakudo3);
+				robjAffine.RotateX(-dblKakudo3);
 
 				Geometry.zDLAffine3D objZXminus = new Geometry.zDLAffine3D();
 				objZXminus.RotateX(-dblKakudo3);
