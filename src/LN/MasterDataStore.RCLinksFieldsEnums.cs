@@ -8,12 +8,12 @@ namespace LN
         /// 概要
         ///   作業用の横断歩道橋鉄筋梁配筋加工データ(SFP-RaiseBz.mst)を削除する
         /// </summary>
-        /// <param name="w"></param>
-        private void DeleteRaiseBzMst(string w)
+        /// <param name="vstrPath"></param>
+        private void DeleteRaiseBzMst(string vstrPath)
         {
-            // w is concatenated directly, so it must end with a path separator. File.Delete does
+            // vstrPath is concatenated directly, so it must end with a path separator. File.Delete does
             // nothing when the file is absent but throws if the directory is missing.
-            System.IO.File.Delete(w + "SFP-RaiseBz.mst");
+            System.IO.File.Delete(vstrPath + "SFP-RaiseBz.mst");
         }
         /// <summary>
         /// 概要
@@ -28,73 +28,73 @@ namespace LN
         /// 概要
         ///   作業用の面取りデータ(SFP-Kanzashi.mst)を削除する
         /// </summary>
-        /// <param name="w"></param>
-        private void DeleteKanzashiMst(string w)
+        /// <param name="vstrPath"></param>
+        private void DeleteKanzashiMst(string vstrPath)
         {
-            System.IO.File.Delete(w + "SFP-Kanzashi.mst");
+            System.IO.File.Delete(vstrPath + "SFP-Kanzashi.mst");
         }
         /// <summary>
         /// 概要
         ///   作業用の鉄筋梁データ(SFP-RCBeam.mst)を削除する
         /// </summary>
-        /// <param name="w"></param>
-        private void DeleteRCBeamMst(string w)
+        /// <param name="vstrPath"></param>
+        private void DeleteRCBeamMst(string vstrPath)
         {
-            System.IO.File.Delete(w + "SFP-RCBeam.mst");
+            System.IO.File.Delete(vstrPath + "SFP-RCBeam.mst");
         }
         /// <summary>
         /// 概要
         ///   作業用の鉄筋梁ごとの孔データ(SFP-RCBeam_Pore.mst)を削除する
         /// </summary>
-        /// <param name="w"></param>
-        private void DeleteRCBeamPoreMst(string w)
+        /// <param name="vstrPath"></param>
+        private void DeleteRCBeamPoreMst(string vstrPath)
         {
-            System.IO.File.Delete(w + "SFP-RCBeam_Pore.mst");
+            System.IO.File.Delete(vstrPath + "SFP-RCBeam_Pore.mst");
         }
         /// <summary>
         /// 概要
         ///   作業用のSRC鉄筋柱データ(SFP-RCColumn.mst)を削除する
         /// </summary>
-        /// <param name="w"></param>
-        private void DeleteRCColumnMst(string w)
+        /// <param name="vstrPath"></param>
+        private void DeleteRCColumnMst(string vstrPath)
         {
-            System.IO.File.Delete(w + "SFP-RCColumn.mst");
+            System.IO.File.Delete(vstrPath + "SFP-RCColumn.mst");
         }
         /// <summary>
         /// 概要
         ///   作業用の鉄筋柱分割データ(SFP-RCColumn_Sep.mst)を削除する
         /// </summary>
-        /// <param name="w"></param>
-        private void DeleteRCColumnSepMst(string w)
+        /// <param name="vstrPath"></param>
+        private void DeleteRCColumnSepMst(string vstrPath)
         {
-            System.IO.File.Delete(w + "SFP-RCColumn_Sep.mst");
+            System.IO.File.Delete(vstrPath + "SFP-RCColumn_Sep.mst");
         }
         /// <summary>
         /// 概要
         ///   作業用の鉄筋柱左右ピッチデータ(SFP-RCColumn_LR.mst)を削除する
         /// </summary>
-        /// <param name="w"></param>
-        private void DeleteRCColumnLRMst(string w)
+        /// <param name="vstrPath"></param>
+        private void DeleteRCColumnLRMst(string vstrPath)
         {
-            System.IO.File.Delete(w + "SFP-RCColumn_LR.mst");
+            System.IO.File.Delete(vstrPath + "SFP-RCColumn_LR.mst");
         }
         /// <summary>
         /// 概要
         ///   作業用の鉄筋桁データ(SFP-RCGirder.mst)を削除する
         /// </summary>
-        /// <param name="w"></param>
-        private void DeleteRCGirderMst(string w)
+        /// <param name="vstrPath"></param>
+        private void DeleteRCGirderMst(string vstrPath)
         {
-            System.IO.File.Delete(w + "SFP-RCGirder.mst");
+            System.IO.File.Delete(vstrPath + "SFP-RCGirder.mst");
         }
         /// <summary>
         /// 概要
         ///   作業用の鉄筋桁ごとの孔データ(SFP-RCGirder_Pore.mst)を削除する
         /// </summary>
-        /// <param name="w"></param>
-        private void DeleteRCGirderPoreMst(string w)
+        /// <param name="vstrPath"></param>
+        private void DeleteRCGirderPoreMst(string vstrPath)
         {
-            System.IO.File.Delete(w + "SFP-RCGirder_Pore.mst");
+            System.IO.File.Delete(vstrPath + "SFP-RCGirder_Pore.mst");
         }
         /// <summary>
         /// 概要
@@ -169,52 +169,52 @@ namespace LN
         /// 概要
         ///   作業用の床版取付け鋼板データ(SFP-DeckSubPL.mst)を削除する
         /// </summary>
-        /// <param name="w"></param>
-        private void DeleteDeckSubPLMst(string w)
+        /// <param name="vstrPath"></param>
+        private void DeleteDeckSubPLMst(string vstrPath)
         {
 
-            // The path is a plain concatenation, so w needs a trailing separator.
-            System.IO.File.Delete(w + "SFP-DeckSubPL.mst");
+            // The path is a plain concatenation, so vstrPath needs a trailing separator.
+            System.IO.File.Delete(vstrPath + "SFP-DeckSubPL.mst");
         }
 
         /// <summary>
         /// 概要
         ///   作業用の任意部材の加工 - 横方向データ(SFP-PartsEx.mst)を削除する
         /// </summary>
-        /// <param name="w">テンポラリフォルダパス</param>
-        private void DeletePartsExMst(string w)
+        /// <param name="vstrPath">テンポラリフォルダパス</param>
+        private void DeletePartsExMst(string vstrPath)
         {
-            System.IO.File.Delete(w + "SFP-PartsEx.mst");
+            System.IO.File.Delete(vstrPath + "SFP-PartsEx.mst");
         }
 
         /// <summary>
         /// 概要
         ///   作業用の任意部材の加工 - 部材データID(SFP-PartsEx_Parts.mst)を削除する
         /// </summary>
-        /// <param name="w">テンポラリパス</param>
-        private void DeletePartsExPartsMst(string w)
+        /// <param name="vstrPath">テンポラリパス</param>
+        private void DeletePartsExPartsMst(string vstrPath)
         {
-            System.IO.File.Delete(w + "SFP-PartsEx_Parts.mst");
+            System.IO.File.Delete(vstrPath + "SFP-PartsEx_Parts.mst");
         }
 
         /// <summary>
         /// 概要
         ///   作業用の任意部材の加工 - 部材データID(SFP-PartsEx_Material2.mst)を削除する
         /// </summary>
-        /// <param name="w">テンポラリパス</param>
-        private void DeletePartsExMaterial2Mst(string w)
+        /// <param name="vstrPath">テンポラリパス</param>
+        private void DeletePartsExMaterial2Mst(string vstrPath)
         {
-            System.IO.File.Delete(w + "SFP-PartsEx_Material2.mst");
+            System.IO.File.Delete(vstrPath + "SFP-PartsEx_Material2.mst");
         }
 
         /// <summary>
         /// 概要
         ///   作業用の頭付きスタッド水アゲデータ(SFP-Stud.mst)を削除する
         /// </summary>
-        /// <param name="w"></param>
-        private void DeleteStudMst(string w)
+        /// <param name="vstrPath"></param>
+        private void DeleteStudMst(string vstrPath)
         {
-            System.IO.File.Delete(w + "SFP-Stud.mst");
+            System.IO.File.Delete(vstrPath + "SFP-Stud.mst");
         }
         #endregion 削除用メソッド
 
