@@ -297,77 +297,77 @@ namespace LN
             return FileWrite_Stud;
         }
 
-        private void WriteMaterialSize(ref XmlWriter w, ref SteelFrame.BarModel.BarTypes.Material x)
+        private void WriteMaterialSize(ref XmlWriter w, ref SteelFrame.BarModel.BarTypes.Material robjMaterial)
         {
-            w.WriteStartElement("Size_Kind"); w.WriteValue(x.Kind); w.WriteEndElement();
-            w.WriteStartElement("Size_Shape"); w.WriteValue((int)x.Shape); w.WriteEndElement();
-            w.WriteStartElement("Size_WH"); w.WriteValue(x.WH); w.WriteEndElement();
-            w.WriteStartElement("Size_FH"); w.WriteValue(x.FH); w.WriteEndElement();
-            w.WriteStartElement("Size_WT"); w.WriteValue(x.WT); w.WriteEndElement();
-            w.WriteStartElement("Size_FT"); w.WriteValue(x.FT); w.WriteEndElement();
-            w.WriteStartElement("Size_Size"); w.WriteValue(x.Size); w.WriteEndElement();
-            w.WriteStartElement("Size_StdF"); w.WriteValue(x.StdF); w.WriteEndElement();
-            w.WriteStartElement("Size_StdW"); w.WriteValue(x.StdW); w.WriteEndElement();
-            w.WriteStartElement("Size_R1"); w.WriteValue(x.R1); w.WriteEndElement();
-            w.WriteStartElement("Size_R2"); w.WriteValue(x.R2); w.WriteEndElement();
-            w.WriteStartElement("Size_R3"); w.WriteValue(x.R3); w.WriteEndElement();
-            w.WriteStartElement("Size_UnitMass"); w.WriteValue(x.UnitMass); w.WriteEndElement();
-            w.WriteStartElement("Size_UnitArea"); w.WriteValue(x.UnitArea); w.WriteEndElement();
-            w.WriteStartElement("Size_Seam"); w.WriteValue((int)x.Seam); w.WriteEndElement();
+            w.WriteStartElement("Size_Kind"); w.WriteValue(robjMaterial.Kind); w.WriteEndElement();
+            w.WriteStartElement("Size_Shape"); w.WriteValue((int)robjMaterial.Shape); w.WriteEndElement();
+            w.WriteStartElement("Size_WH"); w.WriteValue(robjMaterial.WH); w.WriteEndElement();
+            w.WriteStartElement("Size_FH"); w.WriteValue(robjMaterial.FH); w.WriteEndElement();
+            w.WriteStartElement("Size_WT"); w.WriteValue(robjMaterial.WT); w.WriteEndElement();
+            w.WriteStartElement("Size_FT"); w.WriteValue(robjMaterial.FT); w.WriteEndElement();
+            w.WriteStartElement("Size_Size"); w.WriteValue(robjMaterial.Size); w.WriteEndElement();
+            w.WriteStartElement("Size_StdF"); w.WriteValue(robjMaterial.StdF); w.WriteEndElement();
+            w.WriteStartElement("Size_StdW"); w.WriteValue(robjMaterial.StdW); w.WriteEndElement();
+            w.WriteStartElement("Size_R1"); w.WriteValue(robjMaterial.R1); w.WriteEndElement();
+            w.WriteStartElement("Size_R2"); w.WriteValue(robjMaterial.R2); w.WriteEndElement();
+            w.WriteStartElement("Size_R3"); w.WriteValue(robjMaterial.R3); w.WriteEndElement();
+            w.WriteStartElement("Size_UnitMass"); w.WriteValue(robjMaterial.UnitMass); w.WriteEndElement();
+            w.WriteStartElement("Size_UnitArea"); w.WriteValue(robjMaterial.UnitArea); w.WriteEndElement();
+            w.WriteStartElement("Size_Seam"); w.WriteValue((int)robjMaterial.Seam); w.WriteEndElement();
         }
 
-        private void WriteByteArray(ref XmlWriter w, ref byte[] x)
+        private void WriteByteArray(ref XmlWriter w, ref byte[] rbytValues)
         {
-            for (int i = 0; i < x.Length; i++)
+            for (int i = 0; i < rbytValues.Length; i++)
             {
                 w.WriteStartElement("FldByte" + i.ToString());
-                w.WriteValue((int)x[i]);
+                w.WriteValue((int)rbytValues[i]);
                 w.WriteEndElement();
             }
         }
 
-        private void WriteIntArray(ref XmlWriter w, ref int[] x)
+        private void WriteIntArray(ref XmlWriter w, ref int[] rintValues)
         {
-            for (int i = 0; i < x.Length; i++)
+            for (int i = 0; i < rintValues.Length; i++)
             {
                 w.WriteStartElement("FldInt" + i.ToString());
-                w.WriteValue(x[i]);
+                w.WriteValue(rintValues[i]);
                 w.WriteEndElement();
             }
         }
 
-        private void WriteHangHoles(ref XmlWriter w, ref List<Records.TempPiecePartsData.HangHoleData> x)
+        private void WriteHangHoles(ref XmlWriter w, ref List<Records.TempPiecePartsData.HangHoleData> rcolHoles)
         {
-            for (int i = 0; i < x.Count; i++)
+            for (int i = 0; i < rcolHoles.Count; i++)
             {
                 w.WriteStartElement("FLGMin");
-                w.WriteValue(x[i].FLGMin);
+                w.WriteValue(rcolHoles[i].FLGMin);
                 w.WriteEndElement();
 
                 w.WriteStartElement("FLGMax");
-                w.WriteValue(x[i].FLGMax);
+                w.WriteValue(rcolHoles[i].FLGMax);
                 w.WriteEndElement();
 
                 w.WriteStartElement("PosA");
-                w.WriteValue(x[i].PosA);
+                w.WriteValue(rcolHoles[i].PosA);
                 w.WriteEndElement();
 
                 w.WriteStartElement("PosB");
-                w.WriteValue(x[i].PosB);
+                w.WriteValue(rcolHoles[i].PosB);
                 w.WriteEndElement();
 
                 w.WriteStartElement("Size");
-                w.WriteValue(x[i].Size);
+                w.WriteValue(rcolHoles[i].Size);
                 w.WriteEndElement();
             }
         }
 
-        private void WriteDoubleArray(ref XmlWriter w, ref double[] x)
+        private void WriteDoubleArray(ref XmlWriter w, ref double[] rdblValues)
         {
-            for (int i = 0; i < x.Length; i++)
+            for (int i = 0; i < rdblValues.Length; i++)
             {
                 w.WriteStartElement("FldDbl" + i.ToString());
-                w.WriteValue(x[i]);
+                w.WriteValue(rdblValues[i]);
                 w.WriteEndElement();
             }
         }
