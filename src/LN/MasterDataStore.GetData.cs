@@ -430,8 +430,8 @@ namespace LN
         /// Flag values 0 and 1 count as in use, and every value from 2 to 255 is left out. For
         /// example, 0 gives true, 1 gives true and 2 gives false.
         /// </summary>
-        private bool IsMakeFlagOn(byte w) {
-            if (w <= 1) return true;
+        private bool IsMakeFlagOn(byte vbytMakeFlg) {
+            if (vbytMakeFlg <= 1) return true;
             return false;
         }
 
