@@ -73,15 +73,15 @@ namespace LN {
 		}
 
 		// 構造の材料を材質データに登録
-		private void Replace_Struct( ref Models.Stair a)
+		private void Replace_Struct( ref Models.Stair robjStair)
 		{
-			a.BridgeBoard_L.BzMatID = clsMatData.Add(a.BridgeBoard_L.BzMatInfo.Material);
-			a.BridgeBoard_R.BzMatID = clsMatData.Add(a.BridgeBoard_R.BzMatInfo.Material);
-			a.Handrail_L.BzMatID = clsMatData.Add(a.Handrail_L.BzMatInfo.Material);
-			a.Handrail_R.BzMatID = clsMatData.Add(a.Handrail_R.BzMatInfo.Material);
-			a.Landing.Start.BzMatID = clsMatData.Add(a.Landing.Start.BzMatInfo.Material);
-			a.Landing.End.BzMatID = clsMatData.Add(a.Landing.End.BzMatInfo.Material);
-			a.Step.BzMatID = clsMatData.Add(a.Step.BzMatInfo.Material);
+			robjStair.BridgeBoard_L.BzMatID = clsMatData.Add(robjStair.BridgeBoard_L.BzMatInfo.Material);
+			robjStair.BridgeBoard_R.BzMatID = clsMatData.Add(robjStair.BridgeBoard_R.BzMatInfo.Material);
+			robjStair.Handrail_L.BzMatID = clsMatData.Add(robjStair.Handrail_L.BzMatInfo.Material);
+			robjStair.Handrail_R.BzMatID = clsMatData.Add(robjStair.Handrail_R.BzMatInfo.Material);
+			robjStair.Landing.Start.BzMatID = clsMatData.Add(robjStair.Landing.Start.BzMatInfo.Material);
+			robjStair.Landing.End.BzMatID = clsMatData.Add(robjStair.Landing.End.BzMatInfo.Material);
+			robjStair.Step.BzMatID = clsMatData.Add(robjStair.Step.BzMatInfo.Material);
 		}
 
 		// 配置順設定
@@ -934,7 +934,7 @@ namespace LN {
 		}
 
 		// 追加工事情報読込
-		private void FileRead_SFBzMstS_AddKouteiInfo( Geometry.zDLMDBRead objDBCon, zLNMatData vobj_zLNMatData, bool a )
+		private void FileRead_SFBzMstS_AddKouteiInfo( Geometry.zDLMDBRead objDBCon, zLNMatData vobj_zLNMatData, bool vblnAppend )
 		{
 
 			System.Data.DataTable HeadTable = null;
@@ -947,12 +947,12 @@ namespace LN {
 			strPreSQL = strPreSQL_Head;
 			FileReadCommon_MstData( "SelAllPurlin", strPreSQL, out HeadTable, "ID", objDBCon );
 
-			if ( a == false )
+			if ( vblnAppend == false )
 			{
 				colStairMst = new global::System.Collections.Generic.List<StairMasterStore.Models.Stair>();
 				dicStairCache = new Dictionary<int,StairCache>();
 			}
-			// With no table the list stays as reset, empty when a is false.
+			// With no table the list stays as reset, empty when vblnAppend is false.
 			if ( HeadTable == null ) { return; }
 
 			DataRow[] row;
@@ -962,9 +962,9 @@ namespace LN {
 				Models.Stair colWk;
 
 				// 桁情報設定
-				FileRead_SFBzMstS_AddKouteiInfo_Head( row[ I ], out colWk, vobj_zLNMatData, a );
+				FileRead_SFBzMstS_AddKouteiInfo_Head( row[ I ], out colWk, vobj_zLNMatData, vblnAppend );
 
-				if ( a == true )
+				if ( vblnAppend == true )
 				{
 					UniqueID_StairMst++;
 
@@ -980,12 +980,12 @@ namespace LN {
 						colWk.ID = UniqueID_StairMst;
 
 					} // If colWk.ID = colWk.ParentID Then
-				} // If a = True Then
+				} // If vblnAppend = True Then
 
 				// 親
 				colStairMst.Add( colWk );
 
-				if ( !( a == true ) && UniqueID_StairMst < colWk.ID ) { UniqueID_StairMst = colWk.ID; }
+				if ( !( vblnAppend == true ) && UniqueID_StairMst < colWk.ID ) { UniqueID_StairMst = colWk.ID; }
 			} // For I = 0 To row.Length - 1
 		}
 
