@@ -227,8 +227,8 @@ namespace LN
         /// SKP-Link_Beam.mst基本
         /// </summary>
         /// <param name="reader"></param>
-        /// <param name="rbh2"></param>
-        private void ReadBeamLinkFields(ref System.Xml.XmlReader reader, ref KeyHolder.LinkKey rbh2)
+        /// <param name="robjLink"></param>
+        private void ReadBeamLinkFields(ref System.Xml.XmlReader reader, ref KeyHolder.LinkKey robjLink)
         {
             while (!reader.EOF)
             {
@@ -237,17 +237,17 @@ namespace LN
                 {
                     // ReadElementContentAsInt throws if the content is not an integer, which stops
                     // the whole file load.
-                    rbh2.MasterId = reader.ReadElementContentAsInt();
+                    robjLink.MasterId = reader.ReadElementContentAsInt();
                 }
                 else if (reader.IsStartElement("MstID_RC") == true)
                 {
-                    rbh2.MstIDRC = reader.ReadElementContentAsInt();
+                    robjLink.MstIDRC = reader.ReadElementContentAsInt();
                 }
                 else if (reader.IsStartElement("MstKind") == true)
                 {
                     // The int is cast straight to the enum with no range check, so an unknown
                     // number is kept as is.
-                    rbh2.MstKind = (SteelMaster.Enums.MstKind)reader.ReadElementContentAsInt();
+                    robjLink.MstKind = (SteelMaster.Enums.MstKind)reader.ReadElementContentAsInt();
                 }
                 else
                 {
@@ -349,19 +349,19 @@ namespace LN
         /// SKP-Link_SRCColumn.mst基本
         /// </summary>
         /// <param name="reader"></param>
-        /// <param name="rbh2"></param>
-        private void ReadSrcColumnLinkFields(ref System.Xml.XmlReader reader , ref KeyHolder.LinkKey rbh2 )
+        /// <param name="robjLink"></param>
+        private void ReadSrcColumnLinkFields(ref System.Xml.XmlReader reader , ref KeyHolder.LinkKey robjLink )
         {
             while (!reader.EOF)
             {
                 #region Case
                 if (reader.IsStartElement("MstID") == true)
                 {
-                    rbh2.MasterId = reader.ReadElementContentAsInt();
+                    robjLink.MasterId = reader.ReadElementContentAsInt();
                 }
                 else if (reader.IsStartElement("MstID_RC") == true)
                 {
-                    rbh2.MstIDRC = reader.ReadElementContentAsInt();
+                    robjLink.MstIDRC = reader.ReadElementContentAsInt();
                 }
                 else
                 {
@@ -461,19 +461,19 @@ namespace LN
         /// SKP-Link_Column.mst基本
         /// </summary>
         /// <param name="reader"></param>
-        /// <param name="rbh2"></param>
-        private void ReadColumnLinkFields(ref System.Xml.XmlReader reader, ref KeyHolder.LinkKey rbh2)
+        /// <param name="robjLink"></param>
+        private void ReadColumnLinkFields(ref System.Xml.XmlReader reader, ref KeyHolder.LinkKey robjLink)
         {
             while (!reader.EOF)
             {
                 #region Case
                 if (reader.IsStartElement("MstID") == true)
                 {
-                    rbh2.MasterId = reader.ReadElementContentAsInt();
+                    robjLink.MasterId = reader.ReadElementContentAsInt();
                 }
                 else if (reader.IsStartElement("MstID_RC") == true)
                 {
-                    rbh2.MstIDRC = reader.ReadElementContentAsInt();
+                    robjLink.MstIDRC = reader.ReadElementContentAsInt();
                 }
                 else
                 {
@@ -587,25 +587,25 @@ namespace LN
         /// SKP-Link_Girder.mst基本
         /// </summary>
         /// <param name="reader"></param>
-        /// <param name="rbh2"></param>
-        private void ReadGirderLinkFields(ref System.Xml.XmlReader reader, ref KeyHolder.LinkKey rbh2 )
+        /// <param name="robjLink"></param>
+        private void ReadGirderLinkFields(ref System.Xml.XmlReader reader, ref KeyHolder.LinkKey robjLink )
         {
             while (!reader.EOF)
             {
                 #region Case
                 if (reader.IsStartElement("MstID") == true)
                 {
-                    rbh2.MasterId = reader.ReadElementContentAsInt();
+                    robjLink.MasterId = reader.ReadElementContentAsInt();
                 }
                 else if (reader.IsStartElement("MstID_RC") == true)
                 {
-                    rbh2.MstIDRC = reader.ReadElementContentAsInt();
+                    robjLink.MstIDRC = reader.ReadElementContentAsInt();
                 }
                 else if (reader.IsStartElement("Link_Gider") == true)
                 {
                     // The int is cast straight to the enum with no range check, so an unknown
                     // number is kept as is.
-                    rbh2.Link_Gider = (Enums.Link_Gider)reader.ReadElementContentAsInt();
+                    robjLink.Link_Gider = (Enums.Link_Gider)reader.ReadElementContentAsInt();
                 }
                 else
                 {
