@@ -581,9 +581,9 @@ namespace LN
                 /// </summary>
                 public static bool Comp(Records.PartsEx_Material vobjBase, Records.PartsEx_Material vobjDest)
                 {
-                    // The BaseMaterial comparison goes through BuildTempPieceEntry, and a false
+                    // The BaseMaterial comparison goes through MaterialsEqual, and a false
                     // result from it ends the comparison.
-                    if (MasterDataStore.BuildTempPieceEntry(vobjBase.BaseMaterial, vobjDest.BaseMaterial) == false)
+                    if (MasterDataStore.MaterialsEqual(vobjBase.BaseMaterial, vobjDest.BaseMaterial) == false)
                     {
                         return false;
                     }
@@ -810,7 +810,7 @@ namespace LN
                         return false;
                     }
 
-                    if (MasterDataStore.BuildTempPieceEntry(vobjBase.BaseMaterial, vobjDest.BaseMaterial) == false)
+                    if (MasterDataStore.MaterialsEqual(vobjBase.BaseMaterial, vobjDest.BaseMaterial) == false)
                     {
                         return false;
                     }

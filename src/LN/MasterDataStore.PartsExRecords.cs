@@ -121,7 +121,7 @@ namespace LN
           }
 
           //BzMat
-          if (!BuildTempPieceEntry(vobjBase.BzMat, vobjDest.BzMat))
+          if (!MaterialsEqual(vobjBase.BzMat, vobjDest.BzMat))
             return false;
           //備考2
           if (vobjBase.Memo2 != vobjDest.Memo2)
@@ -873,7 +873,7 @@ namespace LN
           if (vobjBase.DMemo != vobjDest.DMemo)
             return false;
           //BzMat
-          if (!BuildTempPieceEntry(vobjBase.BzMat, vobjDest.BzMat))
+          if (!MaterialsEqual(vobjBase.BzMat, vobjDest.BzMat))
             return false;
 
           //Figure

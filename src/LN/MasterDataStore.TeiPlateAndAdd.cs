@@ -12,7 +12,7 @@ namespace LN
         /// be exactly equal, while the sizes and radii go through Comp.Dbl. Fields not listed here,
         /// such as Size, UnitMass and UnitArea, never affect the result.
         /// </summary>
-        private static bool BuildTempPieceEntry(SteelFrame.BarModel.BarTypes.Material vobjMat1, SteelFrame.BarModel.BarTypes.Material vobjMat2)
+        private static bool MaterialsEqual(SteelFrame.BarModel.BarTypes.Material vobjMat1, SteelFrame.BarModel.BarTypes.Material vobjMat2)
         {
             if ((vobjMat1.Kind != vobjMat2.Kind))
             {
@@ -139,7 +139,7 @@ namespace LN
                 {
                     // The plate is built as a PLB shape. Size1 to Size4 fill WH, FH, WT and FT in
                     // that order, and StdF, StdW and Seam are fixed. As a result, two plates from
-                    // the same catalogue entry compare equal in BuildTempPieceEntry.
+                    // the same catalogue entry compare equal in MaterialsEqual.
                     SteelFrame.BarModel.BarTypes.Material objBzMat = new SteelFrame.BarModel.BarTypes.Material();
                     objBzMat.Kind = objMat.KindID;
                     objBzMat.Shape = SteelFrame.BarModel.BarEnums.Shape.PLB;
