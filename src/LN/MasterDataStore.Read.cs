@@ -568,7 +568,7 @@ namespace LN
         {
             // The hairpin catalogue starts from an empty state before the file is looked up. A
             // missing file leaves it empty.
-            this.ResetHoleSets();
+            this.ResetKanzashi();
 
             //----ここから
             string work_path = "";

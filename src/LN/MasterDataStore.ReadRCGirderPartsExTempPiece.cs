@@ -336,7 +336,7 @@ namespace LN{
         /// replaces partsExParts and maxHoleSetId entirely.
         /// </summary>
         public void FileRead_PartsEx_Parts(string vstrPath){
-			ResetKanzashi();
+			ResetPartsExParts();
 			string vstrPath2 = "";
 			if(bzMatExpanded){
 				vstrPath2 = zDLFile.AddFolderYen(vstrPath) + "SFP-PartsEx_Parts.mst";
@@ -354,7 +354,7 @@ namespace LN{
         /// the source file exists.
         /// </summary>
         public void FileRead_PartsEx_Material2(string vstrPath){
-			ResetLinks();
+			ResetPartsExMaterials();
 			string vstrPath2 = "";
 			if(bzMatExpanded){
 				vstrPath2 = zDLFile.AddFolderYen(vstrPath) + "SFP-PartsEx_Material2.mst";

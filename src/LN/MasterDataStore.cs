@@ -1020,7 +1020,7 @@ namespace LN
             ResetDeckSubPl();
             ResetTempPieces();
             ResetStuds();
-            ResetHoleSets();
+            ResetKanzashi();
             ResetRcBeams();
             ResetRcBeamPores();
             ResetRcColumns();
@@ -1029,8 +1029,8 @@ namespace LN
             ResetRcGirders();
             ResetRcGirderPores();
             ResetPartsEx();
-            ResetKanzashi();
-            ResetLinks();
+            ResetPartsExParts();
+            ResetPartsExMaterials();
         }
 
         /// <summary>決められた値だけ初期化する</summary>
@@ -1060,19 +1060,19 @@ namespace LN
             partsExList.Clear();
             partsExEntriesById.Clear();
         }
-        private void ResetKanzashi()
+        private void ResetPartsExParts()
         {
             maxHoleSetId = 0;
             partsExParts.Clear();
             partsExPartsEntriesById.Clear();
         }
-        private void ResetLinks()
+        private void ResetPartsExMaterials()
         {
             maxIdMaterial = 0;
             partsExMaterials.Clear();
             partsExMaterial2EntriesById.Clear();
         }
-        private void ResetHoleSets()
+        private void ResetKanzashi()
         {
             kanzashiSeq = 0;
             kanzashiList.Clear();
