@@ -333,7 +333,7 @@ namespace LN{
         }
         /// <summary>
         /// Chooses the SFP or SKP file path, then delegates to the static reader. The static reader
-        /// replaces partsExParts and maxHoleSetId entirely.
+        /// replaces partsExParts and maxPartsExPartsId entirely.
         /// </summary>
         public void FileRead_PartsEx_Parts(string vstrPath){
 			ResetPartsExParts();
@@ -347,7 +347,7 @@ namespace LN{
 			}else{
 				vstrPath2 = zDLFile.AddFolderYen(vstrPath) + "SKP-PartsEx_Parts.mst";
 			}
-			FileRead_PartsEx_Parts(vstrPath2,this.bzMatExpanded,this.materialData,out this.partsExParts, out this.maxHoleSetId);
+			FileRead_PartsEx_Parts(vstrPath2,this.bzMatExpanded,this.materialData,out this.partsExParts, out this.maxPartsExPartsId);
         }
         /// <summary>
         /// Chooses the path and delegates. The loaded flag is set only in SKP mode and only when
@@ -365,7 +365,7 @@ namespace LN{
 			}else{
 				vstrPath2 = zDLFile.AddFolderYen(vstrPath) + "SKP-PartsEx_Material2.mst";
 			}
-			FileRead_PartsEx_Material2(vstrPath2,this.bzMatExpanded,this.materialData,out this.partsExMaterials,out this.maxIdMaterial);
+			FileRead_PartsEx_Material2(vstrPath2,this.bzMatExpanded,this.materialData,out this.partsExMaterials,out this.maxPartsExMaterialId);
 
 			// An empty or record-free SKP file still counts as loaded. Only the file's existence
 			// is checked.

@@ -738,9 +738,9 @@ namespace LN
             if (vintPartsID == 0)
             {
                 robjData.OrderNo = intOrderNo;
-                // Parts entries are numbered from maxHoleSetId.
-                robjData.RecordId = (this.maxHoleSetId + 1);
-                this.maxHoleSetId = this.maxHoleSetId + 1;
+                // Parts entries are numbered from maxPartsExPartsId.
+                robjData.RecordId = (this.maxPartsExPartsId + 1);
+                this.maxPartsExPartsId = this.maxPartsExPartsId + 1;
             }
             else
             {
@@ -786,9 +786,9 @@ namespace LN
             if (vintMaterialPartsID == 0)
             {
                 robjData.OrderNo = intOrderNo;
-                // Material entries are numbered from maxIdMaterial.
-                robjData.RecordId = (this.maxIdMaterial + 1);
-                this.maxIdMaterial = this.maxIdMaterial + 1;
+                // Material entries are numbered from maxPartsExMaterialId.
+                robjData.RecordId = (this.maxPartsExMaterialId + 1);
+                this.maxPartsExMaterialId = this.maxPartsExMaterialId + 1;
             }
             else
             {

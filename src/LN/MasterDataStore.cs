@@ -39,8 +39,8 @@ namespace LN
         private int deckSubPlSeq;
         private int maxStudId;
         private int maxPartsExId;
-        private int maxHoleSetId;
-        private int maxIdMaterial;
+        private int maxPartsExPartsId;
+        private int maxPartsExMaterialId;
         private int kanzashiSeq;
         private int maxRCBeamId;
         private int maxRCBeamPoreId;
@@ -1062,13 +1062,13 @@ namespace LN
         }
         private void ResetPartsExParts()
         {
-            maxHoleSetId = 0;
+            maxPartsExPartsId = 0;
             partsExParts.Clear();
             partsExPartsEntriesById.Clear();
         }
         private void ResetPartsExMaterials()
         {
-            maxIdMaterial = 0;
+            maxPartsExMaterialId = 0;
             partsExMaterials.Clear();
             partsExMaterial2EntriesById.Clear();
         }
