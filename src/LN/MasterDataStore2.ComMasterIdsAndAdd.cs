@@ -206,10 +206,10 @@ namespace LN
 
 			if (!System.IO.File.Exists(vstrInputFolder + "SFBzMstD_R4.mdb"))
 			{
-				// Failures are reported through folderPath instead of an exception, so callers
+				// Failures are reported through errorMessage instead of an exception, so callers
 				// need to check it after the call.
-				folderPath = zR4Language.Res.指定したデータベースは存在しません_ID18154;
-				folderPath += "\n" + vstrInputFolder + "SFBzMstD_R4.mdb";
+				errorMessage = zR4Language.Res.指定したデータベースは存在しません_ID18154;
+				errorMessage += "\n" + vstrInputFolder + "SFBzMstD_R4.mdb";
 				return;
 			}
 			//★データベースはオープン状態にしておく
@@ -219,7 +219,7 @@ namespace LN
 			}
 			catch (Exception tobjEx)
 			{
-				folderPath = tobjEx.ToString();
+				errorMessage = tobjEx.ToString();
 				return;
 			}
 
@@ -276,8 +276,8 @@ namespace LN
 
 			if (!System.IO.File.Exists(vstrInputFolder + "SFBzMstD_R4.mdb"))
 			{
-				folderPath = zR4Language.Res.指定したデータベースは存在しません_ID18154;
-				folderPath += "\n" + vstrInputFolder + "SFBzMstD_R4.mdb";
+				errorMessage = zR4Language.Res.指定したデータベースは存在しません_ID18154;
+				errorMessage += "\n" + vstrInputFolder + "SFBzMstD_R4.mdb";
 				return;
 			}
 			//★データベースはオープン状態にしておく
@@ -287,7 +287,7 @@ namespace LN
 			}
 			catch (Exception tobjEx)
 			{
-				folderPath = tobjEx.ToString();
+				errorMessage = tobjEx.ToString();
 				return;
 			}
 

@@ -420,7 +420,7 @@ namespace LN
 		private List<Records.BoltConnection> boltConnections = new List<MasterDataStore2.Records.BoltConnection>();
 		private List<Records.BasicInfo> basicInfos = new List<Records.BasicInfo>();
 
-		private string folderPath = "";
+		private string errorMessage = "";
 		/// <summary>
 		/// Lookup tables keyed by int ID; each one is separate from the matching list above.
 		/// </summary>

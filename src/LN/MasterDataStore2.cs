@@ -71,11 +71,11 @@ namespace LN
 
                 if (System.IO.File.Exists(vstrInputFolder + "SFBzMstD_R4.mdb") == false)
                 {
-                    // On failure, folderPath carries the message for the caller, and the method
+                    // On failure, errorMessage carries the message for the caller, and the method
                     // returns false.
-                    folderPath = zR4Language.Res.指定したデータベースは存在しません_ID18154;
+                    errorMessage = zR4Language.Res.指定したデータベースは存在しません_ID18154;
 
-                    folderPath += "\n" + vstrInputFolder + "SFBzMstD_R4.mdb";
+                    errorMessage += "\n" + vstrInputFolder + "SFBzMstD_R4.mdb";
                     return false;
                 }
                 else
@@ -113,9 +113,9 @@ namespace LN
                         }
                         catch (System.Exception ex)
                         {
-                            // A failure to start the converter is returned as text in folderPath
+                            // A failure to start the converter is returned as text in errorMessage
                             // rather than thrown.
-                            folderPath = ex.ToString();
+                            errorMessage = ex.ToString();
                             return false;
                         }
 
@@ -187,7 +187,7 @@ namespace LN
                             }
                             catch (System.Exception ex)
                             {
-                                folderPath = ex.ToString();
+                                errorMessage = ex.ToString();
                                 return false;
                             }
 
