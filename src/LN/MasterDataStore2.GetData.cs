@@ -707,7 +707,7 @@ namespace LN
         {
             // Reads a purlin from shared memory instead of from the lists. The record's start
             // offset in bodyMapFile is an Int32 stored at position 0 of the per-ID file
-            // mappedFileCache[vintID].
+            // mainPosFiles[vintID].
             lock (this)
             {
 
@@ -721,12 +721,12 @@ namespace LN
                     rintSize = System.Runtime.InteropServices.Marshal.SizeOf(rintSize);
                     Int32 rintOffset = 0;
 
-                    // Any exception, including a missing key in mappedFileCache or boltFiles, is
+                    // Any exception, including a missing key in mainPosFiles or boltInfoFiles, is
                     // caught. The method then returns false with a default record.
                     try
                     {
 
-                        using (MemoryMappedViewAccessor objAccessor_ID = mappedFileCache[vintID].CreateViewAccessor())
+                        using (MemoryMappedViewAccessor objAccessor_ID = mainPosFiles[vintID].CreateViewAccessor())
                         {
                             objAccessor_ID.Read<Int32>(0, out rintOffset);
                         }
@@ -765,7 +765,7 @@ namespace LN
                         {
                             // A new view accessor is opened for each entry and disposed inside the
                             // loop.
-                            using (MemoryMappedViewAccessor objAccessor_BoltInfo = boltFiles[vintID].CreateViewAccessor())
+                            using (MemoryMappedViewAccessor objAccessor_BoltInfo = boltInfoFiles[vintID].CreateViewAccessor())
                             {
                                 mtypMMF_Main_BoltInfo structBoltInfo;
                                 objAccessor_BoltInfo.Read<mtypMMF_Main_BoltInfo>(i * rintSize, out structBoltInfo);
@@ -912,7 +912,7 @@ namespace LN
             rintSize += 255 + 255 + 255 + 255;
 
             // This reads only the ID from each fixed-size slot and then does a full per-ID read.
-            // Records here are not filtered by MakeFlg, and each one depends on mappedFileCache
+            // Records here are not filtered by MakeFlg, and each one depends on mainPosFiles
             // for the offset.
             for (Int32 i = 0; i < rintCt; i++)
             {

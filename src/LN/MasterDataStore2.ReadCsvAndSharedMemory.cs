@@ -490,7 +490,7 @@ namespace LN
 							acsr.Write(0, ref i);
 						}
 
-						mappedFileCache.Add(n.Key, tmpFile);
+						mainPosFiles.Add(n.Key, tmpFile);
 					}
 				} catch {
 				}
@@ -527,7 +527,7 @@ namespace LN
 							}
 						}
 						
-						boltFiles.Add(curB.Key, tmpFile);
+						boltInfoFiles.Add(curB.Key, tmpFile);
 					}
 				} catch {
 				}
@@ -569,10 +569,10 @@ namespace LN
 						int id = znkMF.ID;
 										
 						MemoryMappedFile tmpFile = MemoryMappedFile.OpenExisting("FPMainPos" + id);
-						mappedFileCache.Add(id, tmpFile);
+						mainPosFiles.Add(id, tmpFile);
 
 						MemoryMappedFile tmpFile1 = MemoryMappedFile.OpenExisting("FPMainBoltInfo" + id);
-						boltFiles.Add(id, tmpFile1);
+						boltInfoFiles.Add(id, tmpFile1);
 					}
 				}
 			}

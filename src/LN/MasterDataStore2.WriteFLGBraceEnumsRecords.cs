@@ -399,8 +399,8 @@ namespace LN
 
 		/// ３Ｄ原寸エディター用の部材マスターを作成する
 
-		private Dictionary<int, MemoryMappedFile> mappedFileCache = new Dictionary<int, MemoryMappedFile>();
-		private Dictionary<int, MemoryMappedFile> boltFiles = new Dictionary<int, MemoryMappedFile>();
+		private Dictionary<int, MemoryMappedFile> mainPosFiles = new Dictionary<int, MemoryMappedFile>();
+		private Dictionary<int, MemoryMappedFile> boltInfoFiles = new Dictionary<int, MemoryMappedFile>();
 
 		private Dictionary<int, Records.MaterialSize> materialSizes = new Dictionary<int, MasterDataStore2.Records.MaterialSize>();
 
