@@ -485,9 +485,7 @@ namespace LN
         /// <param name="vstrName">出力ファイル名</param>
         public bool FileWriteSlvPL(string vstrFolder, string vstrName)
         {
-            bool blnResult = true;
-            blnResult = this.WriteSlvPlateFile(vstrFolder, vstrName);
-            return blnResult;
+            return this.WriteSlvPlateFile(vstrFolder, vstrName);
         }
         /// <summary>
         /// 受け梁添板のデータをファイルに出力を行います。
@@ -601,9 +599,7 @@ namespace LN
         /// <param name="vstrName">出力ファイル名</param>
         public bool FileWriteHoleSetGroup(string vstrFolder, string vstrName)
         {
-            bool blnResult = true;
-            blnResult = this.WriteHoleSetGroupFile(vstrFolder, vstrName);
-            return blnResult;
+            return this.WriteHoleSetGroupFile(vstrFolder, vstrName);
         }
         /// <summary>
         /// HoleSetグループのデータをファイルに出力を行います。
@@ -691,9 +687,7 @@ namespace LN
         /// <param name="vstrName">出力ファイル名</param>
         public bool FileWritePartsExGroup(string vstrFolder, string vstrName)
         {
-            bool blnResult = true;
-            blnResult = this.WritePartsExGroupFile(vstrFolder, vstrName);
-            return blnResult;
+            return this.WritePartsExGroupFile(vstrFolder, vstrName);
         }
         /// <summary>
         /// 部材Exグループのデータをファイルに出力を行います。
