@@ -48,9 +48,7 @@ namespace LN
                             // with its Kind gives null and the pair counts as unequal.
                             Circ_w = w.Figure as Geometry.zDL_Circ;
                             Circ_x = x.Figure as Geometry.zDL_Circ;
-                            // The (object) casts keep the null test a plain reference check, even
-                            // if the geometry type defines its own == operator.
-                            if ((object)Circ_w != null && (object)Circ_x != null && Circ_w.Comp(Circ_x) == true)
+                            if (Circ_w != null && Circ_x != null && Circ_w.Comp(Circ_x) == true)
                             {
                                 bln = true;
                             }
@@ -59,7 +57,7 @@ namespace LN
                         case zLNSFDLiner.Enums.Figure2DKind.Ellipse:
                             Ellipse_w = w.Figure as Geometry.zDL_Ellipse;
                             Ellipse_x = x.Figure as Geometry.zDL_Ellipse;
-                            if ((object)Ellipse_w != null && (object)Ellipse_x != null && Ellipse_w.Comp(Ellipse_x) == true)
+                            if (Ellipse_w != null && Ellipse_x != null && Ellipse_w.Comp(Ellipse_x) == true)
                             {
                                 bln = true;
                             }
@@ -68,7 +66,7 @@ namespace LN
                         case zLNSFDLiner.Enums.Figure2DKind.Line:
                             Line_w = w.Figure as Geometry.zDL_Line;
                             Line_x = x.Figure as Geometry.zDL_Line;
-                            if ((object)Line_w != null && (object)Line_x != null && Line_w.Comp(Line_x) == true)
+                            if (Line_w != null && Line_x != null && Line_w.Comp(Line_x) == true)
                             {
                                 bln = true;
                             }
@@ -77,7 +75,7 @@ namespace LN
                         case zLNSFDLiner.Enums.Figure2DKind.Arc:
                             Arc_w = w.Figure as Geometry.Arc2D;
                             Arc_x = x.Figure as Geometry.Arc2D;
-                            if ((object)Arc_w != null && (object)Arc_x != null && Arc_w.Comp(Arc_x) == true)
+                            if (Arc_w != null && Arc_x != null && Arc_w.Comp(Arc_x) == true)
                             {
                                 bln = true;
                             }
@@ -86,7 +84,7 @@ namespace LN
                         case zLNSFDLiner.Enums.Figure2DKind.EllipseArc:
                             EllipseArc_w = w.Figure as Geometry.zDL_EllipseArc;
                             EllipseArc_x = x.Figure as Geometry.zDL_EllipseArc;
-                            if ((object)EllipseArc_w != null && (object)EllipseArc_x != null && EllipseArc_w.Comp(EllipseArc_x) == true)
+                            if (EllipseArc_w != null && EllipseArc_x != null && EllipseArc_w.Comp(EllipseArc_x) == true)
                             {
                                 bln = true;
                             }
