@@ -837,7 +837,7 @@ namespace LN{
                             // The table lookup replaces BzMat as a whole. Inline material tags
                             // placed before BzMatID in the file are lost, and tags after it
                             // override the table values.
-                            materialData.Get((int)iel.BzMatID, out iel.BzMat);
+                            materialData.Get(iel.BzMatID, out iel.BzMat);
 							continue;
 						}
 						// The material kind is stored under MatKind here, because Kind already

@@ -79,9 +79,9 @@ namespace LN
                     // FldDbl[18..20] hold area, mass and weld length for NetHook, HangPiece,
                     // BuiltPiece, LifelinePiece and FallStop. Their positions stay fixed whatever
                     // the sub-kind is.
-                    vobjMstResult.FldDbl[18] = (double)vobjTempPiece.NetHook.Area;
-                    vobjMstResult.FldDbl[19] = (double)vobjTempPiece.NetHook.Mass;
-                    vobjMstResult.FldDbl[20] = (double)vobjTempPiece.NetHook.WeldLen;
+                    vobjMstResult.FldDbl[18] = vobjTempPiece.NetHook.Area;
+                    vobjMstResult.FldDbl[19] = vobjTempPiece.NetHook.Mass;
+                    vobjMstResult.FldDbl[20] = vobjTempPiece.NetHook.WeldLen;
                     break;
                 case Enums.TempPiece.Kind.HangPiece: // 吊ピース
                     vobjMstResult.FldByte[0] = (byte)vobjTempPiece.HangPiece.Kind;
@@ -225,7 +225,7 @@ namespace LN
                     vobjMstResult.FldDbl[5] = vobjTempPiece.HoleSet.Pos_Y;
                     vobjMstResult.FldInt[3] = vobjTempPiece.HoleSet.GroupID;
                     vobjMstResult.FldByte[0] = (byte)vobjTempPiece.HoleSet.Kind;
-                    vobjMstResult.FldDbl[6] = (double)vobjTempPiece.HoleSet.DrillDia;
+                    vobjMstResult.FldDbl[6] = vobjTempPiece.HoleSet.DrillDia;
                     vobjMstResult.FldByte[1] = (byte)vobjTempPiece.HoleSet.HoleShape;
                     vobjMstResult.FldDbl[7] = vobjTempPiece.HoleSet.HoleWidth;
                     vobjMstResult.FldDbl[8] = vobjTempPiece.HoleSet.HoleAngle;
@@ -535,7 +535,7 @@ namespace LN
                     xml.WriteStartElement("Side");
                     // Enums are written through byte to int, so the file holds the numeric value,
                     // not the name.
-                    xml.WriteValue((int)(byte)objSlvPL.Side);
+                    xml.WriteValue((int)objSlvPL.Side);
                     xml.WriteEndElement();
 
                     xml.WriteStartElement("Thick");
@@ -543,7 +543,7 @@ namespace LN
                     xml.WriteEndElement();
 
                     xml.WriteStartElement("Shape");
-                    xml.WriteValue((int)(byte)objSlvPL.Shape);
+                    xml.WriteValue((int)objSlvPL.Shape);
                     xml.WriteEndElement();
 
                     xml.WriteStartElement("SizeH");
@@ -910,15 +910,15 @@ namespace LN
             // Writes only child elements. The caller owns the enclosing element and the writer's
             // lifetime. The enum values are stored as numbers through byte.
             vobjXml.WriteStartElement("Type");
-            vobjXml.WriteValue((int)(byte)vobjSleevePL.Type);
+            vobjXml.WriteValue((int)vobjSleevePL.Type);
             vobjXml.WriteEndElement();
 
             vobjXml.WriteStartElement("Side");
-            vobjXml.WriteValue((int)(byte)vobjSleevePL.Side);
+            vobjXml.WriteValue((int)vobjSleevePL.Side);
             vobjXml.WriteEndElement();
 
             vobjXml.WriteStartElement("Shape");
-            vobjXml.WriteValue((int)(byte)vobjSleevePL.Shape);
+            vobjXml.WriteValue((int)vobjSleevePL.Shape);
             vobjXml.WriteEndElement();
 
             vobjXml.WriteStartElement("BzMatID");

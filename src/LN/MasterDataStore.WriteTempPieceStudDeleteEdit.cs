@@ -188,7 +188,7 @@ namespace LN
                     objXW.WriteValue(objStud.NickName);
                     objXW.WriteEndElement();
                     objXW.WriteStartElement("Kind");
-                    objXW.WriteValue((int)((byte)objStud.Kind));
+                    objXW.WriteValue((int)objStud.Kind);
                     objXW.WriteEndElement();
                     objXW.WriteStartElement("MatKind");
                     objXW.WriteValue((int)((byte)objStud.MatKind));

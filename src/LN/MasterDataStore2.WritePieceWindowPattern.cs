@@ -63,7 +63,7 @@ namespace LN {
 					xmlOut.WriteEndElement();			//MakeFlg書込完了
 					xmlOut.WriteStartElement("LockFlg");//LockFlg書込開始
 					// XmlWriter writes a bool as the text "true" or "false".
-					xmlOut.WriteValue((bool)mst.LockFlg);
+					xmlOut.WriteValue(mst.LockFlg);
 					xmlOut.WriteEndElement();
 					xmlOut.WriteStartElement("Name");	//Name書込開始
 					xmlOut.WriteValue(mst.Name);
@@ -533,7 +533,7 @@ namespace LN {
 					xmlOut.WriteValue((int)mst.MakeFlg);
 					xmlOut.WriteEndElement();			//MakeFlg書込完了
 					xmlOut.WriteStartElement("LockFlg");//LockFlg書込開始
-					xmlOut.WriteValue((bool)mst.LockFlg);
+					xmlOut.WriteValue(mst.LockFlg);
 					xmlOut.WriteEndElement();
 					xmlOut.WriteStartElement("Name");	//Name書込開始
 					xmlOut.WriteValue(mst.Name);
@@ -702,7 +702,7 @@ namespace LN {
 					xmlOut.WriteValue((int)mst.MakeFlg);
 					xmlOut.WriteEndElement();			//MakeFlg書込完了
 					xmlOut.WriteStartElement("LockFlg");//LockFlg書込開始
-					xmlOut.WriteValue((bool)mst.LockFlg);
+					xmlOut.WriteValue(mst.LockFlg);
 					xmlOut.WriteEndElement();
 					xmlOut.WriteStartElement("Name");	//Name書込開始
 					xmlOut.WriteValue(mst.Name);
