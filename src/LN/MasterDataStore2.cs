@@ -87,7 +87,7 @@ namespace LN
 
                     //mdbのコンバート
                     {
-                        string folderpath;
+                        string converterArgs;
                         string exeName = "";
 
                         try
@@ -95,7 +95,7 @@ namespace LN
 
                             // The converter takes one slash-separated argument: source database,
                             // output folder, then "1.00".
-                            folderpath = "/" + vstrInputFolder + "SFBzMstD_R4.mdb" + "/" + zfgotemp + "/1.00";
+                            converterArgs = "/" + vstrInputFolder + "SFBzMstD_R4.mdb" + "/" + zfgotemp + "/1.00";
 
                             exeName = "SFMDBToCSV.exe";
 
@@ -106,7 +106,7 @@ namespace LN
                                 System.Windows.Forms.MessageBox.Show("MDBからCSVにコンバートするexe(" + exeName + ")が見つかりませんでした。", "コンバート", System.Windows.Forms.MessageBoxButtons.OK);
                                 return false;
                             }
-                            System.Diagnostics.Process prcExec = System.Diagnostics.Process.Start(strEXEDataPath + exeName, folderpath);
+                            System.Diagnostics.Process prcExec = System.Diagnostics.Process.Start(strEXEDataPath + exeName, converterArgs);
                             // Blocks until the converter exits so the CSV files are complete
                             // before any Load call reads them.
                             prcExec.WaitForExit(); //処理が終わるのを待つ
@@ -163,10 +163,10 @@ namespace LN
                     {
                         //mdbのコンバート
                         {
-                            string folderpath;
+                            string converterArgs;
                             string exeName;
 
-                            folderpath = "/" + strCmFilePath + "/" + zfgotemp + "/1.00";
+                            converterArgs = "/" + strCmFilePath + "/" + zfgotemp + "/1.00";
 
                             exeName = "";
 
@@ -182,7 +182,7 @@ namespace LN
                             try
                             {
 
-                                System.Diagnostics.Process prcExec = System.Diagnostics.Process.Start(strEXEDataPath + exeName, folderpath);
+                                System.Diagnostics.Process prcExec = System.Diagnostics.Process.Start(strEXEDataPath + exeName, converterArgs);
                                 prcExec.WaitForExit(); //処理が終わるのを待つ
                             }
                             catch (System.Exception ex)
