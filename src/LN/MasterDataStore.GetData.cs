@@ -246,15 +246,15 @@ namespace LN
             rcolParts = new List<TempPieceParts>();
             if (this.isOpen) {
                 TempPieceParts objData;
-                Material w;
+                Material objMaterial;
                 for (int i = 0; i < this.tempPieces.Count; i++) {
                     // ResolveTempPiece builds the record first. BaseMaterial is then replaced with
                     // a new Material made from this source row's BzMat, so each returned record
                     // gets its own Material.
                     ResolveTempPiece(this.tempPieces[i], out objData);
 
-                    w = new Material(this.tempPieces[i].BzMat);
-                    objData.BaseMaterial = w;
+                    objMaterial = new Material(this.tempPieces[i].BzMat);
+                    objData.BaseMaterial = objMaterial;
 
                     // The make-flag filter is applied only after the record and its material are
                     // built, so records that are filtered out still go through ResolveTempPiece.
@@ -271,129 +271,129 @@ namespace LN
             rcolDataBase = new List<DataBase>();
             switch (venmMstKind) {
             case MstKind.DeckSubPL: {
-                List<DeckSubPL> w;
-                this.GetData_All_DeckSubPL(out w);
+                List<DeckSubPL> colData;
+                this.GetData_All_DeckSubPL(out colData);
                 // Each element is added through its DataBase base type. The list keeps the same
                 // record instances that the typed method returned.
-                foreach (DataBase x in w) {
-                    rcolDataBase.Add(x);
+                foreach (DataBase objData in colData) {
+                    rcolDataBase.Add(objData);
                 }
                 break;
             }
 
             case MstKind.Kanzashi: {
-                List<Kanzashi> x;
-                this.GetData_All_Kanzashi(out x);
-                foreach (DataBase y in x) {
-                    rcolDataBase.Add(y);
+                List<Kanzashi> colData;
+                this.GetData_All_Kanzashi(out colData);
+                foreach (DataBase objData in colData) {
+                    rcolDataBase.Add(objData);
                 }
                 break;
             }
 
             case MstKind.PartsEx: {
-                List<PartsEx> x;
-                this.GetData_All_PartsEx(out x);
-                foreach (DataBase y in x) {
-                    rcolDataBase.Add(y);
+                List<PartsEx> colData;
+                this.GetData_All_PartsEx(out colData);
+                foreach (DataBase objData in colData) {
+                    rcolDataBase.Add(objData);
                 }
                 break;
             }
 
             case MstKind.PartsEx_Parts: {
-                List<PartsEx_Parts> x;
-                this.GetData_All_PartsEx_Parts(out x);
-                foreach (DataBase y in x) {
-                    rcolDataBase.Add(y);
+                List<PartsEx_Parts> colData;
+                this.GetData_All_PartsEx_Parts(out colData);
+                foreach (DataBase objData in colData) {
+                    rcolDataBase.Add(objData);
                 }
                 break;
             }
 
             case MstKind.PartsEx_Material: {
-                List<PartsEx_Material2> x;
-                this.GetData_All_PartsEx_Material2(out x);
-                foreach (DataBase y in x) {
-                    rcolDataBase.Add(y);
+                List<PartsEx_Material2> colData;
+                this.GetData_All_PartsEx_Material2(out colData);
+                foreach (DataBase objData in colData) {
+                    rcolDataBase.Add(objData);
                 }
                 break;
             }
 
             case MstKind.RaiseBz: {
-                List<RaiseBz> x;
-                this.GetData_All_RaiseBz(out x);
-                foreach (DataBase y in x) {
-                    rcolDataBase.Add(y);
+                List<RaiseBz> colData;
+                this.GetData_All_RaiseBz(out colData);
+                foreach (DataBase objData in colData) {
+                    rcolDataBase.Add(objData);
                 }
                 break;
             }
 
             case MstKind.RCBeam: {
-                List<RCBeam> x;
-                this.GetData_All_RCBeam(out x);
-                foreach (DataBase y in x) {
-                    rcolDataBase.Add(y);
+                List<RCBeam> colData;
+                this.GetData_All_RCBeam(out colData);
+                foreach (DataBase objData in colData) {
+                    rcolDataBase.Add(objData);
                 }
                 break;
             }
 
             case MstKind.RCBeam_Pore: {
-                List<RCBeam_Pore> x;
-                this.GetData_All_RCBeam_Pore(out x);
-                foreach (DataBase y in x) {
-                    rcolDataBase.Add(y);
+                List<RCBeam_Pore> colData;
+                this.GetData_All_RCBeam_Pore(out colData);
+                foreach (DataBase objData in colData) {
+                    rcolDataBase.Add(objData);
                 }
                 break;
             }
 
             case MstKind.RCColumn: {
-                List<RCColumn> x;
-                this.GetData_All_RCColumn(out x);
-                foreach (DataBase y in x) {
-                    rcolDataBase.Add(y);
+                List<RCColumn> colData;
+                this.GetData_All_RCColumn(out colData);
+                foreach (DataBase objData in colData) {
+                    rcolDataBase.Add(objData);
                 }
                 break;
             }
 
             case MstKind.RCColumn_LR: {
-                List<RCColumn_LR> x;
-                this.GetData_All_RCColumn_LR(out x);
-                foreach (DataBase y in x) {
-                    rcolDataBase.Add(y);
+                List<RCColumn_LR> colData;
+                this.GetData_All_RCColumn_LR(out colData);
+                foreach (DataBase objData in colData) {
+                    rcolDataBase.Add(objData);
                 }
                 break;
             }
 
             case MstKind.RCColumn_Sep: {
-                List<RCColumn_Sep> x;
-                this.GetData_All_RCColumn_Sep(out x);
-                foreach (DataBase y in x) {
-                    rcolDataBase.Add(y);
+                List<RCColumn_Sep> colData;
+                this.GetData_All_RCColumn_Sep(out colData);
+                foreach (DataBase objData in colData) {
+                    rcolDataBase.Add(objData);
                 }
                 break;
             }
 
             case MstKind.RCGirder: {
-                List<RCGirder> x;
-                this.GetData_All_RCGirder(out x);
-                foreach (DataBase y in x) {
-                    rcolDataBase.Add(y);
+                List<RCGirder> colData;
+                this.GetData_All_RCGirder(out colData);
+                foreach (DataBase objData in colData) {
+                    rcolDataBase.Add(objData);
                 }
                 break;
             }
 
             case MstKind.RCGirder_Pore: {
-                List<RCGirder_Pore> x;
-                this.GetData_All_RCGirder_Pore(out x);
-                foreach (DataBase y in x) {
-                    rcolDataBase.Add(y);
+                List<RCGirder_Pore> colData;
+                this.GetData_All_RCGirder_Pore(out colData);
+                foreach (DataBase objData in colData) {
+                    rcolDataBase.Add(objData);
                 }
                 break;
             }
 
             case MstKind.Sleeve: {
-                List<Sleeve> x;
-                this.GetData_All_Sleeve(out x);
-                foreach (DataBase y in x) {
-                    rcolDataBase.Add(y);
+                List<Sleeve> colData;
+                this.GetData_All_Sleeve(out colData);
+                foreach (DataBase objData in colData) {
+                    rcolDataBase.Add(objData);
                 }
                 break;
             }
@@ -401,19 +401,19 @@ namespace LN
             // GetData_All_Stud is called here, so this kind follows whatever rule that method
             // applies.
             case MstKind.SecStud: {
-                List<Stud> x;
-                this.GetData_All_Stud(out x);
-                foreach (DataBase y in x) {
-                    rcolDataBase.Add(y);
+                List<Stud> colData;
+                this.GetData_All_Stud(out colData);
+                foreach (DataBase objData in colData) {
+                    rcolDataBase.Add(objData);
                 }
                 break;
             }
 
             case MstKind.TempPiece: {
-                List<TempPieceParts> x;
-                this.GetData_All_TempPiece(out x);
-                foreach (DataBase y in x) {
-                    rcolDataBase.Add(y);
+                List<TempPieceParts> colData;
+                this.GetData_All_TempPiece(out colData);
+                foreach (DataBase objData in colData) {
+                    rcolDataBase.Add(objData);
                 }
                 break;
             }
@@ -447,22 +447,22 @@ namespace LN
             // the same ID cannot both miss the cache and both call Add for that key, which would
             // throw on the duplicate.
             lock (this) {
-                SleeveEntry w1;
-                if (this.sleeveEntriesById.TryGetValue(vintID, out w1)) {
+                SleeveEntry objCache;
+                if (this.sleeveEntriesById.TryGetValue(vintID, out objCache)) {
                     // A cache hit hands back a new Sleeve built from the cached one, so the caller
                     // never holds the cached instance itself. The stored outcome is returned as it
                     // was first recorded.
-                    robjSleeve = new Sleeve(ref w1.objSleeve);
-                    return w1.blnError;
+                    robjSleeve = new Sleeve(ref objCache.objSleeve);
+                    return objCache.blnError;
                 }
                 // This runs only on the first request for this ID. Its result is cached whether
                 // the load succeeded or failed, so a failed ID is answered from the cache and not
                 // loaded again.
                 bool blnRtn = LoadSleeve(vintID, out robjSleeve);
-                w1 = new SleeveEntry(blnRtn, ref robjSleeve);
+                objCache = new SleeveEntry(blnRtn, ref robjSleeve);
                 // The key cannot already be present here, because TryGetValue missed while the
                 // same lock was held.
-                this.sleeveEntriesById.Add(vintID, w1);
+                this.sleeveEntriesById.Add(vintID, objCache);
                 return blnRtn;
             }
         }
@@ -471,16 +471,16 @@ namespace LN
             // The lookup and insert share one lock, as in GetData_Sleeve. A failed load is cached
             // too and replayed on later calls.
             lock (this) {
-                RaiseBzEntry w;
-                if (this.raiseBzEntriesById.TryGetValue(vintID, out w)) {
+                RaiseBzEntry objCache;
+                if (this.raiseBzEntriesById.TryGetValue(vintID, out objCache)) {
                     // The caller gets a new RaiseBz built from the cached one, not the cached
                     // instance.
-                    robjData = new RaiseBz(ref w.objRaiseBz);
-                    return w.blnError;
+                    robjData = new RaiseBz(ref objCache.objRaiseBz);
+                    return objCache.blnError;
                 }
                 bool blnRtn = LoadRaiseBz(vintID, out robjData);
-                w = new RaiseBzEntry(blnRtn, ref robjData);
-                this.raiseBzEntriesById.Add(vintID, w);
+                objCache = new RaiseBzEntry(blnRtn, ref robjData);
+                this.raiseBzEntriesById.Add(vintID, objCache);
                 return blnRtn;
             }
         }
@@ -489,14 +489,14 @@ namespace LN
             // The lookup and insert share one lock. A failed load is cached too and replayed on
             // later calls.
             lock (this) {
-                DeckSubPLEntry w;
-                if (this.deckSubPLEntriesById.TryGetValue(vintID, out w)) {
-                    robjData = new DeckSubPL(ref w.objDeckSubPL);
-                    return w.blnError;
+                DeckSubPLEntry objCache;
+                if (this.deckSubPLEntriesById.TryGetValue(vintID, out objCache)) {
+                    robjData = new DeckSubPL(ref objCache.objDeckSubPL);
+                    return objCache.blnError;
                 }
                 bool blnRtn = LoadDeckSubPL(vintID, out robjData);
-                w = new DeckSubPLEntry(blnRtn, ref robjData);
-                this.deckSubPLEntriesById.Add(vintID, w);
+                objCache = new DeckSubPLEntry(blnRtn, ref robjData);
+                this.deckSubPLEntriesById.Add(vintID, objCache);
                 return blnRtn;
             }
         }
@@ -506,14 +506,14 @@ namespace LN
             // The lookup and insert share one lock. A failed load is cached too and replayed on
             // later calls.
             lock (this) {
-                KanzashiEntry w;
-                if (this.kanzashiEntriesById.TryGetValue(vintID, out w)) {
-                    robjData = new Kanzashi(w.objKanzashi);
-                    return w.blnError;
+                KanzashiEntry objCache;
+                if (this.kanzashiEntriesById.TryGetValue(vintID, out objCache)) {
+                    robjData = new Kanzashi(objCache.objKanzashi);
+                    return objCache.blnError;
                 }
                 bool blnRtn = LoadKanzashi(vintID, out robjData);
-                w = new KanzashiEntry(blnRtn, ref robjData);
-                this.kanzashiEntriesById.Add(vintID, w);
+                objCache = new KanzashiEntry(blnRtn, ref robjData);
+                this.kanzashiEntriesById.Add(vintID, objCache);
                 return blnRtn;
             }
         }
@@ -523,14 +523,14 @@ namespace LN
             // The lookup and insert share one lock. A failed load is cached too and replayed on
             // later calls.
             lock (this) {
-                PartsExEntry w;
-                if (this.partsExEntriesById.TryGetValue(vintID, out w)) {
-                    robjData = new PartsEx(ref w.objPartsEx);
-                    return w.blnError;
+                PartsExEntry objCache;
+                if (this.partsExEntriesById.TryGetValue(vintID, out objCache)) {
+                    robjData = new PartsEx(ref objCache.objPartsEx);
+                    return objCache.blnError;
                 }
                 bool blnRtn = LoadPartsEx(vintID, out robjData);
-                w = new PartsExEntry(blnRtn, ref robjData);
-                this.partsExEntriesById.Add(vintID, w);
+                objCache = new PartsExEntry(blnRtn, ref robjData);
+                this.partsExEntriesById.Add(vintID, objCache);
                 return blnRtn;
             }
         }
@@ -539,14 +539,14 @@ namespace LN
             // The lookup and insert share one lock. A failed load is cached too and replayed on
             // later calls.
             lock (this) {
-                PartsExPartsEntry w;
-                if (this.partsExPartsEntriesById.TryGetValue(vintID, out w)) {
-                    robjData = new PartsEx_Parts(w.objPartsEx_Parts);
-                    return w.blnError;
+                PartsExPartsEntry objCache;
+                if (this.partsExPartsEntriesById.TryGetValue(vintID, out objCache)) {
+                    robjData = new PartsEx_Parts(objCache.objPartsEx_Parts);
+                    return objCache.blnError;
                 }
                 bool blnRtn = LoadPartsExParts(vintID, out robjData);
-                w = new PartsExPartsEntry(blnRtn, ref robjData);
-                this.partsExPartsEntriesById.Add(vintID, w);
+                objCache = new PartsExPartsEntry(blnRtn, ref robjData);
+                this.partsExPartsEntriesById.Add(vintID, objCache);
                 return blnRtn;
             }
         }
@@ -556,14 +556,14 @@ namespace LN
             // The lookup and insert share one lock. A failed load is cached too and replayed on
             // later calls.
             lock (this) {
-                PartsExMaterial2Entry w;
-                if (this.partsExMaterial2EntriesById.TryGetValue(vintID, out w)) {
-                    robjData = new PartsEx_Material2(w.objPartsEx_Material2);
-                    return w.blnError;
+                PartsExMaterial2Entry objCache;
+                if (this.partsExMaterial2EntriesById.TryGetValue(vintID, out objCache)) {
+                    robjData = new PartsEx_Material2(objCache.objPartsEx_Material2);
+                    return objCache.blnError;
                 }
                 bool blnRtn = LoadPartsExMaterial(vintID, out robjData);
-                w = new PartsExMaterial2Entry(blnRtn, ref robjData);
-                this.partsExMaterial2EntriesById.Add(vintID, w);
+                objCache = new PartsExMaterial2Entry(blnRtn, ref robjData);
+                this.partsExMaterial2EntriesById.Add(vintID, objCache);
                 return blnRtn;
             }
         }
@@ -576,14 +576,14 @@ namespace LN
             // The lookup and insert share one lock. A failed load is cached too and replayed on
             // later calls.
             lock (this) {
-                RCBeamEntry w;
-                if (this.rcBeamEntriesById.TryGetValue(vintID, out w)) {
-                    robjData = new RCBeam(w.objRCBeam);
-                    return w.blnError;
+                RCBeamEntry objCache;
+                if (this.rcBeamEntriesById.TryGetValue(vintID, out objCache)) {
+                    robjData = new RCBeam(objCache.objRCBeam);
+                    return objCache.blnError;
                 }
                 bool blnRtn = LoadRCBeam(vintID, out robjData);
-                w = new RCBeamEntry(blnRtn, ref robjData);
-                this.rcBeamEntriesById.Add(vintID, w);
+                objCache = new RCBeamEntry(blnRtn, ref robjData);
+                this.rcBeamEntriesById.Add(vintID, objCache);
                 return blnRtn;
             }
         }
@@ -595,48 +595,48 @@ namespace LN
             // The cache is keyed by the RC beam ID and holds the whole list of entries for that
             // beam, not one entry per ID.
             lock (this) {
-                RCBeamPoreGroup w;
+                RCBeamPoreGroup objCache;
                 int i;
-                RCBeam_Pore w1;
-                if (this.rcBeamPoreGroupsById.TryGetValue(vintRCBeamID, out w)) {
+                RCBeam_Pore objItem;
+                if (this.rcBeamPoreGroupsById.TryGetValue(vintRCBeamID, out objCache)) {
                     rcolData = new List<RCBeam_Pore>();
-                    if (w.colRCBeam_Pore.Count > 0) {
-                        for (i = 0; i < w.colRCBeam_Pore.Count; i++) {
+                    if (objCache.colRCBeam_Pore.Count > 0) {
+                        for (i = 0; i < objCache.colRCBeam_Pore.Count; i++) {
                             // Each cached entry is rebuilt into a new object, so the list given to
                             // the caller shares no entries with the cache.
-                            w1 = new RCBeam_Pore(w.colRCBeam_Pore[i]);
-                            rcolData.Add(w1);
+                            objItem = new RCBeam_Pore(objCache.colRCBeam_Pore[i]);
+                            rcolData.Add(objItem);
                         }
-                        return w.blnError;
+                        return objCache.blnError;
                     }
-                    return w.blnError;
+                    return objCache.blnError;
                 }
                 bool blnRtn = LoadRCBeamPoreList(vintRCBeamID, out rcolData);
                 // The cache keeps its own rebuilt entries, not the objects in rcolData, so later
                 // changes the caller makes to the returned list do not reach the cache.
-                w = new RCBeamPoreGroup();
-                w.blnError = blnRtn;
+                objCache = new RCBeamPoreGroup();
+                objCache.blnError = blnRtn;
                 for (i = 0; i < rcolData.Count; i++) {
-                    RCBeam_Pore w2 = new RCBeam_Pore(rcolData[i]);
-                    w.colRCBeam_Pore.Add(w2);
+                    RCBeam_Pore objCopy = new RCBeam_Pore(rcolData[i]);
+                    objCache.colRCBeam_Pore.Add(objCopy);
                 }
                 // The list is stored even when the load reports failure or returns no entries, so
                 // this column is not loaded again.
-                this.rcBeamPoreGroupsById.Add(vintRCBeamID, w);
+                this.rcBeamPoreGroupsById.Add(vintRCBeamID, objCache);
                 return blnRtn;
             }
         }
         // RC柱
         public bool GetData_RCColumn(int vintID, out RCColumn robjData) {
             lock (this) {
-                RCColumnEntry w;
-                if (this.rcColumnEntriesById.TryGetValue(vintID, out w)) {
-                    robjData = new RCColumn(w.objRCColumn);
-                    return w.blnError;
+                RCColumnEntry objCache;
+                if (this.rcColumnEntriesById.TryGetValue(vintID, out objCache)) {
+                    robjData = new RCColumn(objCache.objRCColumn);
+                    return objCache.blnError;
                 }
                 bool blnRtn = LoadRCColumn(vintID, out robjData);
-                w = new RCColumnEntry(blnRtn, ref robjData);
-                this.rcColumnEntriesById.Add(vintID, w);
+                objCache = new RCColumnEntry(blnRtn, ref robjData);
+                this.rcColumnEntriesById.Add(vintID, objCache);
                 return blnRtn;
             }
         }
@@ -648,29 +648,29 @@ namespace LN
             // The cache is keyed by the RC column ID and holds the whole list for that column. A
             // hit replays the stored outcome along with rebuilt entries.
             lock (this) {
-                RCColumnSepGroup w;
+                RCColumnSepGroup objCache;
                 int i;
-                RCColumn_Sep w1;
-                if (this.rcColumnSepGroupsById.TryGetValue(vintRCColumnID, out w)) {
+                RCColumn_Sep objItem;
+                if (this.rcColumnSepGroupsById.TryGetValue(vintRCColumnID, out objCache)) {
                     rcolData = new List<RCColumn_Sep>();
-                    for (i = 0; i < w.colRCColumn_Sep.Count; i++) {
+                    for (i = 0; i < objCache.colRCColumn_Sep.Count; i++) {
                         // Each entry is rebuilt, so the caller and the cache never share an
                         // instance.
-                        w1 = new RCColumn_Sep(w.colRCColumn_Sep[i]);
-                        rcolData.Add(w1);
+                        objItem = new RCColumn_Sep(objCache.colRCColumn_Sep[i]);
+                        rcolData.Add(objItem);
                     }
-                    return w.blnError;
+                    return objCache.blnError;
                 }
                 bool blnRtn = LoadRCColumnSepList(vintRCColumnID, out rcolData);
-                w = new RCColumnSepGroup();
-                w.blnError = blnRtn;
+                objCache = new RCColumnSepGroup();
+                objCache.blnError = blnRtn;
                 // The cache keeps its own rebuilt copies of the loaded entries, separate from the
                 // list handed back.
                 for (i = 0; i < rcolData.Count; i++) {
-                    RCColumn_Sep w2 = new RCColumn_Sep(rcolData[i]);
-                    w.colRCColumn_Sep.Add(w2);
+                    RCColumn_Sep objCopy = new RCColumn_Sep(rcolData[i]);
+                    objCache.colRCColumn_Sep.Add(objCopy);
                 }
-                this.rcColumnSepGroupsById.Add(vintRCColumnID, w);
+                this.rcColumnSepGroupsById.Add(vintRCColumnID, objCache);
                 return blnRtn;
             }
         }
@@ -682,27 +682,27 @@ namespace LN
             // The cache is keyed by the RC column ID and holds the whole list for that column. A
             // hit replays the stored outcome along with rebuilt entries.
             lock (this) {
-                RCColumnLRGroup w;
+                RCColumnLRGroup objCache;
                 int i;
-                RCColumn_LR w1;
-                if (this.rcColumnLRGroupsById.TryGetValue(vintRCColumnID, out w)) {
+                RCColumn_LR objItem;
+                if (this.rcColumnLRGroupsById.TryGetValue(vintRCColumnID, out objCache)) {
                     rcolData = new List<RCColumn_LR>();
-                    for (i = 0; i < w.colRCColumn_LR.Count; i++) {
-                        w1 = new RCColumn_LR(w.colRCColumn_LR[i]);
-                        rcolData.Add(w1);
+                    for (i = 0; i < objCache.colRCColumn_LR.Count; i++) {
+                        objItem = new RCColumn_LR(objCache.colRCColumn_LR[i]);
+                        rcolData.Add(objItem);
                     }
-                    return w.blnError;
+                    return objCache.blnError;
                 }
                 bool blnRtn = LoadRCColumnLRList(vintRCColumnID, out rcolData);
-                w = new RCColumnLRGroup();
-                w.blnError = blnRtn;
+                objCache = new RCColumnLRGroup();
+                objCache.blnError = blnRtn;
                 // The cache keeps its own rebuilt copies of the loaded entries, separate from the
                 // list handed back.
                 for (i = 0; i < rcolData.Count; i++) {
-                    RCColumn_LR w2 = new RCColumn_LR(rcolData[i]);
-                    w.colRCColumn_LR.Add(w2);
+                    RCColumn_LR objCopy = new RCColumn_LR(rcolData[i]);
+                    objCache.colRCColumn_LR.Add(objCopy);
                 }
-                this.rcColumnLRGroupsById.Add(vintRCColumnID, w);
+                this.rcColumnLRGroupsById.Add(vintRCColumnID, objCache);
                 return blnRtn;
             }
         }
