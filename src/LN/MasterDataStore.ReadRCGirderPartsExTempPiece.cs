@@ -39,7 +39,7 @@ namespace LN{
 				return;
 			}
 			int num = 0;
-			string test = MasterDataStore.NewVersion;
+			string vstrVersion = MasterDataStore.NewVersion;
 			// The readers are closed only on the normal path. An XmlException from malformed
 			// content or a non-numeric value leaves the file handle open and the list partly
 			// filled.
@@ -48,7 +48,7 @@ namespace LN{
 			// as the first child of Root.
 			xmlReader.ReadStartElement("Root");
 			if (xmlReader.IsStartElement("Version")) {
-				test = xmlReader.ReadElementContentAsString();
+				vstrVersion = xmlReader.ReadElementContentAsString();
 			}
 			// Outer scan: any node that is not an MstRCGirder start tag is stepped over one Read
 			// at a time, so unknown siblings are ignored.
@@ -224,16 +224,16 @@ namespace LN{
 			xmlReader.Close();
 			// A file with no Version element keeps the NewVersion default, so it counts as the
 			// oldest format. A file already marked 1.01 is left untouched.
-			if (test != "1.01") {
+			if (vstrVersion != "1.01") {
 				// Only files without a version tag are upgraded: every loaded girder gets MakeFlg
 				// 1. Files tagged with any other string keep their flags exactly as read.
-				if (test == MasterDataStore.NewVersion) {
+				if (vstrVersion == MasterDataStore.NewVersion) {
 					for (int i = 0; i < this.rcGirders.Count; i++) {
 						this.rcGirders[i].MakeFlg = 1;
 					}
 					// This local change affects only this method. Nothing is written back to the
 					// file, so the upgrade runs again on every load of an untagged file.
-					test = "1.01";
+					vstrVersion = "1.01";
 				}
 			}
         }
@@ -256,11 +256,11 @@ namespace LN{
 				return;
 			}
 			int num = 0;
-			string test = MasterDataStore.NewVersion;
+			string vstrVersion = MasterDataStore.NewVersion;
 			XmlReader xmlReader = XmlReader.Create(vstrPath2);
 			xmlReader.ReadStartElement("Root");
 			if (xmlReader.IsStartElement("Version")) {
-				test = xmlReader.ReadElementContentAsString();
+				vstrVersion = xmlReader.ReadElementContentAsString();
 			}
 			while (xmlReader.EOF == false) {
 				if (xmlReader.IsStartElement("MstRCGirder_Pore") == false) {
@@ -322,12 +322,12 @@ namespace LN{
 				this.rcGirderPores.Add(iem);
 			}
 			xmlReader.Close();
-			if (test != "1.01") {
-				if (test == MasterDataStore.NewVersion) {
+			if (vstrVersion != "1.01") {
+				if (vstrVersion == MasterDataStore.NewVersion) {
 					for (int i = 0; i < this.rcGirderPores.Count; i++) {
 						this.rcGirderPores[i].MakeFlg = 1;
 					}
-					test = "1.01";
+					vstrVersion = "1.01";
 				}
 			}
         }
@@ -387,11 +387,11 @@ namespace LN{
 			if(File.Exists(vstrPath) == false){return;}
 			{
 				int num = 0;
-				string test = MasterDataStore.NewVersion;
+				string vstrVersion = MasterDataStore.NewVersion;
 				XmlReader xmlReader = XmlReader.Create(vstrPath);
 				xmlReader.ReadStartElement("Root");
 				if(xmlReader.IsStartElement("Version")){
-					test = xmlReader.ReadElementContentAsString();
+					vstrVersion = xmlReader.ReadElementContentAsString();
 				}
 				while (xmlReader.EOF == false) {
 					if(xmlReader.IsStartElement("MstPartsEx_Parts") == false){
@@ -635,12 +635,12 @@ namespace LN{
 					rcolPartsEx_Parts.Add(iel);
 				}
 				xmlReader.Close();
-				if (test != "1.01") {
-					if (test == MasterDataStore.NewVersion) {
+				if (vstrVersion != "1.01") {
+					if (vstrVersion == MasterDataStore.NewVersion) {
 						for (int i = 0; i < rcolPartsEx_Parts.Count; i++) {
 							rcolPartsEx_Parts[i].MakeFlg = 1;
 						}
-						test = "1.01";
+						vstrVersion = "1.01";
 					}
 				}
 			}
@@ -795,11 +795,11 @@ namespace LN{
 			if(File.Exists(vstrPath2) == false){return;}
 			{
 				int num = 0;
-				string test = MasterDataStore.NewVersion;
+				string vstrVersion = MasterDataStore.NewVersion;
 				XmlReader xmlReader = XmlReader.Create(vstrPath2);
 				xmlReader.ReadStartElement("Root");
 				if (xmlReader.IsStartElement("Version")) {
-					test = xmlReader.ReadElementContentAsString();
+					vstrVersion = xmlReader.ReadElementContentAsString();
 				}
 				while (xmlReader.EOF == false) {
 					if (xmlReader.IsStartElement("MstParts") == false) { xmlReader.Read(); continue; }
@@ -942,10 +942,10 @@ namespace LN{
 				xmlReader.Close();
 				// Temporary pieces are at format 1.02. An untagged file takes both upgrade steps
 				// below, a 1.01 file takes only the second, and 1.02 takes none.
-				if (test != "1.02" ) {
+				if (vstrVersion != "1.02" ) {
 					// Untagged files predate MakeFlg, so every piece is marked 1, the same as in
 					// the other loaders.
-					if(test == MasterDataStore.NewVersion) {
+					if(vstrVersion == MasterDataStore.NewVersion) {
 						for(int i=0 ; i<this.tempPieces.Count ; i++) {
 							this.tempPieces[i].MakeFlg = 1;
 						}
@@ -953,7 +953,7 @@ namespace LN{
 					// HoleSet pieces from untagged or 1.01 files get FldDbl[6] set to
 					// double.MaxValue. The loop assumes FldDbl has at least 7 entries, or indexing
 					// throws.
-					if(test==MasterDataStore.NewVersion || test=="1.01") {
+					if(vstrVersion==MasterDataStore.NewVersion || vstrVersion=="1.01") {
 						for (int i = 0; i < this.tempPieces.Count; i++) {
 							if(this.tempPieces[i].Kind == Enums.TempPiece.Kind.HoleSet){
 								this.tempPieces[i].FldDbl[6] = double.MaxValue;
