@@ -755,7 +755,7 @@ namespace LN
 		public bool FileWrite_Main(string vstrPath, bool vblnComMst)
 		{
 			#region 初期設定
-			bool rKeep = true;
+			bool blnRet = true;
 			#endregion
 			#region 出力ファイル作成
 			string strWritePath;
@@ -1022,10 +1022,10 @@ namespace LN
 				//ファイルを指定パスにコピーする処理
 				File.Copy(strFileNameTemp, strWritePath, true);
 
-				return rKeep;
+				return blnRet;
 			} catch {
-				rKeep = false;
-				return rKeep;
+				blnRet = false;
+				return blnRet;
 			}
 			#endregion
 		}
