@@ -19,72 +19,72 @@ namespace LN
                 /// the extra edge info. Any mismatch returns false at once, so later checks never
                 /// run on figures of different kinds.
                 /// </summary>
-                private static bool FiguresEqual(zLNSFDLiner.Types.Figure2D w, zLNSFDLiner.Types.Figure2D x)
+                private static bool FiguresEqual(zLNSFDLiner.Types.Figure2D vobjBase, zLNSFDLiner.Types.Figure2D vobjDest)
                 {
-                    if (w.Kind != x.Kind)
+                    if (vobjBase.Kind != vobjDest.Kind)
                     {
                         return false;
                     }
                     // Stays false unless the matching case below sets it, so a Kind outside the
                     // five listed cases makes the figures unequal.
                     bool bln = false;
-                    Geometry.zDL_Circ Circ_w;
-                    Geometry.zDL_Circ Circ_x;
-                    Geometry.zDL_Ellipse Ellipse_w;
-                    Geometry.zDL_Ellipse Ellipse_x;
-                    Geometry.zDL_Line Line_w;
-                    Geometry.zDL_Line Line_x;
-                    Geometry.Arc2D Arc_w;
-                    Geometry.Arc2D Arc_x;
-                    Geometry.zDL_EllipseArc EllipseArc_w;
-                    Geometry.zDL_EllipseArc EllipseArc_x;
+                    Geometry.zDL_Circ Circ_Base;
+                    Geometry.zDL_Circ Circ_Dest;
+                    Geometry.zDL_Ellipse Ellipse_Base;
+                    Geometry.zDL_Ellipse Ellipse_Dest;
+                    Geometry.zDL_Line Line_Base;
+                    Geometry.zDL_Line Line_Dest;
+                    Geometry.Arc2D Arc_Base;
+                    Geometry.Arc2D Arc_Dest;
+                    Geometry.zDL_EllipseArc EllipseArc_Base;
+                    Geometry.zDL_EllipseArc EllipseArc_Dest;
 
-                    // Both sides already share one Kind here, so switching on w.Kind picks the
+                    // Both sides already share one Kind here, so switching on vobjBase.Kind picks the
                     // cast for both figures.
-                    switch (w.Kind)
+                    switch (vobjBase.Kind)
                     {
                         case zLNSFDLiner.Enums.Figure2DKind.Circle:
                             // The cast is chosen by Kind, so a Figure whose runtime type disagrees
                             // with its Kind gives null and the pair counts as unequal.
-                            Circ_w = w.Figure as Geometry.zDL_Circ;
-                            Circ_x = x.Figure as Geometry.zDL_Circ;
-                            if (Circ_w != null && Circ_x != null && Circ_w.Comp(Circ_x) == true)
+                            Circ_Base = vobjBase.Figure as Geometry.zDL_Circ;
+                            Circ_Dest = vobjDest.Figure as Geometry.zDL_Circ;
+                            if (Circ_Base != null && Circ_Dest != null && Circ_Base.Comp(Circ_Dest) == true)
                             {
                                 bln = true;
                             }
                             break;
 
                         case zLNSFDLiner.Enums.Figure2DKind.Ellipse:
-                            Ellipse_w = w.Figure as Geometry.zDL_Ellipse;
-                            Ellipse_x = x.Figure as Geometry.zDL_Ellipse;
-                            if (Ellipse_w != null && Ellipse_x != null && Ellipse_w.Comp(Ellipse_x) == true)
+                            Ellipse_Base = vobjBase.Figure as Geometry.zDL_Ellipse;
+                            Ellipse_Dest = vobjDest.Figure as Geometry.zDL_Ellipse;
+                            if (Ellipse_Base != null && Ellipse_Dest != null && Ellipse_Base.Comp(Ellipse_Dest) == true)
                             {
                                 bln = true;
                             }
                             break;
 
                         case zLNSFDLiner.Enums.Figure2DKind.Line:
-                            Line_w = w.Figure as Geometry.zDL_Line;
-                            Line_x = x.Figure as Geometry.zDL_Line;
-                            if (Line_w != null && Line_x != null && Line_w.Comp(Line_x) == true)
+                            Line_Base = vobjBase.Figure as Geometry.zDL_Line;
+                            Line_Dest = vobjDest.Figure as Geometry.zDL_Line;
+                            if (Line_Base != null && Line_Dest != null && Line_Base.Comp(Line_Dest) == true)
                             {
                                 bln = true;
                             }
                             break;
 
                         case zLNSFDLiner.Enums.Figure2DKind.Arc:
-                            Arc_w = w.Figure as Geometry.Arc2D;
-                            Arc_x = x.Figure as Geometry.Arc2D;
-                            if (Arc_w != null && Arc_x != null && Arc_w.Comp(Arc_x) == true)
+                            Arc_Base = vobjBase.Figure as Geometry.Arc2D;
+                            Arc_Dest = vobjDest.Figure as Geometry.Arc2D;
+                            if (Arc_Base != null && Arc_Dest != null && Arc_Base.Comp(Arc_Dest) == true)
                             {
                                 bln = true;
                             }
                             break;
 
                         case zLNSFDLiner.Enums.Figure2DKind.EllipseArc:
-                            EllipseArc_w = w.Figure as Geometry.zDL_EllipseArc;
-                            EllipseArc_x = x.Figure as Geometry.zDL_EllipseArc;
-                            if (EllipseArc_w != null && EllipseArc_x != null && EllipseArc_w.Comp(EllipseArc_x) == true)
+                            EllipseArc_Base = vobjBase.Figure as Geometry.zDL_EllipseArc;
+                            EllipseArc_Dest = vobjDest.Figure as Geometry.zDL_EllipseArc;
+                            if (EllipseArc_Base != null && EllipseArc_Dest != null && EllipseArc_Base.Comp(EllipseArc_Dest) == true)
                             {
                                 bln = true;
                             }
@@ -95,37 +95,37 @@ namespace LN
                         return false;
                     }
 
-                    if (w.SideKind != x.SideKind)
+                    if (vobjBase.SideKind != vobjDest.SideKind)
                     {
                         return false;
                     }
 
                     // Two null SideInfo values count as equal. If only one side has SideInfo, the
                     // figures are unequal.
-                    if (w.SideInfo != null && x.SideInfo != null)
+                    if (vobjBase.SideInfo != null && vobjDest.SideInfo != null)
                     {
-                        if (SideInfosEqual(w.SideInfo, x.SideInfo) == false)
+                        if (SideInfosEqual(vobjBase.SideInfo, vobjDest.SideInfo) == false)
                         {
                             return false;
                         }
                     }
-                    else if (w.SideInfo != null || x.SideInfo != null)
+                    else if (vobjBase.SideInfo != null || vobjDest.SideInfo != null)
                     {
                         return false;
                     }
 
                     // ExtraInfo is only compared when it is a Figure2D_ExtraTDiaEdge. ExtraInfo of
                     // any other type becomes null here and is treated like no extra info.
-                    zLNSFDLiner.Types.Figure2D_ExtraTDiaEdge w_ETDE = w.ExtraInfo as zLNSFDLiner.Types.Figure2D_ExtraTDiaEdge;
-                    zLNSFDLiner.Types.Figure2D_ExtraTDiaEdge x_ETDE = x.ExtraInfo as zLNSFDLiner.Types.Figure2D_ExtraTDiaEdge;
-                    if (w_ETDE != null && x_ETDE != null)
+                    zLNSFDLiner.Types.Figure2D_ExtraTDiaEdge ETDE_Base = vobjBase.ExtraInfo as zLNSFDLiner.Types.Figure2D_ExtraTDiaEdge;
+                    zLNSFDLiner.Types.Figure2D_ExtraTDiaEdge ETDE_Dest = vobjDest.ExtraInfo as zLNSFDLiner.Types.Figure2D_ExtraTDiaEdge;
+                    if (ETDE_Base != null && ETDE_Dest != null)
                     {
-                        if (ExtraEdgesEqual(w_ETDE, x_ETDE) == false)
+                        if (ExtraEdgesEqual(ETDE_Base, ETDE_Dest) == false)
                         {
                             return false;
                         }
                     }
-                    else if (w_ETDE != null || x_ETDE != null)
+                    else if (ETDE_Base != null || ETDE_Dest != null)
                     {
                         return false;
                     }
@@ -137,24 +137,24 @@ namespace LN
                 /// and Plate connection kinds; other connection kinds skip straight to the plane
                 /// vector and weld fields.
                 /// </summary>
-                private static bool SideInfosEqual(zLNSFDLiner.Types.Figure2D_SideInfo w, zLNSFDLiner.Types.Figure2D_SideInfo x)
+                private static bool SideInfosEqual(zLNSFDLiner.Types.Figure2D_SideInfo vobjBase, zLNSFDLiner.Types.Figure2D_SideInfo vobjDest)
                 {
-                    if (w.Kind != x.Kind)
+                    if (vobjBase.Kind != vobjDest.Kind)
                     {
                         return false;
                     }
-                    if (w.ConKind != x.ConKind)
+                    if (vobjBase.ConKind != vobjDest.ConKind)
                     {
                         return false;
                     }
 
                     // Both sides share ConKind at this point, so the switch selects the payload
                     // type for both.
-                    switch (w.ConKind)
+                    switch (vobjBase.ConKind)
                     {
                         case zLNSFDLiner.Enums.Figure2DSideConKind.Material:
-                            zLNSFDLiner.Types.Figure2D_SideExMaterial w_Mat = w.ExtraInfo as zLNSFDLiner.Types.Figure2D_SideExMaterial;
-                            zLNSFDLiner.Types.Figure2D_SideExMaterial x_Mat = x.ExtraInfo as zLNSFDLiner.Types.Figure2D_SideExMaterial;
+                            zLNSFDLiner.Types.Figure2D_SideExMaterial w_Mat = vobjBase.ExtraInfo as zLNSFDLiner.Types.Figure2D_SideExMaterial;
+                            zLNSFDLiner.Types.Figure2D_SideExMaterial x_Mat = vobjDest.ExtraInfo as zLNSFDLiner.Types.Figure2D_SideExMaterial;
                             if (w_Mat != null && x_Mat != null)
                             {
                                 if (w_Mat.PartsNo != x_Mat.PartsNo)
@@ -182,8 +182,8 @@ namespace LN
                             break;
 
                         case zLNSFDLiner.Enums.Figure2DSideConKind.Plate:
-                            zLNSFDLiner.Types.Figure2D_SideExPlate w_Plate = w.ExtraInfo as zLNSFDLiner.Types.Figure2D_SideExPlate;
-                            zLNSFDLiner.Types.Figure2D_SideExPlate x_Plate = x.ExtraInfo as zLNSFDLiner.Types.Figure2D_SideExPlate;
+                            zLNSFDLiner.Types.Figure2D_SideExPlate w_Plate = vobjBase.ExtraInfo as zLNSFDLiner.Types.Figure2D_SideExPlate;
+                            zLNSFDLiner.Types.Figure2D_SideExPlate x_Plate = vobjDest.ExtraInfo as zLNSFDLiner.Types.Figure2D_SideExPlate;
                             if (w_Plate != null && x_Plate != null)
                             {
                                 if (w_Plate.PlateNo != x_Plate.PlateNo)
@@ -224,32 +224,32 @@ namespace LN
 
                     // Plane_Vector is dereferenced without a null check, so both sides must carry
                     // one.
-                    if (w.Plane_Vector.Comp(x.Plane_Vector) == false)
+                    if (vobjBase.Plane_Vector.Comp(vobjDest.Plane_Vector) == false)
                     {
                         return false;
                     }
 
-                    if (w.WeldBuiIndex != x.WeldBuiIndex)
+                    if (vobjBase.WeldBuiIndex != vobjDest.WeldBuiIndex)
                     {
                         return false;
                     }
 
-                    if (w.WeldMethodID != x.WeldMethodID)
+                    if (vobjBase.WeldMethodID != vobjDest.WeldMethodID)
                     {
                         return false;
                     }
 
-                    if (w.WeldBui != x.WeldBui)
+                    if (vobjBase.WeldBui != vobjDest.WeldBui)
                     {
                         return false;
                     }
 
-                    if (w.WeldTip != x.WeldTip)
+                    if (vobjBase.WeldTip != vobjDest.WeldTip)
                     {
                         return false;
                     }
 
-                    if (w.WeldGapHalf != x.WeldGapHalf)
+                    if (vobjBase.WeldGapHalf != vobjDest.WeldGapHalf)
                     {
                         return false;
                     }
@@ -261,13 +261,13 @@ namespace LN
                 /// Edge info is equal only when both Site and Value match exactly; Value is not
                 /// compared with any tolerance.
                 /// </summary>
-                private static bool ExtraEdgesEqual(zLNSFDLiner.Types.Figure2D_ExtraTDiaEdge w, zLNSFDLiner.Types.Figure2D_ExtraTDiaEdge x)
+                private static bool ExtraEdgesEqual(zLNSFDLiner.Types.Figure2D_ExtraTDiaEdge vobjBase, zLNSFDLiner.Types.Figure2D_ExtraTDiaEdge vobjDest)
                 {
-                    if (w.Site != x.Site)
+                    if (vobjBase.Site != vobjDest.Site)
                     {
                         return false;
                     }
-                    if (w.Value != x.Value)
+                    if (vobjBase.Value != vobjDest.Value)
                     {
                         return false;
                     }
