@@ -302,11 +302,11 @@ namespace LN
             }
 
             /// <summary>参照引数を使用したコンストラクタ</summary>
-            public PatternEntry(bool vblnError, ref MasterDataStore2.Records.Pattern vobjParts)
+            public PatternEntry(bool vblnError, ref MasterDataStore2.Records.Pattern vobjPattern)
             {
                 this.blnError = vblnError;
-                // The parameter is named vobjParts but holds a Pattern. Only the copy is kept.
-                this.objPattern = new MasterDataStore2.Records.Pattern(ref vobjParts);
+                // Only the copy is kept.
+                this.objPattern = new MasterDataStore2.Records.Pattern(ref vobjPattern);
             }
         }
 
@@ -323,11 +323,11 @@ namespace LN
             }
 
             /// <summary>参照引数を使用したコンストラクタ</summary>
-            public WindowEntry(bool vblnError, ref MasterDataStore2.Records.Window vobjParts)
+            public WindowEntry(bool vblnError, ref MasterDataStore2.Records.Window vobjWindow)
             {
                 this.blnError = vblnError;
-                // The parameter is named vobjParts but holds a Window. Only the copy is kept.
-                this.objWindow = new MasterDataStore2.Records.Window(ref vobjParts);
+                // Only the copy is kept.
+                this.objWindow = new MasterDataStore2.Records.Window(ref vobjWindow);
             }
         }
 
