@@ -25,11 +25,11 @@ namespace LN
 			}
 			else
 			{
-				Geometry.zDL_3DLine Reader = new Geometry.zDL_3DLine(ref Coord.FrameLU.Ps, ref Coord.FrameLU.Pe);
-				Geometry.zDL_3DLine Reader2 = new Geometry.zDL_3DLine(ref Coord.FrameRU.Ps, ref Coord.FrameRU.Pe);
-				Geometry.zDL_3DLine Reader3 = new Geometry.zDL_3DLine(ref Coord.FrameLD.Ps, ref Coord.FrameLD.Pe);
-				Geometry.zDL_3DLine Reader4 = new Geometry.zDL_3DLine(ref Coord.FrameRD.Ps, ref Coord.FrameRD.Pe);
-				BuildMaterialGroups(ref Reader, ref Reader2, ref Reader3, ref Reader4, ref BM, Material.Parts[Parts].Set, Material.Parts[Parts].SB_Rise, Rise, IsGetNoRiseData, null, 0, zLNSFDLiner.Enums.MaterialKind.None, 0, out rcolPosGroup3DInner, out rcolPosGroup3DOuter);
+				Geometry.zDL_3DLine objFrameLU = new Geometry.zDL_3DLine(ref Coord.FrameLU.Ps, ref Coord.FrameLU.Pe);
+				Geometry.zDL_3DLine objFrameRU = new Geometry.zDL_3DLine(ref Coord.FrameRU.Ps, ref Coord.FrameRU.Pe);
+				Geometry.zDL_3DLine objFrameLD = new Geometry.zDL_3DLine(ref Coord.FrameLD.Ps, ref Coord.FrameLD.Pe);
+				Geometry.zDL_3DLine objFrameRD = new Geometry.zDL_3DLine(ref Coord.FrameRD.Ps, ref Coord.FrameRD.Pe);
+				BuildMaterialGroups(ref objFrameLU, ref objFrameRU, ref objFrameLD, ref objFrameRD, ref BM, Material.Parts[Parts].Set, Material.Parts[Parts].SB_Rise, Rise, IsGetNoRiseData, null, 0, zLNSFDLiner.Enums.MaterialKind.None, 0, out rcolPosGroup3DInner, out rcolPosGroup3DOuter);
 				// Stays 0 when Rise is zero or every inner group matches its outer group in
 				// element count; later steps index both lists by the same position.
 				byte result2 = 0;
@@ -50,85 +50,85 @@ namespace LN
 					// still reports 2, so the caller can tell the rise was dropped.
 					if (result2 != 0)
 					{
-						BuildMaterialGroups(ref Reader, ref Reader2, ref Reader3, ref Reader4, ref BM, Material.Parts[Parts].Set, Material.Parts[Parts].SB_Rise, 0.0, 0, null, 0, zLNSFDLiner.Enums.MaterialKind.None, 0, out rcolPosGroup3DInner, out rcolPosGroup3DOuter);
+						BuildMaterialGroups(ref objFrameLU, ref objFrameRU, ref objFrameLD, ref objFrameRD, ref BM, Material.Parts[Parts].Set, Material.Parts[Parts].SB_Rise, 0.0, 0, null, 0, zLNSFDLiner.Enums.MaterialKind.None, 0, out rcolPosGroup3DInner, out rcolPosGroup3DOuter);
 					}
 				}
 				// Reference axis through the centre of the LU frame arc, running along the RU
 				// frame direction. It is scaled by 100 so the axis has a usable length for the
 				// point-to-line projections below.
-				Geometry.zDL_3DLine Reader5 = new Geometry.zDL_3DLine();
-				Reader5.Ps = Coord.FrameLU.Pc;
-				Reader5.Pe.X = Reader5.Ps.X + Coord.FrameRU.Vector.X * 100.0;
-				Reader5.Pe.Y = Reader5.Ps.Y + Coord.FrameRU.Vector.Y * 100.0;
-				Reader5.Pe.Z = Reader5.Ps.Z + Coord.FrameRU.Vector.Z * 100.0;
+				Geometry.zDL_3DLine objAxis = new Geometry.zDL_3DLine();
+				objAxis.Ps = Coord.FrameLU.Pc;
+				objAxis.Pe.X = objAxis.Ps.X + Coord.FrameRU.Vector.X * 100.0;
+				objAxis.Pe.Y = objAxis.Ps.Y + Coord.FrameRU.Vector.Y * 100.0;
+				objAxis.Pe.Z = objAxis.Ps.Z + Coord.FrameRU.Vector.Z * 100.0;
 				// Start end is cut: each inner/outer pair is turned into a straight line whose
 				// ends are moved onto the start cutting plane.
 				if (CutPs == 1)
 				{
 					rcolPosGroup3DInnerNoRise = new List<zLNMatDetail3D.Definitions.PosGroup3D>();
-					zLNSFDLiner.Types.MaterialCoordArch Reader6 = (zLNSFDLiner.Types.MaterialCoordArch)Material.Coord;
-					Geometry.zDL_3DPoint Obj_dps2 = default(Geometry.zDL_3DPoint);
+					zLNSFDLiner.Types.MaterialCoordArch objCoordArch = (zLNSFDLiner.Types.MaterialCoordArch)Material.Coord;
+					Geometry.zDL_3DPoint objStartNormal = default(Geometry.zDL_3DPoint);
 					// An elevation input with a clockwise LU arc takes the corner points in a
 					// different order. This flips the plane normal so the cut stays on the correct
 					// side.
-					if (Material.InpFace == zLNSFDLiner.Enums.InpFace.Elevation && Reader6.FrameLU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CW)
+					if (Material.InpFace == zLNSFDLiner.Enums.InpFace.Elevation && objCoordArch.FrameLU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CW)
 					{
-						Geometry.Geometry3D.Vector.NormalLineUnit(ref Reader6.FrameRD.Ps, ref Reader6.FrameLU.Ps, ref Reader6.FrameLD.Ps, ref Obj_dps2);
+						Geometry.Geometry3D.Vector.NormalLineUnit(ref objCoordArch.FrameRD.Ps, ref objCoordArch.FrameLU.Ps, ref objCoordArch.FrameLD.Ps, ref objStartNormal);
 					}
 					else
 					{
-						Geometry.Geometry3D.Vector.NormalLineUnit(ref Reader6.FrameLU.Ps, ref Reader6.FrameLD.Ps, ref Reader6.FrameRD.Ps, ref Obj_dps2);
+						Geometry.Geometry3D.Vector.NormalLineUnit(ref objCoordArch.FrameLU.Ps, ref objCoordArch.FrameLD.Ps, ref objCoordArch.FrameRD.Ps, ref objStartNormal);
 					}
 					// One scratch arc is reused for every pair. Only Ps, Pe, Pc and R change per
 					// element; direction and vector come from the LU frame.
-					Geometry.Arc3D Reader7 = new Geometry.Arc3D();
-					Reader7.Direction = Reader6.FrameLU.Direction;
-					Reader7.Vector = Reader6.FrameLU.Vector;
+					Geometry.Arc3D objArc = new Geometry.Arc3D();
+					objArc.Direction = objCoordArch.FrameLU.Direction;
+					objArc.Vector = objCoordArch.FrameLU.Vector;
 					for (int Loop2 = 0; Loop2 < rcolPosGroup3DInner.Count; Loop2++)
 					{
-						zLNMatDetail3D.Definitions.PosGroup3D Reader8 = new zLNMatDetail3D.Definitions.PosGroup3D();
+						zLNMatDetail3D.Definitions.PosGroup3D objGroup = new zLNMatDetail3D.Definitions.PosGroup3D();
 						for (int Loop3 = 0; Loop3 < rcolPosGroup3DInner[Loop2].PartData.Count; Loop3++)
 						{
-							Geometry.zDL_3DLine Reader9;
-							Geometry.zDL_3DLine Reader10;
+							Geometry.zDL_3DLine objInnerLine;
+							Geometry.zDL_3DLine objOuterLine;
 							// Arcs are reduced to their chord endpoints, so from here on only the
 							// start and end points matter.
 							if (rcolPosGroup3DInner[Loop2].PartData[Loop3].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line)
 							{
-								Reader9 = new Geometry.zDL_3DLine((Geometry.zDL_3DLine)rcolPosGroup3DInner[Loop2].PartData[Loop3].Data);
-								Reader10 = new Geometry.zDL_3DLine((Geometry.zDL_3DLine)rcolPosGroup3DOuter[Loop2].PartData[Loop3].Data);
+								objInnerLine = new Geometry.zDL_3DLine((Geometry.zDL_3DLine)rcolPosGroup3DInner[Loop2].PartData[Loop3].Data);
+								objOuterLine = new Geometry.zDL_3DLine((Geometry.zDL_3DLine)rcolPosGroup3DOuter[Loop2].PartData[Loop3].Data);
 							}
 							else
 							{
-								Geometry.Arc3D Reader11 = (Geometry.Arc3D)rcolPosGroup3DInner[Loop2].PartData[Loop3].Data;
-								Reader9 = new Geometry.zDL_3DLine(ref Reader11.Ps, ref Reader11.Pe);
-								Reader11 = (Geometry.Arc3D)rcolPosGroup3DOuter[Loop2].PartData[Loop3].Data;
-								Reader10 = new Geometry.zDL_3DLine(ref Reader11.Ps, ref Reader11.Pe);
+								Geometry.Arc3D objSrcArc = (Geometry.Arc3D)rcolPosGroup3DInner[Loop2].PartData[Loop3].Data;
+								objInnerLine = new Geometry.zDL_3DLine(ref objSrcArc.Ps, ref objSrcArc.Pe);
+								objSrcArc = (Geometry.Arc3D)rcolPosGroup3DOuter[Loop2].PartData[Loop3].Data;
+								objOuterLine = new Geometry.zDL_3DLine(ref objSrcArc.Ps, ref objSrcArc.Pe);
 							}
 							// Temporary arc from the inner start to the outer start, centred on
 							// the foot of the perpendicular to the reference axis. Its
 							// intersection with the start plane gives the trimmed start point.
-							Reader7.Ps = Reader9.Ps;
-							Reader7.Pe = Reader10.Ps;
-							Geometry.Geometry3D.Cross.PointToLine(ref Reader5.Ps, ref Reader5.Pe, ref Reader7.Ps, ref Reader7.Pc);
-							Reader7.R = Geometry.Geometry3D.Dis.Line(ref Reader7.Pc, ref Reader7.Ps);
-							zLNSFDLiner.Types.MaterialCoordArch.Cross_PlaneToArc(ref Reader7, ref Reader6.FrameLU.Ps, ref Obj_dps2, zLNSFDLiner.Enums.MaterialEdge.Start, out Geometry.zDL_3DPoint Obj_dps);
-							Reader9.Ps = Obj_dps;
+							objArc.Ps = objInnerLine.Ps;
+							objArc.Pe = objOuterLine.Ps;
+							Geometry.Geometry3D.Cross.PointToLine(ref objAxis.Ps, ref objAxis.Pe, ref objArc.Ps, ref objArc.Pc);
+							objArc.R = Geometry.Geometry3D.Dis.Line(ref objArc.Pc, ref objArc.Ps);
+							zLNSFDLiner.Types.MaterialCoordArch.Cross_PlaneToArc(ref objArc, ref objCoordArch.FrameLU.Ps, ref objStartNormal, zLNSFDLiner.Enums.MaterialEdge.Start, out Geometry.zDL_3DPoint objCutPs);
+							objInnerLine.Ps = objCutPs;
 							// The same construction at the end points gives the trimmed end point.
-							Reader7.Ps = Reader9.Pe;
-							Reader7.Pe = Reader10.Pe;
-							Geometry.Geometry3D.Cross.PointToLine(ref Reader5.Ps, ref Reader5.Pe, ref Reader7.Ps, ref Reader7.Pc);
-							Reader7.R = Geometry.Geometry3D.Dis.Line(ref Reader7.Pc, ref Reader7.Ps);
-							zLNSFDLiner.Types.MaterialCoordArch.Cross_PlaneToArc(ref Reader7, ref Reader6.FrameLU.Ps, ref Obj_dps2, zLNSFDLiner.Enums.MaterialEdge.Start, out Geometry.zDL_3DPoint Obj_dps3);
-							Reader9.Pe = Obj_dps3;
+							objArc.Ps = objInnerLine.Pe;
+							objArc.Pe = objOuterLine.Pe;
+							Geometry.Geometry3D.Cross.PointToLine(ref objAxis.Ps, ref objAxis.Pe, ref objArc.Ps, ref objArc.Pc);
+							objArc.R = Geometry.Geometry3D.Dis.Line(ref objArc.Pc, ref objArc.Ps);
+							zLNSFDLiner.Types.MaterialCoordArch.Cross_PlaneToArc(ref objArc, ref objCoordArch.FrameLU.Ps, ref objStartNormal, zLNSFDLiner.Enums.MaterialEdge.Start, out Geometry.zDL_3DPoint objCutPe);
+							objInnerLine.Pe = objCutPe;
 							// Trimmed results are always stored as Line even when the source
 							// element was an arc.
-							zLNMatDetail3D.Definitions.PosInfo3D Reader12 = new zLNMatDetail3D.Definitions.PosInfo3D();
-							Reader12.DataType = SteelFrame.DrawingDocument.DocumentEnums.DataType.Line;
-							Reader12.Data = Reader9;
-							Reader8.PartData.Add(Reader12);
+							zLNMatDetail3D.Definitions.PosInfo3D objPosInfo = new zLNMatDetail3D.Definitions.PosInfo3D();
+							objPosInfo.DataType = SteelFrame.DrawingDocument.DocumentEnums.DataType.Line;
+							objPosInfo.Data = objInnerLine;
+							objGroup.PartData.Add(objPosInfo);
 						}
-						rcolPosGroup3DInnerNoRise.Add(Reader8);
+						rcolPosGroup3DInnerNoRise.Add(objGroup);
 					}
 				}
 				else
@@ -140,62 +140,62 @@ namespace LN
 				if (CutPe == 1)
 				{
 					rcolPosGroup3DOuterNoRise = new List<zLNMatDetail3D.Definitions.PosGroup3D>();
-					zLNSFDLiner.Types.MaterialCoordArch Reader13 = (zLNSFDLiner.Types.MaterialCoordArch)Material.Coord;
-					Geometry.zDL_3DPoint Obj_dps4 = default(Geometry.zDL_3DPoint);
-					if (Material.InpFace == zLNSFDLiner.Enums.InpFace.Elevation && Reader13.FrameLU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CW)
+					zLNSFDLiner.Types.MaterialCoordArch objCoordArch = (zLNSFDLiner.Types.MaterialCoordArch)Material.Coord;
+					Geometry.zDL_3DPoint objEndNormal = default(Geometry.zDL_3DPoint);
+					if (Material.InpFace == zLNSFDLiner.Enums.InpFace.Elevation && objCoordArch.FrameLU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CW)
 					{
 						// The point order is reversed compared with the start side, so the normal
 						// points outward from the end face.
-						Geometry.Geometry3D.Vector.NormalLineUnit(ref Reader13.FrameLU.Pe, ref Reader13.FrameRD.Pe, ref Reader13.FrameLD.Pe, ref Obj_dps4);
+						Geometry.Geometry3D.Vector.NormalLineUnit(ref objCoordArch.FrameLU.Pe, ref objCoordArch.FrameRD.Pe, ref objCoordArch.FrameLD.Pe, ref objEndNormal);
 					}
 					else
 					{
-						Geometry.Geometry3D.Vector.NormalLineUnit(ref Reader13.FrameRD.Pe, ref Reader13.FrameLD.Pe, ref Reader13.FrameLU.Pe, ref Obj_dps4);
+						Geometry.Geometry3D.Vector.NormalLineUnit(ref objCoordArch.FrameRD.Pe, ref objCoordArch.FrameLD.Pe, ref objCoordArch.FrameLU.Pe, ref objEndNormal);
 					}
-					Geometry.Arc3D Reader14 = new Geometry.Arc3D();
-					Reader14.Direction = Reader13.FrameLU.Direction;
-					Reader14.Vector = Reader13.FrameLU.Vector;
+					Geometry.Arc3D objArc = new Geometry.Arc3D();
+					objArc.Direction = objCoordArch.FrameLU.Direction;
+					objArc.Vector = objCoordArch.FrameLU.Vector;
 					for (int Loop4 = 0; Loop4 < rcolPosGroup3DOuter.Count; Loop4++)
 					{
-						zLNMatDetail3D.Definitions.PosGroup3D Reader15 = new zLNMatDetail3D.Definitions.PosGroup3D();
+						zLNMatDetail3D.Definitions.PosGroup3D objGroup = new zLNMatDetail3D.Definitions.PosGroup3D();
 						for (int Loop5 = 0; Loop5 < rcolPosGroup3DOuter[Loop4].PartData.Count; Loop5++)
 						{
-							Geometry.zDL_3DLine Reader16;
-							Geometry.zDL_3DLine Reader17;
+							Geometry.zDL_3DLine objInnerLine;
+							Geometry.zDL_3DLine objOuterLine;
 							// The element type is read from the inner list, and the outer element
 							// at the same index is assumed to be the same type.
 							if (rcolPosGroup3DInner[Loop4].PartData[Loop5].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line)
 							{
-								Reader16 = new Geometry.zDL_3DLine((Geometry.zDL_3DLine)rcolPosGroup3DInner[Loop4].PartData[Loop5].Data);
-								Reader17 = new Geometry.zDL_3DLine((Geometry.zDL_3DLine)rcolPosGroup3DOuter[Loop4].PartData[Loop5].Data);
+								objInnerLine = new Geometry.zDL_3DLine((Geometry.zDL_3DLine)rcolPosGroup3DInner[Loop4].PartData[Loop5].Data);
+								objOuterLine = new Geometry.zDL_3DLine((Geometry.zDL_3DLine)rcolPosGroup3DOuter[Loop4].PartData[Loop5].Data);
 							}
 							else
 							{
-								Geometry.Arc3D Reader18 = (Geometry.Arc3D)rcolPosGroup3DInner[Loop4].PartData[Loop5].Data;
-								Reader16 = new Geometry.zDL_3DLine(ref Reader18.Ps, ref Reader18.Pe);
-								Reader18 = (Geometry.Arc3D)rcolPosGroup3DOuter[Loop4].PartData[Loop5].Data;
-								Reader17 = new Geometry.zDL_3DLine(ref Reader18.Ps, ref Reader18.Pe);
+								Geometry.Arc3D objSrcArc = (Geometry.Arc3D)rcolPosGroup3DInner[Loop4].PartData[Loop5].Data;
+								objInnerLine = new Geometry.zDL_3DLine(ref objSrcArc.Ps, ref objSrcArc.Pe);
+								objSrcArc = (Geometry.Arc3D)rcolPosGroup3DOuter[Loop4].PartData[Loop5].Data;
+								objOuterLine = new Geometry.zDL_3DLine(ref objSrcArc.Ps, ref objSrcArc.Pe);
 							}
-							Reader14.Ps = Reader16.Ps;
-							Reader14.Pe = Reader17.Ps;
-							Geometry.Geometry3D.Cross.PointToLine(ref Reader5.Ps, ref Reader5.Pe, ref Reader14.Ps, ref Reader14.Pc);
-							Reader14.R = Geometry.Geometry3D.Dis.Line(ref Reader14.Pc, ref Reader14.Ps);
-							zLNSFDLiner.Types.MaterialCoordArch.Cross_PlaneToArc(ref Reader14, ref Reader13.FrameLU.Pe, ref Obj_dps4, zLNSFDLiner.Enums.MaterialEdge.End, out Geometry.zDL_3DPoint Obj_dps5);
+							objArc.Ps = objInnerLine.Ps;
+							objArc.Pe = objOuterLine.Ps;
+							Geometry.Geometry3D.Cross.PointToLine(ref objAxis.Ps, ref objAxis.Pe, ref objArc.Ps, ref objArc.Pc);
+							objArc.R = Geometry.Geometry3D.Dis.Line(ref objArc.Pc, ref objArc.Ps);
+							zLNSFDLiner.Types.MaterialCoordArch.Cross_PlaneToArc(ref objArc, ref objCoordArch.FrameLU.Pe, ref objEndNormal, zLNSFDLiner.Enums.MaterialEdge.End, out Geometry.zDL_3DPoint objCutPs);
 							// Unlike the start side, the trimmed points are written into the outer
 							// line, and that outer line is what gets stored.
-							Reader17.Ps = Obj_dps5;
-							Reader14.Ps = Reader16.Pe;
-							Reader14.Pe = Reader17.Pe;
-							Geometry.Geometry3D.Cross.PointToLine(ref Reader5.Ps, ref Reader5.Pe, ref Reader14.Ps, ref Reader14.Pc);
-							Reader14.R = Geometry.Geometry3D.Dis.Line(ref Reader14.Pc, ref Reader14.Ps);
-							zLNSFDLiner.Types.MaterialCoordArch.Cross_PlaneToArc(ref Reader14, ref Reader13.FrameLU.Pe, ref Obj_dps4, zLNSFDLiner.Enums.MaterialEdge.End, out Geometry.zDL_3DPoint Obj_dps6);
-							Reader17.Pe = Obj_dps6;
-							zLNMatDetail3D.Definitions.PosInfo3D Reader19 = new zLNMatDetail3D.Definitions.PosInfo3D();
-							Reader19.DataType = SteelFrame.DrawingDocument.DocumentEnums.DataType.Line;
-							Reader19.Data = Reader17;
-							Reader15.PartData.Add(Reader19);
+							objOuterLine.Ps = objCutPs;
+							objArc.Ps = objInnerLine.Pe;
+							objArc.Pe = objOuterLine.Pe;
+							Geometry.Geometry3D.Cross.PointToLine(ref objAxis.Ps, ref objAxis.Pe, ref objArc.Ps, ref objArc.Pc);
+							objArc.R = Geometry.Geometry3D.Dis.Line(ref objArc.Pc, ref objArc.Ps);
+							zLNSFDLiner.Types.MaterialCoordArch.Cross_PlaneToArc(ref objArc, ref objCoordArch.FrameLU.Pe, ref objEndNormal, zLNSFDLiner.Enums.MaterialEdge.End, out Geometry.zDL_3DPoint objCutPe);
+							objOuterLine.Pe = objCutPe;
+							zLNMatDetail3D.Definitions.PosInfo3D objPosInfo = new zLNMatDetail3D.Definitions.PosInfo3D();
+							objPosInfo.DataType = SteelFrame.DrawingDocument.DocumentEnums.DataType.Line;
+							objPosInfo.Data = objOuterLine;
+							objGroup.PartData.Add(objPosInfo);
 						}
-						rcolPosGroup3DOuterNoRise.Add(Reader15);
+						rcolPosGroup3DOuterNoRise.Add(objGroup);
 					}
 				}
 				else
@@ -217,33 +217,33 @@ namespace LN
 		{
 			rbytCutPs = 0;
 			rbytCutPe = 0;
-			zLNSFDLiner.Types.MaterialCoordArch Reader = (zLNSFDLiner.Types.MaterialCoordArch)vobjMaterial.Coord;
+			zLNSFDLiner.Types.MaterialCoordArch objMatCoord = (zLNSFDLiner.Types.MaterialCoordArch)vobjMaterial.Coord;
 			if (vintPartsNo != -1)
 			{
 				robjCoordArch = new zLNSFDLiner.Types.MaterialCoordArch((zLNSFDLiner.Types.MaterialCoordArch)vobjMaterial.Parts[vintPartsNo].Coord);
 			}
 			else
 			{
-				robjCoordArch = new zLNSFDLiner.Types.MaterialCoordArch(Reader);
+				robjCoordArch = new zLNSFDLiner.Types.MaterialCoordArch(objMatCoord);
 			}
 			// Coincident centre-line ends mean there is no arc to cut.
-			if (Reader.Center.Ps.Comp(Reader.Center.Pe))
+			if (objMatCoord.Center.Ps.Comp(objMatCoord.Center.Pe))
 			{
 				return 1;
 			}
-			Geometry.zDL_3DPoint Reader2 = default(Geometry.zDL_3DPoint);
+			Geometry.zDL_3DPoint objRadial = default(Geometry.zDL_3DPoint);
 			// The radial direction at the start is compared with the normal of the start face. A
 			// right angle means the face already lies along the radius, so no cut is needed there.
-			Geometry.Geometry3D.Vector.LineUnit(ref Reader.FrameLU.Pc, ref Reader.FrameLU.Ps, ref Reader2);
-			Geometry.zDL_3DPoint Reader3 = default(Geometry.zDL_3DPoint);
-			Geometry.Geometry3D.Vector.NormalLineUnit(ref Reader.FrameLU.Ps, ref Reader.FrameLD.Ps, ref Reader.FrameRD.Ps, ref Reader3);
-			if (!Geometry.zDLCAD.Comp.DEG(Geometry.Geometry3D.Angle.Vector2(ref Reader2, ref Reader3), 90.0))
+			Geometry.Geometry3D.Vector.LineUnit(ref objMatCoord.FrameLU.Pc, ref objMatCoord.FrameLU.Ps, ref objRadial);
+			Geometry.zDL_3DPoint objFaceNormal = default(Geometry.zDL_3DPoint);
+			Geometry.Geometry3D.Vector.NormalLineUnit(ref objMatCoord.FrameLU.Ps, ref objMatCoord.FrameLD.Ps, ref objMatCoord.FrameRD.Ps, ref objFaceNormal);
+			if (!Geometry.zDLCAD.Comp.DEG(Geometry.Geometry3D.Angle.Vector2(ref objRadial, ref objFaceNormal), 90.0))
 			{
 				rbytCutPs = 1;
 			}
-			Geometry.Geometry3D.Vector.LineUnit(ref Reader.FrameLU.Pc, ref Reader.FrameLU.Pe, ref Reader2);
-			Geometry.Geometry3D.Vector.NormalLineUnit(ref Reader.FrameLU.Pe, ref Reader.FrameLD.Pe, ref Reader.FrameRD.Pe, ref Reader3);
-			if (!Geometry.zDLCAD.Comp.DEG(Geometry.Geometry3D.Angle.Vector2(ref Reader2, ref Reader3), 90.0))
+			Geometry.Geometry3D.Vector.LineUnit(ref objMatCoord.FrameLU.Pc, ref objMatCoord.FrameLU.Pe, ref objRadial);
+			Geometry.Geometry3D.Vector.NormalLineUnit(ref objMatCoord.FrameLU.Pe, ref objMatCoord.FrameLD.Pe, ref objMatCoord.FrameRD.Pe, ref objFaceNormal);
+			if (!Geometry.zDLCAD.Comp.DEG(Geometry.Geometry3D.Angle.Vector2(ref objRadial, ref objFaceNormal), 90.0))
 			{
 				rbytCutPe = 1;
 			}
@@ -254,132 +254,132 @@ namespace LN
 			}
 			else
 			{
-				Geometry.Geometry3D.enm.Chk_RelationPointToPlane3 Reader4;
+				Geometry.Geometry3D.enm.Chk_RelationPointToPlane3 enmSide;
 				// vbytIO of 1 tests for the Front relation; any other value tests for Side.
 				if (vbytIO == 1)
 				{
-					Reader4 = Geometry.Geometry3D.enm.Chk_RelationPointToPlane3.Front;
+					enmSide = Geometry.Geometry3D.enm.Chk_RelationPointToPlane3.Front;
 				}
 				else
 				{
-					Reader4 = Geometry.Geometry3D.enm.Chk_RelationPointToPlane3.Side;
+					enmSide = Geometry.Geometry3D.enm.Chk_RelationPointToPlane3.Side;
 				}
 				if (rbytCutPs == 1)
 				{
-					Geometry.zDLPlane3D Reader5 = new Geometry.zDLPlane3D();
-					Geometry.zDL_3DPoint Obj_dps;
+					Geometry.zDLPlane3D objStartPlane = new Geometry.zDLPlane3D();
+					Geometry.zDL_3DPoint objStartPos;
 					// Framing input measures the side against the RU/RD centres and chooses RU or
 					// LU; other inputs use LD/RD and choose LD or LU.
 					if (vobjMaterial.InpFace == zLNSFDLiner.Enums.InpFace.Framing)
 					{
-						if (Geometry.Geometry3D.Check.RelationPointToPlane3(ref Reader.FrameRU.Pc, ref Reader.FrameRD.Pc, ref Reader.FrameRU.Ps, ref Reader.FrameLU.Ps) == Reader4)
+						if (Geometry.Geometry3D.Check.RelationPointToPlane3(ref objMatCoord.FrameRU.Pc, ref objMatCoord.FrameRD.Pc, ref objMatCoord.FrameRU.Ps, ref objMatCoord.FrameLU.Ps) == enmSide)
 						{
-							if (Reader.FrameRU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CCW)
+							if (objMatCoord.FrameRU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CCW)
 							{
-								Obj_dps = Reader.FrameRU.Ps;
+								objStartPos = objMatCoord.FrameRU.Ps;
 							}
 							else
 							{
-								Obj_dps = Reader.FrameLU.Ps;
+								objStartPos = objMatCoord.FrameLU.Ps;
 							}
 						}
-						else if (Reader.FrameRU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CCW)
+						else if (objMatCoord.FrameRU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CCW)
 						{
-							Obj_dps = Reader.FrameLU.Ps;
+							objStartPos = objMatCoord.FrameLU.Ps;
 						}
 						else
 						{
-							Obj_dps = Reader.FrameRU.Ps;
+							objStartPos = objMatCoord.FrameRU.Ps;
 						}
 						// The point order given to CalcPlane follows the arc direction, which
 						// fixes which way the plane normal faces.
-						if (Reader.FrameRU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CCW)
+						if (objMatCoord.FrameRU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CCW)
 						{
-							Reader5.CalcPlane(ref Obj_dps, ref Reader.FrameRU.Pc, ref Reader.FrameRD.Pc);
+							objStartPlane.CalcPlane(ref objStartPos, ref objMatCoord.FrameRU.Pc, ref objMatCoord.FrameRD.Pc);
 						}
 						else
 						{
-							Reader5.CalcPlane(ref Reader.FrameRD.Pc, ref Reader.FrameRU.Pc, ref Obj_dps);
+							objStartPlane.CalcPlane(ref objMatCoord.FrameRD.Pc, ref objMatCoord.FrameRU.Pc, ref objStartPos);
 						}
 					}
 					else
 					{
-						if (Geometry.Geometry3D.Check.RelationPointToPlane3(ref Reader.FrameLD.Pc, ref Reader.FrameRD.Pc, ref Reader.FrameLD.Ps, ref Reader.FrameLU.Ps) == Reader4)
+						if (Geometry.Geometry3D.Check.RelationPointToPlane3(ref objMatCoord.FrameLD.Pc, ref objMatCoord.FrameRD.Pc, ref objMatCoord.FrameLD.Ps, ref objMatCoord.FrameLU.Ps) == enmSide)
 						{
-							Obj_dps = Reader.FrameLD.Ps;
+							objStartPos = objMatCoord.FrameLD.Ps;
 						}
 						else
 						{
-							Obj_dps = Reader.FrameLU.Ps;
+							objStartPos = objMatCoord.FrameLU.Ps;
 						}
-						if (Reader.FrameRU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CCW)
+						if (objMatCoord.FrameRU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CCW)
 						{
-							Reader5.CalcPlane(ref Reader.FrameLD.Pc, ref Reader.FrameRD.Pc, ref Obj_dps);
+							objStartPlane.CalcPlane(ref objMatCoord.FrameLD.Pc, ref objMatCoord.FrameRD.Pc, ref objStartPos);
 						}
 						else
 						{
-							Reader5.CalcPlane(ref Obj_dps, ref Reader.FrameLD.Pc, ref Reader.FrameRD.Pc);
+							objStartPlane.CalcPlane(ref objStartPos, ref objMatCoord.FrameLD.Pc, ref objMatCoord.FrameRD.Pc);
 						}
 					}
 					// The plane is applied to the copy, not to the material's own coordinates.
-					robjCoordArch.Reflect_CutPlane3D(ref Reader5, zLNSFDLiner.Enums.MaterialEdge.Start, ref robjCoordArch);
+					robjCoordArch.Reflect_CutPlane3D(ref objStartPlane, zLNSFDLiner.Enums.MaterialEdge.Start, ref robjCoordArch);
 				}
 				if (rbytCutPe == 1)
 				{
-					Geometry.zDLPlane3D Reader6 = new Geometry.zDLPlane3D();
-					Geometry.zDL_3DPoint Obj_dps2;
+					Geometry.zDLPlane3D objEndPlane = new Geometry.zDLPlane3D();
+					Geometry.zDL_3DPoint objEndPos;
 					if (vobjMaterial.InpFace == zLNSFDLiner.Enums.InpFace.Framing)
 					{
 						// Same test at the end, but the point choice is swapped relative to the
 						// start so the two cut planes face away from each other.
-						if (Geometry.Geometry3D.Check.RelationPointToPlane3(ref Reader.FrameRU.Pc, ref Reader.FrameRD.Pc, ref Reader.FrameRU.Pe, ref Reader.FrameLU.Pe) == Reader4)
+						if (Geometry.Geometry3D.Check.RelationPointToPlane3(ref objMatCoord.FrameRU.Pc, ref objMatCoord.FrameRD.Pc, ref objMatCoord.FrameRU.Pe, ref objMatCoord.FrameLU.Pe) == enmSide)
 						{
-							if (Reader.FrameRU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CCW)
+							if (objMatCoord.FrameRU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CCW)
 							{
-								Obj_dps2 = Reader.FrameLU.Pe;
+								objEndPos = objMatCoord.FrameLU.Pe;
 							}
 							else
 							{
-								Obj_dps2 = Reader.FrameRU.Pe;
+								objEndPos = objMatCoord.FrameRU.Pe;
 							}
 						}
-						else if (Reader.FrameRU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CCW)
+						else if (objMatCoord.FrameRU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CCW)
 						{
-							Obj_dps2 = Reader.FrameRU.Pe;
+							objEndPos = objMatCoord.FrameRU.Pe;
 						}
 						else
 						{
-							Obj_dps2 = Reader.FrameLU.Pe;
+							objEndPos = objMatCoord.FrameLU.Pe;
 						}
-						if (Reader.FrameRU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CCW)
+						if (objMatCoord.FrameRU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CCW)
 						{
-							Reader6.CalcPlane(ref Obj_dps2, ref Reader.FrameRD.Pc, ref Reader.FrameRU.Pc);
+							objEndPlane.CalcPlane(ref objEndPos, ref objMatCoord.FrameRD.Pc, ref objMatCoord.FrameRU.Pc);
 						}
 						else
 						{
-							Reader6.CalcPlane(ref Reader.FrameRU.Pc, ref Reader.FrameRD.Pc, ref Obj_dps2);
+							objEndPlane.CalcPlane(ref objMatCoord.FrameRU.Pc, ref objMatCoord.FrameRD.Pc, ref objEndPos);
 						}
 					}
 					else
 					{
-						if (Geometry.Geometry3D.Check.RelationPointToPlane3(ref Reader.FrameLD.Pc, ref Reader.FrameRD.Pc, ref Reader.FrameLD.Pe, ref Reader.FrameLU.Pe) == Reader4)
+						if (Geometry.Geometry3D.Check.RelationPointToPlane3(ref objMatCoord.FrameLD.Pc, ref objMatCoord.FrameRD.Pc, ref objMatCoord.FrameLD.Pe, ref objMatCoord.FrameLU.Pe) == enmSide)
 						{
-							Obj_dps2 = Reader.FrameLU.Pe;
+							objEndPos = objMatCoord.FrameLU.Pe;
 						}
 						else
 						{
-							Obj_dps2 = Reader.FrameLD.Pe;
+							objEndPos = objMatCoord.FrameLD.Pe;
 						}
-						if (Reader.FrameRU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CCW)
+						if (objMatCoord.FrameRU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CCW)
 						{
-							Reader6.CalcPlane(ref Reader.FrameRD.Pc, ref Reader.FrameLD.Pc, ref Obj_dps2);
+							objEndPlane.CalcPlane(ref objMatCoord.FrameRD.Pc, ref objMatCoord.FrameLD.Pc, ref objEndPos);
 						}
 						else
 						{
-							Reader6.CalcPlane(ref Obj_dps2, ref Reader.FrameRD.Pc, ref Reader.FrameLD.Pc);
+							objEndPlane.CalcPlane(ref objEndPos, ref objMatCoord.FrameRD.Pc, ref objMatCoord.FrameLD.Pc);
 						}
 					}
-					robjCoordArch.Reflect_CutPlane3D(ref Reader6, zLNSFDLiner.Enums.MaterialEdge.End, ref robjCoordArch);
+					robjCoordArch.Reflect_CutPlane3D(ref objEndPlane, zLNSFDLiner.Enums.MaterialEdge.End, ref robjCoordArch);
 				}
 				result = 0;
 			}
@@ -461,17 +461,17 @@ namespace LN
 				{
 					if (rcolPosGroup3DInner[0].PartData[Loop2].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line && rcolPosGroup3DInner[1].PartData[Loop2].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line)
 					{
-						Geometry.zDL_3DLine Reader = (Geometry.zDL_3DLine)rcolPosGroup3DInner[0].PartData[Loop2].Data;
-						Geometry.zDL_3DLine Reader2 = (Geometry.zDL_3DLine)rcolPosGroup3DInner[1].PartData[Loop2].Data;
-						SteelFrame.Document3D.typ3D.Polyline3D Reader3 = new SteelFrame.Document3D.typ3D.Polyline3D();
+						Geometry.zDL_3DLine objLine0 = (Geometry.zDL_3DLine)rcolPosGroup3DInner[0].PartData[Loop2].Data;
+						Geometry.zDL_3DLine objLine1 = (Geometry.zDL_3DLine)rcolPosGroup3DInner[1].PartData[Loop2].Data;
+						SteelFrame.Document3D.typ3D.Polyline3D objPolyline = new SteelFrame.Document3D.typ3D.Polyline3D();
 						// The fifth point repeats the first so the polyline closes into a
 						// quadrilateral.
-						Reader3.Pos.Add(Reader.Ps);
-						Reader3.Pos.Add(Reader2.Ps);
-						Reader3.Pos.Add(Reader2.Pe);
-						Reader3.Pos.Add(Reader.Pe);
-						Reader3.Pos.Add(Reader.Ps);
-						vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref Reader3);
+						objPolyline.Pos.Add(objLine0.Ps);
+						objPolyline.Pos.Add(objLine1.Ps);
+						objPolyline.Pos.Add(objLine1.Pe);
+						objPolyline.Pos.Add(objLine0.Pe);
+						objPolyline.Pos.Add(objLine0.Ps);
+						vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref objPolyline);
 					}
 				}
 			}
@@ -483,15 +483,15 @@ namespace LN
 				{
 					if (rcolPosGroup3DOuter[0].PartData[Loop3].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line && rcolPosGroup3DOuter[1].PartData[Loop3].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line)
 					{
-						Geometry.zDL_3DLine Reader4 = (Geometry.zDL_3DLine)rcolPosGroup3DOuter[0].PartData[Loop3].Data;
-						Geometry.zDL_3DLine Reader5 = (Geometry.zDL_3DLine)rcolPosGroup3DOuter[1].PartData[Loop3].Data;
-						SteelFrame.Document3D.typ3D.Polyline3D Reader6 = new SteelFrame.Document3D.typ3D.Polyline3D();
-						Reader6.Pos.Add(Reader4.Ps);
-						Reader6.Pos.Add(Reader5.Ps);
-						Reader6.Pos.Add(Reader5.Pe);
-						Reader6.Pos.Add(Reader4.Pe);
-						Reader6.Pos.Add(Reader4.Ps);
-						vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref Reader6);
+						Geometry.zDL_3DLine objLine0 = (Geometry.zDL_3DLine)rcolPosGroup3DOuter[0].PartData[Loop3].Data;
+						Geometry.zDL_3DLine objLine1 = (Geometry.zDL_3DLine)rcolPosGroup3DOuter[1].PartData[Loop3].Data;
+						SteelFrame.Document3D.typ3D.Polyline3D objPolyline = new SteelFrame.Document3D.typ3D.Polyline3D();
+						objPolyline.Pos.Add(objLine0.Ps);
+						objPolyline.Pos.Add(objLine1.Ps);
+						objPolyline.Pos.Add(objLine1.Pe);
+						objPolyline.Pos.Add(objLine0.Pe);
+						objPolyline.Pos.Add(objLine0.Ps);
+						vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref objPolyline);
 					}
 				}
 			}
@@ -514,13 +514,13 @@ namespace LN
 			}
 			for (int Loop = 0; Loop < rcolLine3DInner.Count; Loop++)
 			{
-				Geometry.zDL_3DLine Reader = rcolLine3DInner[Loop];
-				vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref Reader);
+				Geometry.zDL_3DLine objLine = rcolLine3DInner[Loop];
+				vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref objLine);
 			}
 			for (int Loop2 = 0; Loop2 < rcolLine3DOuter.Count; Loop2++)
 			{
-				Geometry.zDL_3DLine Reader2 = rcolLine3DOuter[Loop2];
-				vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref Reader2);
+				Geometry.zDL_3DLine objLine = rcolLine3DOuter[Loop2];
+				vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref objLine);
 			}
 			DrawPlate_NoU(robjPlate, vobjMatDetail3D.FHeader.LayerID, ref vobjMatDetail3D.Geometry3D, 0);
 			if (vintPartsNo != -1)
@@ -548,24 +548,24 @@ namespace LN
 					{
 					case SteelFrame.DrawingDocument.DocumentEnums.DataType.Line:
 					{
-						SteelFrame.Document3D.typ3D.Polyline3D Reader = new SteelFrame.Document3D.typ3D.Polyline3D();
-						Geometry.zDL_3DLine Reader2 = (Geometry.zDL_3DLine)vobjDataPs.PartData[Loop].Data;
-						Geometry.zDL_3DLine Reader3 = (Geometry.zDL_3DLine)vobjDataPe.PartData[Loop].Data;
-						Reader.Pos.Add(Reader2.Ps);
-						Reader.Pos.Add(Reader3.Ps);
-						Reader.Pos.Add(Reader3.Pe);
-						Reader.Pos.Add(Reader2.Pe);
-						Reader.Pos.Add(Reader2.Ps);
+						SteelFrame.Document3D.typ3D.Polyline3D objPolyline = new SteelFrame.Document3D.typ3D.Polyline3D();
+						Geometry.zDL_3DLine objLinePs = (Geometry.zDL_3DLine)vobjDataPs.PartData[Loop].Data;
+						Geometry.zDL_3DLine objLinePe = (Geometry.zDL_3DLine)vobjDataPe.PartData[Loop].Data;
+						objPolyline.Pos.Add(objLinePs.Ps);
+						objPolyline.Pos.Add(objLinePe.Ps);
+						objPolyline.Pos.Add(objLinePe.Pe);
+						objPolyline.Pos.Add(objLinePs.Pe);
+						objPolyline.Pos.Add(objLinePs.Ps);
 						// The polyline index returned by Add is recorded so that linearized faces
 						// can be told apart later.
-						int Loop2 = robjF6x_3D.Add(ref vobjFHeader, ref Reader);
+						int intDataNo = robjF6x_3D.Add(ref vobjFHeader, ref objPolyline);
 						// The face is marked only when both sides were linearized.
 						if (vobjDataPs.PartData[Loop].Linearized && vobjDataPe.PartData[Loop].Linearized)
 						{
-							SteelFrame.Document3D.typ3D.NoInfo Reader4 = new SteelFrame.Document3D.typ3D.NoInfo();
-							Reader4.DataKind = SteelFrame.Document3D.enm3D.DataKind.Polyline;
-							Reader4.DataNo = Loop2;
-							robjF6x_3D.prpLinearizedNoInfo.Add(Reader4);
+							SteelFrame.Document3D.typ3D.NoInfo objNoInfo = new SteelFrame.Document3D.typ3D.NoInfo();
+							objNoInfo.DataKind = SteelFrame.Document3D.enm3D.DataKind.Polyline;
+							objNoInfo.DataNo = intDataNo;
+							robjF6x_3D.prpLinearizedNoInfo.Add(objNoInfo);
 						}
 						// continue skips the AddPosInfoPair call, which is reached only for arcs
 						// and ellipses.
@@ -604,35 +604,35 @@ namespace LN
 		/// </summary>
 		private static void AddCombinedSegment(List<zLNMatDetail3D.Definitions.PosInfo3D> vobjDat, zLNMatDetail3D.Definitions.PosCombine3D rudtPosCombine3D, ref SteelFrame.DrawingDocument.DocumentTypes.FHeader vobjFHeader, ref SteelFrame.Document3D robjF6x_3D)
 		{
-			Geometry.zDL_3DLine Reader = new Geometry.zDL_3DLine();
-			zLNMatDetail3D.Definitions.PosInfo3D Reader2 = vobjDat[rudtPosCombine3D.DataNo1];
-			SteelFrame.DrawingDocument.DocumentEnums.DataType dataType = Reader2.DataType;
+			Geometry.zDL_3DLine objLine = new Geometry.zDL_3DLine();
+			zLNMatDetail3D.Definitions.PosInfo3D objPosInfo = vobjDat[rudtPosCombine3D.DataNo1];
+			SteelFrame.DrawingDocument.DocumentEnums.DataType dataType = objPosInfo.DataType;
 			switch (dataType)
 			{
 			case SteelFrame.DrawingDocument.DocumentEnums.DataType.Line:
-				Reader.Ps = ((Geometry.zDL_3DLine)Reader2.Data).Ps;
+				objLine.Ps = ((Geometry.zDL_3DLine)objPosInfo.Data).Ps;
 				break;
 			case SteelFrame.DrawingDocument.DocumentEnums.DataType.Arc:
-				Reader.Ps = ((Geometry.Arc3D)Reader2.Data).Ps;
+				objLine.Ps = ((Geometry.Arc3D)objPosInfo.Data).Ps;
 				break;
 			case SteelFrame.DrawingDocument.DocumentEnums.DataType.Ellipse:
-				Reader.Ps = ((SteelFrame.Document3D.typ3D.EllipseArc3D)Reader2.Data).Ps;
+				objLine.Ps = ((SteelFrame.Document3D.typ3D.EllipseArc3D)objPosInfo.Data).Ps;
 				break;
 			}
-			Reader2 = vobjDat[rudtPosCombine3D.DataNo2];
-			switch (Reader2.DataType)
+			objPosInfo = vobjDat[rudtPosCombine3D.DataNo2];
+			switch (objPosInfo.DataType)
 			{
 			case SteelFrame.DrawingDocument.DocumentEnums.DataType.Line:
-				Reader.Pe = ((Geometry.zDL_3DLine)Reader2.Data).Ps;
+				objLine.Pe = ((Geometry.zDL_3DLine)objPosInfo.Data).Ps;
 				break;
 			case SteelFrame.DrawingDocument.DocumentEnums.DataType.Arc:
-				Reader.Pe = ((Geometry.Arc3D)Reader2.Data).Ps;
+				objLine.Pe = ((Geometry.Arc3D)objPosInfo.Data).Ps;
 				break;
 			case SteelFrame.DrawingDocument.DocumentEnums.DataType.Ellipse:
-				Reader.Pe = ((SteelFrame.Document3D.typ3D.EllipseArc3D)Reader2.Data).Ps;
+				objLine.Pe = ((SteelFrame.Document3D.typ3D.EllipseArc3D)objPosInfo.Data).Ps;
 				break;
 			}
-			robjF6x_3D.Add(ref vobjFHeader, ref Reader);
+			robjF6x_3D.Add(ref vobjFHeader, ref objLine);
 		}
 
 		/// <summary>
@@ -649,23 +649,23 @@ namespace LN
 					{
 					case SteelFrame.DrawingDocument.DocumentEnums.DataType.Line:
 					{
-						SteelFrame.Document3D.typ3D.Polyline3D Reader = new SteelFrame.Document3D.typ3D.Polyline3D();
-						Geometry.zDL_3DLine Reader2 = (Geometry.zDL_3DLine)vobjDataPs.PartData[Loop].Data;
-						Geometry.zDL_3DLine Reader3 = (Geometry.zDL_3DLine)vobjDataPe.PartData[Loop].Data;
-						Reader.Pos.Add(Reader2.Ps);
-						Reader.Pos.Add(Reader3.Ps);
-						Reader.Pos.Add(Reader3.Pe);
-						Reader.Pos.Add(Reader2.Pe);
-						Reader.Pos.Add(Reader2.Ps);
-						int Loop2 = robjF6x_3D.Add(ref vobjFHeader, ref Reader);
+						SteelFrame.Document3D.typ3D.Polyline3D objPolyline = new SteelFrame.Document3D.typ3D.Polyline3D();
+						Geometry.zDL_3DLine objLinePs = (Geometry.zDL_3DLine)vobjDataPs.PartData[Loop].Data;
+						Geometry.zDL_3DLine objLinePe = (Geometry.zDL_3DLine)vobjDataPe.PartData[Loop].Data;
+						objPolyline.Pos.Add(objLinePs.Ps);
+						objPolyline.Pos.Add(objLinePe.Ps);
+						objPolyline.Pos.Add(objLinePe.Pe);
+						objPolyline.Pos.Add(objLinePs.Pe);
+						objPolyline.Pos.Add(objLinePs.Ps);
+						int intDataNo = robjF6x_3D.Add(ref vobjFHeader, ref objPolyline);
 						if (vobjDataPs.PartData[Loop].Linearized && vobjDataPe.PartData[Loop].Linearized)
 						{
-							SteelFrame.Document3D.typ3D.NoInfo Reader4 = new SteelFrame.Document3D.typ3D.NoInfo();
-							Reader4.DataKind = SteelFrame.Document3D.enm3D.DataKind.Polyline;
-							Reader4.DataNo = Loop2;
-							robjF6x_3D.prpLinearizedNoInfo.Add(Reader4);
+							SteelFrame.Document3D.typ3D.NoInfo objNoInfo = new SteelFrame.Document3D.typ3D.NoInfo();
+							objNoInfo.DataKind = SteelFrame.Document3D.enm3D.DataKind.Polyline;
+							objNoInfo.DataNo = intDataNo;
+							robjF6x_3D.prpLinearizedNoInfo.Add(objNoInfo);
 						}
-						robjF6x_3D.AddUnitData(vlngUnitExtend, SteelFrame.Document3D.enm3D.DataKind.Polyline, Loop2);
+						robjF6x_3D.AddUnitData(vlngUnitExtend, SteelFrame.Document3D.enm3D.DataKind.Polyline, intDataNo);
 						continue;
 					}
 					case SteelFrame.DrawingDocument.DocumentEnums.DataType.Arc:
@@ -687,7 +687,7 @@ namespace LN
 		/// </summary>
 		private static void DrawArchDetail(ref zLNMatDetail3D.Model.DetailItem vobjMatDetail3D, int vintPartsNo, ref SteelFrame.BarModel.BarTypes.Material vobjBM)
 		{
-			if (zLNMatDetail3D.MakeMatDetail3D_Arch(ref vobjMatDetail3D.Material, vintPartsNo, ref vobjBM, vobjMatDetail3D.Angle, out zLNSFDLiner.Types.MaterialCoordArch Reader, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DInner, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DOuter, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DInnerNoRise, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DOuterNoRise) != 1)
+			if (zLNMatDetail3D.MakeMatDetail3D_Arch(ref vobjMatDetail3D.Material, vintPartsNo, ref vobjBM, vobjMatDetail3D.Angle, out zLNSFDLiner.Types.MaterialCoordArch objCoordArch, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DInner, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DOuter, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DInnerNoRise, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DOuterNoRise) != 1)
 			{
 				if (rcolPosGroup3DInnerNoRise != null)
 				{
@@ -697,39 +697,39 @@ namespace LN
 				{
 					rcolPosGroup3DOuter = rcolPosGroup3DOuterNoRise;
 				}
-				Geometry.zDL_3DLine Reader2 = new Geometry.zDL_3DLine();
-				Reader2.Ps = Reader.FrameLU.Pc;
+				Geometry.zDL_3DLine objAxis = new Geometry.zDL_3DLine();
+				objAxis.Ps = objCoordArch.FrameLU.Pc;
 				// Here the axis uses the unscaled LU vector, unlike the ×100 axis in
 				// BuildDetailLines.
-				Reader2.Pe.X = Reader2.Ps.X + Reader.FrameLU.Vector.X;
-				Reader2.Pe.Y = Reader2.Ps.Y + Reader.FrameLU.Vector.Y;
-				Reader2.Pe.Z = Reader2.Ps.Z + Reader.FrameLU.Vector.Z;
+				objAxis.Pe.X = objAxis.Ps.X + objCoordArch.FrameLU.Vector.X;
+				objAxis.Pe.Y = objAxis.Ps.Y + objCoordArch.FrameLU.Vector.Y;
+				objAxis.Pe.Z = objAxis.Ps.Z + objCoordArch.FrameLU.Vector.Z;
 				vobjMatDetail3D.Geometry3D.UnitStart();
-				Geometry.Arc3D Reader3 = new Geometry.Arc3D();
-				Reader3.Direction = Reader.FrameLD.Direction;
-				Reader3.Vector = Reader.FrameLD.Vector;
+				Geometry.Arc3D objArc = new Geometry.Arc3D();
+				objArc.Direction = objCoordArch.FrameLD.Direction;
+				objArc.Vector = objCoordArch.FrameLD.Vector;
 				for (int Loop = 0; Loop < rcolPosGroup3DInner.Count; Loop++)
 				{
 					for (int Loop2 = 0; Loop2 < rcolPosGroup3DInner[Loop].PartData.Count; Loop2++)
 					{
 						if (rcolPosGroup3DInner[Loop].PartData[Loop2].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line && rcolPosGroup3DOuter[Loop].PartData[Loop2].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line)
 						{
-							Geometry.zDL_3DLine Reader4 = (Geometry.zDL_3DLine)rcolPosGroup3DInner[Loop].PartData[Loop2].Data;
-							Geometry.zDL_3DLine Reader5 = (Geometry.zDL_3DLine)rcolPosGroup3DOuter[Loop].PartData[Loop2].Data;
-							Reader3.Ps = Reader4.Ps;
-							Reader3.Pe = Reader5.Ps;
-							Geometry.Geometry3D.Cross.PointToLine(ref Reader2.Ps, ref Reader2.Pe, ref Reader3.Ps, ref Reader3.Pc);
-							Reader3.R = Geometry.Geometry3D.Dis.Line(ref Reader3.Pc, ref Reader3.Ps);
+							Geometry.zDL_3DLine objInnerLine = (Geometry.zDL_3DLine)rcolPosGroup3DInner[Loop].PartData[Loop2].Data;
+							Geometry.zDL_3DLine objOuterLine = (Geometry.zDL_3DLine)rcolPosGroup3DOuter[Loop].PartData[Loop2].Data;
+							objArc.Ps = objInnerLine.Ps;
+							objArc.Pe = objOuterLine.Ps;
+							Geometry.Geometry3D.Cross.PointToLine(ref objAxis.Ps, ref objAxis.Pe, ref objArc.Ps, ref objArc.Pc);
+							objArc.R = Geometry.Geometry3D.Dis.Line(ref objArc.Pc, ref objArc.Ps);
 							// The arc is a struct that gets reused, so each Add must take the
 							// current values before Ps and Pe are overwritten.
-							vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref Reader3);
-							Reader3.Ps = Reader4.Pe;
-							Reader3.Pe = Reader5.Pe;
-							Geometry.Geometry3D.Cross.PointToLine(ref Reader2.Ps, ref Reader2.Pe, ref Reader3.Ps, ref Reader3.Pc);
-							Reader3.R = Geometry.Geometry3D.Dis.Line(ref Reader3.Pc, ref Reader3.Ps);
-							vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref Reader3);
-							vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref Reader4);
-							vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref Reader5);
+							vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref objArc);
+							objArc.Ps = objInnerLine.Pe;
+							objArc.Pe = objOuterLine.Pe;
+							Geometry.Geometry3D.Cross.PointToLine(ref objAxis.Ps, ref objAxis.Pe, ref objArc.Ps, ref objArc.Pc);
+							objArc.R = Geometry.Geometry3D.Dis.Line(ref objArc.Pc, ref objArc.Ps);
+							vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref objArc);
+							vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref objInnerLine);
+							vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref objOuterLine);
 						}
 						else
 						{
@@ -747,12 +747,12 @@ namespace LN
 		/// </summary>
 		public static void GetMat3DPoint(ref Geometry.zDL_3DPoint vusrFrameLU, ref Geometry.zDL_3DPoint vusrFrameRU, ref Geometry.zDL_3DPoint vusrFrameLD, ref Geometry.zDL_3DPoint vusrFrameRD, ref SteelFrame.BarModel.BarTypes.Material vobjMaterial, zLNSFDLiner.Enums.MaterialSet venmSet, double vdblAngle, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3D)
 		{
-			Geometry.zDL_3DLine Reader = new Geometry.zDL_3DLine(ref vusrFrameLU, ref vusrFrameLU);
-			Geometry.zDL_3DLine Reader2 = new Geometry.zDL_3DLine(ref vusrFrameRU, ref vusrFrameRU);
-			Geometry.zDL_3DLine Reader3 = new Geometry.zDL_3DLine(ref vusrFrameLD, ref vusrFrameLD);
-			Geometry.zDL_3DLine Reader4 = new Geometry.zDL_3DLine(ref vusrFrameRD, ref vusrFrameRD);
-			List<zLNMatDetail3D.Definitions.PosGroup3D> Reader5;
-			zLNMatDetail3D.BuildMaterialGroups(ref Reader, ref Reader2, ref Reader3, ref Reader4, ref vobjMaterial, venmSet, 0.0, vdblAngle, 0, null, 0, zLNSFDLiner.Enums.MaterialKind.None, 0, out rcolPosGroup3D, out Reader5);
+			Geometry.zDL_3DLine objFrameLU = new Geometry.zDL_3DLine(ref vusrFrameLU, ref vusrFrameLU);
+			Geometry.zDL_3DLine objFrameRU = new Geometry.zDL_3DLine(ref vusrFrameRU, ref vusrFrameRU);
+			Geometry.zDL_3DLine objFrameLD = new Geometry.zDL_3DLine(ref vusrFrameLD, ref vusrFrameLD);
+			Geometry.zDL_3DLine objFrameRD = new Geometry.zDL_3DLine(ref vusrFrameRD, ref vusrFrameRD);
+			List<zLNMatDetail3D.Definitions.PosGroup3D> colPosGroupE;
+			zLNMatDetail3D.BuildMaterialGroups(ref objFrameLU, ref objFrameRU, ref objFrameLD, ref objFrameRD, ref vobjMaterial, venmSet, 0.0, vdblAngle, 0, null, 0, zLNSFDLiner.Enums.MaterialKind.None, 0, out rcolPosGroup3D, out colPosGroupE);
 		}
 	}
 }
