@@ -459,7 +459,7 @@ namespace LN
         /// <param name="a">XMLから読み込んだReader</param>
         /// <param name="b">材料情報のリスト</param>
         /// <param name="c">材料IDのMax</param>
-        private void Load1(ref XmlReader a, out List<Records.MaterialRecord> b, out int c)
+        private void Read_Materials(ref XmlReader a, out List<Records.MaterialRecord> b, out int c)
         {
             b = new List<Records.MaterialRecord>();
             c = UserIdStart;
@@ -473,7 +473,7 @@ namespace LN
                 if (xmlTree.IsStartElement("Data")) //データ
                 {
                     Records.MaterialRecord objItem;
-                    Load2(ref xmlTree, out objItem);
+                    Read_Material(ref xmlTree, out objItem);
                     b.Add(objItem);
                     if (c < objItem.Id) { c = objItem.Id; }
                 }
@@ -490,7 +490,7 @@ namespace LN
         /// </summary>
         /// <param name="a">XMLから読み込んだReader</param>
         /// <param name="b">材料情報</param>
-        private void Load2(ref XmlReader a, out Records.MaterialRecord b)
+        private void Read_Material(ref XmlReader a, out Records.MaterialRecord b)
         {
             b = new Records.MaterialRecord();
 
@@ -579,7 +579,7 @@ namespace LN
         /// <param name="a">XMLから読み込んだReader</param>
         /// <param name="b">鉄骨材料情報のリスト</param>
         /// <param name="c">材料標準IDのMax</param>
-        private void Load1(ref XmlReader a, out List<Records.MaterialStdRecord> b, out int c)
+        private void Read_MaterialStds(ref XmlReader a, out List<Records.MaterialStdRecord> b, out int c)
         {
             b = new List<Records.MaterialStdRecord>();
             c = UserIdStart;
@@ -593,7 +593,7 @@ namespace LN
                 if (xmlTree.IsStartElement("Data")) //データ
                 {
                     Records.MaterialStdRecord objItem;
-                    Load2(ref xmlTree, out objItem);
+                    Read_MaterialStd(ref xmlTree, out objItem);
                     b.Add(objItem);
                     if (c < objItem.Id) { c = objItem.Id; }
                 }
@@ -610,7 +610,7 @@ namespace LN
         /// </summary>
         /// <param name="a">XMLから読み込んだReader</param>
         /// <param name="b">鉄骨材料情報</param>
-        private void Load2(ref XmlReader a, out Records.MaterialStdRecord b)
+        private void Read_MaterialStd(ref XmlReader a, out Records.MaterialStdRecord b)
         {
             b = new Records.MaterialStdRecord();
 
@@ -685,7 +685,7 @@ namespace LN
         /// </summary>
         /// <param name="a">取得したい材料標準ID</param>
         /// <param name="b">材料標準情報</param>
-        private void Get(Int32 a, out Records.MaterialStdRecord b)
+        private void Get_MaterialStd(Int32 a, out Records.MaterialStdRecord b)
         {
             Int32 vintID_MaterialStd = a;
 
@@ -759,7 +759,7 @@ namespace LN
 
                     //材料マスターの標準長さ情報を取得する
                     Records.MaterialStdRecord objRecord;
-                    Get(vintID_MaterialStd, out objRecord);
+                    Get_MaterialStd(vintID_MaterialStd, out objRecord);
                     robjMaterial.StdF = objRecord.StdFId;
                     robjMaterial.StdW = objRecord.StdWId;
                     robjMaterial.Seam = objRecord.byt_Seam;
@@ -806,7 +806,7 @@ namespace LN
 
                 oSZ.Size = tp.str_SizeString;
 
-                Get(ref oSZ);
+                Refresh_Size(ref oSZ);
                 tp.Rad1 = oSZ.R1;
                 tp.Rad2 = oSZ.R2;
                 tp.Rad3 = oSZ.R3;
@@ -822,7 +822,7 @@ namespace LN
         /// 材料寸法の情報を標準材料マスターで取得する
         /// </summary>
         /// <param name="a">材料情報</param>
-        private void Get(ref BarTypes.Material a)
+        private void Refresh_Size(ref BarTypes.Material a)
         {
             //===================================================================
             //並列化のロックをかける
@@ -904,14 +904,14 @@ namespace LN
         /// </summary>
         /// <param name="a">XMLに出力するWriter</param>
         /// <param name="b">材料情報のリスト</param>
-        private void Write1(ref XmlWriter a, ref List<Records.MaterialRecord> b)
+        private void Write_Materials(ref XmlWriter a, ref List<Records.MaterialRecord> b)
         {
             for (Int32 i = 0; i < b.Count; i++)
             {
                 Records.MaterialRecord tp = b[i];
 
                 a.WriteStartElement("Data");
-                Write2(ref a, ref tp);
+                Write_Material(ref a, ref tp);
                 a.WriteEndElement();
             }
         }
@@ -920,7 +920,7 @@ namespace LN
         /// </summary>
         /// <param name="a">XMLに出力するWriter</param>
         /// <param name="b">材料情報</param>
-        private void Write2(ref XmlWriter a, ref Records.MaterialRecord b)
+        private void Write_Material(ref XmlWriter a, ref Records.MaterialRecord b)
         {
             a.WriteStartElement("ID");
             a.WriteValue(b.Id);
@@ -977,14 +977,14 @@ namespace LN
         /// </summary>
         /// <param name="a">XMLに出力するWriter</param>
         /// <param name="b">鉄骨材料情報のリスト</param>
-        private void Write1(ref XmlWriter a, ref List<Records.MaterialStdRecord> b)
+        private void Write_MaterialStds(ref XmlWriter a, ref List<Records.MaterialStdRecord> b)
         {
             for (Int32 i = 0; i < b.Count; i++)
             {
                 Records.MaterialStdRecord tp = b[i];
 
                 a.WriteStartElement("Data");
-                Write2(ref a, ref tp);
+                Write_MaterialStd(ref a, ref tp);
                 a.WriteEndElement();
             }
         }
@@ -993,7 +993,7 @@ namespace LN
         /// </summary>
         /// <param name="a">XMLに出力するWriter</param>
         /// <param name="b">鉄骨材料情報</param>
-        private void Write2(ref XmlWriter a, ref Records.MaterialStdRecord b)
+        private void Write_MaterialStd(ref XmlWriter a, ref Records.MaterialStdRecord b)
         {
             a.WriteStartElement("ID");
             a.WriteValue(b.Id);
