@@ -311,8 +311,8 @@ namespace LN
         /// <summary>
         /// 材料情報をMSTファイルから読み込む
         /// </summary>
-        /// <param name="a">MSTファイルのファイル名(パスは絶対パス)</param>
-        private void Open_MST(string a)
+        /// <param name="vstrFileName">MSTファイルのファイル名(パスは絶対パス)</param>
+        private void Open_MST(string vstrFileName)
         {
             //===================================================================
             //並列化のロックをかける
@@ -324,7 +324,7 @@ namespace LN
                     List<zDLOpenXML.typ.Data> colInfo_MStd;
                     using (zDLOpenXML cWrite = new zDLOpenXML())
                     {
-                        cWrite.Open(a);
+                        cWrite.Open(vstrFileName);
                         cWrite.GetData("Material", out colInfo_M);
                         cWrite.GetData("MaterialStd", out colInfo_MStd);
                     }
@@ -456,15 +456,15 @@ namespace LN
         /// <summary>
         /// 材料情報を読み込む
         /// </summary>
-        /// <param name="a">XMLから読み込んだReader</param>
-        /// <param name="b">材料情報のリスト</param>
-        /// <param name="c">材料IDのMax</param>
-        private void Read_Materials(ref XmlReader a, out List<Records.MaterialRecord> b, out int c)
+        /// <param name="r">XMLから読み込んだReader</param>
+        /// <param name="rlstInfo">材料情報のリスト</param>
+        /// <param name="rintMaxID">材料IDのMax</param>
+        private void Read_Materials(ref XmlReader r, out List<Records.MaterialRecord> rlstInfo, out int rintMaxID)
         {
-            b = new List<Records.MaterialRecord>();
-            c = UserIdStart;
+            rlstInfo = new List<Records.MaterialRecord>();
+            rintMaxID = UserIdStart;
 
-            XmlReader xmlTree = a.ReadSubtree();
+            XmlReader xmlTree = r.ReadSubtree();
             xmlTree.Read();//親要素
             xmlTree.Read();
 
@@ -474,8 +474,8 @@ namespace LN
                 {
                     Records.MaterialRecord objItem;
                     Read_Material(ref xmlTree, out objItem);
-                    b.Add(objItem);
-                    if (c < objItem.Id) { c = objItem.Id; }
+                    rlstInfo.Add(objItem);
+                    if (rintMaxID < objItem.Id) { rintMaxID = objItem.Id; }
                 }
                 else
                 {
@@ -483,18 +483,18 @@ namespace LN
                 }
             }
 
-            a.Read();
+            r.Read();
         }
         /// <summary>
         /// 材料情報を読み込む(項目)
         /// </summary>
-        /// <param name="a">XMLから読み込んだReader</param>
-        /// <param name="b">材料情報</param>
-        private void Read_Material(ref XmlReader a, out Records.MaterialRecord b)
+        /// <param name="r">XMLから読み込んだReader</param>
+        /// <param name="robjItem">材料情報</param>
+        private void Read_Material(ref XmlReader r, out Records.MaterialRecord robjItem)
         {
-            b = new Records.MaterialRecord();
+            robjItem = new Records.MaterialRecord();
 
-            XmlReader xmlTree = a.ReadSubtree();
+            XmlReader xmlTree = r.ReadSubtree();
             xmlTree.Read();//親要素
             xmlTree.Read();
 
@@ -502,67 +502,67 @@ namespace LN
             {
                 if (xmlTree.IsStartElement("ID"))
                 {
-                    b.Id = xmlTree.ReadElementContentAsInt();
+                    robjItem.Id = xmlTree.ReadElementContentAsInt();
                 }
                 else if (xmlTree.IsStartElement("ID_ComMat"))
                 {
-                    b.ComMaterialId = xmlTree.ReadElementContentAsInt();
+                    robjItem.ComMaterialId = xmlTree.ReadElementContentAsInt();
                 }
                 else if (xmlTree.IsStartElement("KindID"))
                 {
-                    b.int_KindID = xmlTree.ReadElementContentAsInt();
+                    robjItem.int_KindID = xmlTree.ReadElementContentAsInt();
                 }
                 else if (xmlTree.IsStartElement("Shape"))
                 {
-                    b.int_Shape = xmlTree.ReadElementContentAsInt();
+                    robjItem.int_Shape = xmlTree.ReadElementContentAsInt();
                 }
                 else if (xmlTree.IsStartElement("Size1"))
                 {
-                    b.dbl_Size1 = xmlTree.ReadElementContentAsDouble();
+                    robjItem.dbl_Size1 = xmlTree.ReadElementContentAsDouble();
                 }
                 else if (xmlTree.IsStartElement("Size2"))
                 {
-                    b.dbl_Size2 = xmlTree.ReadElementContentAsDouble();
+                    robjItem.dbl_Size2 = xmlTree.ReadElementContentAsDouble();
                 }
                 else if (xmlTree.IsStartElement("Size3"))
                 {
-                    b.dbl_Size3 = xmlTree.ReadElementContentAsDouble();
+                    robjItem.dbl_Size3 = xmlTree.ReadElementContentAsDouble();
                 }
                 else if (xmlTree.IsStartElement("Size4"))
                 {
-                    b.dbl_Size4 = xmlTree.ReadElementContentAsDouble();
+                    robjItem.dbl_Size4 = xmlTree.ReadElementContentAsDouble();
                 }
                 else if (xmlTree.IsStartElement("SizeString"))
                 {
-                    b.str_SizeString = xmlTree.ReadElementContentAsString();
+                    robjItem.str_SizeString = xmlTree.ReadElementContentAsString();
                 }
                 else if (xmlTree.IsStartElement("Rad1"))
                 {
-                    b.Rad1 = xmlTree.ReadElementContentAsDouble();
+                    robjItem.Rad1 = xmlTree.ReadElementContentAsDouble();
                 }
                 else if (xmlTree.IsStartElement("Rad2"))
                 {
-                    b.Rad2 = xmlTree.ReadElementContentAsDouble();
+                    robjItem.Rad2 = xmlTree.ReadElementContentAsDouble();
                 }
                 else if (xmlTree.IsStartElement("Rad3"))
                 {
-                    b.Rad3 = xmlTree.ReadElementContentAsDouble();
+                    robjItem.Rad3 = xmlTree.ReadElementContentAsDouble();
                 }
                 else if (xmlTree.IsStartElement("UnitMass"))
                 {
-                    b.dbl_UnitMass = xmlTree.ReadElementContentAsDouble();
+                    robjItem.dbl_UnitMass = xmlTree.ReadElementContentAsDouble();
                 }
                 else if (xmlTree.IsStartElement("UnitArea"))
                 {
-                    b.dbl_UnitArea = xmlTree.ReadElementContentAsDouble();
+                    robjItem.dbl_UnitArea = xmlTree.ReadElementContentAsDouble();
                 }
                 else if (xmlTree.IsStartElement("ExtID"))
                 {
-                    b.ExtId = xmlTree.ReadElementContentAsInt();
+                    robjItem.ExtId = xmlTree.ReadElementContentAsInt();
                 }
                 else if (xmlTree.IsStartElement("ExtType"))
                 {
-                    b.int_ExtType = xmlTree.ReadElementContentAsInt();
+                    robjItem.int_ExtType = xmlTree.ReadElementContentAsInt();
                 }
                 else
                 {
@@ -570,21 +570,21 @@ namespace LN
                 }
             }
 
-            a.Read();
+            r.Read();
         }
 
         /// <summary>
         /// 鉄骨材料情報を読み込む
         /// </summary>
-        /// <param name="a">XMLから読み込んだReader</param>
-        /// <param name="b">鉄骨材料情報のリスト</param>
-        /// <param name="c">材料標準IDのMax</param>
-        private void Read_MaterialStds(ref XmlReader a, out List<Records.MaterialStdRecord> b, out int c)
+        /// <param name="r">XMLから読み込んだReader</param>
+        /// <param name="rlstInfo">鉄骨材料情報のリスト</param>
+        /// <param name="rintMaxID">材料標準IDのMax</param>
+        private void Read_MaterialStds(ref XmlReader r, out List<Records.MaterialStdRecord> rlstInfo, out int rintMaxID)
         {
-            b = new List<Records.MaterialStdRecord>();
-            c = UserIdStart;
+            rlstInfo = new List<Records.MaterialStdRecord>();
+            rintMaxID = UserIdStart;
 
-            XmlReader xmlTree = a.ReadSubtree();
+            XmlReader xmlTree = r.ReadSubtree();
             xmlTree.Read();//親要素
             xmlTree.Read();
 
@@ -594,8 +594,8 @@ namespace LN
                 {
                     Records.MaterialStdRecord objItem;
                     Read_MaterialStd(ref xmlTree, out objItem);
-                    b.Add(objItem);
-                    if (c < objItem.Id) { c = objItem.Id; }
+                    rlstInfo.Add(objItem);
+                    if (rintMaxID < objItem.Id) { rintMaxID = objItem.Id; }
                 }
                 else
                 {
@@ -603,18 +603,18 @@ namespace LN
                 }
             }
 
-            a.Read();
+            r.Read();
         }
         /// <summary>
         /// 鉄骨材料情報を読み込む(項目)
         /// </summary>
-        /// <param name="a">XMLから読み込んだReader</param>
-        /// <param name="b">鉄骨材料情報</param>
-        private void Read_MaterialStd(ref XmlReader a, out Records.MaterialStdRecord b)
+        /// <param name="r">XMLから読み込んだReader</param>
+        /// <param name="robjItem">鉄骨材料情報</param>
+        private void Read_MaterialStd(ref XmlReader r, out Records.MaterialStdRecord robjItem)
         {
-            b = new Records.MaterialStdRecord();
+            robjItem = new Records.MaterialStdRecord();
 
-            XmlReader xmlTree = a.ReadSubtree();
+            XmlReader xmlTree = r.ReadSubtree();
             xmlTree.Read();//親要素
             xmlTree.Read();
 
@@ -622,23 +622,23 @@ namespace LN
             {
                 if (xmlTree.IsStartElement("ID"))
                 {
-                    b.Id = xmlTree.ReadElementContentAsInt();
+                    robjItem.Id = xmlTree.ReadElementContentAsInt();
                 }
                 else if (xmlTree.IsStartElement("ID_Material"))
                 {
-                    b.int_ID_Material = xmlTree.ReadElementContentAsInt();
+                    robjItem.int_ID_Material = xmlTree.ReadElementContentAsInt();
                 }
                 else if (xmlTree.IsStartElement("ID_StdF"))
                 {
-                    b.StdFId = xmlTree.ReadElementContentAsInt();
+                    robjItem.StdFId = xmlTree.ReadElementContentAsInt();
                 }
                 else if (xmlTree.IsStartElement("ID_StdW"))
                 {
-                    b.StdWId = xmlTree.ReadElementContentAsInt();
+                    robjItem.StdWId = xmlTree.ReadElementContentAsInt();
                 }
                 else if (xmlTree.IsStartElement("Seam"))
                 {
-                    b.byt_Seam = (byte)xmlTree.ReadElementContentAsInt();
+                    robjItem.byt_Seam = (byte)xmlTree.ReadElementContentAsInt();
                 }
                 else
                 {
@@ -646,7 +646,7 @@ namespace LN
                 }
             }
 
-            a.Read();
+            r.Read();
         }
 
         /// <summary>
@@ -683,32 +683,30 @@ namespace LN
         /// <summary>
         /// 材料マスターの標準長さ情報を取得する
         /// </summary>
-        /// <param name="a">取得したい材料標準ID</param>
-        /// <param name="b">材料標準情報</param>
-        private void Get_MaterialStd(Int32 a, out Records.MaterialStdRecord b)
+        /// <param name="vintID_MaterialStd">取得したい材料標準ID</param>
+        /// <param name="robjInfo">材料標準情報</param>
+        private void Get_MaterialStd(Int32 vintID_MaterialStd, out Records.MaterialStdRecord robjInfo)
         {
-            Int32 vintID_MaterialStd = a;
 
             //===================================================================
-            b = new Records.MaterialStdRecord();
+            robjInfo = new Records.MaterialStdRecord();
             Records.MaterialStdRecord objRecord = new Records.MaterialStdRecord();
 
             List<Records.MaterialStdRecord> col = this.materialStds;
             objRecord = col.Find(delegate (Records.MaterialStdRecord objSearch) { return objSearch.Id == vintID_MaterialStd; });
             if (objRecord != null)
             {
-                b = new Records.MaterialStdRecord(objRecord);
+                robjInfo = new Records.MaterialStdRecord(objRecord);
             }
         }
 
         /// <summary>
         /// 材料マスターの情報を取得する
         /// </summary>
-        /// <param name="a">取得したい材料ID</param>
-        /// <param name="b">材料情報</param>
-        private void Get_Material(Int32 a, ref BarTypes.Material b)
+        /// <param name="vintID_Material">取得したい材料ID</param>
+        /// <param name="robjMaterial">材料情報</param>
+        private void Get_Material(Int32 vintID_Material, ref BarTypes.Material robjMaterial)
         {
-            Int32 vintID_Material = a;
 
             //===================================================================
             Records.MaterialRecord objRecord = new Records.MaterialRecord();
@@ -717,18 +715,18 @@ namespace LN
             objRecord = col.Find(delegate (Records.MaterialRecord objSearch) { return objSearch.Id == vintID_Material; });
             if (objRecord != null)
             {
-                b.Kind = objRecord.int_KindID;
-                b.Shape = (BarEnums.Shape)Enum.Parse(typeof(BarEnums.Shape), objRecord.int_Shape.ToString());
-                b.WH = objRecord.dbl_Size1;
-                b.FH = objRecord.dbl_Size2;
-                b.WT = objRecord.dbl_Size3;
-                b.FT = objRecord.dbl_Size4;
-                b.R1 = objRecord.Rad1;
-                b.R2 = objRecord.Rad2;
-                b.R3 = objRecord.Rad3;
-                b.UnitMass = objRecord.dbl_UnitMass;
-                b.UnitArea = objRecord.dbl_UnitArea;
-                b.Size = objRecord.str_SizeString;
+                robjMaterial.Kind = objRecord.int_KindID;
+                robjMaterial.Shape = (BarEnums.Shape)Enum.Parse(typeof(BarEnums.Shape), objRecord.int_Shape.ToString());
+                robjMaterial.WH = objRecord.dbl_Size1;
+                robjMaterial.FH = objRecord.dbl_Size2;
+                robjMaterial.WT = objRecord.dbl_Size3;
+                robjMaterial.FT = objRecord.dbl_Size4;
+                robjMaterial.R1 = objRecord.Rad1;
+                robjMaterial.R2 = objRecord.Rad2;
+                robjMaterial.R3 = objRecord.Rad3;
+                robjMaterial.UnitMass = objRecord.dbl_UnitMass;
+                robjMaterial.UnitArea = objRecord.dbl_UnitArea;
+                robjMaterial.Size = objRecord.str_SizeString;
             }
         }
 
@@ -821,8 +819,8 @@ namespace LN
         /// <summary>
         /// 材料寸法の情報を標準材料マスターで取得する
         /// </summary>
-        /// <param name="a">材料情報</param>
-        private void Refresh_Size(ref BarTypes.Material a)
+        /// <param name="robjMaterial">材料情報</param>
+        private void Refresh_Size(ref BarTypes.Material robjMaterial)
         {
             //===================================================================
             //並列化のロックをかける
@@ -831,39 +829,39 @@ namespace LN
                 try
                 {
                     string strUserString;
-                    Boolean blnExistUser_Size = SteelFrame.zSFComMaterial.IsExist_Size_User(a, out strUserString);
+                    Boolean blnExistUser_Size = SteelFrame.zSFComMaterial.IsExist_Size_User(robjMaterial, out strUserString);
 
                     {
                         int iHead1 = 0;
                         SteelFrame.zSFComMaterial.CommonMaterialTypes.Kind objKind;
-                        SteelFrame.zSFComMaterial.Get.Kind(a.Kind, out objKind);
+                        SteelFrame.zSFComMaterial.Get.Kind(robjMaterial.Kind, out objKind);
 
                         BarTypes.Material oSZ_Search_Height = new BarTypes.Material();
                         {
-                            oSZ_Search_Height.Kind = a.Kind;
-                            oSZ_Search_Height.WH = a.WH;
+                            oSZ_Search_Height.Kind = robjMaterial.Kind;
+                            oSZ_Search_Height.WH = robjMaterial.WH;
                             if (objKind.ShapeID == BarEnums.Shape.溝形鋼)
                             {
                                 oSZ_Search_Height.FH = 0.0;
                             }
                             else
                             {
-                                oSZ_Search_Height.FH = a.FH;
+                                oSZ_Search_Height.FH = robjMaterial.FH;
                             }
-                            oSZ_Search_Height.WT = a.WT;
-                            oSZ_Search_Height.FT = a.FT;
+                            oSZ_Search_Height.WT = robjMaterial.WT;
+                            oSZ_Search_Height.FT = robjMaterial.FT;
                         }
 
                         SteelFrame.zSFComMaterial.CommonMaterialTypes.SizeRecord objSZ_R;
                         if (blnExistUser_Size == true)
                         {
                             objSZ_R = new SteelFrame.zSFComMaterial.CommonMaterialTypes.SizeRecord();
-                            SteelFrame.zSFComMaterial.Get_Record_Size_User(a.Kind, ref objSZ_R);
+                            SteelFrame.zSFComMaterial.Get_Record_Size_User(robjMaterial.Kind, ref objSZ_R);
                         }
                         else
                         {
                             objSZ_R = new SteelFrame.zSFComMaterial.CommonMaterialTypes.SizeRecord();
-                            SteelFrame.zSFComMaterial.Get_Record_Size_Com(a.Kind, ref objSZ_R);
+                            SteelFrame.zSFComMaterial.Get_Record_Size_Com(robjMaterial.Kind, ref objSZ_R);
                         }
 
                         SteelFrame.zSFComMaterial.SizeHeadSearch_ForData(ref objSZ_R, ref oSZ_Search_Height, ref iHead1);
@@ -871,25 +869,25 @@ namespace LN
                         if (objKind.ShapeID == BarEnums.Shape.溝形鋼)
                         {
                             //溝形鋼は元々入力ウインドウで元のFHを入力してしまうため(元々の仕様)
-                            if (a.FH == 0.0)
+                            if (robjMaterial.FH == 0.0)
                             {
-                                a.Size = a.WH.ToString();
+                                robjMaterial.Size = robjMaterial.WH.ToString();
                             }
                             else
                             {
-                                a.Size = a.WH.ToString() + "x" + a.FH.ToString();
+                                robjMaterial.Size = robjMaterial.WH.ToString() + "x" + robjMaterial.FH.ToString();
                             }
                         }
                         else
                         {
-                            a.Size = oSZ_Search_Height.Size;
+                            robjMaterial.Size = oSZ_Search_Height.Size;
                         }
-                        a.R1 = oSZ_Search_Height.R1;
-                        a.R2 = oSZ_Search_Height.R2;
-                        a.R3 = oSZ_Search_Height.R3;
+                        robjMaterial.R1 = oSZ_Search_Height.R1;
+                        robjMaterial.R2 = oSZ_Search_Height.R2;
+                        robjMaterial.R3 = oSZ_Search_Height.R3;
 
-                        a.UnitMass = oSZ_Search_Height.UnitMass;
-                        a.UnitArea = oSZ_Search_Height.UnitArea;
+                        robjMaterial.UnitMass = oSZ_Search_Height.UnitMass;
+                        robjMaterial.UnitArea = oSZ_Search_Height.UnitArea;
                     }
                 }
                 finally
@@ -902,114 +900,114 @@ namespace LN
         /// <summary>
         /// 材料情報を書き込むようにする
         /// </summary>
-        /// <param name="a">XMLに出力するWriter</param>
-        /// <param name="b">材料情報のリスト</param>
-        private void Write_Materials(ref XmlWriter a, ref List<Records.MaterialRecord> b)
+        /// <param name="w">XMLに出力するWriter</param>
+        /// <param name="vlstInfo">材料情報のリスト</param>
+        private void Write_Materials(ref XmlWriter w, ref List<Records.MaterialRecord> vlstInfo)
         {
-            for (Int32 i = 0; i < b.Count; i++)
+            for (Int32 i = 0; i < vlstInfo.Count; i++)
             {
-                Records.MaterialRecord tp = b[i];
+                Records.MaterialRecord tp = vlstInfo[i];
 
-                a.WriteStartElement("Data");
-                Write_Material(ref a, ref tp);
-                a.WriteEndElement();
+                w.WriteStartElement("Data");
+                Write_Material(ref w, ref tp);
+                w.WriteEndElement();
             }
         }
         /// <summary>
         /// 材料情報を書き込むようにする(項目)
         /// </summary>
-        /// <param name="a">XMLに出力するWriter</param>
-        /// <param name="b">材料情報</param>
-        private void Write_Material(ref XmlWriter a, ref Records.MaterialRecord b)
+        /// <param name="w">XMLに出力するWriter</param>
+        /// <param name="vobjItem">材料情報</param>
+        private void Write_Material(ref XmlWriter w, ref Records.MaterialRecord vobjItem)
         {
-            a.WriteStartElement("ID");
-            a.WriteValue(b.Id);
-            a.WriteEndElement();
-            a.WriteStartElement("ID_ComMat");
-            a.WriteValue(b.ComMaterialId);
-            a.WriteEndElement();
-            a.WriteStartElement("KindID");
-            a.WriteValue(b.int_KindID);
-            a.WriteEndElement();
-            a.WriteStartElement("Shape");
-            a.WriteValue(b.int_Shape);
-            a.WriteEndElement();
-            a.WriteStartElement("Size1");
-            a.WriteValue(b.dbl_Size1);
-            a.WriteEndElement();
-            a.WriteStartElement("Size2");
-            a.WriteValue(b.dbl_Size2);
-            a.WriteEndElement();
-            a.WriteStartElement("Size3");
-            a.WriteValue(b.dbl_Size3);
-            a.WriteEndElement();
-            a.WriteStartElement("Size4");
-            a.WriteValue(b.dbl_Size4);
-            a.WriteEndElement();
-            a.WriteStartElement("SizeString");
-            a.WriteValue(b.str_SizeString);
-            a.WriteEndElement();
-            a.WriteStartElement("Rad1");
-            a.WriteValue(b.Rad1);
-            a.WriteEndElement();
-            a.WriteStartElement("Rad2");
-            a.WriteValue(b.Rad2);
-            a.WriteEndElement();
-            a.WriteStartElement("Rad3");
-            a.WriteValue(b.Rad3);
-            a.WriteEndElement();
-            a.WriteStartElement("UnitMass");
-            a.WriteValue(b.dbl_UnitMass);
-            a.WriteEndElement();
-            a.WriteStartElement("UnitArea");
-            a.WriteValue(b.dbl_UnitArea);
-            a.WriteEndElement();
-            a.WriteStartElement("ExtID");
-            a.WriteValue(b.ExtId);
-            a.WriteEndElement();
-            a.WriteStartElement("ExtType");
-            a.WriteValue(b.int_ExtType);
-            a.WriteEndElement();
+            w.WriteStartElement("ID");
+            w.WriteValue(vobjItem.Id);
+            w.WriteEndElement();
+            w.WriteStartElement("ID_ComMat");
+            w.WriteValue(vobjItem.ComMaterialId);
+            w.WriteEndElement();
+            w.WriteStartElement("KindID");
+            w.WriteValue(vobjItem.int_KindID);
+            w.WriteEndElement();
+            w.WriteStartElement("Shape");
+            w.WriteValue(vobjItem.int_Shape);
+            w.WriteEndElement();
+            w.WriteStartElement("Size1");
+            w.WriteValue(vobjItem.dbl_Size1);
+            w.WriteEndElement();
+            w.WriteStartElement("Size2");
+            w.WriteValue(vobjItem.dbl_Size2);
+            w.WriteEndElement();
+            w.WriteStartElement("Size3");
+            w.WriteValue(vobjItem.dbl_Size3);
+            w.WriteEndElement();
+            w.WriteStartElement("Size4");
+            w.WriteValue(vobjItem.dbl_Size4);
+            w.WriteEndElement();
+            w.WriteStartElement("SizeString");
+            w.WriteValue(vobjItem.str_SizeString);
+            w.WriteEndElement();
+            w.WriteStartElement("Rad1");
+            w.WriteValue(vobjItem.Rad1);
+            w.WriteEndElement();
+            w.WriteStartElement("Rad2");
+            w.WriteValue(vobjItem.Rad2);
+            w.WriteEndElement();
+            w.WriteStartElement("Rad3");
+            w.WriteValue(vobjItem.Rad3);
+            w.WriteEndElement();
+            w.WriteStartElement("UnitMass");
+            w.WriteValue(vobjItem.dbl_UnitMass);
+            w.WriteEndElement();
+            w.WriteStartElement("UnitArea");
+            w.WriteValue(vobjItem.dbl_UnitArea);
+            w.WriteEndElement();
+            w.WriteStartElement("ExtID");
+            w.WriteValue(vobjItem.ExtId);
+            w.WriteEndElement();
+            w.WriteStartElement("ExtType");
+            w.WriteValue(vobjItem.int_ExtType);
+            w.WriteEndElement();
         }
 
         /// <summary>
         /// 鉄骨材料情報を書き込むようにする
         /// </summary>
-        /// <param name="a">XMLに出力するWriter</param>
-        /// <param name="b">鉄骨材料情報のリスト</param>
-        private void Write_MaterialStds(ref XmlWriter a, ref List<Records.MaterialStdRecord> b)
+        /// <param name="w">XMLに出力するWriter</param>
+        /// <param name="vlstInfo">鉄骨材料情報のリスト</param>
+        private void Write_MaterialStds(ref XmlWriter w, ref List<Records.MaterialStdRecord> vlstInfo)
         {
-            for (Int32 i = 0; i < b.Count; i++)
+            for (Int32 i = 0; i < vlstInfo.Count; i++)
             {
-                Records.MaterialStdRecord tp = b[i];
+                Records.MaterialStdRecord tp = vlstInfo[i];
 
-                a.WriteStartElement("Data");
-                Write_MaterialStd(ref a, ref tp);
-                a.WriteEndElement();
+                w.WriteStartElement("Data");
+                Write_MaterialStd(ref w, ref tp);
+                w.WriteEndElement();
             }
         }
         /// <summary>
         /// 鉄骨材料情報を書き込むようにする(項目)
         /// </summary>
-        /// <param name="a">XMLに出力するWriter</param>
-        /// <param name="b">鉄骨材料情報</param>
-        private void Write_MaterialStd(ref XmlWriter a, ref Records.MaterialStdRecord b)
+        /// <param name="w">XMLに出力するWriter</param>
+        /// <param name="vobjItem">鉄骨材料情報</param>
+        private void Write_MaterialStd(ref XmlWriter w, ref Records.MaterialStdRecord vobjItem)
         {
-            a.WriteStartElement("ID");
-            a.WriteValue(b.Id);
-            a.WriteEndElement();
-            a.WriteStartElement("ID_Material");
-            a.WriteValue(b.int_ID_Material);
-            a.WriteEndElement();
-            a.WriteStartElement("ID_StdF");
-            a.WriteValue(b.StdFId);
-            a.WriteEndElement();
-            a.WriteStartElement("ID_StdW");
-            a.WriteValue(b.StdWId);
-            a.WriteEndElement();
-            a.WriteStartElement("Seam");
-            a.WriteValue(b.byt_Seam);
-            a.WriteEndElement();
+            w.WriteStartElement("ID");
+            w.WriteValue(vobjItem.Id);
+            w.WriteEndElement();
+            w.WriteStartElement("ID_Material");
+            w.WriteValue(vobjItem.int_ID_Material);
+            w.WriteEndElement();
+            w.WriteStartElement("ID_StdF");
+            w.WriteValue(vobjItem.StdFId);
+            w.WriteEndElement();
+            w.WriteStartElement("ID_StdW");
+            w.WriteValue(vobjItem.StdWId);
+            w.WriteEndElement();
+            w.WriteStartElement("Seam");
+            w.WriteValue(vobjItem.byt_Seam);
+            w.WriteEndElement();
         }
 
         /// <summary>
@@ -1167,12 +1165,11 @@ namespace LN
         /// 指定した材料の寸法に☆Userがあると☆Userから、なければComMaterialから材料IDを返す
         /// ★存在しない場合は自動で新規登録する
         /// </summary>
-        /// <param name="a">材料情報</param>
-        /// <param name="b">新規登録したかどうか</param>
+        /// <param name="vobjMaterial">材料情報</param>
+        /// <param name="rblnNew">新規登録したかどうか</param>
         /// <returns>材料ID</returns>
-        private Int32 Get_MaterialID(BarTypes.Material a, out Boolean b)
+        private Int32 Get_MaterialID(BarTypes.Material vobjMaterial, out Boolean rblnNew)
         {
-            BarTypes.Material vobjMaterial = a;
             Boolean blnChange = false;
 
             int iID;
@@ -1188,21 +1185,19 @@ namespace LN
                 iID = Get_MaterialID_Com(vobjMaterial, out blnChange);
             }
 
-            b = blnChange;
+            rblnNew = blnChange;
             return iID;
         }
         /// <summary>
         /// ☆Userを使用して材料IDを取得する
         /// </summary>
-        /// <param name="a">材料情報(正規化前)</param>
-        /// <param name="b">Userから入力した寸法情報</param>
-        /// <param name="c">新規登録したかどうか</param>
+        /// <param name="vobjMaterial">材料情報(正規化前)</param>
+        /// <param name="vstrUserString">Userから入力した寸法情報</param>
+        /// <param name="rblnNew">新規登録したかどうか</param>
         /// <returns>材料ID(登録がなければ新規発行する)</returns>
-        private Int32 Get_MaterialID_User(BarTypes.Material a, string b, out Boolean c)
+        private Int32 Get_MaterialID_User(BarTypes.Material vobjMaterial, string vstrUserString, out Boolean rblnNew)
         {
-            BarTypes.Material vobjMaterial = a;
-            string vstrUserString = b;
-            c = false;
+            rblnNew = false;
 
             //------------------------------
             int intID;
@@ -1301,7 +1296,7 @@ namespace LN
                 this.materials.Add(objItem);
                 intID = objItem.Id;
 
-                c = true;
+                rblnNew = true;
             }
             else
             {
@@ -1314,13 +1309,12 @@ namespace LN
         /// <summary>
         /// ComMaterialの情報(標準)を使用して材料IDを取得する
         /// </summary>
-        /// <param name="a">材料情報(正規化前)</param>
-        /// <param name="b">新規登録したかどうか</param>
+        /// <param name="vobjMaterial">材料情報(正規化前)</param>
+        /// <param name="rblnNew">新規登録したかどうか</param>
         /// <returns>材料ID(登録がなければ新規発行する)</returns>
-        private Int32 Get_MaterialID_Com(BarTypes.Material a, out Boolean b)
+        private Int32 Get_MaterialID_Com(BarTypes.Material vobjMaterial, out Boolean rblnNew)
         {
-            BarTypes.Material vobjMaterial = a;
-            b = false;
+            rblnNew = false;
 
             //------------------------------
             int intID;
@@ -1415,7 +1409,7 @@ namespace LN
                     this.materials.Add(objItem);
                     intID = objItem.Id;
 
-                    b = true;
+                    rblnNew = true;
                 }
                 else
                 {
@@ -1433,13 +1427,12 @@ namespace LN
         /// <summary>
         /// 寸法のみで材料IDを検索する
         /// </summary>
-        /// <param name="a">材料情報</param>
-        /// <param name="c">新規登録したかどうか</param>
+        /// <param name="vobjMaterial">材料情報</param>
+        /// <param name="rblnNew">新規登録したかどうか</param>
         /// <returns>材料ID(登録がなければ新規発行する)</returns>
-        private Int32 Get_MaterialID_Direct(BarTypes.Material a, out Boolean c)
+        private Int32 Get_MaterialID_Direct(BarTypes.Material vobjMaterial, out Boolean rblnNew)
         {
-            BarTypes.Material vobjMaterial = a;
-            c = false;
+            rblnNew = false;
 
             //------------------------------
             int intID;
@@ -1527,7 +1520,7 @@ namespace LN
                     this.materials.Add(objItem);
                     intID = objItem.Id;
 
-                    c = true;
+                    rblnNew = true;
                 }
                 else
                 {
