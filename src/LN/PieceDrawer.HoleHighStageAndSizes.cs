@@ -526,7 +526,7 @@ namespace LN
 
             // Support plate: a rectangle of width t.Width centred on X = 0. Its top edge is at Y =
             // 0 and it extends downward by the plate height.
-            double num = t.Width;
+            double dblPlateWidth = t.Width;
             // On an H member the plate height comes from the part's PLHeight; on any other shape
             // it comes from the member's FH.
             double qdblheightPL = ((mat.Shape == BarModel.BarEnums.Shape.H) ? t.PLHeight : mat.FH);
@@ -534,27 +534,27 @@ namespace LN
             zDL_Line wdblLine = new zDL_Line();
             // The four edges are drawn in order bottom, right, top, left, so the outline is one
             // closed loop.
-            wdblLine.Ps.X = (0.0 - num) * 0.5;
+            wdblLine.Ps.X = (0.0 - dblPlateWidth) * 0.5;
             wdblLine.Ps.Y = 0.0 - qdblheightPL;
-            wdblLine.Pe.X = num * 0.5;
+            wdblLine.Pe.X = dblPlateWidth * 0.5;
             wdblLine.Pe.Y = 0.0 - qdblheightPL;
             fg.Figure.Add(new Figure2D(wdblLine));
             zDL_Line wdblLine2 = new zDL_Line();
-            wdblLine2.Ps.X = num * 0.5;
+            wdblLine2.Ps.X = dblPlateWidth * 0.5;
             wdblLine2.Ps.Y = 0.0 - qdblheightPL;
-            wdblLine2.Pe.X = num * 0.5;
+            wdblLine2.Pe.X = dblPlateWidth * 0.5;
             wdblLine2.Pe.Y = 0.0;
             fg.Figure.Add(new Figure2D(wdblLine2));
             zDL_Line wdblLine3 = new zDL_Line();
-            wdblLine3.Ps.X = num * 0.5;
+            wdblLine3.Ps.X = dblPlateWidth * 0.5;
             wdblLine3.Ps.Y = 0.0;
-            wdblLine3.Pe.X = (0.0 - num) * 0.5;
+            wdblLine3.Pe.X = (0.0 - dblPlateWidth) * 0.5;
             wdblLine3.Pe.Y = 0.0;
             fg.Figure.Add(new Figure2D(wdblLine3));
             zDL_Line wdblLine4 = new zDL_Line();
-            wdblLine4.Ps.X = (0.0 - num) * 0.5;
+            wdblLine4.Ps.X = (0.0 - dblPlateWidth) * 0.5;
             wdblLine4.Ps.Y = 0.0;
-            wdblLine4.Pe.X = (0.0 - num) * 0.5;
+            wdblLine4.Pe.X = (0.0 - dblPlateWidth) * 0.5;
             wdblLine4.Pe.Y = 0.0 - qdblheightPL;
             fg.Figure.Add(new Figure2D(wdblLine4));
             rdrawArgs.FigGroup.Add(fg);
@@ -640,23 +640,23 @@ namespace LN
                         // Two-leg V shape: the width is the first leg length. The bend allowance
                         // is the bend radius plus the member's WH.
                         rMaxX = t.VShape.Len1;
-                        double num2 = t.VShape.Radius + mat.WH;
-                        zDL_Point[] array = new zDL_Point[3];
+                        double dblBendAllowance = t.VShape.Radius + mat.WH;
+                        zDL_Point[] arrPoint = new zDL_Point[3];
                         // The first point is offset by the allowance in -X and +Y. The second
                         // point starts the allowance further along X and is turned about the first
                         // point by 90 - Angle.
-                        array[0].X = 0.0 - num2;
-                        array[0].Y = num2;
-                        array[1].X = array[0].X + num2;
-                        array[1].Y = array[0].Y;
-                        zDLCAD.Rotate.Point(ref array[0], 90.0 - t.VShape.Angle, ref array[1]);
+                        arrPoint[0].X = 0.0 - dblBendAllowance;
+                        arrPoint[0].Y = dblBendAllowance;
+                        arrPoint[1].X = arrPoint[0].X + dblBendAllowance;
+                        arrPoint[1].Y = arrPoint[0].Y;
+                        zDLCAD.Rotate.Point(ref arrPoint[0], 90.0 - t.VShape.Angle, ref arrPoint[1]);
                         // The second leg's remaining length (Len2 minus the allowance) is laid
                         // back along -X from the bend, then turned about the bend by -Angle. The Y
                         // of that end point is taken as the height.
-                        array[2].X = array[1].X - (t.VShape.Len2 - num2);
-                        array[2].Y = array[1].Y;
-                        zDLCAD.Rotate.Point(ref array[1], 0.0 - t.VShape.Angle, ref array[2]);
-                        rMinY = array[2].Y;
+                        arrPoint[2].X = arrPoint[1].X - (t.VShape.Len2 - dblBendAllowance);
+                        arrPoint[2].Y = arrPoint[1].Y;
+                        zDLCAD.Rotate.Point(ref arrPoint[1], 0.0 - t.VShape.Angle, ref arrPoint[2]);
+                        rMinY = arrPoint[2].Y;
                         break;
                     }
                 case MasterDataStore.Enums.TempPiece.NetHookKind.Bolt:
@@ -670,8 +670,8 @@ namespace LN
                         rMaxX = t.UShape.Len1;
                         // U shape: the height is twice the bend radius plus WH, which is the full
                         // outside span of the U.
-                        double num3 = t.UShape.Rad + mat.WH;
-                        rMinY = num3 * 2.0;
+                        double dblBendAllowance = t.UShape.Rad + mat.WH;
+                        rMinY = dblBendAllowance * 2.0;
                         break;
                     }
             }
