@@ -13,7 +13,7 @@ namespace LN
         //////////////////////////////////////////////////////
         //      物件紐付け
         //////////////////////////////////////////////////////
-        private MasterDataStore id;
+        private MasterDataStore mobjBzMst2;
 
 
         //////////////////////////////////////////////////////
@@ -123,7 +123,7 @@ namespace LN
         public zLNDrawBzMst2_Parts(MasterDataStore vobjzLNBzMst2)
             : base()
         {
-            id = vobjzLNBzMst2;
+            mobjBzMst2 = vobjzLNBzMst2;
         }
 
 
@@ -174,7 +174,7 @@ namespace LN
             for (int i = 0; i < vobjPartsEx.Data.Count; i++)
             {
                 MasterDataStore.Records.PartsEx_Parts objParts;
-                this.id.GetData(vobjPartsEx.Data[i].PartsID, out objParts);
+                this.mobjBzMst2.GetData(vobjPartsEx.Data[i].PartsID, out objParts);
 
                 zLNSFDLiner.Types.Plate objPlate = new zLNSFDLiner.Types.Plate();
 
@@ -245,7 +245,7 @@ namespace LN
                 objPlate.Parts.Add(objPlateParts);
 
                 MasterDataStore.Records.PartsEx_Parts objPartsEx_Parts;
-                this.id.GetData(vobjPartsEx.Data[i].PartsID, out objPartsEx_Parts);
+                this.mobjBzMst2.GetData(vobjPartsEx.Data[i].PartsID, out objPartsEx_Parts);
 
                 // An exact comparison against the -1 sentinel. Any other value, including 0, is
                 // used as the thickness.
@@ -594,9 +594,9 @@ namespace LN
         {
             List<MasterDataStore.Records.PartsEx_Parts> colParts;
             // Loads all parts and member records so that MakePartsInfo can match rows by ID.
-            this.id.GetData_All_PartsEx_Parts(out colParts);
+            this.mobjBzMst2.GetData_All_PartsEx_Parts(out colParts);
             List<MasterDataStore.Records.PartsEx_Material2> colPartsMaterial2;
-            this.id.GetData_All_PartsEx_Material2(out colPartsMaterial2);
+            this.mobjBzMst2.GetData_All_PartsEx_Material2(out colPartsMaterial2);
 
             List<object> colPartsInfo = MakePartsInfo(vobjPartsEx.Data, colParts, colPartsMaterial2);
             List<int> colList_ColorPos = new List<int>(); // 着色箇所配列
