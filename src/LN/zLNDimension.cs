@@ -27,7 +27,7 @@ namespace LN
 
         #region 変数
 
-        private SteelFrame.DrawingDocument vobj_zSFF6x;
+        private SteelFrame.DrawingDocument mobjF6x;
 
         /// <summary>
         /// 寸法線ライブラリのデータID
@@ -54,7 +54,7 @@ namespace LN
         /// </summary>
         public zLNDimension(ref SteelFrame.DrawingDocument vobj_zSFF6x)
         {
-            this.vobj_zSFF6x = vobj_zSFF6x;
+            this.mobjF6x = vobj_zSFF6x;
         }
 
         #endregion
@@ -283,7 +283,7 @@ namespace LN
 
             // mobjHeader is passed as it stands. If prpHeader was never set, the library receives
             // its default value.
-            var tmp = vobj_zSFF6x.Real.Add(ref mobjHeader, ref uOut_FDimLinear);
+            var tmp = mobjF6x.Real.Add(ref mobjHeader, ref uOut_FDimLinear);
             mcolDataID.Add(tmp);
         }
         /// <summary>
@@ -349,7 +349,7 @@ namespace LN
             //'矢印のみ表示、寸法線のみ表示
             uOut_FDimLinear.HideParts = DimLinearHideParts.Undefined;
 
-            var tmp = vobj_zSFF6x.Real.Add(ref mobjHeader, ref uOut_FDimLinear);
+            var tmp = mobjF6x.Real.Add(ref mobjHeader, ref uOut_FDimLinear);
             mcolDataID.Add(tmp);
         }
 
@@ -428,7 +428,7 @@ namespace LN
                 //'矢印のみ表示、寸法線のみ表示
                 uOut_FDimLinear.HideParts = DimLinearHideParts.Undefined;
 
-                int tmp = vobj_zSFF6x.Real.Add(ref mobjHeader, ref uOut_FDimLinear);
+                int tmp = mobjF6x.Real.Add(ref mobjHeader, ref uOut_FDimLinear);
                 mcolDataID.Add(tmp);
             }
 
@@ -627,7 +627,7 @@ namespace LN
             //'矢印のみ表示、寸法線のみ表示
             uOut_FDimCircular.HideParts = DimLinearHideParts.Undefined;
 
-            int tmp = vobj_zSFF6x.Real.Add(ref mobjHeader, ref uOut_FDimCircular);
+            int tmp = mobjF6x.Real.Add(ref mobjHeader, ref uOut_FDimCircular);
             mcolDataID.Add(tmp);
         }
         /// <summary>
@@ -697,7 +697,7 @@ namespace LN
             //'矢印のみ表示、寸法線のみ表示
             uOut_FDimCircular.HideParts = DimLinearHideParts.Undefined;
 
-            int tmp = vobj_zSFF6x.Real.Add(ref mobjHeader, ref uOut_FDimCircular);
+            int tmp = mobjF6x.Real.Add(ref mobjHeader, ref uOut_FDimCircular);
             mcolDataID.Add(tmp);
         }
 
@@ -711,7 +711,7 @@ namespace LN
             // missing ID is silently ignored, so callers get no signal that nothing changed.
             bool blnRet;
             FDimLinear objFDimLinear = null;
-            blnRet = vobj_zSFF6x.Real.Get(GetArgType2.EditID, vintDimLinearID, out objFDimLinear);
+            blnRet = mobjF6x.Real.Get(GetArgType2.EditID, vintDimLinearID, out objFDimLinear);
             if (blnRet == false)
             {
                 return;
@@ -796,7 +796,7 @@ namespace LN
 
             // Edit is reached only when TextPos was actually changed by one of the switch cases
             // above.
-            vobj_zSFF6x.Real.Edit(GetArgType2.EditID, vintDimLinearID, ref objFDimLinear);
+            mobjF6x.Real.Edit(GetArgType2.EditID, vintDimLinearID, ref objFDimLinear);
         }
 
         /// <summary>
@@ -808,7 +808,7 @@ namespace LN
         {
             bool blnRet;
             FDimLinear objFDimLinear = null;
-            blnRet = vobj_zSFF6x.Real.Get(GetArgType2.EditID, vintDimLinearID, out objFDimLinear);
+            blnRet = mobjF6x.Real.Get(GetArgType2.EditID, vintDimLinearID, out objFDimLinear);
             if (blnRet == false)
             {
                 return;
@@ -818,7 +818,7 @@ namespace LN
             // on Span or on the current TextPos.
             objFDimLinear = new FDimLinear(ref objFDimLinear);
             objFDimLinear.TextPos = vobjTextPos;
-            vobj_zSFF6x.Real.Edit(GetArgType2.EditID, vintDimLinearID, ref objFDimLinear);
+            mobjF6x.Real.Edit(GetArgType2.EditID, vintDimLinearID, ref objFDimLinear);
         }
 
         /// <summary>
@@ -831,7 +831,7 @@ namespace LN
         {
             bool blnRet;
             FDimLinear objFDimLinear = null;
-            blnRet = vobj_zSFF6x.Real.Get(GetArgType2.EditID, vintDimLinearID, out objFDimLinear);
+            blnRet = mobjF6x.Real.Get(GetArgType2.EditID, vintDimLinearID, out objFDimLinear);
             if (blnRet == false)
             {
                 return;
@@ -850,7 +850,7 @@ namespace LN
             // kept as they were.
             objFDimLinear.Text.Type = TextValueType.Text;
             objFDimLinear.Text.Value = vstrText;
-            vobj_zSFF6x.Real.Edit(GetArgType2.EditID, vintDimLinearID, ref objFDimLinear);
+            mobjF6x.Real.Edit(GetArgType2.EditID, vintDimLinearID, ref objFDimLinear);
         }
 
         /// <summary>
@@ -863,7 +863,7 @@ namespace LN
         {
             bool blnRet;
             FDimLinear objFDimLinear = null;
-            blnRet = vobj_zSFF6x.Real.Get(GetArgType2.EditID, vintDimLinearID, out objFDimLinear);
+            blnRet = mobjF6x.Real.Get(GetArgType2.EditID, vintDimLinearID, out objFDimLinear);
             if (blnRet == false)
             {
                 return;
@@ -880,7 +880,7 @@ namespace LN
             // earlier string text.
             objFDimLinear.Text.Type = TextValueType.DimValue;
             objFDimLinear.Text.Value = vdblText;
-            vobj_zSFF6x.Real.Edit(GetArgType2.EditID, vintDimLinearID, ref objFDimLinear);
+            mobjF6x.Real.Edit(GetArgType2.EditID, vintDimLinearID, ref objFDimLinear);
         }
 
         #endregion
