@@ -129,11 +129,11 @@ namespace LN
             for (int i = 0; i < 2; i++)
             {
                 Dictionary<int, double> wExt = new Dictionary<int, double>();
-                foreach (KeyValuePair<int, SteelFrame.WeldCommon.WeldModel.Item> aaa in wWeldItems)
+                foreach (KeyValuePair<int, SteelFrame.WeldCommon.WeldModel.Item> wWeldItemPair in wWeldItems)
                 {
-                    SteelFrame.WeldCommon.WeldModel.Item z = aaa.Value;
+                    SteelFrame.WeldCommon.WeldModel.Item z = wWeldItemPair.Value;
                     zLNSFDLiner.Types.Figure2D_SideInfo wSideInfo;
-                    if (wPosSideInfo.TryGetValue(aaa.Key, out wSideInfo) == false)
+                    if (wPosSideInfo.TryGetValue(wWeldItemPair.Key, out wSideInfo) == false)
                     {
                         continue;
                     }
@@ -168,7 +168,7 @@ namespace LN
                         // still takes part in re-joining.
                         wExtVal = plate.Thick / Math.Tan(zDLCAD.Conv.ToRAD(90 - wSta1));
                     }
-                    wExt.Add(aaa.Key, wExtVal);
+                    wExt.Add(wWeldItemPair.Key, wExtVal);
                 }
                 if (wExt.Count > 0)
                 {
