@@ -85,16 +85,16 @@ namespace LN
 		{
 			get
 			{
-				int ai = 0;
+				int intMaxLevel = 0;
 
 				for (int i = 0; i < this.levels.Count; i++)
 				{
-					if (ai < this.levels[i])
+					if (intMaxLevel < this.levels[i])
 					{
-						ai = this.levels[i];
+						intMaxLevel = this.levels[i];
 					}
 				}
-				return ai;
+				return intMaxLevel;
 			}
 		}
 
@@ -136,13 +136,13 @@ namespace LN
 			{
 				this.levels.Add(vobjItem.levels[i]);
 			}
-			foreach (KeyValuePair<int, List<int>> ab in vobjItem.levelDimIds)
+			foreach (KeyValuePair<int, List<int>> pair in vobjItem.levelDimIds)
 			{
-				this.levelDimIds.Add(ab.Key, new List<int>(ab.Value));
+				this.levelDimIds.Add(pair.Key, new List<int>(pair.Value));
 			}
-			foreach (KeyValuePair<int, Enums.CompLevelEx> ab in vobjItem.levelCompEx)
+			foreach (KeyValuePair<int, Enums.CompLevelEx> pair in vobjItem.levelCompEx)
 			{
-				this.levelCompEx.Add(ab.Key, ab.Value);
+				this.levelCompEx.Add(pair.Key, pair.Value);
 			}
 		}
 
