@@ -88,7 +88,7 @@ namespace LN
         {
             // 100～280の間に寸法文字を配置すると見にくいため、反転する
             // (100～280が見にくいのではなく、安定して寸法文字の反転判定を行うための基準)
-            if (vdblAngle < 100 || vdblAngle > 280)
+            if (vdblAngle < DEF_INVERT_ANGLE || vdblAngle > 280)
             {
                 return false;
             }

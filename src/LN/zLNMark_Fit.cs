@@ -11,7 +11,7 @@ namespace LN
         /// </summary>
         public static double Get_Fit_Width()
         {
-            return 1.5;
+            return FitWidth;
         }
         /// <summary>
         /// Draws a fit mark on vobjLine: one or two rails and three diagonal hatch lines, starting
@@ -38,7 +38,7 @@ namespace LN
             // Both sizes are paper units times the scale. At scale 100 the mark is 150 tall and
             // 400 long, with 80 per segment.
             wd = zLNMark.Get_Fit_Width() * mobjDocument.Real.prpScale;
-            kk = 4 * mobjDocument.Real.prpScale;//文字全幅
+            kk = FitTextWidth * mobjDocument.Real.prpScale;//文字全幅
             // The full length is split into five equal steps. posx holds the six tick positions
             // from 0 to 5.
             piA = kk / 5;//全幅を5分割で一片部分の幅を出す
