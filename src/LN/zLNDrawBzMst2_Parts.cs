@@ -490,8 +490,7 @@ namespace LN
             objLayer.Name = vstrLayerName;
             objLayer.CPalletID = intCpalletID;
             objLayer.LStyleID = vintLStyle;
-            int intLayer = robjF6.Real.Add(ref objLayer);
-            return intLayer;
+            return robjF6.Real.Add(ref objLayer);
         }
 
 
