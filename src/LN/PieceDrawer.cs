@@ -48,7 +48,7 @@ namespace LN
             objCirc.Pc = objPos;//基点
             // The head circle is added first and the shank second. CalcPieceArea relies on this
             // group order for the bolt kind.
-            objCirc.R = (double)vNetHookBolt.HeadDia * 0.5;
+            objCirc.R = vNetHookBolt.HeadDia * 0.5;
             objFigGroup01.Figure.Add(new zLNSFDLiner.Types.Figure2D(objCirc));
 
             robjOutArgs.FigGroup.Add(objFigGroup01);
@@ -363,7 +363,7 @@ namespace LN
                             dblLen = dblLen + dblLen2;
 
                             //折曲げ部分の長さ
-                            dblArea = (double)robjTempPiece.NetHook.VShape.Radius + ((double)robjTempPiece.BaseMaterial.WH * 0.5);
+                            dblArea = robjTempPiece.NetHook.VShape.Radius + (robjTempPiece.BaseMaterial.WH * 0.5);
                             // The bend is measured along the bar's centre line, at radius Rad +
                             // WH/2. For example, Rad 10 and WH 6 give radius 13, and a 90 degree
                             // bend adds about 20.4.
@@ -443,7 +443,7 @@ namespace LN
                             dblLen = dblLen + dblArea;
 
                             //折曲げ部分の長さ
-                            dblLen1 = (double)robjTempPiece.LifelinePiece.Hook.Rad + ((double)robjTempPiece.BaseMaterial.WH * 0.5);
+                            dblLen1 = robjTempPiece.LifelinePiece.Hook.Rad + (robjTempPiece.BaseMaterial.WH * 0.5);
                             // This is the outer bend, with centre-line radius Rad + WH/2, swept
                             // through a quarter turn.
                             dblArea = Geometry.zDLCAD.Distance.Arc(dblLen1, 0.0, 90.0);
@@ -470,7 +470,7 @@ namespace LN
                             dblLen1 = robjTempPiece.LifelinePiece.U.Len2 - robjTempPiece.LifelinePiece.U.Rad;
                             dblLen = dblLen + (2.0 * dblLen1);
 
-                            dblArea = (double)robjTempPiece.LifelinePiece.U.Rad + ((double)robjTempPiece.BaseMaterial.WH * 0.5);
+                            dblArea = robjTempPiece.LifelinePiece.U.Rad + (robjTempPiece.BaseMaterial.WH * 0.5);
                             // The U bend spans -90 to 90 degrees, a half turn at centre-line
                             // radius Rad + WH/2.
                             dblLen = dblLen + Geometry.zDLCAD.Distance.Arc(dblArea, -90.0, 90.0);

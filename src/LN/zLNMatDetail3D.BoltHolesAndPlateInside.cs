@@ -92,7 +92,7 @@ namespace LN
             //------------------------------------------------------------------
             // 部材パーツ情報取得
             //------------------------------------------------------------------
-            zLNSFDLiner.Types.MaterialParts objMaterialParts = objMaterial.Parts[(int)vobjBoltConnect.PartsNo];
+            zLNSFDLiner.Types.MaterialParts objMaterialParts = objMaterial.Parts[vobjBoltConnect.PartsNo];
             //------------------------------------------------------------------
             // 部材鋼材情報取得
             //------------------------------------------------------------------

@@ -254,7 +254,7 @@ namespace LN
 		public static void MakeMatCore3D_Straight(zLNSFDLiner.Types.Material vobjMaterial, zLNSFDLiner vobjSFDLiner, byte vbytPartsNo, out zDL_3DLine robjFrameLU, out zDL_3DLine robjFrameRD)
 		{
 			BarModel.BarTypes.Material material = null;
-			if (vobjMaterial.Parts.Count != 0 && !vobjSFDLiner.Get_BzMaterial(vobjMaterial.Parts[(int)vbytPartsNo].BzMatID, out material))
+			if (vobjMaterial.Parts.Count != 0 && !vobjSFDLiner.Get_BzMaterial(vobjMaterial.Parts[vbytPartsNo].BzMatID, out material))
 			{
 				robjFrameLU = new zDL_3DLine();
 				robjFrameRD = new zDL_3DLine();
@@ -262,8 +262,8 @@ namespace LN
 			}
 			zLNSFDLiner.Types.Material material2 = new zLNSFDLiner.Types.Material(ref vobjMaterial);
 			material2.Pair = BarModel.BarEnums.Pair.Single;
-			material2.Set = material2.Parts[(int)vbytPartsNo].Set;
-			zLNMatDetail3D.BuildCoreLines(ref material2, ref material, (int)vbytPartsNo, out robjFrameLU, out robjFrameRD);
+			material2.Set = material2.Parts[vbytPartsNo].Set;
+			zLNMatDetail3D.BuildCoreLines(ref material2, ref material, vbytPartsNo, out robjFrameLU, out robjFrameRD);
 		}
 
 		/// <summary>

@@ -112,8 +112,8 @@ namespace LN
                     // missing bevels count as equal, but one missing and one set do not.
                     if (objInfo1.xBevelSta1 != null && objInfo2.xBevelSta1 != null)
                     {
-                        double dblt1 = (double)objInfo1.xBevelSta1.Value;
-                        double dblt2 = (double)objInfo2.xBevelSta1.Value;
+                        double dblt1 = objInfo1.xBevelSta1.Value;
+                        double dblt2 = objInfo2.xBevelSta1.Value;
                         if (Geometry.zDLCAD.Comp.DEG(dblt1, dblt2, vdblGosa_Angle) == false)
                         {
                             return false;
