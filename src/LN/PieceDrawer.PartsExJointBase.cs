@@ -537,7 +537,7 @@ namespace LN
             // JointBase is returned empty.
             if (robjJointBase.Material.Count == 0 && robjJointBase.Plate.Count == 0) { return; }
 
-            //元に戻す FWR-1953 (前のめり防止の調整)
+            //元に戻す (前のめり防止の調整)
             zDLAffine3D obj_Affine3D = new zDLAffine3D();
             //大引き-最初の材の位置をZ軸に回転
             double dblS = Geometry3D.Angle.Line(ref vobjSecPartsEx.Coord.FrameLD.Ps, ref vobjSecPartsEx.Coord.FrameLD.Pe, Geometry3D.enm.ConvPlane.XY); //材位置をZ軸に回転
