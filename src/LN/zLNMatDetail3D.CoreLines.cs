@@ -118,8 +118,8 @@ namespace LN
 		/// </summary>
 		public static zDL_3DPoint CheckStraightEndCut(ref zLNSFDLiner.Types.MaterialCoord vobjCoord, out bool rblnPsFlg, out bool rblnPeFlg)
 		{
-			zDL_3DPoint result = default(zDL_3DPoint);
-			Geometry3D.Vector.Line(ref vobjCoord.Center.Ps, ref vobjCoord.Center.Pe, ref result);
+			zDL_3DPoint axis = default(zDL_3DPoint);
+			Geometry3D.Vector.Line(ref vobjCoord.Center.Ps, ref vobjCoord.Center.Pe, ref axis);
 			zDLPlane3D topPlane = new zDLPlane3D();
 			// The top plane passes through FrameLU at both ends and FrameRU at the start.
 			topPlane.CalcPlane(ref vobjCoord.FrameLU.Ps, ref vobjCoord.FrameLU.Pe, ref vobjCoord.FrameRU.Ps);
@@ -135,7 +135,7 @@ namespace LN
 			{
 				Geometry3D.Vector.NormalLineUnit(ref vobjCoord.FrameLU.Ps, ref vobjCoord.FrameLD.Ps, ref vobjCoord.FrameRD.Ps, ref normal);
 				rblnPsFlg = false;
-				double ang = Geometry3D.Angle.Vector2(ref result, ref normal);
+				double ang = Geometry3D.Angle.Vector2(ref axis, ref normal);
 				// A face normal at 0 or 180 degrees to the axis means a square end. Any other
 				// angle means a cut.
 				if (!zDLCAD.Comp.DEG(ang, 0.0) && !zDLCAD.Comp.DEG(ang, 180.0))
@@ -144,7 +144,7 @@ namespace LN
 				}
 				Geometry3D.Vector.NormalLineUnit(ref vobjCoord.FrameLU.Pe, ref vobjCoord.FrameLD.Pe, ref vobjCoord.FrameRD.Pe, ref normal);
 				rblnPeFlg = false;
-				ang = Geometry3D.Angle.Vector2(ref result, ref normal);
+				ang = Geometry3D.Angle.Vector2(ref axis, ref normal);
 				if (!zDLCAD.Comp.DEG(ang, 0.0) && !zDLCAD.Comp.DEG(ang, 180.0))
 				{
 					rblnPeFlg = true;
@@ -155,7 +155,7 @@ namespace LN
 				rblnPsFlg = false;
 				rblnPeFlg = false;
 			}
-			return result;
+			return axis;
 		}
 
 		/// <summary>
@@ -203,15 +203,15 @@ namespace LN
 			dataMatDraw.Material = barMaterial;
 			dataMatDraw.MaterialSet = materialSet;
 			dataMatDraw.SB_Rise = sbRise;
-			zDL_Point[] array;
-			zLNMaterialRect.GetDataMatWeb(dataMatDraw, out array);
+			zDL_Point[] webPoints2D;
+			zLNMaterialRect.GetDataMatWeb(dataMatDraw, out webPoints2D);
 			// The inverse must be built after the forward moves are complete and before any point
 			// is mapped back.
 			affine.CreateInverseMatrix();
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < webPoints2D.Length; i++)
 			{
-				webPoints[i].X = array[i].X;
-				webPoints[i].Y = array[i].Y;
+				webPoints[i].X = webPoints2D[i].X;
+				webPoints[i].Y = webPoints2D[i].Y;
 				// The web points come from the 2D layout, so they lie in the local section plane
 				// at Z = 0 before the inverse transform.
 				webPoints[i].Z = 0.0;
