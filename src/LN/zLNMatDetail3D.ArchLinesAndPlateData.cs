@@ -6,72 +6,73 @@ namespace LN
 	public static partial class zLNMatDetail3D
 	{
 		/// <summary>
-		/// Builds the inner and outer section groups of one arched part, and for each end that
-		/// needs a cutting plane also builds straight lines trimmed to that plane. Returns 1 when
-		/// the arch cannot be cut (all four output lists are then null), 2 when the rise version
-		/// gave mismatched inner and outer groups and was rebuilt without rise, otherwise 0.
+		/// Builds the start (Ps) and end (Pe) section groups of one arched part, and for each end
+		/// that needs a cutting plane also builds straight lines trimmed to that plane. Returns 1
+		/// when the arch cannot be cut (all four output lists are then null), 2 when dividing the
+		/// arcs by vdblAngle gave mismatched start and end groups and they were rebuilt undivided,
+		/// otherwise 0.
 		/// </summary>
-		private static byte BuildDetailLines(ref zLNSFDLiner.Types.Material Material, int Parts, ref SteelFrame.BarModel.BarTypes.Material BM, double Rise, byte IsGetNoRiseData, out zLNSFDLiner.Types.MaterialCoordArch Coord, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DInner, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DOuter, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DInnerNoRise, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DOuterNoRise)
+		private static byte BuildDetailLines(ref zLNSFDLiner.Types.Material vobjMaterial, int vintPartsNo, ref SteelFrame.BarModel.BarTypes.Material vobjMaterial_B, double vdblAngle, byte vbytSubSurface, out zLNSFDLiner.Types.MaterialCoordArch robjCoordArch, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPs, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPe, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolEndPs, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolEndPe)
 		{
 			byte result;
 			// Passes 0 as the side selector, so the cut-plane side check in GetCoordCut_Arch tests
 			// against Side rather than Front.
-			if (zLNMatDetail3D.GetCoordCut_Arch(ref Material, Parts, 0, out Coord, out byte CutPs, out byte CutPe) == 1)
+			if (zLNMatDetail3D.GetCoordCut_Arch(ref vobjMaterial, vintPartsNo, 0, out robjCoordArch, out byte CutPs, out byte CutPe) == 1)
 			{
 				// Every output list is null on this path, so callers must test the return value
 				// before reading any list.
-				rcolPosGroup3DInner = (rcolPosGroup3DOuter = (rcolPosGroup3DInnerNoRise = (rcolPosGroup3DOuterNoRise = null)));
+				rcolPs = (rcolPe = (rcolEndPs = (rcolEndPe = null)));
 				result = 1;
 			}
 			else
 			{
-				Geometry.zDL_3DLine objFrameLU = new Geometry.zDL_3DLine(ref Coord.FrameLU.Ps, ref Coord.FrameLU.Pe);
-				Geometry.zDL_3DLine objFrameRU = new Geometry.zDL_3DLine(ref Coord.FrameRU.Ps, ref Coord.FrameRU.Pe);
-				Geometry.zDL_3DLine objFrameLD = new Geometry.zDL_3DLine(ref Coord.FrameLD.Ps, ref Coord.FrameLD.Pe);
-				Geometry.zDL_3DLine objFrameRD = new Geometry.zDL_3DLine(ref Coord.FrameRD.Ps, ref Coord.FrameRD.Pe);
-				BuildMaterialGroups(ref objFrameLU, ref objFrameRU, ref objFrameLD, ref objFrameRD, ref BM, Material.Parts[Parts].Set, Material.Parts[Parts].SB_Rise, Rise, IsGetNoRiseData, null, 0, zLNSFDLiner.Enums.MaterialKind.None, 0, out rcolPosGroup3DInner, out rcolPosGroup3DOuter);
-				// Stays 0 when Rise is zero or every inner group matches its outer group in
+				Geometry.zDL_3DLine objFrameLU = new Geometry.zDL_3DLine(ref robjCoordArch.FrameLU.Ps, ref robjCoordArch.FrameLU.Pe);
+				Geometry.zDL_3DLine objFrameRU = new Geometry.zDL_3DLine(ref robjCoordArch.FrameRU.Ps, ref robjCoordArch.FrameRU.Pe);
+				Geometry.zDL_3DLine objFrameLD = new Geometry.zDL_3DLine(ref robjCoordArch.FrameLD.Ps, ref robjCoordArch.FrameLD.Pe);
+				Geometry.zDL_3DLine objFrameRD = new Geometry.zDL_3DLine(ref robjCoordArch.FrameRD.Ps, ref robjCoordArch.FrameRD.Pe);
+				BuildMaterialGroups(ref objFrameLU, ref objFrameRU, ref objFrameLD, ref objFrameRD, ref vobjMaterial_B, vobjMaterial.Parts[vintPartsNo].Set, vobjMaterial.Parts[vintPartsNo].SB_Rise, vdblAngle, vbytSubSurface, null, 0, zLNSFDLiner.Enums.MaterialKind.None, 0, out rcolPs, out rcolPe);
+				// Stays 0 when vdblAngle is zero or every start group matches its end group in
 				// element count; later steps index both lists by the same position.
 				byte result2 = 0;
-				if (Rise != 0.0)
+				if (vdblAngle != 0.0)
 				{
-					for (int Loop = 0; Loop < rcolPosGroup3DInner.Count; Loop++)
+					for (int Loop = 0; Loop < rcolPs.Count; Loop++)
 					{
-						// Inner and outer groups are paired element by element further on, so
+						// Start and end groups are paired element by element further on, so
 						// unequal counts would put arcs against lines or index past the shorter
 						// list.
-						if (rcolPosGroup3DInner[Loop].PartData.Count != rcolPosGroup3DOuter[Loop].PartData.Count)
+						if (rcolPs[Loop].PartData.Count != rcolPe[Loop].PartData.Count)
 						{
 							result2 = 2;
 							break;
 						}
 					}
-					// Rebuilds the groups with zero rise and no no-rise data. The return value
-					// still reports 2, so the caller can tell the rise was dropped.
+					// Rebuilds the groups with no arc division and vbytSubSurface 0. The return
+					// value still reports 2, so the caller can tell the division was dropped.
 					if (result2 != 0)
 					{
-						BuildMaterialGroups(ref objFrameLU, ref objFrameRU, ref objFrameLD, ref objFrameRD, ref BM, Material.Parts[Parts].Set, Material.Parts[Parts].SB_Rise, 0.0, 0, null, 0, zLNSFDLiner.Enums.MaterialKind.None, 0, out rcolPosGroup3DInner, out rcolPosGroup3DOuter);
+						BuildMaterialGroups(ref objFrameLU, ref objFrameRU, ref objFrameLD, ref objFrameRD, ref vobjMaterial_B, vobjMaterial.Parts[vintPartsNo].Set, vobjMaterial.Parts[vintPartsNo].SB_Rise, 0.0, 0, null, 0, zLNSFDLiner.Enums.MaterialKind.None, 0, out rcolPs, out rcolPe);
 					}
 				}
 				// Reference axis through the centre of the LU frame arc, running along the RU
 				// frame direction. It is scaled by 100 so the axis has a usable length for the
 				// point-to-line projections below.
 				Geometry.zDL_3DLine objAxis = new Geometry.zDL_3DLine();
-				objAxis.Ps = Coord.FrameLU.Pc;
-				objAxis.Pe.X = objAxis.Ps.X + Coord.FrameRU.Vector.X * 100.0;
-				objAxis.Pe.Y = objAxis.Ps.Y + Coord.FrameRU.Vector.Y * 100.0;
-				objAxis.Pe.Z = objAxis.Ps.Z + Coord.FrameRU.Vector.Z * 100.0;
-				// Start end is cut: each inner/outer pair is turned into a straight line whose
+				objAxis.Ps = robjCoordArch.FrameLU.Pc;
+				objAxis.Pe.X = objAxis.Ps.X + robjCoordArch.FrameRU.Vector.X * 100.0;
+				objAxis.Pe.Y = objAxis.Ps.Y + robjCoordArch.FrameRU.Vector.Y * 100.0;
+				objAxis.Pe.Z = objAxis.Ps.Z + robjCoordArch.FrameRU.Vector.Z * 100.0;
+				// Start end is cut: each Ps/Pe pair is turned into a straight line whose
 				// ends are moved onto the start cutting plane.
 				if (CutPs == 1)
 				{
-					rcolPosGroup3DInnerNoRise = new List<zLNMatDetail3D.Definitions.PosGroup3D>();
-					zLNSFDLiner.Types.MaterialCoordArch objCoordArch = (zLNSFDLiner.Types.MaterialCoordArch)Material.Coord;
+					rcolEndPs = new List<zLNMatDetail3D.Definitions.PosGroup3D>();
+					zLNSFDLiner.Types.MaterialCoordArch objCoordArch = (zLNSFDLiner.Types.MaterialCoordArch)vobjMaterial.Coord;
 					Geometry.zDL_3DPoint objStartNormal = default(Geometry.zDL_3DPoint);
 					// An elevation input with a clockwise LU arc takes the corner points in a
 					// different order. This flips the plane normal so the cut stays on the correct
 					// side.
-					if (Material.InpFace == zLNSFDLiner.Enums.InpFace.Elevation && objCoordArch.FrameLU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CW)
+					if (vobjMaterial.InpFace == zLNSFDLiner.Enums.InpFace.Elevation && objCoordArch.FrameLU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CW)
 					{
 						Geometry.Geometry3D.Vector.NormalLineUnit(ref objCoordArch.FrameRD.Ps, ref objCoordArch.FrameLU.Ps, ref objCoordArch.FrameLD.Ps, ref objStartNormal);
 					}
@@ -84,65 +85,65 @@ namespace LN
 					Geometry.Arc3D objArc = new Geometry.Arc3D();
 					objArc.Direction = objCoordArch.FrameLU.Direction;
 					objArc.Vector = objCoordArch.FrameLU.Vector;
-					for (int Loop2 = 0; Loop2 < rcolPosGroup3DInner.Count; Loop2++)
+					for (int Loop2 = 0; Loop2 < rcolPs.Count; Loop2++)
 					{
 						zLNMatDetail3D.Definitions.PosGroup3D objGroup = new zLNMatDetail3D.Definitions.PosGroup3D();
-						for (int Loop3 = 0; Loop3 < rcolPosGroup3DInner[Loop2].PartData.Count; Loop3++)
+						for (int Loop3 = 0; Loop3 < rcolPs[Loop2].PartData.Count; Loop3++)
 						{
-							Geometry.zDL_3DLine objInnerLine;
-							Geometry.zDL_3DLine objOuterLine;
+							Geometry.zDL_3DLine objLinePs;
+							Geometry.zDL_3DLine objLinePe;
 							// Arcs are reduced to their chord endpoints, so from here on only the
 							// start and end points matter.
-							if (rcolPosGroup3DInner[Loop2].PartData[Loop3].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line)
+							if (rcolPs[Loop2].PartData[Loop3].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line)
 							{
-								objInnerLine = new Geometry.zDL_3DLine((Geometry.zDL_3DLine)rcolPosGroup3DInner[Loop2].PartData[Loop3].Data);
-								objOuterLine = new Geometry.zDL_3DLine((Geometry.zDL_3DLine)rcolPosGroup3DOuter[Loop2].PartData[Loop3].Data);
+								objLinePs = new Geometry.zDL_3DLine((Geometry.zDL_3DLine)rcolPs[Loop2].PartData[Loop3].Data);
+								objLinePe = new Geometry.zDL_3DLine((Geometry.zDL_3DLine)rcolPe[Loop2].PartData[Loop3].Data);
 							}
 							else
 							{
-								Geometry.Arc3D objSrcArc = (Geometry.Arc3D)rcolPosGroup3DInner[Loop2].PartData[Loop3].Data;
-								objInnerLine = new Geometry.zDL_3DLine(ref objSrcArc.Ps, ref objSrcArc.Pe);
-								objSrcArc = (Geometry.Arc3D)rcolPosGroup3DOuter[Loop2].PartData[Loop3].Data;
-								objOuterLine = new Geometry.zDL_3DLine(ref objSrcArc.Ps, ref objSrcArc.Pe);
+								Geometry.Arc3D objSrcArc = (Geometry.Arc3D)rcolPs[Loop2].PartData[Loop3].Data;
+								objLinePs = new Geometry.zDL_3DLine(ref objSrcArc.Ps, ref objSrcArc.Pe);
+								objSrcArc = (Geometry.Arc3D)rcolPe[Loop2].PartData[Loop3].Data;
+								objLinePe = new Geometry.zDL_3DLine(ref objSrcArc.Ps, ref objSrcArc.Pe);
 							}
-							// Temporary arc from the inner start to the outer start, centred on
+							// Temporary arc from the Ps line's start to the Pe line's start, centred on
 							// the foot of the perpendicular to the reference axis. Its
 							// intersection with the start plane gives the trimmed start point.
-							objArc.Ps = objInnerLine.Ps;
-							objArc.Pe = objOuterLine.Ps;
+							objArc.Ps = objLinePs.Ps;
+							objArc.Pe = objLinePe.Ps;
 							Geometry.Geometry3D.Cross.PointToLine(ref objAxis.Ps, ref objAxis.Pe, ref objArc.Ps, ref objArc.Pc);
 							objArc.R = Geometry.Geometry3D.Dis.Line(ref objArc.Pc, ref objArc.Ps);
 							zLNSFDLiner.Types.MaterialCoordArch.Cross_PlaneToArc(ref objArc, ref objCoordArch.FrameLU.Ps, ref objStartNormal, zLNSFDLiner.Enums.MaterialEdge.Start, out Geometry.zDL_3DPoint objCutPs);
-							objInnerLine.Ps = objCutPs;
+							objLinePs.Ps = objCutPs;
 							// The same construction at the end points gives the trimmed end point.
-							objArc.Ps = objInnerLine.Pe;
-							objArc.Pe = objOuterLine.Pe;
+							objArc.Ps = objLinePs.Pe;
+							objArc.Pe = objLinePe.Pe;
 							Geometry.Geometry3D.Cross.PointToLine(ref objAxis.Ps, ref objAxis.Pe, ref objArc.Ps, ref objArc.Pc);
 							objArc.R = Geometry.Geometry3D.Dis.Line(ref objArc.Pc, ref objArc.Ps);
 							zLNSFDLiner.Types.MaterialCoordArch.Cross_PlaneToArc(ref objArc, ref objCoordArch.FrameLU.Ps, ref objStartNormal, zLNSFDLiner.Enums.MaterialEdge.Start, out Geometry.zDL_3DPoint objCutPe);
-							objInnerLine.Pe = objCutPe;
+							objLinePs.Pe = objCutPe;
 							// Trimmed results are always stored as Line even when the source
 							// element was an arc.
 							zLNMatDetail3D.Definitions.PosInfo3D objPosInfo = new zLNMatDetail3D.Definitions.PosInfo3D();
 							objPosInfo.DataType = SteelFrame.DrawingDocument.DocumentEnums.DataType.Line;
-							objPosInfo.Data = objInnerLine;
+							objPosInfo.Data = objLinePs;
 							objGroup.PartData.Add(objPosInfo);
 						}
-						rcolPosGroup3DInnerNoRise.Add(objGroup);
+						rcolEndPs.Add(objGroup);
 					}
 				}
 				else
 				{
-					rcolPosGroup3DInnerNoRise = null;
+					rcolEndPs = null;
 				}
 				// The end side mirrors the start side, using the Pe points of the frames and the
 				// End edge.
 				if (CutPe == 1)
 				{
-					rcolPosGroup3DOuterNoRise = new List<zLNMatDetail3D.Definitions.PosGroup3D>();
-					zLNSFDLiner.Types.MaterialCoordArch objCoordArch = (zLNSFDLiner.Types.MaterialCoordArch)Material.Coord;
+					rcolEndPe = new List<zLNMatDetail3D.Definitions.PosGroup3D>();
+					zLNSFDLiner.Types.MaterialCoordArch objCoordArch = (zLNSFDLiner.Types.MaterialCoordArch)vobjMaterial.Coord;
 					Geometry.zDL_3DPoint objEndNormal = default(Geometry.zDL_3DPoint);
-					if (Material.InpFace == zLNSFDLiner.Enums.InpFace.Elevation && objCoordArch.FrameLU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CW)
+					if (vobjMaterial.InpFace == zLNSFDLiner.Enums.InpFace.Elevation && objCoordArch.FrameLU.Direction == Geometry.Arc2D.ArcEnums.ArcDirection.CW)
 					{
 						// The point order is reversed compared with the start side, so the normal
 						// points outward from the end face.
@@ -155,52 +156,52 @@ namespace LN
 					Geometry.Arc3D objArc = new Geometry.Arc3D();
 					objArc.Direction = objCoordArch.FrameLU.Direction;
 					objArc.Vector = objCoordArch.FrameLU.Vector;
-					for (int Loop4 = 0; Loop4 < rcolPosGroup3DOuter.Count; Loop4++)
+					for (int Loop4 = 0; Loop4 < rcolPe.Count; Loop4++)
 					{
 						zLNMatDetail3D.Definitions.PosGroup3D objGroup = new zLNMatDetail3D.Definitions.PosGroup3D();
-						for (int Loop5 = 0; Loop5 < rcolPosGroup3DOuter[Loop4].PartData.Count; Loop5++)
+						for (int Loop5 = 0; Loop5 < rcolPe[Loop4].PartData.Count; Loop5++)
 						{
-							Geometry.zDL_3DLine objInnerLine;
-							Geometry.zDL_3DLine objOuterLine;
-							// The element type is read from the inner list, and the outer element
+							Geometry.zDL_3DLine objLinePs;
+							Geometry.zDL_3DLine objLinePe;
+							// The element type is read from the Ps list, and the Pe element
 							// at the same index is assumed to be the same type.
-							if (rcolPosGroup3DInner[Loop4].PartData[Loop5].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line)
+							if (rcolPs[Loop4].PartData[Loop5].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line)
 							{
-								objInnerLine = new Geometry.zDL_3DLine((Geometry.zDL_3DLine)rcolPosGroup3DInner[Loop4].PartData[Loop5].Data);
-								objOuterLine = new Geometry.zDL_3DLine((Geometry.zDL_3DLine)rcolPosGroup3DOuter[Loop4].PartData[Loop5].Data);
+								objLinePs = new Geometry.zDL_3DLine((Geometry.zDL_3DLine)rcolPs[Loop4].PartData[Loop5].Data);
+								objLinePe = new Geometry.zDL_3DLine((Geometry.zDL_3DLine)rcolPe[Loop4].PartData[Loop5].Data);
 							}
 							else
 							{
-								Geometry.Arc3D objSrcArc = (Geometry.Arc3D)rcolPosGroup3DInner[Loop4].PartData[Loop5].Data;
-								objInnerLine = new Geometry.zDL_3DLine(ref objSrcArc.Ps, ref objSrcArc.Pe);
-								objSrcArc = (Geometry.Arc3D)rcolPosGroup3DOuter[Loop4].PartData[Loop5].Data;
-								objOuterLine = new Geometry.zDL_3DLine(ref objSrcArc.Ps, ref objSrcArc.Pe);
+								Geometry.Arc3D objSrcArc = (Geometry.Arc3D)rcolPs[Loop4].PartData[Loop5].Data;
+								objLinePs = new Geometry.zDL_3DLine(ref objSrcArc.Ps, ref objSrcArc.Pe);
+								objSrcArc = (Geometry.Arc3D)rcolPe[Loop4].PartData[Loop5].Data;
+								objLinePe = new Geometry.zDL_3DLine(ref objSrcArc.Ps, ref objSrcArc.Pe);
 							}
-							objArc.Ps = objInnerLine.Ps;
-							objArc.Pe = objOuterLine.Ps;
+							objArc.Ps = objLinePs.Ps;
+							objArc.Pe = objLinePe.Ps;
 							Geometry.Geometry3D.Cross.PointToLine(ref objAxis.Ps, ref objAxis.Pe, ref objArc.Ps, ref objArc.Pc);
 							objArc.R = Geometry.Geometry3D.Dis.Line(ref objArc.Pc, ref objArc.Ps);
 							zLNSFDLiner.Types.MaterialCoordArch.Cross_PlaneToArc(ref objArc, ref objCoordArch.FrameLU.Pe, ref objEndNormal, zLNSFDLiner.Enums.MaterialEdge.End, out Geometry.zDL_3DPoint objCutPs);
-							// Unlike the start side, the trimmed points are written into the outer
-							// line, and that outer line is what gets stored.
-							objOuterLine.Ps = objCutPs;
-							objArc.Ps = objInnerLine.Pe;
-							objArc.Pe = objOuterLine.Pe;
+							// Unlike the start side, the trimmed points are written into the Pe
+							// line, and that Pe line is what gets stored.
+							objLinePe.Ps = objCutPs;
+							objArc.Ps = objLinePs.Pe;
+							objArc.Pe = objLinePe.Pe;
 							Geometry.Geometry3D.Cross.PointToLine(ref objAxis.Ps, ref objAxis.Pe, ref objArc.Ps, ref objArc.Pc);
 							objArc.R = Geometry.Geometry3D.Dis.Line(ref objArc.Pc, ref objArc.Ps);
 							zLNSFDLiner.Types.MaterialCoordArch.Cross_PlaneToArc(ref objArc, ref objCoordArch.FrameLU.Pe, ref objEndNormal, zLNSFDLiner.Enums.MaterialEdge.End, out Geometry.zDL_3DPoint objCutPe);
-							objOuterLine.Pe = objCutPe;
+							objLinePe.Pe = objCutPe;
 							zLNMatDetail3D.Definitions.PosInfo3D objPosInfo = new zLNMatDetail3D.Definitions.PosInfo3D();
 							objPosInfo.DataType = SteelFrame.DrawingDocument.DocumentEnums.DataType.Line;
-							objPosInfo.Data = objOuterLine;
+							objPosInfo.Data = objLinePe;
 							objGroup.PartData.Add(objPosInfo);
 						}
-						rcolPosGroup3DOuterNoRise.Add(objGroup);
+						rcolEndPe.Add(objGroup);
 					}
 				}
 				else
 				{
-					rcolPosGroup3DOuterNoRise = null;
+					rcolEndPe = null;
 				}
 				result = result2;
 			}
@@ -393,23 +394,23 @@ namespace LN
 		/// </summary>
 		private static bool DrawWeldTipDetail(ref zLNMatDetail3D.Model.DetailItem vobjMatDetail3D, zLNSFDLiner.Types.MaterialParts vobjParts, ref SteelFrame.BarModel.BarTypes.Material vobjBM, int vintPartsNo, byte vblnIO)
 		{
-			List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DInner;
-			List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DOuter;
+			List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPs;
+			List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPe;
 			if (vobjMatDetail3D.WeldTipAng == 1 && (vobjBM.Shape == SteelFrame.BarModel.BarEnums.Shape.EA || vobjBM.Shape == SteelFrame.BarModel.BarEnums.Shape.UA || vobjBM.Shape == SteelFrame.BarModel.BarEnums.Shape.PIPE || vobjBM.Shape == SteelFrame.BarModel.BarEnums.Shape.ELBOW || vobjBM.Shape == SteelFrame.BarModel.BarEnums.Shape.TUBE))
 			{
-				zLNMatDetail3D.MakeMatDetail3D_Straight_G_WeldTipAng(vobjParts, ref vobjBM, vobjMatDetail3D.Angle, out rcolPosGroup3DInner, out rcolPosGroup3DOuter);
+				zLNMatDetail3D.MakeMatDetail3D_Straight_G_WeldTipAng(vobjParts, ref vobjBM, vobjMatDetail3D.Angle, out rcolPs, out rcolPe);
 				// On success AddPairedPolylines has already opened and closed its own unit, so
 				// this returns right away.
-				if (zLNMatDetail3D.AddPairedPolylines(ref rcolPosGroup3DInner, ref rcolPosGroup3DOuter, ref vobjMatDetail3D, vintPartsNo))
+				if (zLNMatDetail3D.AddPairedPolylines(ref rcolPs, ref rcolPe, ref vobjMatDetail3D, vintPartsNo))
 				{
 					return true;
 				}
 			}
 			else
 			{
-				zLNMatDetail3D.BuildStraightPartGroups(vobjParts, ref vobjBM, vobjMatDetail3D.Angle, 0, null, 0, zLNSFDLiner.Enums.MaterialKind.None, vblnIO, out rcolPosGroup3DInner, out rcolPosGroup3DOuter);
+				zLNMatDetail3D.BuildStraightPartGroups(vobjParts, ref vobjBM, vobjMatDetail3D.Angle, 0, null, 0, zLNSFDLiner.Enums.MaterialKind.None, vblnIO, out rcolPs, out rcolPe);
 			}
-			if (rcolPosGroup3DInner.Count == 0 || rcolPosGroup3DOuter.Count == 0)
+			if (rcolPs.Count == 0 || rcolPe.Count == 0)
 			{
 				return false;
 			}
@@ -419,9 +420,9 @@ namespace LN
 			{
 				vobjMatDetail3D.Geometry3D.UnitStart();
 			}
-			for (int Loop = 0; Loop < rcolPosGroup3DInner.Count; Loop++)
+			for (int Loop = 0; Loop < rcolPs.Count; Loop++)
 			{
-				zLNMatDetail3D.SetPlateData3D(rcolPosGroup3DInner[Loop], rcolPosGroup3DOuter[Loop], ref vobjMatDetail3D.FHeader, ref vobjMatDetail3D.Geometry3D);
+				zLNMatDetail3D.SetPlateData3D(rcolPs[Loop], rcolPe[Loop], ref vobjMatDetail3D.FHeader, ref vobjMatDetail3D.Geometry3D);
 			}
 			if (vintPartsNo != -1)
 			{
@@ -431,18 +432,18 @@ namespace LN
 		}
 
 		/// <summary>
-		/// Accepts exactly two inner and two outer groups whose inner element counts are equal. It
+		/// Accepts exactly two Ps and two Pe groups whose Ps element counts are equal. It
 		/// draws each group's faces, then closed four-point polylines that join the matching lines
 		/// of group 0 and group 1. Returns false without drawing anything when the shape does not
 		/// match.
 		/// </summary>
-		private static bool AddPairedPolylines(ref List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DInner, ref List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DOuter, ref zLNMatDetail3D.Model.DetailItem vobjMatDetail3D, int vintPartsNo)
+		private static bool AddPairedPolylines(ref List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPs, ref List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPe, ref zLNMatDetail3D.Model.DetailItem vobjMatDetail3D, int vintPartsNo)
 		{
-			if (rcolPosGroup3DInner.Count != 2 || rcolPosGroup3DOuter.Count != 2)
+			if (rcolPs.Count != 2 || rcolPe.Count != 2)
 			{
 				return false;
 			}
-			if (rcolPosGroup3DInner[0].PartData.Count != rcolPosGroup3DInner[1].PartData.Count)
+			if (rcolPs[0].PartData.Count != rcolPs[1].PartData.Count)
 			{
 				return false;
 			}
@@ -450,19 +451,19 @@ namespace LN
 			{
 				vobjMatDetail3D.Geometry3D.UnitStart();
 			}
-			for (int Loop = 0; Loop < rcolPosGroup3DInner.Count; Loop++)
+			for (int Loop = 0; Loop < rcolPs.Count; Loop++)
 			{
-				zLNMatDetail3D.SetPlateData3D(rcolPosGroup3DInner[Loop], rcolPosGroup3DOuter[Loop], ref vobjMatDetail3D.FHeader, ref vobjMatDetail3D.Geometry3D);
+				zLNMatDetail3D.SetPlateData3D(rcolPs[Loop], rcolPe[Loop], ref vobjMatDetail3D.FHeader, ref vobjMatDetail3D.Geometry3D);
 			}
 			// This repeats the earlier guard, so it always holds here.
-			if (rcolPosGroup3DInner[0].PartData.Count == rcolPosGroup3DInner[1].PartData.Count)
+			if (rcolPs[0].PartData.Count == rcolPs[1].PartData.Count)
 			{
-				for (int Loop2 = 0; Loop2 < rcolPosGroup3DInner[0].PartData.Count; Loop2++)
+				for (int Loop2 = 0; Loop2 < rcolPs[0].PartData.Count; Loop2++)
 				{
-					if (rcolPosGroup3DInner[0].PartData[Loop2].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line && rcolPosGroup3DInner[1].PartData[Loop2].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line)
+					if (rcolPs[0].PartData[Loop2].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line && rcolPs[1].PartData[Loop2].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line)
 					{
-						Geometry.zDL_3DLine objLine0 = (Geometry.zDL_3DLine)rcolPosGroup3DInner[0].PartData[Loop2].Data;
-						Geometry.zDL_3DLine objLine1 = (Geometry.zDL_3DLine)rcolPosGroup3DInner[1].PartData[Loop2].Data;
+						Geometry.zDL_3DLine objLine0 = (Geometry.zDL_3DLine)rcolPs[0].PartData[Loop2].Data;
+						Geometry.zDL_3DLine objLine1 = (Geometry.zDL_3DLine)rcolPs[1].PartData[Loop2].Data;
 						SteelFrame.Document3D.typ3D.Polyline3D objPolyline = new SteelFrame.Document3D.typ3D.Polyline3D();
 						// The fifth point repeats the first so the polyline closes into a
 						// quadrilateral.
@@ -475,16 +476,16 @@ namespace LN
 					}
 				}
 			}
-			// The outer lists are not checked by the guard, so outer pairs are drawn only when
+			// The Pe lists are not checked by the guard, so Pe pairs are drawn only when
 			// their counts agree.
-			if (rcolPosGroup3DOuter[0].PartData.Count == rcolPosGroup3DOuter[1].PartData.Count)
+			if (rcolPe[0].PartData.Count == rcolPe[1].PartData.Count)
 			{
-				for (int Loop3 = 0; Loop3 < rcolPosGroup3DOuter[0].PartData.Count; Loop3++)
+				for (int Loop3 = 0; Loop3 < rcolPe[0].PartData.Count; Loop3++)
 				{
-					if (rcolPosGroup3DOuter[0].PartData[Loop3].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line && rcolPosGroup3DOuter[1].PartData[Loop3].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line)
+					if (rcolPe[0].PartData[Loop3].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line && rcolPe[1].PartData[Loop3].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line)
 					{
-						Geometry.zDL_3DLine objLine0 = (Geometry.zDL_3DLine)rcolPosGroup3DOuter[0].PartData[Loop3].Data;
-						Geometry.zDL_3DLine objLine1 = (Geometry.zDL_3DLine)rcolPosGroup3DOuter[1].PartData[Loop3].Data;
+						Geometry.zDL_3DLine objLine0 = (Geometry.zDL_3DLine)rcolPe[0].PartData[Loop3].Data;
+						Geometry.zDL_3DLine objLine1 = (Geometry.zDL_3DLine)rcolPe[1].PartData[Loop3].Data;
 						SteelFrame.Document3D.typ3D.Polyline3D objPolyline = new SteelFrame.Document3D.typ3D.Polyline3D();
 						objPolyline.Pos.Add(objLine0.Ps);
 						objPolyline.Pos.Add(objLine1.Ps);
@@ -507,22 +508,22 @@ namespace LN
 		/// </summary>
 		private static void DrawHaunchLines(ref zLNMatDetail3D.Model.DetailItem vobjMatDetail3D, zLNSFDLiner.Types.MaterialParts vobjParts, ref SteelFrame.BarModel.BarTypes.Material vobjBM, int vintPartsNo)
 		{
-			MakeMatHance_Line3D(ref vobjParts, ref vobjBM, out List<Geometry.zDL_3DLine> rcolLine3DInner, out List<Geometry.zDL_3DLine> rcolLine3DOuter, out zLNSFDLiner.Types.Plate robjPlate);
+			MakeMatHance_Line3D(ref vobjParts, ref vobjBM, out List<Geometry.zDL_3DLine> rcolFlgU, out List<Geometry.zDL_3DLine> rcolFlgD, out zLNSFDLiner.Types.Plate robjWeb);
 			if (vintPartsNo != -1)
 			{
 				vobjMatDetail3D.Geometry3D.UnitStart();
 			}
-			for (int Loop = 0; Loop < rcolLine3DInner.Count; Loop++)
+			for (int Loop = 0; Loop < rcolFlgU.Count; Loop++)
 			{
-				Geometry.zDL_3DLine objLine = rcolLine3DInner[Loop];
+				Geometry.zDL_3DLine objLine = rcolFlgU[Loop];
 				vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref objLine);
 			}
-			for (int Loop2 = 0; Loop2 < rcolLine3DOuter.Count; Loop2++)
+			for (int Loop2 = 0; Loop2 < rcolFlgD.Count; Loop2++)
 			{
-				Geometry.zDL_3DLine objLine = rcolLine3DOuter[Loop2];
+				Geometry.zDL_3DLine objLine = rcolFlgD[Loop2];
 				vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref objLine);
 			}
-			DrawPlate_NoU(robjPlate, vobjMatDetail3D.FHeader.LayerID, ref vobjMatDetail3D.Geometry3D, 0);
+			DrawPlate_NoU(robjWeb, vobjMatDetail3D.FHeader.LayerID, ref vobjMatDetail3D.Geometry3D, 0);
 			if (vintPartsNo != -1)
 			{
 				vobjMatDetail3D.Geometry3D.UnitEnd(vobjMatDetail3D.Name, vobjMatDetail3D.Extend[vintPartsNo]);
@@ -681,21 +682,21 @@ namespace LN
 		}
 
 		/// <summary>
-		/// Draws an arch part in its own unit. Trimmed no-rise lists replace the rise lists where
+		/// Draws an arch part in its own unit. Trimmed end lists replace the section lists where
 		/// present. Each line pair becomes two connecting arcs plus the two lines; other pairs go
 		/// to AddPosInfoPair. Nothing is drawn when the cut fails with 1.
 		/// </summary>
 		private static void DrawArchDetail(ref zLNMatDetail3D.Model.DetailItem vobjMatDetail3D, int vintPartsNo, ref SteelFrame.BarModel.BarTypes.Material vobjBM)
 		{
-			if (zLNMatDetail3D.MakeMatDetail3D_Arch(ref vobjMatDetail3D.Material, vintPartsNo, ref vobjBM, vobjMatDetail3D.Angle, out zLNSFDLiner.Types.MaterialCoordArch objCoordArch, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DInner, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DOuter, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DInnerNoRise, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPosGroup3DOuterNoRise) != 1)
+			if (zLNMatDetail3D.MakeMatDetail3D_Arch(ref vobjMatDetail3D.Material, vintPartsNo, ref vobjBM, vobjMatDetail3D.Angle, out zLNSFDLiner.Types.MaterialCoordArch objCoordArch, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPs, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolPe, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolEndPs, out List<zLNMatDetail3D.Definitions.PosGroup3D> rcolEndPe) != 1)
 			{
-				if (rcolPosGroup3DInnerNoRise != null)
+				if (rcolEndPs != null)
 				{
-					rcolPosGroup3DInner = rcolPosGroup3DInnerNoRise;
+					rcolPs = rcolEndPs;
 				}
-				if (rcolPosGroup3DOuterNoRise != null)
+				if (rcolEndPe != null)
 				{
-					rcolPosGroup3DOuter = rcolPosGroup3DOuterNoRise;
+					rcolPe = rcolEndPe;
 				}
 				Geometry.zDL_3DLine objAxis = new Geometry.zDL_3DLine();
 				objAxis.Ps = objCoordArch.FrameLU.Pc;
@@ -708,32 +709,32 @@ namespace LN
 				Geometry.Arc3D objArc = new Geometry.Arc3D();
 				objArc.Direction = objCoordArch.FrameLD.Direction;
 				objArc.Vector = objCoordArch.FrameLD.Vector;
-				for (int Loop = 0; Loop < rcolPosGroup3DInner.Count; Loop++)
+				for (int Loop = 0; Loop < rcolPs.Count; Loop++)
 				{
-					for (int Loop2 = 0; Loop2 < rcolPosGroup3DInner[Loop].PartData.Count; Loop2++)
+					for (int Loop2 = 0; Loop2 < rcolPs[Loop].PartData.Count; Loop2++)
 					{
-						if (rcolPosGroup3DInner[Loop].PartData[Loop2].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line && rcolPosGroup3DOuter[Loop].PartData[Loop2].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line)
+						if (rcolPs[Loop].PartData[Loop2].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line && rcolPe[Loop].PartData[Loop2].DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.Line)
 						{
-							Geometry.zDL_3DLine objInnerLine = (Geometry.zDL_3DLine)rcolPosGroup3DInner[Loop].PartData[Loop2].Data;
-							Geometry.zDL_3DLine objOuterLine = (Geometry.zDL_3DLine)rcolPosGroup3DOuter[Loop].PartData[Loop2].Data;
-							objArc.Ps = objInnerLine.Ps;
-							objArc.Pe = objOuterLine.Ps;
+							Geometry.zDL_3DLine objLinePs = (Geometry.zDL_3DLine)rcolPs[Loop].PartData[Loop2].Data;
+							Geometry.zDL_3DLine objLinePe = (Geometry.zDL_3DLine)rcolPe[Loop].PartData[Loop2].Data;
+							objArc.Ps = objLinePs.Ps;
+							objArc.Pe = objLinePe.Ps;
 							Geometry.Geometry3D.Cross.PointToLine(ref objAxis.Ps, ref objAxis.Pe, ref objArc.Ps, ref objArc.Pc);
 							objArc.R = Geometry.Geometry3D.Dis.Line(ref objArc.Pc, ref objArc.Ps);
 							// The arc is a struct that gets reused, so each Add must take the
 							// current values before Ps and Pe are overwritten.
 							vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref objArc);
-							objArc.Ps = objInnerLine.Pe;
-							objArc.Pe = objOuterLine.Pe;
+							objArc.Ps = objLinePs.Pe;
+							objArc.Pe = objLinePe.Pe;
 							Geometry.Geometry3D.Cross.PointToLine(ref objAxis.Ps, ref objAxis.Pe, ref objArc.Ps, ref objArc.Pc);
 							objArc.R = Geometry.Geometry3D.Dis.Line(ref objArc.Pc, ref objArc.Ps);
 							vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref objArc);
-							vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref objInnerLine);
-							vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref objOuterLine);
+							vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref objLinePs);
+							vobjMatDetail3D.Geometry3D.Add(ref vobjMatDetail3D.FHeader, ref objLinePe);
 						}
 						else
 						{
-							zLNMatDetail3D.AddPosInfoPair(rcolPosGroup3DInner[Loop].PartData[Loop2], rcolPosGroup3DOuter[Loop].PartData[Loop2], ref vobjMatDetail3D.FHeader, ref vobjMatDetail3D.Geometry3D);
+							zLNMatDetail3D.AddPosInfoPair(rcolPs[Loop].PartData[Loop2], rcolPe[Loop].PartData[Loop2], ref vobjMatDetail3D.FHeader, ref vobjMatDetail3D.Geometry3D);
 						}
 					}
 				}
