@@ -19,95 +19,95 @@ namespace LN {
         /// root element, so the caller does not report it as loaded. A value that is not a number
         /// or not an enum member throws, and the file reader's catch handles it.
         /// </summary>
-        static bool ReadSeparatorElement(string a, XmlTextReader b, ref ParameterTypes.SecondaryColumnSepa c) {
-            bool z = true;
-            switch (a) {
-            case "seCSRebar"  : c.seCSRebar = b.ReadElementContentAsDouble(); break;
+        static bool ReadSeparatorElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.SecondaryColumnSepa robjSecondaryColumnSepa) {
+            bool blnRead = true;
+            switch (vstrName) {
+            case "seCSRebar"  : robjSecondaryColumnSepa.seCSRebar = vobjReader.ReadElementContentAsDouble(); break;
             // The joint kind is stored as the enum member name, as ToString writes it. Enum.Parse
             // matches it case-sensitively, and an unknown name throws.
-            case "seCSJoint"  : c.seCSJoint = (Enums.SecondaryColumnSepa.seCSJoint)(System.Enum.Parse(typeof(Enums.SecondaryColumnSepa.seCSJoint), b.ReadElementContentAsString())); break;
-            case "seCSSpanMin": c.seCSSpanMin = b.ReadElementContentAsDouble(); break;
-            case "seCSXJDSpan": c.seCSXJDSpan = b.ReadElementContentAsDouble(); break;
-            case "seCSXCJSpan": c.seCSXCJSpan = b.ReadElementContentAsDouble(); break;
-            case "seCSXCUSpan2": c.seCSXCUSpan2 = b.ReadElementContentAsDouble(); break;
-            case "seCSXCDSpan2": c.seCSXCDSpan2 = b.ReadElementContentAsDouble(); break;
-            case "seCSXCCSpan": c.seCSXCCSpan = b.ReadElementContentAsDouble(); break;
-            case "seCSXCUSpan1": c.seCSXCUSpan1 = b.ReadElementContentAsDouble(); break;
-            case "seCSXCDSpan1": c.seCSXCDSpan1 = b.ReadElementContentAsDouble(); break;
-            case "seCSXJCSpan": c.seCSXJCSpan = b.ReadElementContentAsDouble(); break;
-            case "seCSXJUSpan": c.seCSXJUSpan = b.ReadElementContentAsDouble(); break;
-            case "seCSXBSpan": c.seCSXBSpan = b.ReadElementContentAsDouble(); break;
-            case "seCSYJDSpan": c.seCSYJDSpan = b.ReadElementContentAsDouble(); break;
-            case "seCSYCJSpan": c.seCSYCJSpan = b.ReadElementContentAsDouble(); break;
-            case "seCSYCUSpan2": c.seCSYCUSpan2 = b.ReadElementContentAsDouble(); break;
-            case "seCSYCDSpan2": c.seCSYCDSpan2 = b.ReadElementContentAsDouble(); break;
-            case "seCSYCCSpan": c.seCSYCCSpan = b.ReadElementContentAsDouble(); break;
-            case "seCSYCUSpan1": c.seCSYCUSpan1 = b.ReadElementContentAsDouble(); break;
-            case "seCSYCDSpan1": c.seCSYCDSpan1 = b.ReadElementContentAsDouble(); break;
-            case "seCSYJCSpan": c.seCSYJCSpan = b.ReadElementContentAsDouble(); break;
-            case "seCSYJUSpan": c.seCSYJUSpan = b.ReadElementContentAsDouble(); break;
-            case "seCSYBSpan": c.seCSYBSpan = b.ReadElementContentAsDouble(); break;
-            default: z = false; break;
+            case "seCSJoint"  : robjSecondaryColumnSepa.seCSJoint = (Enums.SecondaryColumnSepa.seCSJoint)(System.Enum.Parse(typeof(Enums.SecondaryColumnSepa.seCSJoint), vobjReader.ReadElementContentAsString())); break;
+            case "seCSSpanMin": robjSecondaryColumnSepa.seCSSpanMin = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSXJDSpan": robjSecondaryColumnSepa.seCSXJDSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSXCJSpan": robjSecondaryColumnSepa.seCSXCJSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSXCUSpan2": robjSecondaryColumnSepa.seCSXCUSpan2 = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSXCDSpan2": robjSecondaryColumnSepa.seCSXCDSpan2 = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSXCCSpan": robjSecondaryColumnSepa.seCSXCCSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSXCUSpan1": robjSecondaryColumnSepa.seCSXCUSpan1 = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSXCDSpan1": robjSecondaryColumnSepa.seCSXCDSpan1 = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSXJCSpan": robjSecondaryColumnSepa.seCSXJCSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSXJUSpan": robjSecondaryColumnSepa.seCSXJUSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSXBSpan": robjSecondaryColumnSepa.seCSXBSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSYJDSpan": robjSecondaryColumnSepa.seCSYJDSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSYCJSpan": robjSecondaryColumnSepa.seCSYCJSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSYCUSpan2": robjSecondaryColumnSepa.seCSYCUSpan2 = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSYCDSpan2": robjSecondaryColumnSepa.seCSYCDSpan2 = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSYCCSpan": robjSecondaryColumnSepa.seCSYCCSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSYCUSpan1": robjSecondaryColumnSepa.seCSYCUSpan1 = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSYCDSpan1": robjSecondaryColumnSepa.seCSYCDSpan1 = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSYJCSpan": robjSecondaryColumnSepa.seCSYJCSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSYJUSpan": robjSecondaryColumnSepa.seCSYJUSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCSYBSpan": robjSecondaryColumnSepa.seCSYBSpan = vobjReader.ReadElementContentAsDouble(); break;
+            default: blnRead = false; break;
             }
 
-            return z;
+            return blnRead;
         }
         /// <summary>
-        /// Reads every known element into b and returns the set of element names that were applied.
+        /// Reads every known element into robjSecondaryColumnSepa and returns the set of element names that were applied.
         /// If an element appears twice, the later value wins and the name is listed once. On any
         /// read or parse error the user sees a message box, and the names read so far are returned.
-        /// Fields already assigned to b keep their new values, so a failed file can leave b partly
+        /// Fields already assigned to robjSecondaryColumnSepa keep their new values, so a failed file can leave robjSecondaryColumnSepa partly
         /// loaded.
         /// </summary>
-        static HashSet<string> ReadSeparatorFile(string a, ref ParameterTypes.SecondaryColumnSepa b) {
-            HashSet<string> wz = new HashSet<string>();
+        static HashSet<string> ReadSeparatorFile(string vstrFilePath, ref ParameterTypes.SecondaryColumnSepa robjSecondaryColumnSepa) {
+            HashSet<string> hsReadItem = new HashSet<string>();
             try {
-                using (XmlTextReader xr = new XmlTextReader(a)) {
+                using (XmlTextReader xr = new XmlTextReader(vstrFilePath)) {
                     // With no resolver, a DTD or external entity named in the file is never
                     // fetched from disk or network.
                     xr.XmlResolver = null;
                     while (xr.Read()) {
                         if (xr.NodeType == XmlNodeType.Element) {
-                            bool y = true;
-                            string x = xr.LocalName;
-                            y = ReadSeparatorElement(x, xr, ref b);
-                            if (y) { wz.Add(x); }
+                            bool blnRead = true;
+                            string strName = xr.LocalName;
+                            blnRead = ReadSeparatorElement(strName, xr, ref robjSecondaryColumnSepa);
+                            if (blnRead) { hsReadItem.Add(strName); }
                         }
                     }
                 }
-                return wz;
+                return hsReadItem;
             }
             catch {
-                System.Windows.Forms.MessageBox.Show(a + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return wz;
+                System.Windows.Forms.MessageBox.Show(vstrFilePath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return hsReadItem;
             }
         }
         /// <summary>
-        /// Same as ReadSeparatorFile, but only elements whose names are in b are read. Other
-        /// elements are stepped over, and their fields in c keep the values they had. An empty b
+        /// Same as ReadSeparatorFile, but only elements whose names are in vhsReadItem are read. Other
+        /// elements are stepped over, and their fields in robjSecondaryColumnSepa keep the values they had. An empty vhsReadItem
         /// reads nothing and returns an empty set.
         /// </summary>
-        static HashSet<string> ReadSeparatorFileFiltered(string a, HashSet<string> b, ref ParameterTypes.SecondaryColumnSepa c) {
-            HashSet<string> wz = new HashSet<string>();
+        static HashSet<string> ReadSeparatorFileFiltered(string vstrFilePath, HashSet<string> vhsReadItem, ref ParameterTypes.SecondaryColumnSepa robjSecondaryColumnSepa) {
+            HashSet<string> hsReadItem = new HashSet<string>();
             try {
-                using (XmlTextReader xr = new XmlTextReader(a)) {
+                using (XmlTextReader xr = new XmlTextReader(vstrFilePath)) {
                     xr.XmlResolver = null;
                     while (xr.Read()) {
                         if (xr.NodeType == XmlNodeType.Element) {
-                            bool y = true;
-                            string x = xr.LocalName;
-                            if (b.Contains(x)) {
-                                y = ReadSeparatorElement(x, xr, ref c);
-                                if (y) { wz.Add(x); }
+                            bool blnRead = true;
+                            string strName = xr.LocalName;
+                            if (vhsReadItem.Contains(strName)) {
+                                blnRead = ReadSeparatorElement(strName, xr, ref robjSecondaryColumnSepa);
+                                if (blnRead) { hsReadItem.Add(strName); }
                             }
                         }
                     }
                 }
-                return wz;
+                return hsReadItem;
             }
             catch {
-                System.Windows.Forms.MessageBox.Show(a + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return wz;
+                System.Windows.Forms.MessageBox.Show(vstrFilePath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return hsReadItem;
             }
         }
         /// <summary>
@@ -117,9 +117,9 @@ namespace LN {
         /// </summary>
         public static void xRead_SecondaryColumnSepa(string vstrPath) {
             SecondaryColumnSepa = new ParameterTypes.SecondaryColumnSepa();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryColumnSepa.Xml", out wf元)) {
-                ReadSeparatorFile(wf元, ref SecondaryColumnSepa);
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryColumnSepa.Xml", out strFilePath)) {
+                ReadSeparatorFile(strFilePath, ref SecondaryColumnSepa);
             }
         }
         /// <summary>
@@ -127,34 +127,34 @@ namespace LN {
         /// is returned. This lets the caller tell "no file" from "file loaded".
         /// </summary>
         public static HashSet<string> xRead_SecondaryColumnSepa(string vstrPath, ref ParameterTypes.SecondaryColumnSepa robjSecondaryColumnSepa) {
-            HashSet<string> wz = new HashSet<string>();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryColumnSepa.Xml", out wf元)) {
-                wz = ReadSeparatorFile(wf元, ref robjSecondaryColumnSepa);
+            HashSet<string> hsReadItem = new HashSet<string>();
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryColumnSepa.Xml", out strFilePath)) {
+                hsReadItem = ReadSeparatorFile(strFilePath, ref robjSecondaryColumnSepa);
             }
-            return wz;
+            return hsReadItem;
         }
         public static HashSet<string> xRead_SecondaryColumnSepa(string vstrPath, string vstrUserFileName, ref ParameterTypes.SecondaryColumnSepa robjSecondaryColumnSepa) {
-            HashSet<string> wz = new HashSet<string>();
-            string wf元;
+            HashSet<string> hsReadItem = new HashSet<string>();
+            string strFilePath;
             // The user name is inserted before the extension. For example, "A" gives
             // "LNP-SecondaryColumnSepaA.Xml", and an empty suffix gives the default file name.
-            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryColumnSepa"+ vstrUserFileName + ".Xml", out wf元)) {
-                wz = ReadSeparatorFile(wf元, ref robjSecondaryColumnSepa);
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryColumnSepa"+ vstrUserFileName + ".Xml", out strFilePath)) {
+                hsReadItem = ReadSeparatorFile(strFilePath, ref robjSecondaryColumnSepa);
             }
-            return wz;
+            return hsReadItem;
         }
         /// <summary>
         /// Partial load: only the names in vhsReadItem are applied to the caller's object. The
         /// returned set is the subset of those names actually found in the file.
         /// </summary>
         public static HashSet<string> xRead_SecondaryColumnSepa(string vstrPath, string vstrUserFileName, HashSet<string> vhsReadItem, ref ParameterTypes.SecondaryColumnSepa robjSecondaryColumnSepa) {
-            HashSet<string> wz = new HashSet<string>();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryColumnSepa" + vstrUserFileName + ".Xml", out wf元)) {
-                wz = ReadSeparatorFileFiltered(wf元, vhsReadItem, ref robjSecondaryColumnSepa);
+            HashSet<string> hsReadItem = new HashSet<string>();
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryColumnSepa" + vstrUserFileName + ".Xml", out strFilePath)) {
+                hsReadItem = ReadSeparatorFileFiltered(strFilePath, vhsReadItem, ref robjSecondaryColumnSepa);
             }
-            return wz;
+            return hsReadItem;
         }
         
 
@@ -162,86 +162,86 @@ namespace LN {
         /// Same scheme as ReadSeparatorElement, with the seCL field names. Unknown names return
         /// false, and parse failures throw to the file reader.
         /// </summary>
-        static bool ReadLockRebarElement(string a, XmlTextReader b, ref ParameterTypes.SecondaryColumnLockRebar c) {
-            bool z = true;
-            switch (a) {
-            case "seCLRebar"  : c.seCLRebar = b.ReadElementContentAsDouble(); break;
-            case "seCLJoint"  : c.seCLJoint = (Enums.SecondaryColumnLockRebar.seCLJoint)(System.Enum.Parse(typeof(Enums.SecondaryColumnLockRebar.seCLJoint), b.ReadElementContentAsString())); break;
-            case "seCLSpanMin": c.seCLSpanMin = b.ReadElementContentAsDouble(); break;
-            case "seCLXJDSpan": c.seCLXJDSpan = b.ReadElementContentAsDouble(); break;
-            case "seCLXCJSpan": c.seCLXCJSpan = b.ReadElementContentAsDouble(); break;
-            case "seCLXCUSpan2": c.seCLXCUSpan2 = b.ReadElementContentAsDouble(); break;
-            case "seCLXCDSpan2": c.seCLXCDSpan2 = b.ReadElementContentAsDouble(); break;
-            case "seCLXCCSpan": c.seCLXCCSpan = b.ReadElementContentAsDouble(); break;
-            case "seCLXCUSpan1": c.seCLXCUSpan1 = b.ReadElementContentAsDouble(); break;
-            case "seCLXCDSpan1": c.seCLXCDSpan1 = b.ReadElementContentAsDouble(); break;
-            case "seCLXJCSpan": c.seCLXJCSpan = b.ReadElementContentAsDouble(); break;
-            case "seCLXJUSpan": c.seCLXJUSpan = b.ReadElementContentAsDouble(); break;
-            case "seCLXBSpan": c.seCLXBSpan = b.ReadElementContentAsDouble(); break;
-            case "seCLYJDSpan": c.seCLYJDSpan = b.ReadElementContentAsDouble(); break;
-            case "seCLYCJSpan": c.seCLYCJSpan = b.ReadElementContentAsDouble(); break;
-            case "seCLYCUSpan2": c.seCLYCUSpan2 = b.ReadElementContentAsDouble(); break;
-            case "seCLYCDSpan2": c.seCLYCDSpan2 = b.ReadElementContentAsDouble(); break;
-            case "seCLYCCSpan": c.seCLYCCSpan = b.ReadElementContentAsDouble(); break;
-            case "seCLYCUSpan1": c.seCLYCUSpan1 = b.ReadElementContentAsDouble(); break;
-            case "seCLYCDSpan1": c.seCLYCDSpan1 = b.ReadElementContentAsDouble(); break;
-            case "seCLYJCSpan": c.seCLYJCSpan = b.ReadElementContentAsDouble(); break;
-            case "seCLYJUSpan": c.seCLYJUSpan = b.ReadElementContentAsDouble(); break;
-            case "seCLYBSpan": c.seCLYBSpan = b.ReadElementContentAsDouble(); break;
-            default: z = false; break;
+        static bool ReadLockRebarElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.SecondaryColumnLockRebar robjSecondaryColumnLockRebar) {
+            bool blnRead = true;
+            switch (vstrName) {
+            case "seCLRebar"  : robjSecondaryColumnLockRebar.seCLRebar = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLJoint"  : robjSecondaryColumnLockRebar.seCLJoint = (Enums.SecondaryColumnLockRebar.seCLJoint)(System.Enum.Parse(typeof(Enums.SecondaryColumnLockRebar.seCLJoint), vobjReader.ReadElementContentAsString())); break;
+            case "seCLSpanMin": robjSecondaryColumnLockRebar.seCLSpanMin = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLXJDSpan": robjSecondaryColumnLockRebar.seCLXJDSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLXCJSpan": robjSecondaryColumnLockRebar.seCLXCJSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLXCUSpan2": robjSecondaryColumnLockRebar.seCLXCUSpan2 = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLXCDSpan2": robjSecondaryColumnLockRebar.seCLXCDSpan2 = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLXCCSpan": robjSecondaryColumnLockRebar.seCLXCCSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLXCUSpan1": robjSecondaryColumnLockRebar.seCLXCUSpan1 = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLXCDSpan1": robjSecondaryColumnLockRebar.seCLXCDSpan1 = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLXJCSpan": robjSecondaryColumnLockRebar.seCLXJCSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLXJUSpan": robjSecondaryColumnLockRebar.seCLXJUSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLXBSpan": robjSecondaryColumnLockRebar.seCLXBSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLYJDSpan": robjSecondaryColumnLockRebar.seCLYJDSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLYCJSpan": robjSecondaryColumnLockRebar.seCLYCJSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLYCUSpan2": robjSecondaryColumnLockRebar.seCLYCUSpan2 = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLYCDSpan2": robjSecondaryColumnLockRebar.seCLYCDSpan2 = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLYCCSpan": robjSecondaryColumnLockRebar.seCLYCCSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLYCUSpan1": robjSecondaryColumnLockRebar.seCLYCUSpan1 = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLYCDSpan1": robjSecondaryColumnLockRebar.seCLYCDSpan1 = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLYJCSpan": robjSecondaryColumnLockRebar.seCLYJCSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLYJUSpan": robjSecondaryColumnLockRebar.seCLYJUSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "seCLYBSpan": robjSecondaryColumnLockRebar.seCLYBSpan = vobjReader.ReadElementContentAsDouble(); break;
+            default: blnRead = false; break;
             }
 
-            return z;
+            return blnRead;
         }
         /// <summary>
         /// Full read of the lock-rebar file. Its error handling and partial-update behaviour match
         /// ReadSeparatorFile.
         /// </summary>
-        static HashSet<string> ReadLockRebarFile(string a, ref ParameterTypes.SecondaryColumnLockRebar b) {
-            HashSet<string> wz = new HashSet<string>();
+        static HashSet<string> ReadLockRebarFile(string vstrFilePath, ref ParameterTypes.SecondaryColumnLockRebar robjSecondaryColumnLockRebar) {
+            HashSet<string> hsReadItem = new HashSet<string>();
             try {
-                using (XmlTextReader xr = new XmlTextReader(a)) {
+                using (XmlTextReader xr = new XmlTextReader(vstrFilePath)) {
                     xr.XmlResolver = null;
                     while (xr.Read()) {
                         if (xr.NodeType == XmlNodeType.Element) {
-                            bool y = true;
-                            string x = xr.LocalName;
-                            y = ReadLockRebarElement(x, xr, ref b);
-                            if (y) { wz.Add(x); }
+                            bool blnRead = true;
+                            string strName = xr.LocalName;
+                            blnRead = ReadLockRebarElement(strName, xr, ref robjSecondaryColumnLockRebar);
+                            if (blnRead) { hsReadItem.Add(strName); }
                         }
                     }
                 }
-                return wz;
+                return hsReadItem;
             }
             catch {
-                System.Windows.Forms.MessageBox.Show(a + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return wz;
+                System.Windows.Forms.MessageBox.Show(vstrFilePath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return hsReadItem;
             }
         }
         /// <summary>
-        /// Filtered read. Names outside b are skipped, and their fields in c are left unchanged.
+        /// Filtered read. Names outside vhsReadItem are skipped, and their fields in robjSecondaryColumnLockRebar are left unchanged.
         /// </summary>
-        static HashSet<string> ReadLockRebarFileFiltered(string a, HashSet<string> b, ref ParameterTypes.SecondaryColumnLockRebar c) {
-            HashSet<string> wz = new HashSet<string>();
+        static HashSet<string> ReadLockRebarFileFiltered(string vstrFilePath, HashSet<string> vhsReadItem, ref ParameterTypes.SecondaryColumnLockRebar robjSecondaryColumnLockRebar) {
+            HashSet<string> hsReadItem = new HashSet<string>();
             try {
-                using (XmlTextReader xr = new XmlTextReader(a)) {
+                using (XmlTextReader xr = new XmlTextReader(vstrFilePath)) {
                     xr.XmlResolver = null;
                     while (xr.Read()) {
                         if (xr.NodeType == XmlNodeType.Element) {
-                            bool y = true;
-                            string x = xr.LocalName;
-                            if (b.Contains(x)) {
-                                y = ReadLockRebarElement(x, xr, ref c);
-                                if (y) { wz.Add(x); }
+                            bool blnRead = true;
+                            string strName = xr.LocalName;
+                            if (vhsReadItem.Contains(strName)) {
+                                blnRead = ReadLockRebarElement(strName, xr, ref robjSecondaryColumnLockRebar);
+                                if (blnRead) { hsReadItem.Add(strName); }
                             }
                         }
                     }
                 }
-                return wz;
+                return hsReadItem;
             }
             catch {
-                System.Windows.Forms.MessageBox.Show(a + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return wz;
+                System.Windows.Forms.MessageBox.Show(vstrFilePath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return hsReadItem;
             }
         }
         /// <summary>
@@ -250,34 +250,34 @@ namespace LN {
         /// </summary>
         public static void xRead_SecondaryColumnLockRebar(string vstrPath) {
             SecondaryColumnLockRebar = new ParameterTypes.SecondaryColumnLockRebar();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryColumnLockRebar.Xml", out wf元)) {
-                ReadLockRebarFile(wf元, ref SecondaryColumnLockRebar);
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryColumnLockRebar.Xml", out strFilePath)) {
+                ReadLockRebarFile(strFilePath, ref SecondaryColumnLockRebar);
             }
         }
         public static HashSet<string> xRead_SecondaryColumnLockRebar(string vstrPath, ref ParameterTypes.SecondaryColumnLockRebar robjSecondaryColumnLockRebar) {
-            HashSet<string> wz = new HashSet<string>();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryColumnLockRebar.Xml", out wf元)) {
-                wz = ReadLockRebarFile(wf元, ref robjSecondaryColumnLockRebar);
+            HashSet<string> hsReadItem = new HashSet<string>();
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryColumnLockRebar.Xml", out strFilePath)) {
+                hsReadItem = ReadLockRebarFile(strFilePath, ref robjSecondaryColumnLockRebar);
             }
-            return wz;
+            return hsReadItem;
         }
         public static HashSet<string> xRead_SecondaryColumnLockRebar(string vstrPath, string vstrUserFileName, ref ParameterTypes.SecondaryColumnLockRebar robjSecondaryColumnLockRebar) {
-            HashSet<string> wz = new HashSet<string>();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryColumnLockRebar" + vstrUserFileName + ".Xml", out wf元)) {
-                wz = ReadLockRebarFile(wf元, ref robjSecondaryColumnLockRebar);
+            HashSet<string> hsReadItem = new HashSet<string>();
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryColumnLockRebar" + vstrUserFileName + ".Xml", out strFilePath)) {
+                hsReadItem = ReadLockRebarFile(strFilePath, ref robjSecondaryColumnLockRebar);
             }
-            return wz;
+            return hsReadItem;
         }
         public static HashSet<string> xRead_SecondaryColumnLockRebar(string vstrPath, string vstrUserFileName, HashSet<string> vhsReadItem, ref ParameterTypes.SecondaryColumnLockRebar robjSecondaryColumnLockRebar) {
-            HashSet<string> wz = new HashSet<string>();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryColumnLockRebar" + vstrUserFileName + ".Xml", out wf元)) {
-                wz = ReadLockRebarFileFiltered(wf元, vhsReadItem, ref robjSecondaryColumnLockRebar);
+            HashSet<string> hsReadItem = new HashSet<string>();
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryColumnLockRebar" + vstrUserFileName + ".Xml", out strFilePath)) {
+                hsReadItem = ReadLockRebarFileFiltered(strFilePath, vhsReadItem, ref robjSecondaryColumnLockRebar);
             }
-            return wz;
+            return hsReadItem;
         }
         
 
@@ -285,67 +285,67 @@ namespace LN {
         /// BndSpanType is stored as an enum member name. All other band items are numbers read as
         /// XML doubles.
         /// </summary>
-        static bool ReadBandElement(string a, XmlTextReader b, ref ParameterTypes.SecondaryBand c) {
-            bool z = true;
-            switch (a) {
-            case "BndSpanType": c.BndSpanType = (Enums.SecondaryBand.BndSpanType)(System.Enum.Parse(typeof(Enums.SecondaryBand.BndSpanType), b.ReadElementContentAsString())); break;
-            case "BndSpan": c.BndSpan = b.ReadElementContentAsDouble(); break;
-            case "BndSpanMin": c.BndSpanMin = b.ReadElementContentAsDouble(); break;
-            case "BndJointSpan": c.BndJointSpan = b.ReadElementContentAsDouble(); break;
-            case "BndUpCrSpan": c.BndUpCrSpan = b.ReadElementContentAsDouble(); break;
-            case "BndDnCrSpan": c.BndDnCrSpan = b.ReadElementContentAsDouble(); break;
-            case "BndBaseSpan": c.BndBaseSpan = b.ReadElementContentAsDouble(); break;
-            default: z = false; break;
+        static bool ReadBandElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.SecondaryBand robjSecondaryBand) {
+            bool blnRead = true;
+            switch (vstrName) {
+            case "BndSpanType": robjSecondaryBand.BndSpanType = (Enums.SecondaryBand.BndSpanType)(System.Enum.Parse(typeof(Enums.SecondaryBand.BndSpanType), vobjReader.ReadElementContentAsString())); break;
+            case "BndSpan": robjSecondaryBand.BndSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "BndSpanMin": robjSecondaryBand.BndSpanMin = vobjReader.ReadElementContentAsDouble(); break;
+            case "BndJointSpan": robjSecondaryBand.BndJointSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "BndUpCrSpan": robjSecondaryBand.BndUpCrSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "BndDnCrSpan": robjSecondaryBand.BndDnCrSpan = vobjReader.ReadElementContentAsDouble(); break;
+            case "BndBaseSpan": robjSecondaryBand.BndBaseSpan = vobjReader.ReadElementContentAsDouble(); break;
+            default: blnRead = false; break;
             }
 
-            return z;
+            return blnRead;
         }
         /// <summary>
         /// Full read of the band file. It returns the applied names and keeps any values read
         /// before an error.
         /// </summary>
-        static HashSet<string> ReadBandFile(string a, ref ParameterTypes.SecondaryBand b) {
-            HashSet<string> wz = new HashSet<string>();
+        static HashSet<string> ReadBandFile(string vstrFilePath, ref ParameterTypes.SecondaryBand robjSecondaryBand) {
+            HashSet<string> hsReadItem = new HashSet<string>();
             try {
-                using (XmlTextReader xr = new XmlTextReader(a)) {
+                using (XmlTextReader xr = new XmlTextReader(vstrFilePath)) {
                     xr.XmlResolver = null;
                     while (xr.Read()) {
                         if (xr.NodeType == XmlNodeType.Element) {
-                            bool y = true;
-                            string x = xr.LocalName;
-                            y = ReadBandElement(x, xr, ref b);
-                            if (y) { wz.Add(x); }
+                            bool blnRead = true;
+                            string strName = xr.LocalName;
+                            blnRead = ReadBandElement(strName, xr, ref robjSecondaryBand);
+                            if (blnRead) { hsReadItem.Add(strName); }
                         }
                     }
                 }
-                return wz;
+                return hsReadItem;
             }
             catch {
-                System.Windows.Forms.MessageBox.Show(a + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return wz;
+                System.Windows.Forms.MessageBox.Show(vstrFilePath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return hsReadItem;
             }
         }
-        static HashSet<string> ReadBandFileFiltered(string a, HashSet<string> b, ref ParameterTypes.SecondaryBand c) {
-            HashSet<string> wz = new HashSet<string>();
+        static HashSet<string> ReadBandFileFiltered(string vstrFilePath, HashSet<string> vhsReadItem, ref ParameterTypes.SecondaryBand robjSecondaryBand) {
+            HashSet<string> hsReadItem = new HashSet<string>();
             try {
-                using (XmlTextReader xr = new XmlTextReader(a)) {
+                using (XmlTextReader xr = new XmlTextReader(vstrFilePath)) {
                     xr.XmlResolver = null;
                     while (xr.Read()) {
                         if (xr.NodeType == XmlNodeType.Element) {
-                            bool y = true;
-                            string x = xr.LocalName;
-                            if (b.Contains(x)) {
-                                y = ReadBandElement(x, xr, ref c);
-                                if (y) { wz.Add(x); }
+                            bool blnRead = true;
+                            string strName = xr.LocalName;
+                            if (vhsReadItem.Contains(strName)) {
+                                blnRead = ReadBandElement(strName, xr, ref robjSecondaryBand);
+                                if (blnRead) { hsReadItem.Add(strName); }
                             }
                         }
                     }
                 }
-                return wz;
+                return hsReadItem;
             }
             catch {
-                System.Windows.Forms.MessageBox.Show(a + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return wz;
+                System.Windows.Forms.MessageBox.Show(vstrFilePath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return hsReadItem;
             }
         }
         /// <summary>
@@ -354,127 +354,127 @@ namespace LN {
         /// </summary>
         public static void xRead_SecondaryBand(string vstrPath) {
             SecondaryBand = new ParameterTypes.SecondaryBand();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryBand.Xml", out wf元)) {
-                ReadBandFile(wf元, ref SecondaryBand);
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryBand.Xml", out strFilePath)) {
+                ReadBandFile(strFilePath, ref SecondaryBand);
             }
         }
         public static HashSet<string> xRead_SecondaryBand(string vstrPath, ref ParameterTypes.SecondaryBand robjSecondaryBand) {
-            HashSet<string> wz = new HashSet<string>();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryBand.Xml", out wf元)) {
-                wz = ReadBandFile(wf元, ref robjSecondaryBand);
+            HashSet<string> hsReadItem = new HashSet<string>();
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryBand.Xml", out strFilePath)) {
+                hsReadItem = ReadBandFile(strFilePath, ref robjSecondaryBand);
             }
-            return wz;
+            return hsReadItem;
         }
         public static HashSet<string> xRead_SecondaryBand(string vstrPath, string vstrUserFileName, ref ParameterTypes.SecondaryBand robjSecondaryBand) {
-            HashSet<string> wz = new HashSet<string>();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryBand" + vstrUserFileName + ".Xml", out wf元)) {
-                wz = ReadBandFile(wf元, ref robjSecondaryBand);
+            HashSet<string> hsReadItem = new HashSet<string>();
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryBand" + vstrUserFileName + ".Xml", out strFilePath)) {
+                hsReadItem = ReadBandFile(strFilePath, ref robjSecondaryBand);
             }
-            return wz;
+            return hsReadItem;
         }
         public static HashSet<string> xRead_SecondaryBand(string vstrPath, string vstrUserFileName, HashSet<string> vhsReadItem, ref ParameterTypes.SecondaryBand robjSecondaryBand) {
-            HashSet<string> wz = new HashSet<string>();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryBand" + vstrUserFileName + ".Xml", out wf元)) {
-                wz = ReadBandFileFiltered(wf元, vhsReadItem, ref robjSecondaryBand);
+            HashSet<string> hsReadItem = new HashSet<string>();
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-SecondaryBand" + vstrUserFileName + ".Xml", out strFilePath)) {
+                hsReadItem = ReadBandFileFiltered(strFilePath, vhsReadItem, ref robjSecondaryBand);
             }
-            return wz;
+            return hsReadItem;
         }
         
 
 
         /// <summary>
         /// The "Arrow" element is a group. Its children Arrow, Dia, Angle and Length are read into
-        /// a fresh Dimension_Arrow. That object is stored in c only when the group's end tag is
-        /// reached. If an error occurs inside the group, c.Arrow stays unchanged.
+        /// a fresh Dimension_Arrow. That object is stored in robjDimension only when the group's end tag is
+        /// reached. If an error occurs inside the group, robjDimension.Arrow stays unchanged.
         /// </summary>
-        static bool ReadDimensionElement(string a, XmlTextReader b, ref ParameterTypes.Dimension c) {
-            bool z = true;
+        static bool ReadDimensionElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Dimension robjDimension) {
+            bool blnRead = true;
             ParameterTypes.Dimension_Arrow xArrow;
-            switch (a) {
-            case "Space": c.Space = b.ReadElementContentAsDouble(); break;
+            switch (vstrName) {
+            case "Space": robjDimension.Space = vobjReader.ReadElementContentAsDouble(); break;
             case "Arrow":
                 xArrow = new ParameterTypes.Dimension_Arrow();
                 // This loop consumes the group's children itself. Because of that, the outer file
                 // loop never sees Dia, Angle or Length, or the inner Arrow. Child names not listed
                 // here are stepped over.
-                while (b.Read()) {
-                    if (b.NodeType == XmlNodeType.Element) {
-                        switch (b.LocalName) {
-                        case "Arrow": xArrow.Arrow = (Enums.Dimension.Arrow)(System.Enum.Parse(typeof(Enums.Dimension.Arrow), b.ReadElementContentAsString())); break;
-                        case "Dia": xArrow.Dia = b.ReadElementContentAsDouble(); break;
-                        case "Angle": xArrow.Angle = b.ReadElementContentAsDouble(); break;
-                        case "Length": xArrow.Length = b.ReadElementContentAsDouble(); break;
+                while (vobjReader.Read()) {
+                    if (vobjReader.NodeType == XmlNodeType.Element) {
+                        switch (vobjReader.LocalName) {
+                        case "Arrow": xArrow.Arrow = (Enums.Dimension.Arrow)(System.Enum.Parse(typeof(Enums.Dimension.Arrow), vobjReader.ReadElementContentAsString())); break;
+                        case "Dia": xArrow.Dia = vobjReader.ReadElementContentAsDouble(); break;
+                        case "Angle": xArrow.Angle = vobjReader.ReadElementContentAsDouble(); break;
+                        case "Length": xArrow.Length = vobjReader.ReadElementContentAsDouble(); break;
                         }
-                    } else if (b.NodeType == XmlNodeType.EndElement) {
-                        c.Arrow = xArrow;
+                    } else if (vobjReader.NodeType == XmlNodeType.EndElement) {
+                        robjDimension.Arrow = xArrow;
                         break;
                     }
                 }
                 break;
-            case "Out": c.Out = b.ReadElementContentAsDouble(); break;
-            case "OFont": c.OFont = b.ReadElementContentAsDouble(); break;
-            case "OFoot": c.OFoot = b.ReadElementContentAsDouble(); break;
+            case "Out": robjDimension.Out = vobjReader.ReadElementContentAsDouble(); break;
+            case "OFont": robjDimension.OFont = vobjReader.ReadElementContentAsDouble(); break;
+            case "OFoot": robjDimension.OFoot = vobjReader.ReadElementContentAsDouble(); break;
             // FMove is written with ToString and read back by member name. Renaming an enum member
             // makes older files fail to parse.
-            case "FMove": c.FMove = (Enums.Dimension.FMove)(System.Enum.Parse(typeof(Enums.Dimension.FMove), b.ReadElementContentAsString())); break;
-            default: z = false; break;
+            case "FMove": robjDimension.FMove = (Enums.Dimension.FMove)(System.Enum.Parse(typeof(Enums.Dimension.FMove), vobjReader.ReadElementContentAsString())); break;
+            default: blnRead = false; break;
             }
-            return z;
+            return blnRead;
         }
         /// <summary>
         /// Full read of the dimension file. The root element "Dimension" matches no case, so it is
         /// not reported.
         /// </summary>
-        static HashSet<string> ReadDimensionFile(string a, ref ParameterTypes.Dimension b) {
-            HashSet<string> wz = new HashSet<string>();
+        static HashSet<string> ReadDimensionFile(string vstrFilePath, ref ParameterTypes.Dimension robjDimension) {
+            HashSet<string> hsReadItem = new HashSet<string>();
             try {
-                using (XmlTextReader xr = new XmlTextReader(a)) {
+                using (XmlTextReader xr = new XmlTextReader(vstrFilePath)) {
                     xr.XmlResolver = null;
                     while (xr.Read()) {
                         if (xr.NodeType == XmlNodeType.Element) {
-                            bool y = true;
-                            string x = xr.LocalName;
-                            y = ReadDimensionElement(x, xr, ref b);
-                            if (y) { wz.Add(x); }
+                            bool blnRead = true;
+                            string strName = xr.LocalName;
+                            blnRead = ReadDimensionElement(strName, xr, ref robjDimension);
+                            if (blnRead) { hsReadItem.Add(strName); }
                         }
                     }
                 }
-                return wz;
+                return hsReadItem;
             }
             catch {
-                System.Windows.Forms.MessageBox.Show(a + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return wz;
+                System.Windows.Forms.MessageBox.Show(vstrFilePath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return hsReadItem;
             }
         }
         /// <summary>
-        /// Filtered read. "Arrow" must be in b for the arrow group to load. Its child names are
+        /// Filtered read. "Arrow" must be in vhsReadItem for the arrow group to load. Its child names are
         /// never matched on their own, because they are not cases in ReadDimensionElement.
         /// </summary>
-        static HashSet<string> ReadDimensionFileFiltered(string a, HashSet<string> b, ref ParameterTypes.Dimension c) {
-            HashSet<string> wz = new HashSet<string>();
+        static HashSet<string> ReadDimensionFileFiltered(string vstrFilePath, HashSet<string> vhsReadItem, ref ParameterTypes.Dimension robjDimension) {
+            HashSet<string> hsReadItem = new HashSet<string>();
             try {
-                using (XmlTextReader xr = new XmlTextReader(a)) {
+                using (XmlTextReader xr = new XmlTextReader(vstrFilePath)) {
                     xr.XmlResolver = null;
                     while (xr.Read()) {
                         if (xr.NodeType == XmlNodeType.Element) {
-                            bool y = true;
-                            string x = xr.LocalName;
-                            if (b.Contains(x)) {
-                                y = ReadDimensionElement(x, xr, ref c);
-                                if (y) { wz.Add(x); }
+                            bool blnRead = true;
+                            string strName = xr.LocalName;
+                            if (vhsReadItem.Contains(strName)) {
+                                blnRead = ReadDimensionElement(strName, xr, ref robjDimension);
+                                if (blnRead) { hsReadItem.Add(strName); }
                             }
                         }
                     }
                 }
-                return wz;
+                return hsReadItem;
             }
             catch {
-                System.Windows.Forms.MessageBox.Show(a + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return wz;
+                System.Windows.Forms.MessageBox.Show(vstrFilePath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return hsReadItem;
             }
         }
         /// <summary>
@@ -483,38 +483,38 @@ namespace LN {
         /// </summary>
         public static void xRead_Dimension(string vstrPath) {
             Dimension = new ParameterTypes.Dimension();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-Dimension.Xml", out wf元)) {
-                ReadDimensionFile(wf元, ref Dimension);
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-Dimension.Xml", out strFilePath)) {
+                ReadDimensionFile(strFilePath, ref Dimension);
             }
         }
         public static HashSet<string> xRead_Dimension(string vstrPath, ref ParameterTypes.Dimension robjDimension) {
-            HashSet<string> wz = new HashSet<string>();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-Dimension.Xml", out wf元)) {
-                wz = ReadDimensionFile(wf元, ref robjDimension);
+            HashSet<string> hsReadItem = new HashSet<string>();
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-Dimension.Xml", out strFilePath)) {
+                hsReadItem = ReadDimensionFile(strFilePath, ref robjDimension);
             }
-            return wz;
+            return hsReadItem;
         }
         public static HashSet<string> xRead_Dimension(string vstrPath, string vstrUserFileName, ref ParameterTypes.Dimension robjDimension) {
-            HashSet<string> wz = new HashSet<string>();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-Dimension" + vstrUserFileName + ".Xml", out wf元)) {
-                wz = ReadDimensionFile(wf元, ref robjDimension);
+            HashSet<string> hsReadItem = new HashSet<string>();
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-Dimension" + vstrUserFileName + ".Xml", out strFilePath)) {
+                hsReadItem = ReadDimensionFile(strFilePath, ref robjDimension);
             }
-            return wz;
+            return hsReadItem;
         }
         /// <summary>
         /// Partial load of the named dimension file into the caller's object. The returned set
         /// lists the requested names that were found.
         /// </summary>
         public static HashSet<string> xRead_Dimension(string vstrPath, string vstrUserFileName, HashSet<string> vhsReadItme, ref ParameterTypes.Dimension robjDimension) {
-            HashSet<string> wz = new HashSet<string>();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-Dimension" + vstrUserFileName + ".Xml", out wf元)) {
-                wz = ReadDimensionFileFiltered(wf元, vhsReadItme, ref robjDimension);
+            HashSet<string> hsReadItem = new HashSet<string>();
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-Dimension" + vstrUserFileName + ".Xml", out strFilePath)) {
+                hsReadItem = ReadDimensionFileFiltered(strFilePath, vhsReadItme, ref robjDimension);
             }
-            return wz;
+            return hsReadItem;
         }
         /// <summary>
         /// Writes the dimension settings to "LNP-Dimension.Xml" in vstrFolder, overwriting any
@@ -553,22 +553,22 @@ namespace LN {
         /// the Arrow group with its inner Arrow element. Renaming or moving an element here without
         /// changing the reader breaks round-tripping.
         /// </summary>
-        static void WriteDimensionElements(zLNPara.ParameterTypes.Dimension a, XmlWriter b) {
+        static void WriteDimensionElements(zLNPara.ParameterTypes.Dimension vobjPara, XmlWriter writer) {
             // WriteValue on a double uses XML number format, which is independent of the current
             // culture. ReadElementContentAsDouble parses that same format.
-            b.WriteStartElement("Space"); b.WriteValue(a.Space); b.WriteEndElement();
-            b.WriteStartElement("Arrow");
+            writer.WriteStartElement("Space"); writer.WriteValue(vobjPara.Space); writer.WriteEndElement();
+            writer.WriteStartElement("Arrow");
             // Enum values are written as member names, matching the Enum.Parse calls in the
             // reader.
-            b.WriteStartElement("Arrow"); b.WriteValue(a.Arrow.Arrow.ToString()); b.WriteEndElement();
-            b.WriteStartElement("Dia"); b.WriteValue(a.Arrow.Dia); b.WriteEndElement();
-            b.WriteStartElement("Angle"); b.WriteValue(a.Arrow.Angle); b.WriteEndElement();
-            b.WriteStartElement("Length"); b.WriteValue(a.Arrow.Length); b.WriteEndElement();
-            b.WriteEndElement();
-            b.WriteStartElement("Out"); b.WriteValue(a.Out); b.WriteEndElement();
-            b.WriteStartElement("OFont"); b.WriteValue(a.OFont); b.WriteEndElement();
-            b.WriteStartElement("OFoot"); b.WriteValue(a.OFoot); b.WriteEndElement();
-            b.WriteStartElement("FMove"); b.WriteValue(a.FMove.ToString()); b.WriteEndElement();
+            writer.WriteStartElement("Arrow"); writer.WriteValue(vobjPara.Arrow.Arrow.ToString()); writer.WriteEndElement();
+            writer.WriteStartElement("Dia"); writer.WriteValue(vobjPara.Arrow.Dia); writer.WriteEndElement();
+            writer.WriteStartElement("Angle"); writer.WriteValue(vobjPara.Arrow.Angle); writer.WriteEndElement();
+            writer.WriteStartElement("Length"); writer.WriteValue(vobjPara.Arrow.Length); writer.WriteEndElement();
+            writer.WriteEndElement();
+            writer.WriteStartElement("Out"); writer.WriteValue(vobjPara.Out); writer.WriteEndElement();
+            writer.WriteStartElement("OFont"); writer.WriteValue(vobjPara.OFont); writer.WriteEndElement();
+            writer.WriteStartElement("OFoot"); writer.WriteValue(vobjPara.OFoot); writer.WriteEndElement();
+            writer.WriteStartElement("FMove"); writer.WriteValue(vobjPara.FMove.ToString()); writer.WriteEndElement();
         }
         
 
@@ -576,52 +576,52 @@ namespace LN {
         /// Full read of the building-name file. Element handling is done by ReadBuildNameElement.
         /// The error handling and partial-update behaviour match the other file readers.
         /// </summary>
-        static HashSet<string> ReadBuildNameFile(string a, ref ParameterTypes.BuildName b) {
-            HashSet<string> wz = new HashSet<string>();
+        static HashSet<string> ReadBuildNameFile(string vstrFilePath, ref ParameterTypes.BuildName robjBuildName) {
+            HashSet<string> hsReadItem = new HashSet<string>();
             try {
-                using (XmlTextReader xr = new XmlTextReader(a)) {
+                using (XmlTextReader xr = new XmlTextReader(vstrFilePath)) {
                     xr.XmlResolver = null;
                     while (xr.Read()) {
                         if (xr.NodeType == XmlNodeType.Element) {
-                            bool y = true;
-                            string x = xr.LocalName;
-                            y = ReadBuildNameElement(x, xr, ref b);
-                            if (y) { wz.Add(x); }
+                            bool blnRead = true;
+                            string strName = xr.LocalName;
+                            blnRead = ReadBuildNameElement(strName, xr, ref robjBuildName);
+                            if (blnRead) { hsReadItem.Add(strName); }
                         }
                     }
                 }
-                return wz;
+                return hsReadItem;
             }
             catch {
-                System.Windows.Forms.MessageBox.Show(a + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return wz;
+                System.Windows.Forms.MessageBox.Show(vstrFilePath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return hsReadItem;
             }
         }
         /// <summary>
-        /// Filtered read of the building-name file. Names not in b are skipped, and the fields in c
+        /// Filtered read of the building-name file. Names not in vhsReadItem are skipped, and the fields in robjBuildName
         /// stay unchanged.
         /// </summary>
-        static HashSet<string> ReadBuildNameFileFiltered(string a, HashSet<string> b, ref ParameterTypes.BuildName c) {
-            HashSet<string> wz = new HashSet<string>();
+        static HashSet<string> ReadBuildNameFileFiltered(string vstrFilePath, HashSet<string> vhsReadItem, ref ParameterTypes.BuildName robjBuildName) {
+            HashSet<string> hsReadItem = new HashSet<string>();
             try {
-                using (XmlTextReader xr = new XmlTextReader(a)) {
+                using (XmlTextReader xr = new XmlTextReader(vstrFilePath)) {
                     xr.XmlResolver = null;
                     while (xr.Read()) {
                         if (xr.NodeType == XmlNodeType.Element) {
-                            bool y = true;
-                            string x = xr.LocalName;
-                            if (b.Contains(x)) {
-                                y = ReadBuildNameElement(x, xr, ref c);
-                                if (y) { wz.Add(x); }
+                            bool blnRead = true;
+                            string strName = xr.LocalName;
+                            if (vhsReadItem.Contains(strName)) {
+                                blnRead = ReadBuildNameElement(strName, xr, ref robjBuildName);
+                                if (blnRead) { hsReadItem.Add(strName); }
                             }
                         }
                     }
                 }
-                return wz;
+                return hsReadItem;
             }
             catch {
-                System.Windows.Forms.MessageBox.Show(a + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return wz;
+                System.Windows.Forms.MessageBox.Show(vstrFilePath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return hsReadItem;
             }
         }
 
@@ -651,8 +651,8 @@ namespace LN {
         public static void xRead_BuildName(string vstrPath)
         {
             BuildName = new ParameterTypes.BuildName();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-BuildName.Xml", out wf元)) ReadBuildNameFile(wf元, ref BuildName);
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-BuildName.Xml", out strFilePath)) ReadBuildNameFile(strFilePath, ref BuildName);
         }
         /// <summary>
         /// If pmtd_Get_FilePath returns false, the caller's object is untouched and the returned
@@ -660,69 +660,69 @@ namespace LN {
         /// </summary>
         public static HashSet<string> xRead_BuildName(string vstrPath, ref ParameterTypes.BuildName robjBuildName)
         {
-            HashSet<string> wz = new HashSet<string>();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-BuildName.Xml", out wf元)) wz = ReadBuildNameFile(wf元, ref robjBuildName);
-            return wz;
+            HashSet<string> hsReadItem = new HashSet<string>();
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-BuildName.Xml", out strFilePath)) hsReadItem = ReadBuildNameFile(strFilePath, ref robjBuildName);
+            return hsReadItem;
         
         }
         public static HashSet<string> xRead_BuildName(string vstrPath, string vstrUserFileName, ref ParameterTypes.BuildName robjBuildName)
         {
-            HashSet<string> wz = new HashSet<string>();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-BuildName" + vstrUserFileName + ".Xml", out wf元)) wz = ReadBuildNameFile(wf元, ref robjBuildName);
-            return wz;
+            HashSet<string> hsReadItem = new HashSet<string>();
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-BuildName" + vstrUserFileName + ".Xml", out strFilePath)) hsReadItem = ReadBuildNameFile(strFilePath, ref robjBuildName);
+            return hsReadItem;
         }
         /// <summary>
         /// Partial load of the named building-name file. Only the names in vhsReadItem are applied.
         /// </summary>
         public static HashSet<string> xRead_BuildName(string vstrPath, string vstrUserFileName, HashSet<string> vhsReadItem, ref ParameterTypes.BuildName robjBuildName)
         {
-            HashSet<string> wz = new HashSet<string>();
-            string wf元;
-            if (pmtd_Get_FilePath(vstrPath, "LNP-BuildName" + vstrUserFileName + ".Xml", out wf元)) wz = ReadBuildNameFileFiltered(wf元, vhsReadItem, ref robjBuildName);
-            return wz;
+            HashSet<string> hsReadItem = new HashSet<string>();
+            string strFilePath;
+            if (pmtd_Get_FilePath(vstrPath, "LNP-BuildName" + vstrUserFileName + ".Xml", out strFilePath)) hsReadItem = ReadBuildNameFileFiltered(strFilePath, vhsReadItem, ref robjBuildName);
+            return hsReadItem;
         }
         
         /// <summary>
         /// Folder, FName and MNCode are kept as raw strings, and an empty element gives an empty
         /// string. MScale must parse as an XML double, or the read throws.
         /// </summary>
-        static bool ReadWeldElement(string a, XmlTextReader b, ref ParameterTypes.Weld c) {
-            bool z = true;
-            switch (a) {
-            case "Folder": c.Folder = b.ReadElementContentAsString();  break;
-            case "FName": c.FName = b.ReadElementContentAsString();  break;
-            case "MNCode": c.MNCode = b.ReadElementContentAsString(); break;
-            case "MScale": c.MScale = b.ReadElementContentAsDouble(); break;
-            default: z = false; break;
+        static bool ReadWeldElement(string vstrName, XmlTextReader vobjReader, ref ParameterTypes.Weld robjWeld) {
+            bool blnRead = true;
+            switch (vstrName) {
+            case "Folder": robjWeld.Folder = vobjReader.ReadElementContentAsString();  break;
+            case "FName": robjWeld.FName = vobjReader.ReadElementContentAsString();  break;
+            case "MNCode": robjWeld.MNCode = vobjReader.ReadElementContentAsString(); break;
+            case "MScale": robjWeld.MScale = vobjReader.ReadElementContentAsDouble(); break;
+            default: blnRead = false; break;
             }
 
-            return z;
+            return blnRead;
         }
         /// <summary>
         /// Full read of the weld file. It returns the applied names, and values read before an
-        /// error remain in b.
+        /// error remain in robjWeld.
         /// </summary>
-        static HashSet<string> ReadWeldFile(string a, ref ParameterTypes.Weld b) {
-            HashSet<string> wz = new HashSet<string>();
+        static HashSet<string> ReadWeldFile(string vstrFilePath, ref ParameterTypes.Weld robjWeld) {
+            HashSet<string> hsReadItem = new HashSet<string>();
             try {
-                using (XmlTextReader xr = new XmlTextReader(a)) {
+                using (XmlTextReader xr = new XmlTextReader(vstrFilePath)) {
                     xr.XmlResolver = null;
                     while (xr.Read()) {
                         if (xr.NodeType == XmlNodeType.Element) {
-                            bool y = true;
-                            string x = xr.LocalName;
-                            y = ReadWeldElement(x, xr, ref b);
-                            if (y) { wz.Add(x); }
+                            bool blnRead = true;
+                            string strName = xr.LocalName;
+                            blnRead = ReadWeldElement(strName, xr, ref robjWeld);
+                            if (blnRead) { hsReadItem.Add(strName); }
                         }
                     }
                 }
-                return wz;
+                return hsReadItem;
             }
             catch {
-                System.Windows.Forms.MessageBox.Show(a + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return wz;
+                System.Windows.Forms.MessageBox.Show(vstrFilePath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return hsReadItem;
             }
         }
         
