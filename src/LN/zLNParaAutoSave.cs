@@ -218,12 +218,12 @@ namespace LN
         /// <summary>
         /// 自動登録パラメータを解凍して取り込む
         /// </summary>
-        private static bool zRetFun(string a_arg)
+        private static bool RestoreFromZip(string a_ZipFilePath)
         {
             List<Entries.BackupEntry> DataPathA = new List<Entries.BackupEntry>();
             // The current parameter folders are deleted before extraction starts, and only after
             // the archive has been opened and test-extracted successfully.
-            if (!Ionic.Zip.ZipFile.IsZipFile(a_arg, true)) { return false; }
+            if (!Ionic.Zip.ZipFile.IsZipFile(a_ZipFilePath, true)) { return false; }
             GetDataFilePath(ref DataPathA);
             for (int i = 0; i < DataPathA.Count; i++)
             {
@@ -234,7 +234,7 @@ namespace LN
             try
             {
                 Ionic.Zip.ZipFile zipf_Ext;
-                zipf_Ext = new Ionic.Zip.ZipFile(a_arg, Encoding.GetEncoding("shift_jis"));
+                zipf_Ext = new Ionic.Zip.ZipFile(a_ZipFilePath, Encoding.GetEncoding("shift_jis"));
                 zipf_Ext.UseUnicodeAsNecessary = true;
                 // The archive holds the staging folder's contents (the LNP-Para folder itself), so
                 // extracting into Input recreates Input\LNP-Para.
