@@ -128,7 +128,7 @@ namespace LN
         /// <summary>
         /// フォルダーを指定された場所に圧縮する
         /// </summary>
-        private static bool ZipFolder(string a_SaveGr1FullPath, string a_SaveGr1Path, string a_SaveGr1Name)
+        private static bool ZipFolder(string a_FolderFullPath, string a_SaveFolderPath, string a_ZipName)
         {
             try
             {
@@ -138,13 +138,13 @@ namespace LN
                 a_ZipFile = new Ionic.Zip.ZipFile(Encoding.GetEncoding("shift_jis"));
                 a_ZipFile.UseUnicodeAsNecessary = true;//zipファイル内にUtf-8形式でファイルパスを記録するように設定する
                 a_ZipFile.CompressionLevel = Ionic.Zlib.CompressionLevel.Level1;//圧縮時間短く
-                a_ZipFile.AddDirectory(a_SaveGr1FullPath);
+                a_ZipFile.AddDirectory(a_FolderFullPath);
                 // The archive is written next to the staging folder as <name>.zip, and the staging
                 // folder is deleted only after the save succeeds. If Save throws, the staging
                 // folder is left behind.
-                a_ZipFile.Save(a_SaveGr1Path.ToString() + a_SaveGr1Name + ".zip");
+                a_ZipFile.Save(a_SaveFolderPath.ToString() + a_ZipName + ".zip");
                 a_ZipFile.Dispose();
-                Directory.Delete(a_SaveGr1FullPath, true);
+                Directory.Delete(a_FolderFullPath, true);
 
             }
             catch { return false; }
