@@ -8,15 +8,15 @@ namespace LN
 	{
 		
 		/// <summary>
-		/// Maps one element of the 3D CAD output settings to its field. Despite the parameter name,
-		/// vstrPath is the element name. Returns false for any other name, so callers can tell
+		/// Maps one element of the 3D CAD output settings to its field. vstrName is the element
+		/// name. Returns false for any other name, so callers can tell
 		/// which names were recognised.
 		/// </summary>
-		private static bool ReadCadOutElement( string vstrPath, XmlTextReader vreadXml, ref ParameterTypes.CADOut3D robjCADOut3D )
+		private static bool ReadCadOutElement( string vstrName, XmlTextReader vreadXml, ref ParameterTypes.CADOut3D robjCADOut3D )
 		{
 			bool blnCorrect = true;
 			
-			switch( vstrPath )
+			switch( vstrName )
 			{
 				case "Folder":
 					// This reads the element's text and moves the reader past the element.
