@@ -27,7 +27,7 @@ namespace LN
             // Replaces the shared settings with a fresh default instance first, so values left
             // over from an earlier drawing never survive a missing file or a missing element.
             BuildStudBeam = new ParameterTypes.BuildStudBeam() ;
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
 
@@ -44,15 +44,15 @@ namespace LN
         /// <param name="vstrPath">ファイルパス</param>
         public static HashSet<string> xRead_BuildStudBeam( string vstrPath, ref ParameterTypes.BuildStudBeam robjBuildStudBeam )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
             // If no file is found, the caller's object is left exactly as it was passed in.
             if( pmtd_Get_FilePath( vstrPath, "LNP-BuildStudBeam.Xml", out strFilePath ) ) {
-                hasUserParameter = ReadBuildStudBeamFile( strFilePath, ref robjBuildStudBeam ) ;
+                hsReadItem = ReadBuildStudBeamFile( strFilePath, ref robjBuildStudBeam ) ;
             }
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
 
         /// <summary>
@@ -62,15 +62,15 @@ namespace LN
         /// <param name="vstrUserFileName">ユーザー図面名</param>
         public static HashSet<string> xRead_BuildStudBeam( string vstrPath, string  vstrUserFileName, ref ParameterTypes.BuildStudBeam robjBuildStudBeam )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
 
             if( pmtd_Get_FilePath( vstrPath, "LNP-BuildStudBeam" + vstrUserFileName + ".Xml", out strFilePath ) ) {
-                hasUserParameter = ReadBuildStudBeamFile( strFilePath, ref robjBuildStudBeam ) ;
+                hsReadItem = ReadBuildStudBeamFile( strFilePath, ref robjBuildStudBeam ) ;
             }
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
 
         /// <summary>
@@ -80,15 +80,15 @@ namespace LN
         /// <param name="vstrUserFileName">ユーザー図面名</param>
         public static HashSet<string> xRead_BuildStudBeam( string vstrPath, string vstrUserFileName, HashSet<string> vhsReadItem, ref ParameterTypes.BuildStudBeam robjBuildStudBeam )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
 
             if( pmtd_Get_FilePath( vstrPath, "LNP-BuildStudBeam" + vstrUserFileName + ".Xml", out strFilePath ) ) {
-                hasUserParameter = ReadBuildStudBeamFileFiltered( strFilePath, vhsReadItem, ref robjBuildStudBeam ) ;
+                hsReadItem = ReadBuildStudBeamFileFiltered( strFilePath, vhsReadItem, ref robjBuildStudBeam ) ;
             }
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
         #endregion xRead_BuildStudBeam
 
@@ -100,7 +100,7 @@ namespace LN
         /// </summary>
         private static HashSet<string> ReadBuildStudBeamFile( string vstrFilePath, ref ParameterTypes.BuildStudBeam robjBuildStudBeam )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             try{
                 using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
@@ -117,18 +117,18 @@ namespace LN
 
                             // A name that appears twice is stored once, and the later value
                             // overwrites the earlier one in the object.
-                            if( result ){ hasUserParameter.Add( strName ) ; blnConsumed = true ; }
+                            if( result ){ hsReadItem.Add( strName ) ; blnConsumed = true ; }
                         }
                     }
                 }
-                return hasUserParameter ;
+                return hsReadItem ;
             }
             catch{
                 MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
                                                     , Res.エラー_ID6859
                                                     , MessageBoxButtons.OK
                                                     , MessageBoxIcon.Stop ) ;
-                return hasUserParameter ;
+                return hsReadItem ;
             }
         }
 
@@ -138,7 +138,7 @@ namespace LN
         /// </summary>
         private static HashSet<string> ReadBuildStudBeamFileFiltered( string vstrFilePath, HashSet<string> vhsReadItem, ref ParameterTypes.BuildStudBeam robjBuildStudBeam )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             try{
                 using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
@@ -153,19 +153,19 @@ namespace LN
                             if( vhsReadItem.Contains( strName ) ) {
                                 result = ReadBuildStudBeamElement( strName, reader, ref robjBuildStudBeam ) ;
 
-                                if( result ) { hasUserParameter.Add( strName ) ; blnConsumed = true ; }
+                                if( result ) { hsReadItem.Add( strName ) ; blnConsumed = true ; }
                             }
                         }
                     }
                 }
-                return hasUserParameter ;
+                return hsReadItem ;
             }
             catch{
                 MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
                                                     , Res.エラー_ID6859
                                                     , MessageBoxButtons.OK
                                                     , MessageBoxIcon.Stop ) ;
-                return hasUserParameter ;
+                return hsReadItem ;
             }
         }
 
@@ -204,16 +204,16 @@ namespace LN
             Beam = new ParameterTypes.Beam() ;
 
             string strFilePath = "" ;
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             if( pmtd_Get_FilePath( vstrPath, "LNP-Beam.Xml", out strFilePath ) ) {
-                hasUserParameter = ReadBeamFile( strFilePath, ref  Beam ) ;
+                hsReadItem = ReadBeamFile( strFilePath, ref  Beam ) ;
             }
 
             // The defaults must run after reading, so that a BmName or Span value taken from the
             // file is the one copied into the field that was not supplied.
-            ApplyBeamNameDefaults( hasUserParameter, ref Beam ) ;
-            ApplyBeamSpanDefaults( hasUserParameter, ref Beam ) ;
+            ApplyBeamNameDefaults( hsReadItem, ref Beam ) ;
+            ApplyBeamSpanDefaults( hsReadItem, ref Beam ) ;
         }
 
         /// <summary>
@@ -222,17 +222,17 @@ namespace LN
         /// <param name="vstrPath">ファイルパス</param>
         public static HashSet<string> xRead_Beam( string vstrPath, ref ParameterTypes.Beam robjBeam )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
             if( pmtd_Get_FilePath( vstrPath, "LNP-Beam.Xml", out strFilePath ) ) {
-                hasUserParameter = ReadBeamFile( strFilePath, ref robjBeam ) ;
+                hsReadItem = ReadBeamFile( strFilePath, ref robjBeam ) ;
             }
 
-            ApplyBeamNameDefaults( hasUserParameter, ref robjBeam ) ;
-            ApplyBeamSpanDefaults( hasUserParameter, ref robjBeam ) ;
+            ApplyBeamNameDefaults( hsReadItem, ref robjBeam ) ;
+            ApplyBeamSpanDefaults( hsReadItem, ref robjBeam ) ;
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
 
         /// <summary>
@@ -241,18 +241,18 @@ namespace LN
         /// <param name="vstrPath">ファイルパス</param>
         public static HashSet<string> xRead_Beam( string vstrPath, string vstrUserFileName, ref ParameterTypes.Beam robjBeam )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
 
             if( pmtd_Get_FilePath( vstrPath, "LNP-Beam" + vstrUserFileName + ".Xml", out strFilePath ) ) {
-                hasUserParameter = ReadBeamFile( strFilePath, ref robjBeam ) ;
+                hsReadItem = ReadBeamFile( strFilePath, ref robjBeam ) ;
             }
 
-            ApplyBeamNameDefaults( hasUserParameter, ref robjBeam ) ;
-            ApplyBeamSpanDefaults( hasUserParameter, ref robjBeam ) ;
+            ApplyBeamNameDefaults( hsReadItem, ref robjBeam ) ;
+            ApplyBeamSpanDefaults( hsReadItem, ref robjBeam ) ;
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
 
         /// <summary>
@@ -262,18 +262,18 @@ namespace LN
         public static HashSet<string> xRead_Beam( string vstrPath, string vstrUserFileName,
                                                   HashSet<string> vhsReadItme, ref ParameterTypes.Beam robjBeam )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
 
             if( pmtd_Get_FilePath( vstrPath, "LNP-Beam" + vstrUserFileName + ".Xml", out strFilePath ) ) {
-                hasUserParameter = ReadBeamFileFiltered( strFilePath, vhsReadItme, ref robjBeam ) ;
+                hsReadItem = ReadBeamFileFiltered( strFilePath, vhsReadItme, ref robjBeam ) ;
             }
 
-            ApplyBeamNameDefaults( hasUserParameter, ref robjBeam ) ;
-            ApplyBeamSpanDefaults( hasUserParameter, ref robjBeam ) ;
+            ApplyBeamNameDefaults( hsReadItem, ref robjBeam ) ;
+            ApplyBeamSpanDefaults( hsReadItem, ref robjBeam ) ;
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
         #endregion xRead_Beam
 
@@ -305,7 +305,7 @@ namespace LN
         /// </summary>
         private static HashSet<string> ReadBeamFile( string vstrFilePath, ref ParameterTypes.Beam robjBeam )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             try{
                 using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
@@ -317,18 +317,18 @@ namespace LN
 
                             result = xfReadXml_Beam( strName, reader, ref robjBeam ) ;
 
-                            if( result ) { hasUserParameter.Add( strName ) ; }
+                            if( result ) { hsReadItem.Add( strName ) ; }
                         }
                     }
                 }
-                return hasUserParameter ;
+                return hsReadItem ;
             }
             catch{
                 MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
                                                     , Res.エラー_ID6859
                                                     , MessageBoxButtons.OK
                                                     , MessageBoxIcon.Stop ) ;
-                return hasUserParameter ;
+                return hsReadItem ;
             }
         }
 
@@ -338,7 +338,7 @@ namespace LN
         /// </summary>
         private static HashSet<string> ReadBeamFileFiltered( string vstrFilePath, HashSet<string> vhsReadItme, ref ParameterTypes.Beam robjBeam )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             try{
                 using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
@@ -351,19 +351,19 @@ namespace LN
                             if( vhsReadItme.Contains( strName ) ) {
                                 result = xfReadXml_Beam( strName, reader, ref robjBeam ) ;
 
-                                if( result ) { hasUserParameter.Add( strName ) ; }
+                                if( result ) { hsReadItem.Add( strName ) ; }
                             }
                         }
                     }
                 }
-                return hasUserParameter ;
+                return hsReadItem ;
             }
             catch{
                 MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
                                                     , Res.エラー_ID6859
                                                     , MessageBoxButtons.OK
                                                     , MessageBoxIcon.Stop ) ;
-                return hasUserParameter ;
+                return hsReadItem ;
             }
         }
 
@@ -520,14 +520,14 @@ namespace LN
         /// <param name="vstrPath">ファイルパス</param>
         public static HashSet<string> xRead_KeyPlan( string vstrPath, ref ParameterTypes.KeyPlan robjKeyPlan )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
             if( pmtd_Get_FilePath( vstrPath, "LNP-KeyPlan.Xml", out strFilePath ) ) {
-                hasUserParameter = ReadKeyPlanFile( strFilePath, ref robjKeyPlan ) ;
+                hsReadItem = ReadKeyPlanFile( strFilePath, ref robjKeyPlan ) ;
             }
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
 
         /// <summary>
@@ -537,15 +537,15 @@ namespace LN
         /// <param name="vstrUserFileName">ユーザー図面名</param>
         public static HashSet<string> xRead_KeyPlan( string vstrPath, string  vstrUserFileName, ref ParameterTypes.KeyPlan robjKeyPlan )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
 
             if( pmtd_Get_FilePath( vstrPath, "LNP-KeyPlan" + vstrUserFileName + ".Xml", out strFilePath ) ) {
-                hasUserParameter = ReadKeyPlanFile( strFilePath, ref robjKeyPlan ) ;
+                hsReadItem = ReadKeyPlanFile( strFilePath, ref robjKeyPlan ) ;
             }
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
 
         /// <summary>
@@ -555,15 +555,15 @@ namespace LN
         /// <param name="vstrUserFileName">ユーザー図面名</param>
         public static HashSet<string> xRead_KeyPlan( string vstrPath, string vstrUserFileName, HashSet<string> vhsReadItme, ref ParameterTypes.KeyPlan robjKeyPlan )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
 
             if( pmtd_Get_FilePath( vstrPath, "LNP-KeyPlan" + vstrUserFileName + ".Xml", out strFilePath ) ) {
-                hasUserParameter = ReadKeyPlanFileFiltered( strFilePath, vhsReadItme, ref robjKeyPlan ) ;
+                hsReadItem = ReadKeyPlanFileFiltered( strFilePath, vhsReadItme, ref robjKeyPlan ) ;
             }
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
         #endregion xRead_KeyPlan
 
@@ -574,7 +574,7 @@ namespace LN
         /// </summary>
         private static HashSet<string> ReadKeyPlanFile( string vstrFilePath, ref ParameterTypes.KeyPlan robjKeyPlan )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             try{
                 using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
@@ -585,18 +585,18 @@ namespace LN
                             string strName = reader.LocalName ;
                             result = xfReadXml_KeyPlan( strName, reader, ref robjKeyPlan ) ;
 
-                            if( result ){ hasUserParameter.Add( strName ) ; }
+                            if( result ){ hsReadItem.Add( strName ) ; }
                         }
                     }
                 }
-                return hasUserParameter ;
+                return hsReadItem ;
             }
             catch{
                 MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
                                                     , Res.エラー_ID6859
                                                     , MessageBoxButtons.OK
                                                     , MessageBoxIcon.Stop ) ;
-                return hasUserParameter ;
+                return hsReadItem ;
             }
         }
 
@@ -605,7 +605,7 @@ namespace LN
         /// </summary>
         private static HashSet<string> ReadKeyPlanFileFiltered( string vstrFilePath, HashSet<string> vhsReadItem, ref ParameterTypes.KeyPlan robjKeyPlan )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             try{
                 using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
@@ -618,19 +618,19 @@ namespace LN
                             if( vhsReadItem.Contains( strName ) ) {
                                 result = xfReadXml_KeyPlan( strName, reader, ref robjKeyPlan ) ;
 
-                                if( result ) { hasUserParameter.Add( strName ) ; }
+                                if( result ) { hsReadItem.Add( strName ) ; }
                             }
                         }
                     }
                 }
-                return hasUserParameter ;
+                return hsReadItem ;
             }
             catch{
                 MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
                                                     , Res.エラー_ID6859
                                                     , MessageBoxButtons.OK
                                                     , MessageBoxIcon.Stop ) ;
-                return hasUserParameter ;
+                return hsReadItem ;
             }
         }
 
@@ -694,11 +694,11 @@ namespace LN
         /// <param name="robjFurringElevation">軸組図設定</param>
         public static HashSet<string> xRead_FurringElevation( string vstrPath, ref ParameterTypes.Elevation robjFurringElevation )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
             if( pmtd_Get_FilePath( vstrPath, "LNP-FurringElevation.Xml", out strFilePath ) ) {
-                hasUserParameter = ParseElevationFile( strFilePath, ref robjFurringElevation ) ;
+                hsReadItem = ParseElevationFile( strFilePath, ref robjFurringElevation ) ;
             }
             else {
                 // A fresh temporary object means the fallback starts from elevation defaults plus
@@ -708,7 +708,7 @@ namespace LN
                 CopyOffsetElevation( objTemp, ref robjFurringElevation ) ;
             }
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
 
         /// <summary>
@@ -718,17 +718,17 @@ namespace LN
         /// <param name="robjFurringElevation">軸組図設定</param>
         public static HashSet<string> xRead_FurringElevation( string vstrPath, ParameterTypes.Elevation vobjElevation, ref ParameterTypes.Elevation robjFurringElevation )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
             if( pmtd_Get_FilePath( vstrPath, "LNP-FurringElevation.Xml", out strFilePath ) ) {
-                hasUserParameter = ParseElevationFile( strFilePath, ref robjFurringElevation ) ;
+                hsReadItem = ParseElevationFile( strFilePath, ref robjFurringElevation ) ;
             }
             else {
                 CopyOffsetElevation( vobjElevation, ref robjFurringElevation ) ;
             }
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
 
         /// <summary>
@@ -739,16 +739,16 @@ namespace LN
         public static HashSet<string> xRead_FurringElevation( string vstrPath, string vstrUserFileName,
                                                               ref ParameterTypes.Elevation robjFurringElevation )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
             if( pmtd_Get_FilePath( vstrPath, "LNP-FurringElevation" + vstrUserFileName + ".Xml",
                                    out strFilePath ) ) {
 
-                hasUserParameter = ParseElevationFile( strFilePath, ref robjFurringElevation ) ;
+                hsReadItem = ParseElevationFile( strFilePath, ref robjFurringElevation ) ;
             }
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
 
         /// <summary>
@@ -760,17 +760,17 @@ namespace LN
                                                               HashSet<string> vhsReadItme,
                                                               ref ParameterTypes.Elevation robjFurringElevation )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
             if( pmtd_Get_FilePath( vstrPath, "LNP-FurringElevation" + vstrUserFileName + ".Xml",
                                    out strFilePath ) ) {
 
-                hasUserParameter = ParseElevationFileFiltered( strFilePath, vhsReadItme,
+                hsReadItem = ParseElevationFileFiltered( strFilePath, vhsReadItme,
                                                               ref robjFurringElevation ) ;
             }
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
         #endregion xRead_FurringElevation
 
@@ -815,14 +815,14 @@ namespace LN
         /// <param name="vstrPath">ファイルパス</param>
         public static HashSet<string> xRead_FurringAPlan( string vstrPath, ref ParameterTypes.FurringAPlan robjFurringAPlan )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
             if( pmtd_Get_FilePath( vstrPath, "LNP-FurringAPlan.Xml", out strFilePath ) ) {
-                hasUserParameter = ReadFurringAPlanFile( strFilePath, ref robjFurringAPlan ) ;
+                hsReadItem = ReadFurringAPlanFile( strFilePath, ref robjFurringAPlan ) ;
             }
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
 
         /// <summary>
@@ -832,15 +832,15 @@ namespace LN
         /// <param name="vstrUserFileName">ユーザー図面名</param>
         public static HashSet<string> xRead_FurringAPlan( string vstrPath, string vstrUserFileName, ref ParameterTypes.FurringAPlan robjFurringAPlan )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
 
             if( pmtd_Get_FilePath( vstrPath, "LNP-FurringAPlan" + vstrUserFileName + ".Xml", out strFilePath ) ) {
-                hasUserParameter = ReadFurringAPlanFile( strFilePath, ref robjFurringAPlan ) ;
+                hsReadItem = ReadFurringAPlanFile( strFilePath, ref robjFurringAPlan ) ;
             }
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
 
         /// <summary>
@@ -851,15 +851,15 @@ namespace LN
         public static HashSet<string> xRead_FurringAPlan( string vstrPath, string vstrUserFileName,
                                                           HashSet<string> vhsReadItem, ref ParameterTypes.FurringAPlan robjFurringAPlan )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
 
             if( pmtd_Get_FilePath( vstrPath, "LNP-FurringAPlan" + vstrUserFileName + ".Xml", out strFilePath ) ) {
-                hasUserParameter = ReadFurringAPlanFileFiltered( strFilePath, vhsReadItem, ref robjFurringAPlan ) ;
+                hsReadItem = ReadFurringAPlanFileFiltered( strFilePath, vhsReadItem, ref robjFurringAPlan ) ;
             }
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
         #endregion xRead_FurringAPlan
 
@@ -870,7 +870,7 @@ namespace LN
         /// </summary>
         private static HashSet<string> ReadFurringAPlanFile( string vstrFilePath, ref ParameterTypes.FurringAPlan robjFurringAPlan )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             try{
                 using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
@@ -881,18 +881,18 @@ namespace LN
                             string strName = reader.LocalName ;
                             result = xfReadXml_FurringAPlan( strName, reader, ref robjFurringAPlan ) ;
 
-                            if( result ){ hasUserParameter.Add( strName ) ; }
+                            if( result ){ hsReadItem.Add( strName ) ; }
                         }
                     }
                 }
-                return hasUserParameter ;
+                return hsReadItem ;
             }
             catch{
                 MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
                                                     , Res.エラー_ID6859
                                                     , MessageBoxButtons.OK
                                                     , MessageBoxIcon.Stop ) ;
-                return hasUserParameter ;
+                return hsReadItem ;
             }
         }
 
@@ -902,7 +902,7 @@ namespace LN
         private static HashSet<string> ReadFurringAPlanFileFiltered( string vstrFilePath, HashSet<string> vhsReadItem,
                                                               ref ParameterTypes.FurringAPlan robjFurringAPlan )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             try{
                 using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
@@ -915,19 +915,19 @@ namespace LN
                             if( vhsReadItem.Contains( strName ) ) {
                                 result = xfReadXml_FurringAPlan( strName, reader, ref robjFurringAPlan ) ;
 
-                                if( result ) { hasUserParameter.Add( strName ) ; }
+                                if( result ) { hsReadItem.Add( strName ) ; }
                             }
                         }
                     }
                 }
-                return hasUserParameter ;
+                return hsReadItem ;
             }
             catch{
                 MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
                                                     , Res.エラー_ID6859
                                                     , MessageBoxButtons.OK
                                                     , MessageBoxIcon.Stop ) ;
-                return hasUserParameter ;
+                return hsReadItem ;
             }
         }
 
@@ -1020,14 +1020,14 @@ namespace LN
         /// <param name="vstrPath">ファイルパス</param>
         public static HashSet<string> xRead_Form( string vstrPath, ref ParameterTypes.Form robjForm )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
             if( pmtd_Get_FilePath( vstrPath, "LNP-Form.Xml", out strFilePath ) ) {
-                hasUserParameter = ReadFormFile( strFilePath, ref robjForm ) ;
+                hsReadItem = ReadFormFile( strFilePath, ref robjForm ) ;
             }
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
 
         /// <summary>
@@ -1037,15 +1037,15 @@ namespace LN
         /// <param name="vstrUserFileName">ユーザー図面名</param>
         public static HashSet<string> xRead_Form( string vstrPath, string  vstrUserFileName, ref ParameterTypes.Form robjForm )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
 
             if( pmtd_Get_FilePath( vstrPath, "LNP-Form" + vstrUserFileName + ".Xml", out strFilePath ) ) {
-                hasUserParameter = ReadFormFile( strFilePath, ref robjForm ) ;
+                hsReadItem = ReadFormFile( strFilePath, ref robjForm ) ;
             }
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
 
         /// <summary>
@@ -1056,15 +1056,15 @@ namespace LN
         public static HashSet<string> xRead_Form( string vstrPath, string vstrUserFileName,
                                                   HashSet<string> vhsReadItme, ref ParameterTypes.Form robjForm )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             string strFilePath = "" ;
 
             if( pmtd_Get_FilePath( vstrPath, "LNP-Form" + vstrUserFileName + ".Xml", out strFilePath ) ) {
-                hasUserParameter = ReadFormFileFiltered( strFilePath, vhsReadItme, ref robjForm ) ;
+                hsReadItem = ReadFormFileFiltered( strFilePath, vhsReadItme, ref robjForm ) ;
             }
 
-            return hasUserParameter ;
+            return hsReadItem ;
         }
         #endregion xRead_Form
 
@@ -1074,7 +1074,7 @@ namespace LN
         /// </summary>
         private static HashSet<string> ReadFormFile( string vstrFilePath, ref ParameterTypes.Form robjForm )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             try{
                 using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
@@ -1085,18 +1085,18 @@ namespace LN
                             string strName = reader.LocalName ;
                             result = xfReadXml_Form( strName, reader, ref robjForm ) ;
 
-                            if( result ){ hasUserParameter.Add( strName ) ; }
+                            if( result ){ hsReadItem.Add( strName ) ; }
                         }
                     }
                 }
-                return hasUserParameter ;
+                return hsReadItem ;
             }
             catch{
                 MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
                                                     , Res.エラー_ID6859
                                                     , MessageBoxButtons.OK
                                                     , MessageBoxIcon.Stop ) ;
-                return hasUserParameter ;
+                return hsReadItem ;
             }
         }
 
@@ -1106,7 +1106,7 @@ namespace LN
         /// </summary>
         private static HashSet<string> ReadFormFileFiltered( string vstrFilePath, HashSet<string> vhsReadItem, ref ParameterTypes.Form robjForm )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             try{
                 using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
@@ -1119,19 +1119,19 @@ namespace LN
                             if( vhsReadItem.Contains( strName ) ) {
                                 result = xfReadXml_Form( strName, reader, ref robjForm ) ;
 
-                                if( result ) { hasUserParameter.Add( strName ) ; }
+                                if( result ) { hsReadItem.Add( strName ) ; }
                             }
                         }
                     }
                 }
-                return hasUserParameter ;
+                return hsReadItem ;
             }
             catch{
                 MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
                                                     , Res.エラー_ID6859
                                                     , MessageBoxButtons.OK
                                                     , MessageBoxIcon.Stop ) ;
-                return hasUserParameter ;
+                return hsReadItem ;
             }
         }
 
@@ -1176,7 +1176,7 @@ namespace LN
         /// </summary>
         private static HashSet<string> ReadDetailFile( string vstrFilePath, ref ParameterTypes.Detail robjDetail )
         {
-            HashSet<string> hasUserParameter = new HashSet<string>() ;
+            HashSet<string> hsReadItem = new HashSet<string>() ;
 
             try{
                 using( XmlTextReader reader = new XmlTextReader( vstrFilePath ) ) {
@@ -1187,18 +1187,18 @@ namespace LN
                             string strName = reader.LocalName ;
                             result = ReadDetailElement( strName, reader, ref robjDetail ) ;
 
-                            if( result ){ hasUserParameter.Add( strName ) ; }
+                            if( result ){ hsReadItem.Add( strName ) ; }
                         }
                     }
                 }
-                return hasUserParameter ;
+                return hsReadItem ;
             }
             catch{
                 MessageBox.Show( vstrFilePath + Res.ファイル読込みエラー_ID20979
                                                     , Res.エラー_ID6859
                                                     , MessageBoxButtons.OK
                                                     , MessageBoxIcon.Stop ) ;
-                return hasUserParameter ;
+                return hsReadItem ;
             }
         }
         #endregion 玄関詳図
