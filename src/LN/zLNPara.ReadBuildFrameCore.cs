@@ -904,10 +904,10 @@ namespace LN
             HashSet<string> hsReadItemF = new HashSet<string>();
 
             const string buildFrame = "LNP-BuildFrame.Xml";
-            string path1 = "";
-            if (pmtd_Get_FilePath(vstrPath, buildFrame, out path1))
+            string strFrameFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, buildFrame, out strFrameFilePath))
             {
-                hsReadItemF = ReadFrameItems(path1, ref BuildFrame);
+                hsReadItemF = ReadFrameItems(strFrameFilePath, ref BuildFrame);
             }
 
             //　構面設定の付加データ生成。
@@ -918,12 +918,12 @@ namespace LN
             HashSet<string> hsReadItemC = new HashSet<string>();
 
             const string buildCore = "LNP-BuildCore.Xml";
-            string path2 = "";
-            if (pmtd_Get_FilePath(vstrPath, buildCore, out path2))
+            string strCoreFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, buildCore, out strCoreFilePath))
             {
                 // The core file is read into the static BuildCore, which InheritMissingCoreValues
                 // reads back as its source for missing items.
-                hsReadItemC = ReadCoreItems(path2, ref BuildCore);
+                hsReadItemC = ReadCoreItems(strCoreFilePath, ref BuildCore);
             }
 
             //　断面設定の付加データ生成。
@@ -941,10 +941,10 @@ namespace LN
             HashSet<string> hsReadItemF = new HashSet<string>();
 
             const string buildFrame = "LNP-BuildFrame.Xml";
-            string path1 = "";
-            if (pmtd_Get_FilePath(vstrPath, buildFrame, out path1))
+            string strFrameFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, buildFrame, out strFrameFilePath))
             {
-                hsReadItemF = ReadFrameItems(path1, ref BuildFrame);
+                hsReadItemF = ReadFrameItems(strFrameFilePath, ref BuildFrame);
             }
 
             //　構面設定の付加データ生成。
@@ -962,10 +962,10 @@ namespace LN
             HashSet<string> hsReadItemF = new HashSet<string>();
 
             const string buildFrame = "LNP-BuildFrame.Xml";
-            string path1 = "";
-            if (pmtd_Get_FilePath(vstrPath, buildFrame, out path1))
+            string strFrameFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, buildFrame, out strFrameFilePath))
             {
-                hsReadItemF = ReadFrameItems(path1, ref robjBuildFrame);
+                hsReadItemF = ReadFrameItems(strFrameFilePath, ref robjBuildFrame);
             }
 
             //　構面設定の付加データ生成。
@@ -985,12 +985,12 @@ namespace LN
             HashSet<string> hsReadItemF = new HashSet<string>();
 
             const string buildFrame = "LNP-BuildFrame";
-            string path1 = "";
+            string strFrameFilePath = "";
             // The file name is the base name, then the user suffix, then ".Xml". For example,
             // suffix "_A" gives "LNP-BuildFrame_A.Xml".
-            if (pmtd_Get_FilePath(vstrPath, buildFrame + vstrUserFileName + ".Xml", out path1))
+            if (pmtd_Get_FilePath(vstrPath, buildFrame + vstrUserFileName + ".Xml", out strFrameFilePath))
             {
-                hsReadItemF = ReadFrameItems(path1, ref robjBuildFrame);
+                hsReadItemF = ReadFrameItems(strFrameFilePath, ref robjBuildFrame);
             }
 
             //　構面設定の付加データ生成。
@@ -1005,10 +1005,10 @@ namespace LN
             HashSet<string> hsReadItemF = new HashSet<string>();
 
             const string buildFrame = "LNP-BuildFrame";
-            string path1 = "";
-            if (pmtd_Get_FilePath(vstrPath, buildFrame + vstrUserFileName + ".Xml", out path1))
+            string strFrameFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, buildFrame + vstrUserFileName + ".Xml", out strFrameFilePath))
             {
-                hsReadItemF = ReadFrameItemsFiltered(path1, vhsReadItem, ref robjBuildFrame);
+                hsReadItemF = ReadFrameItemsFiltered(strFrameFilePath, vhsReadItem, ref robjBuildFrame);
             }
 
             //　構面設定の付加データ生成。
@@ -1028,10 +1028,10 @@ namespace LN
             HashSet<string> hsReadItemC = new HashSet<string>();
 
             const string buildCore = "LNP-BuildCore.Xml";
-            string path2 = "";
-            if (pmtd_Get_FilePath(vstrPath, buildCore, out path2))
+            string strCoreFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, buildCore, out strCoreFilePath))
             {
-                hsReadItemC = ReadCoreItems(path2, ref robjBuildCore);
+                hsReadItemC = ReadCoreItems(strCoreFilePath, ref robjBuildCore);
             }
             // 断面設定の付加データ生成。
             InheritMissingCoreValues(hsReadItemC, ref robjBuildCore);
@@ -1048,13 +1048,13 @@ namespace LN
             // 主要断面設定
             HashSet<string> hsReadItemC = new HashSet<string>();
             const string buildCore = "LNP-BuildCore";
-            string path2 = "";
+            string strCoreFilePath = "";
             // The SRC suffix goes before the user suffix. For example, "_SRC" and "_A" give
             // "LNP-BuildCore_SRC_A.Xml". This overload does not call InheritMissingCoreValues, so
             // missing items keep the values from ReadCoreItems.
-            if (pmtd_Get_FilePath(vstrPath, buildCore + vstrPlusSRCFileName + vstrUserFileName + ".Xml", out path2))
+            if (pmtd_Get_FilePath(vstrPath, buildCore + vstrPlusSRCFileName + vstrUserFileName + ".Xml", out strCoreFilePath))
             {
-                hsReadItemC = ReadCoreItems(path2, ref robjBuildCore);
+                hsReadItemC = ReadCoreItems(strCoreFilePath, ref robjBuildCore);
             }
 
             // No derived core values are applied here. The caller gets the read set and can apply
@@ -1066,10 +1066,10 @@ namespace LN
             // 主要断面設定
             HashSet<string> hsReadItemC = new HashSet<string>();
             const string buildCore = "LNP-BuildCore";
-            string path2 = "";
-            if (pmtd_Get_FilePath(vstrPath, buildCore + vstrPlusSRCFileName + vstrUserFileName + ".Xml", out path2))
+            string strCoreFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, buildCore + vstrPlusSRCFileName + vstrUserFileName + ".Xml", out strCoreFilePath))
             {
-                hsReadItemC = ReadCoreItemsFiltered(path2, vhsReadItem, ref robjBuildCore);
+                hsReadItemC = ReadCoreItemsFiltered(strCoreFilePath, vhsReadItem, ref robjBuildCore);
             }
             return hsReadItemC;
         }
@@ -1078,10 +1078,10 @@ namespace LN
             // 主要断面設定
             HashSet<string> hsReadItemC = new HashSet<string>();
             const string buildCore = "LNP-BuildCore";
-            string path2 = "";
-            if (pmtd_Get_FilePath(vstrPath, buildCore + vstrUserFileName + ".Xml", out path2))
+            string strCoreFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, buildCore + vstrUserFileName + ".Xml", out strCoreFilePath))
             {
-                hsReadItemC = ReadCoreItems(path2, ref robjBuildCore);
+                hsReadItemC = ReadCoreItems(strCoreFilePath, ref robjBuildCore);
             }
 
             return hsReadItemC;
@@ -1091,10 +1091,10 @@ namespace LN
             // 主要断面設定
             HashSet<string> hsReadItemC = new HashSet<string>();
             const string buildCore = "LNP-BuildCore";
-            string path2 = "";
-            if (pmtd_Get_FilePath(vstrPath, buildCore + vstrUserFileName + ".Xml", out path2))
+            string strCoreFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, buildCore + vstrUserFileName + ".Xml", out strCoreFilePath))
             {
-                hsReadItemC = ReadCoreItemsFiltered(path2, vhsReadItem, ref robjBuildCore);
+                hsReadItemC = ReadCoreItemsFiltered(strCoreFilePath, vhsReadItem, ref robjBuildCore);
             }
 
             return hsReadItemC;
@@ -1104,10 +1104,10 @@ namespace LN
             // 主要断面設定
             HashSet<string> hsReadItemC = new HashSet<string>();
             const string buildCore = "LNP-BuildCore_SRC";
-            string path2 = "";
-            if (pmtd_Get_FilePath(vstrPath, buildCore + vstrUserFileName + ".Xml", out path2))
+            string strCoreFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, buildCore + vstrUserFileName + ".Xml", out strCoreFilePath))
             {
-                hsReadItemC = ReadCoreItems(path2, ref robjBuildCore);
+                hsReadItemC = ReadCoreItems(strCoreFilePath, ref robjBuildCore);
             }
 
             return hsReadItemC;
@@ -1117,10 +1117,10 @@ namespace LN
             // 主要断面設定
             HashSet<string> hsReadItemC = new HashSet<string>();
             const string buildCore = "LNP-BuildCore_SRC";
-            string path2 = "";
-            if (pmtd_Get_FilePath(vstrPath, buildCore + vstrUserFileName + ".Xml", out path2))
+            string strCoreFilePath = "";
+            if (pmtd_Get_FilePath(vstrPath, buildCore + vstrUserFileName + ".Xml", out strCoreFilePath))
             {
-                hsReadItemC = ReadCoreItemsFiltered(path2, vhsReadItem, ref robjBuildCore);
+                hsReadItemC = ReadCoreItemsFiltered(strCoreFilePath, vhsReadItem, ref robjBuildCore);
             }
             return hsReadItemC;
         }
