@@ -388,7 +388,7 @@ namespace LN
                 }
             }
             // 取得しなかったパラメータには代わりのパラメータを設定
-            ApplyBuildFrameDefaults2(l_hsReadItem, BuildFrame);
+            ApplyFurringFrameDefaults(l_hsReadItem, BuildFrame);
             ApplyBuildPurlinDefaults(l_hsReadItem, BuildPurlin);
         }
         /// <summary>
@@ -429,7 +429,7 @@ namespace LN
             BuildFurring = robjBuildFurring;
             try
             {
-                ApplyBuildFrameDefaults2(l_hsReadItem, BuildFrame);
+                ApplyFurringFrameDefaults(l_hsReadItem, BuildFrame);
                 ApplyBuildPurlinDefaults(l_hsReadItem, BuildPurlin);
                 robjBuildFurring = BuildFurring;
             }
@@ -459,7 +459,7 @@ namespace LN
             BuildFurring = robjBuildFurring;
             try
             {
-                ApplyBuildFrameDefaults2(l_hsReadItem, vobjBuildFrame);
+                ApplyFurringFrameDefaults(l_hsReadItem, vobjBuildFrame);
                 ApplyBuildPurlinDefaults(l_hsReadItem, vobjBuildPurlin);
                 robjBuildFurring = BuildFurring;
             }
@@ -507,7 +507,7 @@ namespace LN
         /// </summary>
         /// <param name="vhsReadItem">xmlから読み込んだHashset</param>
         /// <param name="vobjBuildFrame">架構部材の構造体</param>
-        private static void ApplyBuildFrameDefaults2(HashSet<string> vhsReadItem, ParameterTypes.BuildFrame vobjBuildFrame)
+        private static void ApplyFurringFrameDefaults(HashSet<string> vhsReadItem, ParameterTypes.BuildFrame vobjBuildFrame)
         {
             // 架構部材に依存する場合
 
@@ -553,7 +553,7 @@ namespace LN
         /// <summary>
         /// Returns true as soon as any one of the four frame-derived names is missing, so the frame
         /// file is read only when a fallback is needed. This list must stay in step with the names
-        /// ApplyBuildFrameDefaults2 fills.
+        /// ApplyFurringFrameDefaults fills.
         /// </summary>
         private static Boolean NeedsBuildFrame(HashSet<string> vhsReadItem)
         {

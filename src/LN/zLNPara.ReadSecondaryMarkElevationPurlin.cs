@@ -1223,7 +1223,7 @@ namespace LN
                 }
                 // Always writes into the static BuildPurlin field, which here is the same object
                 // that was just parsed.
-                ApplyBuildFrameDefaults(HashBuildPurlin, BuildFrame);
+                ApplyPurlinFrameDefaults(HashBuildPurlin, BuildFrame);
             }
 
         }
@@ -1252,7 +1252,7 @@ namespace LN
                 }
                 zLNPara.ParameterTypes.BuildPurlin objSavedBuildPurlin = BuildPurlin;
                 BuildPurlin = robjBuildPurlin;
-                ApplyBuildFrameDefaults(HashBuildPurlin, BuildFrame);
+                ApplyPurlinFrameDefaults(HashBuildPurlin, BuildFrame);
                 robjBuildPurlin = BuildPurlin;
                 BuildPurlin = objSavedBuildPurlin;
             }
@@ -1277,7 +1277,7 @@ namespace LN
             // BuildPurlin is restored afterwards.
             zLNPara.ParameterTypes.BuildPurlin objSavedBuildPurlin = BuildPurlin;
             BuildPurlin = robjBuildPurlin;
-            ApplyBuildFrameDefaults(HashBuildPurlin, vobjBuildFrame);
+            ApplyPurlinFrameDefaults(HashBuildPurlin, vobjBuildFrame);
             robjBuildPurlin = BuildPurlin;
             BuildPurlin = objSavedBuildPurlin;
 
@@ -1331,7 +1331,7 @@ namespace LN
         /// <summary>
         /// 「桁焼付」パラメータにないものがあったら最終チェックする
         /// </summary>
-        private static void ApplyBuildFrameDefaults(HashSet<string> vhsReadItem, zLNPara.ParameterTypes.BuildFrame vobjBuildFrame)
+        private static void ApplyPurlinFrameDefaults(HashSet<string> vhsReadItem, zLNPara.ParameterTypes.BuildFrame vobjBuildFrame)
         {
             // Maps the frame's layout mode onto the purlin enum, with DivNum becoming Equivalent.
             // Any other frame value keeps the current BuildPurlin.FilArrange.
