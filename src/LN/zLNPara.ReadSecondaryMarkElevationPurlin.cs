@@ -1212,7 +1212,7 @@ namespace LN
             // The BuildFrame file is read only when at least one of FilArrange, FilDivNum, FilSpan
             // or FilMinPitch was not found in the BuildPurlin file. If the frame file is missing,
             // the static BuildFrame keeps whatever it already held.
-            if (HasMissingFilterKeys(HashBuildPurlin))//読み込まれなかったBuildPurlinがあったら
+            if (HasMissingLayoutKeys(HashBuildPurlin))//読み込まれなかったBuildPurlinがあったら
             {
                 string strBuildFrameFilePath = "";
                 if (pmtd_Get_FilePath(vstrPath, "LNP-BuildFrame" + ".Xml", out strBuildFrameFilePath))
@@ -1243,7 +1243,7 @@ namespace LN
             }
             // The fallback values are written to robjBuildPurlin; the static BuildPurlin is
             // restored afterwards.
-            if (HasMissingFilterKeys(HashBuildPurlin))//読み込まれなかったBuildPurlinがあったら
+            if (HasMissingLayoutKeys(HashBuildPurlin))//読み込まれなかったBuildPurlinがあったら
             {
                 string strBuildFrameFilePath = "";
                 if (pmtd_Get_FilePath(vstrPath, "LNP-BuildFrame" + ".Xml", out strBuildFrameFilePath))
@@ -1377,7 +1377,7 @@ namespace LN
         /// <summary>
         /// 「桁焼付」パラメータにないものがあったらフラグを立てる
         /// </summary>
-        private static bool HasMissingFilterKeys(HashSet<string> vhsReadItem)
+        private static bool HasMissingLayoutKeys(HashSet<string> vhsReadItem)
         {
             bool blnExistUnreadItem = false;
             if (vhsReadItem.Contains("FilArrange") == false)
