@@ -13,15 +13,15 @@ namespace LN
 
 
         /// <summary>
-        /// Reads only the top-level elements whose names appear in rhashSheetCheck. The returned
+        /// Reads only the top-level elements whose names appear in vhsReadItem. The returned
         /// set lists the names that ReadWeldElement reported as read, so callers can tell which
         /// values came from the file. On any exception, an error box is shown and the names
         /// gathered so far are returned.
         /// </summary>
-        private static HashSet<string> ReadXmlItems(string xmlFile, HashSet<string> rhashSheetCheck, ref zLNPara.ParameterTypes.Weld ioWeld)
+        private static HashSet<string> ReadXmlItems(string xmlFile, HashSet<string> vhsReadItem, ref zLNPara.ParameterTypes.Weld ioWeld)
         {
 
-            HashSet<string> stbSheets = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -38,17 +38,17 @@ namespace LN
                             case XmlNodeType.Element: // 開始要素
 
                                 bool bRead = true;
-                                string sSheetName = r.LocalName;
+                                string strElementName = r.LocalName;
 
                                 // Elements not in the filter set are passed over, but the reader
                                 // still walks into their children. A child whose name is in the
                                 // set would also be handled.
-                                if (rhashSheetCheck.Contains(sSheetName))
+                                if (vhsReadItem.Contains(strElementName))
                                 {
-                                    bRead = ReadWeldElement(sSheetName, r, ref ioWeld);
+                                    bRead = ReadWeldElement(strElementName, r, ref ioWeld);
                                     if (bRead)
                                     {
-                                        stbSheets.Add(sSheetName);
+                                        hsReadItem.Add(strElementName);
                                     }
 
                                 }
@@ -57,14 +57,14 @@ namespace LN
                     }
                 }
 
-                return stbSheets;
+                return hsReadItem;
             }
             catch
             {
                 // The error is reported to the user here and not thrown, so callers only see a
                 // partial or empty set.
                 MessageBox.Show(xmlFile + zR4Language.Res.ファイル読込みエラー_ID20979, zR4Language.Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return stbSheets;
+                return hsReadItem;
             }
         }
 
@@ -137,7 +137,7 @@ namespace LN
         private static HashSet<string> ReadXmlItems(string xmlFile, ref zLNPara.ParameterTypes.Framing ioFraming)
         {
 
-            HashSet<string> stbSheets = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -152,32 +152,32 @@ namespace LN
                             case XmlNodeType.Element: // 開始要素
                                 bool bRead = true;
 
-                                string sSheetName = r.LocalName;
+                                string strElementName = r.LocalName;
 
-                                bRead = rReadXml_Framing(sSheetName, r, ref ioFraming);
+                                bRead = rReadXml_Framing(strElementName, r, ref ioFraming);
 
                                 if (bRead)
                                 {
-                                    stbSheets.Add(sSheetName);
+                                    hsReadItem.Add(strElementName);
                                 }
                                 break;
                         }
                     }
                 }
 
-                return stbSheets;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(xmlFile + zR4Language.Res.ファイル読込みエラー_ID20979, zR4Language.Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return stbSheets;
+                return hsReadItem;
             }
         }
 
-        private static HashSet<string> ReadXmlItems(string xmlFile, HashSet<string> rhashSheetCheck, ref zLNPara.ParameterTypes.Framing ioFraming)
+        private static HashSet<string> ReadXmlItems(string xmlFile, HashSet<string> vhsReadItem, ref zLNPara.ParameterTypes.Framing ioFraming)
         {
 
-            HashSet<string> stbSheets = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -192,15 +192,15 @@ namespace LN
                             case XmlNodeType.Element: // 開始要素
                                 bool bRead = true;
 
-                                string sSheetName = r.LocalName;
+                                string strElementName = r.LocalName;
 
-                                if (rhashSheetCheck.Contains(sSheetName))
+                                if (vhsReadItem.Contains(strElementName))
                                 {
-                                    bRead = rReadXml_Framing(sSheetName, r, ref ioFraming);
+                                    bRead = rReadXml_Framing(strElementName, r, ref ioFraming);
 
                                     if (bRead)
                                     {
-                                        stbSheets.Add(sSheetName);
+                                        hsReadItem.Add(strElementName);
                                     }
                                 }
                                 break;
@@ -208,12 +208,12 @@ namespace LN
                     }
                 }
 
-                return stbSheets;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(xmlFile + zR4Language.Res.ファイル読込みエラー_ID20979, zR4Language.Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return stbSheets;
+                return hsReadItem;
             }
         }
 
@@ -449,7 +449,7 @@ namespace LN
         private static HashSet<string> ReadXmlItems(string xmlFile, ref zLNPara.ParameterTypes.BuildBrace ioBuildBrace)
         {
 
-            HashSet<string> stbSheets = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -464,32 +464,32 @@ namespace LN
                             case XmlNodeType.Element: // 開始要素
                                 bool bRead = true;
 
-                                string sSheetName = r.LocalName;
+                                string strElementName = r.LocalName;
 
-                                bRead = rReadXml_BuildBrace(sSheetName, r, ref ioBuildBrace);
+                                bRead = rReadXml_BuildBrace(strElementName, r, ref ioBuildBrace);
 
                                 if (bRead)
                                 {
-                                    stbSheets.Add(sSheetName);
+                                    hsReadItem.Add(strElementName);
                                 }
                                 break;
                         }
                     }
                 }
 
-                return stbSheets;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(xmlFile + zR4Language.Res.ファイル読込みエラー_ID20979, zR4Language.Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return stbSheets;
+                return hsReadItem;
             }
         }
 
-        private static HashSet<string> ReadXmlItems(string xmlFile, HashSet<string> rhashSheetCheck, ref zLNPara.ParameterTypes.BuildBrace ioBuildBrace)
+        private static HashSet<string> ReadXmlItems(string xmlFile, HashSet<string> vhsReadItem, ref zLNPara.ParameterTypes.BuildBrace ioBuildBrace)
         {
 
-            HashSet<string> stbSheets = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -504,15 +504,15 @@ namespace LN
                             case XmlNodeType.Element: // 開始要素
                                 bool bRead = true;
 
-                                string sSheetName = r.LocalName;
+                                string strElementName = r.LocalName;
 
-                                if (rhashSheetCheck.Contains(sSheetName))
+                                if (vhsReadItem.Contains(strElementName))
                                 {
-                                    bRead = rReadXml_BuildBrace(sSheetName, r, ref ioBuildBrace);
+                                    bRead = rReadXml_BuildBrace(strElementName, r, ref ioBuildBrace);
 
                                     if (bRead)
                                     {
-                                        stbSheets.Add(sSheetName);
+                                        hsReadItem.Add(strElementName);
                                     }
                                 }
                                 break;
@@ -520,12 +520,12 @@ namespace LN
                     }
                 }
 
-                return stbSheets;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(xmlFile + zR4Language.Res.ファイル読込みエラー_ID20979, zR4Language.Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return stbSheets;
+                return hsReadItem;
             }
         }
 
