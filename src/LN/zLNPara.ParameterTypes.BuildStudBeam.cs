@@ -26,9 +26,9 @@ namespace LN
                     : this()
                 {
                     // 注)自分への代入が可能
-                    zLNPara.ParameterTypes.BuildStudBeam pd;
-                    pd = this;
-                    vobjItem.Copy(ref pd);
+                    zLNPara.ParameterTypes.BuildStudBeam objThis;
+                    objThis = this;
+                    vobjItem.Copy(ref objThis);
                 }
                 public void Copy(ref zLNPara.ParameterTypes.BuildStudBeam robjItem)
                 {

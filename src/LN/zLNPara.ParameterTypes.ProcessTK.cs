@@ -36,9 +36,9 @@ namespace LN
                     : this()
                 {
                     // 注)自分への代入が可能
-                    zLNPara.ParameterTypes.ProcessTK pd;
-                    pd = this;
-                    vobjItem.Copy(ref pd);
+                    zLNPara.ParameterTypes.ProcessTK objThis;
+                    objThis = this;
+                    vobjItem.Copy(ref objThis);
                 }
                 public void Copy(ref zLNPara.ParameterTypes.ProcessTK robjItem)
                 {

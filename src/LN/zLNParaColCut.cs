@@ -39,9 +39,9 @@ namespace LN
                     : this()
                 {
                     // 注)自分への代入が可能
-                    zLNPara.ParameterTypes.ProcessColCut pd;
-                    pd = this;
-                    vobjItem.Copy(ref pd);
+                    zLNPara.ParameterTypes.ProcessColCut objThis;
+                    objThis = this;
+                    vobjItem.Copy(ref objThis);
                 }
                 public void Copy(ref zLNPara.ParameterTypes.ProcessColCut robjItem)
                 {

@@ -113,9 +113,9 @@ namespace LN
                     : this()
                 {
                     // 注)自分への代入が可能
-                    zLNPara.ParameterTypes.ProcessPurKako2 pd;
-                    pd = this;
-                    vobjItem.Copy(ref pd);
+                    zLNPara.ParameterTypes.ProcessPurKako2 objThis;
+                    objThis = this;
+                    vobjItem.Copy(ref objThis);
                 }
 
                 public void Copy(ref zLNPara.ParameterTypes.ProcessPurKako2 robjItem)
