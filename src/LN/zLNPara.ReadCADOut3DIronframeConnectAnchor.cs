@@ -25,7 +25,7 @@ namespace LN
         #region private 読み込み
         private static HashSet<string> ReadElements(string vstrPath, ref zLNPara.ParameterTypes.CADOut3D vobjCADOut3D)
         {
-            HashSet<string> ri = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -38,23 +38,23 @@ namespace LN
                     {
                         if (xml.NodeType == XmlNodeType.Element)
                         {
-                            bool flg = true;
+                            bool blnRead = true;
                             string strName = xml.LocalName;
 
                             // The element name is recorded only when ReadCadOutElement returns
                             // true, so the result lists the items actually taken into the object,
                             // not every element seen.
-                            flg = ReadCadOutElement(strName, xml, ref vobjCADOut3D);//ここで、取得する。
+                            blnRead = ReadCadOutElement(strName, xml, ref vobjCADOut3D);//ここで、取得する。
                             // A name that appears more than once adds a single entry to the set;
                             // which value is kept depends on ReadCadOutElement, since it is called
                             // for each occurrence.
-                            if (flg == true) ri.Add(strName);
+                            if (blnRead == true) hsReadItem.Add(strName);
                         }
                     }
                 }
 
                 // Empty when the file held no matching element.
-                return ri;
+                return hsReadItem;
             }
             catch
             {
@@ -62,13 +62,13 @@ namespace LN
                 // fields already filled and the set keeps the names read up to that point, so
                 // callers get a partial result and not an exception.
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return ri;
+                return hsReadItem;
             }
         }
 
         private static HashSet<string> ReadElementsFiltered(string vstrPath, HashSet<string> vhsReadItemKey, ref zLNPara.ParameterTypes.CADOut3D robjCADOut3D)
         {
-            HashSet<string> ri = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -79,7 +79,7 @@ namespace LN
                     {
                         if (xml.NodeType == XmlNodeType.Element)
                         {
-                            bool flg = true;
+                            bool blnRead = true;
                             string strName = xml.LocalName;
 
                             // Elements not named in vhsReadItemKey are skipped and keep the values
@@ -88,19 +88,19 @@ namespace LN
                             if (vhsReadItemKey.Contains(strName))
                             {
 
-                                flg = ReadCadOutElement(strName, xml, ref robjCADOut3D);//ここで、取得する。
-                                if (flg == true) ri.Add(strName);
+                                blnRead = ReadCadOutElement(strName, xml, ref robjCADOut3D);//ここで、取得する。
+                                if (blnRead == true) hsReadItem.Add(strName);
                             }
                         }
                     }
                 }
 
-                return ri;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return ri;
+                return hsReadItem;
             }
         }
         #endregion private 読み込み
@@ -202,7 +202,7 @@ namespace LN
         #region private 読み込み
         private static HashSet<string> ReadElements(string vstrPath, ref zLNPara.ParameterTypes.Ironframe vobjIronframe)
         {
-            HashSet<string> ri = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -213,29 +213,29 @@ namespace LN
                     {
                         if (xml.NodeType == XmlNodeType.Element)
                         {
-                            bool flg = true;
+                            bool blnRead = true;
                             string strName = xml.LocalName;
 
                             // Same rule as the other readers: a name is added only when
                             // ReadIronframeElement returns true.
-                            flg = ReadIronframeElement(strName, xml, ref vobjIronframe);//ここで、取得する。
-                            if (flg == true) ri.Add(strName);
+                            blnRead = ReadIronframeElement(strName, xml, ref vobjIronframe);//ここで、取得する。
+                            if (blnRead == true) hsReadItem.Add(strName);
                         }
                     }
                 }
 
-                return ri;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return ri;
+                return hsReadItem;
             }
         }
 
         private static HashSet<string> ReadElementsFiltered(string vstrPath, HashSet<string> vhsReadItemKey, ref zLNPara.ParameterTypes.Ironframe robjIronframe)
         {
-            HashSet<string> ri = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -246,25 +246,25 @@ namespace LN
                     {
                         if (xml.NodeType == XmlNodeType.Element)
                         {
-                            bool flg = true;
+                            bool blnRead = true;
                             string strName = xml.LocalName;
 
                             if (vhsReadItemKey.Contains(strName))
                             {
 
-                                flg = ReadIronframeElement(strName, xml, ref robjIronframe);//ここで、取得する。
-                                if (flg == true) ri.Add(strName);
+                                blnRead = ReadIronframeElement(strName, xml, ref robjIronframe);//ここで、取得する。
+                                if (blnRead == true) hsReadItem.Add(strName);
                             }
                         }
                     }
                 }
 
-                return ri;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return ri;
+                return hsReadItem;
             }
         }
 
@@ -389,7 +389,7 @@ namespace LN
         #region private 読み込み
         private static HashSet<string> ReadElements(string vstrPath, ref zLNPara.ParameterTypes.DataExMaster vobjDataExMaster)
         {
-            HashSet<string> ri = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -400,28 +400,28 @@ namespace LN
                     {
                         if (xml.NodeType == XmlNodeType.Element)
                         {
-                            bool flg = true;
+                            bool blnRead = true;
                             string strName = xml.LocalName;
 
                             // A name is added only when ReadDataExMasterElement returns true.
-                            flg = ReadDataExMasterElement(strName, xml, ref vobjDataExMaster);//ここで、取得する。
-                            if (flg == true) ri.Add(strName);
+                            blnRead = ReadDataExMasterElement(strName, xml, ref vobjDataExMaster);//ここで、取得する。
+                            if (blnRead == true) hsReadItem.Add(strName);
                         }
                     }
                 }
 
-                return ri;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return ri;
+                return hsReadItem;
             }
         }
 
         private static HashSet<string> ReadElementsFiltered(string vstrPath, HashSet<string> vhsReadItemKey, ref zLNPara.ParameterTypes.DataExMaster robjDataExMaster)
         {
-            HashSet<string> ri = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -432,25 +432,25 @@ namespace LN
                     {
                         if (xml.NodeType == XmlNodeType.Element)
                         {
-                            bool flg = true;
+                            bool blnRead = true;
                             string strName = xml.LocalName;
 
                             if (vhsReadItemKey.Contains(strName))
                             {
 
-                                flg = ReadDataExMasterElement(strName, xml, ref robjDataExMaster);//ここで、取得する。
-                                if (flg == true) ri.Add(strName);
+                                blnRead = ReadDataExMasterElement(strName, xml, ref robjDataExMaster);//ここで、取得する。
+                                if (blnRead == true) hsReadItem.Add(strName);
                             }
                         }
                     }
                 }
 
-                return ri;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return ri;
+                return hsReadItem;
             }
         }
 
@@ -574,7 +574,7 @@ namespace LN
         #region private 読み込み
         private static HashSet<string> ReadElements(string vstrPath, ref zLNPara.ParameterTypes.BuildSleeve vobjBuildSleeve)
         {
-            HashSet<string> ri = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -585,28 +585,28 @@ namespace LN
                     {
                         if (xml.NodeType == XmlNodeType.Element)
                         {
-                            bool flg = true;
+                            bool blnRead = true;
                             string strName = xml.LocalName;
 
                             // A name is added only when ReadBuildSleeveElement returns true.
-                            flg = ReadBuildSleeveElement(strName, xml, ref vobjBuildSleeve);//ここで、取得する。
-                            if (flg == true) ri.Add(strName);
+                            blnRead = ReadBuildSleeveElement(strName, xml, ref vobjBuildSleeve);//ここで、取得する。
+                            if (blnRead == true) hsReadItem.Add(strName);
                         }
                     }
                 }
 
-                return ri;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return ri;
+                return hsReadItem;
             }
         }
 
         private static HashSet<string> ReadElementsFiltered(string vstrPath, HashSet<string> vhsReadItemKey, ref zLNPara.ParameterTypes.BuildSleeve robjBuildSleeve)
         {
-            HashSet<string> ri = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -617,25 +617,25 @@ namespace LN
                     {
                         if (xml.NodeType == XmlNodeType.Element)
                         {
-                            bool flg = true;
+                            bool blnRead = true;
                             string strName = xml.LocalName;
 
                             if (vhsReadItemKey.Contains(strName))
                             {
 
-                                flg = ReadBuildSleeveElement(strName, xml, ref robjBuildSleeve);//ここで、取得する。
-                                if (flg == true) ri.Add(strName);
+                                blnRead = ReadBuildSleeveElement(strName, xml, ref robjBuildSleeve);//ここで、取得する。
+                                if (blnRead == true) hsReadItem.Add(strName);
                             }
                         }
                     }
                 }
 
-                return ri;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return ri;
+                return hsReadItem;
             }
         }
 
@@ -755,7 +755,7 @@ namespace LN
         #region private 読み込み
         private static HashSet<string> ReadElements(string vstrPath, ref zLNPara.ParameterTypes.BuildNetHook vobjBuildNetHook)
         {
-            HashSet<string> ri = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -766,27 +766,27 @@ namespace LN
                     {
                         if (xml.NodeType == XmlNodeType.Element)
                         {
-                            bool flg = true;
+                            bool blnRead = true;
                             string strName = xml.LocalName;
 
-                            flg = ReadBuildNetHookElement(strName, xml, ref vobjBuildNetHook);//ここで、取得する。
-                            if (flg == true) ri.Add(strName);
+                            blnRead = ReadBuildNetHookElement(strName, xml, ref vobjBuildNetHook);//ここで、取得する。
+                            if (blnRead == true) hsReadItem.Add(strName);
                         }
                     }
                 }
 
-                return ri;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return ri;
+                return hsReadItem;
             }
         }
 
         private static HashSet<string> ReadElementsFiltered(string vstrPath, HashSet<string> vhsReadItemKey, ref zLNPara.ParameterTypes.BuildNetHook robjBuildNetHook)
         {
-            HashSet<string> ri = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -797,25 +797,25 @@ namespace LN
                     {
                         if (xml.NodeType == XmlNodeType.Element)
                         {
-                            bool flg = true;
+                            bool blnRead = true;
                             string strName = xml.LocalName;
 
                             if (vhsReadItemKey.Contains(strName))
                             {
 
-                                flg = ReadBuildNetHookElement(strName, xml, ref robjBuildNetHook);//ここで、取得する。
-                                if (flg == true) ri.Add(strName);
+                                blnRead = ReadBuildNetHookElement(strName, xml, ref robjBuildNetHook);//ここで、取得する。
+                                if (blnRead == true) hsReadItem.Add(strName);
                             }
                         }
                     }
                 }
 
-                return ri;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return ri;
+                return hsReadItem;
             }
         }
 
@@ -960,7 +960,7 @@ namespace LN
         #region private 読み込み
         private static HashSet<string> ReadElements(string vstrPath, ref zLNPara.ParameterTypes.Connect vobjConnect)
         {
-            HashSet<string> ri = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -971,28 +971,28 @@ namespace LN
                     {
                         if (xml.NodeType == XmlNodeType.Element)
                         {
-                            bool flg = true;
+                            bool blnRead = true;
                             string strName = xml.LocalName;
 
                             // A name is added only when ReadConnectElement returns true.
-                            flg = ReadConnectElement(strName, xml, ref vobjConnect);//ここで、取得する。
-                            if (flg == true) ri.Add(strName);
+                            blnRead = ReadConnectElement(strName, xml, ref vobjConnect);//ここで、取得する。
+                            if (blnRead == true) hsReadItem.Add(strName);
                         }
                     }
                 }
 
-                return ri;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return ri;
+                return hsReadItem;
             }
         }
 
         private static HashSet<string> ReadElementsFiltered(string vstrPath, HashSet<string> vhsReadItemKey, ref zLNPara.ParameterTypes.Connect robjConnect)
         {
-            HashSet<string> ri = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -1003,25 +1003,25 @@ namespace LN
                     {
                         if (xml.NodeType == XmlNodeType.Element)
                         {
-                            bool flg = true;
+                            bool blnRead = true;
                             string strName = xml.LocalName;
 
                             if (vhsReadItemKey.Contains(strName))
                             {
 
-                                flg = ReadConnectElement(strName, xml, ref robjConnect);//ここで、取得する。
-                                if (flg == true) ri.Add(strName);
+                                blnRead = ReadConnectElement(strName, xml, ref robjConnect);//ここで、取得する。
+                                if (blnRead == true) hsReadItem.Add(strName);
                             }
                         }
                     }
                 }
 
-                return ri;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return ri;
+                return hsReadItem;
             }
         }
 
@@ -1350,7 +1350,7 @@ namespace LN
         #region private 読み込み
         private static HashSet<string> ReadElements(string vstrPath, ref zLNPara.ParameterTypes.Anchor vobjAnchor)
         {
-            HashSet<string> ri = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -1361,28 +1361,28 @@ namespace LN
                     {
                         if (xml.NodeType == XmlNodeType.Element)
                         {
-                            bool flg = true;
+                            bool blnRead = true;
                             string strName = xml.LocalName;
 
                             // A name is added only when ReadAnchorElement returns true.
-                            flg = ReadAnchorElement(strName, xml, ref vobjAnchor);//ここで、取得する。
-                            if (flg == true) ri.Add(strName);
+                            blnRead = ReadAnchorElement(strName, xml, ref vobjAnchor);//ここで、取得する。
+                            if (blnRead == true) hsReadItem.Add(strName);
                         }
                     }
                 }
 
-                return ri;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return ri;
+                return hsReadItem;
             }
         }
 
         private static HashSet<string> ReadElementsFiltered(string vstrPath, HashSet<string> vhsReadItemKey, ref zLNPara.ParameterTypes.Anchor robjAnchor)
         {
-            HashSet<string> ri = new HashSet<string>();
+            HashSet<string> hsReadItem = new HashSet<string>();
 
             try
             {
@@ -1393,25 +1393,25 @@ namespace LN
                     {
                         if (xml.NodeType == XmlNodeType.Element)
                         {
-                            bool flg = true;
+                            bool blnRead = true;
                             string strName = xml.LocalName;
 
                             if (vhsReadItemKey.Contains(strName))
                             {
 
-                                flg = ReadAnchorElement(strName, xml, ref robjAnchor);//ここで、取得する。
-                                if (flg == true) ri.Add(strName);
+                                blnRead = ReadAnchorElement(strName, xml, ref robjAnchor);//ここで、取得する。
+                                if (blnRead == true) hsReadItem.Add(strName);
                             }
                         }
                     }
                 }
 
-                return ri;
+                return hsReadItem;
             }
             catch
             {
                 MessageBox.Show(vstrPath + Res.ファイル読込みエラー_ID20979, Res.エラー_ID6859, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return ri;
+                return hsReadItem;
             }
         }
 
