@@ -100,7 +100,7 @@ namespace LN
                             case "ODHoleBBox_D" :
                             case "ODHolePipe_D" :
                                 {
-                                    string s = vobjReader.Value.ToString();
+                                    string s = vobjReader.Value;
                                     // For the *_D keys the literal text "null" marks a list that
                                     // is absent rather than empty. The out list is set to null so
                                     // the caller can tell the two cases apart.
@@ -203,7 +203,7 @@ namespace LN
                             case "ODHoleBBox_D" :
                             case "ODHolePipe_D" :
                                 {
-                                    string s = vobjReader.Value.ToString();
+                                    string s = vobjReader.Value;
                                     if(s == "null")
                                     {
                                         rcolBuildCPHole = null;

@@ -142,7 +142,7 @@ namespace LN
                 // The archive is written next to the staging folder as <name>.zip, and the staging
                 // folder is deleted only after the save succeeds. If Save throws, the staging
                 // folder is left behind.
-                a_ZipFile.Save(a_SaveFolderPath.ToString() + a_ZipName + ".zip");
+                a_ZipFile.Save(a_SaveFolderPath + a_ZipName + ".zip");
                 a_ZipFile.Dispose();
                 Directory.Delete(a_FolderFullPath, true);
 
