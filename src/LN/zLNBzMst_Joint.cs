@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-using hf = LN.SteelMaster.Models;
-using df = LN.SteelMaster.Enums;
+using MstModels = LN.SteelMaster.Models;
+using MstEnums = LN.SteelMaster.Enums;
 using clsJointIn = LN.SteelMaster.clsJointIn;
 
 using rs = zR4Language.Res;
@@ -29,7 +29,7 @@ namespace LN
         public static void SetStructure_Joint(
             DataRow vobjRdRec, DataRow vobjRdRec_2,
             ref zLNMatData vobj_zLNMatData, DataTable robjDataTable_Bolt, DataTable robjDataTable_RibDetail,
-            out hf.Joint robjJoint)
+            out MstModels.Joint robjJoint)
         {
             // The record is first read into the intermediate input object, then copied into the
             // joint. This lets all the per-kind mapping in SetJointData work the same way
@@ -39,7 +39,7 @@ namespace LN
 
             // The joint is created here, so every field that SetJointData and the per-kind setters
             // leave alone keeps the default of a new Joint.
-            robjJoint = new hf.Joint();
+            robjJoint = new MstModels.Joint();
             SetJointData(objJointIn, ref vobj_zLNMatData, ref robjJoint);
         }
 
@@ -84,8 +84,8 @@ namespace LN
             // Enum.Parse also accepts numeric text. A stored number with no matching member still
             // gives an enum value instead of throwing, so Kind may hold a value that no case in
             // SetJointData handles.
-            robjJointIn.Kind = (df.Joint.Kind)System.Enum.Parse(typeof(df.Joint.Kind), vobjRdRec["Kind"].ToString());
-            robjJointIn.ConType = (df.Joint.ConType)System.Enum.Parse(typeof(df.Joint.ConType), vobjRdRec["ConType"].ToString());
+            robjJointIn.Kind = (MstEnums.Joint.Kind)System.Enum.Parse(typeof(MstEnums.Joint.Kind), vobjRdRec["Kind"].ToString());
+            robjJointIn.ConType = (MstEnums.Joint.ConType)System.Enum.Parse(typeof(MstEnums.Joint.ConType), vobjRdRec["ConType"].ToString());
             SS = int.Parse(vobjRdRec["MatID"].ToString());
             // The material is looked up before the centre is set, because the zero-centre fallback
             // below reads the shape and sizes of this material.
@@ -182,7 +182,7 @@ namespace LN
 
             // ボルト座標
             // リブ詳細
-            if (robjJointIn.Kind == df.Joint.Kind.Base)
+            if (robjJointIn.Kind == MstEnums.Joint.Kind.Base)
             {
                 string strFilter;
                 strFilter = "";
@@ -219,21 +219,21 @@ namespace LN
                     i = 0;
                     for (i = 0; i < r.Length; i++)
                     {
-                        hf.BaseRibDetailOne RibTemp;
-                        RibTemp = new hf.BaseRibDetailOne();
+                        MstModels.BaseRibDetailOne RibTemp;
+                        RibTemp = new MstModels.BaseRibDetailOne();
 
                         // Pos and WidthKind are parsed from their stored text. Shift and
                         // WidthValue use double.Parse, so an empty value throws.
-                        RibTemp.Pos = (df.Base.RibPosition)System.Enum.Parse(typeof(df.Base.RibPosition), r[i]["Pos"].ToString());
+                        RibTemp.Pos = (MstEnums.Base.RibPosition)System.Enum.Parse(typeof(MstEnums.Base.RibPosition), r[i]["Pos"].ToString());
                         RibTemp.Shift = double.Parse(r[i]["Shift"].ToString());
-                        RibTemp.WidthKind = (df.Base.RibWidthKind)System.Enum.Parse(typeof(df.Base.RibWidthKind), r[i]["WidthKind"].ToString());
+                        RibTemp.WidthKind = (MstEnums.Base.RibWidthKind)System.Enum.Parse(typeof(MstEnums.Base.RibWidthKind), r[i]["WidthKind"].ToString());
                         RibTemp.WidthValue = double.Parse(r[i]["WidthValue"].ToString());
 
                         robjJointIn.colBaseRibDetail.Add(RibTemp);
                     }
                 }
             }
-            else if (robjJointIn.Kind == df.Joint.Kind.Pipe)
+            else if (robjJointIn.Kind == MstEnums.Joint.Kind.Pipe)
             {
                 string strFilter;
                 strFilter = "";
@@ -260,12 +260,12 @@ namespace LN
                     i = 0;
                     for (i = 0; i < r.Length; i++)
                     {
-                        hf.BaseRibDetailOne RibTemp;
-                        RibTemp = new hf.BaseRibDetailOne();
+                        MstModels.BaseRibDetailOne RibTemp;
+                        RibTemp = new MstModels.BaseRibDetailOne();
 
-                        RibTemp.Pos = (df.Base.RibPosition)System.Enum.Parse(typeof(df.Base.RibPosition), r[i]["Pos"].ToString());
+                        RibTemp.Pos = (MstEnums.Base.RibPosition)System.Enum.Parse(typeof(MstEnums.Base.RibPosition), r[i]["Pos"].ToString());
                         RibTemp.Shift = double.Parse(r[i]["Shift"].ToString());
-                        RibTemp.WidthKind = (df.Base.RibWidthKind)System.Enum.Parse(typeof(df.Base.RibWidthKind), r[i]["WidthKind"].ToString());
+                        RibTemp.WidthKind = (MstEnums.Base.RibWidthKind)System.Enum.Parse(typeof(MstEnums.Base.RibWidthKind), r[i]["WidthKind"].ToString());
                         RibTemp.WidthValue = double.Parse(r[i]["WidthValue"].ToString());
 
                         robjJointIn.colBaseRibDetail.Add(RibTemp);
@@ -324,7 +324,7 @@ namespace LN
         public static void SetStructure_Joint(
             DataRow vobjRdRec, DataRow vobjRdRec_2,
             ref zLNMatData vobj_zLNMatData,
-            out hf.Joint robjJoint)
+            out MstModels.Joint robjJoint)
         {
             // This overload has no bolt or rib tables, so Base and Pipe joints built through it
             // get no coordinates or rib details from the database.
@@ -334,7 +334,7 @@ namespace LN
                 ref vobj_zLNMatData,
                 out objJointIn);
 
-            robjJoint = new hf.Joint();
+            robjJoint = new MstModels.Joint();
             SetJointData(objJointIn, ref vobj_zLNMatData, ref robjJoint);
         }
         /// <summary>
@@ -346,7 +346,7 @@ namespace LN
         public static void SetStructure_Joint(
             clsJointIn vobjJointIn,
             ref zLNMatData vobj_zLNMatData,
-            out hf.Joint robjJoint)
+            out MstModels.Joint robjJoint)
         {
             // Rebuilds a joint from an existing input object instead of a database row. The
             // materials are looked up again first.
@@ -355,7 +355,7 @@ namespace LN
                 vobjJointIn, ref vobj_zLNMatData,
                 out objJointIn);
 
-            robjJoint = new hf.Joint();
+            robjJoint = new MstModels.Joint();
             SetJointData(objJointIn, ref vobj_zLNMatData, ref robjJoint);
 
         }
@@ -412,8 +412,8 @@ namespace LN
             robjJointIn.MakeFlg = byte.Parse(vobjRdRec["MakeFlg"].ToString());
             robjJointIn.Name = vobjRdRec["Name"].ToString();
             robjJointIn.NickName = vobjRdRec["NickName"].ToString();
-            robjJointIn.Kind = (df.Joint.Kind)System.Enum.Parse(typeof(df.Joint.Kind), vobjRdRec["Kind"].ToString());
-            robjJointIn.ConType = (df.Joint.ConType)System.Enum.Parse(typeof(df.Joint.ConType), vobjRdRec["ConType"].ToString());
+            robjJointIn.Kind = (MstEnums.Joint.Kind)System.Enum.Parse(typeof(MstEnums.Joint.Kind), vobjRdRec["Kind"].ToString());
+            robjJointIn.ConType = (MstEnums.Joint.ConType)System.Enum.Parse(typeof(MstEnums.Joint.ConType), vobjRdRec["ConType"].ToString());
 
             SS = int.Parse(vobjRdRec["MatID"].ToString());
             // vobj_zLNMatData is used here without a null check, so this path requires material
@@ -523,7 +523,7 @@ namespace LN
         /// <param name="vobjJointIn">上位から入る情報</param>
         /// <param name="vobj_zLNMatData">材料情報</param>
         /// <param name="robjJoint">格納入力値</param>
-        private static void SetJointData(clsJointIn vobjJointIn, ref zLNMatData vobj_zLNMatData, ref hf.Joint robjJoint)
+        private static void SetJointData(clsJointIn vobjJointIn, ref zLNMatData vobj_zLNMatData, ref MstModels.Joint robjJoint)
         {
             // Copies the common header fields, then hands the kind-specific slots to one setter
             // per Kind. The meaning of each numbered slot depends on Kind, so the same index holds
@@ -558,128 +558,128 @@ namespace LN
             // blocks of the joint at their defaults.
             switch (robjJoint.Kind)
             {
-                case df.Joint.Kind.Spl:
-                case df.Joint.Kind.SRCH:
-                case df.Joint.Kind.SRCT:
-                case df.Joint.Kind.SRCPLT:
+                case MstEnums.Joint.Kind.Spl:
+                case MstEnums.Joint.Kind.SRCH:
+                case MstEnums.Joint.Kind.SRCT:
+                case MstEnums.Joint.Kind.SRCPLT:
                     SetSplice(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.Erp:
+                case MstEnums.Joint.Kind.Erp:
                     SetEndPlate(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.ErpReady:
+                case MstEnums.Joint.Kind.ErpReady:
                     SetEndPlateReady(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.Gst:
+                case MstEnums.Joint.Kind.Gst:
                     // Gusset and Base also get the material data, because for old data versions
                     // they derive a backing-plate material ID from it.
                     SetGusset(vobjJointIn, ref vobj_zLNMatData, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.WGs:
+                case MstEnums.Joint.Kind.WGs:
                     SetWebGusset(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.Gs2:
+                case MstEnums.Joint.Kind.Gs2:
                     SetGusset2(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.Base:
+                case MstEnums.Joint.Kind.Base:
                     SetBase(vobjJointIn, ref vobj_zLNMatData, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.JoinPlate:
+                case MstEnums.Joint.Kind.JoinPlate:
                     SetJoinPlate(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.Weld:
+                case MstEnums.Joint.Kind.Weld:
                     SetWeld(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.SpT:
+                case MstEnums.Joint.Kind.SpT:
                     SetSplitTee(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.Stiffner:
+                case MstEnums.Joint.Kind.Stiffner:
                     SetStiffener(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.Material:
+                case MstEnums.Joint.Kind.Material:
                     SetMaterial(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.BrcSheet:
+                case MstEnums.Joint.Kind.BrcSheet:
                     SetBraceSheet(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.BrcReady:
+                case MstEnums.Joint.Kind.BrcReady:
                     SetBraceReady(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.BrcSplSheet:
+                case MstEnums.Joint.Kind.BrcSplSheet:
                     SetBraceSpliceSheet(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.BrcCrossPLT:
+                case MstEnums.Joint.Kind.BrcCrossPLT:
                     SetBraceCrossPlate(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.SBPlate:
+                case MstEnums.Joint.Kind.SBPlate:
                     SetSBPlate(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.BrcKm:
+                case MstEnums.Joint.Kind.BrcKm:
                     SetBraceHardware(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.StrutGusset:
+                case MstEnums.Joint.Kind.StrutGusset:
                     SetStrutGusset(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.SupGusset:
+                case MstEnums.Joint.Kind.SupGusset:
                     SetSupportGusset(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.ConGusset:
+                case MstEnums.Joint.Kind.ConGusset:
                     SetConnectGusset(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.BrcBolt1:
+                case MstEnums.Joint.Kind.BrcBolt1:
                     SetBraceBolt1(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.ConMatMat:
+                case MstEnums.Joint.Kind.ConMatMat:
                     SetConMatMat(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.Pipe:
+                case MstEnums.Joint.Kind.Pipe:
                     SetPipe(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.SRCCom:
+                case MstEnums.Joint.Kind.SRCCom:
                     SetSRCCombination(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.Sp_PLT:
+                case MstEnums.Joint.Kind.Sp_PLT:
                     SetSidePlate(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.BrcEdgeBolt:
+                case MstEnums.Joint.Kind.BrcEdgeBolt:
                     SetBraceEdgeBolt(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.ReadyColumnCoupler:
+                case MstEnums.Joint.Kind.ReadyColumnCoupler:
                     SetReadyColumnCoupler(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.CornerBolt:
+                case MstEnums.Joint.Kind.CornerBolt:
                     SetRoofCornerBolt(vobjJointIn, ref robjJoint);
                     break;
 
-                case df.Joint.Kind.ConnectBolt:
+                case MstEnums.Joint.Kind.ConnectBolt:
                     SetRoofConnectBolt(vobjJointIn, ref robjJoint);
                     break;
             }
@@ -699,7 +699,7 @@ namespace LN
         /// </summary>
         /// <param name="vobjJointIn"></param>
         /// <param name="robjJoint"></param>
-        private static void SetSplice(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetSplice(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             robjJoint.Gap = vobjJointIn.DoubleFields[23];
             robjJoint.GapFLG = robjJoint.Gap;
@@ -711,17 +711,17 @@ namespace LN
             SetSpliceWeb(robjJoint.Kind, vobjJointIn, ref robjJoint.Info_Spl.W, ref robjJoint.Info_Spl.SRC);
 
             // 溶接
-            robjJoint.Info_Spl.Weld.Up = (df.CommonEnums.OnOff)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[6].ToString());
-            robjJoint.Info_Spl.Weld.Dn = (df.CommonEnums.OnOff)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[7].ToString());
+            robjJoint.Info_Spl.Weld.Up = (MstEnums.CommonEnums.OnOff)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[6].ToString());
+            robjJoint.Info_Spl.Weld.Dn = (MstEnums.CommonEnums.OnOff)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[7].ToString());
             // Only 1 and 2 are accepted for the web weld flag. Any other stored byte, including 0
             // from older data, becomes OFF.
             if (vobjJointIn.FldByte[13] >= 1 && vobjJointIn.FldByte[13] <= 2)
             {
-                robjJoint.Info_Spl.Weld.WEB = (df.CommonEnums.OnOff)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[13].ToString());
+                robjJoint.Info_Spl.Weld.WEB = (MstEnums.CommonEnums.OnOff)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[13].ToString());
             }
             else
             {
-                robjJoint.Info_Spl.Weld.WEB = df.CommonEnums.OnOff.OFF;
+                robjJoint.Info_Spl.Weld.WEB = MstEnums.CommonEnums.OnOff.OFF;
             }
 
             // SRC位置
@@ -734,24 +734,24 @@ namespace LN
             // back to HPos.
             if (vobjJointIn.IntFields[7] >= 1 && vobjJointIn.IntFields[7] <= 2)
             {
-                robjJoint.Info_Spl.SRC.T1PosBasis = (df.SRC.DisBasis)System.Enum.Parse(typeof(df.SRC.DisBasis), vobjJointIn.IntFields[7].ToString());
+                robjJoint.Info_Spl.SRC.T1PosBasis = (MstEnums.SRC.DisBasis)System.Enum.Parse(typeof(MstEnums.SRC.DisBasis), vobjJointIn.IntFields[7].ToString());
             }
             else
             {
-                robjJoint.Info_Spl.SRC.T1PosBasis = df.SRC.DisBasis.HPos;
+                robjJoint.Info_Spl.SRC.T1PosBasis = MstEnums.SRC.DisBasis.HPos;
             }
             if (vobjJointIn.IntFields[8] >= 1 && vobjJointIn.IntFields[8] <= 2)
             {
-                robjJoint.Info_Spl.SRC.T2PosBasis = (df.SRC.DisBasis)System.Enum.Parse(typeof(df.SRC.DisBasis), vobjJointIn.IntFields[8].ToString());
+                robjJoint.Info_Spl.SRC.T2PosBasis = (MstEnums.SRC.DisBasis)System.Enum.Parse(typeof(MstEnums.SRC.DisBasis), vobjJointIn.IntFields[8].ToString());
             }
             else
             {
-                robjJoint.Info_Spl.SRC.T2PosBasis = df.SRC.DisBasis.HPos;
+                robjJoint.Info_Spl.SRC.T2PosBasis = MstEnums.SRC.DisBasis.HPos;
             }
 
             // The weld IDs, angle kinds and scallops below are set only for plain Spl joints. The
             // SRC kinds leave them at their defaults.
-            if (robjJoint.Kind == df.Joint.Kind.Spl)
+            if (robjJoint.Kind == MstEnums.Joint.Kind.Spl)
             {
                 // V7以下の場合は溶接なし
                 if (vobjJointIn.DataVersion <= 7)
@@ -759,16 +759,16 @@ namespace LN
                     robjJoint.Info_Spl.Weld.WeldID_FU = 0;
                     robjJoint.Info_Spl.Weld.WeldID_FD = 0;
                     robjJoint.Info_Spl.Weld.WeldID_W = 0;
-                    robjJoint.Info_Spl.Weld.AngleKind_FU = df.Joint.Weld.AngleKind.Type1;
+                    robjJoint.Info_Spl.Weld.AngleKind_FU = MstEnums.Joint.Weld.AngleKind.Type1;
                     // For Column and Post the lower flange angle matches the upper one (Type1).
                     // Every other connection type uses Type2.
-                    if (robjJoint.ConType == df.Joint.ConType.Column || robjJoint.ConType == df.Joint.ConType.Post)
+                    if (robjJoint.ConType == MstEnums.Joint.ConType.Column || robjJoint.ConType == MstEnums.Joint.ConType.Post)
                     {
-                        robjJoint.Info_Spl.Weld.AngleKind_FD = df.Joint.Weld.AngleKind.Type1;
+                        robjJoint.Info_Spl.Weld.AngleKind_FD = MstEnums.Joint.Weld.AngleKind.Type1;
                     }
                     else
                     {
-                        robjJoint.Info_Spl.Weld.AngleKind_FD = df.Joint.Weld.AngleKind.Type2;
+                        robjJoint.Info_Spl.Weld.AngleKind_FD = MstEnums.Joint.Weld.AngleKind.Type2;
                     }
                 }
                 else
@@ -780,31 +780,31 @@ namespace LN
                     // lower side they fall back to the same rule by connection type as old data.
                     if (vobjJointIn.FldByte[14] >= 1 && vobjJointIn.FldByte[14] <= 2)
                     {
-                        robjJoint.Info_Spl.Weld.AngleKind_FU = (df.Joint.Weld.AngleKind)System.Enum.Parse(typeof(df.Joint.Weld.AngleKind), vobjJointIn.FldByte[14].ToString());
+                        robjJoint.Info_Spl.Weld.AngleKind_FU = (MstEnums.Joint.Weld.AngleKind)System.Enum.Parse(typeof(MstEnums.Joint.Weld.AngleKind), vobjJointIn.FldByte[14].ToString());
                     }
                     else
                     {
-                        robjJoint.Info_Spl.Weld.AngleKind_FU = df.Joint.Weld.AngleKind.Type1;
+                        robjJoint.Info_Spl.Weld.AngleKind_FU = MstEnums.Joint.Weld.AngleKind.Type1;
                     }
                     if (vobjJointIn.FldByte[15] >= 1 && vobjJointIn.FldByte[15] <= 2)
                     {
-                        robjJoint.Info_Spl.Weld.AngleKind_FD = (df.Joint.Weld.AngleKind)System.Enum.Parse(typeof(df.Joint.Weld.AngleKind), vobjJointIn.FldByte[15].ToString());
+                        robjJoint.Info_Spl.Weld.AngleKind_FD = (MstEnums.Joint.Weld.AngleKind)System.Enum.Parse(typeof(MstEnums.Joint.Weld.AngleKind), vobjJointIn.FldByte[15].ToString());
                     }
-                    else if (robjJoint.ConType == df.Joint.ConType.Column || robjJoint.ConType == df.Joint.ConType.Post)
+                    else if (robjJoint.ConType == MstEnums.Joint.ConType.Column || robjJoint.ConType == MstEnums.Joint.ConType.Post)
                     {
-                        robjJoint.Info_Spl.Weld.AngleKind_FD = df.Joint.Weld.AngleKind.Type1;
+                        robjJoint.Info_Spl.Weld.AngleKind_FD = MstEnums.Joint.Weld.AngleKind.Type1;
                     }
                     else
                     {
-                        robjJoint.Info_Spl.Weld.AngleKind_FD = df.Joint.Weld.AngleKind.Type2;
+                        robjJoint.Info_Spl.Weld.AngleKind_FD = MstEnums.Joint.Weld.AngleKind.Type2;
                     }
                 }
 
                 // 溶接スキャラップ
                 if (vobjJointIn.DataVersion <= 9)
                 {
-                    robjJoint.Info_Spl.Weld.Scallop_FU = new hf.ComWeldScallop();
-                    robjJoint.Info_Spl.Weld.Scallop_FD = new hf.ComWeldScallop();
+                    robjJoint.Info_Spl.Weld.Scallop_FU = new MstModels.ComWeldScallop();
+                    robjJoint.Info_Spl.Weld.Scallop_FD = new MstModels.ComWeldScallop();
                 }
                 else
                 {
@@ -812,22 +812,22 @@ namespace LN
                     // and the radii and angle are still read from slots 40 to 45.
                     if (vobjJointIn.FldByte[17] >= 1 && vobjJointIn.FldByte[17] <= 6)
                     {
-                        robjJoint.Info_Spl.Weld.Scallop_FU.Kind = (df.Joint.WeldScallop)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[17].ToString());
+                        robjJoint.Info_Spl.Weld.Scallop_FU.Kind = (MstEnums.Joint.WeldScallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[17].ToString());
                     }
                     else
                     {
-                        robjJoint.Info_Spl.Weld.Scallop_FU.Kind = df.Joint.WeldScallop.Parameter;
+                        robjJoint.Info_Spl.Weld.Scallop_FU.Kind = MstEnums.Joint.WeldScallop.Parameter;
                     }
                     robjJoint.Info_Spl.Weld.Scallop_FU.Radius1 = vobjJointIn.DoubleFields[40];
                     robjJoint.Info_Spl.Weld.Scallop_FU.Radius2 = vobjJointIn.DoubleFields[41];
                     robjJoint.Info_Spl.Weld.Scallop_FU.Angle = vobjJointIn.DoubleFields[42];
                     if (vobjJointIn.FldByte[18] >= 1 && vobjJointIn.FldByte[18] <= 6)
                     {
-                        robjJoint.Info_Spl.Weld.Scallop_FD.Kind = (df.Joint.WeldScallop)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[18].ToString());
+                        robjJoint.Info_Spl.Weld.Scallop_FD.Kind = (MstEnums.Joint.WeldScallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[18].ToString());
                     }
                     else
                     {
-                        robjJoint.Info_Spl.Weld.Scallop_FD.Kind = df.Joint.WeldScallop.Parameter;
+                        robjJoint.Info_Spl.Weld.Scallop_FD.Kind = MstEnums.Joint.WeldScallop.Parameter;
                     }
                     robjJoint.Info_Spl.Weld.Scallop_FD.Radius1 = vobjJointIn.DoubleFields[43];
                     robjJoint.Info_Spl.Weld.Scallop_FD.Radius2 = vobjJointIn.DoubleFields[44];
@@ -840,13 +840,13 @@ namespace LN
         /// Maps a base-to-base material connection. Slot 0 holds the gap here, not slot 23 as in
         /// the splice.
         /// </summary>
-        private static void SetConMatMat(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetConMatMat(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             robjJoint.Info_ConMatMat.FBolt.Bolt.Kind = vobjJointIn.IntFields[0];
             robjJoint.Info_ConMatMat.FBolt.ID_Parts_Filler = vobjJointIn.IntFields[1];
             robjJoint.Info_ConMatMat.FBolt.Bolt.H_Count = vobjJointIn.FldByte[0];
             robjJoint.Info_ConMatMat.FBolt.Bolt.V_Count = vobjJointIn.FldByte[1];
-            robjJoint.Info_ConMatMat.FBolt.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
+            robjJoint.Info_ConMatMat.FBolt.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
 
             robjJoint.Gap = vobjJointIn.DoubleFields[0];
             robjJoint.GapFLG = robjJoint.Gap;
@@ -867,7 +867,7 @@ namespace LN
         /// backing-plate kind, or negative to skip it. vbMatFalse forces the backing-plate edge
         /// span to 0.
         /// </summary>
-        private static void SetSpliceFlange(clsJointIn vobjJointIn, ref hf.JointData.SplicePlate.FlangePlate robjJointData_Spl_FLG, int vSwX, bool vbMatFalse, df.Joint.Kind vJRsKind)
+        private static void SetSpliceFlange(clsJointIn vobjJointIn, ref MstModels.JointData.SplicePlate.FlangePlate robjJointData_Spl_FLG, int vSwX, bool vbMatFalse, MstEnums.Joint.Kind vJRsKind)
         {
             robjJointData_Spl_FLG.PLStd = vobjJointIn.IntFields[0];
             robjJointData_Spl_FLG.Bolt.Kind = vobjJointIn.IntFields[2];
@@ -899,11 +899,11 @@ namespace LN
             robjJointData_Spl_FLG.Bolt.DrillDiameter = vobjJointIn.DoubleFields[27];
             robjJointData_Spl_FLG.Bolt.H_Count = vobjJointIn.FldByte[0];
             robjJointData_Spl_FLG.Bolt.V_Count = vobjJointIn.FldByte[1];
-            robjJointData_Spl_FLG.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[4].ToString());
+            robjJointData_Spl_FLG.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[4].ToString());
             robjJointData_Spl_FLG.KBolt_U = vobjJointIn.FldByte[8];
             // For SRCH and SRCT the lower flange bolt setting always follows the upper one, and
             // byte 10 is not read.
-            if (vJRsKind == df.Joint.Kind.SRCH || vJRsKind == df.Joint.Kind.SRCT)
+            if (vJRsKind == MstEnums.Joint.Kind.SRCH || vJRsKind == MstEnums.Joint.Kind.SRCT)
             {
                 robjJointData_Spl_FLG.KBolt_D = robjJointData_Spl_FLG.KBolt_U;
             }
@@ -914,11 +914,11 @@ namespace LN
             // A stored 0 means not set and becomes Type1. Any other value is parsed as stored.
             if (vobjJointIn.FldByte[11] == 0)
             {
-                robjJointData_Spl_FLG.PlateKind = df.Joint.SplEnums.PlateKindF.Type1;
+                robjJointData_Spl_FLG.PlateKind = MstEnums.Joint.SplEnums.PlateKindF.Type1;
             }
             else
             {
-                robjJointData_Spl_FLG.PlateKind = (df.Joint.SplEnums.PlateKindF)System.Enum.Parse(typeof(df.Joint.SplEnums.PlateKindF), vobjJointIn.FldByte[11].ToString());
+                robjJointData_Spl_FLG.PlateKind = (MstEnums.Joint.SplEnums.PlateKindF)System.Enum.Parse(typeof(MstEnums.Joint.SplEnums.PlateKindF), vobjJointIn.FldByte[11].ToString());
             }
             // A negative vSwX skips this block, so UraPL_KindID keeps whatever value the structure
             // already held.
@@ -946,7 +946,7 @@ namespace LN
             }
             // Only plain Spl joints read the rib slots 9, 37, 38 and 39. For the other kinds those
             // slots mean something else.
-            if (vJRsKind == df.Joint.Kind.Spl)
+            if (vJRsKind == MstEnums.Joint.Kind.Spl)
             {
                 robjJointData_Spl_FLG.PLStd_zElvodorRib = vobjJointIn.IntFields[9];
                 // A stored 0 becomes 1, so the rib standard is never left unset.
@@ -965,7 +965,7 @@ namespace LN
         /// Reads the web plate and its bolts. The second-bolt data is read only when an SRC block
         /// is passed in and the kind is not plain Spl. Brace callers pass null to skip it.
         /// </summary>
-        private static void SetSpliceWeb(df.Joint.Kind vobjKind, clsJointIn vobjJointIn, ref hf.JointData.SplicePlate.WEB robjJointData_Spl_WEB, ref hf.JointData.SplicePlate.SRC robjJointData_Spl_SRC)
+        private static void SetSpliceWeb(MstEnums.Joint.Kind vobjKind, clsJointIn vobjJointIn, ref MstModels.JointData.SplicePlate.WEB robjJointData_Spl_WEB, ref MstModels.JointData.SplicePlate.SRC robjJointData_Spl_SRC)
         {
             // Web
             robjJointData_Spl_WEB.PLStd = vobjJointIn.IntFields[1];
@@ -989,7 +989,7 @@ namespace LN
             {
                 // The second bolt reads slots 28 to 31 and bytes 14 to 16. A plain Spl joint uses
                 // those same slots for SRC positions and weld data, so it must not read them here.
-                if (vobjKind != df.Joint.Kind.Spl)
+                if (vobjKind != MstEnums.Joint.Kind.Spl)
                 {
                     robjJointData_Spl_SRC.Bolt2.Diameter = vobjJointIn.DoubleFields[28];
                     robjJointData_Spl_SRC.Bolt2.DrillDiameter = vobjJointIn.DoubleFields[29];
@@ -999,17 +999,17 @@ namespace LN
             }
             robjJointData_Spl_WEB.Bolt.H_Count = vobjJointIn.FldByte[2];
             robjJointData_Spl_WEB.Bolt.V_Count = vobjJointIn.FldByte[3];
-            robjJointData_Spl_WEB.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[5].ToString());
+            robjJointData_Spl_WEB.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[5].ToString());
             robjJointData_Spl_WEB.KBolt_G = vobjJointIn.FldByte[9];
             robjJointData_Spl_WEB.KBolt_B = vobjJointIn.FldByte[12];
             // 第２ボルト系
             if ((robjJointData_Spl_SRC != null))
             {
-                if (vobjKind != df.Joint.Kind.Spl)
+                if (vobjKind != MstEnums.Joint.Kind.Spl)
                 {
                     robjJointData_Spl_SRC.Bolt2.H_Count = vobjJointIn.FldByte[14];
                     robjJointData_Spl_SRC.Bolt2.V_Count = vobjJointIn.FldByte[15];
-                    robjJointData_Spl_SRC.Bolt2.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[16].ToString());
+                    robjJointData_Spl_SRC.Bolt2.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[16].ToString());
 
                     // The second bolt has no stored kind, length, hole width or horizontal and
                     // outer spacing of its own. It copies them from the web bolt, so the web bolt
@@ -1026,11 +1026,11 @@ namespace LN
             // Only plate positions 1 to 3 are accepted. Anything else falls back to BackFront.
             if (vobjJointIn.FldByte[19] >= 1 && vobjJointIn.FldByte[19] <= 3)
             {
-                robjJointData_Spl_WEB.PlatePosition = (df.Joint.PlatePosition)System.Enum.Parse(typeof(df.Joint.PlatePosition), vobjJointIn.FldByte[19].ToString());
+                robjJointData_Spl_WEB.PlatePosition = (MstEnums.Joint.PlatePosition)System.Enum.Parse(typeof(MstEnums.Joint.PlatePosition), vobjJointIn.FldByte[19].ToString());
             }
             else
             {
-                robjJointData_Spl_WEB.PlatePosition = df.Joint.PlatePosition.BackFront;
+                robjJointData_Spl_WEB.PlatePosition = MstEnums.Joint.PlatePosition.BackFront;
             }
         }
 
@@ -1038,7 +1038,7 @@ namespace LN
         /// Maps a brace cross-plate joint. It uses the shared flange and web readers, plus slots 28
         /// to 36 for its own plates.
         /// </summary>
-        private static void SetBraceCrossPlate(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetBraceCrossPlate(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             // 筋かい取り合い鋼板接合部情報格納
             robjJoint.Info_BrcCrossPlt.S.PLStd = vobjJointIn.IntFields[6];
@@ -1050,10 +1050,10 @@ namespace LN
             {
                 robjJoint.Info_BrcCrossPlt.F.SPL.UraPL_KindID = vobjJointIn.IntFields[9];
             }
-            robjJoint.Info_BrcCrossPlt.W.PlatePL_Shape = (df.CommonEnums.HagoSideShape)System.Enum.Parse(typeof(df.CommonEnums.HagoSideShape), vobjJointIn.FldByte[6].ToString());
-            robjJoint.Info_BrcCrossPlt.W.PlatePL_Kind = (df.Joint.Brace.B2GsFLGPlate)System.Enum.Parse(typeof(df.Joint.Brace.B2GsFLGPlate), vobjJointIn.FldByte[7].ToString());
-            robjJoint.Info_BrcCrossPlt.S.InputMode = (df.Joint.Brace.InputMode)System.Enum.Parse(typeof(df.Joint.Brace.InputMode), vobjJointIn.FldByte[13].ToString());
-            robjJoint.Info_BrcCrossPlt.S.InputModeKind_Ang = (df.Joint.Brace.InputModeKind_Ang)System.Enum.Parse(typeof(df.Joint.Brace.InputModeKind_Ang), vobjJointIn.FldByte[14].ToString());
+            robjJoint.Info_BrcCrossPlt.W.PlatePL_Shape = (MstEnums.CommonEnums.HagoSideShape)System.Enum.Parse(typeof(MstEnums.CommonEnums.HagoSideShape), vobjJointIn.FldByte[6].ToString());
+            robjJoint.Info_BrcCrossPlt.W.PlatePL_Kind = (MstEnums.Joint.Brace.B2GsFLGPlate)System.Enum.Parse(typeof(MstEnums.Joint.Brace.B2GsFLGPlate), vobjJointIn.FldByte[7].ToString());
+            robjJoint.Info_BrcCrossPlt.S.InputMode = (MstEnums.Joint.Brace.InputMode)System.Enum.Parse(typeof(MstEnums.Joint.Brace.InputMode), vobjJointIn.FldByte[13].ToString());
+            robjJoint.Info_BrcCrossPlt.S.InputModeKind_Ang = (MstEnums.Joint.Brace.InputModeKind_Ang)System.Enum.Parse(typeof(MstEnums.Joint.Brace.InputModeKind_Ang), vobjJointIn.FldByte[14].ToString());
             robjJoint.Gap = vobjJointIn.DoubleFields[23];
             robjJoint.GapFLG = robjJoint.Gap;
             robjJoint.Info_BrcCrossPlt.S.PLThick = vobjJointIn.DoubleFields[28];
@@ -1070,7 +1070,7 @@ namespace LN
             SetSpliceFlange(vobjJointIn, ref robjJoint.Info_BrcCrossPlt.F.SPL, -1, true, robjJoint.Kind);
             // -1はフランジが片方向なので添接種情報がないので。
             // true部分は、母材を通すので反映しないよという意味
-            hf.JointData.SplicePlate.SRC objJointData_Spl_SRC = null;
+            MstModels.JointData.SplicePlate.SRC objJointData_Spl_SRC = null;
             SetSpliceWeb(robjJoint.Kind, vobjJointIn, ref robjJoint.Info_BrcCrossPlt.W.SPL, ref objJointData_Spl_SRC);
             robjJoint.Info_BrcCrossPlt.W.PlatePL_ShapeR = vobjJointIn.DoubleFields[19];
 
@@ -1080,15 +1080,15 @@ namespace LN
         /// Maps a brace splice-sheet joint. Index 9 passed to the flange reader makes IntFields[9]
         /// the backing-plate kind.
         /// </summary>
-        private static void SetBraceSpliceSheet(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetBraceSpliceSheet(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             robjJoint.Info_BrcSplSheet.S.PLStd = vobjJointIn.IntFields[6];
             robjJoint.Info_BrcSplSheet.F.FFLGPlatePL_Std = vobjJointIn.IntFields[7];
             robjJoint.Info_BrcSplSheet.W.ID_Parts_Stiffner = vobjJointIn.IntFields[8];
-            robjJoint.Info_BrcSplSheet.F.FFLGPlatePL_Exist = (df.CommonEnums.OnOff)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[6].ToString());
-            robjJoint.Info_BrcSplSheet.F.FFLGPlatePL_Kind = (df.Joint.Brace.B2GsFLGPlate)System.Enum.Parse(typeof(df.Joint.Brace.B2GsFLGPlate), vobjJointIn.FldByte[7].ToString());
-            robjJoint.Info_BrcSplSheet.S.InputMode = (df.Joint.Brace.InputMode)System.Enum.Parse(typeof(df.Joint.Brace.InputMode), vobjJointIn.FldByte[13].ToString());
-            robjJoint.Info_BrcSplSheet.S.InputModeKind_Ang = (df.Joint.Brace.InputModeKind_Ang)System.Enum.Parse(typeof(df.Joint.Brace.InputModeKind_Ang), vobjJointIn.FldByte[14].ToString());
+            robjJoint.Info_BrcSplSheet.F.FFLGPlatePL_Exist = (MstEnums.CommonEnums.OnOff)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[6].ToString());
+            robjJoint.Info_BrcSplSheet.F.FFLGPlatePL_Kind = (MstEnums.Joint.Brace.B2GsFLGPlate)System.Enum.Parse(typeof(MstEnums.Joint.Brace.B2GsFLGPlate), vobjJointIn.FldByte[7].ToString());
+            robjJoint.Info_BrcSplSheet.S.InputMode = (MstEnums.Joint.Brace.InputMode)System.Enum.Parse(typeof(MstEnums.Joint.Brace.InputMode), vobjJointIn.FldByte[13].ToString());
+            robjJoint.Info_BrcSplSheet.S.InputModeKind_Ang = (MstEnums.Joint.Brace.InputModeKind_Ang)System.Enum.Parse(typeof(MstEnums.Joint.Brace.InputModeKind_Ang), vobjJointIn.FldByte[14].ToString());
             robjJoint.Gap = vobjJointIn.DoubleFields[23];
             robjJoint.GapFLG = robjJoint.Gap;
             robjJoint.Info_BrcSplSheet.S.PLThick = vobjJointIn.DoubleFields[28];
@@ -1097,12 +1097,12 @@ namespace LN
             robjJoint.Info_BrcSplSheet.S.InputModeValue_Ang = vobjJointIn.DoubleFields[31];
             robjJoint.Info_BrcSplSheet.W.Gap_SheetMat = vobjJointIn.DoubleFields[32];
             SetSpliceFlange(vobjJointIn, ref robjJoint.Info_BrcSplSheet.F.SPL, 9, false, robjJoint.Kind);
-            hf.JointData.SplicePlate.SRC objJointData_Spl_SRC = null;
+            MstModels.JointData.SplicePlate.SRC objJointData_Spl_SRC = null;
             SetSpliceWeb(robjJoint.Kind, vobjJointIn, ref robjJoint.Info_BrcSplSheet.W.SPL, ref objJointData_Spl_SRC);
             // フランジは0標準は不可
-            if (robjJoint.Info_BrcSplSheet.F.SPL.PlateKind == df.Joint.SplEnums.PlateKindF.Type1)
+            if (robjJoint.Info_BrcSplSheet.F.SPL.PlateKind == MstEnums.Joint.SplEnums.PlateKindF.Type1)
             {
-                robjJoint.Info_BrcSplSheet.F.SPL.PlateKind = df.Joint.SplEnums.PlateKindF.Type2;
+                robjJoint.Info_BrcSplSheet.F.SPL.PlateKind = MstEnums.Joint.SplEnums.PlateKindF.Type2;
             }
 
         }
@@ -1111,9 +1111,9 @@ namespace LN
         /// Maps a ready-made brace piece. RType is parsed first and the sizes A to E and R are read
         /// from slots 6 to 11.
         /// </summary>
-        private static void SetBraceReady(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetBraceReady(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
-            robjJoint.Info_BrcMaker.W.RType = (df.Joint.Brace.RType)System.Enum.Parse(typeof(df.Joint.Brace.RType), vobjJointIn.FldByte[0].ToString());
+            robjJoint.Info_BrcMaker.W.RType = (MstEnums.Joint.Brace.RType)System.Enum.Parse(typeof(MstEnums.Joint.Brace.RType), vobjJointIn.FldByte[0].ToString());
             robjJoint.Info_BrcMaker.W.ID_Std = vobjJointIn.IntFields[0];
             robjJoint.Info_BrcMaker.W.PLThick = vobjJointIn.DoubleFields[0];
             robjJoint.Info_BrcMaker.W.Bolt.Kind = vobjJointIn.IntFields[1];
@@ -1136,7 +1136,7 @@ namespace LN
         /// Maps a brace sheet joint. Slot 7 holds the gap and the outer vertical distance is always
         /// 0.
         /// </summary>
-        private static void SetBraceSheet(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetBraceSheet(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             robjJoint.Info_BrcSheet.W.PLStd = vobjJointIn.IntFields[0];
             robjJoint.Info_BrcSheet.W.Bolt.Kind = vobjJointIn.IntFields[1];
@@ -1156,15 +1156,15 @@ namespace LN
             robjJoint.Info_BrcSheet.W.Bolt.V_Dist_Out = 0;
             robjJoint.Info_BrcSheet.W.Bolt.H_Count = vobjJointIn.FldByte[0];
             robjJoint.Info_BrcSheet.W.Bolt.V_Count = vobjJointIn.FldByte[1];
-            robjJoint.Info_BrcSheet.W.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
-            robjJoint.Info_BrcSheet.W.InputMode = (df.Joint.Brace.InputMode)System.Enum.Parse(typeof(df.Joint.Brace.InputMode), vobjJointIn.FldByte[3].ToString());
-            robjJoint.Info_BrcSheet.W.InputModeKind_Ang = (df.Joint.Brace.InputModeKind_Ang)System.Enum.Parse(typeof(df.Joint.Brace.InputModeKind_Ang), vobjJointIn.FldByte[4].ToString());
+            robjJoint.Info_BrcSheet.W.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
+            robjJoint.Info_BrcSheet.W.InputMode = (MstEnums.Joint.Brace.InputMode)System.Enum.Parse(typeof(MstEnums.Joint.Brace.InputMode), vobjJointIn.FldByte[3].ToString());
+            robjJoint.Info_BrcSheet.W.InputModeKind_Ang = (MstEnums.Joint.Brace.InputModeKind_Ang)System.Enum.Parse(typeof(MstEnums.Joint.Brace.InputModeKind_Ang), vobjJointIn.FldByte[4].ToString());
             robjJoint.Info_BrcSheet.W.KBolt = vobjJointIn.FldByte[5];
 
             // 接続区分（v11以下は強制ボルト）
             if (vobjJointIn.DataVersion <= 11)
             {
-                robjJoint.Info_BrcSheet.W.Bolt.Connect = df.Joint.Connect.Bolt;
+                robjJoint.Info_BrcSheet.W.Bolt.Connect = MstEnums.Joint.Connect.Bolt;
                 robjJoint.Info_BrcSheet.W.Bolt.ConnectWeldLen_H = 0;
             }
             else
@@ -1173,23 +1173,23 @@ namespace LN
                 // The edge-bolt and gusset readers accept up to 3.
                 if (vobjJointIn.FldByte[6] >= 1 && vobjJointIn.FldByte[6] <= 2)
                 {
-                    robjJoint.Info_BrcSheet.W.Bolt.Connect = (df.Joint.Connect)System.Enum.Parse(typeof(df.Joint.Connect), vobjJointIn.FldByte[6].ToString());
+                    robjJoint.Info_BrcSheet.W.Bolt.Connect = (MstEnums.Joint.Connect)System.Enum.Parse(typeof(MstEnums.Joint.Connect), vobjJointIn.FldByte[6].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_BrcSheet.W.Bolt.Connect = df.Joint.Connect.Bolt;
+                    robjJoint.Info_BrcSheet.W.Bolt.Connect = MstEnums.Joint.Connect.Bolt;
                 }
                 robjJoint.Info_BrcSheet.W.Bolt.ConnectWeldLen_H = vobjJointIn.DoubleFields[12];
             }
         }
 
-        private static void SetBraceEdgeBolt(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetBraceEdgeBolt(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             // The edge-bolt block is created only when it is missing, so an existing block on the
             // joint is filled in place.
             if (robjJoint.Info_BrcEdgeBolt == null)
             {
-                robjJoint.Info_BrcEdgeBolt = new hf.JointData.BraceEdgeBolt.All();
+                robjJoint.Info_BrcEdgeBolt = new MstModels.JointData.BraceEdgeBolt.All();
             }
             robjJoint.Info_BrcEdgeBolt.W.Bolt.Kind = vobjJointIn.IntFields[0];
             robjJoint.Info_BrcEdgeBolt.W.Bolt.Diameter = vobjJointIn.DoubleFields[0];
@@ -1204,24 +1204,24 @@ namespace LN
             //接続区分（v11以下は強制ボルト
             if ((vobjJointIn.DataVersion <= 11))
             {
-                robjJoint.Info_BrcEdgeBolt.W.Bolt.Connect = df.Joint.Connect.Bolt;
+                robjJoint.Info_BrcEdgeBolt.W.Bolt.Connect = MstEnums.Joint.Connect.Bolt;
             }
             else if ((vobjJointIn.FldByte[1] >= 1 && vobjJointIn.FldByte[1] <= 3))
             {
-                robjJoint.Info_BrcEdgeBolt.W.Bolt.Connect = (df.Joint.Connect)System.Enum.Parse(typeof(df.Joint.Connect),vobjJointIn.FldByte[1].ToString());
+                robjJoint.Info_BrcEdgeBolt.W.Bolt.Connect = (MstEnums.Joint.Connect)System.Enum.Parse(typeof(MstEnums.Joint.Connect),vobjJointIn.FldByte[1].ToString());
             }
             else
             {
-                robjJoint.Info_BrcEdgeBolt.W.Bolt.Connect = df.Joint.Connect.Bolt;
+                robjJoint.Info_BrcEdgeBolt.W.Bolt.Connect = MstEnums.Joint.Connect.Bolt;
             }
 
         }
 
-        private static void SetReadyColumnCoupler(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetReadyColumnCoupler(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             if (robjJoint.Info_ReadyColumnCoupler == null)
             {
-                robjJoint.Info_ReadyColumnCoupler = new hf.JointData.ReadyColumnCoupler.All();
+                robjJoint.Info_ReadyColumnCoupler = new MstModels.JointData.ReadyColumnCoupler.All();
             }
 
             // A ready column coupler never has a gap, whatever is stored.
@@ -1237,11 +1237,11 @@ namespace LN
             robjJoint.Info_ReadyColumnCoupler.MakerSize = new SteelFrame.BarModel.BarTypes.MaterialInfo(vobjJointIn.SpBzMatInfo);
         }
 
-        private static void SetRoofCornerBolt(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetRoofCornerBolt(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             if (robjJoint.Info_RoofCornerBolt == null)
             {
-                robjJoint.Info_RoofCornerBolt = new hf.JointData.RoofCornerBolt.All();
+                robjJoint.Info_RoofCornerBolt = new MstModels.JointData.RoofCornerBolt.All();
             }
             robjJoint.Info_RoofCornerBolt.W.Bolt.Kind = vobjJointIn.IntFields[0];
             robjJoint.Gap = vobjJointIn.DoubleFields[0];
@@ -1256,11 +1256,11 @@ namespace LN
             robjJoint.Info_RoofCornerBolt.W.Bolt.H_Dist_In = vobjJointIn.DoubleFields[6];
         }
 
-        private static void SetRoofConnectBolt(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetRoofConnectBolt(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             if (robjJoint.Info_RoofConnectBolt == null)
             {
-                robjJoint.Info_RoofConnectBolt = new hf.JointData.RoofConnectBolt.All();
+                robjJoint.Info_RoofConnectBolt = new MstModels.JointData.RoofConnectBolt.All();
             }
             robjJoint.Info_RoofConnectBolt.W.Bolt.Kind = vobjJointIn.IntFields[0];
             robjJoint.Gap = vobjJointIn.DoubleFields[0];
@@ -1283,7 +1283,7 @@ namespace LN
             }
         }
 
-        private static void SetBraceHardware(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetBraceHardware(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             // 筋かい金物接合部情報格納
             robjJoint.Info_BrcKm.PLStd = vobjJointIn.IntFields[0];
@@ -1317,13 +1317,13 @@ namespace LN
 
             robjJoint.Info_BrcKm.Sheet.Bolt.H_Count = vobjJointIn.FldByte[0];
             robjJoint.Info_BrcKm.Sheet.Bolt.V_Count = vobjJointIn.FldByte[1];
-            robjJoint.Info_BrcKm.KmType = (df.Joint.Brace.KmType)System.Enum.Parse(typeof(df.Joint.Brace.KmType), vobjJointIn.FldByte[2].ToString());
-            robjJoint.Info_BrcKm.Sheet.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[3].ToString());
-            robjJoint.Info_BrcKm.Sheet.KmShape = (df.Joint.Brace.KmShape)System.Enum.Parse(typeof(df.Joint.Brace.KmShape), vobjJointIn.FldByte[4].ToString());
-            robjJoint.Info_BrcKm.Washer.Type = (df.Joint.Brace.WasherShape)System.Enum.Parse(typeof(df.Joint.Brace.WasherShape), vobjJointIn.FldByte[5].ToString());
+            robjJoint.Info_BrcKm.KmType = (MstEnums.Joint.Brace.KmType)System.Enum.Parse(typeof(MstEnums.Joint.Brace.KmType), vobjJointIn.FldByte[2].ToString());
+            robjJoint.Info_BrcKm.Sheet.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[3].ToString());
+            robjJoint.Info_BrcKm.Sheet.KmShape = (MstEnums.Joint.Brace.KmShape)System.Enum.Parse(typeof(MstEnums.Joint.Brace.KmShape), vobjJointIn.FldByte[4].ToString());
+            robjJoint.Info_BrcKm.Washer.Type = (MstEnums.Joint.Brace.WasherShape)System.Enum.Parse(typeof(MstEnums.Joint.Brace.WasherShape), vobjJointIn.FldByte[5].ToString());
         }
 
-        private static void SetBraceBolt1(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetBraceBolt1(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             // ## ﾌﾞﾚｰｽボルト接合部詳細
             robjJoint.Info_BrcBolt1.W.PLStd = vobjJointIn.IntFields[0];
@@ -1339,10 +1339,10 @@ namespace LN
             // Only Gap is set here. GapFLG keeps its previous value, unlike most other setters.
             robjJoint.Gap = vobjJointIn.DoubleFields[8];
 
-            robjJoint.Info_BrcBolt1.W.Washer.Type = (df.Joint.Brace.WasherShape)System.Enum.Parse(typeof(df.Joint.Brace.WasherShape), vobjJointIn.FldByte[0].ToString());
+            robjJoint.Info_BrcBolt1.W.Washer.Type = (MstEnums.Joint.Brace.WasherShape)System.Enum.Parse(typeof(MstEnums.Joint.Brace.WasherShape), vobjJointIn.FldByte[0].ToString());
             robjJoint.Info_BrcBolt1.W.Washer_BzMatInfo = new SteelFrame.BarModel.BarTypes.MaterialInfo(vobjJointIn.SpBzMatInfo);
         }
-        private static void SetEndPlate(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetEndPlate(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             // The end plate keeps its gap in slot 12, and the flange gap is set to the same value.
             robjJoint.Gap = vobjJointIn.DoubleFields[12];
@@ -1365,20 +1365,20 @@ namespace LN
             robjJoint.Info_Erp.Spl.Bolt.V_Dist_Out = vobjJointIn.DoubleFields[5];
             robjJoint.Info_Erp.Spl.Bolt.V_Dist_BtoB = vobjJointIn.DoubleFields[6];
             robjJoint.Info_Erp.Spl.Bolt.V_Dist_BtoBCn = 0;
-            robjJoint.Info_Erp.Spl.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
+            robjJoint.Info_Erp.Spl.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
             robjJoint.Info_Erp.Spl.GapCol = vobjJointIn.DoubleFields[13];
             robjJoint.Info_Erp.Spl.KBolt = vobjJointIn.FldByte[4];
             robjJoint.Info_Erp.Piece.PLStd = vobjJointIn.IntFields[0];
-            robjJoint.Info_Erp.Piece.Kind = (df.Joint.EPiece.Type)System.Enum.Parse(typeof(df.Joint.EPiece.Type), vobjJointIn.FldByte[5].ToString());
+            robjJoint.Info_Erp.Piece.Kind = (MstEnums.Joint.EPiece.Type)System.Enum.Parse(typeof(MstEnums.Joint.EPiece.Type), vobjJointIn.FldByte[5].ToString());
             robjJoint.Info_Erp.Piece.PLThick = vobjJointIn.DoubleFields[0];
             robjJoint.Info_Erp.Piece.DnSpan = vobjJointIn.DoubleFields[9];
             robjJoint.Info_Erp.Piece.CutWidth = vobjJointIn.DoubleFields[15];
             robjJoint.Info_Erp.Piece.GapCol = vobjJointIn.DoubleFields[14];
             robjJoint.Info_Erp.Piece.Gap = vobjJointIn.DoubleFields[10];
-            robjJoint.Info_Erp.Piece.Scallop = (df.CommonEnums.OnOff)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[3].ToString());
+            robjJoint.Info_Erp.Piece.Scallop = (MstEnums.CommonEnums.OnOff)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[3].ToString());
             robjJoint.Info_Erp.Piece.FirstBolt = vobjJointIn.DoubleFields[11];
             robjJoint.Info_Erp.Piece.ScallopShift = vobjJointIn.DoubleFields[8];
-            robjJoint.Info_Erp.Piece.ScallopShape = (df.Joint.EPiece.ScallopShape)System.Enum.Parse(typeof(df.Joint.EPiece.ScallopShape), vobjJointIn.FldByte[6].ToString());
+            robjJoint.Info_Erp.Piece.ScallopShape = (MstEnums.Joint.EPiece.ScallopShape)System.Enum.Parse(typeof(MstEnums.Joint.EPiece.ScallopShape), vobjJointIn.FldByte[6].ToString());
             robjJoint.Info_Erp.Piece.ScallopLineLength = vobjJointIn.DoubleFields[18];
 
             // バージョン10以下はシフトdは0にする
@@ -1392,7 +1392,7 @@ namespace LN
             }
         }
 
-        private static void SetEndPlateReady(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetEndPlateReady(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             // EP作成
             robjJoint.Gap = vobjJointIn.DoubleFields[12];
@@ -1406,11 +1406,11 @@ namespace LN
             // Only types 1 and 2 are accepted. Anything else falls back to Maker.
             if (vobjJointIn.FldByte[0] == 1 || vobjJointIn.FldByte[0] == 2)
             {
-                robjJoint.Info_ErpMaker.EType = (df.Joint.EPieceMaker.EType)System.Enum.Parse(typeof(df.Joint.EPieceMaker.EType), vobjJointIn.FldByte[0].ToString());
+                robjJoint.Info_ErpMaker.EType = (MstEnums.Joint.EPieceMaker.EType)System.Enum.Parse(typeof(MstEnums.Joint.EPieceMaker.EType), vobjJointIn.FldByte[0].ToString());
             }
             else
             {
-                robjJoint.Info_ErpMaker.EType = df.Joint.EPieceMaker.EType.Maker;
+                robjJoint.Info_ErpMaker.EType = MstEnums.Joint.EPieceMaker.EType.Maker;
             }
 
             //## ﾒｰｶｰ情報格納
@@ -1445,7 +1445,7 @@ namespace LN
 
 
             // ## ﾕｰｻﾞｰの場合の格納とそれ以外の場合の格納
-            if (robjJoint.Info_ErpMaker.EType == df.Joint.EPieceMaker.EType.User)
+            if (robjJoint.Info_ErpMaker.EType == MstEnums.Joint.EPieceMaker.EType.User)
             {
                 robjJoint.Info_ErpMaker.Piece.Bolt.Kind = vobjJointIn.IntFields[1];
                 robjJoint.Info_ErpMaker.Piece.Bolt.Diameter = vobjJointIn.DoubleFields[4];
@@ -1482,7 +1482,7 @@ namespace LN
         /// Maps a flange gusset joint. Here Gap and GapFLG come from different slots (9 and 21),
         /// unlike most kinds.
         /// </summary>
-        private static void SetGusset(clsJointIn vobjJointIn, ref zLNMatData vobj_zLNMatData, ref hf.Joint robjJoint)
+        private static void SetGusset(clsJointIn vobjJointIn, ref zLNMatData vobj_zLNMatData, ref MstModels.Joint robjJoint)
         {
             robjJoint.Gap = vobjJointIn.DoubleFields[9];
             robjJoint.GapFLG = vobjJointIn.DoubleFields[21];
@@ -1502,25 +1502,25 @@ namespace LN
             robjJoint.Info_Gst.W.Bolt.V_Dist_Out = vobjJointIn.DoubleFields[5];
             robjJoint.Info_Gst.W.Bolt.V_Dist_BtoB = vobjJointIn.DoubleFields[6];
             robjJoint.Info_Gst.W.Bolt.V_Dist_BtoBCn = 0;
-            robjJoint.Info_Gst.W.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
+            robjJoint.Info_Gst.W.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
             robjJoint.Info_Gst.W.GstLen = vobjJointIn.DoubleFields[10];
-            robjJoint.Info_Gst.W.LowerLimit = (df.Joint.LowerType.LowerBoltDeflection)System.Enum.Parse(typeof(df.Joint.LowerType.LowerBoltDeflection), vobjJointIn.FldByte[10].ToString());
-            robjJoint.Info_Gst.W.ScallopKind = (df.CommonEnums.Scallop)System.Enum.Parse(typeof(df.CommonEnums.Scallop), vobjJointIn.FldByte[6].ToString());
+            robjJoint.Info_Gst.W.LowerLimit = (MstEnums.Joint.LowerType.LowerBoltDeflection)System.Enum.Parse(typeof(MstEnums.Joint.LowerType.LowerBoltDeflection), vobjJointIn.FldByte[10].ToString());
+            robjJoint.Info_Gst.W.ScallopKind = (MstEnums.CommonEnums.Scallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.Scallop), vobjJointIn.FldByte[6].ToString());
             robjJoint.Info_Gst.W.ScallopRad = vobjJointIn.DoubleFields[11];
             robjJoint.Info_Gst.W.TatiValue = vobjJointIn.DoubleFields[13];
             robjJoint.Info_Gst.W.PLThick_Rib = vobjJointIn.DoubleFields[12];
             robjJoint.Info_Gst.W.FirstBolt = vobjJointIn.DoubleFields[8];
             robjJoint.Info_Gst.W.GstBoltType = vobjJointIn.FldByte[8];
-            robjJoint.Info_Gst.W.WeldFLG = (df.CommonEnums.OnOff)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[3].ToString());
-            robjJoint.Info_Gst.W.WeldFLG_Dn = (df.CommonEnums.OnOff)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[4].ToString());
-            robjJoint.Info_Gst.W.WeldGstShape = (df.Joint.WeldGstShp)System.Enum.Parse(typeof(df.Joint.WeldGstShp), vobjJointIn.FldByte[7].ToString());
-            robjJoint.Info_Gst.W.WeldGstWEB = (df.Joint.WeldGstWEB)System.Enum.Parse(typeof(df.Joint.WeldGstWEB), vobjJointIn.FldByte[9].ToString());
-            robjJoint.Info_Gst.W.CutType = (df.Joint.LowerType.MLower3Kiri)System.Enum.Parse(typeof(df.Joint.LowerType.MLower3Kiri), vobjJointIn.FldByte[11].ToString());
+            robjJoint.Info_Gst.W.WeldFLG = (MstEnums.CommonEnums.OnOff)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[3].ToString());
+            robjJoint.Info_Gst.W.WeldFLG_Dn = (MstEnums.CommonEnums.OnOff)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[4].ToString());
+            robjJoint.Info_Gst.W.WeldGstShape = (MstEnums.Joint.WeldGstShp)System.Enum.Parse(typeof(MstEnums.Joint.WeldGstShp), vobjJointIn.FldByte[7].ToString());
+            robjJoint.Info_Gst.W.WeldGstWEB = (MstEnums.Joint.WeldGstWEB)System.Enum.Parse(typeof(MstEnums.Joint.WeldGstWEB), vobjJointIn.FldByte[9].ToString());
+            robjJoint.Info_Gst.W.CutType = (MstEnums.Joint.LowerType.MLower3Kiri)System.Enum.Parse(typeof(MstEnums.Joint.LowerType.MLower3Kiri), vobjJointIn.FldByte[11].ToString());
             robjJoint.Info_Gst.W.KBolt = vobjJointIn.FldByte[12];
-            robjJoint.Info_Gst.W.LowerTypePLKind = (df.Joint.LowerType.PLKind)System.Enum.Parse(typeof(df.Joint.LowerType.PLKind), vobjJointIn.FldByte[13].ToString());
-            robjJoint.Info_Gst.W.LowerTypePLPos = (df.Joint.LowerType.PLPos)System.Enum.Parse(typeof(df.Joint.LowerType.PLPos), vobjJointIn.FldByte[14].ToString());
+            robjJoint.Info_Gst.W.LowerTypePLKind = (MstEnums.Joint.LowerType.PLKind)System.Enum.Parse(typeof(MstEnums.Joint.LowerType.PLKind), vobjJointIn.FldByte[13].ToString());
+            robjJoint.Info_Gst.W.LowerTypePLPos = (MstEnums.Joint.LowerType.PLPos)System.Enum.Parse(typeof(MstEnums.Joint.LowerType.PLPos), vobjJointIn.FldByte[14].ToString());
             robjJoint.Info_Gst.W.LowerTypeOffset = vobjJointIn.DoubleFields[16];
-            robjJoint.Info_Gst.W.EdgePlate.Exist = (df.CommonEnums.OnOff)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[15].ToString());
+            robjJoint.Info_Gst.W.EdgePlate.Exist = (MstEnums.CommonEnums.OnOff)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[15].ToString());
             robjJoint.Info_Gst.W.EdgePlate.PLStd = vobjJointIn.IntFields[2];
             robjJoint.Info_Gst.W.EdgePlate.PLThick = vobjJointIn.DoubleFields[17];
             robjJoint.Info_Gst.W.EdgePlate.PLWidth = vobjJointIn.DoubleFields[18];
@@ -1534,11 +1534,11 @@ namespace LN
             robjJoint.Info_Gst.W.EdgePlate.Alignment.Y = vobjJointIn.DoubleFields[26];
             if (vobjJointIn.FldByte[16] == 1 || vobjJointIn.FldByte[16] == 2)
             {
-                robjJoint.Info_Gst.W.LowerTatiKind = (df.Joint.LowerType.TatiKind)System.Enum.Parse(typeof(df.Joint.LowerType.TatiKind), vobjJointIn.FldByte[16].ToString());
+                robjJoint.Info_Gst.W.LowerTatiKind = (MstEnums.Joint.LowerType.TatiKind)System.Enum.Parse(typeof(MstEnums.Joint.LowerType.TatiKind), vobjJointIn.FldByte[16].ToString());
             }
             else
             {
-                robjJoint.Info_Gst.W.LowerTatiKind = df.Joint.LowerType.TatiKind.Type1;
+                robjJoint.Info_Gst.W.LowerTatiKind = MstEnums.Joint.LowerType.TatiKind.Type1;
             }
 
             // IntFields[4] is cast to byte, which keeps only its low 8 bits, before the range
@@ -1552,19 +1552,19 @@ namespace LN
             // falls back to Tp0.
             if (vobjJointIn.FldByte[18] >= 0 && vobjJointIn.FldByte[18] <= 4)
             {
-                robjJoint.Info_Gst.W.EdgePlate.Bolt.Input.Arr = (df.Base.BoltArr)System.Enum.Parse(typeof(df.Base.BoltArr), vobjJointIn.FldByte[18].ToString());
+                robjJoint.Info_Gst.W.EdgePlate.Bolt.Input.Arr = (MstEnums.Base.BoltArr)System.Enum.Parse(typeof(MstEnums.Base.BoltArr), vobjJointIn.FldByte[18].ToString());
             }
             else
             {
-                robjJoint.Info_Gst.W.EdgePlate.Bolt.Input.Arr = df.Base.BoltArr.Tp0;
+                robjJoint.Info_Gst.W.EdgePlate.Bolt.Input.Arr = MstEnums.Base.BoltArr.Tp0;
             }
             if (vobjJointIn.FldByte[19] >= 1 && vobjJointIn.FldByte[19] <= 3)
             {
-                robjJoint.Info_Gst.W.EdgePlate.Bolt.Connect = (df.Joint.GstEnums.EdgePlateConnect)System.Enum.Parse(typeof(df.Joint.GstEnums.EdgePlateConnect), vobjJointIn.FldByte[19].ToString());
+                robjJoint.Info_Gst.W.EdgePlate.Bolt.Connect = (MstEnums.Joint.GstEnums.EdgePlateConnect)System.Enum.Parse(typeof(MstEnums.Joint.GstEnums.EdgePlateConnect), vobjJointIn.FldByte[19].ToString());
             }
             else
             {
-                robjJoint.Info_Gst.W.EdgePlate.Bolt.Connect = df.Joint.GstEnums.EdgePlateConnect.Type1;
+                robjJoint.Info_Gst.W.EdgePlate.Bolt.Connect = MstEnums.Joint.GstEnums.EdgePlateConnect.Type1;
             }
             robjJoint.Info_Gst.W.EdgePlate.Alignment.X = vobjJointIn.DoubleFields[25];
             robjJoint.Info_Gst.W.EdgePlate.Alignment.Y = vobjJointIn.DoubleFields[26];
@@ -1603,49 +1603,49 @@ namespace LN
             // V4以下の場合は互換のため1にする
             if ((vobjJointIn.DataVersion <= 4))
             {
-                robjJoint.Info_Gst.W.EdgePlate.PlateBasis = df.Joint.GstEnums.EdgePlateBasis.Type1;
+                robjJoint.Info_Gst.W.EdgePlate.PlateBasis = MstEnums.Joint.GstEnums.EdgePlateBasis.Type1;
             }
             else if (vobjJointIn.FldByte[26] == 1 || vobjJointIn.FldByte[26] == 2)
             {
-                robjJoint.Info_Gst.W.EdgePlate.PlateBasis = (df.Joint.GstEnums.EdgePlateBasis)System.Enum.Parse(typeof(df.Joint.GstEnums.EdgePlateBasis), vobjJointIn.FldByte[26].ToString());
+                robjJoint.Info_Gst.W.EdgePlate.PlateBasis = (MstEnums.Joint.GstEnums.EdgePlateBasis)System.Enum.Parse(typeof(MstEnums.Joint.GstEnums.EdgePlateBasis), vobjJointIn.FldByte[26].ToString());
             }
             else
             {
-                robjJoint.Info_Gst.W.EdgePlate.PlateBasis = df.Joint.GstEnums.EdgePlateBasis.Type1;
+                robjJoint.Info_Gst.W.EdgePlate.PlateBasis = MstEnums.Joint.GstEnums.EdgePlateBasis.Type1;
             }
             // V5以下はｹﾞｽｾｯﾄ高さ基準の場合はWEB上下で同じに
             // それ以外はREVIT動的部材対応(2016/06/10)
             if ((vobjJointIn.DataVersion <= 5))
             {
-                robjJoint.Info_Gst.ConnectFLG.Plate_Height = df.Joint.ConnectFLG.Plate_Height.Type1;
+                robjJoint.Info_Gst.ConnectFLG.Plate_Height = MstEnums.Joint.ConnectFLG.Plate_Height.Type1;
             }
             else if (vobjJointIn.FldByte[27] == 1 || vobjJointIn.FldByte[27] == 2)
             {
-                robjJoint.Info_Gst.ConnectFLG.Plate_Height = (df.Joint.ConnectFLG.Plate_Height)System.Enum.Parse(typeof(df.Joint.ConnectFLG.Plate_Height), vobjJointIn.FldByte[27].ToString());
+                robjJoint.Info_Gst.ConnectFLG.Plate_Height = (MstEnums.Joint.ConnectFLG.Plate_Height)System.Enum.Parse(typeof(MstEnums.Joint.ConnectFLG.Plate_Height), vobjJointIn.FldByte[27].ToString());
             }
             else
             {
-                robjJoint.Info_Gst.ConnectFLG.Plate_Height = df.Joint.ConnectFLG.Plate_Height.Type1;
+                robjJoint.Info_Gst.ConnectFLG.Plate_Height = MstEnums.Joint.ConnectFLG.Plate_Height.Type1;
             }
 
 
             if (vobjJointIn.FldByte[23] >= 1 && vobjJointIn.FldByte[23] <= 3)
             {
-                robjJoint.Info_Gst.W.EdgePlate.Bolt.Shape = (df.Base.BoltShape)System.Enum.Parse(typeof(df.Base.BoltShape), vobjJointIn.FldByte[23].ToString());
+                robjJoint.Info_Gst.W.EdgePlate.Bolt.Shape = (MstEnums.Base.BoltShape)System.Enum.Parse(typeof(MstEnums.Base.BoltShape), vobjJointIn.FldByte[23].ToString());
             }
             else
             {
-                robjJoint.Info_Gst.W.EdgePlate.Bolt.Shape = df.Base.BoltShape.J;
+                robjJoint.Info_Gst.W.EdgePlate.Bolt.Shape = MstEnums.Base.BoltShape.J;
             }
 
 
             if (vobjJointIn.FldByte[24] >= 1 && vobjJointIn.FldByte[24] <= 2)
             {
-                robjJoint.Info_Gst.W.EdgePlate.Bolt.UseBolt = (df.Joint.Base.UseBolt)System.Enum.Parse(typeof(df.Joint.Base.UseBolt), vobjJointIn.FldByte[24].ToString());
+                robjJoint.Info_Gst.W.EdgePlate.Bolt.UseBolt = (MstEnums.Joint.Base.UseBolt)System.Enum.Parse(typeof(MstEnums.Joint.Base.UseBolt), vobjJointIn.FldByte[24].ToString());
             }
             else
             {
-                robjJoint.Info_Gst.W.EdgePlate.Bolt.UseBolt = df.Joint.Base.UseBolt.BoltMst;
+                robjJoint.Info_Gst.W.EdgePlate.Bolt.UseBolt = MstEnums.Joint.Base.UseBolt.BoltMst;
             }
 
             robjJoint.Info_Gst.W.EdgePlate.Bolt.AnchorBolt_ID = vobjJointIn.IntFields[6];
@@ -1660,7 +1660,7 @@ namespace LN
             // 接合部ﾌﾗｯﾌﾟ
             if ((vobjJointIn.DataVersion <= 2))
             {
-                robjJoint.Info_Gst.ConnectFLG = new hf.JointData.Gusset.ConnectFLG();
+                robjJoint.Info_Gst.ConnectFLG = new MstModels.JointData.Gusset.ConnectFLG();
             }
             else
             {
@@ -1679,7 +1679,7 @@ namespace LN
                 robjJoint.Info_Gst.W.WeldID_FU = 0;
                 robjJoint.Info_Gst.W.WeldID_FD = 0;
                 robjJoint.Info_Gst.W.WeldID_W = 0;
-                robjJoint.Info_Gst.W.WeldWEB = df.CommonEnums.OnOff.OFF;
+                robjJoint.Info_Gst.W.WeldWEB = MstEnums.CommonEnums.OnOff.OFF;
             }
             else
             {
@@ -1689,11 +1689,11 @@ namespace LN
 
                 if (vobjJointIn.FldByte[25] >= 1 && vobjJointIn.FldByte[25] <= 2)
                 {
-                    robjJoint.Info_Gst.W.WeldWEB = (df.CommonEnums.OnOff)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[25].ToString());
+                    robjJoint.Info_Gst.W.WeldWEB = (MstEnums.CommonEnums.OnOff)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[25].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Gst.W.WeldWEB = df.CommonEnums.OnOff.OFF;
+                    robjJoint.Info_Gst.W.WeldWEB = MstEnums.CommonEnums.OnOff.OFF;
                 }
 
             }
@@ -1701,66 +1701,66 @@ namespace LN
             // v7以下の場合は角度種類1
             if ((vobjJointIn.DataVersion <= 7))
             {
-                robjJoint.Info_Gst.W.AngleKind_FU = df.Joint.Weld.AngleKind.Type1;
-                if (robjJoint.ConType == df.Joint.ConType.Post)
+                robjJoint.Info_Gst.W.AngleKind_FU = MstEnums.Joint.Weld.AngleKind.Type1;
+                if (robjJoint.ConType == MstEnums.Joint.ConType.Post)
                 {
-                    robjJoint.Info_Gst.W.AngleKind_FD = df.Joint.Weld.AngleKind.Type1;
+                    robjJoint.Info_Gst.W.AngleKind_FD = MstEnums.Joint.Weld.AngleKind.Type1;
                 }
                 else
                 {
-                    robjJoint.Info_Gst.W.AngleKind_FD = df.Joint.Weld.AngleKind.Type2;
+                    robjJoint.Info_Gst.W.AngleKind_FD = MstEnums.Joint.Weld.AngleKind.Type2;
                 }
             }
             else
             {
                 if (vobjJointIn.FldByte[28] >= 1 && vobjJointIn.FldByte[28] <= 2)
                 {
-                    robjJoint.Info_Gst.W.AngleKind_FU = (df.Joint.Weld.AngleKind)System.Enum.Parse(typeof(df.Joint.Weld.AngleKind), vobjJointIn.FldByte[28].ToString());
+                    robjJoint.Info_Gst.W.AngleKind_FU = (MstEnums.Joint.Weld.AngleKind)System.Enum.Parse(typeof(MstEnums.Joint.Weld.AngleKind), vobjJointIn.FldByte[28].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Gst.W.AngleKind_FU = df.Joint.Weld.AngleKind.Type1;
+                    robjJoint.Info_Gst.W.AngleKind_FU = MstEnums.Joint.Weld.AngleKind.Type1;
                 }
                 if (vobjJointIn.FldByte[29] >= 1 && vobjJointIn.FldByte[29] <= 2)
                 {
-                    robjJoint.Info_Gst.W.AngleKind_FD = (df.Joint.Weld.AngleKind)System.Enum.Parse(typeof(df.Joint.Weld.AngleKind), vobjJointIn.FldByte[29].ToString());
+                    robjJoint.Info_Gst.W.AngleKind_FD = (MstEnums.Joint.Weld.AngleKind)System.Enum.Parse(typeof(MstEnums.Joint.Weld.AngleKind), vobjJointIn.FldByte[29].ToString());
                 }
-                else if (robjJoint.ConType == df.Joint.ConType.Post)
+                else if (robjJoint.ConType == MstEnums.Joint.ConType.Post)
                 {
-                    robjJoint.Info_Gst.W.AngleKind_FD = df.Joint.Weld.AngleKind.Type1;
+                    robjJoint.Info_Gst.W.AngleKind_FD = MstEnums.Joint.Weld.AngleKind.Type1;
                 }
                 else
                 {
-                    robjJoint.Info_Gst.W.AngleKind_FD = df.Joint.Weld.AngleKind.Type2;
+                    robjJoint.Info_Gst.W.AngleKind_FD = MstEnums.Joint.Weld.AngleKind.Type2;
                 }
             }
 
             // 溶接スキャラップ
             if ((vobjJointIn.DataVersion <= 9))
             {
-                robjJoint.Info_Gst.W.Scallop_FU = new hf.ComWeldScallop();
-                robjJoint.Info_Gst.W.Scallop_FD = new hf.ComWeldScallop();
+                robjJoint.Info_Gst.W.Scallop_FU = new MstModels.ComWeldScallop();
+                robjJoint.Info_Gst.W.Scallop_FD = new MstModels.ComWeldScallop();
             }
             else
             {
                 if (vobjJointIn.FldByte[30] >= 1 && vobjJointIn.FldByte[30] <= 6)
                 {
-                    robjJoint.Info_Gst.W.Scallop_FU.Kind = (df.Joint.WeldScallop)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[30].ToString());
+                    robjJoint.Info_Gst.W.Scallop_FU.Kind = (MstEnums.Joint.WeldScallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[30].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Gst.W.Scallop_FU.Kind = df.Joint.WeldScallop.Parameter;
+                    robjJoint.Info_Gst.W.Scallop_FU.Kind = MstEnums.Joint.WeldScallop.Parameter;
                 }
                 robjJoint.Info_Gst.W.Scallop_FU.Radius1 = vobjJointIn.DoubleFields[46];
                 robjJoint.Info_Gst.W.Scallop_FU.Radius2 = vobjJointIn.DoubleFields[47];
                 robjJoint.Info_Gst.W.Scallop_FU.Angle = vobjJointIn.DoubleFields[48];
                 if (vobjJointIn.FldByte[31] >= 1 && vobjJointIn.FldByte[31] <= 6)
                 {
-                    robjJoint.Info_Gst.W.Scallop_FD.Kind = (df.Joint.WeldScallop)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[31].ToString());
+                    robjJoint.Info_Gst.W.Scallop_FD.Kind = (MstEnums.Joint.WeldScallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[31].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Gst.W.Scallop_FD.Kind = df.Joint.WeldScallop.Parameter;
+                    robjJoint.Info_Gst.W.Scallop_FD.Kind = MstEnums.Joint.WeldScallop.Parameter;
                 }
                 robjJoint.Info_Gst.W.Scallop_FD.Radius1 = vobjJointIn.DoubleFields[49];
                 robjJoint.Info_Gst.W.Scallop_FD.Radius2 = vobjJointIn.DoubleFields[50];
@@ -1770,7 +1770,7 @@ namespace LN
             // 接続方
             if (vobjJointIn.DataVersion <= 11)
             {
-                robjJoint.Info_Gst.W.Bolt.Connect = df.Joint.Connect.Bolt;
+                robjJoint.Info_Gst.W.Bolt.Connect = MstEnums.Joint.Connect.Bolt;
                 robjJoint.Info_Gst.W.Bolt.ConnectWeldLen_H = 0;
                 robjJoint.Info_Gst.W.Bolt.ConnectWeldLen_V = 0;
             }
@@ -1778,11 +1778,11 @@ namespace LN
             {
                 if (vobjJointIn.FldByte[32] >= 1 && vobjJointIn.FldByte[32] <= 3)
                 {
-                    robjJoint.Info_Gst.W.Bolt.Connect = (df.Joint.Connect)System.Enum.Parse(typeof(df.Joint.Connect), vobjJointIn.FldByte[32].ToString());
+                    robjJoint.Info_Gst.W.Bolt.Connect = (MstEnums.Joint.Connect)System.Enum.Parse(typeof(MstEnums.Joint.Connect), vobjJointIn.FldByte[32].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Gst.W.Bolt.Connect = df.Joint.Connect.Bolt;
+                    robjJoint.Info_Gst.W.Bolt.Connect = MstEnums.Joint.Connect.Bolt;
                 }
                 robjJoint.Info_Gst.W.Bolt.ConnectWeldLen_H = vobjJointIn.DoubleFields[52];
                 robjJoint.Info_Gst.W.Bolt.ConnectWeldLen_V = vobjJointIn.DoubleFields[53];
@@ -1791,15 +1791,15 @@ namespace LN
             //①上下ガセ接合部、単品ガセットのﾌﾗｯﾌﾟ配設位置
             if (vobjJointIn.DataVersion <= 12)
             {
-                robjJoint.Info_Gst.ConnectFLG.Positon = df.Joint.ConnectFLG.Positon.Type1;
+                robjJoint.Info_Gst.ConnectFLG.Positon = MstEnums.Joint.ConnectFLG.Positon.Type1;
             }
             else if (vobjJointIn.FldByte[33] >= 1 && vobjJointIn.FldByte[33] <= 3)
             {
-                robjJoint.Info_Gst.ConnectFLG.Positon = (df.Joint.ConnectFLG.Positon)System.Enum.Parse(typeof(df.Joint.ConnectFLG.Positon), vobjJointIn.FldByte[33].ToString());
+                robjJoint.Info_Gst.ConnectFLG.Positon = (MstEnums.Joint.ConnectFLG.Positon)System.Enum.Parse(typeof(MstEnums.Joint.ConnectFLG.Positon), vobjJointIn.FldByte[33].ToString());
             }
             else
             {
-                robjJoint.Info_Gst.ConnectFLG.Positon = df.Joint.ConnectFLG.Positon.Type1;
+                robjJoint.Info_Gst.ConnectFLG.Positon = MstEnums.Joint.ConnectFLG.Positon.Type1;
             }
 
 
@@ -1807,18 +1807,18 @@ namespace LN
             //ｶﾞｾｯﾄﾌﾟﾚｰﾄ種類
             if (vobjJointIn.DataVersion <= 13)
             {
-                robjJoint.Info_Gst.W.EdgePlate.TeiPlateKind = df.Base.TeiPlateKind.Rect;
+                robjJoint.Info_Gst.W.EdgePlate.TeiPlateKind = MstEnums.Base.TeiPlateKind.Rect;
                 SteelMaster.Get_TeiPlate_BzMatID_Gst(vobj_zLNMatData, robjJoint.Info_Gst, out robjJoint.Info_Gst.W.EdgePlate.BzMatID_TeiPlate);
             }
             else
             {
                 if (vobjJointIn.FldByte[34] >= 1 && vobjJointIn.FldByte[34] <= 2)
                 {
-                    robjJoint.Info_Gst.W.EdgePlate.TeiPlateKind = (df.Base.TeiPlateKind)System.Enum.Parse(typeof(df.Base.TeiPlateKind), vobjJointIn.FldByte[34].ToString());
+                    robjJoint.Info_Gst.W.EdgePlate.TeiPlateKind = (MstEnums.Base.TeiPlateKind)System.Enum.Parse(typeof(MstEnums.Base.TeiPlateKind), vobjJointIn.FldByte[34].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Gst.W.EdgePlate.TeiPlateKind = df.Base.TeiPlateKind.Rect;
+                    robjJoint.Info_Gst.W.EdgePlate.TeiPlateKind = MstEnums.Base.TeiPlateKind.Rect;
                 }
                 robjJoint.Info_Gst.W.EdgePlate.BzMatID_TeiPlate = vobjJointIn.IntFields[12];
             }
@@ -1826,7 +1826,7 @@ namespace LN
             // 高力ｽｷｯﾌﾟ処理
             if (vobjJointIn.DataVersion <= 14)
             {
-                robjJoint.Info_Gst.W.HighSkip_Flag = df.Joint.GstEnums.HighSkip.Parameter;
+                robjJoint.Info_Gst.W.HighSkip_Flag = MstEnums.Joint.GstEnums.HighSkip.Parameter;
                 robjJoint.Info_Gst.W.HighSkip_Weld.Count = 0;
                 robjJoint.Info_Gst.W.HighSkip_Weld.FirstDimension = 0;
                 robjJoint.Info_Gst.W.HighSkip_Weld.SecondDimension = 0;
@@ -1835,11 +1835,11 @@ namespace LN
             {
                 if (vobjJointIn.FldByte[35] >= 1 && vobjJointIn.FldByte[35] <= 3)
                 {
-                    robjJoint.Info_Gst.W.HighSkip_Flag = (df.Joint.GstEnums.HighSkip)System.Enum.Parse(typeof(df.Joint.GstEnums.HighSkip), vobjJointIn.FldByte[35].ToString());
+                    robjJoint.Info_Gst.W.HighSkip_Flag = (MstEnums.Joint.GstEnums.HighSkip)System.Enum.Parse(typeof(MstEnums.Joint.GstEnums.HighSkip), vobjJointIn.FldByte[35].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Gst.W.HighSkip_Flag = df.Joint.GstEnums.HighSkip.Parameter;
+                    robjJoint.Info_Gst.W.HighSkip_Flag = MstEnums.Joint.GstEnums.HighSkip.Parameter;
                 }
                 robjJoint.Info_Gst.W.HighSkip_Weld.Count = vobjJointIn.IntFields[13];
                 robjJoint.Info_Gst.W.HighSkip_Weld.FirstDimension = vobjJointIn.DoubleFields[54];
@@ -1862,15 +1862,15 @@ namespace LN
         /// <param name="vobjJointIn"></param>
         /// <param name="rstrDe"></param>
         /// <param name="vrw"></param>
-        private static void SetRibMake(clsJointIn vobjJointIn, ref df.Joint.RibMake rstrDe, byte vrw)
+        private static void SetRibMake(clsJointIn vobjJointIn, ref MstEnums.Joint.RibMake rstrDe, byte vrw)
         {
             if (vrw >= 1 && vrw <= 4)
             {
-                rstrDe = (df.Joint.RibMake)System.Enum.Parse(typeof(df.Joint.RibMake), vrw.ToString());
+                rstrDe = (MstEnums.Joint.RibMake)System.Enum.Parse(typeof(MstEnums.Joint.RibMake), vrw.ToString());
             }
             else
             {
-                rstrDe = df.Joint.RibMake.Type1;
+                rstrDe = MstEnums.Joint.RibMake.Type1;
             }
         }
 
@@ -1885,24 +1885,24 @@ namespace LN
         /// <param name="vNumH"></param>
         /// <param name="vNumTatiH"></param>
         /// <param name="vNumTatiV"></param>
-        private static void SetCommonRib(clsJointIn vobjJointIn, ref hf.JointData.CommonRibData robjJointData_ComDRib, int vSwX, int vSwY, int vNumW, int vNumH, int vNumTatiH, int vNumTatiV)
+        private static void SetCommonRib(clsJointIn vobjJointIn, ref MstModels.JointData.CommonRibData robjJointData_ComDRib, int vSwX, int vSwY, int vNumW, int vNumH, int vNumTatiH, int vNumTatiV)
         {
             // リブ情報
             if (vobjJointIn.FldByte[vSwX] >= 1 && vobjJointIn.FldByte[vSwX] <= 2)
             {
-                robjJointData_ComDRib.WidthKind = (df.Joint.RibWidthKind)System.Enum.Parse(typeof(df.Joint.RibWidthKind), vobjJointIn.FldByte[vSwX].ToString());
+                robjJointData_ComDRib.WidthKind = (MstEnums.Joint.RibWidthKind)System.Enum.Parse(typeof(MstEnums.Joint.RibWidthKind), vobjJointIn.FldByte[vSwX].ToString());
             }
             else
             {
-                robjJointData_ComDRib.WidthKind = df.Joint.RibWidthKind.Type1;
+                robjJointData_ComDRib.WidthKind = MstEnums.Joint.RibWidthKind.Type1;
             }
             if (vobjJointIn.FldByte[vSwY] >= 1 && vobjJointIn.FldByte[vSwY] <= 2)
             {
-                robjJointData_ComDRib.HeightKind = (df.Joint.RibHeightKind)System.Enum.Parse(typeof(df.Joint.RibHeightKind), vobjJointIn.FldByte[vSwY].ToString());
+                robjJointData_ComDRib.HeightKind = (MstEnums.Joint.RibHeightKind)System.Enum.Parse(typeof(MstEnums.Joint.RibHeightKind), vobjJointIn.FldByte[vSwY].ToString());
             }
             else
             {
-                robjJointData_ComDRib.HeightKind = df.Joint.RibHeightKind.Type1;
+                robjJointData_ComDRib.HeightKind = MstEnums.Joint.RibHeightKind.Type1;
             }
             robjJointData_ComDRib.Width = vobjJointIn.DoubleFields[vNumW];
             robjJointData_ComDRib.Height = vobjJointIn.DoubleFields[vNumH];
@@ -1910,20 +1910,20 @@ namespace LN
             robjJointData_ComDRib.TatiValueV = vobjJointIn.DoubleFields[vNumTatiV];
         }
 
-        private static void SetSupportGusset(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetSupportGusset(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             // A support gusset has no gap. Its data block is always replaced with a new one, so
             // nothing from an earlier state is kept.
             robjJoint.Gap = 0;
-            robjJoint.Info_SupGusset = new hf.JointData.SupGusset.All();
+            robjJoint.Info_SupGusset = new MstModels.JointData.SupGusset.All();
 
             robjJoint.Info_SupGusset.Web.PLStd = vobjJointIn.IntFields[0];
             robjJoint.Info_SupGusset.Web.Bolt.Kind = vobjJointIn.IntFields[1];
             robjJoint.Info_SupGusset.Web.Bolt.H_Count = vobjJointIn.FldByte[0];
             robjJoint.Info_SupGusset.Web.Bolt.V_Count = vobjJointIn.FldByte[1];
-            robjJoint.Info_SupGusset.Web.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
-            robjJoint.Info_SupGusset.Web.LowerTypePLKind = (df.Joint.LowerType.PLKind)System.Enum.Parse(typeof(df.Joint.LowerType.PLKind), vobjJointIn.FldByte[3].ToString());
-            robjJoint.Info_SupGusset.Web.ScallopKind = (df.CommonEnums.Scallop)System.Enum.Parse(typeof(df.CommonEnums.Scallop), vobjJointIn.FldByte[4].ToString());
+            robjJoint.Info_SupGusset.Web.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
+            robjJoint.Info_SupGusset.Web.LowerTypePLKind = (MstEnums.Joint.LowerType.PLKind)System.Enum.Parse(typeof(MstEnums.Joint.LowerType.PLKind), vobjJointIn.FldByte[3].ToString());
+            robjJoint.Info_SupGusset.Web.ScallopKind = (MstEnums.CommonEnums.Scallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.Scallop), vobjJointIn.FldByte[4].ToString());
 
             robjJoint.Info_SupGusset.Web.KBolt = vobjJointIn.FldByte[5];
             // Rib positions other than 1 or 2 fall back to 1.
@@ -1961,24 +1961,24 @@ namespace LN
             SetCommonRib(vobjJointIn, ref robjJoint.Info_SupGusset.Web.RibData, 8, 9, 18, 19, 20, 21);
         }
 
-        private static void SetConnectGusset(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetConnectGusset(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             robjJoint.Gap = vobjJointIn.DoubleFields[15];
             // The connect gusset block is always created new. Gap comes from slot 15, and GapFLG
             // is not set.
-            robjJoint.Info_ConGusset = new hf.JointData.ConGusset.All();
+            robjJoint.Info_ConGusset = new MstModels.JointData.ConGusset.All();
 
             robjJoint.Info_ConGusset.W.PLStd = vobjJointIn.IntFields[0];
             robjJoint.Info_ConGusset.W.Bolt.Kind = vobjJointIn.IntFields[1];
             robjJoint.Info_ConGusset.W.Bolt.H_Count = vobjJointIn.FldByte[0];
             robjJoint.Info_ConGusset.W.Bolt.V_Count = vobjJointIn.FldByte[1];
-            robjJoint.Info_ConGusset.W.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
-            robjJoint.Info_ConGusset.W.LowerTypePLKind = (df.Joint.LowerType.PLKind)System.Enum.Parse(typeof(df.Joint.LowerType.PLKind), vobjJointIn.FldByte[3].ToString());
-            robjJoint.Info_ConGusset.W.ScallopKind = (df.CommonEnums.Scallop)System.Enum.Parse(typeof(df.CommonEnums.Scallop), vobjJointIn.FldByte[4].ToString());
+            robjJoint.Info_ConGusset.W.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
+            robjJoint.Info_ConGusset.W.LowerTypePLKind = (MstEnums.Joint.LowerType.PLKind)System.Enum.Parse(typeof(MstEnums.Joint.LowerType.PLKind), vobjJointIn.FldByte[3].ToString());
+            robjJoint.Info_ConGusset.W.ScallopKind = (MstEnums.CommonEnums.Scallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.Scallop), vobjJointIn.FldByte[4].ToString());
 
             robjJoint.Info_ConGusset.W.KBoltD = vobjJointIn.FldByte[5];
             robjJoint.Info_ConGusset.W.KBoltU = vobjJointIn.FldByte[6];
-            robjJoint.Info_ConGusset.W.CutPosition = (df.CommonEnums.OnOff)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[7].ToString());
+            robjJoint.Info_ConGusset.W.CutPosition = (MstEnums.CommonEnums.OnOff)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[7].ToString());
             if (vobjJointIn.FldByte[8] == 1 || vobjJointIn.FldByte[8] == 2)
             {
                 robjJoint.Info_ConGusset.W.RibPosition = vobjJointIn.FldByte[8];
@@ -2016,7 +2016,7 @@ namespace LN
         /// <summary>
         /// Strut gusset fields are written into the existing block, which is not created here.
         /// </summary>
-        private static void SetStrutGusset(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetStrutGusset(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             robjJoint.Info_StrutGusset.W.PLStd = vobjJointIn.IntFields[0];
             robjJoint.Info_StrutGusset.W.Bolt.Kind = vobjJointIn.IntFields[1];
@@ -2052,14 +2052,14 @@ namespace LN
 
             robjJoint.Info_StrutGusset.W.Bolt.H_Count = vobjJointIn.FldByte[0];
             robjJoint.Info_StrutGusset.W.Bolt.V_Count = vobjJointIn.FldByte[1];
-            robjJoint.Info_StrutGusset.W.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
+            robjJoint.Info_StrutGusset.W.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
             if (vobjJointIn.FldByte[3] == 1 || vobjJointIn.FldByte[3] == 2)
             {
-                robjJoint.Info_StrutGusset.W.GapKind = (df.Joint.StrutGusset.GapKind)System.Enum.Parse(typeof(df.Joint.StrutGusset.GapKind), vobjJointIn.FldByte[3].ToString());
+                robjJoint.Info_StrutGusset.W.GapKind = (MstEnums.Joint.StrutGusset.GapKind)System.Enum.Parse(typeof(MstEnums.Joint.StrutGusset.GapKind), vobjJointIn.FldByte[3].ToString());
             }
             else
             {
-                robjJoint.Info_StrutGusset.W.GapKind = df.Joint.StrutGusset.GapKind.Type1;
+                robjJoint.Info_StrutGusset.W.GapKind = MstEnums.Joint.StrutGusset.GapKind.Type1;
             }
             robjJoint.Info_StrutGusset.W.KBolt = vobjJointIn.FldByte[4];
         }
@@ -2068,7 +2068,7 @@ namespace LN
         /// Like the flange gusset, the web gusset reads Gap and GapFLG from different slots (8 and
         /// 20).
         /// </summary>
-        private static void SetWebGusset(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetWebGusset(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             robjJoint.Gap = vobjJointIn.DoubleFields[8];
             robjJoint.GapFLG = vobjJointIn.DoubleFields[20];
@@ -2088,20 +2088,20 @@ namespace LN
             robjJoint.Info_WGst.W.Bolt.V_Dist_BtoB = vobjJointIn.DoubleFields[6];
             robjJoint.Info_WGst.W.Bolt.V_Dist_BtoBCn = 0;
 
-            robjJoint.Info_WGst.W.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
+            robjJoint.Info_WGst.W.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
             robjJoint.Info_WGst.W.GstLen = vobjJointIn.DoubleFields[10];
-            robjJoint.Info_WGst.W.LowerLimit = (df.Joint.LowerType.LowerBoltDeflection)System.Enum.Parse(typeof(df.Joint.LowerType.LowerBoltDeflection), vobjJointIn.FldByte[6].ToString());
-            robjJoint.Info_WGst.W.ScallopKind = (df.CommonEnums.Scallop)System.Enum.Parse(typeof(df.CommonEnums.Scallop), vobjJointIn.FldByte[4].ToString());
+            robjJoint.Info_WGst.W.LowerLimit = (MstEnums.Joint.LowerType.LowerBoltDeflection)System.Enum.Parse(typeof(MstEnums.Joint.LowerType.LowerBoltDeflection), vobjJointIn.FldByte[6].ToString());
+            robjJoint.Info_WGst.W.ScallopKind = (MstEnums.CommonEnums.Scallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.Scallop), vobjJointIn.FldByte[4].ToString());
             robjJoint.Info_WGst.W.ScallopRad = vobjJointIn.DoubleFields[11];
             robjJoint.Info_WGst.W.TatiValue = vobjJointIn.DoubleFields[13];
             robjJoint.Info_WGst.W.PLThick_Rib = vobjJointIn.DoubleFields[12];
             robjJoint.Info_WGst.W.Gap_PL = vobjJointIn.DoubleFields[9];
             robjJoint.Info_WGst.W.RibPosition = vobjJointIn.FldByte[5];
             robjJoint.Info_WGst.W.KBolt = vobjJointIn.FldByte[7];
-            robjJoint.Info_WGst.W.LowerTypePLKind = (df.Joint.LowerType.PLKind)System.Enum.Parse(typeof(df.Joint.LowerType.PLKind), vobjJointIn.FldByte[13].ToString());
-            robjJoint.Info_WGst.W.LowerTypePLPos = (df.Joint.LowerType.PLPos)System.Enum.Parse(typeof(df.Joint.LowerType.PLPos), vobjJointIn.FldByte[14].ToString());
+            robjJoint.Info_WGst.W.LowerTypePLKind = (MstEnums.Joint.LowerType.PLKind)System.Enum.Parse(typeof(MstEnums.Joint.LowerType.PLKind), vobjJointIn.FldByte[13].ToString());
+            robjJoint.Info_WGst.W.LowerTypePLPos = (MstEnums.Joint.LowerType.PLPos)System.Enum.Parse(typeof(MstEnums.Joint.LowerType.PLPos), vobjJointIn.FldByte[14].ToString());
             robjJoint.Info_WGst.W.LowerTypeOffset = vobjJointIn.DoubleFields[16];
-            robjJoint.Info_WGst.W.EdgePlate.Exist = (df.CommonEnums.OnOff)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[15].ToString());
+            robjJoint.Info_WGst.W.EdgePlate.Exist = (MstEnums.CommonEnums.OnOff)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[15].ToString());
             robjJoint.Info_WGst.W.EdgePlate.PLStd = vobjJointIn.IntFields[2];
             robjJoint.Info_WGst.W.EdgePlate.PLThick = vobjJointIn.DoubleFields[17];
             robjJoint.Info_WGst.W.EdgePlate.PLWidth = vobjJointIn.DoubleFields[18];
@@ -2111,11 +2111,11 @@ namespace LN
             robjJoint.Info_WGst.W.LowerW_Rib = vobjJointIn.DoubleFields[23];
             if (vobjJointIn.FldByte[16] == 1 || vobjJointIn.FldByte[16] == 2)
             {
-                robjJoint.Info_WGst.W.LowerTatiKind = (df.Joint.LowerType.TatiKind)System.Enum.Parse(typeof(df.Joint.LowerType.TatiKind), vobjJointIn.FldByte[16].ToString());
+                robjJoint.Info_WGst.W.LowerTatiKind = (MstEnums.Joint.LowerType.TatiKind)System.Enum.Parse(typeof(MstEnums.Joint.LowerType.TatiKind), vobjJointIn.FldByte[16].ToString());
             }
             else
             {
-                robjJoint.Info_WGst.W.LowerTatiKind = df.Joint.LowerType.TatiKind.Type1;
+                robjJoint.Info_WGst.W.LowerTatiKind = MstEnums.Joint.LowerType.TatiKind.Type1;
             }
             SetRibMake(vobjJointIn, ref robjJoint.Info_WGst.W.RibMake, vobjJointIn.FldByte[8]);
             robjJoint.Info_WGst.W.Scallop_AngR = vobjJointIn.DoubleFields[24];
@@ -2127,7 +2127,7 @@ namespace LN
         /// Maps a two-sided gusset with splice plate. The flange plate thickness and width are read
         /// only when byte 15 is not zero.
         /// </summary>
-        private static void SetGusset2(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetGusset2(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             robjJoint.Info_Gs2.Gst.PLStd = vobjJointIn.IntFields[0];
             robjJoint.Info_Gs2.Spl.PLStd = vobjJointIn.IntFields[1];
@@ -2136,51 +2136,51 @@ namespace LN
             robjJoint.Info_Gs2.ConnectFLG.PLStd = vobjJointIn.IntFields[4];
             robjJoint.Info_Gs2.Spl.Bolt.H_Count = vobjJointIn.FldByte[0];
             robjJoint.Info_Gs2.Spl.Bolt.V_Count = vobjJointIn.FldByte[1];
-            robjJoint.Info_Gs2.Spl.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
-            robjJoint.Info_Gs2.Gst.ScallopKind = (df.CommonEnums.Scallop)System.Enum.Parse(typeof(df.CommonEnums.Scallop), vobjJointIn.FldByte[4].ToString());
+            robjJoint.Info_Gs2.Spl.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
+            robjJoint.Info_Gs2.Gst.ScallopKind = (MstEnums.CommonEnums.Scallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.Scallop), vobjJointIn.FldByte[4].ToString());
             robjJoint.Info_Gs2.Spl.KBolt_G = vobjJointIn.FldByte[5];
-            robjJoint.Info_Gs2.Gst.GstPlateKind = (df.Joint.Gs2Enums.GstPlateKind)System.Enum.Parse(typeof(df.Joint.Gs2Enums.GstPlateKind), vobjJointIn.FldByte[6].ToString());
+            robjJoint.Info_Gs2.Gst.GstPlateKind = (MstEnums.Joint.Gs2Enums.GstPlateKind)System.Enum.Parse(typeof(MstEnums.Joint.Gs2Enums.GstPlateKind), vobjJointIn.FldByte[6].ToString());
             robjJoint.Info_Gs2.Spl.KBolt_Gst = vobjJointIn.FldByte[7];
             if (vobjJointIn.FldByte[8] == 0)
             {
-                robjJoint.Info_Gs2.Gst.GstPlateWidthKind = df.Joint.Gs2Enums.GstPlateWidthKind.Type1;
+                robjJoint.Info_Gs2.Gst.GstPlateWidthKind = MstEnums.Joint.Gs2Enums.GstPlateWidthKind.Type1;
             }
             else
             {
-                robjJoint.Info_Gs2.Gst.GstPlateWidthKind = (df.Joint.Gs2Enums.GstPlateWidthKind)System.Enum.Parse(typeof(df.Joint.Gs2Enums.GstPlateWidthKind), vobjJointIn.FldByte[8].ToString());
+                robjJoint.Info_Gs2.Gst.GstPlateWidthKind = (MstEnums.Joint.Gs2Enums.GstPlateWidthKind)System.Enum.Parse(typeof(MstEnums.Joint.Gs2Enums.GstPlateWidthKind), vobjJointIn.FldByte[8].ToString());
             }
             if (vobjJointIn.FldByte[9] == 1 || vobjJointIn.FldByte[9] == 2)
             {
-                robjJoint.Info_Gs2.Gst.LowerTatiKind = (df.Joint.LowerType.TatiKind)System.Enum.Parse(typeof(df.Joint.LowerType.TatiKind), vobjJointIn.FldByte[9].ToString());
+                robjJoint.Info_Gs2.Gst.LowerTatiKind = (MstEnums.Joint.LowerType.TatiKind)System.Enum.Parse(typeof(MstEnums.Joint.LowerType.TatiKind), vobjJointIn.FldByte[9].ToString());
             }
             else
             {
-                robjJoint.Info_Gs2.Gst.LowerTatiKind = df.Joint.LowerType.TatiKind.Type1;
+                robjJoint.Info_Gs2.Gst.LowerTatiKind = MstEnums.Joint.LowerType.TatiKind.Type1;
             }
             SetRibMake(vobjJointIn, ref robjJoint.Info_Gs2.Gst.RibMake, vobjJointIn.FldByte[10]);
             if (vobjJointIn.FldByte[11] == 1 || vobjJointIn.FldByte[11] == 2)
             {
-                robjJoint.Info_Gs2.Gst.WeldFLG = (df.CommonEnums.OnOff)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[11].ToString());
+                robjJoint.Info_Gs2.Gst.WeldFLG = (MstEnums.CommonEnums.OnOff)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[11].ToString());
             }
             else
             {
-                robjJoint.Info_Gs2.Gst.WeldFLG = df.CommonEnums.OnOff.OFF;
+                robjJoint.Info_Gs2.Gst.WeldFLG = MstEnums.CommonEnums.OnOff.OFF;
             }
-            robjJoint.Info_Gs2.Gst.LowerTypePLKind = (df.Joint.LowerType.PLKind)System.Enum.Parse(typeof(df.Joint.LowerType.PLKind), vobjJointIn.FldByte[13].ToString());
-            robjJoint.Info_Gs2.Gst.LowerTypePLPos = (df.Joint.LowerType.PLPos)System.Enum.Parse(typeof(df.Joint.LowerType.PLPos), vobjJointIn.FldByte[14].ToString());
+            robjJoint.Info_Gs2.Gst.LowerTypePLKind = (MstEnums.Joint.LowerType.PLKind)System.Enum.Parse(typeof(MstEnums.Joint.LowerType.PLKind), vobjJointIn.FldByte[13].ToString());
+            robjJoint.Info_Gs2.Gst.LowerTypePLPos = (MstEnums.Joint.LowerType.PLPos)System.Enum.Parse(typeof(MstEnums.Joint.LowerType.PLPos), vobjJointIn.FldByte[14].ToString());
 
             // フランジガセットのバージョン対応
             if (vobjJointIn.DataVersion <= 5)
             {
-                robjJoint.Info_Gs2.ConnectFLG.Plate_Height = df.Joint.ConnectFLG.Plate_Height.Type1;
+                robjJoint.Info_Gs2.ConnectFLG.Plate_Height = MstEnums.Joint.ConnectFLG.Plate_Height.Type1;
             }
             else if (vobjJointIn.FldByte[18] == 1 || vobjJointIn.FldByte[18] == 2)
             {
-                robjJoint.Info_Gs2.ConnectFLG.Plate_Height = (df.Joint.ConnectFLG.Plate_Height)System.Enum.Parse(typeof(df.Joint.ConnectFLG.Plate_Height), vobjJointIn.FldByte[18].ToString());
+                robjJoint.Info_Gs2.ConnectFLG.Plate_Height = (MstEnums.Joint.ConnectFLG.Plate_Height)System.Enum.Parse(typeof(MstEnums.Joint.ConnectFLG.Plate_Height), vobjJointIn.FldByte[18].ToString());
             }
             else
             {
-                robjJoint.Info_Gs2.ConnectFLG.Plate_Height = df.Joint.ConnectFLG.Plate_Height.Type1;
+                robjJoint.Info_Gs2.ConnectFLG.Plate_Height = MstEnums.Joint.ConnectFLG.Plate_Height.Type1;
             }
 
             robjJoint.Info_Gs2.Gst.PLThick = vobjJointIn.DoubleFields[0];
@@ -2223,8 +2223,8 @@ namespace LN
                 robjJoint.Info_Gs2.Gst.WeldID_FD = 0;
                 robjJoint.Info_Gs2.Gst.WeldID_W = 0;
                 robjJoint.Info_Gs2.Gst.WeldFLG_Dn = robjJoint.Info_Gs2.Gst.WeldFLG;
-                robjJoint.Info_Gs2.Gst.AngleKind_FU = df.Joint.Weld.AngleKind.Type1;
-                robjJoint.Info_Gs2.Gst.AngleKind_FD = df.Joint.Weld.AngleKind.Type1;
+                robjJoint.Info_Gs2.Gst.AngleKind_FU = MstEnums.Joint.Weld.AngleKind.Type1;
+                robjJoint.Info_Gs2.Gst.AngleKind_FD = MstEnums.Joint.Weld.AngleKind.Type1;
             }
             else
             {
@@ -2234,58 +2234,58 @@ namespace LN
 
                 if (vobjJointIn.FldByte[12] == 1 || vobjJointIn.FldByte[12] == 2)
                 {
-                    robjJoint.Info_Gs2.Gst.WeldFLG_Dn = (df.CommonEnums.OnOff)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[12].ToString());
+                    robjJoint.Info_Gs2.Gst.WeldFLG_Dn = (MstEnums.CommonEnums.OnOff)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[12].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Gs2.Gst.WeldFLG_Dn = df.CommonEnums.OnOff.OFF;
+                    robjJoint.Info_Gs2.Gst.WeldFLG_Dn = MstEnums.CommonEnums.OnOff.OFF;
                 }
 
                 if (vobjJointIn.FldByte[19] >= 1 && vobjJointIn.FldByte[19] <= 2)
                 {
-                    robjJoint.Info_Gs2.Gst.AngleKind_FU = (df.Joint.Weld.AngleKind)System.Enum.Parse(typeof(df.Joint.Weld.AngleKind), vobjJointIn.FldByte[19].ToString());
+                    robjJoint.Info_Gs2.Gst.AngleKind_FU = (MstEnums.Joint.Weld.AngleKind)System.Enum.Parse(typeof(MstEnums.Joint.Weld.AngleKind), vobjJointIn.FldByte[19].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Gs2.Gst.AngleKind_FU = df.Joint.Weld.AngleKind.Type1;
+                    robjJoint.Info_Gs2.Gst.AngleKind_FU = MstEnums.Joint.Weld.AngleKind.Type1;
                 }
 
                 if (vobjJointIn.FldByte[20] >= 1 && vobjJointIn.FldByte[20] <= 2)
                 {
-                    robjJoint.Info_Gs2.Gst.AngleKind_FD = (df.Joint.Weld.AngleKind)System.Enum.Parse(typeof(df.Joint.Weld.AngleKind), vobjJointIn.FldByte[20].ToString());
+                    robjJoint.Info_Gs2.Gst.AngleKind_FD = (MstEnums.Joint.Weld.AngleKind)System.Enum.Parse(typeof(MstEnums.Joint.Weld.AngleKind), vobjJointIn.FldByte[20].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Gs2.Gst.AngleKind_FD = df.Joint.Weld.AngleKind.Type1;
+                    robjJoint.Info_Gs2.Gst.AngleKind_FD = MstEnums.Joint.Weld.AngleKind.Type1;
                 }
             }
 
             //溶接スキャラップ
             if ((vobjJointIn.DataVersion <= 9))
             {
-                robjJoint.Info_Gs2.Gst.Scallop_FU = new hf.ComWeldScallop();
-                robjJoint.Info_Gs2.Gst.Scallop_FD = new hf.ComWeldScallop();
+                robjJoint.Info_Gs2.Gst.Scallop_FU = new MstModels.ComWeldScallop();
+                robjJoint.Info_Gs2.Gst.Scallop_FD = new MstModels.ComWeldScallop();
             }
             else
             {
                 if (vobjJointIn.FldByte[21] >= 1 && vobjJointIn.FldByte[21] <= 6)
                 {
-                    robjJoint.Info_Gs2.Gst.Scallop_FU.Kind = (df.Joint.WeldScallop)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[21].ToString());
+                    robjJoint.Info_Gs2.Gst.Scallop_FU.Kind = (MstEnums.Joint.WeldScallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[21].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Gs2.Gst.Scallop_FU.Kind = df.Joint.WeldScallop.Parameter;
+                    robjJoint.Info_Gs2.Gst.Scallop_FU.Kind = MstEnums.Joint.WeldScallop.Parameter;
                 }
                 robjJoint.Info_Gs2.Gst.Scallop_FU.Radius1 = vobjJointIn.DoubleFields[28];
                 robjJoint.Info_Gs2.Gst.Scallop_FU.Radius2 = vobjJointIn.DoubleFields[29];
                 robjJoint.Info_Gs2.Gst.Scallop_FU.Angle = vobjJointIn.DoubleFields[30];
                 if (vobjJointIn.FldByte[22] >= 1 && vobjJointIn.FldByte[22] <= 6)
                 {
-                    robjJoint.Info_Gs2.Gst.Scallop_FD.Kind = (df.Joint.WeldScallop)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[22].ToString());
+                    robjJoint.Info_Gs2.Gst.Scallop_FD.Kind = (MstEnums.Joint.WeldScallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[22].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Gs2.Gst.Scallop_FD.Kind = df.Joint.WeldScallop.Parameter;
+                    robjJoint.Info_Gs2.Gst.Scallop_FD.Kind = MstEnums.Joint.WeldScallop.Parameter;
                 }
                 robjJoint.Info_Gs2.Gst.Scallop_FD.Radius1 = vobjJointIn.DoubleFields[31];
                 robjJoint.Info_Gs2.Gst.Scallop_FD.Radius2 = vobjJointIn.DoubleFields[32];
@@ -2295,15 +2295,15 @@ namespace LN
             //上下ガセのﾌﾗｯﾌﾟ配設位置
             if (vobjJointIn.DataVersion <= 12)
             {
-                robjJoint.Info_Gs2.ConnectFLG.Positon = df.Joint.ConnectFLG.Positon.Type1;
+                robjJoint.Info_Gs2.ConnectFLG.Positon = MstEnums.Joint.ConnectFLG.Positon.Type1;
             }
             else if (vobjJointIn.FldByte[23] >= 1 && vobjJointIn.FldByte[23] <= 3)
             {
-                robjJoint.Info_Gs2.ConnectFLG.Positon = (df.Joint.ConnectFLG.Positon)System.Enum.Parse(typeof(df.Joint.ConnectFLG.Positon), vobjJointIn.FldByte[23].ToString());
+                robjJoint.Info_Gs2.ConnectFLG.Positon = (MstEnums.Joint.ConnectFLG.Positon)System.Enum.Parse(typeof(MstEnums.Joint.ConnectFLG.Positon), vobjJointIn.FldByte[23].ToString());
             }
             else
             {
-                robjJoint.Info_Gs2.ConnectFLG.Positon = df.Joint.ConnectFLG.Positon.Type1;
+                robjJoint.Info_Gs2.ConnectFLG.Positon = MstEnums.Joint.ConnectFLG.Positon.Type1;
             }
 
 
@@ -2313,11 +2313,11 @@ namespace LN
         /// Maps a base plate joint. It uses the bolt coordinates and rib details loaded with the
         /// row, which stay empty when loaded through the overload without tables.
         /// </summary>
-        private static void SetBase(clsJointIn vobjJointIn, ref zLNMatData vobj_zLNMatData, ref hf.Joint robjJoint)
+        private static void SetBase(clsJointIn vobjJointIn, ref zLNMatData vobj_zLNMatData, ref MstModels.Joint robjJoint)
         {
 
             // The base kind is always SBase, whatever was stored.
-            robjJoint.Info_Base.BaseKind = df.Base.Kind.SBase;
+            robjJoint.Info_Base.BaseKind = MstEnums.Base.Kind.SBase;
             robjJoint.Info_Base.BzMatID = vobjJointIn.BzMatID;
             robjJoint.Info_Base.BzMatInfo = new SteelFrame.BarModel.BarTypes.MaterialInfo(ref vobjJointIn.BzMatInfo);
             robjJoint.Info_Base.SupportPlate.MatID = vobjJointIn.SpBzMatID;
@@ -2329,103 +2329,103 @@ namespace LN
 
             if (vobjJointIn.FldByte[0] == 0)
             {
-                robjJoint.Info_Base.RotFlg = df.Base.RotFlg.Ang0;
+                robjJoint.Info_Base.RotFlg = MstEnums.Base.RotFlg.Ang0;
             }
             else
             {
-                robjJoint.Info_Base.RotFlg = (df.Base.RotFlg)System.Enum.Parse(typeof(df.Base.RotFlg), vobjJointIn.FldByte[0].ToString());
+                robjJoint.Info_Base.RotFlg = (MstEnums.Base.RotFlg)System.Enum.Parse(typeof(MstEnums.Base.RotFlg), vobjJointIn.FldByte[0].ToString());
             }
             if (vobjJointIn.FldByte[1] == 0)
             {
-                robjJoint.Info_Base.PipeShape = df.Base.PipeShape.Rect;
+                robjJoint.Info_Base.PipeShape = MstEnums.Base.PipeShape.Rect;
             }
             else
             {
-                robjJoint.Info_Base.PipeShape = (df.Base.PipeShape)System.Enum.Parse(typeof(df.Base.PipeShape), vobjJointIn.FldByte[1].ToString());
+                robjJoint.Info_Base.PipeShape = (MstEnums.Base.PipeShape)System.Enum.Parse(typeof(MstEnums.Base.PipeShape), vobjJointIn.FldByte[1].ToString());
             }
             robjJoint.Info_Base.Bolt.Coord = new List<Geometry.zDL_Point>(vobjJointIn.colBaseBoltCoord);
             if (vobjJointIn.FldByte[2] == 0)
             {
-                robjJoint.Info_Base.Bolt.Shape = df.Base.BoltShape.J;
+                robjJoint.Info_Base.Bolt.Shape = MstEnums.Base.BoltShape.J;
             }
             else
             {
                 // The bolt shape is a plain cast, not a parse, so any non-zero byte is kept even
                 // if no matching member exists.
-                robjJoint.Info_Base.Bolt.Shape = (df.Base.BoltShape)vobjJointIn.FldByte[2];
+                robjJoint.Info_Base.Bolt.Shape = (MstEnums.Base.BoltShape)vobjJointIn.FldByte[2];
             }
             robjJoint.Info_Base.Bolt.Input.Count = vobjJointIn.FldByte[3];
-            robjJoint.Info_Base.Bolt.Input.Arr = (df.Base.BoltArr)System.Enum.Parse(typeof(df.Base.BoltArr), vobjJointIn.FldByte[4].ToString());
-            robjJoint.Info_Base.RibAll.RibDetail = new List<hf.BaseRibDetailOne>(vobjJointIn.colBaseRibDetail);
+            robjJoint.Info_Base.Bolt.Input.Arr = (MstEnums.Base.BoltArr)System.Enum.Parse(typeof(MstEnums.Base.BoltArr), vobjJointIn.FldByte[4].ToString());
+            robjJoint.Info_Base.RibAll.RibDetail = new List<MstModels.BaseRibDetailOne>(vobjJointIn.colBaseRibDetail);
             robjJoint.Info_Base.RibAll.RibInput.Data_V.Count = vobjJointIn.FldByte[5];
             if (vobjJointIn.FldByte[6] == 0)
             {
-                robjJoint.Info_Base.RibAll.RibInput.Data_V.WidthKind = df.Base.RibWidthKind.Master;
+                robjJoint.Info_Base.RibAll.RibInput.Data_V.WidthKind = MstEnums.Base.RibWidthKind.Master;
             }
             else
             {
-                robjJoint.Info_Base.RibAll.RibInput.Data_V.WidthKind = (df.Base.RibWidthKind)System.Enum.Parse(typeof(df.Base.RibWidthKind), vobjJointIn.FldByte[6].ToString());
+                robjJoint.Info_Base.RibAll.RibInput.Data_V.WidthKind = (MstEnums.Base.RibWidthKind)System.Enum.Parse(typeof(MstEnums.Base.RibWidthKind), vobjJointIn.FldByte[6].ToString());
             }
             robjJoint.Info_Base.RibAll.RibInput.Data_H.Count = vobjJointIn.FldByte[7];
             if (vobjJointIn.FldByte[8] == 0)
             {
-                robjJoint.Info_Base.RibAll.RibInput.Data_H.WidthKind = df.Base.RibWidthKind.Master;
+                robjJoint.Info_Base.RibAll.RibInput.Data_H.WidthKind = MstEnums.Base.RibWidthKind.Master;
             }
             else
             {
-                robjJoint.Info_Base.RibAll.RibInput.Data_H.WidthKind = (df.Base.RibWidthKind)System.Enum.Parse(typeof(df.Base.RibWidthKind), vobjJointIn.FldByte[8].ToString());
+                robjJoint.Info_Base.RibAll.RibInput.Data_H.WidthKind = (MstEnums.Base.RibWidthKind)System.Enum.Parse(typeof(MstEnums.Base.RibWidthKind), vobjJointIn.FldByte[8].ToString());
             }
             if (vobjJointIn.FldByte[9] == 0)
             {
-                robjJoint.Info_Base.RibAll.RibInput.SetCorner = df.Base.SetCornerRib.OFF;
+                robjJoint.Info_Base.RibAll.RibInput.SetCorner = MstEnums.Base.SetCornerRib.OFF;
             }
             else
             {
-                robjJoint.Info_Base.RibAll.RibInput.SetCorner = (df.Base.SetCornerRib)System.Enum.Parse(typeof(df.Base.SetCornerRib), vobjJointIn.FldByte[9].ToString());
+                robjJoint.Info_Base.RibAll.RibInput.SetCorner = (MstEnums.Base.SetCornerRib)System.Enum.Parse(typeof(MstEnums.Base.SetCornerRib), vobjJointIn.FldByte[9].ToString());
             }
             robjJoint.Info_Base.SupportPlate.Data_V.Count = vobjJointIn.FldByte[10];
             robjJoint.Info_Base.SupportPlate.Data_H.Count = vobjJointIn.FldByte[11];
-            robjJoint.Info_Base.SupportPlate.ScallopKind = (df.CommonEnums.Scallop)System.Enum.Parse(typeof(df.CommonEnums.Scallop), vobjJointIn.FldByte[12].ToString());
+            robjJoint.Info_Base.SupportPlate.ScallopKind = (MstEnums.CommonEnums.Scallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.Scallop), vobjJointIn.FldByte[12].ToString());
             if (vobjJointIn.FldByte[13] == 0)
             {
-                robjJoint.Info_Base.EdgeCut.LeftUpper.Kind = df.Base.EdgeCutKind.None;
+                robjJoint.Info_Base.EdgeCut.LeftUpper.Kind = MstEnums.Base.EdgeCutKind.None;
             }
             else
             {
-                robjJoint.Info_Base.EdgeCut.LeftUpper.Kind = (df.Base.EdgeCutKind)System.Enum.Parse(typeof(df.Base.EdgeCutKind), vobjJointIn.FldByte[13].ToString());
+                robjJoint.Info_Base.EdgeCut.LeftUpper.Kind = (MstEnums.Base.EdgeCutKind)System.Enum.Parse(typeof(MstEnums.Base.EdgeCutKind), vobjJointIn.FldByte[13].ToString());
             }
             if (vobjJointIn.FldByte[14] == 0)
             {
-                robjJoint.Info_Base.EdgeCut.RightUpper.Kind = df.Base.EdgeCutKind.None;
+                robjJoint.Info_Base.EdgeCut.RightUpper.Kind = MstEnums.Base.EdgeCutKind.None;
             }
             else
             {
-                robjJoint.Info_Base.EdgeCut.RightUpper.Kind = (df.Base.EdgeCutKind)System.Enum.Parse(typeof(df.Base.EdgeCutKind), vobjJointIn.FldByte[14].ToString());
+                robjJoint.Info_Base.EdgeCut.RightUpper.Kind = (MstEnums.Base.EdgeCutKind)System.Enum.Parse(typeof(MstEnums.Base.EdgeCutKind), vobjJointIn.FldByte[14].ToString());
             }
             if (vobjJointIn.FldByte[15] == 0)
             {
-                robjJoint.Info_Base.EdgeCut.LeftDown.Kind = df.Base.EdgeCutKind.None;
+                robjJoint.Info_Base.EdgeCut.LeftDown.Kind = MstEnums.Base.EdgeCutKind.None;
             }
             else
             {
-                robjJoint.Info_Base.EdgeCut.LeftDown.Kind = (df.Base.EdgeCutKind)System.Enum.Parse(typeof(df.Base.EdgeCutKind), vobjJointIn.FldByte[15].ToString());
+                robjJoint.Info_Base.EdgeCut.LeftDown.Kind = (MstEnums.Base.EdgeCutKind)System.Enum.Parse(typeof(MstEnums.Base.EdgeCutKind), vobjJointIn.FldByte[15].ToString());
             }
             if (vobjJointIn.FldByte[16] == 0)
             {
-                robjJoint.Info_Base.EdgeCut.RightDown.Kind = df.Base.EdgeCutKind.None;
+                robjJoint.Info_Base.EdgeCut.RightDown.Kind = MstEnums.Base.EdgeCutKind.None;
             }
             else
             {
-                robjJoint.Info_Base.EdgeCut.RightDown.Kind = (df.Base.EdgeCutKind)System.Enum.Parse(typeof(df.Base.EdgeCutKind), vobjJointIn.FldByte[16].ToString());
+                robjJoint.Info_Base.EdgeCut.RightDown.Kind = (MstEnums.Base.EdgeCutKind)System.Enum.Parse(typeof(MstEnums.Base.EdgeCutKind), vobjJointIn.FldByte[16].ToString());
             }
 
             if (vobjJointIn.IntFields[4] == 0)
             {
-                robjJoint.Info_Base.SupportPlate.Kind = df.Base.SupportPlateKind.Type1;
+                robjJoint.Info_Base.SupportPlate.Kind = MstEnums.Base.SupportPlateKind.Type1;
             }
             else
             {
-                robjJoint.Info_Base.SupportPlate.Kind = (df.Base.SupportPlateKind)System.Enum.Parse(typeof(df.Base.SupportPlateKind), vobjJointIn.IntFields[4].ToString());
+                robjJoint.Info_Base.SupportPlate.Kind = (MstEnums.Base.SupportPlateKind)System.Enum.Parse(typeof(MstEnums.Base.SupportPlateKind), vobjJointIn.IntFields[4].ToString());
             }
             robjJoint.Info_Base.PLThick = vobjJointIn.DoubleFields[0];
             robjJoint.Info_Base.Size.X = vobjJointIn.DoubleFields[1];
@@ -2464,7 +2464,7 @@ namespace LN
             // The coordinates and rib details are copied into new lists a second time, replacing
             // the copies made above. The joint ends up holding its own lists either way.
             robjJoint.Info_Base.Bolt.Coord = new List<Geometry.zDL_Point>(vobjJointIn.colBaseBoltCoord);
-            robjJoint.Info_Base.RibAll.RibDetail = new List<hf.BaseRibDetailOne>(vobjJointIn.colBaseRibDetail);
+            robjJoint.Info_Base.RibAll.RibDetail = new List<MstModels.BaseRibDetailOne>(vobjJointIn.colBaseRibDetail);
             robjJoint.Info_Base.Stiffener_StdID = vobjJointIn.IntFields[5];
             robjJoint.Info_Base.Stiffener_Thick = vobjJointIn.DoubleFields[34];
 
@@ -2474,11 +2474,11 @@ namespace LN
             robjJoint.Info_Base.RibAll.RibInput.Data_P.RotAngle = vobjJointIn.DoubleFields[35];
             if (vobjJointIn.IntFields[8] == 0)
             {
-                robjJoint.Info_Base.RibAll.InputKind = df.Base.RibInputKind.Normal;
+                robjJoint.Info_Base.RibAll.InputKind = MstEnums.Base.RibInputKind.Normal;
             }
             else
             {
-                robjJoint.Info_Base.RibAll.InputKind = (df.Base.RibInputKind)System.Enum.Parse(typeof(df.Base.RibInputKind), vobjJointIn.IntFields[8].ToString());
+                robjJoint.Info_Base.RibAll.InputKind = (MstEnums.Base.RibInputKind)System.Enum.Parse(typeof(MstEnums.Base.RibInputKind), vobjJointIn.IntFields[8].ToString());
             }
             // A stored count of zero or less becomes one plate.
             if (vobjJointIn.IntFields[9] <= 0)
@@ -2492,11 +2492,11 @@ namespace LN
             robjJoint.Info_Base.SupportPlate.Scallop_AngR = vobjJointIn.DoubleFields[36];
             if (vobjJointIn.FldByte[17] >= 1 && vobjJointIn.FldByte[17] <= 2)
             {
-                robjJoint.Info_Base.Bolt.UseBolt_JointMst = (df.Joint.Base.UseBolt)System.Enum.Parse(typeof(df.Joint.Base.UseBolt), vobjJointIn.FldByte[17].ToString());
+                robjJoint.Info_Base.Bolt.UseBolt_JointMst = (MstEnums.Joint.Base.UseBolt)System.Enum.Parse(typeof(MstEnums.Joint.Base.UseBolt), vobjJointIn.FldByte[17].ToString());
             }
             else
             {
-                robjJoint.Info_Base.Bolt.UseBolt_JointMst = df.Joint.Base.UseBolt.BoltMst;
+                robjJoint.Info_Base.Bolt.UseBolt_JointMst = MstEnums.Joint.Base.UseBolt.BoltMst;
             }
 
 
@@ -2509,8 +2509,8 @@ namespace LN
                 robjJoint.Info_Base.WeldID_FU = 0;
                 robjJoint.Info_Base.WeldID_FD = 0;
                 robjJoint.Info_Base.WeldID_W = 0;
-                robjJoint.Info_Base.AngleKind_FU = df.Joint.Weld.AngleKind.Type1;
-                robjJoint.Info_Base.AngleKind_FD = df.Joint.Weld.AngleKind.Type1;
+                robjJoint.Info_Base.AngleKind_FU = MstEnums.Joint.Weld.AngleKind.Type1;
+                robjJoint.Info_Base.AngleKind_FD = MstEnums.Joint.Weld.AngleKind.Type1;
             }
             else
             {
@@ -2519,48 +2519,48 @@ namespace LN
                 robjJoint.Info_Base.WeldID_W = vobjJointIn.IntFields[13];
                 if (vobjJointIn.FldByte[18] >= 1 && vobjJointIn.FldByte[18] <= 2)
                 {
-                    robjJoint.Info_Base.AngleKind_FU = (df.Joint.Weld.AngleKind)System.Enum.Parse(typeof(df.Joint.Weld.AngleKind), vobjJointIn.FldByte[18].ToString());
+                    robjJoint.Info_Base.AngleKind_FU = (MstEnums.Joint.Weld.AngleKind)System.Enum.Parse(typeof(MstEnums.Joint.Weld.AngleKind), vobjJointIn.FldByte[18].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Base.AngleKind_FU = df.Joint.Weld.AngleKind.Type1;
+                    robjJoint.Info_Base.AngleKind_FU = MstEnums.Joint.Weld.AngleKind.Type1;
                 }
                 if (vobjJointIn.FldByte[19] >= 1 && vobjJointIn.FldByte[19] <= 2)
                 {
-                    robjJoint.Info_Base.AngleKind_FD = (df.Joint.Weld.AngleKind)System.Enum.Parse(typeof(df.Joint.Weld.AngleKind), vobjJointIn.FldByte[19].ToString());
+                    robjJoint.Info_Base.AngleKind_FD = (MstEnums.Joint.Weld.AngleKind)System.Enum.Parse(typeof(MstEnums.Joint.Weld.AngleKind), vobjJointIn.FldByte[19].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Base.AngleKind_FD = df.Joint.Weld.AngleKind.Type1;
+                    robjJoint.Info_Base.AngleKind_FD = MstEnums.Joint.Weld.AngleKind.Type1;
                 }
             }
 
             // 溶接スキャラップ
             if ((vobjJointIn.DataVersion <= 9))
             {
-                robjJoint.Info_Base.Scallop_FU = new hf.ComWeldScallop();
-                robjJoint.Info_Base.Scallop_FD = new hf.ComWeldScallop();
+                robjJoint.Info_Base.Scallop_FU = new MstModels.ComWeldScallop();
+                robjJoint.Info_Base.Scallop_FD = new MstModels.ComWeldScallop();
             }
             else
             {
                 if (vobjJointIn.FldByte[20] >= 1 && vobjJointIn.FldByte[20] <= 6)
                 {
-                    robjJoint.Info_Base.Scallop_FU.Kind = (df.Joint.WeldScallop)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[20].ToString());
+                    robjJoint.Info_Base.Scallop_FU.Kind = (MstEnums.Joint.WeldScallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[20].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Base.Scallop_FU.Kind = df.Joint.WeldScallop.Parameter;
+                    robjJoint.Info_Base.Scallop_FU.Kind = MstEnums.Joint.WeldScallop.Parameter;
                 }
                 robjJoint.Info_Base.Scallop_FU.Radius1 = vobjJointIn.DoubleFields[37];
                 robjJoint.Info_Base.Scallop_FU.Radius2 = vobjJointIn.DoubleFields[38];
                 robjJoint.Info_Base.Scallop_FU.Angle = vobjJointIn.DoubleFields[39];
                 if (vobjJointIn.FldByte[21] >= 1 && vobjJointIn.FldByte[21] <= 6)
                 {
-                    robjJoint.Info_Base.Scallop_FD.Kind = (df.Joint.WeldScallop)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[21].ToString());
+                    robjJoint.Info_Base.Scallop_FD.Kind = (MstEnums.Joint.WeldScallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[21].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Base.Scallop_FD.Kind = df.Joint.WeldScallop.Parameter;
+                    robjJoint.Info_Base.Scallop_FD.Kind = MstEnums.Joint.WeldScallop.Parameter;
                 }
                 robjJoint.Info_Base.Scallop_FD.Radius1 = vobjJointIn.DoubleFields[40];
                 robjJoint.Info_Base.Scallop_FD.Radius2 = vobjJointIn.DoubleFields[41];
@@ -2571,18 +2571,18 @@ namespace LN
             //ｶﾞｾｯﾄﾌﾟﾚｰﾄ種類
             if (vobjJointIn.DataVersion <= 13)
             {
-                robjJoint.Info_Base.TeiPlateKind = df.Base.TeiPlateKind.Rect;
+                robjJoint.Info_Base.TeiPlateKind = MstEnums.Base.TeiPlateKind.Rect;
                 SteelMaster.Get_TeiPlate_BzMatID_Base(vobj_zLNMatData, robjJoint.Info_Base, out robjJoint.Info_Base.BzMatID_TeiPlate);
             }
             else
             {
                 if (vobjJointIn.FldByte[22] >= 1 && vobjJointIn.FldByte[22] <= 2)
                 {
-                    robjJoint.Info_Base.TeiPlateKind = (df.Base.TeiPlateKind)System.Enum.Parse(typeof(df.Base.TeiPlateKind), vobjJointIn.FldByte[22].ToString());
+                    robjJoint.Info_Base.TeiPlateKind = (MstEnums.Base.TeiPlateKind)System.Enum.Parse(typeof(MstEnums.Base.TeiPlateKind), vobjJointIn.FldByte[22].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Base.TeiPlateKind = df.Base.TeiPlateKind.Rect;
+                    robjJoint.Info_Base.TeiPlateKind = MstEnums.Base.TeiPlateKind.Rect;
                 }
                 robjJoint.Info_Base.BzMatID_TeiPlate = vobjJointIn.IntFields[14];
             }
@@ -2591,7 +2591,7 @@ namespace LN
         /// <summary>
         /// Maps a pipe joint. The single size in slot 1 is used for both X and Y.
         /// </summary>
-        private static void SetPipe(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetPipe(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             robjJoint.Info_Pipe.PLStd = vobjJointIn.IntFields[0];
             robjJoint.Info_Pipe.Bolt.BoltID = vobjJointIn.IntFields[1];
@@ -2600,50 +2600,50 @@ namespace LN
             robjJoint.Info_Pipe.Bolt.Coord = new List<Geometry.zDL_Point>(vobjJointIn.colBaseBoltCoord);
             if (vobjJointIn.FldByte[0] == 0)
             {
-                robjJoint.Info_Pipe.Bolt.Shape = df.Base.BoltShape.J;
+                robjJoint.Info_Pipe.Bolt.Shape = MstEnums.Base.BoltShape.J;
             }
             else
             {
-                robjJoint.Info_Pipe.Bolt.Shape = (df.Base.BoltShape)vobjJointIn.FldByte[0];
+                robjJoint.Info_Pipe.Bolt.Shape = (MstEnums.Base.BoltShape)vobjJointIn.FldByte[0];
             }
             robjJoint.Info_Pipe.Bolt.Input.Count = vobjJointIn.FldByte[1];
-            robjJoint.Info_Pipe.Bolt.Input.Arr = (df.Base.BoltArr)System.Enum.Parse(typeof(df.Base.BoltArr), vobjJointIn.FldByte[2].ToString());
-            robjJoint.Info_Pipe.RibAll.RibDetail = new List<hf.BaseRibDetailOne>(vobjJointIn.colBaseRibDetail);
+            robjJoint.Info_Pipe.Bolt.Input.Arr = (MstEnums.Base.BoltArr)System.Enum.Parse(typeof(MstEnums.Base.BoltArr), vobjJointIn.FldByte[2].ToString());
+            robjJoint.Info_Pipe.RibAll.RibDetail = new List<MstModels.BaseRibDetailOne>(vobjJointIn.colBaseRibDetail);
             robjJoint.Info_Pipe.RibAll.RibInput.Data_V.Count = vobjJointIn.FldByte[3];
             if (vobjJointIn.FldByte[4] == 0)
             {
-                robjJoint.Info_Pipe.RibAll.RibInput.Data_V.WidthKind = df.Base.RibWidthKind.Master;
+                robjJoint.Info_Pipe.RibAll.RibInput.Data_V.WidthKind = MstEnums.Base.RibWidthKind.Master;
             }
             else
             {
-                robjJoint.Info_Pipe.RibAll.RibInput.Data_V.WidthKind = (df.Base.RibWidthKind)System.Enum.Parse(typeof(df.Base.RibWidthKind), vobjJointIn.FldByte[4].ToString());
+                robjJoint.Info_Pipe.RibAll.RibInput.Data_V.WidthKind = (MstEnums.Base.RibWidthKind)System.Enum.Parse(typeof(MstEnums.Base.RibWidthKind), vobjJointIn.FldByte[4].ToString());
             }
             robjJoint.Info_Pipe.RibAll.RibInput.Data_H.Count = vobjJointIn.FldByte[5];
             if (vobjJointIn.FldByte[6] == 0)
             {
-                robjJoint.Info_Pipe.RibAll.RibInput.Data_H.WidthKind = df.Base.RibWidthKind.Master;
+                robjJoint.Info_Pipe.RibAll.RibInput.Data_H.WidthKind = MstEnums.Base.RibWidthKind.Master;
             }
             else
             {
-                robjJoint.Info_Pipe.RibAll.RibInput.Data_H.WidthKind = (df.Base.RibWidthKind)System.Enum.Parse(typeof(df.Base.RibWidthKind), vobjJointIn.FldByte[6].ToString());
+                robjJoint.Info_Pipe.RibAll.RibInput.Data_H.WidthKind = (MstEnums.Base.RibWidthKind)System.Enum.Parse(typeof(MstEnums.Base.RibWidthKind), vobjJointIn.FldByte[6].ToString());
             }
             if (vobjJointIn.FldByte[7] == 0)
             {
-                robjJoint.Info_Pipe.RibAll.RibInput.SetCorner = df.Base.SetCornerRib.OFF;
+                robjJoint.Info_Pipe.RibAll.RibInput.SetCorner = MstEnums.Base.SetCornerRib.OFF;
             }
             else
             {
-                robjJoint.Info_Pipe.RibAll.RibInput.SetCorner = (df.Base.SetCornerRib)System.Enum.Parse(typeof(df.Base.SetCornerRib), vobjJointIn.FldByte[7].ToString());
+                robjJoint.Info_Pipe.RibAll.RibInput.SetCorner = (MstEnums.Base.SetCornerRib)System.Enum.Parse(typeof(MstEnums.Base.SetCornerRib), vobjJointIn.FldByte[7].ToString());
             }
             robjJoint.Info_Pipe.KBolt = vobjJointIn.FldByte[8];
             robjJoint.Info_Pipe.RibAll.RibInput.Data_P.Count = vobjJointIn.FldByte[9];
             if (vobjJointIn.FldByte[10] == 0)
             {
-                robjJoint.Info_Pipe.RibAll.InputKind = df.Base.RibInputKind.Normal;
+                robjJoint.Info_Pipe.RibAll.InputKind = MstEnums.Base.RibInputKind.Normal;
             }
             else
             {
-                robjJoint.Info_Pipe.RibAll.InputKind = (df.Base.RibInputKind)System.Enum.Parse(typeof(df.Base.RibInputKind), vobjJointIn.FldByte[10].ToString());
+                robjJoint.Info_Pipe.RibAll.InputKind = (MstEnums.Base.RibInputKind)System.Enum.Parse(typeof(MstEnums.Base.RibInputKind), vobjJointIn.FldByte[10].ToString());
             }
             robjJoint.Info_Pipe.PLThick = vobjJointIn.DoubleFields[0];
             robjJoint.Info_Pipe.Size.X = vobjJointIn.DoubleFields[1];
@@ -2670,7 +2670,7 @@ namespace LN
         /// <summary>
         /// Maps a joining plate. A byte 0 of 0 means the gusset type is not set and becomes Type1.
         /// </summary>
-        private static void SetJoinPlate(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetJoinPlate(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
 
             robjJoint.Info_JoinPL.W.ID_Std = vobjJointIn.IntFields[0];
@@ -2679,11 +2679,11 @@ namespace LN
             robjJoint.Info_JoinPL.W.EdgeY = vobjJointIn.DoubleFields[2];
             if (vobjJointIn.FldByte[0] == 0)
             {
-                robjJoint.Info_JoinPL.W.GstType = df.Joint.JoinPlate.GstType.Type1;
+                robjJoint.Info_JoinPL.W.GstType = MstEnums.Joint.JoinPlate.GstType.Type1;
             }
             else
             {
-                robjJoint.Info_JoinPL.W.GstType = (df.Joint.JoinPlate.GstType)System.Enum.Parse(typeof(df.Joint.JoinPlate.GstType), vobjJointIn.FldByte[0].ToString());
+                robjJoint.Info_JoinPL.W.GstType = (MstEnums.Joint.JoinPlate.GstType)System.Enum.Parse(typeof(MstEnums.Joint.JoinPlate.GstType), vobjJointIn.FldByte[0].ToString());
             }
 
             // V7以下の場合は角度種類を1
@@ -2692,8 +2692,8 @@ namespace LN
                 robjJoint.Info_JoinPL.W.WeldID_FU = 0;
                 robjJoint.Info_JoinPL.W.WeldID_FD = 0;
                 robjJoint.Info_JoinPL.W.WeldID_W = 0;
-                robjJoint.Info_JoinPL.W.AngleKind_FU = df.Joint.Weld.AngleKind.Type1;
-                robjJoint.Info_JoinPL.W.AngleKind_FD = df.Joint.Weld.AngleKind.Type1;
+                robjJoint.Info_JoinPL.W.AngleKind_FU = MstEnums.Joint.Weld.AngleKind.Type1;
+                robjJoint.Info_JoinPL.W.AngleKind_FD = MstEnums.Joint.Weld.AngleKind.Type1;
             }
             else
             {
@@ -2702,19 +2702,19 @@ namespace LN
                 robjJoint.Info_JoinPL.W.WeldID_W = vobjJointIn.IntFields[3];
                 if (vobjJointIn.FldByte[1] >= 1 && vobjJointIn.FldByte[1] <= 2)
                 {
-                    robjJoint.Info_JoinPL.W.AngleKind_FU = (df.Joint.Weld.AngleKind)System.Enum.Parse(typeof(df.Joint.Weld.AngleKind), vobjJointIn.FldByte[1].ToString());
+                    robjJoint.Info_JoinPL.W.AngleKind_FU = (MstEnums.Joint.Weld.AngleKind)System.Enum.Parse(typeof(MstEnums.Joint.Weld.AngleKind), vobjJointIn.FldByte[1].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_JoinPL.W.AngleKind_FU = df.Joint.Weld.AngleKind.Type1;
+                    robjJoint.Info_JoinPL.W.AngleKind_FU = MstEnums.Joint.Weld.AngleKind.Type1;
                 }
                 if (vobjJointIn.FldByte[2] >= 1 && vobjJointIn.FldByte[2] <= 2)
                 {
-                    robjJoint.Info_JoinPL.W.AngleKind_FD = (df.Joint.Weld.AngleKind)System.Enum.Parse(typeof(df.Joint.Weld.AngleKind), vobjJointIn.FldByte[2].ToString());
+                    robjJoint.Info_JoinPL.W.AngleKind_FD = (MstEnums.Joint.Weld.AngleKind)System.Enum.Parse(typeof(MstEnums.Joint.Weld.AngleKind), vobjJointIn.FldByte[2].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_JoinPL.W.AngleKind_FD = df.Joint.Weld.AngleKind.Type1;
+                    robjJoint.Info_JoinPL.W.AngleKind_FD = MstEnums.Joint.Weld.AngleKind.Type1;
                 }
             }
 
@@ -2722,29 +2722,29 @@ namespace LN
             // 溶接スキャラップ
             if ((vobjJointIn.DataVersion <= 9))
             {
-                robjJoint.Info_JoinPL.W.Scallop_FU = new hf.ComWeldScallop();
-                robjJoint.Info_JoinPL.W.Scallop_FD = new hf.ComWeldScallop();
+                robjJoint.Info_JoinPL.W.Scallop_FU = new MstModels.ComWeldScallop();
+                robjJoint.Info_JoinPL.W.Scallop_FD = new MstModels.ComWeldScallop();
             }
             else
             {
                 if (vobjJointIn.FldByte[3] >= 1 && vobjJointIn.FldByte[3] <= 6)
                 {
-                    robjJoint.Info_JoinPL.W.Scallop_FU.Kind = (df.Joint.WeldScallop)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[3].ToString());
+                    robjJoint.Info_JoinPL.W.Scallop_FU.Kind = (MstEnums.Joint.WeldScallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[3].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_JoinPL.W.Scallop_FU.Kind = df.Joint.WeldScallop.Parameter;
+                    robjJoint.Info_JoinPL.W.Scallop_FU.Kind = MstEnums.Joint.WeldScallop.Parameter;
                 }
                 robjJoint.Info_JoinPL.W.Scallop_FU.Radius1 = vobjJointIn.DoubleFields[3];
                 robjJoint.Info_JoinPL.W.Scallop_FU.Radius2 = vobjJointIn.DoubleFields[4];
                 robjJoint.Info_JoinPL.W.Scallop_FU.Angle = vobjJointIn.DoubleFields[5];
                 if (vobjJointIn.FldByte[4] >= 1 && vobjJointIn.FldByte[4] <= 6)
                 {
-                    robjJoint.Info_JoinPL.W.Scallop_FD.Kind = (df.Joint.WeldScallop)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[4].ToString());
+                    robjJoint.Info_JoinPL.W.Scallop_FD.Kind = (MstEnums.Joint.WeldScallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[4].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_JoinPL.W.Scallop_FD.Kind = df.Joint.WeldScallop.Parameter;
+                    robjJoint.Info_JoinPL.W.Scallop_FD.Kind = MstEnums.Joint.WeldScallop.Parameter;
                 }
                 robjJoint.Info_JoinPL.W.Scallop_FD.Radius1 = vobjJointIn.DoubleFields[6];
                 robjJoint.Info_JoinPL.W.Scallop_FD.Radius2 = vobjJointIn.DoubleFields[7];
@@ -2753,7 +2753,7 @@ namespace LN
 
         }
 
-        private static void SetSBPlate(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetSBPlate(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
 
             robjJoint.Info_SBPL.W.ID_Std = vobjJointIn.IntFields[0];
@@ -2765,7 +2765,7 @@ namespace LN
         /// Maps an SRC combination. The three combination IDs go into a CombinationID array that
         /// must hold at least three entries.
         /// </summary>
-        private static void SetSRCCombination(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetSRCCombination(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             robjJoint.Gap = vobjJointIn.DoubleFields[0];
             robjJoint.GapFLG = robjJoint.Gap;
@@ -2774,20 +2774,20 @@ namespace LN
             robjJoint.Info_SRCConv.CombinationID[2] = vobjJointIn.IntFields[2];
         }
 
-        private static void SetWeld(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetWeld(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             robjJoint.Info_Weld.W.PLThick_Rib = vobjJointIn.DoubleFields[0];
             // The upper angle byte is checked against the enum. When it is defined, the lower byte
             // is parsed without any check. When it is not, both sides fall back to Type1.
-            if (System.Enum.IsDefined(typeof(df.Joint.Weld.AngleKind), vobjJointIn.FldByte[0]))
+            if (System.Enum.IsDefined(typeof(MstEnums.Joint.Weld.AngleKind), vobjJointIn.FldByte[0]))
             {
-                robjJoint.Info_Weld.W.AngleKind_FU = (df.Joint.Weld.AngleKind)System.Enum.Parse(typeof(df.Joint.Weld.AngleKind), vobjJointIn.FldByte[0].ToString());
-                robjJoint.Info_Weld.W.AngleKind_FD = (df.Joint.Weld.AngleKind)System.Enum.Parse(typeof(df.Joint.Weld.AngleKind), vobjJointIn.FldByte[1].ToString());
+                robjJoint.Info_Weld.W.AngleKind_FU = (MstEnums.Joint.Weld.AngleKind)System.Enum.Parse(typeof(MstEnums.Joint.Weld.AngleKind), vobjJointIn.FldByte[0].ToString());
+                robjJoint.Info_Weld.W.AngleKind_FD = (MstEnums.Joint.Weld.AngleKind)System.Enum.Parse(typeof(MstEnums.Joint.Weld.AngleKind), vobjJointIn.FldByte[1].ToString());
             }
             else
             {
-                robjJoint.Info_Weld.W.AngleKind_FU = df.Joint.Weld.AngleKind.Type1;
-                robjJoint.Info_Weld.W.AngleKind_FD = df.Joint.Weld.AngleKind.Type1;
+                robjJoint.Info_Weld.W.AngleKind_FU = MstEnums.Joint.Weld.AngleKind.Type1;
+                robjJoint.Info_Weld.W.AngleKind_FD = MstEnums.Joint.Weld.AngleKind.Type1;
             }
             robjJoint.Info_Weld.W.WeldID_FU = vobjJointIn.IntFields[0];
             robjJoint.Info_Weld.W.WeldID_FD = vobjJointIn.IntFields[1];
@@ -2809,29 +2809,29 @@ namespace LN
             // バージョン対応
             if ((vobjJointIn.DataVersion <= 9))
             {
-                robjJoint.Info_Weld.W.Scallop_FU = new hf.ComWeldScallop();
-                robjJoint.Info_Weld.W.Scallop_FD = new hf.ComWeldScallop();
+                robjJoint.Info_Weld.W.Scallop_FU = new MstModels.ComWeldScallop();
+                robjJoint.Info_Weld.W.Scallop_FD = new MstModels.ComWeldScallop();
             }
             else
             {
                 if (vobjJointIn.FldByte[2] >= 1 && vobjJointIn.FldByte[2] <= 6)
                 {
-                    robjJoint.Info_Weld.W.Scallop_FU.Kind = (df.Joint.WeldScallop)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[2].ToString());
+                    robjJoint.Info_Weld.W.Scallop_FU.Kind = (MstEnums.Joint.WeldScallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[2].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Weld.W.Scallop_FU.Kind = df.Joint.WeldScallop.Parameter;
+                    robjJoint.Info_Weld.W.Scallop_FU.Kind = MstEnums.Joint.WeldScallop.Parameter;
                 }
                 robjJoint.Info_Weld.W.Scallop_FU.Radius1 = vobjJointIn.DoubleFields[4];
                 robjJoint.Info_Weld.W.Scallop_FU.Radius2 = vobjJointIn.DoubleFields[5];
                 robjJoint.Info_Weld.W.Scallop_FU.Angle = vobjJointIn.DoubleFields[6];
                 if (vobjJointIn.FldByte[3] >= 1 && vobjJointIn.FldByte[3] <= 6)
                 {
-                    robjJoint.Info_Weld.W.Scallop_FD.Kind = (df.Joint.WeldScallop)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[3].ToString());
+                    robjJoint.Info_Weld.W.Scallop_FD.Kind = (MstEnums.Joint.WeldScallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[3].ToString());
                 }
                 else
                 {
-                    robjJoint.Info_Weld.W.Scallop_FD.Kind = df.Joint.WeldScallop.Parameter;
+                    robjJoint.Info_Weld.W.Scallop_FD.Kind = MstEnums.Joint.WeldScallop.Parameter;
                 }
                 robjJoint.Info_Weld.W.Scallop_FD.Radius1 = vobjJointIn.DoubleFields[7];
                 robjJoint.Info_Weld.W.Scallop_FD.Radius2 = vobjJointIn.DoubleFields[8];
@@ -2840,18 +2840,18 @@ namespace LN
 
         }
 
-        private static void SetMaterial(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetMaterial(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             robjJoint.Gap = vobjJointIn.DoubleFields[12];
             robjJoint.GapFLG = robjJoint.Gap;
             // A stored 0 position means not set and becomes Type1.
             if (vobjJointIn.FldByte[5] == 0)
             {
-                robjJoint.Info_Mat.W.MatPosition = df.Joint.MatEnums.Position.Type1;
+                robjJoint.Info_Mat.W.MatPosition = MstEnums.Joint.MatEnums.Position.Type1;
             }
             else
             {
-                robjJoint.Info_Mat.W.MatPosition = (df.Joint.MatEnums.Position)System.Enum.Parse(typeof(df.Joint.MatEnums.Position), vobjJointIn.FldByte[5].ToString());
+                robjJoint.Info_Mat.W.MatPosition = (MstEnums.Joint.MatEnums.Position)System.Enum.Parse(typeof(MstEnums.Joint.MatEnums.Position), vobjJointIn.FldByte[5].ToString());
             }
 
             robjJoint.Info_Mat.W.Bolt.Kind = vobjJointIn.IntFields[0];
@@ -2868,7 +2868,7 @@ namespace LN
             robjJoint.Info_Mat.W.Bolt.V_Dist_BtoB = vobjJointIn.DoubleFields[5];
             robjJoint.Info_Mat.W.Bolt.V_Dist_BtoBCn = 0;
 
-            robjJoint.Info_Mat.W.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[4].ToString());
+            robjJoint.Info_Mat.W.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[4].ToString());
             robjJoint.Info_Mat.S.Bolt.Kind = vobjJointIn.IntFields[1];
             robjJoint.Info_Mat.S.Bolt.Diameter = vobjJointIn.DoubleFields[6];
             SetBoltLength(ref robjJoint.Info_Mat.S.Bolt.Length, vobjJointIn.DoubleFields[7]);
@@ -2882,12 +2882,12 @@ namespace LN
             robjJoint.Info_Mat.S.Bolt.V_Dist_Out = 0;
             robjJoint.Info_Mat.S.Bolt.V_Dist_BtoB = vobjJointIn.DoubleFields[10];
             robjJoint.Info_Mat.S.Bolt.V_Dist_BtoBCn = vobjJointIn.DoubleFields[11];
-            robjJoint.Info_Mat.S.Bolt.Plover = df.CommonEnums.Plover.None;
+            robjJoint.Info_Mat.S.Bolt.Plover = MstEnums.CommonEnums.Plover.None;
 
             robjJoint.Info_Mat.W.Gap_Mat = vobjJointIn.DoubleFields[13];
             robjJoint.Info_Mat.W.PLThick_Rib = vobjJointIn.DoubleFields[18];
             robjJoint.Info_Mat.W.KBolt = vobjJointIn.FldByte[6];
-            robjJoint.Info_Mat.S.BoltInputKind = (df.Joint.MatEnums.BoltInputKind)System.Enum.Parse(typeof(df.Joint.MatEnums.BoltInputKind), vobjJointIn.FldByte[7].ToString());
+            robjJoint.Info_Mat.S.BoltInputKind = (MstEnums.Joint.MatEnums.BoltInputKind)System.Enum.Parse(typeof(MstEnums.Joint.MatEnums.BoltInputKind), vobjJointIn.FldByte[7].ToString());
             robjJoint.Info_Mat.W.GstBoltType = vobjJointIn.FldByte[8];
             // Rows at version 1 or below have no first-bolt distance, so it is set to 0.
             if (vobjJointIn.DataVersion <= 1)
@@ -2904,7 +2904,7 @@ namespace LN
         /// Maps a split tee. It has separate web (W), flange (F) and S bolt groups, each with its
         /// own slots.
         /// </summary>
-        private static void SetSplitTee(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetSplitTee(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             robjJoint.Gap = vobjJointIn.DoubleFields[23];
             robjJoint.GapFLG = robjJoint.Gap;
@@ -2924,7 +2924,7 @@ namespace LN
             robjJoint.Info_SpT.W.Bolt.V_Dist_BtoB = vobjJointIn.DoubleFields[6];
             robjJoint.Info_SpT.W.Bolt.V_Dist_BtoBCn = 0;
 
-            robjJoint.Info_SpT.W.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[7].ToString());
+            robjJoint.Info_SpT.W.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[7].ToString());
             robjJoint.Info_SpT.W.FirstBolt = vobjJointIn.DoubleFields[22];
 
             robjJoint.Info_SpT.F.Bolt.Kind = vobjJointIn.IntFields[1];
@@ -2940,7 +2940,7 @@ namespace LN
             robjJoint.Info_SpT.F.Bolt.V_Dist_Out = vobjJointIn.DoubleFields[11];
             robjJoint.Info_SpT.F.Bolt.V_Dist_BtoB = vobjJointIn.DoubleFields[12];
             robjJoint.Info_SpT.F.Bolt.V_Dist_BtoBCn = vobjJointIn.DoubleFields[20];
-            robjJoint.Info_SpT.F.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[6].ToString());
+            robjJoint.Info_SpT.F.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[6].ToString());
 
             robjJoint.Info_SpT.S.Bolt.Kind = vobjJointIn.IntFields[3];
             robjJoint.Info_SpT.S.Bolt.Diameter = vobjJointIn.DoubleFields[13];
@@ -2955,11 +2955,11 @@ namespace LN
             robjJoint.Info_SpT.S.Bolt.V_Dist_Out = vobjJointIn.DoubleFields[17];
             robjJoint.Info_SpT.S.Bolt.V_Dist_BtoB = vobjJointIn.DoubleFields[18];
             robjJoint.Info_SpT.S.Bolt.V_Dist_BtoBCn = vobjJointIn.DoubleFields[21];
-            robjJoint.Info_SpT.S.Bolt.Plover = df.CommonEnums.Plover.None;
+            robjJoint.Info_SpT.S.Bolt.Plover = MstEnums.CommonEnums.Plover.None;
 
             // ｶﾞｾｯﾄﾌﾟﾚｰﾄ用データ()
             robjJoint.Info_SpT.W.Gap_CT = vobjJointIn.DoubleFields[24];
-            robjJoint.Info_SpT.W.InsideBolt = (df.CommonEnums.OnOff)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[8].ToString());
+            robjJoint.Info_SpT.W.InsideBolt = (MstEnums.CommonEnums.OnOff)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[8].ToString());
             robjJoint.Info_SpT.F.KBolt = vobjJointIn.FldByte[9];
             robjJoint.Info_SpT.W.KBolt = vobjJointIn.FldByte[10];
         }
@@ -2967,13 +2967,13 @@ namespace LN
         /// <summary>
         /// Maps a side plate with four bolt groups. The section bolt groups always have no stagger.
         /// </summary>
-        private static void SetSidePlate(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetSidePlate(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             robjJoint.Gap = vobjJointIn.DoubleFields[23];
             robjJoint.GapFLG = robjJoint.Gap;
             if (robjJoint.Info_Sp_PLT == null)
             {
-                robjJoint.Info_Sp_PLT = new hf.JointData.SidePlate2.All();
+                robjJoint.Info_Sp_PLT = new MstModels.JointData.SidePlate2.All();
             }
             robjJoint.Info_Sp_PLT.FlangeUp.Bolt.Kind = vobjJointIn.IntFields[0];
             robjJoint.Info_Sp_PLT.FlangeDown.Bolt.Kind = vobjJointIn.IntFields[1];
@@ -2987,37 +2987,37 @@ namespace LN
             robjJoint.Info_Sp_PLT.SectionUp.Bolt.V_Count = vobjJointIn.FldByte[5];
             robjJoint.Info_Sp_PLT.SectionDown.Bolt.H_Count = vobjJointIn.FldByte[6];
             robjJoint.Info_Sp_PLT.SectionDown.Bolt.V_Count = vobjJointIn.FldByte[7];
-            robjJoint.Info_Sp_PLT.FlangeUp.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[8].ToString());
-            robjJoint.Info_Sp_PLT.FlangeDown.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[9].ToString());
-            robjJoint.Info_Sp_PLT.SectionUp.Bolt.Plover = df.CommonEnums.Plover.None;
-            robjJoint.Info_Sp_PLT.SectionDown.Bolt.Plover = df.CommonEnums.Plover.None;
-            robjJoint.Info_Sp_PLT.SectionUp.InsideBolt = (df.CommonEnums.OnOff)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[10].ToString());
-            robjJoint.Info_Sp_PLT.SectionDown.InsideBolt = (df.CommonEnums.OnOff)System.Enum.Parse(typeof(df.CommonEnums.OnOff), vobjJointIn.FldByte[11].ToString());
+            robjJoint.Info_Sp_PLT.FlangeUp.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[8].ToString());
+            robjJoint.Info_Sp_PLT.FlangeDown.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[9].ToString());
+            robjJoint.Info_Sp_PLT.SectionUp.Bolt.Plover = MstEnums.CommonEnums.Plover.None;
+            robjJoint.Info_Sp_PLT.SectionDown.Bolt.Plover = MstEnums.CommonEnums.Plover.None;
+            robjJoint.Info_Sp_PLT.SectionUp.InsideBolt = (MstEnums.CommonEnums.OnOff)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[10].ToString());
+            robjJoint.Info_Sp_PLT.SectionDown.InsideBolt = (MstEnums.CommonEnums.OnOff)System.Enum.Parse(typeof(MstEnums.CommonEnums.OnOff), vobjJointIn.FldByte[11].ToString());
             robjJoint.Info_Sp_PLT.FlangeUp.KBolt = vobjJointIn.FldByte[12];
             robjJoint.Info_Sp_PLT.FlangeDown.KBolt = vobjJointIn.FldByte[13];
             if (vobjJointIn.FldByte[14] >= 1 && vobjJointIn.FldByte[14] <= 2)
             {
-                robjJoint.Info_Sp_PLT.FLGInput = (df.Joint.SpPlateEnums.FLGInput)System.Enum.Parse(typeof(df.Joint.SpPlateEnums.FLGInput), vobjJointIn.FldByte[14].ToString());
+                robjJoint.Info_Sp_PLT.FLGInput = (MstEnums.Joint.SpPlateEnums.FLGInput)System.Enum.Parse(typeof(MstEnums.Joint.SpPlateEnums.FLGInput), vobjJointIn.FldByte[14].ToString());
             }
             else
             {
-                robjJoint.Info_Sp_PLT.FLGInput = df.Joint.SpPlateEnums.FLGInput.Type1;
+                robjJoint.Info_Sp_PLT.FLGInput = MstEnums.Joint.SpPlateEnums.FLGInput.Type1;
             }
             if (vobjJointIn.FldByte[15] >= 1 && vobjJointIn.FldByte[15] <= 3)
             {
-                robjJoint.Info_Sp_PLT.FlangeUp.FLGPlateKind = (df.Joint.SpPlateEnums.FLGPLateKind)System.Enum.Parse(typeof(df.Joint.SpPlateEnums.FLGPLateKind), vobjJointIn.FldByte[15].ToString());
+                robjJoint.Info_Sp_PLT.FlangeUp.FLGPlateKind = (MstEnums.Joint.SpPlateEnums.FLGPLateKind)System.Enum.Parse(typeof(MstEnums.Joint.SpPlateEnums.FLGPLateKind), vobjJointIn.FldByte[15].ToString());
             }
             else
             {
-                robjJoint.Info_Sp_PLT.FlangeUp.FLGPlateKind = df.Joint.SpPlateEnums.FLGPLateKind.Rib;
+                robjJoint.Info_Sp_PLT.FlangeUp.FLGPlateKind = MstEnums.Joint.SpPlateEnums.FLGPLateKind.Rib;
             }
             if (vobjJointIn.FldByte[16] >= 1 && vobjJointIn.FldByte[16] <= 3)
             {
-                robjJoint.Info_Sp_PLT.FlangeDown.FLGPlateKind = (df.Joint.SpPlateEnums.FLGPLateKind)System.Enum.Parse(typeof(df.Joint.SpPlateEnums.FLGPLateKind), vobjJointIn.FldByte[16].ToString());
+                robjJoint.Info_Sp_PLT.FlangeDown.FLGPlateKind = (MstEnums.Joint.SpPlateEnums.FLGPLateKind)System.Enum.Parse(typeof(MstEnums.Joint.SpPlateEnums.FLGPLateKind), vobjJointIn.FldByte[16].ToString());
             }
             else
             {
-                robjJoint.Info_Sp_PLT.FlangeDown.FLGPlateKind = df.Joint.SpPlateEnums.FLGPLateKind.Rib;
+                robjJoint.Info_Sp_PLT.FlangeDown.FLGPlateKind = MstEnums.Joint.SpPlateEnums.FLGPLateKind.Rib;
             }
 
             // フランジ上
@@ -3080,7 +3080,7 @@ namespace LN
             robjJoint.Info_Sp_PLT.FlangeDown.Name_CT = vobjJointIn.Name_CT_Dn;
         }
 
-        private static void SetStiffener(clsJointIn vobjJointIn, ref hf.Joint robjJoint)
+        private static void SetStiffener(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
         {
             robjJoint.Gap = vobjJointIn.DoubleFields[7];
             robjJoint.GapFLG = robjJoint.Gap;
@@ -3099,8 +3099,8 @@ namespace LN
             robjJoint.Info_Sti.W.Bolt.V_Dist_Out = 0;
             robjJoint.Info_Sti.W.Bolt.V_Dist_BtoB = vobjJointIn.DoubleFields[5];
             robjJoint.Info_Sti.W.Bolt.V_Dist_BtoBCn = 0;
-            robjJoint.Info_Sti.W.Bolt.Plover = (df.CommonEnums.Plover)System.Enum.Parse(typeof(df.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
-            robjJoint.Info_Sti.W.ScallopKind = (df.CommonEnums.Scallop)System.Enum.Parse(typeof(df.CommonEnums.Scallop), vobjJointIn.FldByte[3].ToString());
+            robjJoint.Info_Sti.W.Bolt.Plover = (MstEnums.CommonEnums.Plover)System.Enum.Parse(typeof(MstEnums.CommonEnums.Plover), vobjJointIn.FldByte[2].ToString());
+            robjJoint.Info_Sti.W.ScallopKind = (MstEnums.CommonEnums.Scallop)System.Enum.Parse(typeof(MstEnums.CommonEnums.Scallop), vobjJointIn.FldByte[3].ToString());
             robjJoint.Info_Sti.W.ScallopRad = vobjJointIn.DoubleFields[11];
             robjJoint.Info_Sti.W.Scallop_AngR = vobjJointIn.DoubleFields[13];
             robjJoint.Info_Sti.W.FirstBolt = vobjJointIn.DoubleFields[6];
@@ -3110,11 +3110,11 @@ namespace LN
             robjJoint.Info_Sti.W.KBolt = vobjJointIn.FldByte[5];
             if (vobjJointIn.FldByte[6] == 1 || vobjJointIn.FldByte[6] == 2 || vobjJointIn.FldByte[6] == 3)
             {
-                robjJoint.Info_Sti.W.GstPlateWidthKind = (df.Joint.StiffenerEnums.GstPlateWidthKind)System.Enum.Parse(typeof(df.Joint.StiffenerEnums.GstPlateWidthKind), vobjJointIn.FldByte[6].ToString());
+                robjJoint.Info_Sti.W.GstPlateWidthKind = (MstEnums.Joint.StiffenerEnums.GstPlateWidthKind)System.Enum.Parse(typeof(MstEnums.Joint.StiffenerEnums.GstPlateWidthKind), vobjJointIn.FldByte[6].ToString());
             }
             else
             {
-                robjJoint.Info_Sti.W.GstPlateWidthKind = df.Joint.StiffenerEnums.GstPlateWidthKind.Type1;
+                robjJoint.Info_Sti.W.GstPlateWidthKind = MstEnums.Joint.StiffenerEnums.GstPlateWidthKind.Type1;
             }
             robjJoint.Info_Sti.W.PLWidth = vobjJointIn.DoubleFields[12];
         }
