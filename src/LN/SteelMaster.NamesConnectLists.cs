@@ -13,232 +13,232 @@ namespace LN
         /// general slots whose meaning depends on Kind, so each case reads its own fixed indices.
         /// Kinds with no case get only the common fields.
         /// </summary>
-        void CopyPartsInput(ref clsPartsIn g, out SteelMaster.Models.Parts h)
+        void CopyPartsInput(ref clsPartsIn vobjPartsIn, out SteelMaster.Models.Parts robjParts)
         {
-            h = new SteelMaster.Models.Parts();
-            h.ID = g.ID;
-            h.ParentID = g.ParentID;
-            h.MakeFlg = g.MakeFlg;
-            h.Name = g.Name;
-            h.NickName = g.NickName;
-            h.DMemo = g.DMemo;
-            h.OrderNo = g.OrderNo;
+            robjParts = new SteelMaster.Models.Parts();
+            robjParts.ID = vobjPartsIn.ID;
+            robjParts.ParentID = vobjPartsIn.ParentID;
+            robjParts.MakeFlg = vobjPartsIn.MakeFlg;
+            robjParts.Name = vobjPartsIn.Name;
+            robjParts.NickName = vobjPartsIn.NickName;
+            robjParts.DMemo = vobjPartsIn.DMemo;
+            robjParts.OrderNo = vobjPartsIn.OrderNo;
 
-            h.Kind = g.Kind;
-            h.BzMatInfo.Material = new SteelFrame.BarModel.BarTypes.Material(g.BzMatInfo.Material);
-            h.MaterialId = g.MaterialId;
+            robjParts.Kind = vobjPartsIn.Kind;
+            robjParts.BzMatInfo.Material = new SteelFrame.BarModel.BarTypes.Material(vobjPartsIn.BzMatInfo.Material);
+            robjParts.MaterialId = vobjPartsIn.MaterialId;
 
-            h.PLHeight = g.PLHeight;
-            h.PatOut = g.PatOut;
+            robjParts.PLHeight = vobjPartsIn.PLHeight;
+            robjParts.PatOut = vobjPartsIn.PatOut;
 
-            switch (h.Kind)
+            switch (robjParts.Kind)
             {
                 case Enums.Parts.Kind.Fil:
                     {
                         // Enum.Parse on a numeric string accepts any number, even one the enum
                         // does not name, so unchecked fields like this can hold undefined enum
                         // values.
-                        h.Info_Fil.Kind = (Enums.Parts.FilKind)(System.Enum.Parse(typeof(Enums.Parts.FilKind), g.FldByte[0].ToString()));
-                        h.Info_Fil.Bolt.Kind = g.FldInt[0];
+                        robjParts.Info_Fil.Kind = (Enums.Parts.FilKind)(System.Enum.Parse(typeof(Enums.Parts.FilKind), vobjPartsIn.FldByte[0].ToString()));
+                        robjParts.Info_Fil.Bolt.Kind = vobjPartsIn.FldInt[0];
                         
                         // Counts are narrowed to byte, so stored values above 255 wrap.
-                        h.Info_Fil.Bolt.H_Count = (byte)g.FldInt[1];
-                        h.Info_Fil.Bolt.V_Count = (byte)g.FldInt[2];
-                        h.Info_Fil.Bolt.Plover = (Enums.CommonEnums.Plover)(System.Enum.Parse(typeof(Enums.CommonEnums.Plover), g.FldByte[1].ToString()));
-                        h.Info_Fil.Bolt.Diameter = g.FldDbl[0];
-                        h.Info_Fil.Bolt.H_Dist_BtoB = g.FldDbl[1];
-                        h.Info_Fil.Bolt.V_Dist_BtoB = g.FldDbl[2];
-                        h.Info_Fil.Bolt.H_EdgeDist_Out= g.FldDbl[3];
-                        h.Info_Fil.Bolt.V_EdgeDist_Up = g.FldDbl[4];
-                        h.Info_Fil.Bolt.V_EdgeDist_Dn = g.FldDbl[5];
+                        robjParts.Info_Fil.Bolt.H_Count = (byte)vobjPartsIn.FldInt[1];
+                        robjParts.Info_Fil.Bolt.V_Count = (byte)vobjPartsIn.FldInt[2];
+                        robjParts.Info_Fil.Bolt.Plover = (Enums.CommonEnums.Plover)(System.Enum.Parse(typeof(Enums.CommonEnums.Plover), vobjPartsIn.FldByte[1].ToString()));
+                        robjParts.Info_Fil.Bolt.Diameter = vobjPartsIn.FldDbl[0];
+                        robjParts.Info_Fil.Bolt.H_Dist_BtoB = vobjPartsIn.FldDbl[1];
+                        robjParts.Info_Fil.Bolt.V_Dist_BtoB = vobjPartsIn.FldDbl[2];
+                        robjParts.Info_Fil.Bolt.H_EdgeDist_Out= vobjPartsIn.FldDbl[3];
+                        robjParts.Info_Fil.Bolt.V_EdgeDist_Up = vobjPartsIn.FldDbl[4];
+                        robjParts.Info_Fil.Bolt.V_EdgeDist_Dn = vobjPartsIn.FldDbl[5];
                         
                         break;
                     }
                 case Enums.Parts.Kind.DRib:
                     {
-                        h.Info_DRib.ScallopKind = (Enums.CommonEnums.Scallop)(Enum.Parse(typeof(Enums.CommonEnums.Scallop), g.FldByte[0].ToString()));
+                        robjParts.Info_DRib.ScallopKind = (Enums.CommonEnums.Scallop)(Enum.Parse(typeof(Enums.CommonEnums.Scallop), vobjPartsIn.FldByte[0].ToString()));
                         // IsDefined receives a byte, so RibShape's underlying type must be byte or
                         // the call throws. Undefined values fall back to Delta instead of passing
                         // through Enum.Parse.
-                        if (Enum.IsDefined(typeof(Enums.Parts.RibShape), g.FldByte[1]))
+                        if (Enum.IsDefined(typeof(Enums.Parts.RibShape), vobjPartsIn.FldByte[1]))
                         {
-                            h.Info_DRib.RibShape = (Enums.Parts.RibShape)(Enum.Parse(typeof(Enums.Parts.RibShape), g.FldByte[1].ToString()));
+                            robjParts.Info_DRib.RibShape = (Enums.Parts.RibShape)(Enum.Parse(typeof(Enums.Parts.RibShape), vobjPartsIn.FldByte[1].ToString()));
                         }
                         else
                         {
-                            h.Info_DRib.RibShape = Enums.Parts.RibShape.Delta;
+                            robjParts.Info_DRib.RibShape = Enums.Parts.RibShape.Delta;
                         }
-                        h.Info_DRib.UpperW = g.FldDbl[0];
-                        h.Info_DRib.LowerW = g.FldDbl[1];
-                        h.Info_DRib.ScallopRad = g.FldDbl[2];
-                        h.Info_DRib.DropAng_X = g.FldDbl[3];
-                        h.Info_DRib.DropAng_Y = g.FldDbl[4];
-                        h.Info_DRib.Scallop_AngR = g.FldDbl[5];
+                        robjParts.Info_DRib.UpperW = vobjPartsIn.FldDbl[0];
+                        robjParts.Info_DRib.LowerW = vobjPartsIn.FldDbl[1];
+                        robjParts.Info_DRib.ScallopRad = vobjPartsIn.FldDbl[2];
+                        robjParts.Info_DRib.DropAng_X = vobjPartsIn.FldDbl[3];
+                        robjParts.Info_DRib.DropAng_Y = vobjPartsIn.FldDbl[4];
+                        robjParts.Info_DRib.Scallop_AngR = vobjPartsIn.FldDbl[5];
                         
                         break;
                     }
                 case Enums.Parts.Kind.Sti:
                     {
-                        h.Info_Sti.ScallopKind = (Enums.CommonEnums.Scallop)(Enum.Parse(typeof(Enums.CommonEnums.Scallop), g.FldByte[0].ToString()));
+                        robjParts.Info_Sti.ScallopKind = (Enums.CommonEnums.Scallop)(Enum.Parse(typeof(Enums.CommonEnums.Scallop), vobjPartsIn.FldByte[0].ToString()));
                         // This kind reads FldDbl[2] and [3] and leaves slots 0 and 1 unused, so
                         // the indices do not line up with the DRib layout.
-                        h.Info_Sti.ScallopRad = g.FldDbl[2];
-                        h.Info_Sti.Scallop_AngR = g.FldDbl[3];
+                        robjParts.Info_Sti.ScallopRad = vobjPartsIn.FldDbl[2];
+                        robjParts.Info_Sti.Scallop_AngR = vobjPartsIn.FldDbl[3];
                         break;
                     }
                 case Enums.Parts.Kind.Edge_Hago:
                     {
-                        h.Info_Hago.InSide.Shape = (Enums.CommonEnums.HagoSideShape)(Enum.Parse(typeof(Enums.CommonEnums.HagoSideShape), g.FldByte[0].ToString()));
-                        h.Info_Hago.InSide.X = g.FldDbl[0];
-                        h.Info_Hago.InSide.Y = g.FldDbl[1];
-                        h.Info_Hago.InSide.R = g.FldDbl[2];
-                        h.Info_Hago.OutSide.Shape = (Enums.CommonEnums.HagoSideShape)(Enum.Parse(typeof(Enums.CommonEnums.HagoSideShape), g.FldByte[1].ToString()));
-                        h.Info_Hago.OutSide.X = g.FldDbl[3];
-                        h.Info_Hago.OutSide.Y = g.FldDbl[4];
-                        h.Info_Hago.OutSide.R = g.FldDbl[5];
-                        h.Info_Hago.WeldKind = (Enums.CommonEnums.HagoWeldKind)(Enum.Parse(typeof(Enums.CommonEnums.HagoWeldKind), g.FldByte[2].ToString()));
-                        h.Info_Hago.WeldLength = g.FldDbl[6];
-                        h.Info_Hago.BoltCount = (byte)g.FldInt[0];
-                        h.Info_Hago.BoltDiameter = g.FldDbl[7];
-                        h.Info_Hago.BltEdge = g.FldDbl[8];
-                        h.Info_Hago.BltDist = g.FldDbl[9];
+                        robjParts.Info_Hago.InSide.Shape = (Enums.CommonEnums.HagoSideShape)(Enum.Parse(typeof(Enums.CommonEnums.HagoSideShape), vobjPartsIn.FldByte[0].ToString()));
+                        robjParts.Info_Hago.InSide.X = vobjPartsIn.FldDbl[0];
+                        robjParts.Info_Hago.InSide.Y = vobjPartsIn.FldDbl[1];
+                        robjParts.Info_Hago.InSide.R = vobjPartsIn.FldDbl[2];
+                        robjParts.Info_Hago.OutSide.Shape = (Enums.CommonEnums.HagoSideShape)(Enum.Parse(typeof(Enums.CommonEnums.HagoSideShape), vobjPartsIn.FldByte[1].ToString()));
+                        robjParts.Info_Hago.OutSide.X = vobjPartsIn.FldDbl[3];
+                        robjParts.Info_Hago.OutSide.Y = vobjPartsIn.FldDbl[4];
+                        robjParts.Info_Hago.OutSide.R = vobjPartsIn.FldDbl[5];
+                        robjParts.Info_Hago.WeldKind = (Enums.CommonEnums.HagoWeldKind)(Enum.Parse(typeof(Enums.CommonEnums.HagoWeldKind), vobjPartsIn.FldByte[2].ToString()));
+                        robjParts.Info_Hago.WeldLength = vobjPartsIn.FldDbl[6];
+                        robjParts.Info_Hago.BoltCount = (byte)vobjPartsIn.FldInt[0];
+                        robjParts.Info_Hago.BoltDiameter = vobjPartsIn.FldDbl[7];
+                        robjParts.Info_Hago.BltEdge = vobjPartsIn.FldDbl[8];
+                        robjParts.Info_Hago.BltDist = vobjPartsIn.FldDbl[9];
                         break;
                     }
                 // Plate and cross edges share one layout and the same Info_PL target.
                 case Enums.Parts.Kind.Edge_Plt:
                 case Enums.Parts.Kind.Edge_Cross:
                     {
-                        h.Info_PL.InSide.Shape = (Enums.CommonEnums.HagoSideShape)(Enum.Parse(typeof(Enums.CommonEnums.HagoSideShape), g.FldByte[0].ToString()));
-                        h.Info_PL.InSide.X = g.FldDbl[0];
-                        h.Info_PL.InSide.Y = g.FldDbl[1];
-                        h.Info_PL.InSide.R = g.FldDbl[2];
-                        h.Info_PL.WeldLength = g.FldDbl[3];
+                        robjParts.Info_PL.InSide.Shape = (Enums.CommonEnums.HagoSideShape)(Enum.Parse(typeof(Enums.CommonEnums.HagoSideShape), vobjPartsIn.FldByte[0].ToString()));
+                        robjParts.Info_PL.InSide.X = vobjPartsIn.FldDbl[0];
+                        robjParts.Info_PL.InSide.Y = vobjPartsIn.FldDbl[1];
+                        robjParts.Info_PL.InSide.R = vobjPartsIn.FldDbl[2];
+                        robjParts.Info_PL.WeldLength = vobjPartsIn.FldDbl[3];
 
-                        h.Info_PL.MaterialIdC = g.FldInt[0];
+                        robjParts.Info_PL.MaterialIdC = vobjPartsIn.FldInt[0];
                         // The second material is resolved only once material data exists. Without
                         // it, BzMatInfo_C keeps its default while MaterialIdC is still set.
                         if (materialData != null)
                         {
-                            materialData.Get(h.Info_PL.MaterialIdC, out h.Info_PL.BzMatInfo_C.Material);
+                            materialData.Get(robjParts.Info_PL.MaterialIdC, out robjParts.Info_PL.BzMatInfo_C.Material);
                         }
-                        h.Info_PL.Length_C = g.FldDbl[4];
+                        robjParts.Info_PL.Length_C = vobjPartsIn.FldDbl[4];
                         break;
                     }
                 case Enums.Parts.Kind.Edge_CT:
                     {
-                        h.Info_CT.LengthWEB = g.FldDbl[0];
-                        h.Info_CT.LengthFLG = g.FldDbl[1];
-                        h.Info_CT.Positon = (Enums.CommonEnums.TPosition)(Enum.Parse(typeof(Enums.CommonEnums.TPosition), g.FldByte[0].ToString()));
-                        h.Info_CT.PositionUp_Shift = g.FldDbl[2];
+                        robjParts.Info_CT.LengthWEB = vobjPartsIn.FldDbl[0];
+                        robjParts.Info_CT.LengthFLG = vobjPartsIn.FldDbl[1];
+                        robjParts.Info_CT.Positon = (Enums.CommonEnums.TPosition)(Enum.Parse(typeof(Enums.CommonEnums.TPosition), vobjPartsIn.FldByte[0].ToString()));
+                        robjParts.Info_CT.PositionUp_Shift = vobjPartsIn.FldDbl[2];
                         // Only stored values 3 and 4 are parsed. Every other byte falls back to
                         // PL_Pat, which then drives the PatOut choice below.
-                        if (3 <= g.FldByte[1] && g.FldByte[1] <= 4)
+                        if (3 <= vobjPartsIn.FldByte[1] && vobjPartsIn.FldByte[1] <= 4)
                         {
-                            h.Info_CT.Hanch = (Enums.CommonEnums.Hanch)(Enum.Parse(typeof(Enums.CommonEnums.Hanch), g.FldByte[1].ToString()));
+                            robjParts.Info_CT.Hanch = (Enums.CommonEnums.Hanch)(Enum.Parse(typeof(Enums.CommonEnums.Hanch), vobjPartsIn.FldByte[1].ToString()));
                         }
                         else
                         {
-                            h.Info_CT.Hanch = Enums.CommonEnums.Hanch.PL_Pat;
+                            robjParts.Info_CT.Hanch = Enums.CommonEnums.Hanch.PL_Pat;
                         }
                         // When FldByte[2] is 0 the stored X/Y shift is ignored. X becomes 0 and Y
                         // takes PositionUp_Shift only for the Up position, so PositionUp_Shift
                         // must be set before this.
-                        if (g.FldByte[2] == 0)
+                        if (vobjPartsIn.FldByte[2] == 0)
                         {
-                            h.Info_CT.Pos_Shift.X = 0;
-                            if (h.Info_CT.Positon == Enums.CommonEnums.TPosition.Up)
+                            robjParts.Info_CT.Pos_Shift.X = 0;
+                            if (robjParts.Info_CT.Positon == Enums.CommonEnums.TPosition.Up)
                             {
-                                h.Info_CT.Pos_Shift.Y = h.Info_CT.PositionUp_Shift;
+                                robjParts.Info_CT.Pos_Shift.Y = robjParts.Info_CT.PositionUp_Shift;
                             }
                             else
                             {
-                                h.Info_CT.Pos_Shift.Y = 0;
+                                robjParts.Info_CT.Pos_Shift.Y = 0;
                             }
                         }
                         else
                         {
-                            h.Info_CT.Pos_Shift.X = g.FldDbl[3];
-                            h.Info_CT.Pos_Shift.Y = g.FldDbl[4];
+                            robjParts.Info_CT.Pos_Shift.X = vobjPartsIn.FldDbl[3];
+                            robjParts.Info_CT.Pos_Shift.Y = vobjPartsIn.FldDbl[4];
                         }
                         //切割する場合にのみパターンON/OFF
-                        if (g.FldByte[2] <= 1)
+                        if (vobjPartsIn.FldByte[2] <= 1)
                         {
                             // For an H shape, a Hanch that is neither PL_Pat nor Mat leaves PatOut
                             // as it was copied.
-                            if (h.BzMatInfo.Material.Shape == SteelFrame.BarModel.BarEnums.Shape.H)
+                            if (robjParts.BzMatInfo.Material.Shape == SteelFrame.BarModel.BarEnums.Shape.H)
                             {
-                                if (h.Info_CT.Hanch == Enums.CommonEnums.Hanch.PL_Pat)
+                                if (robjParts.Info_CT.Hanch == Enums.CommonEnums.Hanch.PL_Pat)
                                 {
-                                    h.PatOut = Enums.Parts.PatOut.ON;
+                                    robjParts.PatOut = Enums.Parts.PatOut.ON;
                                 }
-                                else if (h.Info_CT.Hanch == Enums.CommonEnums.Hanch.Mat)
+                                else if (robjParts.Info_CT.Hanch == Enums.CommonEnums.Hanch.Mat)
                                 {
-                                    h.PatOut = Enums.Parts.PatOut.OFF;
+                                    robjParts.PatOut = Enums.Parts.PatOut.OFF;
                                 }
                             }
                             else
                             {
-                                h.PatOut = Enums.Parts.PatOut.OFF;
+                                robjParts.PatOut = Enums.Parts.PatOut.OFF;
                             }
                         }
                         break;
                     }
                 case Enums.Parts.Kind.SidePlate:
                     {
-                        h.Info_Side.TValueV = g.FldDbl[0];
-                        h.Info_Side.PlateWidth = g.FldDbl[1];
-                        h.Info_Side.PlateLength = g.FldDbl[2];
-                        h.Info_Side.TValueH = g.FldDbl[3];
-                        h.Info_Side.Radius3 = g.FldDbl[4];
+                        robjParts.Info_Side.TValueV = vobjPartsIn.FldDbl[0];
+                        robjParts.Info_Side.PlateWidth = vobjPartsIn.FldDbl[1];
+                        robjParts.Info_Side.PlateLength = vobjPartsIn.FldDbl[2];
+                        robjParts.Info_Side.TValueH = vobjPartsIn.FldDbl[3];
+                        robjParts.Info_Side.Radius3 = vobjPartsIn.FldDbl[4];
                         break;
                     }
                 case Enums.Parts.Kind.FilVent:
                     {
-                        h.Info_FilVent.Kind = (Enums.Parts.FilVentPos)(Enum.Parse(typeof(Enums.Parts.FilVentPos), g.FldByte[0].ToString()));
+                        robjParts.Info_FilVent.Kind = (Enums.Parts.FilVentPos)(Enum.Parse(typeof(Enums.Parts.FilVentPos), vobjPartsIn.FldByte[0].ToString()));
                         break;
                     }
                 case Enums.Parts.Kind.Band:
                     {
-                        h.Info_Band.FlangeIn = g.FldDbl[0];
-                        h.Info_Band.WeldLen = g.FldDbl[1];
+                        robjParts.Info_Band.FlangeIn = vobjPartsIn.FldDbl[0];
+                        robjParts.Info_Band.WeldLen = vobjPartsIn.FldDbl[1];
                         break;
                     }
                 case Enums.Parts.Kind.SupportMat:
                     {
-                        h.Info_SupportMat.WeldLength = g.FldDbl[0];
+                        robjParts.Info_SupportMat.WeldLength = vobjPartsIn.FldDbl[0];
                         break;
                     }
                 case Enums.Parts.Kind.Blind_In:
                     {
-                        h.Info_Blind_In.WeldLength = g.FldDbl[0];
-                        h.Info_Blind_In.EdgeGap = g.FldDbl[1];
+                        robjParts.Info_Blind_In.WeldLength = vobjPartsIn.FldDbl[0];
+                        robjParts.Info_Blind_In.EdgeGap = vobjPartsIn.FldDbl[1];
                         break;
                     }
                 case Enums.Parts.Kind.Blind_Out:
                     {
                         // Same byte-typed IsDefined check. An unknown stored value becomes User.
-                        if (Enum.IsDefined(typeof(Enums.Parts.AutoSize), g.FldByte[0]))
+                        if (Enum.IsDefined(typeof(Enums.Parts.AutoSize), vobjPartsIn.FldByte[0]))
                         {
-                            h.Info_Blind_Out.AutoSize = (Enums.Parts.AutoSize)(Enum.Parse(typeof(Enums.Parts.AutoSize), g.FldByte[0].ToString()));
+                            robjParts.Info_Blind_Out.AutoSize = (Enums.Parts.AutoSize)(Enum.Parse(typeof(Enums.Parts.AutoSize), vobjPartsIn.FldByte[0].ToString()));
                         }
                         else
                         {
-                            h.Info_Blind_Out.AutoSize = Enums.Parts.AutoSize.User;
+                            robjParts.Info_Blind_Out.AutoSize = Enums.Parts.AutoSize.User;
                         }
                         break;
                     }
                 case Enums.Parts.Kind.PipeFiller:
                     {
                         // Same byte-typed IsDefined check. An unknown stored value becomes Fix.
-                        if (Enum.IsDefined(typeof(Enums.Parts.LengthType), g.FldByte[0]))
+                        if (Enum.IsDefined(typeof(Enums.Parts.LengthType), vobjPartsIn.FldByte[0]))
                         {
-                            h.Info_PipeFiller.LengthType = (Enums.Parts.LengthType)(Enum.Parse(typeof(Enums.Parts.LengthType), g.FldByte[0].ToString()));
+                            robjParts.Info_PipeFiller.LengthType = (Enums.Parts.LengthType)(Enum.Parse(typeof(Enums.Parts.LengthType), vobjPartsIn.FldByte[0].ToString()));
                         }
                         else
                         {
-                            h.Info_PipeFiller.LengthType = Enums.Parts.LengthType.Fix;
+                            robjParts.Info_PipeFiller.LengthType = Enums.Parts.LengthType.Fix;
                         }
-                        h.Info_PipeFiller.WeldLength = g.FldDbl[0];
+                        robjParts.Info_PipeFiller.WeldLength = vobjPartsIn.FldDbl[0];
                         break;
                     }
             }
@@ -426,18 +426,18 @@ namespace LN
         /// A row qualifies only with MasterId of 1 or more. A null floor list keeps every floor,
         /// while an empty list excludes every row.
         /// </summary>
-        bool MatchesFloorFilter(SteelMaster.Models.SheetInput_FloorMstTbl g, List<int> h)
+        bool MatchesFloorFilter(SteelMaster.Models.SheetInput_FloorMstTbl vobjFloorTbl, List<int> vcolFloorID)
         {
             bool blnResult = false;
 
-            if (g.MasterId >= 1)
+            if (vobjFloorTbl.MasterId >= 1)
             {
                 blnResult = true;
 
                 //フロア指定がある場合、指定されないフロアは除外する
-                if (h != null)
+                if (vcolFloorID != null)
                 {
-                    if (h.Contains(g.ID_Floor) == false) { blnResult = false; }
+                    if (vcolFloorID.Contains(vobjFloorTbl.ID_Floor) == false) { blnResult = false; }
                 }
             }
             return blnResult;
