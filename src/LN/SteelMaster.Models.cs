@@ -594,21 +594,21 @@ namespace LN
                         // adds 0.
                         if (this.Connect == SteelMaster.Enums.Joint.Connect.Bolt_Detail)
                         {
-                            int num;
-                            double num2;
-                            List<double> list;
-                            double num3;
-                            int num4;
-                            double num5;
-                            List<double> list2;
-                            double num6;
-                            SteelMaster.Get_Bolt_Detail(this.ConnectBolt_Detail_H, this.ConnectBolt_Detail_V, false, out num, out num2, out list, out num3, out num4, out num5, out list2, out num6);
-                            double num7 = 0.0;
-                            if (list.Count > 0)
+                            int intCountX;
+                            double dblEdgeOutX;
+                            List<double> colPitchX;
+                            double dblEdgeInX;
+                            int intCountY;
+                            double dblEdgeUpY;
+                            List<double> colPitchY;
+                            double dblEdgeDnY;
+                            SteelMaster.Get_Bolt_Detail(this.ConnectBolt_Detail_H, this.ConnectBolt_Detail_V, false, out intCountX, out dblEdgeOutX, out colPitchX, out dblEdgeInX, out intCountY, out dblEdgeUpY, out colPitchY, out dblEdgeDnY);
+                            double dblLastPitch = 0.0;
+                            if (colPitchX.Count > 0)
                             {
-                                num7 = list[list.Count - 1];
+                                dblLastPitch = colPitchX[colPitchX.Count - 1];
                             }
-                            result = num2 + num7 + num3;
+                            result = dblEdgeOutX + dblLastPitch + dblEdgeInX;
                         }
                         else
                         {
@@ -623,11 +623,11 @@ namespace LN
                     {
                         // This is one half of the flange group: (V_Count - 1) pitches plus one end
                         // distance. A V_Count of 0 makes the pitch term negative.
-                        double num = this.V_Dist_BtoB * (this.V_Count - 1) + this.V_Dist_Out;
+                        double dblHalf = this.V_Dist_BtoB * (this.V_Count - 1) + this.V_Dist_Out;
                         // The two halves sit either side of the centre gap V_Dist_BtoBCn. For
                         // example, Count 2, BtoB 60, Out 40, Cn 100 gives half = 100 and total 100
                         // + 2*100 = 300.
-                        return this.V_Dist_BtoBCn + num * 2.0;
+                        return this.V_Dist_BtoBCn + dblHalf * 2.0;
                     }
                     /// <summary>
                     /// This overload is the non-brace case.
@@ -677,24 +677,24 @@ namespace LN
                         }
                         else if (this.Connect == SteelMaster.Enums.Joint.Connect.Bolt_Detail)
                         {
-                            int num;
-                            double num2;
-                            List<double> list;
-                            double num3;
-                            int num4;
-                            double num5;
-                            List<double> list2;
-                            double num6;
+                            int intCountX;
+                            double dblEdgeOutX;
+                            List<double> colPitchX;
+                            double dblEdgeInX;
+                            int intCountY;
+                            double dblEdgeUpY;
+                            List<double> colPitchY;
+                            double dblEdgeDnY;
                             // The same parse as in Get_SizeX is used, but here only the V outputs
                             // are read: the last entry of the second list plus the two distances
                             // that follow it.
-                            SteelMaster.Get_Bolt_Detail(this.ConnectBolt_Detail_H, this.ConnectBolt_Detail_V, false, out num, out num2, out list, out num3, out num4, out num5, out list2, out num6);
-                            double num7 = 0.0;
-                            if (list2.Count > 0)
+                            SteelMaster.Get_Bolt_Detail(this.ConnectBolt_Detail_H, this.ConnectBolt_Detail_V, false, out intCountX, out dblEdgeOutX, out colPitchX, out dblEdgeInX, out intCountY, out dblEdgeUpY, out colPitchY, out dblEdgeDnY);
+                            double dblLastPitch = 0.0;
+                            if (colPitchY.Count > 0)
                             {
-                                num7 = list2[list2.Count - 1];
+                                dblLastPitch = colPitchY[colPitchY.Count - 1];
                             }
-                            result = num7 + num5 + num6;
+                            result = dblLastPitch + dblEdgeUpY + dblEdgeDnY;
                         }
                         else if (this.V_Dist_Out_Dn == 0.0)
                         {
