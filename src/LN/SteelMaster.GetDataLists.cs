@@ -45,33 +45,33 @@ namespace LN
             // Positions in floorList are compared, not the ids themselves. The check passes when
             // endId's position <= floorId's position <= startId's position, so endId is expected
             // to sit earlier in the list than startId.
-            int num = floorList.IndexOf(floorId);
+            int intFloorPos = floorList.IndexOf(floorId);
 
             // An unknown floorId is treated as the first position. Example: with list [10,20,30],
             // floorId 99 maps to 0 and passes whenever endId is also unknown or equals 10.
-            if (num == -1) 
+            if (intFloorPos == -1) 
             {
-                num = 0;
+                intFloorPos = 0;
             }
 
-            int num2 = floorList.IndexOf(endId);
+            int intEndPos = floorList.IndexOf(endId);
 
             // An unknown endId opens the range at the first entry of the list.
-            if (num2 == -1) 
+            if (intEndPos == -1) 
             {
-                num2 = 0;
+                intEndPos = 0;
             }
 
-            int num3 = floorList.IndexOf(startId);
+            int intStartPos = floorList.IndexOf(startId);
 
             // An unknown startId opens the range at the last entry, so two unknown bounds cover
             // the whole list. Example: list [10,20,30], endId 0 → 0, startId 0 → 2.
-            if (num3 == -1) 
+            if (intStartPos == -1) 
             {
-                num3 = floorList.Count - 1;
+                intStartPos = floorList.Count - 1;
             }
 
-            if (num2 <= num && num <= num3) 
+            if (intEndPos <= intFloorPos && intFloorPos <= intStartPos) 
             {
                 return true;
             }
@@ -107,15 +107,15 @@ namespace LN
             // null. The found entry is then copied into a new instance and is not the stored one.
             robjColumn = new SteelMaster.Models.Column();
 
-            int num = this.FindDataIndex(SteelMaster.Enums.MstKind.Column, vintID);
+            int intIndex = this.FindDataIndex(SteelMaster.Enums.MstKind.Column, vintID);
 
-            if (num == -1) 
+            if (intIndex == -1) 
             {
                 return false;
             }
 
             // The copy constructor is used so that edits by the caller do not reach this.columns.
-            robjColumn = new SteelMaster.Models.Column(this.columns[num]);
+            robjColumn = new SteelMaster.Models.Column(this.columns[intIndex]);
 
             return true;
         }
@@ -131,15 +131,15 @@ namespace LN
             // On a miss the caller still gets an empty default Post.
             robjPost = new SteelMaster.Models.Post();
 
-            int num = this.FindDataIndex(SteelMaster.Enums.MstKind.Post, vintID);
+            int intIndex = this.FindDataIndex(SteelMaster.Enums.MstKind.Post, vintID);
 
             // 入っている部材情報ではない
-            if (num == -1) 
+            if (intIndex == -1) 
             {
                 return false;
             }
 
-            robjPost = new SteelMaster.Models.Post(this.posts[num]);
+            robjPost = new SteelMaster.Models.Post(this.posts[intIndex]);
 
             return true;
         }
@@ -193,13 +193,13 @@ namespace LN
             // FindDataIndex is keyed by MstKind.SRCColumn and its index is used on srcColumns, so
             // the two must stay aligned.
             robjSRCColumn = new SteelMaster.Models.SRCColumn();
-            int num = this.FindDataIndex(SteelMaster.Enums.MstKind.SRCColumn, vintID);
-            if (num == -1) 
+            int intIndex = this.FindDataIndex(SteelMaster.Enums.MstKind.SRCColumn, vintID);
+            if (intIndex == -1) 
             {
                 return false;
             }
 
-            robjSRCColumn = new SteelMaster.Models.SRCColumn(this.srcColumns[num]);
+            robjSRCColumn = new SteelMaster.Models.SRCColumn(this.srcColumns[intIndex]);
 
             return true;
         }
@@ -214,15 +214,15 @@ namespace LN
         {
             robjGirder = new SteelMaster.Models.Girder();
 
-            int num = this.FindDataIndex(SteelMaster.Enums.MstKind.Girder, vintID);
+            int intIndex = this.FindDataIndex(SteelMaster.Enums.MstKind.Girder, vintID);
 
             // 入っている部材情報ではない
-            if (num == -1) 
+            if (intIndex == -1) 
             {
                 return false;
             }
 
-            robjGirder = new SteelMaster.Models.Girder(this.girders[num]);
+            robjGirder = new SteelMaster.Models.Girder(this.girders[intIndex]);
 
             return true;
         }
@@ -237,15 +237,15 @@ namespace LN
         {
             robjBeam = new SteelMaster.Models.Beam();
 
-            int num = this.FindDataIndex(SteelMaster.Enums.MstKind.Beam, vintID);
+            int intIndex = this.FindDataIndex(SteelMaster.Enums.MstKind.Beam, vintID);
 
             // 入っている部材情報ではない
-            if (num == -1) 
+            if (intIndex == -1) 
             {
                 return false;
             }
 
-            robjBeam = new SteelMaster.Models.Beam(this.beams[num]);
+            robjBeam = new SteelMaster.Models.Beam(this.beams[intIndex]);
 
             return true;
         }
@@ -260,15 +260,15 @@ namespace LN
         {
             robjBase = new SteelMaster.Models.Base();
 
-            int num = this.FindDataIndex(SteelMaster.Enums.MstKind.Base, vintID);
+            int intIndex = this.FindDataIndex(SteelMaster.Enums.MstKind.Base, vintID);
 
             // 入っている部材情報ではない
-            if (num == -1) 
+            if (intIndex == -1) 
             {
                 return false;
             }
 
-            robjBase = new SteelMaster.Models.Base(this.bases[num]);
+            robjBase = new SteelMaster.Models.Base(this.bases[intIndex]);
 
             return true;
         }
@@ -283,17 +283,17 @@ namespace LN
         {
             robjParts = new SteelMaster.Models.Parts();
 
-            int num = this.FindDataIndex(SteelMaster.Enums.MstKind.Parts, vintID);
+            int intIndex = this.FindDataIndex(SteelMaster.Enums.MstKind.Parts, vintID);
 
             // 入っている部材情報ではない
-            if (num == -1) 
+            if (intIndex == -1) 
             {
                 return false;
             }
 
             // Parts entries are wrapped in clsPartsIn and converted through CopyPartsInput, rather
             // than copy-constructed like the other kinds.
-            clsPartsIn clsPartsIn = new clsPartsIn(this.parts[num]);
+            clsPartsIn clsPartsIn = new clsPartsIn(this.parts[intIndex]);
             this.CopyPartsInput(ref clsPartsIn, out robjParts);
 
             return true;
@@ -309,14 +309,14 @@ namespace LN
         {
             robjBrace = new SteelMaster.Models.Brace();
 
-            int num = this.FindDataIndex(SteelMaster.Enums.MstKind.Brace, vintID);
+            int intIndex = this.FindDataIndex(SteelMaster.Enums.MstKind.Brace, vintID);
 
             // 入っている部材情報ではない
-            if (num == -1) 
+            if (intIndex == -1) 
             {
                 return false;
             }
-            robjBrace = new SteelMaster.Models.Brace(this.braces[num]);
+            robjBrace = new SteelMaster.Models.Brace(this.braces[intIndex]);
 
             return true;
         }
@@ -333,15 +333,15 @@ namespace LN
 
             // Each sheet-input kind has its own list. The MstKind passed here must match
             // sheetColumns, or the index would point into the wrong list.
-            int num = this.FindDataIndex(SteelMaster.Enums.MstKind.SheetInput_Col, vintID);
+            int intIndex = this.FindDataIndex(SteelMaster.Enums.MstKind.SheetInput_Col, vintID);
 
             // 入っている部材情報ではない
-            if (num == -1) 
+            if (intIndex == -1) 
             {
                 return false;
             }
 
-            robjSheetInput = new SteelMaster.Models.SheetInput(this.sheetColumns[num]);
+            robjSheetInput = new SteelMaster.Models.SheetInput(this.sheetColumns[intIndex]);
 
             return true;
         }
@@ -356,15 +356,15 @@ namespace LN
         {
             robjSheetInput = new SteelMaster.Models.SheetInput();
 
-            int num = this.FindDataIndex(SteelMaster.Enums.MstKind.SheetInput_Grd, vintID);
+            int intIndex = this.FindDataIndex(SteelMaster.Enums.MstKind.SheetInput_Grd, vintID);
 
             // 入っている部材情報ではない
-            if (num == -1) 
+            if (intIndex == -1) 
             {
                 return false;
             }
 
-            robjSheetInput = new SteelMaster.Models.SheetInput(this.sheetGirders[num]);
+            robjSheetInput = new SteelMaster.Models.SheetInput(this.sheetGirders[intIndex]);
 
             return true;
         }
@@ -379,15 +379,15 @@ namespace LN
         {
             robjSheetInput = new SteelMaster.Models.SheetInput();
 
-            int num = this.FindDataIndex(SteelMaster.Enums.MstKind.SheetInput_Post, vintID);
+            int intIndex = this.FindDataIndex(SteelMaster.Enums.MstKind.SheetInput_Post, vintID);
 
             // 入っている部材情報ではない
-            if (num == -1) 
+            if (intIndex == -1) 
             {
                 return false;
             }
 
-            robjSheetInput = new SteelMaster.Models.SheetInput(this.sheetPosts[num]);
+            robjSheetInput = new SteelMaster.Models.SheetInput(this.sheetPosts[intIndex]);
 
             return true;
         }
@@ -402,15 +402,15 @@ namespace LN
         {
             robjSheetInput = new SteelMaster.Models.SheetInput();
 
-            int num = this.FindDataIndex(SteelMaster.Enums.MstKind.SheetInput_Beam, vintID);
+            int intIndex = this.FindDataIndex(SteelMaster.Enums.MstKind.SheetInput_Beam, vintID);
 
             // 入っている部材情報ではない
-            if (num == -1) 
+            if (intIndex == -1) 
             {
                 return false;
             }
 
-            robjSheetInput = new SteelMaster.Models.SheetInput(this.sheetBeams[num]);
+            robjSheetInput = new SteelMaster.Models.SheetInput(this.sheetBeams[intIndex]);
 
             return true;
         }
@@ -489,7 +489,7 @@ namespace LN
                 return;
             }
 
-            int num;
+            int ii;
             SteelMaster.Models.ComList comList;
             // Floor mode skips IsMakeFlagVisible, so entries with any make flag are returned.
             if (vblnGetFlag)
@@ -509,19 +509,19 @@ namespace LN
                     }
                 }
 
-                for (num = 0; num < list.Count; num++)
+                for (ii = 0; ii < list.Count; ii++)
                 {
                     comList = new SteelMaster.Models.ComList();
-                    this.FillComList(venmKind, list[num], out comList);
+                    this.FillComList(venmKind, list[ii], out comList);
                     rcolList.Add(comList);
                 }
                 return;
             }
             // Non-floor mode keeps only entries whose make flag passes IsMakeFlagVisible.
-            for (num = 0; num < list.Count; num++)
+            for (ii = 0; ii < list.Count; ii++)
             {
                 comList = new SteelMaster.Models.ComList();
-                this.FillComList(venmKind, list[num], out comList);
+                this.FillComList(venmKind, list[ii], out comList);
                 if (this.IsMakeFlagVisible(comList.MakeFlg))
                 {
                     rcolList.Add(comList);
@@ -539,134 +539,134 @@ namespace LN
         /// <param name="rcolList">[I/ ]共通リスト</param>
         private void ApplyFloorNames(SteelMaster.Enums.MstKind venmKind, int vintSelectFloorID, List<int> vcolFloorZ, List<string> vcolFloorCode, ref List<SteelMaster.Models.DataBase> rcolList)
         {
-            // Each of the four kinds uses its own sheet-input list. For any other kind list stays
+            // Each of the four kinds uses its own sheet-input list. For any other kind colSheetInput stays
             // null, and no floor map is built.
-            List<SteelMaster.Models.SheetInput> list = null;
+            List<SteelMaster.Models.SheetInput> colSheetInput = null;
             switch (venmKind)
             {
                 case SteelMaster.Enums.MstKind.Column:
-                    list = this.sheetColumns;
+                    colSheetInput = this.sheetColumns;
                     break;
                 case SteelMaster.Enums.MstKind.Post:
-                    list = this.sheetPosts;
+                    colSheetInput = this.sheetPosts;
                     break;
                 case SteelMaster.Enums.MstKind.Girder:
-                    list = this.sheetGirders;
+                    colSheetInput = this.sheetGirders;
                     break;
                 case SteelMaster.Enums.MstKind.Beam:
-                    list = this.sheetBeams;
+                    colSheetInput = this.sheetBeams;
                     break;
             }
-            bool flag = false;
-            Dictionary<int, string> dictionary = new Dictionary<int, string>();
-            int num;
+            bool blnHasFloorCode = false;
+            Dictionary<int, string> dicFloorCodeByZ = new Dictionary<int, string>();
+            int ii;
             // Both lists are paired by index, so vcolFloorCode needs at least as many entries as
             // vcolFloorZ. A repeated Z value makes Dictionary.Add throw.
             if (vcolFloorZ != null && vcolFloorCode != null)
             {
-                flag = true;
-                for (num = 0; num < vcolFloorZ.Count; num++)
+                blnHasFloorCode = true;
+                for (ii = 0; ii < vcolFloorZ.Count; ii++)
                 {
-                    dictionary.Add(vcolFloorZ[num], vcolFloorCode[num]);
+                    dicFloorCodeByZ.Add(vcolFloorZ[ii], vcolFloorCode[ii]);
                 }
             }
-            Dictionary<int, List<int>> dictionary2 = new Dictionary<int, List<int>>();
-            Dictionary<int, int> dictionary3 = new Dictionary<int, int>();
-            int num2;
-            List<int> list2;
-            int num3;
-            List<int> list3;
-            if (list != null)
+            Dictionary<int, List<int>> dicFloorZsByMemberID = new Dictionary<int, List<int>>();
+            Dictionary<int, int> dicFloorByMasterID = new Dictionary<int, int>();
+            int jj;
+            List<int> colMemberID;
+            int kk;
+            List<int> colFloorZ;
+            if (colSheetInput != null)
             {
-                for (num2 = 0; num2 < list.Count; num2++)
+                for (jj = 0; jj < colSheetInput.Count; jj++)
                 {
-                    for (num = 0; num < list[num2].FloorMasterTable.Count; num++)
+                    for (ii = 0; ii < colSheetInput[jj].FloorMasterTable.Count; ii++)
                     {
                         // Maps each master id (>= 1) to the floor of the first sheet entry that
                         // names it. Later duplicates are ignored, so the first occurrence wins.
-                        if (list[num2].FloorMasterTable[num].MasterId >= 1 && !dictionary3.ContainsKey(list[num2].FloorMasterTable[num].MasterId))
+                        if (colSheetInput[jj].FloorMasterTable[ii].MasterId >= 1 && !dicFloorByMasterID.ContainsKey(colSheetInput[jj].FloorMasterTable[ii].MasterId))
                         {
-                            dictionary3.Add(list[num2].FloorMasterTable[num].MasterId, list[num2].FloorMasterTable[num].ID_Floor);
+                            dicFloorByMasterID.Add(colSheetInput[jj].FloorMasterTable[ii].MasterId, colSheetInput[jj].FloorMasterTable[ii].ID_Floor);
                         }
                     }
-                    // Make_OrderData fills list2 with one member id per entry of vcolFloorZ. The
-                    // loop below indexes list2 by that count and relies on it being at least as
+                    // Make_OrderData fills colMemberID with one member id per entry of vcolFloorZ. The
+                    // loop below indexes colMemberID by that count and relies on it being at least as
                     // long. vcolFloorZ is not null-checked here, so callers must pass a list.
-                    list[num2].Make_OrderData(vcolFloorZ, out list2);
-                    for (num3 = 0; num3 < vcolFloorZ.Count; num3++)
+                    colSheetInput[jj].Make_OrderData(vcolFloorZ, out colMemberID);
+                    for (kk = 0; kk < vcolFloorZ.Count; kk++)
                     {
                         // Builds member id → distinct floor Z values where that member occurs.
                         // Example: the same id at Z 3000 and 6000 gets [3000, 6000].
-                        if (dictionary2.TryGetValue(list2[num3], out list3))
+                        if (dicFloorZsByMemberID.TryGetValue(colMemberID[kk], out colFloorZ))
                         {
-                            if (!list3.Contains(vcolFloorZ[num3]))
+                            if (!colFloorZ.Contains(vcolFloorZ[kk]))
                             {
-                                list3.Add(vcolFloorZ[num3]);
+                                colFloorZ.Add(vcolFloorZ[kk]);
                             }
                         }
                         else
                         {
-                            list3 = new List<int>();
-                            list3.Add(vcolFloorZ[num3]);
-                            dictionary2.Add(list2[num3], list3);
+                            colFloorZ = new List<int>();
+                            colFloorZ.Add(vcolFloorZ[kk]);
+                            dicFloorZsByMemberID.Add(colMemberID[kk], colFloorZ);
                         }
                     }
                 }
             }
             // The input is copied out and cleared, then rebuilt in place, so the caller's list
             // reference receives the filtered result.
-            List<SteelMaster.Models.DataBase> list4 = new List<SteelMaster.Models.DataBase>();
-            for (num = 0; num < rcolList.Count; num++)
+            List<SteelMaster.Models.DataBase> colOriginal = new List<SteelMaster.Models.DataBase>();
+            for (ii = 0; ii < rcolList.Count; ii++)
             {
-                list4.Add(new SteelMaster.Models.DataBase(rcolList[num]));
+                colOriginal.Add(new SteelMaster.Models.DataBase(rcolList[ii]));
             }
             rcolList.Clear();
-            for (num = 0; num < list4.Count; num++)
+            for (ii = 0; ii < colOriginal.Count; ii++)
             {
-                SteelMaster.Models.DataBase dataBase = new SteelMaster.Models.DataBase(list4[num]);
-                bool flag2;
+                SteelMaster.Models.DataBase dataBase = new SteelMaster.Models.DataBase(colOriginal[ii]);
+                bool blnKeep;
                 // Only make flag 2 is filtered by floor. Every other flag is always kept.
                 if (dataBase.MakeFlg == 2)
                 {
-                    List<int> list5;
-                    if (dictionary2.TryGetValue(dataBase.ID, out list5))
+                    List<int> colMemberFloorZ;
+                    if (dicFloorZsByMemberID.TryGetValue(dataBase.ID, out colMemberFloorZ))
                     {
                         // A selected floor of 0 keeps every flag-2 member that appears on some
                         // floor. A flag-2 member that appears on no floor is dropped either way.
                         if (vintSelectFloorID == 0)
                         {
-                            flag2 = true;
+                            blnKeep = true;
                         }
-                        else if (list5.Contains(vintSelectFloorID))
+                        else if (colMemberFloorZ.Contains(vintSelectFloorID))
                         {
-                            flag2 = true;
+                            blnKeep = true;
                         }
                         else
                         {
-                            flag2 = false;
+                            blnKeep = false;
                         }
                     }
                     else
                     {
-                        flag2 = false;
+                        blnKeep = false;
                     }
                 }
                 else
                 {
-                    flag2 = true;
+                    blnKeep = true;
                 }
-                if (flag2)
+                if (blnKeep)
                 {
                     // The floor code is prefixed only for flag-2 members, and only when both the
                     // master-to-floor and floor-to-code lookups succeed. Example: code "3F" and
                     // name "C1" give "3F" + "C1".
                     if (dataBase.MakeFlg == 2)
                     {
-                        int num4;
-                        string text;
-                        if (flag && dictionary3.TryGetValue(dataBase.ID, out num4) && dictionary.TryGetValue(num4, out text))
+                        int intFloor;
+                        string strFloorCode;
+                        if (blnHasFloorCode && dicFloorByMasterID.TryGetValue(dataBase.ID, out intFloor) && dicFloorCodeByZ.TryGetValue(intFloor, out strFloorCode))
                         {
-                            dataBase.Name = text + dataBase.Name;
+                            dataBase.Name = strFloorCode + dataBase.Name;
                         }
                     }
                     rcolList.Add(new SteelMaster.Models.DataBase(dataBase));
@@ -689,23 +689,23 @@ namespace LN
                 return false;
             }
 
-            int num = -1;
+            int intIndex = -1;
             for (int i = 0; i < list.Count; i++)
             {
                 if (list[i].ID == vintID)
                 {
-                    num = i;
+                    intIndex = i;
                     break;
                 }
             }
 
             // 入っている部材情報ではない
-            if (num == -1)
+            if (intIndex == -1)
             {
                 return false;
             }
 
-            this.FillComList(venmKind, list[num], out robjList);
+            this.FillComList(venmKind, list[intIndex], out robjList);
 
             return true;
         }
@@ -723,7 +723,7 @@ namespace LN
             }
             // The GetData_All_* methods filter by make flag, while the GetData*_All variants
             // return every entry. Both return copies.
-            for (int i = 0, num = this.columns.Count; i < num; i++)
+            for (int i = 0, intCount = this.columns.Count; i < intCount; i++)
             {
                 SteelMaster.Models.Column column = new SteelMaster.Models.Column(this.columns[i]);
                 if (this.IsMakeFlagVisible(column.MakeFlg))
@@ -744,7 +744,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.columns.Count; i < num; i++)
+            for (int i = 0, intCount = this.columns.Count; i < intCount; i++)
             {
                 SteelMaster.Models.Column column = new SteelMaster.Models.Column(this.columns[i]);
                 rcolColumn.Add(column);
@@ -762,7 +762,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.posts.Count; i < num; i++)
+            for (int i = 0, intCount = this.posts.Count; i < intCount; i++)
             {
                 SteelMaster.Models.Post post = new SteelMaster.Models.Post(this.posts[i]);
                 if (this.IsMakeFlagVisible(post.MakeFlg))
@@ -783,7 +783,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.posts.Count; i < num; i++)
+            for (int i = 0, intCount = this.posts.Count; i < intCount; i++)
             {
                 SteelMaster.Models.Post post = new SteelMaster.Models.Post(this.posts[i]);
                 rcolPost.Add(post);
@@ -801,7 +801,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.girders.Count; i < num; i++)
+            for (int i = 0, intCount = this.girders.Count; i < intCount; i++)
             {
                 SteelMaster.Models.Girder girder = new SteelMaster.Models.Girder(this.girders[i]);
                 if (this.IsMakeFlagVisible(girder.MakeFlg))
@@ -822,7 +822,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.girders.Count; i < num; i++)
+            for (int i = 0, intCount = this.girders.Count; i < intCount; i++)
             {
                 SteelMaster.Models.Girder girder = new SteelMaster.Models.Girder(this.girders[i]);
                 rcolGirder.Add(girder);
@@ -840,7 +840,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.braces.Count; i < num; i++)
+            for (int i = 0, intCount = this.braces.Count; i < intCount; i++)
             {
                 SteelMaster.Models.Brace brace = new SteelMaster.Models.Brace(this.braces[i]);
                 if (this.IsMakeFlagVisible(brace.MakeFlg))
@@ -861,7 +861,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.braces.Count; i < num; i++)
+            for (int i = 0, intCount = this.braces.Count; i < intCount; i++)
             {
                 SteelMaster.Models.Brace brace = new SteelMaster.Models.Brace(this.braces[i]);
                 rcolBrace.Add(brace);
@@ -879,7 +879,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.sheetColumns.Count; i < num; i++)
+            for (int i = 0, intCount = this.sheetColumns.Count; i < intCount; i++)
             {
                 SteelMaster.Models.SheetInput sheetInput = new SteelMaster.Models.SheetInput(this.sheetColumns[i]);
                 if (this.IsMakeFlagVisible(sheetInput.MakeFlg))
@@ -900,7 +900,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.sheetGirders.Count; i < num; i++)
+            for (int i = 0, intCount = this.sheetGirders.Count; i < intCount; i++)
             {
                 SteelMaster.Models.SheetInput sheetInput = new SteelMaster.Models.SheetInput(this.sheetGirders[i]);
                 if (this.IsMakeFlagVisible(sheetInput.MakeFlg))
@@ -921,7 +921,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.sheetPosts.Count; i < num; i++)
+            for (int i = 0, intCount = this.sheetPosts.Count; i < intCount; i++)
             {
                 SteelMaster.Models.SheetInput sheetInput = new SteelMaster.Models.SheetInput(this.sheetPosts[i]);
                 if (this.IsMakeFlagVisible(sheetInput.MakeFlg))
@@ -942,7 +942,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.sheetBeams.Count; i < num; i++)
+            for (int i = 0, intCount = this.sheetBeams.Count; i < intCount; i++)
             {
                 SteelMaster.Models.SheetInput sheetInput = new SteelMaster.Models.SheetInput(this.sheetBeams[i]);
                 if (this.IsMakeFlagVisible(sheetInput.MakeFlg))
@@ -963,7 +963,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.beams.Count; i < num; i++)
+            for (int i = 0, intCount = this.beams.Count; i < intCount; i++)
             {
                 SteelMaster.Models.Beam beam = new SteelMaster.Models.Beam(this.beams[i]);
                 if (this.IsMakeFlagVisible(beam.MakeFlg))
@@ -984,7 +984,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.beams.Count; i < num; i++)
+            for (int i = 0, intCount = this.beams.Count; i < intCount; i++)
             {
                 SteelMaster.Models.Beam beam = new SteelMaster.Models.Beam(this.beams[i]);
                 rcolBeam.Add(beam);
@@ -1002,7 +1002,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.bases.Count; i < num; i++)
+            for (int i = 0, intCount = this.bases.Count; i < intCount; i++)
             {
                 SteelMaster.Models.Base @base = new SteelMaster.Models.Base(this.bases[i]);
                 if (this.IsMakeFlagVisible(@base.MakeFlg))
@@ -1023,7 +1023,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.bases.Count; i < num; i++)
+            for (int i = 0, intCount = this.bases.Count; i < intCount; i++)
             {
                 SteelMaster.Models.Base @base = new SteelMaster.Models.Base(this.bases[i]);
                 rcolBase.Add(@base);
@@ -1041,7 +1041,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.parts.Count; i < num; i++)
+            for (int i = 0, intCount = this.parts.Count; i < intCount; i++)
             {
                 SteelMaster.Models.Parts partsData;
                 // Parts go through LoadParts instead of a copy constructor.
@@ -1064,7 +1064,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.parts.Count; i < num; i++)
+            for (int i = 0, intCount = this.parts.Count; i < intCount; i++)
             {
                 SteelMaster.Models.Parts partsData;
                 this.LoadParts(this.parts[i], out partsData);
@@ -1083,7 +1083,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.srcColumns.Count; i < num; i++)
+            for (int i = 0, intCount = this.srcColumns.Count; i < intCount; i++)
             {
                 SteelMaster.Models.SRCColumn sRCColumn = new SteelMaster.Models.SRCColumn(this.srcColumns[i]);
                 if (this.IsMakeFlagVisible(sRCColumn.MakeFlg))
@@ -1104,7 +1104,7 @@ namespace LN
             {
                 return;
             }
-            for (int i = 0, num = this.srcColumns.Count; i < num; i++)
+            for (int i = 0, intCount = this.srcColumns.Count; i < intCount; i++)
             {
                 SteelMaster.Models.SRCColumn sRCColumn = new SteelMaster.Models.SRCColumn(this.srcColumns[i]);
                 rcolSRCColumn.Add(sRCColumn);
@@ -1283,28 +1283,28 @@ namespace LN
             // not from H_Count and V_Count. Only the web layout is handled this way.
             if (sPL_W_Bolt.Connect == SteelMaster.Enums.Joint.Connect.Bolt_Detail)
             {
-                bool flag;
+                bool blnColumn;
                 // The boolean passed on is true only for column or post connections.
                 if (vobjJoint.ConType == SteelMaster.Enums.Joint.ConType.Column || vobjJoint.ConType == SteelMaster.Enums.Joint.ConType.Post)
                 {
-                    flag = true;
+                    blnColumn = true;
                 }
                 else
                 {
-                    flag = false;
+                    blnColumn = false;
                 }
-                int num3;
-                double num4;
-                List<double> list3;
-                double num5;
-                int num6;
-                double num7;
-                List<double> list4;
-                double num8;
+                int intCountX;
+                double dblEdgeOutX;
+                List<double> colPitchX;
+                double dblEdgeInX;
+                int intCountY;
+                double dblEdgeUpY;
+                List<double> colPitchY;
+                double dblEdgeDnY;
                 // Only the two counts are used. The other outputs are discarded.
-                Get_Bolt_Detail(sPL_W_Bolt.ConnectBolt_Detail_H, sPL_W_Bolt.ConnectBolt_Detail_V, flag, out num3, out num4, out list3, out num5, out num6, out num7, out list4, out num8);
-                robjJointBoltDisp.WebLayout1.CountH = num3;
-                robjJointBoltDisp.WebLayout1.CountV = num6;
+                Get_Bolt_Detail(sPL_W_Bolt.ConnectBolt_Detail_H, sPL_W_Bolt.ConnectBolt_Detail_V, blnColumn, out intCountX, out dblEdgeOutX, out colPitchX, out dblEdgeInX, out intCountY, out dblEdgeUpY, out colPitchY, out dblEdgeDnY);
+                robjJointBoltDisp.WebLayout1.CountH = intCountX;
+                robjJointBoltDisp.WebLayout1.CountV = intCountY;
             }
             else
             {
