@@ -9,7 +9,7 @@ namespace LN
     {
         private void LoadParts(object folder)
         {
-            int num = 0;
+            int intOrderNo = 0;
             // The folder string is joined straight to the file name, so it must already end with a
             // path separator. Records are appended to the existing list, which is not cleared
             // first.
@@ -124,8 +124,8 @@ namespace LN
                 }
                 // OrderNo is a 1-based position among matched records in file order. For three
                 // MstParts elements it is 1, 2, 3 regardless of their IDs.
-                num++;
-                item.OrderNo = num;
+                intOrderNo++;
+                item.OrderNo = intOrderNo;
                 this.parts.Add(item);
             }
             xmlReader.Close();
@@ -146,7 +146,7 @@ namespace LN
             // An opened reader is closed only when the whole file parses. An exception while
             // reading leaves it to be released elsewhere.
             XmlReader xmlReader = XmlReader.Create(path);
-            int num = 0;
+            int intOrderNo = 0;
             xmlReader.ReadStartElement("Root");
             while (!xmlReader.EOF)
             {
@@ -202,8 +202,8 @@ namespace LN
                 {
                     maxId = item.ID;
                 }
-                num++;
-                item.OrderNo = num;
+                intOrderNo++;
+                item.OrderNo = intOrderNo;
                 list.Add(item);
             }
             xmlReader.Close();
@@ -286,7 +286,7 @@ namespace LN
 
         private void LoadBraces(object folder)
         {
-            int num = 0;
+            int intOrderNo = 0;
             XmlReader xmlReader = XmlReader.Create(folder.ToString() + "SKP-Brace.Mst");
             xmlReader.ReadStartElement("Root");
             while (!xmlReader.EOF)
@@ -299,7 +299,7 @@ namespace LN
                 SteelMaster.Models.Brace brace = new SteelMaster.Models.Brace();
                 // This records whether an explicit right side was read. Without one, the right
                 // side is built from the left side after all fields are known.
-                bool flag = false;
+                bool blnHasRightSide = false;
                 XmlReader reader = xmlReader.ReadSubtree();
                 reader.Read();
                 reader.Read();
@@ -522,7 +522,7 @@ namespace LN
                         // This replaces the right side as a whole. Right-side values therefore
                         // come only from BraceR, never from the left-side elements.
                         this.ReadBraceLR(ref reader, ref brace.RightSide);
-                        flag = true;
+                        blnHasRightSide = true;
                     }
                     else if (reader.IsStartElement("FillerSetting"))
                     {
@@ -543,7 +543,7 @@ namespace LN
                 }
                 // This runs after the loop because left-side fields may appear anywhere in the
                 // record. Building from the left side earlier would miss later L_ values.
-                if (!flag)
+                if (!blnHasRightSide)
                 {
                     brace.RightSide = new SteelMaster.Models.BraceLR(ref brace.LeftSide);
                 }
@@ -551,8 +551,8 @@ namespace LN
                 {
                     this.MaxBraceId = brace.ID;
                 }
-                num++;
-                brace.OrderNo = num;
+                intOrderNo++;
+                brace.OrderNo = intOrderNo;
                 // The combination center is always forced to the main material center, so a
                 // FillerCenter value that differs from MatCenter never survives loading.
                 if (brace.Combi.Center != brace.BzMatInfo.Center)
@@ -575,7 +575,7 @@ namespace LN
 
         private void LoadSrcColumns(object folder)
         {
-            int num = 0;
+            int intOrderNo = 0;
             XmlReader xmlReader = XmlReader.Create(folder.ToString() + "SKP-SRC.Mst");
             xmlReader.ReadStartElement("Root");
             while (!xmlReader.EOF)
@@ -848,8 +848,8 @@ namespace LN
                 {
                     this.MaxSrcId = item.ID;
                 }
-                num++;
-                item.OrderNo = num;
+                intOrderNo++;
+                item.OrderNo = intOrderNo;
                 this.srcColumns.Add(item);
             }
             xmlReader.Close();
