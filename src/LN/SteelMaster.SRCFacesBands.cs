@@ -13,16 +13,16 @@ namespace LN
     public partial class SteelMaster
     {
 
-        private static void AssignMatPositions(bool blnRev_1, ref SteelMaster.Models.SRCColumn objSRCDt_2, ref SteelMaster.Models.Base objBaseZl_3, ref SteelMaster.Models.SRCColumn_Dt objRetDt_4)
+        private static void AssignMatPositions(bool blnBase, ref SteelMaster.Models.SRCColumn objSRCColumn, ref SteelMaster.Models.Base objBase, ref SteelMaster.Models.SRCColumn_Dt objRetDt)
         {
-            Geometry.zDL_Point s_1 = new Geometry.zDL_Point();
-            Geometry.zDL_Point e_2 = new Geometry.zDL_Point();
+            Geometry.zDL_Point usrCenterS_H = new Geometry.zDL_Point();
+            Geometry.zDL_Point usrCenterE_H = new Geometry.zDL_Point();
 
-            Geometry.zDL_Point s_3_1 = new Geometry.zDL_Point();
-            Geometry.zDL_Point e_3_2 = new Geometry.zDL_Point();
+            Geometry.zDL_Point usrCenterS_V = new Geometry.zDL_Point();
+            Geometry.zDL_Point usrCenterE_V = new Geometry.zDL_Point();
 
             // A plain H has nothing attached to a flange, so no position is set.
-            if (objSRCDt_2.Kind == SteelMaster.Enums.SRC.Kind.H)
+            if (objSRCColumn.Kind == SteelMaster.Enums.SRC.Kind.H)
             {
                 return;
             }
@@ -34,8 +34,8 @@ namespace LN
 
             // Work happens on a copy of the result, so the faces, bands and angle resets made here
             // do not replace the caller's lists; only the InfoPartner.Pos and MePos values written
-            // below go back to objRetDt_4.
-            SteelMaster.Models.SRCColumn_Dt objdt = new Models.SRCColumn_Dt(ref objRetDt_4);
+            // below go back to objRetDt.
+            SteelMaster.Models.SRCColumn_Dt objdt = new Models.SRCColumn_Dt(ref objRetDt);
             for (int ii = 0; ii < objdt.SubInfo.Count; ii++)
             {
                 // Angles are cleared on the copy before the layout is built so that the geometry
@@ -44,7 +44,7 @@ namespace LN
                 objdt.SubInfo[ii].AngleFD = 0.0;
                 objdt.SubInfo[ii].AngleW = 0.0;
             }
-            SteelMaster.BuildFacesAndBands(blnRev_1, ref objSRCDt_2, ref objBaseZl_3, ref objdt);
+            SteelMaster.BuildFacesAndBands(blnBase, ref objSRCColumn, ref objBase, ref objdt);
             // Sub info ID 0, 1 and 2 pick the base member, the web-side member and the second
             // attached member; an ID that is missing leaves its variable null, which a later case
             // dereferences.
@@ -66,7 +66,7 @@ namespace LN
 
             bool blnRet = false;
 
-            switch (objSRCDt_2.Kind)
+            switch (objSRCColumn.Kind)
             {
                 // Each test offsets a flange face of the base member by its thickness and checks
                 // whether the web band of the attached member ends on it. A hit on the upper face
@@ -78,7 +78,7 @@ namespace LN
                     // 終端
                     if (blnRet == true)
                     {
-                        objRetDt_4.SubInfo[1].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RUP;
+                        objRetDt.SubInfo[1].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RUP;
                         return;
                     }
                     break;
@@ -90,7 +90,7 @@ namespace LN
                     // 終端
                     if (blnRet == true)
                     {
-                        objRetDt_4.SubInfo[1].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RUP;
+                        objRetDt.SubInfo[1].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RUP;
                     }
                     // フォールト判定 終端にあるなら　true
                     blnRet = CrossesBandLine(objInfoRectUp_L.RectPos[1], objInfoRectUp_L.RectPos[2], objInfoRectUp_L.Material.FT,
@@ -98,7 +98,7 @@ namespace LN
                     // 終端
                     if (blnRet == true)
                     {
-                        objRetDt_4.SubInfo[1].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RDN;
+                        objRetDt.SubInfo[1].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RDN;
                         return;
                     }
                     break;
@@ -111,7 +111,7 @@ namespace LN
                     // 終端
                     if (blnRet == true)
                     {
-                        objRetDt_4.SubInfo[1].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RUP;
+                        objRetDt.SubInfo[1].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RUP;
                     }
                     // フォールト判定 終端にあるなら　true
                     blnRet = CrossesBandLine(objInfoRectUp_L.RectPos[1], objInfoRectUp_L.RectPos[2], objInfoRectUp_L.Material.FT,
@@ -119,7 +119,7 @@ namespace LN
                     // 終端
                     if (blnRet == true)
                     {
-                        objRetDt_4.SubInfo[1].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RDN;
+                        objRetDt.SubInfo[1].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RDN;
                     }
 
                     //左下
@@ -129,7 +129,7 @@ namespace LN
                     // 終端
                     if (blnRet == true)
                     {
-                        objRetDt_4.SubInfo[2].InfoPartner.Pos = Enums.SRC.MatPos.FLG_LUP;
+                        objRetDt.SubInfo[2].InfoPartner.Pos = Enums.SRC.MatPos.FLG_LUP;
                     }
                     // フォールト判定 終端にあるなら　true
                     blnRet = CrossesBandLine(objInfoRectUp_L.RectPos[1], objInfoRectUp_L.RectPos[2], objInfoRectUp_L.Material.FT,
@@ -137,7 +137,7 @@ namespace LN
                     // 終端
                     if (blnRet == true)
                     {
-                        objRetDt_4.SubInfo[2].InfoPartner.Pos = Enums.SRC.MatPos.FLG_LDN;
+                        objRetDt.SubInfo[2].InfoPartner.Pos = Enums.SRC.MatPos.FLG_LDN;
                         return;
                     }
 
@@ -150,7 +150,7 @@ namespace LN
                     // 終端
                     if (blnRet == true)
                     {
-                        objRetDt_4.SubInfo[1].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RUP;
+                        objRetDt.SubInfo[1].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RUP;
                     }
                     // フォールト判定 終端にあるなら　true
                     blnRet = CrossesBandLine(objInfoRectUp_L.RectPos[1], objInfoRectUp_L.RectPos[2], objInfoRectUp_L.Material.FT,
@@ -158,7 +158,7 @@ namespace LN
                     // 終端
                     if (blnRet == true)
                     {
-                        objRetDt_4.SubInfo[1].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RDN;
+                        objRetDt.SubInfo[1].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RDN;
                     }
 
                     //左下
@@ -168,7 +168,7 @@ namespace LN
                     // 終端
                     if (blnRet == true)
                     {
-                        objRetDt_4.SubInfo[2].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RUP;
+                        objRetDt.SubInfo[2].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RUP;
                     }
                     // フォールト判定 終端にあるなら　true
                     blnRet = CrossesBandLine(objInfoRectUp_L.RectPos[1], objInfoRectUp_L.RectPos[2], objInfoRectUp_L.Material.FT,
@@ -176,7 +176,7 @@ namespace LN
                     // 終端
                     if (blnRet == true)
                     {
-                        objRetDt_4.SubInfo[2].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RDN;
+                        objRetDt.SubInfo[2].InfoPartner.Pos = Enums.SRC.MatPos.FLG_RDN;
                         return;
                     }
 
@@ -184,45 +184,45 @@ namespace LN
 
                 case SteelMaster.Enums.SRC.Kind.HPLH:
                     // 中央線　水平
-                    Geometry.zDLCAD.MidPos.Line(ref objInfoRectUp_L.RectPos[0], ref objInfoRectUp_L.RectPos[1], ref s_1);
-                    Geometry.zDLCAD.MidPos.Line(ref objInfoRectUp_L.RectPos[3], ref objInfoRectUp_L.RectPos[2], ref e_2);
+                    Geometry.zDLCAD.MidPos.Line(ref objInfoRectUp_L.RectPos[0], ref objInfoRectUp_L.RectPos[1], ref usrCenterS_H);
+                    Geometry.zDLCAD.MidPos.Line(ref objInfoRectUp_L.RectPos[3], ref objInfoRectUp_L.RectPos[2], ref usrCenterE_H);
                     // 右
                     // フォールト判定 終端にあるなら　true
-                    blnRet = CrossesBandLine(s_1, e_2, objInfoRectUp_L.Material.WH,
+                    blnRet = CrossesBandLine(usrCenterS_H, usrCenterE_H, objInfoRectUp_L.Material.WH,
                         2, objInfoRectWeb.RectPos[0], objInfoRectWeb.RectPos[3], -objInfoRectWeb.Material.FT);
                     // 終端
                     if (blnRet == true)
                     {
-                        objRetDt_4.SubInfo[1].MePos = Enums.SRC.MatPos.FLG_LUP;
+                        objRetDt.SubInfo[1].MePos = Enums.SRC.MatPos.FLG_LUP;
                     }
                     // フォールト判定 終端にあるなら　true
-                    blnRet = CrossesBandLine(s_1, e_2, objInfoRectUp_L.Material.WH,
+                    blnRet = CrossesBandLine(usrCenterS_H, usrCenterE_H, objInfoRectUp_L.Material.WH,
                         2, objInfoRectWeb.RectPos[1], objInfoRectWeb.RectPos[2], objInfoRectWeb.Material.FT);
                     // 終端
                     if (blnRet == true)
                     {
-                        objRetDt_4.SubInfo[1].MePos = Enums.SRC.MatPos.FLG_LDN;
+                        objRetDt.SubInfo[1].MePos = Enums.SRC.MatPos.FLG_LDN;
                     }
 
                     // 中央線　垂直
-                    Geometry.zDLCAD.MidPos.Line(ref objInfoRectUp_L.RectPos[0], ref objInfoRectUp_L.RectPos[1], ref s_3_1);
-                    Geometry.zDLCAD.MidPos.Line(ref objInfoRectUp_L.RectPos[3], ref objInfoRectUp_L.RectPos[2], ref e_3_2);
+                    Geometry.zDLCAD.MidPos.Line(ref objInfoRectUp_L.RectPos[0], ref objInfoRectUp_L.RectPos[1], ref usrCenterS_V);
+                    Geometry.zDLCAD.MidPos.Line(ref objInfoRectUp_L.RectPos[3], ref objInfoRectUp_L.RectPos[2], ref usrCenterE_V);
                     // 左下
                     // フォールト判定 終端にあるなら　true
-                    blnRet = CrossesBandLine(s_3_1, e_3_2, objInfoRectUp_L.Material.WH,
+                    blnRet = CrossesBandLine(usrCenterS_V, usrCenterE_V, objInfoRectUp_L.Material.WH,
                         1, objInfoRectDn_R.RectPos[0], objInfoRectDn_R.RectPos[3], -objInfoRectDn_R.Material.FT);
                     // 終端
                     if (blnRet == true)
                     {
-                        objRetDt_4.SubInfo[2].MePos = Enums.SRC.MatPos.FLG_RUP;
+                        objRetDt.SubInfo[2].MePos = Enums.SRC.MatPos.FLG_RUP;
                     }
                     // フォールト判定 終端にあるなら　true
-                    blnRet = CrossesBandLine(s_3_1, e_3_2, objInfoRectUp_L.Material.WH,
+                    blnRet = CrossesBandLine(usrCenterS_V, usrCenterE_V, objInfoRectUp_L.Material.WH,
                         1, objInfoRectDn_R.RectPos[1], objInfoRectDn_R.RectPos[2], objInfoRectDn_R.Material.FT);
                     // 終端
                     if (blnRet == true)
                     {
-                        objRetDt_4.SubInfo[2].MePos = Enums.SRC.MatPos.FLG_RDN;
+                        objRetDt.SubInfo[2].MePos = Enums.SRC.MatPos.FLG_RDN;
                         return;
                     }
 
@@ -237,36 +237,36 @@ namespace LN
         /// either web face, and the crossing lies on that segment within 0.001. Side flag 1 takes
         /// the start points and any other value takes the end points.
         /// </summary>
-        private static bool CrossesBandLine(Geometry.zDL_Point s_1, Geometry.zDL_Point e_2, double dblOffsetWVal_3, byte bytWebWNLRSrc_4,
+        private static bool CrossesBandLine(Geometry.zDL_Point usrS, Geometry.zDL_Point usrE, double dblOffsetWVal, byte bytWebWNLRSrc,
 
-            Geometry.zDL_Line objWebWRStrLine_5, double dblWebWRWebThickness_6)
+            Geometry.zDL_Line objWebWRStrLine, double dblWebWRWebThickness)
         {
             Geometry.zDL_Line objRetLine = new Geometry.zDL_Line();
             Geometry.zDL_Line objWebWRStrLineWidthR = new Geometry.zDL_Line();
 
-            Geometry.zDL_Line objTmpLine = new Geometry.zDL_Line(objWebWRStrLine_5);
+            Geometry.zDL_Line objTmpLine = new Geometry.zDL_Line(objWebWRStrLine);
             Geometry.zDL_Line objWebWRStrLineWidthR_05 = new Geometry.zDL_Line();
             // The two web faces lie half the web thickness on each side of the centre line; for
             // example, thickness 12 puts them at -6 and +6.
-            Geometry.zDLCAD.Offset.Line(-dblWebWRWebThickness_6 * 0.5, ref objWebWRStrLine_5.Ps, ref objWebWRStrLine_5.Pe, ref objWebWRStrLineWidthR_05);
+            Geometry.zDLCAD.Offset.Line(-dblWebWRWebThickness * 0.5, ref objWebWRStrLine.Ps, ref objWebWRStrLine.Pe, ref objWebWRStrLineWidthR_05);
             Geometry.zDL_Line objWebWRStrLineWidthL_05 = new Geometry.zDL_Line();
-            Geometry.zDLCAD.Offset.Line(dblWebWRWebThickness_6 * 0.5, ref objWebWRStrLine_5.Ps, ref objWebWRStrLine_5.Pe, ref objWebWRStrLineWidthL_05);
+            Geometry.zDLCAD.Offset.Line(dblWebWRWebThickness * 0.5, ref objWebWRStrLine.Ps, ref objWebWRStrLine.Pe, ref objWebWRStrLineWidthL_05);
 
             // A non-negative offset moves the band line outward from the edge s-e; a negative one
             // keeps the edge and moves the partner line inward. Either way the two lines enclose
             // the flange thickness.
-            if (dblOffsetWVal_3 >= 0)
+            if (dblOffsetWVal >= 0)
             {
-                objWebWRStrLineWidthR = new Geometry.zDL_Line(s_1, e_2);
-                Geometry.zDLCAD.Offset.Line(dblOffsetWVal_3, ref s_1, ref e_2, ref objRetLine);
+                objWebWRStrLineWidthR = new Geometry.zDL_Line(usrS, usrE);
+                Geometry.zDLCAD.Offset.Line(dblOffsetWVal, ref usrS, ref usrE, ref objRetLine);
             }
             else
             {
-                objRetLine = new Geometry.zDL_Line(s_1, e_2);
-                Geometry.zDLCAD.Offset.Line(dblOffsetWVal_3, ref s_1, ref e_2, ref objWebWRStrLineWidthR);
+                objRetLine = new Geometry.zDL_Line(usrS, usrE);
+                Geometry.zDLCAD.Offset.Line(dblOffsetWVal, ref usrS, ref usrE, ref objWebWRStrLineWidthR);
             }
             Geometry.zDL_Line objRetLine_staddWeb;
-            if (bytWebWNLRSrc_4 == 1)
+            if (bytWebWNLRSrc == 1)
             {
                 objRetLine_staddWeb = new Geometry.zDL_Line(objRetLine.Ps, objWebWRStrLineWidthR.Ps);
             }
@@ -275,7 +275,7 @@ namespace LN
                 objRetLine_staddWeb = new Geometry.zDL_Line(objRetLine.Pe, objWebWRStrLineWidthR.Pe);
             }
 
-            Geometry.zDL_Point usrCross_6 = new Geometry.zDL_Point();
+            Geometry.zDL_Point usrCross = new Geometry.zDL_Point();
 
             bool blnRet;
             // [0]=片面、[1]=表面、[2]=裏面
@@ -286,10 +286,10 @@ namespace LN
                 else if (ii == 1) { objTarget = objWebWRStrLineWidthR_05; }
                 else { objTarget = objWebWRStrLineWidthL_05; }
                 blnRet = Geometry.zDLCAD.Cross.LineToLine(ref objRetLine_staddWeb.Ps, ref objRetLine_staddWeb.Pe,
-                    ref objTarget.Ps, ref objTarget.Pe, ref usrCross_6);
+                    ref objTarget.Ps, ref objTarget.Pe, ref usrCross);
                 if (blnRet == true)
                 {
-                    blnRet = Geometry.zDLCAD.Check.PointOnLine2(ref usrCross_6, ref objRetLine_staddWeb.Ps, ref objRetLine_staddWeb.Pe, 0.001);
+                    blnRet = Geometry.zDLCAD.Check.PointOnLine2(ref usrCross, ref objRetLine_staddWeb.Ps, ref objRetLine_staddWeb.Pe, 0.001);
 
                     if (blnRet == true)
                     {
@@ -300,11 +300,11 @@ namespace LN
             return false;
         }
         /// <summary>
-        /// This overload tests a segment of width dblOffsetWVal_3, centred on s-e, against the
+        /// This overload tests a segment of width dblOffsetWVal, centred on s-e, against the
         /// flange edge, the mid-thickness line and the offset flange face. The margin sign only
         /// chooses which of the two lines is the edge.
         /// </summary>
-        private static bool CrossesBandLine(Geometry.zDL_Point s_1, Geometry.zDL_Point e_2, double dblOffsetWVal_3, byte bytWebWNLRSrc_4,
+        private static bool CrossesBandLine(Geometry.zDL_Point usrS, Geometry.zDL_Point usrE, double dblOffsetWVal, byte bytWebWNLRSrc,
            Geometry.zDL_Point dlFlgRU, Geometry.zDL_Point dlFlgRD, double dblMarginR)
         {
             Geometry.zDL_Line objWebWRStrLineWidthR = new Geometry.zDL_Line();
@@ -335,11 +335,11 @@ namespace LN
             Geometry.zDL_Line objOne = new Geometry.zDL_Line();
             Geometry.zDL_Line objTwo = new Geometry.zDL_Line();
             // The segment is centred on the line, so a width of 300 spans from +150 to -150.
-            Geometry.zDLCAD.Offset.Line(dblOffsetWVal_3 * 0.5, ref s_1, ref e_2, ref objOne);
-            Geometry.zDLCAD.Offset.Line(-dblOffsetWVal_3 * 0.5, ref s_1, ref e_2, ref objTwo);
+            Geometry.zDLCAD.Offset.Line(dblOffsetWVal * 0.5, ref usrS, ref usrE, ref objOne);
+            Geometry.zDLCAD.Offset.Line(-dblOffsetWVal * 0.5, ref usrS, ref usrE, ref objTwo);
 
             Geometry.zDL_Line objRetLine_staddWeb;
-            if (bytWebWNLRSrc_4 == 1)
+            if (bytWebWNLRSrc == 1)
             {
                 objRetLine_staddWeb = new Geometry.zDL_Line(objOne.Ps, objTwo.Ps);
             }
@@ -348,7 +348,7 @@ namespace LN
                 objRetLine_staddWeb = new Geometry.zDL_Line(objOne.Pe, objTwo.Pe);
             }
 
-            Geometry.zDL_Point usrCross_6 = new Geometry.zDL_Point();
+            Geometry.zDL_Point usrCross = new Geometry.zDL_Point();
 
             bool blnRet;
             // [0]=片面、[1]=表面、[2]=裏面
@@ -360,10 +360,10 @@ namespace LN
                 else { objTarget = objWebWRFlgLineWidthR; }
 
                 blnRet = Geometry.zDLCAD.Cross.LineToLine(ref objRetLine_staddWeb.Ps, ref objRetLine_staddWeb.Pe,
-                    ref objTarget.Ps, ref objTarget.Pe, ref usrCross_6);
+                    ref objTarget.Ps, ref objTarget.Pe, ref usrCross);
                 if (blnRet == true)
                 {
-                    blnRet = Geometry.zDLCAD.Check.PointOnLine2(ref usrCross_6, ref objRetLine_staddWeb.Ps, ref objRetLine_staddWeb.Pe, 0.001);
+                    blnRet = Geometry.zDLCAD.Check.PointOnLine2(ref usrCross, ref objRetLine_staddWeb.Ps, ref objRetLine_staddWeb.Pe, 0.001);
 
                     if (blnRet == true)
                     {
@@ -375,15 +375,15 @@ namespace LN
         }
 
 
-        private static void BuildFacesAndBands(bool blnRev_1, ref SteelMaster.Models.SRCColumn objSRCDt_2, ref SteelMaster.Models.Base objBaseZl_3, ref SteelMaster.Models.SRCColumn_Dt objRetDt_4)
+        private static void BuildFacesAndBands(bool blnBase, ref SteelMaster.Models.SRCColumn objSRCColumn, ref SteelMaster.Models.Base objBase, ref SteelMaster.Models.SRCColumn_Dt objRetDt)
         {
             #region 部材の逆さ
 
             Dictionary<int, int> objReverseInfo = null;
 
-            if (objSRCDt_2.Reverse != SteelMaster.Enums.SRC.Reverse.None)
+            if (objSRCColumn.Reverse != SteelMaster.Enums.SRC.Reverse.None)
             {
-                switch (objSRCDt_2.Kind)
+                switch (objSRCColumn.Kind)
                 {
                     case SteelMaster.Enums.SRC.Kind.H:
                     case SteelMaster.Enums.SRC.Kind.TT:
@@ -391,14 +391,14 @@ namespace LN
                         break;
 
                     case SteelMaster.Enums.SRC.Kind.HT:
-                        if (objSRCDt_2.Reverse == Enums.SRC.Reverse.Vertical || objSRCDt_2.Reverse == Enums.SRC.Reverse.Horizontal)
+                        if (objSRCColumn.Reverse == Enums.SRC.Reverse.Vertical || objSRCColumn.Reverse == Enums.SRC.Reverse.Horizontal)
                         {
                             objReverseInfo = new Dictionary<int, int>();
 
                             objReverseInfo.Add(0, 1);
                             objReverseInfo.Add(1, 0);
                         }
-                        else if (objSRCDt_2.Reverse == Enums.SRC.Reverse.VertHoriz)
+                        else if (objSRCColumn.Reverse == Enums.SRC.Reverse.VertHoriz)
                         {
                             // A combined vertical and horizontal flip of HT leaves the band order
                             // unchanged, so no remap is needed.
@@ -407,7 +407,7 @@ namespace LN
                         break;
 
                     case SteelMaster.Enums.SRC.Kind.THT:
-                        if (objSRCDt_2.Reverse == Enums.SRC.Reverse.Vertical)
+                        if (objSRCColumn.Reverse == Enums.SRC.Reverse.Vertical)
                         {
                             objReverseInfo = new Dictionary<int, int>();
 
@@ -416,7 +416,7 @@ namespace LN
                             objReverseInfo.Add(2, 3);
                             objReverseInfo.Add(3, 2);
                         }
-                        else if (objSRCDt_2.Reverse == Enums.SRC.Reverse.Horizontal)
+                        else if (objSRCColumn.Reverse == Enums.SRC.Reverse.Horizontal)
                         {
                             objReverseInfo = new Dictionary<int, int>();
 
@@ -427,7 +427,7 @@ namespace LN
                             objReverseInfo.Add(2, 1);
                             objReverseInfo.Add(3, 0);
                         }
-                        else if (objSRCDt_2.Reverse == Enums.SRC.Reverse.VertHoriz)
+                        else if (objSRCColumn.Reverse == Enums.SRC.Reverse.VertHoriz)
                         {
                             objReverseInfo = new Dictionary<int, int>();
 
@@ -439,7 +439,7 @@ namespace LN
                         break;
 
                     case SteelMaster.Enums.SRC.Kind.HTT:
-                        if (objSRCDt_2.Reverse == Enums.SRC.Reverse.Vertical || objSRCDt_2.Reverse == Enums.SRC.Reverse.Horizontal)
+                        if (objSRCColumn.Reverse == Enums.SRC.Reverse.Vertical || objSRCColumn.Reverse == Enums.SRC.Reverse.Horizontal)
                         {
                             objReverseInfo = new Dictionary<int, int>();
 
@@ -449,28 +449,28 @@ namespace LN
                             objReverseInfo.Add(1, 1);
                             objReverseInfo.Add(2, 0);
                         }
-                        else if (objSRCDt_2.Reverse == Enums.SRC.Reverse.VertHoriz)
+                        else if (objSRCColumn.Reverse == Enums.SRC.Reverse.VertHoriz)
                         {
                             objReverseInfo = null;
                         }
                         break;
 
                     case SteelMaster.Enums.SRC.Kind.HPLH:
-                        if (objSRCDt_2.Reverse == Enums.SRC.Reverse.Vertical)
+                        if (objSRCColumn.Reverse == Enums.SRC.Reverse.Vertical)
                         {
                             objReverseInfo = new Dictionary<int, int>();
 
                             objReverseInfo.Add(0, 1);
                             objReverseInfo.Add(1, 0);
                         }
-                        else if (objSRCDt_2.Reverse == Enums.SRC.Reverse.Horizontal)
+                        else if (objSRCColumn.Reverse == Enums.SRC.Reverse.Horizontal)
                         {
                             objReverseInfo = new Dictionary<int, int>();
 
                             objReverseInfo.Add(0, 1);
                             objReverseInfo.Add(1, 0);
                         }
-                        else if (objSRCDt_2.Reverse == Enums.SRC.Reverse.VertHoriz)
+                        else if (objSRCColumn.Reverse == Enums.SRC.Reverse.VertHoriz)
                         {
                             objReverseInfo = null;
                         }
@@ -486,9 +486,9 @@ namespace LN
             {
                 objReverseInfo = new Dictionary<int, int>();
 
-                for (int ii = 0; ii < objSRCDt_2.Band.Count; ii++)
+                for (int ii = 0; ii < objSRCColumn.Band.Count; ii++)
                 {
-                    objReverseInfo.Add(objSRCDt_2.Band[ii], objSRCDt_2.Band[ii]);
+                    objReverseInfo.Add(objSRCColumn.Band[ii], objSRCColumn.Band[ii]);
                 }
             }
 
@@ -536,17 +536,17 @@ namespace LN
 
 
             #region ret-Clear
-            objRetDt_4.Info_Rect = new List<Models.SRCDtInfo.Rect>();
-            objRetDt_4.Info_Band = new List<Models.SRCDtInfo.Band>();      // バンド情報
-            objRetDt_4.Info_Face = new List<Models.SRCDtInfo.Face>();      // 面情報
-            objRetDt_4.Info_BaseLine = new List<Geometry.zDL_Line>();
+            objRetDt.Info_Rect = new List<Models.SRCDtInfo.Rect>();
+            objRetDt.Info_Band = new List<Models.SRCDtInfo.Band>();      // バンド情報
+            objRetDt.Info_Face = new List<Models.SRCDtInfo.Face>();      // 面情報
+            objRetDt.Info_BaseLine = new List<Geometry.zDL_Line>();
 
             #endregion
 
 
             #region 登録部材 データを取得する
 
-            SRC_Get_DrawLine(objRetDt_4.HPosBasis, objRetDt_4.HPos, objRetDt_4.SubInfo,
+            SRC_Get_DrawLine(objRetDt.HPosBasis, objRetDt.HPos, objRetDt.SubInfo,
                 out lstMatDt, out lstMatSite,
                 out intTopRL, out intTopRH, out intMidRL, out intMidRH, out intBtmRL, out intBtmRH, out intSddRL, out intSddRH);
             for (int ii = 0; ii < lstMatSite.Count; ii++)
@@ -554,7 +554,7 @@ namespace LN
                 int intMatTmp = lstMatSite[ii];
                 objRectInfo = new Models.SRCDtInfo.Rect();
 
-                objRectInfo.SubInfo = new Models.SRCColumnSubInfoOne(objRetDt_4.SubInfo[intMatTmp]);
+                objRectInfo.SubInfo = new Models.SRCColumnSubInfoOne(objRetDt.SubInfo[intMatTmp]);
 
                 #region 部材座標
 
@@ -569,7 +569,7 @@ namespace LN
 
                 #region 定義
 
-                objRectInfo.Material = new SteelFrame.BarModel.BarTypes.Material(objRetDt_4.SubInfo[intMatTmp].MatInfo.Material);
+                objRectInfo.Material = new SteelFrame.BarModel.BarTypes.Material(objRetDt.SubInfo[intMatTmp].MatInfo.Material);
 
                 // Corner order is LU, LD, RD, RU; the band corner lookup and the flange tests in
                 // AssignMatPositions index RectPos by this order.
@@ -610,14 +610,14 @@ namespace LN
                 }
                 objRectInfo.objBasisWEB = new Geometry.zDL_Line(objUsingMatDt.usrBasisWEB);
 
-                objRetDt_4.Info_Rect.Add(objRectInfo);
+                objRetDt.Info_Rect.Add(objRectInfo);
 
                 #endregion
             }
 
             int UHPLHlIdx = -1;
             int UHPLHrIdx = -1;
-            if (objSRCDt_2.Kind == SteelMaster.Enums.SRC.Kind.HPLH)
+            if (objSRCColumn.Kind == SteelMaster.Enums.SRC.Kind.HPLH)
             {
                 for (int ii = 0; ii < lstMatSite.Count; ii++)
                 {
@@ -630,7 +630,7 @@ namespace LN
                         // Face 1 marks the member on the left side, so it is stored as the
                         // right-hand partner in the bands; every other face number goes to the
                         // other slot, and a later match overwrites an earlier one.
-                        if (objRetDt_4.Info_Rect[ii].intFaceNo == 1)
+                        if (objRetDt.Info_Rect[ii].intFaceNo == 1)
                         {
                             UHPLHrIdx = ii;
                         }
@@ -651,36 +651,36 @@ namespace LN
             SteelMaster.Models.SRCDtInfo.Face obj_Face;
 
             // [0]=上
-            intFaceTopL = objRetDt_4.Info_Face.Count;
+            intFaceTopL = objRetDt.Info_Face.Count;
 
             // A group index of 0 means the group is empty, because index 0 is the base member
             // itself; a single placeholder face on member 0 is then added so each group still
             // spans at least one entry.
             if (intTopRL == 0)
             {
-                if (objSRCDt_2.Kind == SteelMaster.Enums.SRC.Kind.HPLH)
+                if (objSRCColumn.Kind == SteelMaster.Enums.SRC.Kind.HPLH)
                 {
                     if (UHPLHrIdx != -1 && UHPLHlIdx != -1)
                     {
                         obj_Face = new SteelMaster.Models.SRCDtInfo.Face(UHPLHrIdx, 2);
-                        objRetDt_4.Info_Face.Add(obj_Face);
+                        objRetDt.Info_Face.Add(obj_Face);
 
                         obj_Face = new SteelMaster.Models.SRCDtInfo.Face(UHPLHlIdx, 2);
-                        objRetDt_4.Info_Face.Add(obj_Face);
+                        objRetDt.Info_Face.Add(obj_Face);
 
                     }
                     else
                     {
                         // 面はテキトー
                         obj_Face = new SteelMaster.Models.SRCDtInfo.Face(0, 2);
-                        objRetDt_4.Info_Face.Add(obj_Face);
+                        objRetDt.Info_Face.Add(obj_Face);
                     }
                 }
                 else
                 {
                     // 面はテキトー
                     obj_Face = new SteelMaster.Models.SRCDtInfo.Face(0, 2);
-                    objRetDt_4.Info_Face.Add(obj_Face);
+                    objRetDt.Info_Face.Add(obj_Face);
                 }
             }
             else
@@ -690,95 +690,95 @@ namespace LN
                     // Face groups are taken as contiguous index ranges of Info_Rect, which relies
                     // on SRC_Get_DrawLine returning the members in the same order they were
                     // appended above.
-                    obj_Face = new SteelMaster.Models.SRCDtInfo.Face(ii, objRetDt_4.Info_Rect[ii].intFaceNo);
-                    objRetDt_4.Info_Face.Add(obj_Face);
+                    obj_Face = new SteelMaster.Models.SRCDtInfo.Face(ii, objRetDt.Info_Rect[ii].intFaceNo);
+                    objRetDt.Info_Face.Add(obj_Face);
                 }
             }
             // The H index is Count - 1 after the group is added, so each group range is inclusive
             // on both ends.
-            intFaceTopH = objRetDt_4.Info_Face.Count - 1;
+            intFaceTopH = objRetDt.Info_Face.Count - 1;
 
 
             // [1]=中
-            intFaceMidL = objRetDt_4.Info_Face.Count;
+            intFaceMidL = objRetDt.Info_Face.Count;
 
             if (intMidRL == 0)
             {
                 // 面はテキトー
                 obj_Face = new SteelMaster.Models.SRCDtInfo.Face(0, 3);
-                objRetDt_4.Info_Face.Add(obj_Face);
+                objRetDt.Info_Face.Add(obj_Face);
             }
             else
             {
                 for (int ii = intMidRL; ii <= intMidRH; ii++)
                 {
-                    obj_Face = new SteelMaster.Models.SRCDtInfo.Face(ii, objRetDt_4.Info_Rect[ii].intFaceNo);
-                    objRetDt_4.Info_Face.Add(obj_Face);
+                    obj_Face = new SteelMaster.Models.SRCDtInfo.Face(ii, objRetDt.Info_Rect[ii].intFaceNo);
+                    objRetDt.Info_Face.Add(obj_Face);
                 }
             }
 
-            intFaceMidH = objRetDt_4.Info_Face.Count - 1;
+            intFaceMidH = objRetDt.Info_Face.Count - 1;
 
 
             // [2]=下
-            intFaceBtmL = objRetDt_4.Info_Face.Count;
+            intFaceBtmL = objRetDt.Info_Face.Count;
 
             if (intBtmRL == 0)
             {
-                if (objSRCDt_2.Kind == SteelMaster.Enums.SRC.Kind.HPLH)
+                if (objSRCColumn.Kind == SteelMaster.Enums.SRC.Kind.HPLH)
                 {
                     if (UHPLHrIdx != -1 && UHPLHlIdx != -1)
                     {
                         obj_Face = new SteelMaster.Models.SRCDtInfo.Face(UHPLHlIdx, 4);
-                        objRetDt_4.Info_Face.Add(obj_Face);
+                        objRetDt.Info_Face.Add(obj_Face);
 
                         obj_Face = new SteelMaster.Models.SRCDtInfo.Face(UHPLHrIdx, 4);
-                        objRetDt_4.Info_Face.Add(obj_Face);
+                        objRetDt.Info_Face.Add(obj_Face);
                     }
                     else
                     {
                         // 面はテキトー
                         obj_Face = new SteelMaster.Models.SRCDtInfo.Face(0, 4);
-                        objRetDt_4.Info_Face.Add(obj_Face);
+                        objRetDt.Info_Face.Add(obj_Face);
                     }
                 }
                 else
                 {
                     // 面はテキトー
                     obj_Face = new SteelMaster.Models.SRCDtInfo.Face(0, 4);
-                    objRetDt_4.Info_Face.Add(obj_Face);
+                    objRetDt.Info_Face.Add(obj_Face);
                 }
             }
             else
             {
                 for (int ii = intBtmRL; ii <= intBtmRH; ii++)
                 {
-                    obj_Face = new SteelMaster.Models.SRCDtInfo.Face(ii, objRetDt_4.Info_Rect[ii].intFaceNo);
-                    objRetDt_4.Info_Face.Add(obj_Face);
+                    obj_Face = new SteelMaster.Models.SRCDtInfo.Face(ii, objRetDt.Info_Rect[ii].intFaceNo);
+                    objRetDt.Info_Face.Add(obj_Face);
                 }
             }
 
-            intFaceBtmH = objRetDt_4.Info_Face.Count - 1;
+            intFaceBtmH = objRetDt.Info_Face.Count - 1;
 
 
             // [3]=側
-            intFaceSddL = objRetDt_4.Info_Face.Count;
+            intFaceSddL = objRetDt.Info_Face.Count;
 
             if (intSddRL == 0)
             {
                 // 面はテキトー
                 obj_Face = new SteelMaster.Models.SRCDtInfo.Face(0, 1);
-                objRetDt_4.Info_Face.Add(obj_Face);
+                objRetDt.Info_Face.Add(obj_Face);
             }
             else
             {
                 for (int ii = intSddRL; ii <= intSddRH; ii++)
                 {
-                    obj_Face = new SteelMaster.Models.SRCDtInfo.Face(ii, objRetDt_4.Info_Rect[ii].intFaceNo);
-                    objRetDt_4.Info_Face.Add(obj_Face);
+                    obj_Face = new SteelMaster.Models.SRCDtInfo.Face(ii, objRetDt.Info_Rect[ii].intFaceNo);
+                    objRetDt.Info_Face.Add(obj_Face);
                 }
             }
-            intFaceSddH = objRetDt_4.Info_Face.Count - 1;
+            intFaceSddH = objRetDt.Info_Face.Count - 1;
 
             #endregion
 
@@ -788,7 +788,7 @@ namespace LN
             SteelMaster.Models.SRCDtInfo.Band objBand;
             SteelFrame.BarModel.BarEnums.Shape enmShape;
 
-            if (objSRCDt_2.Kind == SteelMaster.Enums.SRC.Kind.HPLH)
+            if (objSRCColumn.Kind == SteelMaster.Enums.SRC.Kind.HPLH)
             {
                 if (UHPLHrIdx != -1 && UHPLHlIdx != -1)
                 {
@@ -803,7 +803,7 @@ namespace LN
                         , true
                         , -1
                         );
-                    objRetDt_4.Info_Band.Add(objBand);
+                    objRetDt.Info_Band.Add(objBand);
 
                     objBand = new SteelMaster.Models.SRCDtInfo.Band(
                         UHPLHlIdx
@@ -814,7 +814,7 @@ namespace LN
                         , true
                         , -1
                         );
-                    objRetDt_4.Info_Band.Add(objBand);
+                    objRetDt.Info_Band.Add(objBand);
                 }
             }
             else
@@ -828,15 +828,15 @@ namespace LN
                     {
                         objBand = new SteelMaster.Models.SRCDtInfo.Band(
                             ii
-                            , objRetDt_4.Info_Rect[ii].intFaceNo
+                            , objRetDt.Info_Rect[ii].intFaceNo
                             , false
                             , ii + 1
-                            , objRetDt_4.Info_Rect[ii + 1].intFaceNo
+                            , objRetDt.Info_Rect[ii + 1].intFaceNo
                             , true
                             , -1
                             );
 
-                        objRetDt_4.Info_Band.Add(objBand);
+                        objRetDt.Info_Band.Add(objBand);
                     }
                 }
 
@@ -848,7 +848,7 @@ namespace LN
                     // are not reversed; other shapes get no link band.
                     if (intTopRH == 0)
                     {
-                        enmShape = objRetDt_4.SubInfo[0].MatInfo.Material.Shape;
+                        enmShape = objRetDt.SubInfo[0].MatInfo.Material.Shape;
                         if (enmShape == SteelFrame.BarModel.BarEnums.Shape.H || enmShape == SteelFrame.BarModel.BarEnums.Shape.BH)
                         {
                             objBand = new SteelMaster.Models.SRCDtInfo.Band(
@@ -856,28 +856,28 @@ namespace LN
                                 , 2
                                 , false
                                 , intMidRL
-                                , objRetDt_4.Info_Rect[intMidRL].intFaceNo
+                                , objRetDt.Info_Rect[intMidRL].intFaceNo
                                 , true
                                 , -1
                                 );
 
-                            objRetDt_4.Info_Band.Add(objBand);
+                            objRetDt.Info_Band.Add(objBand);
                         }
                         else if (enmShape == SteelFrame.BarModel.BarEnums.Shape.T || enmShape == SteelFrame.BarModel.BarEnums.Shape.C || enmShape == SteelFrame.BarModel.BarEnums.Shape.X)
                         {
-                            if (!objRetDt_4.SubInfo[0].ReverseFLG)
+                            if (!objRetDt.SubInfo[0].ReverseFLG)
                             {
                                 objBand = new SteelMaster.Models.SRCDtInfo.Band(
                                     0
                                     , 2
                                     , false
                                     , intMidRL
-                                    , objRetDt_4.Info_Rect[intMidRL].intFaceNo
+                                    , objRetDt.Info_Rect[intMidRL].intFaceNo
                                     , true
                                     , -1
                                     );
 
-                                objRetDt_4.Info_Band.Add(objBand);
+                                objRetDt.Info_Band.Add(objBand);
                             }
                         }
                     }
@@ -885,40 +885,40 @@ namespace LN
                     {
                         objBand = new SteelMaster.Models.SRCDtInfo.Band(
                             intTopRH
-                            , objRetDt_4.Info_Rect[intTopRH].intFaceNo
+                            , objRetDt.Info_Rect[intTopRH].intFaceNo
                             , false
                             , intMidRL
-                            , objRetDt_4.Info_Rect[intMidRL].intFaceNo
+                            , objRetDt.Info_Rect[intMidRL].intFaceNo
                             , true
                             , -1
                             );
 
-                        objRetDt_4.Info_Band.Add(objBand);
+                        objRetDt.Info_Band.Add(objBand);
                     }
 
                     for (int ii = intMidRL; ii <= intMidRH - 1; ii++)
                     {
                         objBand = new SteelMaster.Models.SRCDtInfo.Band(
                             ii
-                            , objRetDt_4.Info_Rect[ii].intFaceNo
+                            , objRetDt.Info_Rect[ii].intFaceNo
                             , false
                             , ii + 1
-                            , objRetDt_4.Info_Rect[ii + 1].intFaceNo
+                            , objRetDt.Info_Rect[ii + 1].intFaceNo
                             , true
                             , -1
                             );
 
-                        objRetDt_4.Info_Band.Add(objBand);
+                        objRetDt.Info_Band.Add(objBand);
                     }
 
                     if (intBtmRL == 0)
                     {
-                        enmShape = objRetDt_4.SubInfo[0].MatInfo.Material.Shape;
+                        enmShape = objRetDt.SubInfo[0].MatInfo.Material.Shape;
                         if (enmShape == SteelFrame.BarModel.BarEnums.Shape.H || enmShape == SteelFrame.BarModel.BarEnums.Shape.BH)
                         {
                             objBand = new SteelMaster.Models.SRCDtInfo.Band(
                                 intMidRH
-                                , objRetDt_4.Info_Rect[intMidRH].intFaceNo
+                                , objRetDt.Info_Rect[intMidRH].intFaceNo
                                 , false
                                 , 0
                                 , 4
@@ -926,17 +926,17 @@ namespace LN
                                 , -1
                                 );
 
-                            objRetDt_4.Info_Band.Add(objBand);
+                            objRetDt.Info_Band.Add(objBand);
                         }
                         else if (enmShape == SteelFrame.BarModel.BarEnums.Shape.T || enmShape == SteelFrame.BarModel.BarEnums.Shape.C || enmShape == SteelFrame.BarModel.BarEnums.Shape.X)
                         {
                             // The reverse check is opposite to the top link above: a reversed T, C
                             // or X closes the middle group onto the base face 4 instead of face 2.
-                            if (objRetDt_4.SubInfo[0].ReverseFLG)
+                            if (objRetDt.SubInfo[0].ReverseFLG)
                             {
                                 objBand = new SteelMaster.Models.SRCDtInfo.Band(
                                     intMidRH
-                                    , objRetDt_4.Info_Rect[intMidRH].intFaceNo
+                                    , objRetDt.Info_Rect[intMidRH].intFaceNo
                                     , false
                                     , 0
                                     , 4
@@ -944,7 +944,7 @@ namespace LN
                                     , -1
                                     );
 
-                                objRetDt_4.Info_Band.Add(objBand);
+                                objRetDt.Info_Band.Add(objBand);
                             }
                         }
                     }
@@ -952,15 +952,15 @@ namespace LN
                     {
                         objBand = new SteelMaster.Models.SRCDtInfo.Band(
                             intMidRH
-                            , objRetDt_4.Info_Rect[intMidRH].intFaceNo
+                            , objRetDt.Info_Rect[intMidRH].intFaceNo
                             , false
                             , intBtmRL
-                            , objRetDt_4.Info_Rect[intBtmRL].intFaceNo
+                            , objRetDt.Info_Rect[intBtmRL].intFaceNo
                             , true
                             , -1
                             );
 
-                        objRetDt_4.Info_Band.Add(objBand);
+                        objRetDt.Info_Band.Add(objBand);
                     }
                 }
 
@@ -971,15 +971,15 @@ namespace LN
                     {
                         objBand = new SteelMaster.Models.SRCDtInfo.Band(
                             ii
-                            , objRetDt_4.Info_Rect[ii].intFaceNo
+                            , objRetDt.Info_Rect[ii].intFaceNo
                             , false
                             , ii + 1
-                            , objRetDt_4.Info_Rect[ii + 1].intFaceNo
+                            , objRetDt.Info_Rect[ii + 1].intFaceNo
                             , true
                             , -1
                             );
 
-                        objRetDt_4.Info_Band.Add(objBand);
+                        objRetDt.Info_Band.Add(objBand);
                     }
                 }
 
@@ -988,7 +988,7 @@ namespace LN
                 {
                     if (intBtmRH == 0)
                     {
-                        enmShape = objRetDt_4.SubInfo[0].MatInfo.Material.Shape;
+                        enmShape = objRetDt.SubInfo[0].MatInfo.Material.Shape;
                         if (enmShape == SteelFrame.BarModel.BarEnums.Shape.H || enmShape == SteelFrame.BarModel.BarEnums.Shape.BH)
                         {
                             objBand = new SteelMaster.Models.SRCDtInfo.Band(
@@ -996,28 +996,28 @@ namespace LN
                                 , 4
                                 , false
                                 , intSddRL
-                                , objRetDt_4.Info_Rect[intSddRL].intFaceNo
+                                , objRetDt.Info_Rect[intSddRL].intFaceNo
                                 , true
                                 , -1
                                 );
 
-                            objRetDt_4.Info_Band.Add(objBand);
+                            objRetDt.Info_Band.Add(objBand);
                         }
                         else if (enmShape == SteelFrame.BarModel.BarEnums.Shape.T || enmShape == SteelFrame.BarModel.BarEnums.Shape.C || enmShape == SteelFrame.BarModel.BarEnums.Shape.X)
                         {
-                            if (objRetDt_4.SubInfo[0].ReverseFLG)
+                            if (objRetDt.SubInfo[0].ReverseFLG)
                             {
                                 objBand = new SteelMaster.Models.SRCDtInfo.Band(
                                     0
                                     , 4
                                     , false
                                     , intSddRL
-                                    , objRetDt_4.Info_Rect[intSddRL].intFaceNo
+                                    , objRetDt.Info_Rect[intSddRL].intFaceNo
                                     , true
                                     , -1
                                     );
 
-                                objRetDt_4.Info_Band.Add(objBand);
+                                objRetDt.Info_Band.Add(objBand);
                             }
                         }
                     }
@@ -1025,40 +1025,40 @@ namespace LN
                     {
                         objBand = new SteelMaster.Models.SRCDtInfo.Band(
                             intBtmRH
-                            , objRetDt_4.Info_Rect[intBtmRH].intFaceNo
+                            , objRetDt.Info_Rect[intBtmRH].intFaceNo
                             , false
                             , intSddRL
-                            , objRetDt_4.Info_Rect[intSddRL].intFaceNo
+                            , objRetDt.Info_Rect[intSddRL].intFaceNo
                             , true
                             , -1
                             );
 
-                        objRetDt_4.Info_Band.Add(objBand);
+                        objRetDt.Info_Band.Add(objBand);
                     }
 
                     for (int ii = intSddRL; ii <= intSddRH - 1; ii++)
                     {
                         objBand = new SteelMaster.Models.SRCDtInfo.Band(
                             ii
-                            , objRetDt_4.Info_Rect[ii].intFaceNo
+                            , objRetDt.Info_Rect[ii].intFaceNo
                             , false
                             , ii + 1
-                            , objRetDt_4.Info_Rect[ii + 1].intFaceNo
+                            , objRetDt.Info_Rect[ii + 1].intFaceNo
                             , true
                             , -1
                             );
 
-                        objRetDt_4.Info_Band.Add(objBand);
+                        objRetDt.Info_Band.Add(objBand);
                     }
 
                     if (intTopRL == 0)
                     {
-                        enmShape = objRetDt_4.SubInfo[0].MatInfo.Material.Shape;
+                        enmShape = objRetDt.SubInfo[0].MatInfo.Material.Shape;
                         if (enmShape == SteelFrame.BarModel.BarEnums.Shape.H || enmShape == SteelFrame.BarModel.BarEnums.Shape.BH)
                         {
                             objBand = new SteelMaster.Models.SRCDtInfo.Band(
                                 intSddRH
-                                , objRetDt_4.Info_Rect[intSddRH].intFaceNo
+                                , objRetDt.Info_Rect[intSddRH].intFaceNo
                                 , false
                                 , 0
                                 , 2
@@ -1066,17 +1066,17 @@ namespace LN
                                 , -1
                                 );
 
-                            objRetDt_4.Info_Band.Add(objBand);
+                            objRetDt.Info_Band.Add(objBand);
                         }
                         else if (enmShape == SteelFrame.BarModel.BarEnums.Shape.T || enmShape == SteelFrame.BarModel.BarEnums.Shape.C || enmShape == SteelFrame.BarModel.BarEnums.Shape.X)
                         {
                             // The top link from the side group mirrors the middle group's top
                             // link: only an unreversed T, C or X closes onto face 2 of the base.
-                            if (!objRetDt_4.SubInfo[0].ReverseFLG)
+                            if (!objRetDt.SubInfo[0].ReverseFLG)
                             {
                                 objBand = new SteelMaster.Models.SRCDtInfo.Band(
                                     intSddRH
-                                    , objRetDt_4.Info_Rect[intSddRH].intFaceNo
+                                    , objRetDt.Info_Rect[intSddRH].intFaceNo
                                     , false
                                     , 0
                                     , 2
@@ -1084,7 +1084,7 @@ namespace LN
                                     , -1
                                     );
 
-                                objRetDt_4.Info_Band.Add(objBand);
+                                objRetDt.Info_Band.Add(objBand);
                             }
                         }
                     }
@@ -1092,15 +1092,15 @@ namespace LN
                     {
                         objBand = new SteelMaster.Models.SRCDtInfo.Band(
                             intSddRH
-                            , objRetDt_4.Info_Rect[intSddRH].intFaceNo
+                            , objRetDt.Info_Rect[intSddRH].intFaceNo
                             , false
                             , intTopRL
-                            , objRetDt_4.Info_Rect[intTopRL].intFaceNo
+                            , objRetDt.Info_Rect[intTopRL].intFaceNo
                             , true
                             , -1
                             );
 
-                        objRetDt_4.Info_Band.Add(objBand);
+                        objRetDt.Info_Band.Add(objBand);
                     }
                 }
             }
@@ -1111,9 +1111,9 @@ namespace LN
             #region 対象情報の付与
 
             // [1] ラインの確定
-            for (int ii = 0; ii < objRetDt_4.Info_Band.Count; ii++)
+            for (int ii = 0; ii < objRetDt.Info_Band.Count; ii++)
             {
-                SteelMaster.Models.SRCDtInfo.Band objBandTmp = objRetDt_4.Info_Band[ii];
+                SteelMaster.Models.SRCDtInfo.Band objBandTmp = objRetDt.Info_Band[ii];
                 int intIndexA = SteelMaster.Models.SRCDtInfo.Band.Get_RectNo(objBandTmp.intS_FaceNo,
                     objBandTmp.blnS_SE);
                 int intIndexB = SteelMaster.Models.SRCDtInfo.Band.Get_RectNo(objBandTmp.intE_FaceNo,
@@ -1121,28 +1121,28 @@ namespace LN
 
 
                 // 確定と出力
-                objBandTmp.objLine.Ps = objRetDt_4.Info_Rect[objBandTmp.intS_RectIndex].RectPos[intIndexA];
-                objBandTmp.objLine.Pe = objRetDt_4.Info_Rect[objBandTmp.intE_RectIndex].RectPos[intIndexB];
+                objBandTmp.objLine.Ps = objRetDt.Info_Rect[objBandTmp.intS_RectIndex].RectPos[intIndexA];
+                objBandTmp.objLine.Pe = objRetDt.Info_Rect[objBandTmp.intE_RectIndex].RectPos[intIndexB];
 
                 // 表示用のバンド情報を格納する
                 if (objReverseInfo.ContainsKey(ii) == true)
                 {
-                    objRetDt_4.Info_Band[ii].intBandNo = objReverseInfo[ii];
+                    objRetDt.Info_Band[ii].intBandNo = objReverseInfo[ii];
                 }
                 else
                 {
-                    objRetDt_4.Info_Band[ii].intBandNo = ii;
+                    objRetDt.Info_Band[ii].intBandNo = ii;
                 }
 
                 // [3] 描画対象のバンド情報をする
 
-                if (objSRCDt_2.Band.Contains(objRetDt_4.Info_Band[ii].intBandNo) == true)
+                if (objSRCColumn.Band.Contains(objRetDt.Info_Band[ii].intBandNo) == true)
                 {
-                    objRetDt_4.Info_BandVisible.Add(true);
+                    objRetDt.Info_BandVisible.Add(true);
                 }
                 else
                 {
-                    objRetDt_4.Info_BandVisible.Add(false);
+                    objRetDt.Info_BandVisible.Add(false);
                 }
 
             }
@@ -1152,17 +1152,17 @@ namespace LN
 
             #region 構面TYPE補足
 
-            // Extra face or base outline lines are added only when blnRev_1 is set, and they are
+            // Extra face or base outline lines are added only when blnBase is set, and they are
             // added before the final rotation so that they turn with the rest.
-            if (blnRev_1 == true)
+            if (blnBase == true)
             {
-                if (objBaseZl_3.BaseKind == Enums.Base.Kind.SuperHiBaseSRC)
+                if (objBase.BaseKind == Enums.Base.Kind.SuperHiBaseSRC)
                 {
-                    AddBaseOutline(ref objSRCDt_2, ref objBaseZl_3, ref objRetDt_4);
+                    AddBaseOutline(ref objSRCColumn, ref objBase, ref objRetDt);
                 }
                 else
                 {
-                    BuildFaceLines(ref objRetDt_4, intFaceTopL, intFaceTopH, intFaceMidL, intFaceMidH, intFaceBtmL, intFaceBtmH, intFaceSddL, intFaceSddH);
+                    BuildFaceLines(ref objRetDt, intFaceTopL, intFaceTopH, intFaceMidL, intFaceMidH, intFaceBtmL, intFaceBtmH, intFaceSddL, intFaceSddH);
                 }
             }
 
@@ -1173,40 +1173,40 @@ namespace LN
             // Rotation runs last so that faces, bands and base outlines are all built in unrotated
             // coordinates; rotating earlier would move some geometry twice or leave the rest in
             // the old frame.
-            if (objRetDt_4.RotAngle != 0)
+            if (objRetDt.RotAngle != 0)
             {
-                for (int ii = 0; ii < objRetDt_4.Info_Rect.Count; ii++)
+                for (int ii = 0; ii < objRetDt.Info_Rect.Count; ii++)
                 {
                     objRectInfo = new SteelMaster.Models.SRCDtInfo.Rect();
-                    objRectInfo = objRetDt_4.Info_Rect[ii];
+                    objRectInfo = objRetDt.Info_Rect[ii];
                     for (int jj = 0; jj < objRectInfo.RectPos.Length; jj++)
                     {
-                        Geometry.zDLCAD.Rotate.PointZero(objRetDt_4.RotAngle, ref objRectInfo.RectPos[jj]);
+                        Geometry.zDLCAD.Rotate.PointZero(objRetDt.RotAngle, ref objRectInfo.RectPos[jj]);
                     }
-                    Geometry.zDLCAD.Rotate.LineZero(objRetDt_4.RotAngle, ref objRectInfo.objBasisWEB);
+                    Geometry.zDLCAD.Rotate.LineZero(objRetDt.RotAngle, ref objRectInfo.objBasisWEB);
 
                 }
-                for (int ii = 0; ii < objRetDt_4.Info_Band.Count; ii++)
+                for (int ii = 0; ii < objRetDt.Info_Band.Count; ii++)
                 {
                     // Band lines are rotated in place through ref on the list element, so the
                     // rotation is kept in Info_Band without writing it back.
-                    Geometry.zDLCAD.Rotate.LineZero(objRetDt_4.RotAngle, ref objRetDt_4.Info_Band[ii].objLine);
+                    Geometry.zDLCAD.Rotate.LineZero(objRetDt.RotAngle, ref objRetDt.Info_Band[ii].objLine);
                 }
-                for (int i = 0; i < objRetDt_4.Info_BaseLine.Count; i++)
+                for (int i = 0; i < objRetDt.Info_BaseLine.Count; i++)
                 {
                     // Info_BaseLine is a list of zDL_Line, so if zDL_Line is a value type the
                     // rotated copy is never stored back in the list, unlike the bolt loop below,
                     // which writes each point back.
-                    Geometry.zDL_Line objLine = objRetDt_4.Info_BaseLine[i];
-                    Geometry.zDLCAD.Rotate.LineZero(objRetDt_4.RotAngle, ref objLine);
+                    Geometry.zDL_Line objLine = objRetDt.Info_BaseLine[i];
+                    Geometry.zDLCAD.Rotate.LineZero(objRetDt.RotAngle, ref objLine);
                 }
-                for (int i = 0; i < objRetDt_4.Info_BaseBolt.Count; i++)
+                for (int i = 0; i < objRetDt.Info_BaseBolt.Count; i++)
                 {
-                    Geometry.zDL_Point pt = objRetDt_4.Info_BaseBolt[i];
-                    Geometry.zDLCAD.Rotate.PointZero(objRetDt_4.RotAngle, ref pt);
+                    Geometry.zDL_Point pt = objRetDt.Info_BaseBolt[i];
+                    Geometry.zDLCAD.Rotate.PointZero(objRetDt.RotAngle, ref pt);
                     // The rotated point is written back into the list because indexing the list
                     // yields a copy that ref cannot reach.
-                    objRetDt_4.Info_BaseBolt[i] = pt;
+                    objRetDt.Info_BaseBolt[i] = pt;
                 }
             }
             #endregion
