@@ -65,7 +65,7 @@ namespace LN
 			writer.WriteStartElement( "BoltCoord" );
 			// Bolt coordinates go under BoltCoord as one BoltXY element per point. An empty list
 			// writes an empty BoltCoord.
-			WriteBaseDetails( ref writer , ref data.Coord );
+			WriteBoltPointList( ref writer , ref data.Coord );
 			writer.WriteEndElement();
 		}
 
@@ -139,7 +139,7 @@ namespace LN
 		/// Points are written in list order with no count element, so the reader gets the count
 		/// from the number of BoltXY children.
 		/// </summary>
-		private void WriteBaseDetails( ref XmlWriter writer , ref System.Collections.Generic.List< zDL_Point > points )
+		private void WriteBoltPointList( ref XmlWriter writer , ref System.Collections.Generic.List< zDL_Point > points )
 		{
 			for( int i = 0 ; i < points.Count ; i++ )
 			{
@@ -315,15 +315,14 @@ namespace LN
 			writer.WriteEndElement();
 
 			writer.WriteStartElement( "RibDetail" );
-			WriteBaseDetails( ref writer , ref data.RibDetail );
+			WriteRibDetailList( ref writer , ref data.RibDetail );
 			writer.WriteEndElement();
 		}
 
 		/// <summary>
-		/// This overload is chosen by list type. Each rib detail becomes one RibDetailOne element
-		/// in list order.
+		/// Each rib detail becomes one RibDetailOne element in list order.
 		/// </summary>
-		private void WriteBaseDetails( ref XmlWriter writer , ref System.Collections.Generic.List< Models.BaseRibDetailOne > details )
+		private void WriteRibDetailList( ref XmlWriter writer , ref System.Collections.Generic.List< Models.BaseRibDetailOne > details )
 		{
 			for( int i = 0 ; i < details.Count ; i ++ )
 			{

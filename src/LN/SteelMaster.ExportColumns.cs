@@ -163,7 +163,7 @@ namespace LN
                         // The detail rows go in one child element per row. An empty SubInfo list
                         // writes an empty SRCColumnDetail element.
                         writer.WriteStartElement("SRCColumnDetail");
-                        WriteBaseDetails( ref writer , ref column.SubInfo );
+                        WriteColumnDetails( ref writer , ref column.SubInfo );
                         writer.WriteEndElement();
                         writer.WriteStartElement("ListInfo");
                         WriteListInfo( ref writer , ref column.ListInfo );
@@ -222,7 +222,7 @@ namespace LN
         /// <summary>
         /// SRCコラム（１つ毎）
         /// </summary>
-        private void WriteBaseDetails(ref XmlWriter writer ,ref List<SteelMaster.Models.SRCColumnSubInfoOne> details)
+        private void WriteColumnDetails(ref XmlWriter writer ,ref List<SteelMaster.Models.SRCColumnSubInfoOne> details)
         {
             // Writes one SRCColumnDetailOne element per entry, in list order. An empty list writes
             // nothing.

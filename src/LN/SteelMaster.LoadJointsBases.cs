@@ -152,7 +152,7 @@ namespace LN {
 							ReadBoltPointList(ref sub, out joint.colBaseBoltCoord);
 						}
 						else if (sub.IsStartElement("RibDetail")) {
-							ReadBoltPointList(ref sub, out joint.colBaseRibDetail);
+							ReadRibDetailList(ref sub, out joint.colBaseRibDetail);
 						}
 						else if (sub.IsStartElement("Mark")) {
 							joint.Mark = sub.ReadElementContentAsString();

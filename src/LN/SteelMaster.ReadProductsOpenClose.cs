@@ -265,7 +265,7 @@ namespace LN
 				{
 					// RibDetail is always replaced by a new list built from the RibDetailOne
 					// children. Children with other names are skipped.
-					this.ReadBoltPointList(ref sub, out rib.RibDetail);
+					this.ReadRibDetailList(ref sub, out rib.RibDetail);
 				}
 				else
 				{
@@ -275,7 +275,7 @@ namespace LN
 			reader.Read();
 		}
 		//BaseRibDetail
-		private void ReadBoltPointList(ref XmlReader reader, out List<Models.BaseRibDetailOne> list)
+		private void ReadRibDetailList(ref XmlReader reader, out List<Models.BaseRibDetailOne> list)
 		{
 			// The list is created before reading, so an element with no children gives an empty
 			// list, not null.
@@ -412,7 +412,7 @@ namespace LN
 						XmlReader sub = reader.ReadSubtree();
 						sub.Read();
 						sub.Read();
-						this.ReadFabluxeDSList(ref sub, ref Fabluxes);
+						this.ReadFabluxeList(ref sub, ref Fabluxes);
 						reader.Read();
 					}
 					else if (reader.IsStartElement("FabluxeDS"))
@@ -428,7 +428,7 @@ namespace LN
 						XmlReader sub = reader.ReadSubtree();
 						sub.Read();
 						sub.Read();
-						this.ReadFabluxeDSList(ref sub, ref NDCores);
+						this.ReadNDCoreList(ref sub, ref NDCores);
 						reader.Read();
 					}
 					else if (reader.IsStartElement("SmartDia2"))
@@ -436,7 +436,7 @@ namespace LN
 						XmlReader sub = reader.ReadSubtree();
 						sub.Read();
 						sub.Read();
-						this.ReadFabluxeDSList(ref sub, ref SmartDiaRecords);
+						this.ReadSmartDia2List(ref sub, ref SmartDiaRecords);
 						reader.Read();
 					}
 					else if (reader.IsStartElement("KHColumn"))
@@ -444,7 +444,7 @@ namespace LN
 						XmlReader sub = reader.ReadSubtree();
 						sub.Read();
 						sub.Read();
-						this.ReadFabluxeDSList(ref sub, ref KHColumns);
+						this.ReadKHColumnList(ref sub, ref KHColumns);
 						reader.Read();
 					}
 					else
@@ -459,10 +459,10 @@ namespace LN
 			}
 		}
 		/// <summary>
-		/// One overload per record type, chosen by the list's element type. Each Data child becomes
+		/// One reader per record type (here SmartDia2; the others follow). Each Data child becomes
 		/// one record.
 		/// </summary>
-		private void ReadFabluxeDSList(ref XmlReader reader, ref List<Models.SmartDia2> list)
+		private void ReadSmartDia2List(ref XmlReader reader, ref List<Models.SmartDia2> list)
 		{
 			Models.SmartDia2 item = new Models.SmartDia2();
 			while (!reader.EOF)
@@ -541,7 +541,7 @@ namespace LN
 			}
 			reader.Read();
 		}
-		private void ReadFabluxeDSList(ref XmlReader reader, ref List<Models.NDCore> list)
+		private void ReadNDCoreList(ref XmlReader reader, ref List<Models.NDCore> list)
 		{
 			Models.NDCore item = new Models.NDCore();
 			while (!reader.EOF)
@@ -708,7 +708,7 @@ namespace LN
 			}
 			reader.Read();
 		}
-		private void ReadFabluxeDSList(ref XmlReader reader, ref List<Models.Fabluxe> list)
+		private void ReadFabluxeList(ref XmlReader reader, ref List<Models.Fabluxe> list)
 		{
 			Models.Fabluxe item = new Models.Fabluxe();
 			while (!reader.EOF)
@@ -812,7 +812,7 @@ namespace LN
 			}
 			reader.Read();
 		}
-		private void ReadFabluxeDSList(ref XmlReader reader, ref List<Models.KHColumn> list)
+		private void ReadKHColumnList(ref XmlReader reader, ref List<Models.KHColumn> list)
 		{
 			Models.KHColumn item = new Models.KHColumn();
 			while (!reader.EOF)

@@ -164,10 +164,10 @@ namespace LN
                     xmlWriter.WriteStartElement("BoltCoord");
                     // Bolt coordinates and rib details share one helper. Only the enclosing
                     // element name tells them apart.
-                    this.WriteBaseDetails(ref xmlWriter, ref clsJointIn2.colBaseBoltCoord);
+                    this.WriteBoltPointList(ref xmlWriter, ref clsJointIn2.colBaseBoltCoord);
                     xmlWriter.WriteEndElement();
                     xmlWriter.WriteStartElement("RibDetail");
-                    this.WriteBaseDetails(ref xmlWriter, ref clsJointIn2.colBaseRibDetail);
+                    this.WriteRibDetailList(ref xmlWriter, ref clsJointIn2.colBaseRibDetail);
                     xmlWriter.WriteEndElement();
                     xmlWriter.WriteStartElement("Mark");
                     xmlWriter.WriteValue(clsJointIn2.Mark);
@@ -357,10 +357,10 @@ namespace LN
                         xmlWriter.WriteValue(clsJointIn2.DMemo);
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("BoltCoord");
-                        this.WriteBaseDetails(ref xmlWriter, ref clsJointIn2.colBaseBoltCoord);
+                        this.WriteBoltPointList(ref xmlWriter, ref clsJointIn2.colBaseBoltCoord);
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("RibDetail");
-                        this.WriteBaseDetails(ref xmlWriter, ref clsJointIn2.colBaseRibDetail);
+                        this.WriteRibDetailList(ref xmlWriter, ref clsJointIn2.colBaseRibDetail);
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("Mark");
                         xmlWriter.WriteValue(clsJointIn2.Mark);
