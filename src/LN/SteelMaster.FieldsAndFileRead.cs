@@ -315,11 +315,10 @@ namespace LN {
             //間柱
             if (System.IO.File.Exists(vstrPath + "SKP-Post.Mst") == true) {
               if (blDebug) {
-                // The post file is loaded by GetJointInFileName.
-                Task tsPost = Task.Factory.StartNew(this.GetJointInFileName, vstrPath);
+                Task tsPost = Task.Factory.StartNew(this.LoadPosts, vstrPath);
                 list.Add(tsPost);
               } else {
-                this.GetJointInFileName((object)vstrPath);
+                this.LoadPosts((object)vstrPath);
               }
             }
 
@@ -610,9 +609,9 @@ namespace LN {
 
 		#endregion
 		#region "間柱"
-		private void GetJointInFileName(Object VstrPath) {
+		private void LoadPosts(Object VstrPath) {
 			Int32 intLoopCount = 0;
-			// This reads SKP-Post.Mst into posts despite the method name. It is the post loader
+			// This reads SKP-Post.Mst into posts. It is the post loader
 			// that FileRead starts.
 			XmlReader objXML = XmlReader.Create(VstrPath.ToString() + "SKP-Post.Mst");
 			//  MstPost要素は繰り返し  
