@@ -722,19 +722,19 @@ namespace LN
 
                 for (int i = 0; i < fdoList0.Count; i++)
                 {
-                    Models.freedonut hr0 = new Models.freedonut(fdoList0[i]);
+                    Models.freedonut fdo0 = new Models.freedonut(fdoList0[i]);
 
                     // Kind is set from the section the item came from, not from the file contents.
-                    hr0.Kind = Enums.FreedonutKind.Zero;
-                    dicFreeDonut0.Add(hr0.Mark, hr0);
+                    fdo0.Kind = Enums.FreedonutKind.Zero;
+                    dicFreeDonut0.Add(fdo0.Mark, fdo0);
                 }
 
                 for (int i = 0; i < fdoList8.Count; i++)
                 {
-                    Models.freedonut hr8 = new Models.freedonut(fdoList8[i]);
+                    Models.freedonut fdo8 = new Models.freedonut(fdoList8[i]);
 
-                    hr8.Kind = Enums.FreedonutKind.Eight;
-                    dicFreeDonut8.Add(hr8.Mark, hr8);
+                    fdo8.Kind = Enums.FreedonutKind.Eight;
+                    dicFreeDonut8.Add(fdo8.Mark, fdo8);
                 }
 
                 for (int i = 0; i < hrList2.Count; i++)
