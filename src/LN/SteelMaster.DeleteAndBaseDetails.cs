@@ -15,17 +15,17 @@ namespace LN
         /// </summary>
         private void SortSheetBeams()
         {
-            List<Geometry.zDLSort<Models.SheetInput, int>> k = new List<Geometry.zDLSort<Models.SheetInput, int>>();
+            List<Geometry.zDLSort<Models.SheetInput, int>> lstSheetInp_Sort = new List<Geometry.zDLSort<Models.SheetInput, int>>();
             for (int i = 0; i < this.sheetBeams.Count; i++)
             {
                 // Copies are sorted with OrderNo as the key, then written back by index. The list
                 // keeps its length and is ordered by OrderNo.
-                k.Add(new Geometry.zDLSort<Models.SheetInput, int>(new Models.SheetInput(this.sheetBeams[i]), this.sheetBeams[i].OrderNo));
+                lstSheetInp_Sort.Add(new Geometry.zDLSort<Models.SheetInput, int>(new Models.SheetInput(this.sheetBeams[i]), this.sheetBeams[i].OrderNo));
             }
-            k.Sort();
-            for (int i = 0; i < k.Count; i++)
+            lstSheetInp_Sort.Sort();
+            for (int i = 0; i < lstSheetInp_Sort.Count; i++)
             {
-                this.sheetBeams[i] = k[i].Data;
+                this.sheetBeams[i] = lstSheetInp_Sort[i].Data;
             }
             // The cache is cleared because the list positions have changed.
             this.SheetInputBeamCache.Clear();
@@ -36,7 +36,7 @@ namespace LN
         public bool Delete(Enums.MstKind venmKind, int vintDataID)
         {
             // True when an entry with this ID was there to remove.
-            bool k = this.FindDataIndex(venmKind, vintDataID) != -1;
+            bool blnDeleted = this.FindDataIndex(venmKind, vintDataID) != -1;
             switch (venmKind)
             {
                 case Enums.MstKind.Column:
@@ -106,7 +106,7 @@ namespace LN
                     this.SheetInputBeamCache.Remove(vintDataID);
                     break;
             }
-            return k;
+            return blnDeleted;
         }
         /// <summary>
         /// /b[En]Registerable count of type structure[/En]<br/>
@@ -120,27 +120,27 @@ namespace LN
         /// </summary>
         /// <param name="venmKind">The type of structural data</param> 
         /// <param name="vintInsertID">Before insertion structural data ID (when 0, insert the beginning, in the case of -1 insert at the end)</param> 
-        /// <param name="robjInsertOrderNo">Before insertion and structural data ID = 0, 0<br/>Before insertion of the structure data ID = -1, the last structural data ID + 1<br/>In any case,+ Sort order values</param> 
+        /// <param name="rintInsertOrderNo">Before insertion and structural data ID = 0, 0<br/>Before insertion of the structure data ID = -1, the last structural data ID + 1<br/>In any case,+ Sort order values</param> 
         /// <returns>Result of the method normal termination:True Process failed:False</returns> 
-        private bool ResolveInsertOrder(Enums.MstKind venmKind, ref int vintInsertID, ref int robjInsertOrderNo)
+        private bool ResolveInsertOrder(Enums.MstKind venmKind, ref int vintInsertID, ref int rintInsertOrderNo)
         {
-            int m = 0;
-            int n = 0;
+            int intCount = 0;
+            int intAnchorOrderNo = 0;
             List<Models.DataBase> databaselist;
             if (!this.GetDataBaseList(venmKind, true, out databaselist))
             {
                 return false;
             }
-            m = databaselist.Count;
+            intCount = databaselist.Count;
             // A full table (10000 entries) refuses the insert, returning false with nothing
             // changed.
-            if (m >= this.MaxRegistCount)
+            if (intCount >= this.MaxRegistCount)
             {
                 return false;
             }
             // With an empty table, any requested position becomes an append, so the first entry
             // gets order number 1.
-            if (m == 0)
+            if (intCount == 0)
             {
                 vintInsertID = -1;
             }
@@ -164,10 +164,10 @@ namespace LN
                 }
 
                 //Sequence placement numbered structure data prior to insert
-                n = (intSearchIndex == -1) ? 0 : databaselist[intSearchIndex].OrderNo;
+                intAnchorOrderNo = (intSearchIndex == -1) ? 0 : databaselist[intSearchIndex].OrderNo;
                 // An order number of 0 or less is treated as corrupt data, and the method fails
                 // before any entry is renumbered.
-                if (n <= 0 && vintInsertID > 0)
+                if (intAnchorOrderNo <= 0 && vintInsertID > 0)
                 {
                     return false;
                 }
@@ -181,7 +181,7 @@ namespace LN
                             // in the field list.
                             for (int i = 0; i <= this.columns.Count - 1; i++)
                             {
-                                if (this.columns[i].OrderNo > n) this.columns[i].OrderNo++;
+                                if (this.columns[i].OrderNo > intAnchorOrderNo) this.columns[i].OrderNo++;
                             }
                             break;
                         }
@@ -189,7 +189,7 @@ namespace LN
                         {
                             for (int i = 0; i <= this.posts.Count - 1; i++)
                             {
-                                if (this.posts[i].OrderNo > n) this.posts[i].OrderNo++;
+                                if (this.posts[i].OrderNo > intAnchorOrderNo) this.posts[i].OrderNo++;
                             }
                             break;
                         }
@@ -197,7 +197,7 @@ namespace LN
                         {
                             for (int i = 0; i <= this.srcColumns.Count - 1; i++)
                             {
-                                if (this.srcColumns[i].OrderNo > n) this.srcColumns[i].OrderNo++;
+                                if (this.srcColumns[i].OrderNo > intAnchorOrderNo) this.srcColumns[i].OrderNo++;
                             }
                             break;
                         }
@@ -205,7 +205,7 @@ namespace LN
                         {
                             for (int i = 0; i <= this.girders.Count - 1; i++)
                             {
-                                if (this.girders[i].OrderNo > n) this.girders[i].OrderNo++;
+                                if (this.girders[i].OrderNo > intAnchorOrderNo) this.girders[i].OrderNo++;
                             }
                             break;
                         }
@@ -213,7 +213,7 @@ namespace LN
                         {
                             for (int i = 0; i <= this.beams.Count - 1; i++)
                             {
-                                if (this.beams[i].OrderNo > n) this.beams[i].OrderNo++;
+                                if (this.beams[i].OrderNo > intAnchorOrderNo) this.beams[i].OrderNo++;
                             }
                             break;
                         }
@@ -221,7 +221,7 @@ namespace LN
                         {
                             for (int i = 0; i <= this.bases.Count - 1; i++)
                             {
-                                if (this.bases[i].OrderNo > n) this.bases[i].OrderNo++;
+                                if (this.bases[i].OrderNo > intAnchorOrderNo) this.bases[i].OrderNo++;
                             }
                             break;
                         }
@@ -229,7 +229,7 @@ namespace LN
                         {
                             for (int i = 0; i <= this.joints.Count - 1; i++)
                             {
-                                if (this.joints[i].OrderNo > n) this.joints[i].OrderNo++;
+                                if (this.joints[i].OrderNo > intAnchorOrderNo) this.joints[i].OrderNo++;
                             }
                             break;
                         }
@@ -237,7 +237,7 @@ namespace LN
                         {
                             for (int i = 0; i <= this.parts.Count - 1; i++)
                             {
-                                if (this.parts[i].OrderNo > n) this.parts[i].OrderNo++;
+                                if (this.parts[i].OrderNo > intAnchorOrderNo) this.parts[i].OrderNo++;
                             }
                             break;
                         }
@@ -245,7 +245,7 @@ namespace LN
                         {
                             for (int i = 0; i <= this.braces.Count - 1; i++)
                             {
-                                if (this.braces[i].OrderNo > n) this.braces[i].OrderNo++;
+                                if (this.braces[i].OrderNo > intAnchorOrderNo) this.braces[i].OrderNo++;
                             }
                             break;
                         }
@@ -253,7 +253,7 @@ namespace LN
                         {
                             for (int i = 0; i <= this.sheetColumns.Count - 1; i++)
                             {
-                                if (this.sheetColumns[i].OrderNo > n) this.sheetColumns[i].OrderNo++;
+                                if (this.sheetColumns[i].OrderNo > intAnchorOrderNo) this.sheetColumns[i].OrderNo++;
                             }
                             break;
                         }
@@ -261,7 +261,7 @@ namespace LN
                         {
                             for (int i = 0; i <= this.sheetPosts.Count - 1; i++)
                             {
-                                if (this.sheetPosts[i].OrderNo > n) this.sheetPosts[i].OrderNo++;
+                                if (this.sheetPosts[i].OrderNo > intAnchorOrderNo) this.sheetPosts[i].OrderNo++;
                             }
                             break;
                         }
@@ -269,7 +269,7 @@ namespace LN
                         {
                             for (int i = 0; i <= this.sheetGirders.Count - 1; i++)
                             {
-                                if (this.sheetGirders[i].OrderNo > n) this.sheetGirders[i].OrderNo++;
+                                if (this.sheetGirders[i].OrderNo > intAnchorOrderNo) this.sheetGirders[i].OrderNo++;
                             }
                             break;
                         }
@@ -277,7 +277,7 @@ namespace LN
                         {
                             for (int i = 0; i <= this.sheetBeams.Count - 1; i++)
                             {
-                                if (this.sheetBeams[i].OrderNo > n) this.sheetBeams[i].OrderNo++;
+                                if (this.sheetBeams[i].OrderNo > intAnchorOrderNo) this.sheetBeams[i].OrderNo++;
                             }
                             break;
                         }
@@ -293,19 +293,19 @@ namespace LN
                     {
                         // Append: the count + 1. This assumes the order numbers run 1..Count with
                         // no gaps, which RemoveById keeps true.
-                        robjInsertOrderNo = m + 1;
+                        rintInsertOrderNo = intCount + 1;
                         break;
                     }
                 case 0:
                     {
                         // Insert at the head: order number 1. The existing entries were shifted
                         // up by one above.
-                        robjInsertOrderNo = 1;
+                        rintInsertOrderNo = 1;
                         break;
                     }
                 default:
                     {
-                        robjInsertOrderNo = n + 1;
+                        rintInsertOrderNo = intAnchorOrderNo + 1;
                         break;
                     }
             }
