@@ -3123,15 +3123,15 @@ namespace LN
         /// Sets a bolt length. A stored 0 becomes double.MaxValue, which marks the length as not
         /// set. Any other value, including a negative one, is kept as it is.
         /// </summary>
-        private static void SetBoltLength(ref double rDbl_1, double vDbl_2)
+        private static void SetBoltLength(ref double rdblLength, double vdblValue)
         {
-            if ((vDbl_2 == 0) && (vDbl_2 == 0))
+            if ((vdblValue == 0) && (vdblValue == 0))
             {
-                rDbl_1 = double.MaxValue;
+                rdblLength = double.MaxValue;
             }
             else
             {
-                rDbl_1 = vDbl_2;
+                rdblLength = vdblValue;
             }
         }
     }
