@@ -863,11 +863,11 @@ namespace LN
         }
 
         /// <summary>
-        /// Shared by the splice and two brace joints. vSwX is the IntFields index of the
-        /// backing-plate kind, or negative to skip it. vbMatFalse forces the backing-plate edge
+        /// Shared by the splice and two brace joints. vintUraKindIndex is the IntFields index of the
+        /// backing-plate kind, or negative to skip it. vblnSkipEdgeSpan forces the backing-plate edge
         /// span to 0.
         /// </summary>
-        private static void SetSpliceFlange(clsJointIn vobjJointIn, ref MstModels.JointData.SplicePlate.FlangePlate robjJointData_Spl_FLG, int vSwX, bool vbMatFalse, MstEnums.Joint.Kind vJRsKind)
+        private static void SetSpliceFlange(clsJointIn vobjJointIn, ref MstModels.JointData.SplicePlate.FlangePlate robjJointData_Spl_FLG, int vintUraKindIndex, bool vblnSkipEdgeSpan, MstEnums.Joint.Kind venmKind)
         {
             robjJointData_Spl_FLG.PLStd = vobjJointIn.IntFields[0];
             robjJointData_Spl_FLG.Bolt.Kind = vobjJointIn.IntFields[2];
@@ -885,7 +885,7 @@ namespace LN
             robjJointData_Spl_FLG.Bolt.H_Dist_In = vobjJointIn.DoubleFields[17];
             // When the base material runs through the joint there is no backing-plate edge span,
             // so the stored value is ignored.
-            if ((vbMatFalse))
+            if ((vblnSkipEdgeSpan))
             {
                 robjJointData_Spl_FLG.UraPL_EdgeSpan = 0;
             }
@@ -903,7 +903,7 @@ namespace LN
             robjJointData_Spl_FLG.KBolt_U = vobjJointIn.FldByte[8];
             // For SRCH and SRCT the lower flange bolt setting always follows the upper one, and
             // byte 10 is not read.
-            if (vJRsKind == MstEnums.Joint.Kind.SRCH || vJRsKind == MstEnums.Joint.Kind.SRCT)
+            if (venmKind == MstEnums.Joint.Kind.SRCH || venmKind == MstEnums.Joint.Kind.SRCT)
             {
                 robjJointData_Spl_FLG.KBolt_D = robjJointData_Spl_FLG.KBolt_U;
             }
@@ -920,13 +920,13 @@ namespace LN
             {
                 robjJointData_Spl_FLG.PlateKind = (MstEnums.Joint.SplEnums.PlateKindF)System.Enum.Parse(typeof(MstEnums.Joint.SplEnums.PlateKindF), vobjJointIn.FldByte[11].ToString());
             }
-            // A negative vSwX skips this block, so UraPL_KindID keeps whatever value the structure
+            // A negative vintUraKindIndex skips this block, so UraPL_KindID keeps whatever value the structure
             // already held.
-            if ((vSwX >= 0))
+            if ((vintUraKindIndex >= 0))
             {
                 // A stored kind of 0 is derived from the backing-plate width. A width of 0 gives
                 // kind 1 and any other width gives kind 8.
-                if ((vobjJointIn.IntFields[vSwX] == 0))
+                if ((vobjJointIn.IntFields[vintUraKindIndex] == 0))
                 {
                     if ((robjJointData_Spl_FLG.UraPL_Width == 0))
                     {
@@ -941,12 +941,12 @@ namespace LN
                 }
                 else
                 {
-                    robjJointData_Spl_FLG.UraPL_KindID = vobjJointIn.IntFields[vSwX];
+                    robjJointData_Spl_FLG.UraPL_KindID = vobjJointIn.IntFields[vintUraKindIndex];
                 }
             }
             // Only plain Spl joints read the rib slots 9, 37, 38 and 39. For the other kinds those
             // slots mean something else.
-            if (vJRsKind == MstEnums.Joint.Kind.Spl)
+            if (venmKind == MstEnums.Joint.Kind.Spl)
             {
                 robjJointData_Spl_FLG.PLStd_zElvodorRib = vobjJointIn.IntFields[9];
                 // A stored 0 becomes 1, so the rib standard is never left unset.
@@ -965,7 +965,7 @@ namespace LN
         /// Reads the web plate and its bolts. The second-bolt data is read only when an SRC block
         /// is passed in and the kind is not plain Spl. Brace callers pass null to skip it.
         /// </summary>
-        private static void SetSpliceWeb(MstEnums.Joint.Kind vobjKind, clsJointIn vobjJointIn, ref MstModels.JointData.SplicePlate.WEB robjJointData_Spl_WEB, ref MstModels.JointData.SplicePlate.SRC robjJointData_Spl_SRC)
+        private static void SetSpliceWeb(MstEnums.Joint.Kind venmKind, clsJointIn vobjJointIn, ref MstModels.JointData.SplicePlate.WEB robjJointData_Spl_WEB, ref MstModels.JointData.SplicePlate.SRC robjJointData_Spl_SRC)
         {
             // Web
             robjJointData_Spl_WEB.PLStd = vobjJointIn.IntFields[1];
@@ -989,7 +989,7 @@ namespace LN
             {
                 // The second bolt reads slots 28 to 31 and bytes 14 to 16. A plain Spl joint uses
                 // those same slots for SRC positions and weld data, so it must not read them here.
-                if (vobjKind != MstEnums.Joint.Kind.Spl)
+                if (venmKind != MstEnums.Joint.Kind.Spl)
                 {
                     robjJointData_Spl_SRC.Bolt2.Diameter = vobjJointIn.DoubleFields[28];
                     robjJointData_Spl_SRC.Bolt2.DrillDiameter = vobjJointIn.DoubleFields[29];
@@ -1005,7 +1005,7 @@ namespace LN
             // 第２ボルト系
             if ((robjJointData_Spl_SRC != null))
             {
-                if (vobjKind != MstEnums.Joint.Kind.Spl)
+                if (venmKind != MstEnums.Joint.Kind.Spl)
                 {
                     robjJointData_Spl_SRC.Bolt2.H_Count = vobjJointIn.FldByte[14];
                     robjJointData_Spl_SRC.Bolt2.V_Count = vobjJointIn.FldByte[15];
@@ -1860,17 +1860,17 @@ namespace LN
         /// リブ作成種類格納
         /// </summary>
         /// <param name="vobjJointIn"></param>
-        /// <param name="rstrDe"></param>
-        /// <param name="vrw"></param>
-        private static void SetRibMake(clsJointIn vobjJointIn, ref MstEnums.Joint.RibMake rstrDe, byte vrw)
+        /// <param name="renmRibMake"></param>
+        /// <param name="vbytKind"></param>
+        private static void SetRibMake(clsJointIn vobjJointIn, ref MstEnums.Joint.RibMake renmRibMake, byte vbytKind)
         {
-            if (vrw >= 1 && vrw <= 4)
+            if (vbytKind >= 1 && vbytKind <= 4)
             {
-                rstrDe = (MstEnums.Joint.RibMake)System.Enum.Parse(typeof(MstEnums.Joint.RibMake), vrw.ToString());
+                renmRibMake = (MstEnums.Joint.RibMake)System.Enum.Parse(typeof(MstEnums.Joint.RibMake), vbytKind.ToString());
             }
             else
             {
-                rstrDe = MstEnums.Joint.RibMake.Type1;
+                renmRibMake = MstEnums.Joint.RibMake.Type1;
             }
         }
 
@@ -1879,35 +1879,35 @@ namespace LN
         /// </summary>
         /// <param name="vobjJointIn"></param>
         /// <param name="robjJointData_ComDRib"></param>
-        /// <param name="vSwX"></param>
-        /// <param name="vSwY"></param>
-        /// <param name="vNumW"></param>
-        /// <param name="vNumH"></param>
-        /// <param name="vNumTatiH"></param>
-        /// <param name="vNumTatiV"></param>
-        private static void SetCommonRib(clsJointIn vobjJointIn, ref MstModels.JointData.CommonRibData robjJointData_ComDRib, int vSwX, int vSwY, int vNumW, int vNumH, int vNumTatiH, int vNumTatiV)
+        /// <param name="vintWidthKindIndex"></param>
+        /// <param name="vintHeightKindIndex"></param>
+        /// <param name="vintWidthIndex"></param>
+        /// <param name="vintHeightIndex"></param>
+        /// <param name="vintTatiHIndex"></param>
+        /// <param name="vintTatiVIndex"></param>
+        private static void SetCommonRib(clsJointIn vobjJointIn, ref MstModels.JointData.CommonRibData robjJointData_ComDRib, int vintWidthKindIndex, int vintHeightKindIndex, int vintWidthIndex, int vintHeightIndex, int vintTatiHIndex, int vintTatiVIndex)
         {
             // リブ情報
-            if (vobjJointIn.FldByte[vSwX] >= 1 && vobjJointIn.FldByte[vSwX] <= 2)
+            if (vobjJointIn.FldByte[vintWidthKindIndex] >= 1 && vobjJointIn.FldByte[vintWidthKindIndex] <= 2)
             {
-                robjJointData_ComDRib.WidthKind = (MstEnums.Joint.RibWidthKind)System.Enum.Parse(typeof(MstEnums.Joint.RibWidthKind), vobjJointIn.FldByte[vSwX].ToString());
+                robjJointData_ComDRib.WidthKind = (MstEnums.Joint.RibWidthKind)System.Enum.Parse(typeof(MstEnums.Joint.RibWidthKind), vobjJointIn.FldByte[vintWidthKindIndex].ToString());
             }
             else
             {
                 robjJointData_ComDRib.WidthKind = MstEnums.Joint.RibWidthKind.Type1;
             }
-            if (vobjJointIn.FldByte[vSwY] >= 1 && vobjJointIn.FldByte[vSwY] <= 2)
+            if (vobjJointIn.FldByte[vintHeightKindIndex] >= 1 && vobjJointIn.FldByte[vintHeightKindIndex] <= 2)
             {
-                robjJointData_ComDRib.HeightKind = (MstEnums.Joint.RibHeightKind)System.Enum.Parse(typeof(MstEnums.Joint.RibHeightKind), vobjJointIn.FldByte[vSwY].ToString());
+                robjJointData_ComDRib.HeightKind = (MstEnums.Joint.RibHeightKind)System.Enum.Parse(typeof(MstEnums.Joint.RibHeightKind), vobjJointIn.FldByte[vintHeightKindIndex].ToString());
             }
             else
             {
                 robjJointData_ComDRib.HeightKind = MstEnums.Joint.RibHeightKind.Type1;
             }
-            robjJointData_ComDRib.Width = vobjJointIn.DoubleFields[vNumW];
-            robjJointData_ComDRib.Height = vobjJointIn.DoubleFields[vNumH];
-            robjJointData_ComDRib.TatiValueH = vobjJointIn.DoubleFields[vNumTatiH];
-            robjJointData_ComDRib.TatiValueV = vobjJointIn.DoubleFields[vNumTatiV];
+            robjJointData_ComDRib.Width = vobjJointIn.DoubleFields[vintWidthIndex];
+            robjJointData_ComDRib.Height = vobjJointIn.DoubleFields[vintHeightIndex];
+            robjJointData_ComDRib.TatiValueH = vobjJointIn.DoubleFields[vintTatiHIndex];
+            robjJointData_ComDRib.TatiValueV = vobjJointIn.DoubleFields[vintTatiVIndex];
         }
 
         private static void SetSupportGusset(clsJointIn vobjJointIn, ref MstModels.Joint robjJoint)
