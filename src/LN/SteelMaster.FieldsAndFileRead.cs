@@ -302,10 +302,10 @@ namespace LN {
             var list = new List<Task>();
             // With true, every present file is loaded on its own task. With false, the same
             // loaders run one after another on the calling thread.
-            bool blDebug = true;  //true=並列処理 false=逐次処理
+            bool blnParallel = true;  //true=並列処理 false=逐次処理
             // A missing file is skipped silently, and its list stays empty after ResetState.
             if (System.IO.File.Exists(vstrPath + "SKP-Column.Mst") == true) {
-              if (blDebug) {
+              if (blnParallel) {
                 Task tsColumn = Task.Factory.StartNew(this.LoadColumns, vstrPath);
                 list.Add(tsColumn);
               } else { 
@@ -314,7 +314,7 @@ namespace LN {
             }
             //間柱
             if (System.IO.File.Exists(vstrPath + "SKP-Post.Mst") == true) {
-              if (blDebug) {
+              if (blnParallel) {
                 Task tsPost = Task.Factory.StartNew(this.LoadPosts, vstrPath);
                 list.Add(tsPost);
               } else {
@@ -324,7 +324,7 @@ namespace LN {
 
             //大梁
             if (System.IO.File.Exists(vstrPath + "SKP-Girder.Mst") == true) {
-              if (blDebug) {
+              if (blnParallel) {
                  Task tsGirder =  Task.Factory.StartNew(this.LoadGirders, vstrPath);
                 list.Add(tsGirder);
               } else {
@@ -334,7 +334,7 @@ namespace LN {
 
             //小梁
             if (System.IO.File.Exists(vstrPath + "SKP-Beam.Mst") == true) {
-              if (blDebug) {
+              if (blnParallel) {
                 Task tsBeam = Task.Factory.StartNew(this.LoadBeams, vstrPath);
                 list.Add(tsBeam);
               } else {
@@ -344,7 +344,7 @@ namespace LN {
 
             //継手
             if (System.IO.File.Exists(vstrPath + "SKP-Joint.Mst") == true) {
-              if (blDebug) {
+              if (blnParallel) {
                 Task tsJoint = Task.Factory.StartNew(this.LoadJoints, vstrPath);
                 list.Add(tsJoint);
               } else {
@@ -353,7 +353,7 @@ namespace LN {
             }
             //ベース
             if (System.IO.File.Exists(vstrPath + "SKP-Base.Mst") == true) {
-              if (blDebug) {
+              if (blnParallel) {
                 Task tsBase = Task.Factory.StartNew(this.LoadBases, vstrPath);
                 list.Add(tsBase);
               } else {
@@ -362,7 +362,7 @@ namespace LN {
             }
             //部品
             if (System.IO.File.Exists(vstrPath + this.GetPartsFileName()) == true) {
-              if (blDebug) {
+              if (blnParallel) {
                 Task tsParts = Task.Factory.StartNew(this.LoadParts, vstrPath);
                 list.Add(tsParts);
               } else {
@@ -371,7 +371,7 @@ namespace LN {
             }
             //ブレース
             if (System.IO.File.Exists(vstrPath + "SKP-Brace.Mst") == true) {
-              if (blDebug) {
+              if (blnParallel) {
                 Task tsBrace = Task.Factory.StartNew(this.LoadBraces, vstrPath);
                 list.Add(tsBrace);
               } else {
@@ -380,7 +380,7 @@ namespace LN {
             }
             //柱シート情報
             if (System.IO.File.Exists(vstrPath + "SKP-ShtInp_Col.Mst") == true) {
-              if (blDebug) {
+              if (blnParallel) {
                 Task tsShtInpCol = Task.Factory.StartNew(this.LoadSheetInputCols, vstrPath);
                 list.Add(tsShtInpCol);
               } else {
@@ -388,7 +388,7 @@ namespace LN {
               }            }
             //大梁シート情報
             if (System.IO.File.Exists(vstrPath + "SKP-ShtInp_Grd.Mst") == true) {
-              if (blDebug) {
+              if (blnParallel) {
                 Task tsShtInpGirder = Task.Factory.StartNew(this.LoadSheetInputGrd, vstrPath);
                 list.Add(tsShtInpGirder);
               } else {
@@ -397,7 +397,7 @@ namespace LN {
             }
             //SRC
             if (System.IO.File.Exists(vstrPath + "SKP-SRC.Mst") == true) {
-              if (blDebug) {
+              if (blnParallel) {
                 Task tsSRC = Task.Factory.StartNew(this.LoadSrcColumns, vstrPath);
                 list.Add(tsSRC);
               } else {
@@ -406,7 +406,7 @@ namespace LN {
             }
             //間柱シート情報
             if (System.IO.File.Exists(vstrPath + "SKP-ShtInp_Post.Mst") == true) {
-              if (blDebug) {
+              if (blnParallel) {
                 Task tsShtInpPost = Task.Factory.StartNew(this.LoadSheetInputPost, vstrPath);
                 list.Add(tsShtInpPost);
               } else {
@@ -415,7 +415,7 @@ namespace LN {
             }
             //小梁シート情報
             if (System.IO.File.Exists(vstrPath + "SKP-ShtInp_Beam.Mst") == true) {
-              if (blDebug) {
+              if (blnParallel) {
                 Task tsShtInpBeam = Task.Factory.StartNew(this.LoadSheetInputBeam, vstrPath);
                 list.Add(tsShtInpBeam);
               } else {
@@ -424,7 +424,7 @@ namespace LN {
             }
 
             //後処理
-            if (blDebug) {
+            if (blnParallel) {
               // The post-processing step is queued as one more task in the same list. Only in
               // sequential mode is it certain to run after every loader has finished.
               Task tsDataCheck = Task.Factory.StartNew(this.LoadAllCore);
