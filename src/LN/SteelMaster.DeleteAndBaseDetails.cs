@@ -113,7 +113,7 @@ namespace LN
         /// </summary>
         public int MaxRegistCount
         {
-            get { return 10000; } //10,000 cases
+            get { return maxCount; } //10,000 cases
         }
         /// <summary>
         /// /b[En]Get + Sort value of order No. at the time of table registration (calling the method after finishing just before the registration)[/En]<br/>
