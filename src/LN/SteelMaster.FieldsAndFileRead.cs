@@ -260,7 +260,7 @@ namespace LN {
 				// receives only the directory.
 				subFileName = vstrPath + this.GetJointFileName();
 				if (System.IO.File.Exists(subFileName) == true) {
-					this.LoadJoints((object)vstrPath);
+					this.LoadJoints(vstrPath);
 				}
 			} else {
 				//ブレース
@@ -269,10 +269,10 @@ namespace LN {
 					// IsValidMstFile rather than only to exist.
 					if (this.IsValidMstFile(vstrPath + this.GetPartsFileName()) == true) {
 						//部品
-            this.LoadParts((object)vstrPath);
+            this.LoadParts(vstrPath);
 					}
 					if (this.IsValidMstFile(vstrPath + "SKP-Brace.Mst") == true) {
-						this.LoadBraces((object)vstrPath);
+						this.LoadBraces(vstrPath);
 					}
 					// This runs even when neither file was loaded. With empty lists it changes
 					// nothing.
@@ -283,18 +283,18 @@ namespace LN {
             // The base file name can be changed through prp_ComBaseFileName. The full load below
             // always uses SKP-Base.Mst.
             if (this.IsValidMstFile(vstrPath + this.altBaseFileName) == true) {
-              this.LoadBases((object)vstrPath);
+              this.LoadBases(vstrPath);
             }
             //部品
           } else if (this.exportOnly == true) {
             if (this.IsValidMstFile(vstrPath + this.GetPartsFileName()) == true) {
-              this.LoadParts((object)vstrPath);
+              this.LoadParts(vstrPath);
             }
             //J
           } else if (this.exportPairs == true) {
             // The joint mode checks a different file name from the one the full load uses.
             if (this.IsValidMstFile(vstrPath + "SFMJointData_Elvodor.mst") == true) {
-              this.LoadJoints((object)vstrPath);
+              this.LoadJoints(vstrPath);
             }
           } else {
             //並列処理
@@ -309,7 +309,7 @@ namespace LN {
                 Task tsColumn = Task.Factory.StartNew(this.LoadColumns, vstrPath);
                 list.Add(tsColumn);
               } else { 
-                this.LoadColumns((object)vstrPath);
+                this.LoadColumns(vstrPath);
               }
             }
             //間柱
@@ -318,7 +318,7 @@ namespace LN {
                 Task tsPost = Task.Factory.StartNew(this.LoadPosts, vstrPath);
                 list.Add(tsPost);
               } else {
-                this.LoadPosts((object)vstrPath);
+                this.LoadPosts(vstrPath);
               }
             }
 
@@ -328,7 +328,7 @@ namespace LN {
                  Task tsGirder =  Task.Factory.StartNew(this.LoadGirders, vstrPath);
                 list.Add(tsGirder);
               } else {
-                this.LoadGirders((object)vstrPath);
+                this.LoadGirders(vstrPath);
               }
             }
 
@@ -338,7 +338,7 @@ namespace LN {
                 Task tsBeam = Task.Factory.StartNew(this.LoadBeams, vstrPath);
                 list.Add(tsBeam);
               } else {
-                this.LoadBeams((object)vstrPath);
+                this.LoadBeams(vstrPath);
               }
             }
 
@@ -348,7 +348,7 @@ namespace LN {
                 Task tsJoint = Task.Factory.StartNew(this.LoadJoints, vstrPath);
                 list.Add(tsJoint);
               } else {
-                this.LoadJoints((object)vstrPath);
+                this.LoadJoints(vstrPath);
               }
             }
             //ベース
@@ -357,7 +357,7 @@ namespace LN {
                 Task tsBase = Task.Factory.StartNew(this.LoadBases, vstrPath);
                 list.Add(tsBase);
               } else {
-                this.LoadBases((object)vstrPath);
+                this.LoadBases(vstrPath);
               }
             }
             //部品
@@ -366,7 +366,7 @@ namespace LN {
                 Task tsParts = Task.Factory.StartNew(this.LoadParts, vstrPath);
                 list.Add(tsParts);
               } else {
-                this.LoadParts((object)vstrPath);
+                this.LoadParts(vstrPath);
               }
             }
             //ブレース
@@ -375,7 +375,7 @@ namespace LN {
                 Task tsBrace = Task.Factory.StartNew(this.LoadBraces, vstrPath);
                 list.Add(tsBrace);
               } else {
-                this.LoadBraces((object)vstrPath);
+                this.LoadBraces(vstrPath);
               }
             }
             //柱シート情報
@@ -384,7 +384,7 @@ namespace LN {
                 Task tsShtInpCol = Task.Factory.StartNew(this.LoadSheetInputCols, vstrPath);
                 list.Add(tsShtInpCol);
               } else {
-                this.LoadSheetInputCols((object)vstrPath);
+                this.LoadSheetInputCols(vstrPath);
               }            }
             //大梁シート情報
             if (System.IO.File.Exists(vstrPath + "SKP-ShtInp_Grd.Mst") == true) {
@@ -392,7 +392,7 @@ namespace LN {
                 Task tsShtInpGirder = Task.Factory.StartNew(this.LoadSheetInputGrd, vstrPath);
                 list.Add(tsShtInpGirder);
               } else {
-                this.LoadSheetInputGrd((object)vstrPath);
+                this.LoadSheetInputGrd(vstrPath);
               }
             }
             //SRC
@@ -401,7 +401,7 @@ namespace LN {
                 Task tsSRC = Task.Factory.StartNew(this.LoadSrcColumns, vstrPath);
                 list.Add(tsSRC);
               } else {
-                this.LoadSrcColumns((object)vstrPath);
+                this.LoadSrcColumns(vstrPath);
               }
             }
             //間柱シート情報
@@ -410,7 +410,7 @@ namespace LN {
                 Task tsShtInpPost = Task.Factory.StartNew(this.LoadSheetInputPost, vstrPath);
                 list.Add(tsShtInpPost);
               } else {
-                this.LoadSheetInputPost((object)vstrPath);
+                this.LoadSheetInputPost(vstrPath);
               }
             }
             //小梁シート情報
@@ -419,7 +419,7 @@ namespace LN {
                 Task tsShtInpBeam = Task.Factory.StartNew(this.LoadSheetInputBeam, vstrPath);
                 list.Add(tsShtInpBeam);
               } else {
-                this.LoadSheetInputBeam((object)vstrPath);
+                this.LoadSheetInputBeam(vstrPath);
               }
             }
 
