@@ -50,7 +50,7 @@ namespace LN
             byte vbytMstKind = Convert.ToByte(venmKind);
 
             // 一旦初期化
-            Delete_BaseBolt(vobjData_Bolt, (int)vintID, venmKind, false);
+            Delete_BaseBolt(vobjData_Bolt, vintID, venmKind, false);
 
             // インスタンス化しているのでCountはColのCount
             int ii;
@@ -84,7 +84,7 @@ namespace LN
             byte vbytMstKind = Convert.ToByte(venmKind);
 
             // 一旦初期化
-            Delete_BaseRibDetail(vobjData_RibDetail, (int)vintID, venmKind, false);
+            Delete_BaseRibDetail(vobjData_RibDetail, vintID, venmKind, false);
 
             // インスタンス化しているのでCountはColのCount
             int ii;
@@ -129,7 +129,7 @@ namespace LN
                 {
                     // ID_Main and MstKind are compared through ToString and int.Parse. A DBNull
                     // cell gives an empty string, and the parse throws a FormatException.
-                    if (int.Parse(vobjData_RibDetail.objTBL.Rows[ii]["ID_Main"].ToString()) == (int)vintID &&
+                    if (int.Parse(vobjData_RibDetail.objTBL.Rows[ii]["ID_Main"].ToString()) == vintID &&
                             int.Parse(vobjData_RibDetail.objTBL.Rows[ii]["MstKind"].ToString()) == vbytMstKind )
                     {
                         // DataRow の Delete ﾒｿｯﾄﾞ
@@ -166,7 +166,7 @@ namespace LN
                 {
                     // A DBNull ID_Main or MstKind makes int.Parse throw. MstKind is matched
                     // against the enum's byte value.
-                    if (int.Parse(vobjData_Bolt.objTBL.Rows[ii]["ID_Main"].ToString()) == (int)vintID &&
+                    if (int.Parse(vobjData_Bolt.objTBL.Rows[ii]["ID_Main"].ToString()) == vintID &&
                             int.Parse(vobjData_Bolt.objTBL.Rows[ii]["MstKind"].ToString()) == vbytMstKind)
                     {
                         // DataRow の Delete ﾒｿｯﾄﾞ
@@ -490,7 +490,7 @@ namespace LN
         private static void ConvertSplice(SteelMaster.Models.Joint joint, ref SteelMaster.clsJointIn jointIn)
         {
             jointIn.Mark = "";
-            jointIn.DoubleFields[23] = (double)joint.Gap;
+            jointIn.DoubleFields[23] = joint.Gap;
             // uraIndex 6 puts UraPL_KindID in IntFields[6]. The SRC basis values take IntFields[7]
             // and IntFields[8], next to it.
             ConvertSpliceFlange(joint.Info_Spl.F, ref jointIn, 6, false, joint.Kind);
@@ -500,11 +500,11 @@ namespace LN
             jointIn.FldByte[13] = (byte)joint.Info_Spl.Weld.WEB;
             // These SRC values are written after ConvertSpliceWeb, and DoubleFields 32 to 36 are
             // not written by either helper, so the order here does not matter.
-            jointIn.DoubleFields[32] = (double)joint.Info_Spl.SRC.T1Pos;
-            jointIn.DoubleFields[33] = (double)joint.Info_Spl.SRC.T1Thick;
-            jointIn.DoubleFields[34] = (double)joint.Info_Spl.SRC.T2Pos;
-            jointIn.DoubleFields[35] = (double)joint.Info_Spl.SRC.T2Thick;
-            jointIn.DoubleFields[36] = (double)joint.Info_Spl.SRC.HPos;
+            jointIn.DoubleFields[32] = joint.Info_Spl.SRC.T1Pos;
+            jointIn.DoubleFields[33] = joint.Info_Spl.SRC.T1Thick;
+            jointIn.DoubleFields[34] = joint.Info_Spl.SRC.T2Pos;
+            jointIn.DoubleFields[35] = joint.Info_Spl.SRC.T2Thick;
+            jointIn.DoubleFields[36] = joint.Info_Spl.SRC.HPos;
             // The value is cast to byte before being stored as an int, so anything above 255 wraps
             // first.
             jointIn.IntFields[7] = (byte)joint.Info_Spl.SRC.T1PosBasis;
@@ -514,18 +514,18 @@ namespace LN
             // extension-row range.
             if (joint.Kind == SteelMaster.Enums.Joint.Kind.Spl)
             {
-                jointIn.IntFields[10] = (int)joint.Info_Spl.Weld.WeldID_FU;
-                jointIn.IntFields[11] = (int)joint.Info_Spl.Weld.WeldID_FD;
-                jointIn.IntFields[12] = (int)joint.Info_Spl.Weld.WeldID_W;
+                jointIn.IntFields[10] = joint.Info_Spl.Weld.WeldID_FU;
+                jointIn.IntFields[11] = joint.Info_Spl.Weld.WeldID_FD;
+                jointIn.IntFields[12] = joint.Info_Spl.Weld.WeldID_W;
                 jointIn.FldByte[14] = (byte)joint.Info_Spl.Weld.AngleKind_FU;
                 jointIn.FldByte[15] = (byte)joint.Info_Spl.Weld.AngleKind_FD;
                 jointIn.FldByte[17] = (byte)joint.Info_Spl.Weld.Scallop_FU.Kind;
                 jointIn.DoubleFields[40] = (double)joint.Info_Spl.Weld.Scallop_FU.Radius1;
-                jointIn.DoubleFields[41] = (double)joint.Info_Spl.Weld.Scallop_FU.Radius2;
+                jointIn.DoubleFields[41] = joint.Info_Spl.Weld.Scallop_FU.Radius2;
                 jointIn.DoubleFields[42] = (double)joint.Info_Spl.Weld.Scallop_FU.Angle;
                 jointIn.FldByte[18] = (byte)joint.Info_Spl.Weld.Scallop_FD.Kind;
                 jointIn.DoubleFields[43] = (double)joint.Info_Spl.Weld.Scallop_FD.Radius1;
-                jointIn.DoubleFields[44] = (double)joint.Info_Spl.Weld.Scallop_FD.Radius2;
+                jointIn.DoubleFields[44] = joint.Info_Spl.Weld.Scallop_FD.Radius2;
                 jointIn.DoubleFields[45] = (double)joint.Info_Spl.Weld.Scallop_FD.Angle;
             }
         }
@@ -537,19 +537,19 @@ namespace LN
         {
             jointIn.Mark = "";
             jointIn.IntFields[0] = (int)joint.Info_ConMatMat.FBolt.Bolt.Kind;
-            jointIn.IntFields[1] = (int)joint.Info_ConMatMat.FBolt.ID_Parts_Filler;
+            jointIn.IntFields[1] = joint.Info_ConMatMat.FBolt.ID_Parts_Filler;
             jointIn.FldByte[0] = (byte)joint.Info_ConMatMat.FBolt.Bolt.H_Count;
             jointIn.FldByte[1] = (byte)joint.Info_ConMatMat.FBolt.Bolt.V_Count;
             jointIn.FldByte[2] = (byte)joint.Info_ConMatMat.FBolt.Bolt.Plover;
             jointIn.DoubleFields[0] = joint.Gap;
-            jointIn.DoubleFields[1] = (double)joint.Info_ConMatMat.FBolt.Bolt.Diameter;
+            jointIn.DoubleFields[1] = joint.Info_ConMatMat.FBolt.Bolt.Diameter;
             jointIn.DoubleFields[2] = (double)joint.Info_ConMatMat.FBolt.Bolt.Length;
-            jointIn.DoubleFields[3] = (double)joint.Info_ConMatMat.FBolt.Bolt.HoleWidth;
-            jointIn.DoubleFields[4] = (double)joint.Info_ConMatMat.FBolt.Bolt.DrillDiameter;
-            jointIn.DoubleFields[5] = (double)joint.Info_ConMatMat.FBolt.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[6] = (double)joint.Info_ConMatMat.FBolt.Bolt.V_Dist_BtoB;
-            jointIn.DoubleFields[7] = (double)joint.Info_ConMatMat.FBolt.Bolt.V_Dist_BtoBCn;
-            jointIn.DoubleFields[8] = (double)joint.Info_ConMatMat.FBolt.BoltShift;
+            jointIn.DoubleFields[3] = joint.Info_ConMatMat.FBolt.Bolt.HoleWidth;
+            jointIn.DoubleFields[4] = joint.Info_ConMatMat.FBolt.Bolt.DrillDiameter;
+            jointIn.DoubleFields[5] = joint.Info_ConMatMat.FBolt.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[6] = joint.Info_ConMatMat.FBolt.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[7] = joint.Info_ConMatMat.FBolt.Bolt.V_Dist_BtoBCn;
+            jointIn.DoubleFields[8] = joint.Info_ConMatMat.FBolt.BoltShift;
         }
 
         /// <summary>
@@ -559,50 +559,50 @@ namespace LN
         /// </summary>
         private static void ConvertSpliceFlange(SteelMaster.Models.JointData.SplicePlate.FlangePlate flange, ref SteelMaster.clsJointIn jointIn, int uraIndex, bool skipEdgeSpan, SteelMaster.Enums.Joint.Kind kind)
         {
-            jointIn.IntFields[0] = (int)flange.PLStd;
+            jointIn.IntFields[0] = flange.PLStd;
             jointIn.IntFields[2] = (int)flange.Bolt.Kind;
-            jointIn.IntFields[4] = (int)flange.PLStd_Filler;
+            jointIn.IntFields[4] = flange.PLStd_Filler;
             if (uraIndex >= 0)
             {
                 jointIn.IntFields[uraIndex] = (int)flange.UraPL_KindID;
             }
             if (kind == SteelMaster.Enums.Joint.Kind.Spl)
             {
-                jointIn.IntFields[9] = (int)flange.PLStd_zElvodorRib;
+                jointIn.IntFields[9] = flange.PLStd_zElvodorRib;
             }
 
             jointIn.FldByte[0] = (byte)flange.Bolt.H_Count;
             jointIn.FldByte[1] = (byte)flange.Bolt.V_Count;
             jointIn.FldByte[4] = (byte)flange.Bolt.Plover;
-            jointIn.FldByte[8] = (byte)flange.KBolt_U;
-            jointIn.FldByte[10] = (byte)flange.KBolt_D;
+            jointIn.FldByte[8] = flange.KBolt_U;
+            jointIn.FldByte[10] = flange.KBolt_D;
             jointIn.FldByte[11] = (byte)flange.PlateKind;
             // The Up and Dn thickness slots interleave: Up outer 7, Dn outer 8, Up inner 9, Dn
             // inner 10.
-            jointIn.DoubleFields[7] = (double)flange.PLThick_Up_Out;
-            jointIn.DoubleFields[9] = (double)flange.PLThick_Up_In;
-            jointIn.DoubleFields[8] = (double)flange.PLThick_Dn_Out;
-            jointIn.DoubleFields[10] = (double)flange.PLThick_Dn_In;
-            jointIn.DoubleFields[11] = (double)flange.Bolt.Diameter;
+            jointIn.DoubleFields[7] = flange.PLThick_Up_Out;
+            jointIn.DoubleFields[9] = flange.PLThick_Up_In;
+            jointIn.DoubleFields[8] = flange.PLThick_Dn_Out;
+            jointIn.DoubleFields[10] = flange.PLThick_Dn_In;
+            jointIn.DoubleFields[11] = flange.Bolt.Diameter;
             jointIn.DoubleFields[12] = (double)flange.Bolt.Length;
-            jointIn.DoubleFields[13] = (double)flange.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[14] = (double)flange.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[15] = (double)flange.Bolt.V_Dist_Out;
-            jointIn.DoubleFields[16] = (double)flange.Bolt.V_Dist_BtoB;
-            jointIn.DoubleFields[17] = (double)flange.Bolt.H_Dist_In;
+            jointIn.DoubleFields[13] = flange.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[14] = flange.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[15] = flange.Bolt.V_Dist_Out;
+            jointIn.DoubleFields[16] = flange.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[17] = flange.Bolt.H_Dist_In;
             if (!skipEdgeSpan)
             {
-                jointIn.DoubleFields[19] = (double)flange.UraPL_EdgeSpan;
+                jointIn.DoubleFields[19] = flange.UraPL_EdgeSpan;
             }
-            jointIn.DoubleFields[20] = (double)flange.UraPL_Width;
-            jointIn.DoubleFields[21] = (double)flange.Bolt.V_Dist_BtoBCn;
-            jointIn.DoubleFields[25] = (double)flange.Bolt.HoleWidth;
-            jointIn.DoubleFields[27] = (double)flange.Bolt.DrillDiameter;
+            jointIn.DoubleFields[20] = flange.UraPL_Width;
+            jointIn.DoubleFields[21] = flange.Bolt.V_Dist_BtoBCn;
+            jointIn.DoubleFields[25] = flange.Bolt.HoleWidth;
+            jointIn.DoubleFields[27] = flange.Bolt.DrillDiameter;
             if (kind == SteelMaster.Enums.Joint.Kind.Spl)
             {
-                jointIn.DoubleFields[37] = (double)flange.PLThick_zElvodorRib;
-                jointIn.DoubleFields[38] = (double)flange.Height_zElvodorRib;
-                jointIn.DoubleFields[39] = (double)flange.EdgeIn_zElvodorRib;
+                jointIn.DoubleFields[37] = flange.PLThick_zElvodorRib;
+                jointIn.DoubleFields[38] = flange.Height_zElvodorRib;
+                jointIn.DoubleFields[39] = flange.EdgeIn_zElvodorRib;
             }
         }
 
@@ -615,8 +615,8 @@ namespace LN
             jointIn.FldByte[2] = (byte)web.Bolt.H_Count;
             jointIn.FldByte[3] = (byte)web.Bolt.V_Count;
             jointIn.FldByte[5] = (byte)web.Bolt.Plover;
-            jointIn.FldByte[9] = (byte)web.KBolt_G;
-            jointIn.FldByte[12] = (byte)web.KBolt_B;
+            jointIn.FldByte[9] = web.KBolt_G;
+            jointIn.FldByte[12] = web.KBolt_B;
             jointIn.FldByte[19] = (byte)web.PlatePosition;
             // FldByte[14] to [16] are used by Spl for weld angle and scallop kinds, so Spl must
             // never reach this branch.
@@ -626,28 +626,28 @@ namespace LN
                 jointIn.FldByte[15] = (byte)src.Bolt2.V_Count;
                 jointIn.FldByte[16] = (byte)src.Bolt2.Plover;
             }
-            jointIn.IntFields[1] = (int)web.PLStd;
+            jointIn.IntFields[1] = web.PLStd;
             jointIn.IntFields[3] = (int)web.Bolt.Kind;
-            jointIn.IntFields[5] = (int)web.PLStd_Filler;
+            jointIn.IntFields[5] = web.PLStd_Filler;
             jointIn.DoubleFields[0] = (double)web.PLThick;
-            jointIn.DoubleFields[1] = (double)web.Bolt.Diameter;
+            jointIn.DoubleFields[1] = web.Bolt.Diameter;
             jointIn.DoubleFields[2] = (double)web.Bolt.Length;
-            jointIn.DoubleFields[3] = (double)web.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[4] = (double)web.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[5] = (double)web.Bolt.V_Dist_Out;
-            jointIn.DoubleFields[6] = (double)web.Bolt.V_Dist_BtoB;
-            jointIn.DoubleFields[24] = (double)web.Bolt.HoleWidth;
-            jointIn.DoubleFields[26] = (double)web.Bolt.DrillDiameter;
-            jointIn.DoubleFields[18] = (double)web.Bolt.H_Dist_In;
-            jointIn.DoubleFields[22] = (double)web.FirstBolt;
+            jointIn.DoubleFields[3] = web.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[4] = web.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[5] = web.Bolt.V_Dist_Out;
+            jointIn.DoubleFields[6] = web.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[24] = web.Bolt.HoleWidth;
+            jointIn.DoubleFields[26] = web.Bolt.DrillDiameter;
+            jointIn.DoubleFields[18] = web.Bolt.H_Dist_In;
+            jointIn.DoubleFields[22] = web.FirstBolt;
             // DoubleFields[28] to [31] are left to the caller when src is null. The brace
             // converters store their own sheet values there.
             if (src != null && kind != SteelMaster.Enums.Joint.Kind.Spl)
             {
-                jointIn.DoubleFields[28] = (double)src.Bolt2.Diameter;
-                jointIn.DoubleFields[29] = (double)src.Bolt2.DrillDiameter;
-                jointIn.DoubleFields[30] = (double)src.Bolt2.V_Dist_BtoB;
-                jointIn.DoubleFields[31] = (double)src.FirstBolt2;
+                jointIn.DoubleFields[28] = src.Bolt2.Diameter;
+                jointIn.DoubleFields[29] = src.Bolt2.DrillDiameter;
+                jointIn.DoubleFields[30] = src.Bolt2.V_Dist_BtoB;
+                jointIn.DoubleFields[31] = src.FirstBolt2;
             }
         }
 
@@ -769,23 +769,23 @@ namespace LN
         {
             // KMﾌﾞﾚｰｽ
             jointIn.Mark = "";
-            jointIn.IntFields[0] = (int)joint.Info_BrcKm.PLStd;
+            jointIn.IntFields[0] = joint.Info_BrcKm.PLStd;
             jointIn.IntFields[1] = (int)joint.Info_BrcKm.Sheet.Bolt.Kind;
             jointIn.DoubleFields[0] = (double)joint.Info_BrcKm.PLThick;
-            jointIn.DoubleFields[1] = (double)joint.Info_BrcKm.Sheet.Bolt.Diameter;
+            jointIn.DoubleFields[1] = joint.Info_BrcKm.Sheet.Bolt.Diameter;
             jointIn.DoubleFields[2] = (double)joint.Info_BrcKm.Sheet.Bolt.Length;
-            jointIn.DoubleFields[3] = (double)joint.Info_BrcKm.Sheet.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[4] = (double)joint.Info_BrcKm.Sheet.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[5] = (double)joint.Info_BrcKm.Sheet.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[3] = joint.Info_BrcKm.Sheet.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[4] = joint.Info_BrcKm.Sheet.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[5] = joint.Info_BrcKm.Sheet.Bolt.V_Dist_BtoB;
             jointIn.DoubleFields[6] = (double)joint.Info_BrcKm.Sheet.WeldLength;
-            jointIn.DoubleFields[7] = (double)joint.Gap;
-            jointIn.DoubleFields[8] = (double)joint.Info_BrcKm.Sheet.Bolt.V_Dist_BtoBCn;
-            jointIn.DoubleFields[9] = (double)joint.Info_BrcKm.Sheet.Bolt.HoleWidth;
-            jointIn.DoubleFields[10] = (double)joint.Info_BrcKm.Sheet.Bolt.DrillDiameter;
-            jointIn.DoubleFields[11] = (double)joint.Info_BrcKm.Washer.InRad;
-            jointIn.DoubleFields[12] = (double)joint.Info_BrcKm.Washer.PLHeight;
-            jointIn.DoubleFields[13] = (double)joint.Info_BrcKm.Washer.PLLength;
-            jointIn.DoubleFields[14] = (double)joint.Info_BrcKm.KmGap; // 追加 15/08/03
+            jointIn.DoubleFields[7] = joint.Gap;
+            jointIn.DoubleFields[8] = joint.Info_BrcKm.Sheet.Bolt.V_Dist_BtoBCn;
+            jointIn.DoubleFields[9] = joint.Info_BrcKm.Sheet.Bolt.HoleWidth;
+            jointIn.DoubleFields[10] = joint.Info_BrcKm.Sheet.Bolt.DrillDiameter;
+            jointIn.DoubleFields[11] = joint.Info_BrcKm.Washer.InRad;
+            jointIn.DoubleFields[12] = joint.Info_BrcKm.Washer.PLHeight;
+            jointIn.DoubleFields[13] = joint.Info_BrcKm.Washer.PLLength;
+            jointIn.DoubleFields[14] = joint.Info_BrcKm.KmGap; // 追加 15/08/03
             jointIn.FldByte[0] = (byte)joint.Info_BrcKm.Sheet.Bolt.H_Count;
             jointIn.FldByte[1] = (byte)joint.Info_BrcKm.Sheet.Bolt.V_Count;
             jointIn.FldByte[2] = (byte)joint.Info_BrcKm.KmType;
@@ -825,30 +825,30 @@ namespace LN
         {
             // 十字ﾌﾟﾚｰﾄ
             jointIn.Mark = "";
-            jointIn.IntFields[6] = (int)joint.Info_BrcCrossPlt.S.PLStd;
-            jointIn.IntFields[7] = (int)joint.Info_BrcCrossPlt.W.PlatePL_Std;
-            jointIn.IntFields[8] = (int)joint.Info_BrcCrossPlt.W.ID_Parts_Stiffner;
-            jointIn.IntFields[9] = (int)joint.Info_BrcCrossPlt.F.SPL.UraPL_KindID;
+            jointIn.IntFields[6] = joint.Info_BrcCrossPlt.S.PLStd;
+            jointIn.IntFields[7] = joint.Info_BrcCrossPlt.W.PlatePL_Std;
+            jointIn.IntFields[8] = joint.Info_BrcCrossPlt.W.ID_Parts_Stiffner;
+            jointIn.IntFields[9] = joint.Info_BrcCrossPlt.F.SPL.UraPL_KindID;
             jointIn.FldByte[6] = (byte)joint.Info_BrcCrossPlt.W.PlatePL_Shape;
             jointIn.FldByte[7] = (byte)joint.Info_BrcCrossPlt.W.PlatePL_Kind;
             jointIn.FldByte[13] = (byte)joint.Info_BrcCrossPlt.S.InputMode;
             jointIn.FldByte[14] = (byte)joint.Info_BrcCrossPlt.S.InputModeKind_Ang;
-            jointIn.DoubleFields[23] = (double)joint.Gap;
+            jointIn.DoubleFields[23] = joint.Gap;
             jointIn.DoubleFields[28] = (double)joint.Info_BrcCrossPlt.S.PLThick;
-            jointIn.DoubleFields[29] = (double)joint.Info_BrcCrossPlt.W.PlatePL_PLThick;
-            jointIn.DoubleFields[30] = (double)joint.Info_BrcCrossPlt.W.PlatePL_Length;
-            jointIn.DoubleFields[31] = (double)joint.Info_BrcCrossPlt.S.InputModeValue_Ang;
-            jointIn.DoubleFields[32] = (double)joint.Info_BrcCrossPlt.W.PlatePL_ShapeX;
-            jointIn.DoubleFields[33] = (double)joint.Info_BrcCrossPlt.W.PlatePL_ShapeY;
-            jointIn.DoubleFields[34] = (double)joint.Info_BrcCrossPlt.W.EdgeSpan_Sheet;
-            jointIn.DoubleFields[35] = (double)joint.Info_BrcCrossPlt.F.EdgeSpan_Sheet;
-            jointIn.DoubleFields[36] = (double)joint.Info_BrcCrossPlt.W.Gap_SheetMat;
+            jointIn.DoubleFields[29] = joint.Info_BrcCrossPlt.W.PlatePL_PLThick;
+            jointIn.DoubleFields[30] = joint.Info_BrcCrossPlt.W.PlatePL_Length;
+            jointIn.DoubleFields[31] = joint.Info_BrcCrossPlt.S.InputModeValue_Ang;
+            jointIn.DoubleFields[32] = joint.Info_BrcCrossPlt.W.PlatePL_ShapeX;
+            jointIn.DoubleFields[33] = joint.Info_BrcCrossPlt.W.PlatePL_ShapeY;
+            jointIn.DoubleFields[34] = joint.Info_BrcCrossPlt.W.EdgeSpan_Sheet;
+            jointIn.DoubleFields[35] = joint.Info_BrcCrossPlt.F.EdgeSpan_Sheet;
+            jointIn.DoubleFields[36] = joint.Info_BrcCrossPlt.W.Gap_SheetMat;
             ConvertSpliceFlange(joint.Info_BrcCrossPlt.F.SPL, ref jointIn, -1, true, joint.Kind);
             // src is null, so DoubleFields[28] to [31], set above, are not overwritten.
             ConvertSpliceWeb(joint.Kind, joint.Info_BrcCrossPlt.W.SPL, null, ref jointIn);
             // This value lands in the edge-span slot that ConvertSpliceFlange skipped because of
             // skipEdgeSpan = true.
-            jointIn.DoubleFields[19] = (double)joint.Info_BrcCrossPlt.W.PlatePL_ShapeR;
+            jointIn.DoubleFields[19] = joint.Info_BrcCrossPlt.W.PlatePL_ShapeR;
         }
 
         /// <summary>
@@ -859,19 +859,19 @@ namespace LN
         {
             // ﾌﾞﾚｰｽ添接
             jointIn.Mark = "";
-            jointIn.IntFields[6] = (int)joint.Info_BrcSplSheet.S.PLStd;
-            jointIn.IntFields[7] = (int)joint.Info_BrcSplSheet.F.FFLGPlatePL_Std;
-            jointIn.IntFields[8] = (int)joint.Info_BrcSplSheet.W.ID_Parts_Stiffner;
+            jointIn.IntFields[6] = joint.Info_BrcSplSheet.S.PLStd;
+            jointIn.IntFields[7] = joint.Info_BrcSplSheet.F.FFLGPlatePL_Std;
+            jointIn.IntFields[8] = joint.Info_BrcSplSheet.W.ID_Parts_Stiffner;
             jointIn.FldByte[6] = (byte)joint.Info_BrcSplSheet.F.FFLGPlatePL_Exist;
             jointIn.FldByte[7] = (byte)joint.Info_BrcSplSheet.F.FFLGPlatePL_Kind;
             jointIn.FldByte[13] = (byte)joint.Info_BrcSplSheet.S.InputMode;
             jointIn.FldByte[14] = (byte)joint.Info_BrcSplSheet.S.InputModeKind_Ang;
-            jointIn.DoubleFields[23] = (double)joint.Gap;
+            jointIn.DoubleFields[23] = joint.Gap;
             jointIn.DoubleFields[28] = (double)joint.Info_BrcSplSheet.S.PLThick;
-            jointIn.DoubleFields[29] = (double)joint.Info_BrcSplSheet.F.FFLGPlatePL_PLThick;
-            jointIn.DoubleFields[30] = (double)joint.Info_BrcSplSheet.F.FFLGPlatePL_Length;
-            jointIn.DoubleFields[31] = (double)joint.Info_BrcSplSheet.S.InputModeValue_Ang;
-            jointIn.DoubleFields[32] = (double)joint.Info_BrcSplSheet.W.Gap_SheetMat;
+            jointIn.DoubleFields[29] = joint.Info_BrcSplSheet.F.FFLGPlatePL_PLThick;
+            jointIn.DoubleFields[30] = joint.Info_BrcSplSheet.F.FFLGPlatePL_Length;
+            jointIn.DoubleFields[31] = joint.Info_BrcSplSheet.S.InputModeValue_Ang;
+            jointIn.DoubleFields[32] = joint.Info_BrcSplSheet.W.Gap_SheetMat;
             ConvertSpliceFlange(joint.Info_BrcSplSheet.F.SPL, ref jointIn, 9, false, joint.Kind);
             // src is null, so DoubleFields[28] to [32], set above, are kept.
             ConvertSpliceWeb(joint.Kind, joint.Info_BrcSplSheet.W.SPL, null, ref jointIn);
@@ -882,22 +882,22 @@ namespace LN
             // ﾌﾞﾚｰｽ部材作図ﾒｰｶｰ品
             jointIn.Mark = "";
             jointIn.FldByte[0] = (byte)joint.Info_BrcMaker.W.RType;
-            jointIn.IntFields[0] = (int)joint.Info_BrcMaker.W.ID_Std;
+            jointIn.IntFields[0] = joint.Info_BrcMaker.W.ID_Std;
             jointIn.DoubleFields[0] = (double)joint.Info_BrcMaker.W.PLThick;
             jointIn.IntFields[1] = (int)joint.Info_BrcMaker.W.Bolt.Kind;
-            jointIn.DoubleFields[1] = (double)joint.Info_BrcMaker.W.Bolt.Diameter;
+            jointIn.DoubleFields[1] = joint.Info_BrcMaker.W.Bolt.Diameter;
             jointIn.DoubleFields[2] = (double)joint.Info_BrcMaker.W.Bolt.Length;
-            jointIn.DoubleFields[4] = (double)joint.Info_BrcMaker.W.Bolt.DrillDiameter;
-            jointIn.DoubleFields[3] = (double)joint.Info_BrcMaker.W.Bolt.HoleWidth;
-            jointIn.DoubleFields[5] = (double)joint.Info_BrcMaker.W.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[6] = (double)joint.Info_BrcMaker.W.SizeA;
-            jointIn.DoubleFields[7] = (double)joint.Info_BrcMaker.W.SizeB;
-            jointIn.DoubleFields[8] = (double)joint.Info_BrcMaker.W.SizeC;
-            jointIn.DoubleFields[9] = (double)joint.Info_BrcMaker.W.SizeD;
-            jointIn.DoubleFields[10] = (double)joint.Info_BrcMaker.W.SizeE;
-            jointIn.DoubleFields[11] = (double)joint.Info_BrcMaker.W.SizeR;
-            jointIn.DoubleFields[12] = (double)joint.Info_BrcMaker.W.DrawWidth;
-            jointIn.DoubleFields[13] = (double)joint.Info_BrcMaker.W.DrawHeight;
+            jointIn.DoubleFields[4] = joint.Info_BrcMaker.W.Bolt.DrillDiameter;
+            jointIn.DoubleFields[3] = joint.Info_BrcMaker.W.Bolt.HoleWidth;
+            jointIn.DoubleFields[5] = joint.Info_BrcMaker.W.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[6] = joint.Info_BrcMaker.W.SizeA;
+            jointIn.DoubleFields[7] = joint.Info_BrcMaker.W.SizeB;
+            jointIn.DoubleFields[8] = joint.Info_BrcMaker.W.SizeC;
+            jointIn.DoubleFields[9] = joint.Info_BrcMaker.W.SizeD;
+            jointIn.DoubleFields[10] = joint.Info_BrcMaker.W.SizeE;
+            jointIn.DoubleFields[11] = joint.Info_BrcMaker.W.SizeR;
+            jointIn.DoubleFields[12] = joint.Info_BrcMaker.W.DrawWidth;
+            jointIn.DoubleFields[13] = joint.Info_BrcMaker.W.DrawHeight;
         }
 
         private static void ConvertElbowPiece(SteelMaster.Models.Joint joint, ref SteelMaster.clsJointIn jointIn)
@@ -905,34 +905,34 @@ namespace LN
             // 仕口継手（ｴﾙﾋﾟｰｽ）
             jointIn.Mark = "";
             jointIn.DoubleFields[12] = joint.Gap;
-            jointIn.IntFields[1] = (int)joint.Info_Erp.Spl.PLStd;
+            jointIn.IntFields[1] = joint.Info_Erp.Spl.PLStd;
             jointIn.DoubleFields[7] = (double)joint.Info_Erp.Spl.PLThick;
             jointIn.IntFields[2] = (int)joint.Info_Erp.Spl.Bolt.Kind;
-            jointIn.DoubleFields[1] = (double)joint.Info_Erp.Spl.Bolt.Diameter;
+            jointIn.DoubleFields[1] = joint.Info_Erp.Spl.Bolt.Diameter;
             jointIn.DoubleFields[2] = (double)joint.Info_Erp.Spl.Bolt.Length;
-            jointIn.DoubleFields[16] = (double)joint.Info_Erp.Spl.Bolt.HoleWidth;
-            jointIn.DoubleFields[17] = (double)joint.Info_Erp.Spl.Bolt.DrillDiameter;
+            jointIn.DoubleFields[16] = joint.Info_Erp.Spl.Bolt.HoleWidth;
+            jointIn.DoubleFields[17] = joint.Info_Erp.Spl.Bolt.DrillDiameter;
             jointIn.FldByte[0] = (byte)joint.Info_Erp.Spl.Bolt.H_Count;
             jointIn.FldByte[1] = (byte)joint.Info_Erp.Spl.Bolt.V_Count;
-            jointIn.DoubleFields[3] = (double)joint.Info_Erp.Spl.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[4] = (double)joint.Info_Erp.Spl.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[5] = (double)joint.Info_Erp.Spl.Bolt.V_Dist_Out;
-            jointIn.DoubleFields[6] = (double)joint.Info_Erp.Spl.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[3] = joint.Info_Erp.Spl.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[4] = joint.Info_Erp.Spl.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[5] = joint.Info_Erp.Spl.Bolt.V_Dist_Out;
+            jointIn.DoubleFields[6] = joint.Info_Erp.Spl.Bolt.V_Dist_BtoB;
             jointIn.FldByte[2] = (byte)joint.Info_Erp.Spl.Bolt.Plover;
-            jointIn.DoubleFields[13] = (double)joint.Info_Erp.Spl.GapCol;
-            jointIn.FldByte[4] = (byte)joint.Info_Erp.Spl.KBolt;
-            jointIn.IntFields[0] = (int)joint.Info_Erp.Piece.PLStd;
+            jointIn.DoubleFields[13] = joint.Info_Erp.Spl.GapCol;
+            jointIn.FldByte[4] = joint.Info_Erp.Spl.KBolt;
+            jointIn.IntFields[0] = joint.Info_Erp.Piece.PLStd;
             jointIn.FldByte[5] = (byte)joint.Info_Erp.Piece.Kind;
             jointIn.DoubleFields[0] = (double)joint.Info_Erp.Piece.PLThick;
-            jointIn.DoubleFields[9] = (double)joint.Info_Erp.Piece.DnSpan;
-            jointIn.DoubleFields[15] = (double)joint.Info_Erp.Piece.CutWidth;
-            jointIn.DoubleFields[14] = (double)joint.Info_Erp.Piece.GapCol;
-            jointIn.DoubleFields[10] = (double)joint.Info_Erp.Piece.Gap;
+            jointIn.DoubleFields[9] = joint.Info_Erp.Piece.DnSpan;
+            jointIn.DoubleFields[15] = joint.Info_Erp.Piece.CutWidth;
+            jointIn.DoubleFields[14] = joint.Info_Erp.Piece.GapCol;
+            jointIn.DoubleFields[10] = joint.Info_Erp.Piece.Gap;
             jointIn.FldByte[3] = (byte)joint.Info_Erp.Piece.Scallop;
-            jointIn.DoubleFields[11] = (double)joint.Info_Erp.Piece.FirstBolt;
-            jointIn.DoubleFields[8] = (double)joint.Info_Erp.Piece.ScallopShift;
+            jointIn.DoubleFields[11] = joint.Info_Erp.Piece.FirstBolt;
+            jointIn.DoubleFields[8] = joint.Info_Erp.Piece.ScallopShift;
             jointIn.FldByte[6] = (byte)joint.Info_Erp.Piece.ScallopShape;
-            jointIn.DoubleFields[18] = (double)joint.Info_Erp.Piece.ScallopLineLength;
+            jointIn.DoubleFields[18] = joint.Info_Erp.Piece.ScallopLineLength;
             jointIn.DoubleFields[19] = (double)joint.Info_Erp.Piece.Shift;
         }
 
@@ -946,37 +946,37 @@ namespace LN
             // ｴﾙﾋﾟｰｽ作図ﾒｰｶｰ品
             jointIn.Mark = joint.Info_ErpMaker.Mark;
             jointIn.DoubleFields[12] = joint.Gap;
-            jointIn.IntFields[0] = (int)joint.Info_ErpMaker.Piece.PLStd;
+            jointIn.IntFields[0] = joint.Info_ErpMaker.Piece.PLStd;
             jointIn.DoubleFields[0] = (double)joint.Info_ErpMaker.Piece.PLThick;
             jointIn.DoubleFields[1] = (double)joint.Info_ErpMaker.Piece.Shift;
-            jointIn.DoubleFields[2] = (double)joint.Info_ErpMaker.Piece.PLThick_TatekataAceEP;
-            jointIn.DoubleFields[3] = (double)joint.Info_ErpMaker.Piece.WeldGap_ATOMU;
+            jointIn.DoubleFields[2] = joint.Info_ErpMaker.Piece.PLThick_TatekataAceEP;
+            jointIn.DoubleFields[3] = joint.Info_ErpMaker.Piece.WeldGap_ATOMU;
             jointIn.FldByte[0] = (byte)joint.Info_ErpMaker.EType;
             jointIn.SpBzMatInfo = new SteelFrame.BarModel.BarTypes.MaterialInfo(joint.Info_ErpMaker.MakerSize); // 追加 Ver3.20150803
             jointIn.FldByte[1] = (byte)2;
             if (joint.Info_ErpMaker.EType == SteelMaster.Enums.Joint.EPieceMaker.EType.User)
             {
                 jointIn.IntFields[1] = (int)joint.Info_ErpMaker.Piece.Bolt.Kind;
-                jointIn.DoubleFields[4] = (double)joint.Info_ErpMaker.Piece.Bolt.Diameter;
+                jointIn.DoubleFields[4] = joint.Info_ErpMaker.Piece.Bolt.Diameter;
                 jointIn.DoubleFields[5] = (double)joint.Info_ErpMaker.Piece.Bolt.Length;
-                jointIn.DoubleFields[6] = (double)joint.Info_ErpMaker.Piece.Bolt.DrillDiameter;
+                jointIn.DoubleFields[6] = joint.Info_ErpMaker.Piece.Bolt.DrillDiameter;
 
-                jointIn.IntFields[2] = (int)joint.Info_ErpMaker.SPL.PLStd;
+                jointIn.IntFields[2] = joint.Info_ErpMaker.SPL.PLStd;
                 jointIn.DoubleFields[7] = (double)joint.Info_ErpMaker.SPL.PLThick;
-                jointIn.DoubleFields[8] = (double)joint.Info_ErpMaker.SPL.PLWidth;
-                jointIn.FldByte[2] = (byte)joint.Info_ErpMaker.SPL.KBolt;
+                jointIn.DoubleFields[8] = joint.Info_ErpMaker.SPL.PLWidth;
+                jointIn.FldByte[2] = joint.Info_ErpMaker.SPL.KBolt;
             }
             else if (joint.Info_ErpMaker.MakerSize.Material.Shape == SteelFrame.BarModel.BarEnums.Shape.PL && joint.Info_ErpMaker.MakerSize.Material.FH != 0)
             {
                 jointIn.IntFields[1] = (int)joint.Info_ErpMaker.Piece.Bolt.Kind;
-                jointIn.DoubleFields[4] = (double)joint.Info_ErpMaker.Piece.Bolt.Diameter;
+                jointIn.DoubleFields[4] = joint.Info_ErpMaker.Piece.Bolt.Diameter;
                 jointIn.DoubleFields[5] = (double)joint.Info_ErpMaker.Piece.Bolt.Length;
-                jointIn.DoubleFields[6] = (double)joint.Info_ErpMaker.Piece.Bolt.DrillDiameter;
+                jointIn.DoubleFields[6] = joint.Info_ErpMaker.Piece.Bolt.DrillDiameter;
 
-                jointIn.IntFields[2] = (int)joint.Info_ErpMaker.SPL.PLStd;
+                jointIn.IntFields[2] = joint.Info_ErpMaker.SPL.PLStd;
                 jointIn.DoubleFields[7] = (double)joint.Info_ErpMaker.SPL.PLThick;
-                jointIn.DoubleFields[8] = (double)joint.Info_ErpMaker.SPL.PLWidth;
-                jointIn.FldByte[2] = (byte)joint.Info_ErpMaker.SPL.KBolt;
+                jointIn.DoubleFields[8] = joint.Info_ErpMaker.SPL.PLWidth;
+                jointIn.FldByte[2] = joint.Info_ErpMaker.SPL.KBolt;
             }
         }
 
@@ -988,18 +988,18 @@ namespace LN
         {
             // 仕口継手(合成梁ガセット)
             jointIn.Mark = "";
-            jointIn.IntFields[0] = (int)joint.Info_Gst.W.PLStd;
+            jointIn.IntFields[0] = joint.Info_Gst.W.PLStd;
             jointIn.IntFields[1] = (int)joint.Info_Gst.W.Bolt.Kind;
-            jointIn.IntFields[2] = (int)joint.Info_Gst.W.EdgePlate.PLStd;
-            jointIn.IntFields[3] = (int)joint.ID_SidePlate;
+            jointIn.IntFields[2] = joint.Info_Gst.W.EdgePlate.PLStd;
+            jointIn.IntFields[3] = joint.ID_SidePlate;
             jointIn.IntFields[4] = (int)joint.Info_Gst.W.RibMake;
-            jointIn.IntFields[5] = (int)joint.Info_Gst.W.EdgePlate.Bolt.BoltKind;
-            jointIn.IntFields[6] = (int)joint.Info_Gst.W.EdgePlate.Bolt.AnchorBolt_ID;//ｱﾝｶｰﾎﾞﾙﾄ
-            jointIn.IntFields[7] = (int)joint.Info_Gst.W.EdgePlate.Bolt.AnchorBolt_StdID;//ｱﾝｶｰﾎﾞﾙﾄ
-            jointIn.IntFields[8] = (int)joint.Info_Gst.ConnectFLG.PLStd;
-            jointIn.IntFields[9] = (int)joint.Info_Gst.W.WeldID_FU;
-            jointIn.IntFields[10] = (int)joint.Info_Gst.W.WeldID_FD;
-            jointIn.IntFields[11] = (int)joint.Info_Gst.W.WeldID_W;
+            jointIn.IntFields[5] = joint.Info_Gst.W.EdgePlate.Bolt.BoltKind;
+            jointIn.IntFields[6] = joint.Info_Gst.W.EdgePlate.Bolt.AnchorBolt_ID;//ｱﾝｶｰﾎﾞﾙﾄ
+            jointIn.IntFields[7] = joint.Info_Gst.W.EdgePlate.Bolt.AnchorBolt_StdID;//ｱﾝｶｰﾎﾞﾙﾄ
+            jointIn.IntFields[8] = joint.Info_Gst.ConnectFLG.PLStd;
+            jointIn.IntFields[9] = joint.Info_Gst.W.WeldID_FU;
+            jointIn.IntFields[10] = joint.Info_Gst.W.WeldID_FD;
+            jointIn.IntFields[11] = joint.Info_Gst.W.WeldID_W;
             jointIn.FldByte[0] = (byte)joint.Info_Gst.W.Bolt.H_Count;
             jointIn.FldByte[1] = (byte)joint.Info_Gst.W.Bolt.V_Count;
             jointIn.FldByte[2] = (byte)joint.Info_Gst.W.Bolt.Plover;
@@ -1007,11 +1007,11 @@ namespace LN
             jointIn.FldByte[4] = (byte)joint.Info_Gst.W.WeldFLG_Dn;
             jointIn.FldByte[6] = (byte)joint.Info_Gst.W.ScallopKind;
             jointIn.FldByte[7] = (byte)joint.Info_Gst.W.WeldGstShape;
-            jointIn.FldByte[8] = (byte)joint.Info_Gst.W.GstBoltType;
+            jointIn.FldByte[8] = joint.Info_Gst.W.GstBoltType;
             jointIn.FldByte[9] = (byte)joint.Info_Gst.W.WeldGstWEB;
             jointIn.FldByte[10] = (byte)joint.Info_Gst.W.LowerLimit;
             jointIn.FldByte[11] = (byte)joint.Info_Gst.W.CutType;
-            jointIn.FldByte[12] = (byte)joint.Info_Gst.W.KBolt;
+            jointIn.FldByte[12] = joint.Info_Gst.W.KBolt;
             jointIn.FldByte[13] = (byte)joint.Info_Gst.W.LowerTypePLKind;
             jointIn.FldByte[14] = (byte)joint.Info_Gst.W.LowerTypePLPos;
             jointIn.FldByte[15] = (byte)joint.Info_Gst.W.EdgePlate.Exist;
@@ -1019,43 +1019,43 @@ namespace LN
             jointIn.FldByte[17] = (byte)joint.Info_Gst.W.EdgePlate.Bolt.Input.Count;
             jointIn.FldByte[18] = (byte)joint.Info_Gst.W.EdgePlate.Bolt.Input.Arr;
             jointIn.FldByte[19] = (byte)joint.Info_Gst.W.EdgePlate.Bolt.Connect;
-            jointIn.FldByte[20] = (byte)joint.Info_Gst.W.EdgePlate.KBolt;
+            jointIn.FldByte[20] = joint.Info_Gst.W.EdgePlate.KBolt;
             jointIn.DoubleFields[0] = (double)joint.Info_Gst.W.PLThick;
-            jointIn.DoubleFields[1] = (double)joint.Info_Gst.W.Bolt.Diameter;
+            jointIn.DoubleFields[1] = joint.Info_Gst.W.Bolt.Diameter;
             jointIn.DoubleFields[2] = (double)joint.Info_Gst.W.Bolt.Length;
-            jointIn.DoubleFields[3] = (double)joint.Info_Gst.W.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[4] = (double)joint.Info_Gst.W.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[5] = (double)joint.Info_Gst.W.Bolt.V_Dist_Out;
-            jointIn.DoubleFields[6] = (double)joint.Info_Gst.W.Bolt.V_Dist_BtoB;
-            jointIn.DoubleFields[7] = (double)joint.Info_Gst.W.Bolt.H_Dist_In;
-            jointIn.DoubleFields[8] = (double)joint.Info_Gst.W.FirstBolt;
-            jointIn.DoubleFields[9] = (double)joint.Gap;
-            jointIn.DoubleFields[10] = (double)joint.Info_Gst.W.GstLen;
-            jointIn.DoubleFields[11] = (double)joint.Info_Gst.W.ScallopRad;
-            jointIn.DoubleFields[12] = (double)joint.Info_Gst.W.PLThick_Rib;
-            jointIn.DoubleFields[13] = (double)joint.Info_Gst.W.TatiValue;
-            jointIn.DoubleFields[14] = (double)joint.Info_Gst.W.Bolt.HoleWidth;
-            jointIn.DoubleFields[15] = (double)joint.Info_Gst.W.Bolt.DrillDiameter;
-            jointIn.DoubleFields[16] = (double)joint.Info_Gst.W.LowerTypeOffset;
+            jointIn.DoubleFields[3] = joint.Info_Gst.W.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[4] = joint.Info_Gst.W.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[5] = joint.Info_Gst.W.Bolt.V_Dist_Out;
+            jointIn.DoubleFields[6] = joint.Info_Gst.W.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[7] = joint.Info_Gst.W.Bolt.H_Dist_In;
+            jointIn.DoubleFields[8] = joint.Info_Gst.W.FirstBolt;
+            jointIn.DoubleFields[9] = joint.Gap;
+            jointIn.DoubleFields[10] = joint.Info_Gst.W.GstLen;
+            jointIn.DoubleFields[11] = joint.Info_Gst.W.ScallopRad;
+            jointIn.DoubleFields[12] = joint.Info_Gst.W.PLThick_Rib;
+            jointIn.DoubleFields[13] = joint.Info_Gst.W.TatiValue;
+            jointIn.DoubleFields[14] = joint.Info_Gst.W.Bolt.HoleWidth;
+            jointIn.DoubleFields[15] = joint.Info_Gst.W.Bolt.DrillDiameter;
+            jointIn.DoubleFields[16] = joint.Info_Gst.W.LowerTypeOffset;
             jointIn.DoubleFields[17] = (double)joint.Info_Gst.W.EdgePlate.PLThick;
-            jointIn.DoubleFields[18] = (double)joint.Info_Gst.W.EdgePlate.PLWidth;
-            jointIn.DoubleFields[19] = (double)joint.Info_Gst.W.EdgePlate.PLHeight;
-            jointIn.DoubleFields[20] = (double)joint.Info_Gst.W.Gap_PL;
-            jointIn.DoubleFields[21] = (double)joint.GapFLG;
-            jointIn.DoubleFields[22] = (double)joint.Info_Gst.W.LowerTatiValue;
-            jointIn.DoubleFields[23] = (double)joint.Info_Gst.W.UpperW_Rib;
-            jointIn.DoubleFields[24] = (double)joint.Info_Gst.W.LowerW_Rib;
+            jointIn.DoubleFields[18] = joint.Info_Gst.W.EdgePlate.PLWidth;
+            jointIn.DoubleFields[19] = joint.Info_Gst.W.EdgePlate.PLHeight;
+            jointIn.DoubleFields[20] = joint.Info_Gst.W.Gap_PL;
+            jointIn.DoubleFields[21] = joint.GapFLG;
+            jointIn.DoubleFields[22] = joint.Info_Gst.W.LowerTatiValue;
+            jointIn.DoubleFields[23] = joint.Info_Gst.W.UpperW_Rib;
+            jointIn.DoubleFields[24] = joint.Info_Gst.W.LowerW_Rib;
             jointIn.DoubleFields[25] = joint.Info_Gst.W.EdgePlate.Alignment.X;
             jointIn.DoubleFields[26] = joint.Info_Gst.W.EdgePlate.Alignment.Y;
-            jointIn.DoubleFields[27] = (double)joint.Info_Gst.W.EdgePlate.Bolt.Diameter;
-            jointIn.DoubleFields[28] = (double)joint.Info_Gst.W.EdgePlate.Bolt.DrillDiameter;
+            jointIn.DoubleFields[27] = joint.Info_Gst.W.EdgePlate.Bolt.Diameter;
+            jointIn.DoubleFields[28] = joint.Info_Gst.W.EdgePlate.Bolt.DrillDiameter;
             jointIn.DoubleFields[29] = (double)joint.Info_Gst.W.EdgePlate.Bolt.Length;
-            jointIn.DoubleFields[30] = (double)joint.Info_Gst.W.EdgePlate.Bolt.Input.ValueA;
-            jointIn.DoubleFields[31] = (double)joint.Info_Gst.W.EdgePlate.Bolt.Input.ValueB;
-            jointIn.DoubleFields[32] = (double)joint.Info_Gst.W.EdgePlate.Bolt.Input.ValueC;
-            jointIn.DoubleFields[33] = (double)joint.Info_Gst.W.EdgePlate.Bolt.Input.ValueD;
+            jointIn.DoubleFields[30] = joint.Info_Gst.W.EdgePlate.Bolt.Input.ValueA;
+            jointIn.DoubleFields[31] = joint.Info_Gst.W.EdgePlate.Bolt.Input.ValueB;
+            jointIn.DoubleFields[32] = joint.Info_Gst.W.EdgePlate.Bolt.Input.ValueC;
+            jointIn.DoubleFields[33] = joint.Info_Gst.W.EdgePlate.Bolt.Input.ValueD;
             jointIn.DoubleFields[34] = (double)joint.Info_Gst.W.EdgePlate.Bolt.Hole;
-            jointIn.DoubleFields[35] = (double)joint.Info_Gst.W.Scallop_AngR;
+            jointIn.DoubleFields[35] = joint.Info_Gst.W.Scallop_AngR;
 
             // The rib slots are FldByte 21 and 22 and DoubleFields 36, 37, 23 and 24.
             // DoubleFields[23] and [24] were written just above with UpperW_Rib and LowerW_Rib and
@@ -1069,16 +1069,16 @@ namespace LN
             jointIn.FldByte[24] = (byte)joint.Info_Gst.W.EdgePlate.Bolt.UseBolt;
             jointIn.FldByte[25] = (byte)joint.Info_Gst.W.WeldWEB; //ｳｪﾌﾞ側溶接有無
 
-            jointIn.DoubleFields[38] = (double)joint.Info_Gst.W.EdgePlate.Bolt.L1;
-            jointIn.DoubleFields[39] = (double)joint.Info_Gst.W.EdgePlate.Bolt.L2;
-            jointIn.DoubleFields[40] = (double)joint.Info_Gst.W.EdgePlate.Bolt.L3;
-            jointIn.DoubleFields[41] = (double)joint.Info_Gst.W.EdgePlate.Bolt.D;
+            jointIn.DoubleFields[38] = joint.Info_Gst.W.EdgePlate.Bolt.L1;
+            jointIn.DoubleFields[39] = joint.Info_Gst.W.EdgePlate.Bolt.L2;
+            jointIn.DoubleFields[40] = joint.Info_Gst.W.EdgePlate.Bolt.L3;
+            jointIn.DoubleFields[41] = joint.Info_Gst.W.EdgePlate.Bolt.D;
 
-            jointIn.DoubleFields[42] = (double)joint.Info_Gst.W.Bolt.V_Dist_Out_Dn;
+            jointIn.DoubleFields[42] = joint.Info_Gst.W.Bolt.V_Dist_Out_Dn;
 
             jointIn.DoubleFields[43] = (double)joint.Info_Gst.ConnectFLG.PLThick;
-            jointIn.DoubleFields[44] = (double)joint.Info_Gst.ConnectFLG.PLWidth;
-            jointIn.DoubleFields[45] = (double)joint.Info_Gst.ConnectFLG.Gap;
+            jointIn.DoubleFields[44] = joint.Info_Gst.ConnectFLG.PLWidth;
+            jointIn.DoubleFields[45] = joint.Info_Gst.ConnectFLG.Gap;
 
             jointIn.FldByte[26] = (byte)joint.Info_Gst.W.EdgePlate.PlateBasis;
             jointIn.FldByte[27] = (byte)joint.Info_Gst.ConnectFLG.Plate_Height;
@@ -1087,25 +1087,25 @@ namespace LN
             jointIn.FldByte[29] = (byte)joint.Info_Gst.W.AngleKind_FD;
             jointIn.FldByte[30] = (byte)joint.Info_Gst.W.Scallop_FU.Kind;
             jointIn.DoubleFields[46] = (double)joint.Info_Gst.W.Scallop_FU.Radius1;
-            jointIn.DoubleFields[47] = (double)joint.Info_Gst.W.Scallop_FU.Radius2;
+            jointIn.DoubleFields[47] = joint.Info_Gst.W.Scallop_FU.Radius2;
             jointIn.DoubleFields[48] = (double)joint.Info_Gst.W.Scallop_FU.Angle;
             jointIn.FldByte[31] = (byte)joint.Info_Gst.W.Scallop_FD.Kind;
             jointIn.DoubleFields[49] = (double)joint.Info_Gst.W.Scallop_FD.Radius1;
-            jointIn.DoubleFields[50] = (double)joint.Info_Gst.W.Scallop_FD.Radius2;
+            jointIn.DoubleFields[50] = joint.Info_Gst.W.Scallop_FD.Radius2;
             jointIn.DoubleFields[51] = (double)joint.Info_Gst.W.Scallop_FD.Angle;
             jointIn.FldByte[32] = (byte)joint.Info_Gst.W.Bolt.Connect;
-            jointIn.DoubleFields[52] = (double)joint.Info_Gst.W.Bolt.ConnectWeldLen_H;
-            jointIn.DoubleFields[53] = (double)joint.Info_Gst.W.Bolt.ConnectWeldLen_V;
+            jointIn.DoubleFields[52] = joint.Info_Gst.W.Bolt.ConnectWeldLen_H;
+            jointIn.DoubleFields[53] = joint.Info_Gst.W.Bolt.ConnectWeldLen_V;
             jointIn.FldByte[33] = (byte)joint.Info_Gst.ConnectFLG.Positon;
             jointIn.FldByte[34] = (byte)joint.Info_Gst.W.EdgePlate.TeiPlateKind;
-            jointIn.IntFields[12] = (int)joint.Info_Gst.W.EdgePlate.BzMatID_TeiPlate;
+            jointIn.IntFields[12] = joint.Info_Gst.W.EdgePlate.BzMatID_TeiPlate;
             jointIn.FldByte[35] = (byte)joint.Info_Gst.W.HighSkip_Flag;
             jointIn.IntFields[13] = (int)joint.Info_Gst.W.HighSkip_Weld.Count;
-            jointIn.DoubleFields[54] = (double)joint.Info_Gst.W.HighSkip_Weld.FirstDimension;
-            jointIn.DoubleFields[55] = (double)joint.Info_Gst.W.HighSkip_Weld.SecondDimension;
+            jointIn.DoubleFields[54] = joint.Info_Gst.W.HighSkip_Weld.FirstDimension;
+            jointIn.DoubleFields[55] = joint.Info_Gst.W.HighSkip_Weld.SecondDimension;
             jointIn.ConnectBolt_Detail_H = joint.Info_Gst.W.Bolt.ConnectBolt_Detail_H;
             jointIn.ConnectBolt_Detail_V = joint.Info_Gst.W.Bolt.ConnectBolt_Detail_V;
-            jointIn.IntFields[14] = (int)joint.Info_Gst.W.SupportRib_ID;
+            jointIn.IntFields[14] = joint.Info_Gst.W.SupportRib_ID;
 
             jointIn.SupportRib_Pitch_V= joint.Info_Gst.W.SupportRib_Pitch_V;
         }
@@ -1128,34 +1128,34 @@ namespace LN
         private static void ConvertSupGusset(SteelMaster.Models.Joint joint, ref SteelMaster.clsJointIn jointIn)
         {
             jointIn.Mark = "";
-            jointIn.IntFields[0] = (int)joint.Info_SupGusset.Web.PLStd;
+            jointIn.IntFields[0] = joint.Info_SupGusset.Web.PLStd;
             jointIn.IntFields[1] = (int)joint.Info_SupGusset.Web.Bolt.Kind;
             jointIn.FldByte[0] = (byte)joint.Info_SupGusset.Web.Bolt.H_Count;
             jointIn.FldByte[1] = (byte)joint.Info_SupGusset.Web.Bolt.V_Count;
             jointIn.FldByte[2] = (byte)joint.Info_SupGusset.Web.Bolt.Plover;
             jointIn.FldByte[3] = (byte)joint.Info_SupGusset.Web.LowerTypePLKind;
             jointIn.FldByte[4] = (byte)joint.Info_SupGusset.Web.ScallopKind;
-            jointIn.FldByte[5] = (byte)joint.Info_SupGusset.Web.KBolt;
-            jointIn.FldByte[6] = (byte)joint.Info_SupGusset.Web.RibPosition;
+            jointIn.FldByte[5] = joint.Info_SupGusset.Web.KBolt;
+            jointIn.FldByte[6] = joint.Info_SupGusset.Web.RibPosition;
             jointIn.FldByte[7] = (byte)joint.Info_SupGusset.Web.RibMake;
             jointIn.DoubleFields[0] = (double)joint.Info_SupGusset.Web.PLThick;
-            jointIn.DoubleFields[1] = (double)joint.Info_SupGusset.Web.Bolt.Diameter;
+            jointIn.DoubleFields[1] = joint.Info_SupGusset.Web.Bolt.Diameter;
             jointIn.DoubleFields[2] = (double)joint.Info_SupGusset.Web.Bolt.Length;
-            jointIn.DoubleFields[3] = (double)joint.Info_SupGusset.Web.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[4] = (double)joint.Info_SupGusset.Web.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[5] = (double)joint.Info_SupGusset.Web.Bolt.V_Dist_Out;
-            jointIn.DoubleFields[6] = (double)joint.Info_SupGusset.Web.Bolt.V_Dist_BtoB;
-            jointIn.DoubleFields[7] = (double)joint.Info_SupGusset.Web.FirstBolt;
-            jointIn.DoubleFields[8] = (double)joint.Info_SupGusset.Web.ScallopRad;
-            jointIn.DoubleFields[9] = (double)joint.Info_SupGusset.Web.PLThick_Rib;
-            jointIn.DoubleFields[10] = (double)joint.Info_SupGusset.Web.TatiValue;
-            jointIn.DoubleFields[11] = (double)joint.Info_SupGusset.Web.Bolt.HoleWidth;
-            jointIn.DoubleFields[12] = (double)joint.Info_SupGusset.Web.Bolt.DrillDiameter;
-            jointIn.DoubleFields[13] = (double)joint.Info_SupGusset.Web.GstLen;
-            jointIn.DoubleFields[14] = (double)joint.Info_SupGusset.Web.LowerTatiValue;
-            jointIn.DoubleFields[15] = (double)joint.Info_SupGusset.Web.UpperW_Rib;
-            jointIn.DoubleFields[16] = (double)joint.Info_SupGusset.Web.LowerW_Rib;
-            jointIn.DoubleFields[17] = (double)joint.Info_SupGusset.Web.Scallop_AngR;
+            jointIn.DoubleFields[3] = joint.Info_SupGusset.Web.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[4] = joint.Info_SupGusset.Web.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[5] = joint.Info_SupGusset.Web.Bolt.V_Dist_Out;
+            jointIn.DoubleFields[6] = joint.Info_SupGusset.Web.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[7] = joint.Info_SupGusset.Web.FirstBolt;
+            jointIn.DoubleFields[8] = joint.Info_SupGusset.Web.ScallopRad;
+            jointIn.DoubleFields[9] = joint.Info_SupGusset.Web.PLThick_Rib;
+            jointIn.DoubleFields[10] = joint.Info_SupGusset.Web.TatiValue;
+            jointIn.DoubleFields[11] = joint.Info_SupGusset.Web.Bolt.HoleWidth;
+            jointIn.DoubleFields[12] = joint.Info_SupGusset.Web.Bolt.DrillDiameter;
+            jointIn.DoubleFields[13] = joint.Info_SupGusset.Web.GstLen;
+            jointIn.DoubleFields[14] = joint.Info_SupGusset.Web.LowerTatiValue;
+            jointIn.DoubleFields[15] = joint.Info_SupGusset.Web.UpperW_Rib;
+            jointIn.DoubleFields[16] = joint.Info_SupGusset.Web.LowerW_Rib;
+            jointIn.DoubleFields[17] = joint.Info_SupGusset.Web.Scallop_AngR;
             // DoubleFields 18 to 21 are used only by the rib here. This layout's other doubles
             // stop at 17.
             ConvertRib(joint.Info_SupGusset.Web.RibData, ref jointIn, 8, 9, 18, 19, 20, 21);
@@ -1164,33 +1164,33 @@ namespace LN
         private static void ConvertConGusset(SteelMaster.Models.Joint joint, ref SteelMaster.clsJointIn jointIn)
         {
             jointIn.Mark = "";
-            jointIn.IntFields[0] = (int)joint.Info_ConGusset.W.PLStd;
+            jointIn.IntFields[0] = joint.Info_ConGusset.W.PLStd;
             jointIn.IntFields[1] = (int)joint.Info_ConGusset.W.Bolt.Kind;
             jointIn.FldByte[0] = (byte)joint.Info_ConGusset.W.Bolt.H_Count;
             jointIn.FldByte[1] = (byte)joint.Info_ConGusset.W.Bolt.V_Count;
             jointIn.FldByte[2] = (byte)joint.Info_ConGusset.W.Bolt.Plover;
             jointIn.FldByte[3] = (byte)joint.Info_ConGusset.W.LowerTypePLKind;
             jointIn.FldByte[4] = (byte)joint.Info_ConGusset.W.ScallopKind;
-            jointIn.FldByte[5] = (byte)joint.Info_ConGusset.W.KBoltD;
-            jointIn.FldByte[6] = (byte)joint.Info_ConGusset.W.KBoltU;
+            jointIn.FldByte[5] = joint.Info_ConGusset.W.KBoltD;
+            jointIn.FldByte[6] = joint.Info_ConGusset.W.KBoltU;
             jointIn.FldByte[7] = (byte)joint.Info_ConGusset.W.CutPosition;
-            jointIn.FldByte[8] = (byte)joint.Info_ConGusset.W.RibPosition;
+            jointIn.FldByte[8] = joint.Info_ConGusset.W.RibPosition;
             jointIn.FldByte[9] = (byte)joint.Info_ConGusset.W.RibMake;
             jointIn.DoubleFields[0] = (double)joint.Info_ConGusset.W.PLThick;
-            jointIn.DoubleFields[1] = (double)joint.Info_ConGusset.W.Bolt.Diameter;
+            jointIn.DoubleFields[1] = joint.Info_ConGusset.W.Bolt.Diameter;
             jointIn.DoubleFields[2] = (double)joint.Info_ConGusset.W.Bolt.Length;
-            jointIn.DoubleFields[3] = (double)joint.Info_ConGusset.W.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[4] = (double)joint.Info_ConGusset.W.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[5] = (double)joint.Info_ConGusset.W.Bolt.V_Dist_Out;
-            jointIn.DoubleFields[6] = (double)joint.Info_ConGusset.W.Bolt.V_Dist_BtoB;
-            jointIn.DoubleFields[7] = (double)joint.Info_ConGusset.W.FirstBolt;
-            jointIn.DoubleFields[8] = (double)joint.Info_ConGusset.W.ScallopRad;
-            jointIn.DoubleFields[9] = (double)joint.Info_ConGusset.W.PLThick_Rib;
-            jointIn.DoubleFields[10] = (double)joint.Info_ConGusset.W.TatiValue;
-            jointIn.DoubleFields[11] = (double)joint.Info_ConGusset.W.Bolt.HoleWidth;
-            jointIn.DoubleFields[12] = (double)joint.Info_ConGusset.W.Bolt.DrillDiameter;
-            jointIn.DoubleFields[13] = (double)joint.Info_ConGusset.W.GstLen;
-            jointIn.DoubleFields[14] = (double)joint.Info_ConGusset.W.Bolt.H_Dist_In;
+            jointIn.DoubleFields[3] = joint.Info_ConGusset.W.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[4] = joint.Info_ConGusset.W.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[5] = joint.Info_ConGusset.W.Bolt.V_Dist_Out;
+            jointIn.DoubleFields[6] = joint.Info_ConGusset.W.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[7] = joint.Info_ConGusset.W.FirstBolt;
+            jointIn.DoubleFields[8] = joint.Info_ConGusset.W.ScallopRad;
+            jointIn.DoubleFields[9] = joint.Info_ConGusset.W.PLThick_Rib;
+            jointIn.DoubleFields[10] = joint.Info_ConGusset.W.TatiValue;
+            jointIn.DoubleFields[11] = joint.Info_ConGusset.W.Bolt.HoleWidth;
+            jointIn.DoubleFields[12] = joint.Info_ConGusset.W.Bolt.DrillDiameter;
+            jointIn.DoubleFields[13] = joint.Info_ConGusset.W.GstLen;
+            jointIn.DoubleFields[14] = joint.Info_ConGusset.W.Bolt.H_Dist_In;
             jointIn.DoubleFields[15] = joint.Gap;
             jointIn.DoubleFields[16] = joint.Info_ConGusset.W.CutPositionValue; //'切断位置
             jointIn.DoubleFields[17] = joint.Info_ConGusset.W.LowerTatiValue;
@@ -1206,78 +1206,78 @@ namespace LN
         {
             //  Struts ｶﾞｾｯﾄ
             jointIn.Mark = "";
-            jointIn.IntFields[0] = (int)joint.Info_StrutGusset.W.PLStd;
+            jointIn.IntFields[0] = joint.Info_StrutGusset.W.PLStd;
             jointIn.IntFields[1] = (int)joint.Info_StrutGusset.W.Bolt.Kind;
             jointIn.DoubleFields[0] = (double)joint.Info_StrutGusset.W.PLThick;
-            jointIn.DoubleFields[1] = (double)joint.Info_StrutGusset.W.Bolt.Diameter;
+            jointIn.DoubleFields[1] = joint.Info_StrutGusset.W.Bolt.Diameter;
             jointIn.DoubleFields[2] = (double)joint.Info_StrutGusset.W.Bolt.Length;
-            jointIn.DoubleFields[3] = (double)joint.Info_StrutGusset.W.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[4] = (double)joint.Info_StrutGusset.W.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[5] = (double)joint.Info_StrutGusset.W.Bolt.V_Dist_Out;
-            jointIn.DoubleFields[6] = (double)joint.Info_StrutGusset.W.Bolt.V_Dist_BtoB;
-            jointIn.DoubleFields[7] = (double)joint.Info_StrutGusset.W.Bolt.H_Dist_In;
-            jointIn.DoubleFields[8] = (double)joint.Info_StrutGusset.W.FirstBolt;
-            jointIn.DoubleFields[9] = (double)joint.Gap;
-            jointIn.DoubleFields[10] = (double)joint.Info_StrutGusset.W.TatiValue;
-            jointIn.DoubleFields[11] = (double)joint.Info_StrutGusset.W.Bolt.HoleWidth;
-            jointIn.DoubleFields[12] = (double)joint.Info_StrutGusset.W.Bolt.DrillDiameter;
-            jointIn.DoubleFields[13] = (double)joint.Info_StrutGusset.W.Dist_ParentCenter;
-            jointIn.DoubleFields[14] = (double)joint.Info_StrutGusset.W.BureHeight;
-            jointIn.DoubleFields[15] = (double)joint.Info_StrutGusset.W.PLThick_Rib;
-            jointIn.DoubleFields[16] = (double)joint.Info_StrutGusset.W.UpperW_Rib;
-            jointIn.DoubleFields[17] = (double)joint.Info_StrutGusset.W.LowerW_Rib;
+            jointIn.DoubleFields[3] = joint.Info_StrutGusset.W.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[4] = joint.Info_StrutGusset.W.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[5] = joint.Info_StrutGusset.W.Bolt.V_Dist_Out;
+            jointIn.DoubleFields[6] = joint.Info_StrutGusset.W.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[7] = joint.Info_StrutGusset.W.Bolt.H_Dist_In;
+            jointIn.DoubleFields[8] = joint.Info_StrutGusset.W.FirstBolt;
+            jointIn.DoubleFields[9] = joint.Gap;
+            jointIn.DoubleFields[10] = joint.Info_StrutGusset.W.TatiValue;
+            jointIn.DoubleFields[11] = joint.Info_StrutGusset.W.Bolt.HoleWidth;
+            jointIn.DoubleFields[12] = joint.Info_StrutGusset.W.Bolt.DrillDiameter;
+            jointIn.DoubleFields[13] = joint.Info_StrutGusset.W.Dist_ParentCenter;
+            jointIn.DoubleFields[14] = joint.Info_StrutGusset.W.BureHeight;
+            jointIn.DoubleFields[15] = joint.Info_StrutGusset.W.PLThick_Rib;
+            jointIn.DoubleFields[16] = joint.Info_StrutGusset.W.UpperW_Rib;
+            jointIn.DoubleFields[17] = joint.Info_StrutGusset.W.LowerW_Rib;
             jointIn.DoubleFields[18] = (double)joint.Info_StrutGusset.W.WeldLength;
             jointIn.FldByte[0] = (byte)joint.Info_StrutGusset.W.Bolt.H_Count;
             jointIn.FldByte[1] = (byte)joint.Info_StrutGusset.W.Bolt.V_Count;
             jointIn.FldByte[2] = (byte)joint.Info_StrutGusset.W.Bolt.Plover;
             jointIn.FldByte[3] = (byte)joint.Info_StrutGusset.W.GapKind;
-            jointIn.FldByte[4] = (byte)joint.Info_StrutGusset.W.KBolt;
+            jointIn.FldByte[4] = joint.Info_StrutGusset.W.KBolt;
         }
 
         private static void ConvertSteelBeamGusset(SteelMaster.Models.Joint joint, ref SteelMaster.clsJointIn jointIn)
         {
             // 仕口継手(鉄骨梁ガセット)
             jointIn.Mark = "";
-            jointIn.IntFields[0] = (int)joint.Info_WGst.W.PLStd;
+            jointIn.IntFields[0] = joint.Info_WGst.W.PLStd;
             jointIn.IntFields[1] = (int)joint.Info_WGst.W.Bolt.Kind;
-            jointIn.IntFields[2] = (int)joint.Info_WGst.W.EdgePlate.PLStd;
+            jointIn.IntFields[2] = joint.Info_WGst.W.EdgePlate.PLStd;
             jointIn.FldByte[0] = (byte)joint.Info_WGst.W.Bolt.H_Count;
             jointIn.FldByte[1] = (byte)joint.Info_WGst.W.Bolt.V_Count;
             jointIn.FldByte[2] = (byte)joint.Info_WGst.W.Bolt.Plover;
             jointIn.FldByte[4] = (byte)joint.Info_WGst.W.ScallopKind;
-            jointIn.FldByte[5] = (byte)joint.Info_WGst.W.RibPosition;
+            jointIn.FldByte[5] = joint.Info_WGst.W.RibPosition;
             jointIn.FldByte[6] = (byte)joint.Info_WGst.W.LowerLimit;
-            jointIn.FldByte[7] = (byte)joint.Info_WGst.W.KBolt;
+            jointIn.FldByte[7] = joint.Info_WGst.W.KBolt;
             jointIn.FldByte[8] = (byte)joint.Info_WGst.W.RibMake;
             jointIn.FldByte[13] = (byte)joint.Info_WGst.W.LowerTypePLKind;
             jointIn.FldByte[14] = (byte)joint.Info_WGst.W.LowerTypePLPos;
             jointIn.FldByte[15] = (byte)joint.Info_WGst.W.EdgePlate.Exist;
             jointIn.FldByte[16] = (byte)joint.Info_WGst.W.LowerTatiKind;
             jointIn.DoubleFields[0] = (double)joint.Info_WGst.W.PLThick;
-            jointIn.DoubleFields[1] = (double)joint.Info_WGst.W.Bolt.Diameter;
+            jointIn.DoubleFields[1] = joint.Info_WGst.W.Bolt.Diameter;
             jointIn.DoubleFields[2] = (double)joint.Info_WGst.W.Bolt.Length;
-            jointIn.DoubleFields[3] = (double)joint.Info_WGst.W.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[4] = (double)joint.Info_WGst.W.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[5] = (double)joint.Info_WGst.W.Bolt.V_Dist_Out;
-            jointIn.DoubleFields[6] = (double)joint.Info_WGst.W.Bolt.V_Dist_BtoB;
-            jointIn.DoubleFields[7] = (double)joint.Info_WGst.W.Bolt.H_Dist_In;
-            jointIn.DoubleFields[8] = (double)joint.Gap;
-            jointIn.DoubleFields[9] = (double)joint.Info_WGst.W.Gap_PL;
-            jointIn.DoubleFields[10] = (double)joint.Info_WGst.W.GstLen;
-            jointIn.DoubleFields[11] = (double)joint.Info_WGst.W.ScallopRad;
-            jointIn.DoubleFields[12] = (double)joint.Info_WGst.W.PLThick_Rib;
-            jointIn.DoubleFields[13] = (double)joint.Info_WGst.W.TatiValue;
-            jointIn.DoubleFields[14] = (double)joint.Info_WGst.W.Bolt.HoleWidth;
-            jointIn.DoubleFields[15] = (double)joint.Info_WGst.W.Bolt.DrillDiameter;
-            jointIn.DoubleFields[16] = (double)joint.Info_WGst.W.LowerTypeOffset;
+            jointIn.DoubleFields[3] = joint.Info_WGst.W.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[4] = joint.Info_WGst.W.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[5] = joint.Info_WGst.W.Bolt.V_Dist_Out;
+            jointIn.DoubleFields[6] = joint.Info_WGst.W.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[7] = joint.Info_WGst.W.Bolt.H_Dist_In;
+            jointIn.DoubleFields[8] = joint.Gap;
+            jointIn.DoubleFields[9] = joint.Info_WGst.W.Gap_PL;
+            jointIn.DoubleFields[10] = joint.Info_WGst.W.GstLen;
+            jointIn.DoubleFields[11] = joint.Info_WGst.W.ScallopRad;
+            jointIn.DoubleFields[12] = joint.Info_WGst.W.PLThick_Rib;
+            jointIn.DoubleFields[13] = joint.Info_WGst.W.TatiValue;
+            jointIn.DoubleFields[14] = joint.Info_WGst.W.Bolt.HoleWidth;
+            jointIn.DoubleFields[15] = joint.Info_WGst.W.Bolt.DrillDiameter;
+            jointIn.DoubleFields[16] = joint.Info_WGst.W.LowerTypeOffset;
             jointIn.DoubleFields[17] = (double)joint.Info_WGst.W.EdgePlate.PLThick;
-            jointIn.DoubleFields[18] = (double)joint.Info_WGst.W.EdgePlate.PLWidth;
-            jointIn.DoubleFields[19] = (double)joint.Info_WGst.W.EdgePlate.PLHeight;
-            jointIn.DoubleFields[20] = (double)joint.GapFLG;
-            jointIn.DoubleFields[21] = (double)joint.Info_WGst.W.LowerTatiValue;
-            jointIn.DoubleFields[22] = (double)joint.Info_WGst.W.UpperW_Rib;
-            jointIn.DoubleFields[23] = (double)joint.Info_WGst.W.LowerW_Rib;
-            jointIn.DoubleFields[24] = (double)joint.Info_WGst.W.Scallop_AngR;
+            jointIn.DoubleFields[18] = joint.Info_WGst.W.EdgePlate.PLWidth;
+            jointIn.DoubleFields[19] = joint.Info_WGst.W.EdgePlate.PLHeight;
+            jointIn.DoubleFields[20] = joint.GapFLG;
+            jointIn.DoubleFields[21] = joint.Info_WGst.W.LowerTatiValue;
+            jointIn.DoubleFields[22] = joint.Info_WGst.W.UpperW_Rib;
+            jointIn.DoubleFields[23] = joint.Info_WGst.W.LowerW_Rib;
+            jointIn.DoubleFields[24] = joint.Info_WGst.W.Scallop_AngR;
             // The rib kinds use FldByte[17] and [18]. This layout does not set FldByte 9 to 12, so
             // those keep earlier values.
             ConvertRib(joint.Info_WGst.W.RibData, ref jointIn, 17, 18, 25, 26, 27, 28);
@@ -1287,18 +1287,18 @@ namespace LN
         {
             // 合成梁ガセット2
             jointIn.Mark = "";
-            jointIn.IntFields[0] = (int)joint.Info_Gs2.Gst.PLStd;
-            jointIn.IntFields[1] = (int)joint.Info_Gs2.Spl.PLStd;
+            jointIn.IntFields[0] = joint.Info_Gs2.Gst.PLStd;
+            jointIn.IntFields[1] = joint.Info_Gs2.Spl.PLStd;
             jointIn.IntFields[2] = (int)joint.Info_Gs2.Spl.Bolt.Kind;
-            jointIn.IntFields[3] = (int)joint.Info_Gs2.Spl.PLStd_Filler;
-            jointIn.IntFields[4] = (int)joint.Info_Gs2.ConnectFLG.PLStd;
+            jointIn.IntFields[3] = joint.Info_Gs2.Spl.PLStd_Filler;
+            jointIn.IntFields[4] = joint.Info_Gs2.ConnectFLG.PLStd;
             jointIn.FldByte[0] = (byte)joint.Info_Gs2.Spl.Bolt.H_Count;
             jointIn.FldByte[1] = (byte)joint.Info_Gs2.Spl.Bolt.V_Count;
             jointIn.FldByte[2] = (byte)joint.Info_Gs2.Spl.Bolt.Plover;
             jointIn.FldByte[4] = (byte)joint.Info_Gs2.Gst.ScallopKind;
-            jointIn.FldByte[5] = (byte)joint.Info_Gs2.Spl.KBolt_G;
+            jointIn.FldByte[5] = joint.Info_Gs2.Spl.KBolt_G;
             jointIn.FldByte[6] = (byte)joint.Info_Gs2.Gst.GstPlateKind;
-            jointIn.FldByte[7] = (byte)joint.Info_Gs2.Spl.KBolt_Gst;
+            jointIn.FldByte[7] = joint.Info_Gs2.Spl.KBolt_Gst;
             jointIn.FldByte[8] = (byte)joint.Info_Gs2.Gst.GstPlateWidthKind;
             jointIn.FldByte[9] = (byte)joint.Info_Gs2.Gst.LowerTatiKind;
             jointIn.FldByte[10] = (byte)joint.Info_Gs2.Gst.RibMake;
@@ -1309,46 +1309,46 @@ namespace LN
             jointIn.FldByte[15] = (byte)1; // ｶﾞｾｯﾄ ﾎﾞﾙﾄ有無
             jointIn.FldByte[18] = (byte)joint.Info_Gs2.ConnectFLG.Plate_Height;
             jointIn.DoubleFields[0] = (double)joint.Info_Gs2.Gst.PLThick;
-            jointIn.DoubleFields[1] = (double)joint.Info_Gs2.Spl.Bolt.Diameter;
+            jointIn.DoubleFields[1] = joint.Info_Gs2.Spl.Bolt.Diameter;
             jointIn.DoubleFields[2] = (double)joint.Info_Gs2.Spl.Bolt.Length;
-            jointIn.DoubleFields[3] = (double)joint.Info_Gs2.Spl.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[4] = (double)joint.Info_Gs2.Spl.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[5] = (double)joint.Info_Gs2.Spl.Bolt.V_Dist_Out;
-            jointIn.DoubleFields[6] = (double)joint.Info_Gs2.Spl.Bolt.V_Dist_BtoB;
-            jointIn.DoubleFields[7] = (double)joint.Info_Gs2.Spl.Bolt.H_Dist_In;
-            jointIn.DoubleFields[8] = (double)joint.Info_Gs2.Spl.FirstBolt;
-            jointIn.DoubleFields[9] = (double)joint.Gap;
+            jointIn.DoubleFields[3] = joint.Info_Gs2.Spl.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[4] = joint.Info_Gs2.Spl.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[5] = joint.Info_Gs2.Spl.Bolt.V_Dist_Out;
+            jointIn.DoubleFields[6] = joint.Info_Gs2.Spl.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[7] = joint.Info_Gs2.Spl.Bolt.H_Dist_In;
+            jointIn.DoubleFields[8] = joint.Info_Gs2.Spl.FirstBolt;
+            jointIn.DoubleFields[9] = joint.Gap;
             jointIn.DoubleFields[10] = (double)joint.Info_Gs2.Spl.PLThick;
-            jointIn.DoubleFields[11] = (double)joint.Info_Gs2.Gst.ScallopRad;
-            jointIn.DoubleFields[12] = (double)joint.Info_Gs2.Gst.PLThick_Rib;
-            jointIn.DoubleFields[13] = (double)joint.Info_Gs2.Gst.PLWidth;
-            jointIn.DoubleFields[14] = (double)joint.Info_Gs2.Spl.Bolt.HoleWidth;
-            jointIn.DoubleFields[15] = (double)joint.Info_Gs2.Spl.Bolt.DrillDiameter;
-            jointIn.DoubleFields[16] = (double)joint.Info_Gs2.Gst.LowerTypeOffset;
-            jointIn.DoubleFields[17] = (double)joint.Info_Gs2.Gst.LowerTatiValue;
-            jointIn.DoubleFields[18] = (double)joint.Info_Gs2.Gst.UpperW_Rib;
-            jointIn.DoubleFields[19] = (double)joint.Info_Gs2.Gst.LowerW_Rib;
+            jointIn.DoubleFields[11] = joint.Info_Gs2.Gst.ScallopRad;
+            jointIn.DoubleFields[12] = joint.Info_Gs2.Gst.PLThick_Rib;
+            jointIn.DoubleFields[13] = joint.Info_Gs2.Gst.PLWidth;
+            jointIn.DoubleFields[14] = joint.Info_Gs2.Spl.Bolt.HoleWidth;
+            jointIn.DoubleFields[15] = joint.Info_Gs2.Spl.Bolt.DrillDiameter;
+            jointIn.DoubleFields[16] = joint.Info_Gs2.Gst.LowerTypeOffset;
+            jointIn.DoubleFields[17] = joint.Info_Gs2.Gst.LowerTatiValue;
+            jointIn.DoubleFields[18] = joint.Info_Gs2.Gst.UpperW_Rib;
+            jointIn.DoubleFields[19] = joint.Info_Gs2.Gst.LowerW_Rib;
             jointIn.DoubleFields[20] = (double)joint.Info_Gs2.ConnectFLG.PLThick;
-            jointIn.DoubleFields[21] = (double)joint.Info_Gs2.ConnectFLG.PLWidth;
-            jointIn.DoubleFields[22] = (double)joint.Info_Gs2.Gst.Scallop_AngR;
-            jointIn.DoubleFields[23] = (double)joint.Info_Gs2.Gst.GstLen;
+            jointIn.DoubleFields[21] = joint.Info_Gs2.ConnectFLG.PLWidth;
+            jointIn.DoubleFields[22] = joint.Info_Gs2.Gst.Scallop_AngR;
+            jointIn.DoubleFields[23] = joint.Info_Gs2.Gst.GstLen;
 
             // The rib uses FldByte 16 and 17 and DoubleFields 24 to 27. These come after GstLen in
             // DoubleFields[23].
             ConvertRib(joint.Info_Gs2.Gst.DRib, ref jointIn, 16, 17, 24, 25, 26, 27);
-            jointIn.IntFields[5] = (int)joint.Info_Gs2.Gst.WeldID_FU;
-            jointIn.IntFields[6] = (int)joint.Info_Gs2.Gst.WeldID_FD;
-            jointIn.IntFields[7] = (int)joint.Info_Gs2.Gst.WeldID_W;
+            jointIn.IntFields[5] = joint.Info_Gs2.Gst.WeldID_FU;
+            jointIn.IntFields[6] = joint.Info_Gs2.Gst.WeldID_FD;
+            jointIn.IntFields[7] = joint.Info_Gs2.Gst.WeldID_W;
             jointIn.FldByte[12] = (byte)joint.Info_Gs2.Gst.WeldFLG_Dn;
             jointIn.FldByte[19] = (byte)joint.Info_Gs2.Gst.AngleKind_FU;
             jointIn.FldByte[20] = (byte)joint.Info_Gs2.Gst.AngleKind_FD;
             jointIn.FldByte[21] = (byte)joint.Info_Gs2.Gst.Scallop_FU.Kind;
             jointIn.DoubleFields[28] = (double)joint.Info_Gs2.Gst.Scallop_FU.Radius1;
-            jointIn.DoubleFields[29] = (double)joint.Info_Gs2.Gst.Scallop_FU.Radius2;
+            jointIn.DoubleFields[29] = joint.Info_Gs2.Gst.Scallop_FU.Radius2;
             jointIn.DoubleFields[30] = (double)joint.Info_Gs2.Gst.Scallop_FU.Angle;
             jointIn.FldByte[22] = (byte)joint.Info_Gs2.Gst.Scallop_FD.Kind;
             jointIn.DoubleFields[31] = (double)joint.Info_Gs2.Gst.Scallop_FD.Radius1;
-            jointIn.DoubleFields[32] = (double)joint.Info_Gs2.Gst.Scallop_FD.Radius2;
+            jointIn.DoubleFields[32] = joint.Info_Gs2.Gst.Scallop_FD.Radius2;
             jointIn.DoubleFields[33] = (double)joint.Info_Gs2.Gst.Scallop_FD.Angle;
             jointIn.FldByte[23] = (byte)joint.Info_Gs2.ConnectFLG.Positon;
         }
@@ -1357,23 +1357,23 @@ namespace LN
         {
             // 自由接合PL
             jointIn.Mark = "";
-            jointIn.IntFields[0] = (int)joint.Info_JoinPL.W.ID_Std;
+            jointIn.IntFields[0] = joint.Info_JoinPL.W.ID_Std;
             jointIn.DoubleFields[0] = (double)joint.Info_JoinPL.W.PLThick;
-            jointIn.DoubleFields[1] = (double)joint.Info_JoinPL.W.EdgeX;
-            jointIn.DoubleFields[2] = (double)joint.Info_JoinPL.W.EdgeY;
+            jointIn.DoubleFields[1] = joint.Info_JoinPL.W.EdgeX;
+            jointIn.DoubleFields[2] = joint.Info_JoinPL.W.EdgeY;
             jointIn.FldByte[0] = (byte)joint.Info_JoinPL.W.GstType;
-            jointIn.IntFields[1] = (int)joint.Info_JoinPL.W.WeldID_FU;
-            jointIn.IntFields[2] = (int)joint.Info_JoinPL.W.WeldID_FD;
-            jointIn.IntFields[3] = (int)joint.Info_JoinPL.W.WeldID_W;
+            jointIn.IntFields[1] = joint.Info_JoinPL.W.WeldID_FU;
+            jointIn.IntFields[2] = joint.Info_JoinPL.W.WeldID_FD;
+            jointIn.IntFields[3] = joint.Info_JoinPL.W.WeldID_W;
             jointIn.FldByte[1] = (byte)joint.Info_JoinPL.W.AngleKind_FU;
             jointIn.FldByte[2] = (byte)joint.Info_JoinPL.W.AngleKind_FD;
             jointIn.FldByte[3] = (byte)joint.Info_JoinPL.W.Scallop_FU.Kind;
             jointIn.DoubleFields[3] = (double)joint.Info_JoinPL.W.Scallop_FU.Radius1;
-            jointIn.DoubleFields[4] = (double)joint.Info_JoinPL.W.Scallop_FU.Radius2;
+            jointIn.DoubleFields[4] = joint.Info_JoinPL.W.Scallop_FU.Radius2;
             jointIn.DoubleFields[5] = (double)joint.Info_JoinPL.W.Scallop_FU.Angle;
             jointIn.FldByte[4] = (byte)joint.Info_JoinPL.W.Scallop_FD.Kind;
             jointIn.DoubleFields[6] = (double)joint.Info_JoinPL.W.Scallop_FD.Radius1;
-            jointIn.DoubleFields[7] = (double)joint.Info_JoinPL.W.Scallop_FD.Radius2;
+            jointIn.DoubleFields[7] = joint.Info_JoinPL.W.Scallop_FD.Radius2;
             jointIn.DoubleFields[8] = (double)joint.Info_JoinPL.W.Scallop_FD.Angle;
         }
 
@@ -1381,7 +1381,7 @@ namespace LN
         {
             // 継手用ｽｶﾗﾌﾟ
             jointIn.Mark = "";
-            jointIn.IntFields[0] = (int)joint.Info_SBPL.W.ID_Std;
+            jointIn.IntFields[0] = joint.Info_SBPL.W.ID_Std;
             jointIn.DoubleFields[0] = (double)joint.Info_SBPL.W.PLThick;
             jointIn.DoubleFields[1] = (double)joint.Info_SBPL.W.Edge;
         }
@@ -1404,22 +1404,22 @@ namespace LN
             jointIn.DoubleFields[0] = joint.Info_Weld.W.PLThick_Rib;
             jointIn.FldByte[0] = (byte)joint.Info_Weld.W.AngleKind_FU;
             jointIn.FldByte[1] = (byte)joint.Info_Weld.W.AngleKind_FD;
-            jointIn.IntFields[0] = (int)joint.Info_Weld.W.WeldID_FU;
-            jointIn.IntFields[1] = (int)joint.Info_Weld.W.WeldID_FD;
-            jointIn.IntFields[2] = (int)joint.Info_Weld.W.WeldID_W;
-            jointIn.IntFields[3] = (int)joint.ID_SidePlate;
-            jointIn.IntFields[4] = (int)joint.Info_Weld.W.PLStd_Rib;
+            jointIn.IntFields[0] = joint.Info_Weld.W.WeldID_FU;
+            jointIn.IntFields[1] = joint.Info_Weld.W.WeldID_FD;
+            jointIn.IntFields[2] = joint.Info_Weld.W.WeldID_W;
+            jointIn.IntFields[3] = joint.ID_SidePlate;
+            jointIn.IntFields[4] = joint.Info_Weld.W.PLStd_Rib;
             // DoubleFields[1] is always 1 for this type.
             jointIn.DoubleFields[1] = 1;
-            jointIn.DoubleFields[2] = (double)joint.Info_Weld.W.WScNonCtW;
-            jointIn.DoubleFields[3] = (double)joint.Info_Weld.W.WScNonCtH;
+            jointIn.DoubleFields[2] = joint.Info_Weld.W.WScNonCtW;
+            jointIn.DoubleFields[3] = joint.Info_Weld.W.WScNonCtH;
             jointIn.FldByte[2] = (byte)joint.Info_Weld.W.Scallop_FU.Kind;
             jointIn.DoubleFields[4] = (double)joint.Info_Weld.W.Scallop_FU.Radius1;
-            jointIn.DoubleFields[5] = (double)joint.Info_Weld.W.Scallop_FU.Radius2;
+            jointIn.DoubleFields[5] = joint.Info_Weld.W.Scallop_FU.Radius2;
             jointIn.DoubleFields[6] = (double)joint.Info_Weld.W.Scallop_FU.Angle;
             jointIn.FldByte[3] = (byte)joint.Info_Weld.W.Scallop_FD.Kind;
             jointIn.DoubleFields[7] = (double)joint.Info_Weld.W.Scallop_FD.Radius1;
-            jointIn.DoubleFields[8] = (double)joint.Info_Weld.W.Scallop_FD.Radius2;
+            jointIn.DoubleFields[8] = joint.Info_Weld.W.Scallop_FD.Radius2;
             jointIn.DoubleFields[9] = (double)joint.Info_Weld.W.Scallop_FD.Angle;
         }
 
@@ -1430,34 +1430,34 @@ namespace LN
             jointIn.DoubleFields[12] = joint.Gap;
             jointIn.FldByte[5] = (byte)joint.Info_Mat.W.MatPosition;
             jointIn.IntFields[0] = (int)joint.Info_Mat.W.Bolt.Kind;
-            jointIn.DoubleFields[0] = (double)joint.Info_Mat.W.Bolt.Diameter;
+            jointIn.DoubleFields[0] = joint.Info_Mat.W.Bolt.Diameter;
             jointIn.DoubleFields[1] = (double)joint.Info_Mat.W.Bolt.Length;
-            jointIn.DoubleFields[14] = (double)joint.Info_Mat.W.Bolt.HoleWidth;
-            jointIn.DoubleFields[16] = (double)joint.Info_Mat.W.Bolt.DrillDiameter;
+            jointIn.DoubleFields[14] = joint.Info_Mat.W.Bolt.HoleWidth;
+            jointIn.DoubleFields[16] = joint.Info_Mat.W.Bolt.DrillDiameter;
             jointIn.FldByte[0] = (byte)joint.Info_Mat.W.Bolt.H_Count;
             jointIn.FldByte[1] = (byte)joint.Info_Mat.W.Bolt.V_Count;
-            jointIn.DoubleFields[2] = (double)joint.Info_Mat.W.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[3] = (double)joint.Info_Mat.W.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[4] = (double)joint.Info_Mat.W.Bolt.V_Dist_Out;
-            jointIn.DoubleFields[5] = (double)joint.Info_Mat.W.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[2] = joint.Info_Mat.W.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[3] = joint.Info_Mat.W.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[4] = joint.Info_Mat.W.Bolt.V_Dist_Out;
+            jointIn.DoubleFields[5] = joint.Info_Mat.W.Bolt.V_Dist_BtoB;
             jointIn.FldByte[4] = (byte)joint.Info_Mat.W.Bolt.Plover;
             jointIn.IntFields[1] = (int)joint.Info_Mat.S.Bolt.Kind;
-            jointIn.DoubleFields[6] = (double)joint.Info_Mat.S.Bolt.Diameter;
+            jointIn.DoubleFields[6] = joint.Info_Mat.S.Bolt.Diameter;
             jointIn.DoubleFields[7] = (double)joint.Info_Mat.S.Bolt.Length;
-            jointIn.DoubleFields[15] = (double)joint.Info_Mat.S.Bolt.HoleWidth;
-            jointIn.DoubleFields[17] = (double)joint.Info_Mat.S.Bolt.DrillDiameter;
+            jointIn.DoubleFields[15] = joint.Info_Mat.S.Bolt.HoleWidth;
+            jointIn.DoubleFields[17] = joint.Info_Mat.S.Bolt.DrillDiameter;
             jointIn.FldByte[2] = (byte)joint.Info_Mat.S.Bolt.H_Count;
             jointIn.FldByte[3] = (byte)joint.Info_Mat.S.Bolt.V_Count;
-            jointIn.DoubleFields[8] = (double)joint.Info_Mat.S.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[9] = (double)joint.Info_Mat.S.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[10] = (double)joint.Info_Mat.S.Bolt.V_Dist_BtoB;
-            jointIn.DoubleFields[11] = (double)joint.Info_Mat.S.Bolt.V_Dist_BtoBCn;
-            jointIn.DoubleFields[13] = (double)joint.Info_Mat.W.Gap_Mat;
-            jointIn.DoubleFields[18] = (double)joint.Info_Mat.W.PLThick_Rib;
-            jointIn.FldByte[6] = (byte)joint.Info_Mat.W.KBolt;
+            jointIn.DoubleFields[8] = joint.Info_Mat.S.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[9] = joint.Info_Mat.S.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[10] = joint.Info_Mat.S.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[11] = joint.Info_Mat.S.Bolt.V_Dist_BtoBCn;
+            jointIn.DoubleFields[13] = joint.Info_Mat.W.Gap_Mat;
+            jointIn.DoubleFields[18] = joint.Info_Mat.W.PLThick_Rib;
+            jointIn.FldByte[6] = joint.Info_Mat.W.KBolt;
             jointIn.FldByte[7] = (byte)joint.Info_Mat.S.BoltInputKind;
-            jointIn.FldByte[8] = (byte)joint.Info_Mat.W.GstBoltType;
-            jointIn.DoubleFields[19] = (double)joint.Info_Mat.W.FirstBolt;
+            jointIn.FldByte[8] = joint.Info_Mat.W.GstBoltType;
+            jointIn.DoubleFields[19] = joint.Info_Mat.W.FirstBolt;
         }
 
         private static void ConvertSplitTee(SteelMaster.Models.Joint joint, ref SteelMaster.clsJointIn jointIn)
@@ -1465,51 +1465,51 @@ namespace LN
             //  心ｻﾞﾗｽﾌﾟﾘｯﾄ継手
             jointIn.Mark = "";
             jointIn.DoubleFields[23] = joint.Gap;
-            jointIn.IntFields[0] = (int)joint.Info_SpT.W.PLStd;
+            jointIn.IntFields[0] = joint.Info_SpT.W.PLStd;
             jointIn.DoubleFields[0] = (double)joint.Info_SpT.W.PLThick;
             jointIn.IntFields[2] = (int)joint.Info_SpT.W.Bolt.Kind;
-            jointIn.DoubleFields[1] = (double)joint.Info_SpT.W.Bolt.Diameter;
+            jointIn.DoubleFields[1] = joint.Info_SpT.W.Bolt.Diameter;
             jointIn.DoubleFields[2] = (double)joint.Info_SpT.W.Bolt.Length;
-            jointIn.DoubleFields[25] = (double)joint.Info_SpT.W.Bolt.HoleWidth;
-            jointIn.DoubleFields[28] = (double)joint.Info_SpT.W.Bolt.DrillDiameter;
+            jointIn.DoubleFields[25] = joint.Info_SpT.W.Bolt.HoleWidth;
+            jointIn.DoubleFields[28] = joint.Info_SpT.W.Bolt.DrillDiameter;
             jointIn.FldByte[2] = (byte)joint.Info_SpT.W.Bolt.H_Count;
             jointIn.FldByte[3] = (byte)joint.Info_SpT.W.Bolt.V_Count;
-            jointIn.DoubleFields[3] = (double)joint.Info_SpT.W.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[4] = (double)joint.Info_SpT.W.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[19] = (double)joint.Info_SpT.W.Bolt.H_Dist_In;
-            jointIn.DoubleFields[5] = (double)joint.Info_SpT.W.Bolt.V_Dist_Out;
-            jointIn.DoubleFields[6] = (double)joint.Info_SpT.W.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[3] = joint.Info_SpT.W.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[4] = joint.Info_SpT.W.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[19] = joint.Info_SpT.W.Bolt.H_Dist_In;
+            jointIn.DoubleFields[5] = joint.Info_SpT.W.Bolt.V_Dist_Out;
+            jointIn.DoubleFields[6] = joint.Info_SpT.W.Bolt.V_Dist_BtoB;
             jointIn.FldByte[7] = (byte)joint.Info_SpT.W.Bolt.Plover;
-            jointIn.DoubleFields[22] = (double)joint.Info_SpT.W.FirstBolt;
+            jointIn.DoubleFields[22] = joint.Info_SpT.W.FirstBolt;
             jointIn.IntFields[1] = (int)joint.Info_SpT.F.Bolt.Kind;
-            jointIn.DoubleFields[7] = (double)joint.Info_SpT.F.Bolt.Diameter;
+            jointIn.DoubleFields[7] = joint.Info_SpT.F.Bolt.Diameter;
             jointIn.DoubleFields[8] = (double)joint.Info_SpT.F.Bolt.Length;
-            jointIn.DoubleFields[26] = (double)joint.Info_SpT.F.Bolt.HoleWidth;
-            jointIn.DoubleFields[29] = (double)joint.Info_SpT.F.Bolt.DrillDiameter;
+            jointIn.DoubleFields[26] = joint.Info_SpT.F.Bolt.HoleWidth;
+            jointIn.DoubleFields[29] = joint.Info_SpT.F.Bolt.DrillDiameter;
             jointIn.FldByte[0] = (byte)joint.Info_SpT.F.Bolt.H_Count;
             jointIn.FldByte[1] = (byte)joint.Info_SpT.F.Bolt.V_Count;
-            jointIn.DoubleFields[9] = (double)joint.Info_SpT.F.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[10] = (double)joint.Info_SpT.F.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[11] = (double)joint.Info_SpT.F.Bolt.V_Dist_Out;
-            jointIn.DoubleFields[12] = (double)joint.Info_SpT.F.Bolt.V_Dist_BtoB;
-            jointIn.DoubleFields[20] = (double)joint.Info_SpT.F.Bolt.V_Dist_BtoBCn;
+            jointIn.DoubleFields[9] = joint.Info_SpT.F.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[10] = joint.Info_SpT.F.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[11] = joint.Info_SpT.F.Bolt.V_Dist_Out;
+            jointIn.DoubleFields[12] = joint.Info_SpT.F.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[20] = joint.Info_SpT.F.Bolt.V_Dist_BtoBCn;
             jointIn.FldByte[6] = (byte)joint.Info_SpT.F.Bolt.Plover;
             jointIn.IntFields[3] = (int)joint.Info_SpT.S.Bolt.Kind;
-            jointIn.DoubleFields[13] = (double)joint.Info_SpT.S.Bolt.Diameter;
+            jointIn.DoubleFields[13] = joint.Info_SpT.S.Bolt.Diameter;
             jointIn.DoubleFields[14] = (double)joint.Info_SpT.S.Bolt.Length;
-            jointIn.DoubleFields[27] = (double)joint.Info_SpT.S.Bolt.HoleWidth;
-            jointIn.DoubleFields[30] = (double)joint.Info_SpT.S.Bolt.DrillDiameter;
+            jointIn.DoubleFields[27] = joint.Info_SpT.S.Bolt.HoleWidth;
+            jointIn.DoubleFields[30] = joint.Info_SpT.S.Bolt.DrillDiameter;
             jointIn.FldByte[4] = (byte)joint.Info_SpT.S.Bolt.H_Count;
             jointIn.FldByte[5] = (byte)joint.Info_SpT.S.Bolt.V_Count;
-            jointIn.DoubleFields[15] = (double)joint.Info_SpT.S.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[16] = (double)joint.Info_SpT.S.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[17] = (double)joint.Info_SpT.S.Bolt.V_Dist_Out;
-            jointIn.DoubleFields[18] = (double)joint.Info_SpT.S.Bolt.V_Dist_BtoB;
-            jointIn.DoubleFields[21] = (double)joint.Info_SpT.S.Bolt.V_Dist_BtoBCn;
+            jointIn.DoubleFields[15] = joint.Info_SpT.S.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[16] = joint.Info_SpT.S.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[17] = joint.Info_SpT.S.Bolt.V_Dist_Out;
+            jointIn.DoubleFields[18] = joint.Info_SpT.S.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[21] = joint.Info_SpT.S.Bolt.V_Dist_BtoBCn;
             jointIn.DoubleFields[24] = joint.Info_SpT.W.Gap_CT;
             jointIn.FldByte[8] = (byte)joint.Info_SpT.W.InsideBolt;
-            jointIn.FldByte[9] = (byte)joint.Info_SpT.F.KBolt;
-            jointIn.FldByte[10] = (byte)joint.Info_SpT.W.KBolt;
+            jointIn.FldByte[9] = joint.Info_SpT.F.KBolt;
+            jointIn.FldByte[10] = joint.Info_SpT.W.KBolt;
         }
 
         /// <summary>
@@ -1589,10 +1589,10 @@ namespace LN
                 jointIn.DoubleFields[38] = joint.Info_Sp_PLT.SectionDown.Bolt.V_Dist_BtoBCn;
                 jointIn.DoubleFields[39] = joint.Info_Sp_PLT.FlangeUp.Bolt.V_Dist_Out;
                 jointIn.DoubleFields[40] = joint.Info_Sp_PLT.FlangeDown.Bolt.V_Dist_Out;
-                jointIn.DoubleFields[41] = (double)joint.Info_Sp_PLT.FlangeUp.Cut_W;
-                jointIn.DoubleFields[42] = (double)joint.Info_Sp_PLT.FlangeDown.Cut_W;
-                jointIn.DoubleFields[43] = (double)joint.Info_Sp_PLT.FlangeUp.Cut_F;
-                jointIn.DoubleFields[44] = (double)joint.Info_Sp_PLT.FlangeDown.Cut_F;
+                jointIn.DoubleFields[41] = joint.Info_Sp_PLT.FlangeUp.Cut_W;
+                jointIn.DoubleFields[42] = joint.Info_Sp_PLT.FlangeDown.Cut_W;
+                jointIn.DoubleFields[43] = joint.Info_Sp_PLT.FlangeUp.Cut_F;
+                jointIn.DoubleFields[44] = joint.Info_Sp_PLT.FlangeDown.Cut_F;
                 jointIn.DoubleFields[45] = joint.Info_Sp_PLT.FlangeUp.Weight;
                 jointIn.DoubleFields[46] = joint.Info_Sp_PLT.FlangeDown.Weight;
 
@@ -1605,28 +1605,28 @@ namespace LN
         {
             // ｽﾁﾌﾅｰ仕口
             jointIn.Mark = "";
-            jointIn.IntFields[0] = (int)joint.Info_Sti.W.PLStd;
+            jointIn.IntFields[0] = joint.Info_Sti.W.PLStd;
             jointIn.IntFields[1] = (int)joint.Info_Sti.W.Bolt.Kind;
             jointIn.DoubleFields[0] = (double)joint.Info_Sti.W.PLThick;
-            jointIn.DoubleFields[1] = (double)joint.Info_Sti.W.Bolt.Diameter;
+            jointIn.DoubleFields[1] = joint.Info_Sti.W.Bolt.Diameter;
             jointIn.DoubleFields[2] = (double)joint.Info_Sti.W.Bolt.Length;
-            jointIn.DoubleFields[3] = (double)joint.Info_Sti.W.Bolt.H_Dist_Out;
-            jointIn.DoubleFields[4] = (double)joint.Info_Sti.W.Bolt.H_Dist_BtoB;
-            jointIn.DoubleFields[5] = (double)joint.Info_Sti.W.Bolt.V_Dist_BtoB;
-            jointIn.DoubleFields[6] = (double)joint.Info_Sti.W.FirstBolt;
-            jointIn.DoubleFields[7] = (double)joint.Gap;
-            jointIn.DoubleFields[8] = (double)joint.Info_Sti.W.Bolt.HoleWidth;
-            jointIn.DoubleFields[9] = (double)joint.Info_Sti.W.Bolt.DrillDiameter;
-            jointIn.DoubleFields[10] = (double)joint.Info_Sti.W.PLThick_Rib;
-            jointIn.DoubleFields[11] = (double)joint.Info_Sti.W.ScallopRad;
-            jointIn.DoubleFields[12] = (double)joint.Info_Sti.W.PLWidth;
-            jointIn.DoubleFields[13] = (double)joint.Info_Sti.W.Scallop_AngR;
+            jointIn.DoubleFields[3] = joint.Info_Sti.W.Bolt.H_Dist_Out;
+            jointIn.DoubleFields[4] = joint.Info_Sti.W.Bolt.H_Dist_BtoB;
+            jointIn.DoubleFields[5] = joint.Info_Sti.W.Bolt.V_Dist_BtoB;
+            jointIn.DoubleFields[6] = joint.Info_Sti.W.FirstBolt;
+            jointIn.DoubleFields[7] = joint.Gap;
+            jointIn.DoubleFields[8] = joint.Info_Sti.W.Bolt.HoleWidth;
+            jointIn.DoubleFields[9] = joint.Info_Sti.W.Bolt.DrillDiameter;
+            jointIn.DoubleFields[10] = joint.Info_Sti.W.PLThick_Rib;
+            jointIn.DoubleFields[11] = joint.Info_Sti.W.ScallopRad;
+            jointIn.DoubleFields[12] = joint.Info_Sti.W.PLWidth;
+            jointIn.DoubleFields[13] = joint.Info_Sti.W.Scallop_AngR;
             jointIn.FldByte[0] = (byte)joint.Info_Sti.W.Bolt.H_Count;
             jointIn.FldByte[1] = (byte)joint.Info_Sti.W.Bolt.V_Count;
             jointIn.FldByte[2] = (byte)joint.Info_Sti.W.Bolt.Plover;
             jointIn.FldByte[3] = (byte)joint.Info_Sti.W.ScallopKind;
-            jointIn.FldByte[4] = (byte)joint.Info_Sti.W.GstBoltType;
-            jointIn.FldByte[5] = (byte)joint.Info_Sti.W.KBolt;
+            jointIn.FldByte[4] = joint.Info_Sti.W.GstBoltType;
+            jointIn.FldByte[5] = joint.Info_Sti.W.KBolt;
             jointIn.FldByte[6] = (byte)joint.Info_Sti.W.GstPlateWidthKind;
         }
 
@@ -1638,38 +1638,38 @@ namespace LN
             // later with the support-plate material. The copies made in Convert_OutToIn_ALL are
             // discarded.
             jointIn.BzMatInfo = new SteelFrame.BarModel.BarTypes.MaterialInfo(ref joint.Info_Base.BzMatInfo);
-            jointIn.IntFields[0] = (int)joint.Info_Base.ID_StdBPL;
+            jointIn.IntFields[0] = joint.Info_Base.ID_StdBPL;
             jointIn.DoubleFields[0] = (double)joint.Info_Base.PLThick;
-            jointIn.DoubleFields[1] = (double)joint.Info_Base.Size.X;
-            jointIn.DoubleFields[2] = (double)joint.Info_Base.Size.Y;
-            jointIn.DoubleFields[3] = (double)joint.Info_Base.InsideDiameter;
-            jointIn.DoubleFields[4] = (double)joint.Info_Base.Alignment.X;
-            jointIn.DoubleFields[5] = (double)joint.Info_Base.Alignment.Y;
-            jointIn.DoubleFields[6] = (double)joint.Info_Base.DrillDiameter;
+            jointIn.DoubleFields[1] = joint.Info_Base.Size.X;
+            jointIn.DoubleFields[2] = joint.Info_Base.Size.Y;
+            jointIn.DoubleFields[3] = joint.Info_Base.InsideDiameter;
+            jointIn.DoubleFields[4] = joint.Info_Base.Alignment.X;
+            jointIn.DoubleFields[5] = joint.Info_Base.Alignment.Y;
+            jointIn.DoubleFields[6] = joint.Info_Base.DrillDiameter;
             jointIn.FldByte[0] = (byte)joint.Info_Base.RotFlg;
             jointIn.FldByte[1] = (byte)joint.Info_Base.PipeShape;
 
             jointIn.IntFields[1] = (int)joint.Info_Base.Bolt.BoltID;
-            jointIn.IntFields[2] = (int)joint.Info_Base.Bolt.StdID;
+            jointIn.IntFields[2] = joint.Info_Base.Bolt.StdID;
             jointIn.FldByte[2] = (byte)joint.Info_Base.Bolt.Shape;
-            jointIn.DoubleFields[7] = (double)joint.Info_Base.Bolt.Diameter;
-            jointIn.DoubleFields[8] = (double)joint.Info_Base.Bolt.L1;
-            jointIn.DoubleFields[9] = (double)joint.Info_Base.Bolt.L2;
-            jointIn.DoubleFields[10] = (double)joint.Info_Base.Bolt.L3;
-            jointIn.DoubleFields[11] = (double)joint.Info_Base.Bolt.D;
+            jointIn.DoubleFields[7] = joint.Info_Base.Bolt.Diameter;
+            jointIn.DoubleFields[8] = joint.Info_Base.Bolt.L1;
+            jointIn.DoubleFields[9] = joint.Info_Base.Bolt.L2;
+            jointIn.DoubleFields[10] = joint.Info_Base.Bolt.L3;
+            jointIn.DoubleFields[11] = joint.Info_Base.Bolt.D;
             jointIn.DoubleFields[12] = (double)joint.Info_Base.Bolt.Length;
-            jointIn.DoubleFields[32] = (double)joint.Info_Base.Edge1;
-            jointIn.DoubleFields[33] = (double)joint.Info_Base.Edge2;
+            jointIn.DoubleFields[32] = joint.Info_Base.Edge1;
+            jointIn.DoubleFields[33] = joint.Info_Base.Edge2;
 
             // Bolt coordinates and rib details travel in separate lists, not the arrays.
             // SetRecord_BaseBolt and SetRecord_BaseRibDetail store them.
             jointIn.colBaseBoltCoord = new List<zDL_Point>(joint.Info_Base.Bolt.Coord);
             jointIn.FldByte[3] = (byte)joint.Info_Base.Bolt.Input.Count;
             jointIn.FldByte[4] = (byte)joint.Info_Base.Bolt.Input.Arr;
-            jointIn.DoubleFields[13] = (double)joint.Info_Base.Bolt.Input.ValueA;
-            jointIn.DoubleFields[14] = (double)joint.Info_Base.Bolt.Input.ValueB;
-            jointIn.DoubleFields[15] = (double)joint.Info_Base.Bolt.Input.ValueC;
-            jointIn.DoubleFields[16] = (double)joint.Info_Base.Bolt.Input.ValueD;
+            jointIn.DoubleFields[13] = joint.Info_Base.Bolt.Input.ValueA;
+            jointIn.DoubleFields[14] = joint.Info_Base.Bolt.Input.ValueB;
+            jointIn.DoubleFields[15] = joint.Info_Base.Bolt.Input.ValueC;
+            jointIn.DoubleFields[16] = joint.Info_Base.Bolt.Input.ValueD;
 
             jointIn.colBaseRibDetail = new List<SteelMaster.Models.BaseRibDetailOne>(joint.Info_Base.RibAll.RibDetail);
             jointIn.IntFields[3] = joint.Info_Base.RibAll.ID_Rib;
@@ -1709,7 +1709,7 @@ namespace LN
             jointIn.DoubleFields[31] = joint.Info_Base.EdgeCut.RightDown.Height;
 
             jointIn.IntFields[5] = joint.Info_Base.Stiffener_StdID;
-            jointIn.DoubleFields[34] = (double)joint.Info_Base.Stiffener_Thick;
+            jointIn.DoubleFields[34] = joint.Info_Base.Stiffener_Thick;
             jointIn.IntFields[6] = joint.Info_Base.KBolt;
             jointIn.IntFields[7] = joint.Info_Base.RibAll.RibInput.Data_P.Count;
             jointIn.DoubleFields[35] = joint.Info_Base.RibAll.RibInput.Data_P.RotAngle;
@@ -1731,7 +1731,7 @@ namespace LN
             // From here the layout reaches IntFields[14] and DoubleFields[42], which are saved in
             // the extension row.
             jointIn.FldByte[17] = (byte)joint.Info_Base.Bolt.UseBolt_JointMst;
-            jointIn.IntFields[10] = (int)joint.Info_Base.Bolt.AnchorBoltID_Joint;
+            jointIn.IntFields[10] = joint.Info_Base.Bolt.AnchorBoltID_Joint;
 
             // 20161012
             jointIn.IntFields[11] = joint.Info_Base.WeldID_FU;
@@ -1742,14 +1742,14 @@ namespace LN
             jointIn.FldByte[19] = (byte)joint.Info_Base.AngleKind_FD;
             jointIn.FldByte[20] = (byte)joint.Info_Base.Scallop_FU.Kind;
             jointIn.DoubleFields[37] = (double)joint.Info_Base.Scallop_FU.Radius1;
-            jointIn.DoubleFields[38] = (double)joint.Info_Base.Scallop_FU.Radius2;
+            jointIn.DoubleFields[38] = joint.Info_Base.Scallop_FU.Radius2;
             jointIn.DoubleFields[39] = (double)joint.Info_Base.Scallop_FU.Angle;
             jointIn.FldByte[21] = (byte)joint.Info_Base.Scallop_FD.Kind;
             jointIn.DoubleFields[40] = (double)joint.Info_Base.Scallop_FD.Radius1;
-            jointIn.DoubleFields[41] = (double)joint.Info_Base.Scallop_FD.Radius2;
+            jointIn.DoubleFields[41] = joint.Info_Base.Scallop_FD.Radius2;
             jointIn.DoubleFields[42] = (double)joint.Info_Base.Scallop_FD.Angle;
             jointIn.FldByte[22] = (byte)joint.Info_Base.TeiPlateKind;
-            jointIn.IntFields[14] = (int)joint.Info_Base.BzMatID_TeiPlate;
+            jointIn.IntFields[14] = joint.Info_Base.BzMatID_TeiPlate;
         }
 
         /// <summary>
@@ -1762,7 +1762,7 @@ namespace LN
             //  入力
             jointIn.IntFields[0] = joint.Info_Pipe.PLStd;
             jointIn.IntFields[1] = joint.Info_Pipe.Bolt.BoltID;
-            jointIn.IntFields[2] = (int)joint.Info_Pipe.Bolt.StdID;
+            jointIn.IntFields[2] = joint.Info_Pipe.Bolt.StdID;
             jointIn.IntFields[3] = joint.Info_Pipe.RibAll.ID_Rib;
 
             jointIn.FldByte[0] = (byte)joint.Info_Pipe.Bolt.Shape;
@@ -1774,31 +1774,31 @@ namespace LN
             jointIn.FldByte[5] = (byte)joint.Info_Pipe.RibAll.RibInput.Data_H.Count;
             jointIn.FldByte[6] = (byte)joint.Info_Pipe.RibAll.RibInput.Data_H.WidthKind;
             jointIn.FldByte[7] = (byte)joint.Info_Pipe.RibAll.RibInput.SetCorner;
-            jointIn.FldByte[8] = (byte)joint.Info_Pipe.KBolt;
+            jointIn.FldByte[8] = joint.Info_Pipe.KBolt;
             jointIn.FldByte[9] = (byte)joint.Info_Pipe.RibAll.RibInput.Data_P.Count;
             jointIn.FldByte[10] = (byte)joint.Info_Pipe.RibAll.InputKind;
 
             jointIn.DoubleFields[0] = (double)joint.Info_Pipe.PLThick;
-            jointIn.DoubleFields[1] = (double)joint.Info_Pipe.Size.X;
-            jointIn.DoubleFields[2] = (double)joint.Info_Pipe.InsideDiameter;
-            jointIn.DoubleFields[3] = (double)joint.Info_Pipe.DrillDiameter;
+            jointIn.DoubleFields[1] = joint.Info_Pipe.Size.X;
+            jointIn.DoubleFields[2] = joint.Info_Pipe.InsideDiameter;
+            jointIn.DoubleFields[3] = joint.Info_Pipe.DrillDiameter;
 
-            jointIn.DoubleFields[4] = (double)joint.Info_Pipe.Bolt.Diameter;
-            jointIn.DoubleFields[5] = (double)joint.Info_Pipe.Bolt.L1;
-            jointIn.DoubleFields[6] = (double)joint.Info_Pipe.Bolt.L2;
-            jointIn.DoubleFields[7] = (double)joint.Info_Pipe.Bolt.L3;
-            jointIn.DoubleFields[8] = (double)joint.Info_Pipe.Bolt.D;
+            jointIn.DoubleFields[4] = joint.Info_Pipe.Bolt.Diameter;
+            jointIn.DoubleFields[5] = joint.Info_Pipe.Bolt.L1;
+            jointIn.DoubleFields[6] = joint.Info_Pipe.Bolt.L2;
+            jointIn.DoubleFields[7] = joint.Info_Pipe.Bolt.L3;
+            jointIn.DoubleFields[8] = joint.Info_Pipe.Bolt.D;
             jointIn.DoubleFields[9] = (double)joint.Info_Pipe.Bolt.Length;
-            jointIn.DoubleFields[10] = (double)joint.Info_Pipe.Bolt.Input.ValueA;
-            jointIn.DoubleFields[11] = (double)joint.Info_Pipe.Bolt.Input.ValueB;
-            jointIn.DoubleFields[12] = (double)joint.Info_Pipe.Bolt.Input.ValueC;
-            jointIn.DoubleFields[13] = (double)joint.Info_Pipe.Bolt.Input.ValueD;
+            jointIn.DoubleFields[10] = joint.Info_Pipe.Bolt.Input.ValueA;
+            jointIn.DoubleFields[11] = joint.Info_Pipe.Bolt.Input.ValueB;
+            jointIn.DoubleFields[12] = joint.Info_Pipe.Bolt.Input.ValueC;
+            jointIn.DoubleFields[13] = joint.Info_Pipe.Bolt.Input.ValueD;
 
             jointIn.DoubleFields[14] = (double)joint.Info_Pipe.RibAll.RibInput.Data_V.Pitch;
-            jointIn.DoubleFields[15] = (double)joint.Info_Pipe.RibAll.RibInput.Data_V.WidthValue;
+            jointIn.DoubleFields[15] = joint.Info_Pipe.RibAll.RibInput.Data_V.WidthValue;
             jointIn.DoubleFields[16] = (double)joint.Info_Pipe.RibAll.RibInput.Data_H.Pitch;
-            jointIn.DoubleFields[17] = (double)joint.Info_Pipe.RibAll.RibInput.Data_H.WidthValue;
-            jointIn.DoubleFields[18] = (double)joint.Info_Pipe.RibAll.RibInput.Data_P.RotAngle;
+            jointIn.DoubleFields[17] = joint.Info_Pipe.RibAll.RibInput.Data_H.WidthValue;
+            jointIn.DoubleFields[18] = joint.Info_Pipe.RibAll.RibInput.Data_P.RotAngle;
 
             jointIn.colBaseBoltCoord = new List<zDL_Point>(joint.Info_Pipe.Bolt.Coord);
 
