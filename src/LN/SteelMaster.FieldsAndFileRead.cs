@@ -138,38 +138,38 @@ namespace LN {
 			this.modeComBrace = false;
 		}
 		/// <summary>
-		/// This sets the brace flag and clears mirrorMode.
+		/// This sets the brace flag and clears modeComBase.
 		/// </summary>
 		public SteelMaster(Boolean vblnModeComBrace) {
 			this.modeComBrace = vblnModeComBrace;
-			this.mirrorMode = false;
+			this.modeComBase = false;
 		}
 		/// <summary>
-		/// The second flag sets mirrorMode, which FileRead uses to select base-only loading.
+		/// The second flag sets modeComBase, which FileRead uses to select base-only loading.
 		/// </summary>
 		public SteelMaster(Boolean vblnModeComBrace, Boolean vblnModeComBase) {
 			this.modeComBrace = vblnModeComBrace;
-			this.mirrorMode = vblnModeComBase;
-			this.exportOnly = false;
+			this.modeComBase = vblnModeComBase;
+			this.modeComParts = false;
 		}
 		/// <summary>
-		/// The third flag sets exportOnly, which FileRead uses to select parts-only loading.
+		/// The third flag sets modeComParts, which FileRead uses to select parts-only loading.
 		/// </summary>
 		public SteelMaster(Boolean vblnModeComBrace, Boolean vblnModeComBase, Boolean vblnModeComParts) {
 			this.modeComBrace = vblnModeComBrace;
-			this.mirrorMode = vblnModeComBase;
-			this.exportOnly = vblnModeComParts;
+			this.modeComBase = vblnModeComBase;
+			this.modeComParts = vblnModeComParts;
 		}
 		/// <summary>
-		/// The fourth flag sets exportPairs, which FileRead uses to select joint-only loading.
+		/// The fourth flag sets modeComJoint, which FileRead uses to select joint-only loading.
 		/// FileRead checks these flags in brace, base, parts, joint order, so setting several at
 		/// once selects only the first.
 		/// </summary>
 		public SteelMaster(Boolean vblnModeComBrace, Boolean vblnModeComBase, Boolean vblnModeComParts, Boolean vblnModeComJoint) {
 			this.modeComBrace = vblnModeComBrace;
-			this.mirrorMode = vblnModeComBase;
-			this.exportOnly = vblnModeComParts;
-			this.exportPairs = vblnModeComJoint;
+			this.modeComBase = vblnModeComBase;
+			this.modeComParts = vblnModeComParts;
+			this.modeComJoint = vblnModeComJoint;
 
 		}
 		#endregion
@@ -279,19 +279,19 @@ namespace LN {
 					this.SetParentIds();
 				} else {
           //ベース
-          if (this.mirrorMode == true) {
+          if (this.modeComBase == true) {
             // The base file name can be changed through prp_ComBaseFileName. The full load below
             // always uses SKP-Base.Mst.
             if (this.IsValidMstFile(vstrPath + this.altBaseFileName) == true) {
               this.LoadBases(vstrPath);
             }
             //部品
-          } else if (this.exportOnly == true) {
+          } else if (this.modeComParts == true) {
             if (this.IsValidMstFile(vstrPath + this.GetPartsFileName()) == true) {
               this.LoadParts(vstrPath);
             }
             //J
-          } else if (this.exportPairs == true) {
+          } else if (this.modeComJoint == true) {
             // The joint mode checks a different file name from the one the full load uses.
             if (this.IsValidMstFile(vstrPath + "SFMJointData_Elvodor.mst") == true) {
               this.LoadJoints(vstrPath);

@@ -50,11 +50,11 @@ namespace LN
 
         private bool modeComBrace;
 
-        private bool mirrorMode;
+        private bool modeComBase;
 
-        private bool exportOnly;
+        private bool modeComParts;
 
-        private bool exportPairs;
+        private bool modeComJoint;
 
         private int columnIdCounter;
         private int maxPostId;
@@ -1022,7 +1022,7 @@ namespace LN
                 }
                 return;
             }
-            else if (mirrorMode)
+            else if (modeComBase)
             {
                 string strCd;
                 string strNm;
@@ -1037,7 +1037,7 @@ namespace LN
                 }
                 return;
             }
-            else if (exportOnly)
+            else if (modeComParts)
             {
                 string strCd;
                 this.WritePartsMaster(strPath, true, out strCd);
@@ -1047,7 +1047,7 @@ namespace LN
                 }
                 return;
             }
-            else if (exportPairs)
+            else if (modeComJoint)
             {
                 string strCd;
                 string strNm;

@@ -14,9 +14,9 @@ namespace LN {
 			// new joints can be numbered past it.
 			int orderNo = 0;
 			string mainFile, subFile;
-			// exportPairs reads only the pair export master and never a supplementary file. ncMode
+			// modeComJoint reads only the pair export master and never a supplementary file. ncMode
 			// picks the main file by name but still overlays SKP-Joint2.Mst.
-			if (exportPairs) {
+			if (modeComJoint) {
 				mainFile = folder.ToString() + "SFMJointData_Elvodor.mst";
 				subFile = "";
 			}
@@ -374,8 +374,8 @@ namespace LN {
 			// Loads base plate masters. This follows the same main-then-supplementary pattern as
 			// LoadJoints, but also upgrades old records version by version.
 			string mainFile, subFile;
-			// mirrorMode reads altBaseFileName and never a supplementary file.
-			if (mirrorMode) {
+			// modeComBase reads altBaseFileName and never a supplementary file.
+			if (modeComBase) {
 				mainFile = folder.ToString() + altBaseFileName;
 				subFile = "";
 			}
@@ -780,11 +780,11 @@ namespace LN {
 			return valid;
 		}
 		/// <summary>
-		/// exportOnly selects the common parts master; otherwise the standard parts master is used.
+		/// modeComParts selects the common parts master; otherwise the standard parts master is used.
 		/// </summary>
 		private string GetPartsFileName() {
 			string fileName = "";
-			if (exportOnly) {
+			if (modeComParts) {
 				fileName = "SKP-PartsComMst.Mst";
 			}
 			else {

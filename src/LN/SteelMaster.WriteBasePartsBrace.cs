@@ -52,9 +52,9 @@ namespace LN{
 			strFileName = "";
 			strFileName2 = "";
 			string tempFile, path2, tempFile2, fileName, fileName2;
-			// In mirror mode only the main file is written, under altBaseFileName; path2 stays
+			// In common-base mode only the main file is written, under altBaseFileName; path2 stays
 			// empty so the second base file is skipped further down.
-			if (this.mirrorMode == true) {
+			if (this.modeComBase == true) {
 				fileName = this.altBaseFileName;
 				// A random name keeps each save in its own temporary file under
 				// ProjectInfo.Sysp1.Temp; the path is joined by plain concatenation, so Temp must

@@ -24,7 +24,7 @@ namespace LN
             string mainFileName, subFileName;
             // The pairs export writes only a main file with a fixed name. Its empty secondary name
             // later skips the second block entirely.
-            if (this.exportPairs == true)
+            if (this.modeComJoint == true)
             {
                 mainFileName = "SFMJointData_Elvodor.mst";
                 subFileName = "";
