@@ -109,7 +109,7 @@ namespace LN {
         }
 
         public void GetData(out List<Models.FabluxeDS> rcolFabluxe) {
-            GetData_All_FbuluxeDS(out rcolFabluxe);
+            GetData_All_FabluxeDS(out rcolFabluxe);
         }
 
         public void GetData(out List<Models.SmartDia2> rcolFabluxe) {
@@ -117,7 +117,7 @@ namespace LN {
         }
 
         public void GetData(out List<Models.Fabluxe> rcolFabluxe) {
-            GetData_All_Fbuluxe(out rcolFabluxe);
+            GetData_All_Fabluxe(out rcolFabluxe);
         }
 
         public void GetData(out List<Models.NDCore> rcolNDCore) {
@@ -686,7 +686,7 @@ namespace LN {
         /// すべてのアルファテックコネクタデータを取得
         /// </summary>
         /// <param name="rcolFabluxe">アルファテックコネクタデータ</param>
-        public void GetData_All_Fbuluxe(out List<Models.Fabluxe> rcolFabluxe) {
+        public void GetData_All_Fabluxe(out List<Models.Fabluxe> rcolFabluxe) {
             // Every connector and core list is a new list of copied records. Changing an entry
             // never changes the master lists.
             rcolFabluxe = new List<Models.Fabluxe>();
@@ -700,7 +700,7 @@ namespace LN {
         /// すべてのARS_SRコネクタデータを取得
         /// </summary>
         /// <param name="rcolFabluxeDS">ARS_SRコネクタデータ</param>
-        public void GetData_All_FbuluxeDS(out List<Models.FabluxeDS> rcolFabluxeDS) {
+        public void GetData_All_FabluxeDS(out List<Models.FabluxeDS> rcolFabluxeDS) {
             rcolFabluxeDS = new List<Models.FabluxeDS>();
             for (int i = 0; i < FabluxeDataSets.Count; i++) {
                 Models.FabluxeDS objWork = new Models.FabluxeDS(FabluxeDataSets[i]);
