@@ -60,7 +60,7 @@ namespace LN
             // The bolt and rib detail tables are filtered on this value together with the joint
             // ID. It must match the value used when those rows were written, or no coordinates or
             // rib details are found.
-            byte bytMstKind = 7;
+            byte bytMstKind = (byte)MstEnums.MstKind.Joint;
             Geometry.zDL_Point tPoint;
             tPoint = default(Geometry.zDL_Point);
 
