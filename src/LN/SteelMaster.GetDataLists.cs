@@ -1045,7 +1045,7 @@ namespace LN
             {
                 SteelMaster.Models.Parts partsData;
                 // Parts go through LoadParts instead of a copy constructor.
-                this.LoadParts(this.parts[i], out partsData);
+                this.ConvertPartsIn(this.parts[i], out partsData);
                 if (this.IsMakeFlagVisible(partsData.MakeFlg))
                 {
                     rcolParts.Add(partsData);
@@ -1067,7 +1067,7 @@ namespace LN
             for (int i = 0, intCount = this.parts.Count; i < intCount; i++)
             {
                 SteelMaster.Models.Parts partsData;
-                this.LoadParts(this.parts[i], out partsData);
+                this.ConvertPartsIn(this.parts[i], out partsData);
                 rcolParts.Add(partsData);
             }
         }

@@ -924,12 +924,12 @@ namespace LN {
         /// <summary>
         /// 部材データから変換後データを取得
         /// </summary>
-        /// <param name="clsPartsIn">変換前データ</param>
+        /// <param name="vobjPartsIn">変換前データ</param>
         /// <param name="robjParts">変換後データ</param>
-        private void LoadParts(clsPartsIn clsPartsIn, out Models.Parts robjParts) {
+        private void ConvertPartsIn(clsPartsIn vobjPartsIn, out Models.Parts robjParts) {
             // The input is copied before ApplyMaterial writes into it by ref, so the caller's
-            // clsPartsIn is left unchanged.
-            clsPartsIn objWork = new clsPartsIn(clsPartsIn);
+            // vobjPartsIn is left unchanged.
+            clsPartsIn objWork = new clsPartsIn(vobjPartsIn);
             this.ApplyMaterial(ref objWork);
             this.CopyPartsInput(ref objWork, out robjParts);
         }
