@@ -776,7 +776,7 @@ namespace LN {
         private bool LoadJoint(int vintID, out Models.Joint robjJoint) {
             robjJoint = new Models.Joint();
 
-            // GetMastIndex gives -1 for an unknown ID. The caller then gets an empty Joint and
+            // FindDataIndex gives -1 for an unknown ID. The caller then gets an empty Joint and
             // false, and GetData_Joint caches that failure.
             int intIndex = FindDataIndex(Enums.MstKind.Joint, vintID);
             if (intIndex == -1) return false;
