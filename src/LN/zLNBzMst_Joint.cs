@@ -1045,7 +1045,7 @@ namespace LN
             robjJoint.Info_BrcCrossPlt.W.PlatePL_Std = vobjJointIn.IntFields[7];
             robjJoint.Info_BrcCrossPlt.W.ID_Parts_Stiffner = vobjJointIn.IntFields[8];
             // A stored 0 keeps the existing backing-plate kind. The flange reader below runs with
-            // vSwX -1 and does not set this field, so only this line can change it.
+            // vintUraKindIndex -1 and does not set this field, so only this line can change it.
             if (vobjJointIn.IntFields[9] != 0)
             {
                 robjJoint.Info_BrcCrossPlt.F.SPL.UraPL_KindID = vobjJointIn.IntFields[9];
@@ -1066,7 +1066,7 @@ namespace LN
             robjJoint.Info_BrcCrossPlt.F.EdgeSpan_Sheet = vobjJointIn.DoubleFields[35];
             robjJoint.Info_BrcCrossPlt.W.Gap_SheetMat = vobjJointIn.DoubleFields[36];
             // Slot 19 is read here as a radius after the flange reader runs. The flange reader
-            // skips slot 19 because vbMatFalse is true.
+            // skips slot 19 because vblnSkipEdgeSpan is true.
             SetSpliceFlange(vobjJointIn, ref robjJoint.Info_BrcCrossPlt.F.SPL, -1, true, robjJoint.Kind);
             // -1はフランジが片方向なので添接種情報がないので。
             // true部分は、母材を通すので反映しないよという意味
