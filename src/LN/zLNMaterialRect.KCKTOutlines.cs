@@ -15,11 +15,11 @@ namespace LN {
         /// <param name="g"></param>
         private static void BuildSimpleGroups(ref MaterialRectTypes.DataMatDraw d, ref List<MaterialRectTypes.PosGroup> e, out double f, out int g) {
             //取較厚板厚度 / 對應規格
-            double dotFT = d.Material.FT, dotWT = d.Material.WT; f = dotFT; g = d.Material.StdF;
+            double flangeT = d.Material.FT, webT = d.Material.WT; f = flangeT; g = d.Material.StdF;
             // The thicker of FT and WT wins, and g follows it. When the two are equal, FT and StdF
             // are kept.
-            if (f < dotWT) {
-                f = dotWT;
+            if (f < webT) {
+                f = webT;
                 g = d.Material.StdW;
             }
             //方位資料
@@ -30,7 +30,7 @@ namespace LN {
                 // stays positive. Negating the offsets moves every offset line to the other side
                 // of its edge when CheckRectArea reports that the main and joined parts are
                 // reversed.
-                dotFT = -dotFT; dotWT = -dotWT;
+                flangeT = -flangeT; webT = -webT;
             }
             // cross is reused for every intersection. Each result is added to a group right after
             // it is computed and before the next LineToLine call overwrites it, so these pairs
@@ -48,9 +48,9 @@ namespace LN {
                     // cuL and fta are offset by the flange thickness from opposite sides, and wta
                     // by the web thickness from the side joining them. Which sides these are
                     // depends on the orientation, so each case below pairs its own corner indices.
-                    Geometry.zDLCAD.Offset.Line(dotFT, ref d.RectPos[3], ref d.RectPos[0], ref cuL);
-                    Geometry.zDLCAD.Offset.Line(dotFT, ref d.RectPos[1], ref d.RectPos[2], ref fta);
-                    Geometry.zDLCAD.Offset.Line(dotWT, ref d.RectPos[2], ref d.RectPos[3], ref wta);
+                    Geometry.zDLCAD.Offset.Line(flangeT, ref d.RectPos[3], ref d.RectPos[0], ref cuL);
+                    Geometry.zDLCAD.Offset.Line(flangeT, ref d.RectPos[1], ref d.RectPos[2], ref fta);
+                    Geometry.zDLCAD.Offset.Line(webT, ref d.RectPos[2], ref d.RectPos[3], ref wta);
                     pm = new MaterialRectTypes.PosGroup();
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[0], 3, 20));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cuL.Pe, 3, 21));
@@ -81,9 +81,9 @@ namespace LN {
                     break;
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp:
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp:
-                    Geometry.zDLCAD.Offset.Line(dotFT, ref d.RectPos[0], ref d.RectPos[1], ref cuL);
-                    Geometry.zDLCAD.Offset.Line(dotFT, ref d.RectPos[2], ref d.RectPos[3], ref fta);
-                    Geometry.zDLCAD.Offset.Line(dotWT, ref d.RectPos[1], ref d.RectPos[2], ref wta);
+                    Geometry.zDLCAD.Offset.Line(flangeT, ref d.RectPos[0], ref d.RectPos[1], ref cuL);
+                    Geometry.zDLCAD.Offset.Line(flangeT, ref d.RectPos[2], ref d.RectPos[3], ref fta);
+                    Geometry.zDLCAD.Offset.Line(webT, ref d.RectPos[1], ref d.RectPos[2], ref wta);
                     pm = new MaterialRectTypes.PosGroup();
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[1], 4));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cuL.Pe, 2, 31));
@@ -109,9 +109,9 @@ namespace LN {
                     break;
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown:
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown:
-                    Geometry.zDLCAD.Offset.Line(dotFT, ref d.RectPos[0], ref d.RectPos[1], ref cuL);
-                    Geometry.zDLCAD.Offset.Line(dotFT, ref d.RectPos[2], ref d.RectPos[3], ref fta);
-                    Geometry.zDLCAD.Offset.Line(dotWT, ref d.RectPos[3], ref d.RectPos[0], ref wta);
+                    Geometry.zDLCAD.Offset.Line(flangeT, ref d.RectPos[0], ref d.RectPos[1], ref cuL);
+                    Geometry.zDLCAD.Offset.Line(flangeT, ref d.RectPos[2], ref d.RectPos[3], ref fta);
+                    Geometry.zDLCAD.Offset.Line(webT, ref d.RectPos[3], ref d.RectPos[0], ref wta);
                     pm = new MaterialRectTypes.PosGroup();
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[1], 4, 30));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cuL.Pe, 4, 31));
@@ -136,9 +136,9 @@ namespace LN {
                     e.Add(pm);
                     break;
                 default:
-                    Geometry.zDLCAD.Offset.Line(dotFT, ref d.RectPos[3], ref d.RectPos[0], ref cuL);
-                    Geometry.zDLCAD.Offset.Line(dotFT, ref d.RectPos[1], ref d.RectPos[2], ref fta);
-                    Geometry.zDLCAD.Offset.Line(dotWT, ref d.RectPos[0], ref d.RectPos[1], ref wta);
+                    Geometry.zDLCAD.Offset.Line(flangeT, ref d.RectPos[3], ref d.RectPos[0], ref cuL);
+                    Geometry.zDLCAD.Offset.Line(flangeT, ref d.RectPos[1], ref d.RectPos[2], ref fta);
+                    Geometry.zDLCAD.Offset.Line(webT, ref d.RectPos[0], ref d.RectPos[1], ref wta);
                     pm = new MaterialRectTypes.PosGroup();
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[0], 3));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cuL.Pe, 1, 21));
@@ -181,23 +181,23 @@ namespace LN {
             // A single group holds the whole outline here. Unlike the plate case, e gains exactly
             // one group.
             var pm = new MaterialRectTypes.PosGroup();
-            double dotWT = d.Material.WT, dotFT = d.Material.FT, dotR3 = d.Material.R3;
+            double webT = d.Material.WT, flangeT = d.Material.FT, r3 = d.Material.R3;
             // f starts at WT here. When FT is thicker, f becomes FT and g is taken from StdF.
-            f = dotWT; g = d.Material.StdW;
+            f = webT; g = d.Material.StdW;
             //取較厚板厚度 / 對應規格
-            if (f < dotFT) { f = dotFT; g = d.Material.StdF; }
+            if (f < flangeT) { f = flangeT; g = d.Material.StdF; }
             //方位資料
             if (d.RectPos == null) return;
             //主材與接材相反
             if (CheckRectArea(d) == 1) {
                 // As in the plate case, the sign flip happens after f and g are set, so it affects
                 // only the offset direction and never the reported thickness.
-                dotWT = -dotWT; dotFT = -dotFT;
+                webT = -webT; flangeT = -flangeT;
             }
-            double dotFTg = d.Material.R1 - d.Material.FT;
+            double innerR = d.Material.R1 - d.Material.FT;
             // The corner allowance is R1 minus FT, clamped so it is never negative. R1 16 with FT
             // 12 gives 4, while R1 10 with FT 12 gives 0.
-            if (dotFTg < 0) dotFTg = 0;
+            if (innerR < 0) innerR = 0;
             //開先方向定義為：基料(0~3)轉向
             var wPos = new Geometry.zDL_Point[d.RectPos.Length];
             // The work is done on a copy, so the rotation below never reorders d.RectPos itself.
@@ -227,32 +227,32 @@ namespace LN {
                     break;
             }
             //內(上)Line
-            Geometry.zDLCAD.Offset.Line(dotFT, ref wPos[3], ref wPos[0], ref cuL);
+            Geometry.zDLCAD.Offset.Line(flangeT, ref wPos[3], ref wPos[0], ref cuL);
             //實際接觸端
-            Geometry.zDLCAD.Move.PointOnLineH(dotR3, ref wPos[3], ref wPos[2], ref upS.Ps);
+            Geometry.zDLCAD.Move.PointOnLineH(r3, ref wPos[3], ref wPos[2], ref upS.Ps);
             // upS and dwS run between points set back by R3 along the sides from the corners.
             // Their ends mark where the contact face starts and stops.
-            Geometry.zDLCAD.Move.PointOnLineH(dotR3, ref wPos[0], ref wPos[1], ref upS.Pe);
+            Geometry.zDLCAD.Move.PointOnLineH(r3, ref wPos[0], ref wPos[1], ref upS.Pe);
             //外(下)Line
-            Geometry.zDLCAD.Move.PointOnLineH(dotR3, ref wPos[1], ref wPos[0], ref dwS.Ps);
-            Geometry.zDLCAD.Move.PointOnLineH(dotR3, ref wPos[2], ref wPos[3], ref dwS.Pe);
-            Geometry.zDLCAD.Offset.Line(dotFT, ref wPos[1], ref wPos[2], ref fta);
+            Geometry.zDLCAD.Move.PointOnLineH(r3, ref wPos[1], ref wPos[0], ref dwS.Ps);
+            Geometry.zDLCAD.Move.PointOnLineH(r3, ref wPos[2], ref wPos[3], ref dwS.Pe);
+            Geometry.zDLCAD.Offset.Line(flangeT, ref wPos[1], ref wPos[2], ref fta);
             // wta is offset by FT, not WT, so the insert side is measured with the flange
             // thickness.
-            Geometry.zDLCAD.Offset.Line(dotFT, ref wPos[0], ref wPos[1], ref wta);
+            Geometry.zDLCAD.Offset.Line(flangeT, ref wPos[0], ref wPos[1], ref wta);
             //不開
             Geometry.zDLCAD.MidPos.Line(ref wPos[1], ref wPos[2], ref _M.Ps);
             Geometry.zDLCAD.MidPos.Line(ref wPos[3], ref wPos[0], ref _M.Pe);
             // _M is the midline between sides 1-2 and 3-0, shifted by half the web thickness.
-            Geometry.zDLCAD.Offset.Line(dotWT * 0.5, ref _M.Ps, ref _M.Pe, ref _M);
+            Geometry.zDLCAD.Offset.Line(webT * 0.5, ref _M.Ps, ref _M.Pe, ref _M);
             //反開
             Geometry.zDLCAD.MidPos.Line(ref wPos[3], ref wPos[0], ref _W.Ps);
             Geometry.zDLCAD.MidPos.Line(ref wPos[1], ref wPos[2], ref _W.Pe);
             // _W uses the same midpoints with its ends swapped. The same half-WT offset therefore
             // lands on the opposite side of the midline from _M.
-            Geometry.zDLCAD.Offset.Line(dotWT * 0.5, ref _W.Ps, ref _W.Pe, ref _W);
+            Geometry.zDLCAD.Offset.Line(webT * 0.5, ref _W.Ps, ref _W.Pe, ref _W);
             //外(下)Line
-            Geometry.zDLCAD.Offset.Line(dotFT, ref wPos[2], ref wPos[3], ref _S);
+            Geometry.zDLCAD.Offset.Line(flangeT, ref wPos[2], ref wPos[3], ref _S);
             //////////////////////////////////////////////////////////////
             pm.PDat.Add(new MaterialRectTypes.PosInfo(wPos[0], d.Material.R1, 插入材端位元));
             pm.PDat.Add(new MaterialRectTypes.PosInfo(upS.Pe, 插入材端位元));
@@ -260,15 +260,15 @@ namespace LN {
             Geometry.zDLCAD.Cross.LineToLine(ref upS, ref wta, ref cross);
             pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 插入材端位元));
             Geometry.zDLCAD.Cross.LineToLine(ref cuL, ref wta, ref cross);
-            // Only the offset corners get the dotFTg radius. The rectangle corners get R1, and all
+            // Only the offset corners get the innerR radius. The rectangle corners get R1, and all
             // other points get none.
-            pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, dotFTg, 插入材端位元));
+            pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, innerR, 插入材端位元));
             Geometry.zDLCAD.Cross.LineToLine(ref cuL, ref _M, ref cross);
             pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 插入材端位元));
             Geometry.zDLCAD.Cross.LineToLine(ref fta, ref _M, ref cross);
             pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 插入材端位元));
             Geometry.zDLCAD.Cross.LineToLine(ref fta, ref wta, ref cross);
-            pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, dotFTg, 插入材端位元));
+            pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, innerR, 插入材端位元));
             Geometry.zDLCAD.Cross.LineToLine(ref dwS, ref wta, ref cross);
             pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 插入材端位元));
             pm.PDat.Add(new MaterialRectTypes.PosInfo(dwS.Ps, 插入材端位元));
@@ -279,13 +279,13 @@ namespace LN {
             Geometry.zDLCAD.Cross.LineToLine(ref dwS, ref _S, ref cross);
             pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 基料銑端位元));
             Geometry.zDLCAD.Cross.LineToLine(ref fta, ref _S, ref cross);
-            pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, dotFTg, 基料銑端位元));
+            pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, innerR, 基料銑端位元));
             Geometry.zDLCAD.Cross.LineToLine(ref fta, ref _W, ref cross);
             pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 基料銑端位元));
             Geometry.zDLCAD.Cross.LineToLine(ref cuL, ref _W, ref cross);
             pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 基料銑端位元));
             Geometry.zDLCAD.Cross.LineToLine(ref cuL, ref _S, ref cross);
-            pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, dotFTg, 基料銑端位元));
+            pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, innerR, 基料銑端位元));
             Geometry.zDLCAD.Cross.LineToLine(ref upS, ref _S, ref cross);
             pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 基料銑端位元));
             pm.PDat.Add(new MaterialRectTypes.PosInfo(upS.Ps, 基料銑端位元));
@@ -307,18 +307,18 @@ namespace LN {
             MaterialRectTypes.PosGroup pm = new MaterialRectTypes.PosGroup();
             // Only the flange thickness is used for the offsets here, so all four offset lines are
             // the same distance from their sides.
-            double dotFT = d.Material.FT;
+            double flangeT = d.Material.FT;
             //板厚度 / 規格
-            f = dotFT; g = d.Material.StdF;
+            f = flangeT; g = d.Material.StdF;
             //方位資料
             if (d.RectPos == null) return;
             //主材與接材相反
             if (CheckRectArea(d) == 1) {
                 // The flipped sign mirrors all four offset lines at once. f was already assigned
                 // from the unflipped FT.
-                dotFT = -dotFT;
+                flangeT = -flangeT;
             }
-            double dotLen = 0;
+            double sideLen = 0;
             switch (d.MaterialSet) {
                 case zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft:
                 case zLNSFDLiner.Enums.MaterialSet.VerticalUpRight:
@@ -326,25 +326,25 @@ namespace LN {
                 case zLNSFDLiner.Enums.MaterialSet.VerticalDownRight:
                     // For vertical sets the length is measured along side 0-3, otherwise along
                     // side 0-1. H is then derived from that length.
-                    dotLen = Geometry.zDLCAD.Distance.Line(ref d.RectPos[0], ref d.RectPos[3]);
+                    sideLen = Geometry.zDLCAD.Distance.Line(ref d.RectPos[0], ref d.RectPos[3]);
                     break;
                 default:
-                    dotLen = Geometry.zDLCAD.Distance.Line(ref d.RectPos[0], ref d.RectPos[1]);
+                    sideLen = Geometry.zDLCAD.Distance.Line(ref d.RectPos[0], ref d.RectPos[1]);
                     break;
             }
-            // Scales the measured side length by WT/FH. For example, dotLen 300, FH 600 and WT 12
+            // Scales the measured side length by WT/FH. For example, sideLen 300, FH 600 and WT 12
             // give 300 / (600 / 12) = 300 / 50 = 6. The H-length cuts below use this result.
-            double H = dotLen / (d.Material.FH / d.Material.WT);
+            double H = sideLen / (d.Material.FH / d.Material.WT);
             // The same clamp applies here: R1 below FT gives a zero radius at the inner corners
             // rather than a negative one.
-            double dotF1 = d.Material.R1 - d.Material.FT;
-            if (dotF1 < 0) dotF1 = 0;
+            double innerR = d.Material.R1 - d.Material.FT;
+            if (innerR < 0) innerR = 0;
             // All four sides are offset before the orientation switch, so every case can pick
             // whichever lines it needs.
-            Geometry.zDLCAD.Offset.Line(dotFT, ref d.RectPos[3], ref d.RectPos[0], ref upL);
-            Geometry.zDLCAD.Offset.Line(dotFT, ref d.RectPos[1], ref d.RectPos[2], ref downL);
-            Geometry.zDLCAD.Offset.Line(dotFT, ref d.RectPos[0], ref d.RectPos[1], ref RL);
-            Geometry.zDLCAD.Offset.Line(dotFT, ref d.RectPos[2], ref d.RectPos[3], ref LL);
+            Geometry.zDLCAD.Offset.Line(flangeT, ref d.RectPos[3], ref d.RectPos[0], ref upL);
+            Geometry.zDLCAD.Offset.Line(flangeT, ref d.RectPos[1], ref d.RectPos[2], ref downL);
+            Geometry.zDLCAD.Offset.Line(flangeT, ref d.RectPos[0], ref d.RectPos[1], ref RL);
+            Geometry.zDLCAD.Offset.Line(flangeT, ref d.RectPos[2], ref d.RectPos[3], ref LL);
             switch (d.MaterialSet) {
                 case zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft:
                 case zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft:
@@ -358,29 +358,29 @@ namespace LN {
                         pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[0], 3));
                         pm.PDat.Add(new MaterialRectTypes.PosInfo(upL.Pe, 3));
                     } else {
-                        var _ytL = new Geometry.zDL_Line();
+                        var cutLine = new Geometry.zDL_Line();
                         // Moves H along side 3-0 from corner 3, then projects that point onto the
                         // offset line upL. Together the two points form the short cut segment.
-                        Geometry.zDLCAD.Move.PointOnLineH(H, ref d.RectPos[3], ref d.RectPos[0], ref _ytL.Ps);
-                        Geometry.zDLCAD.Cross.PointToLine(ref _ytL.Ps, ref upL.Ps, ref upL.Pe, ref _ytL.Pe);
-                        pm.PDat.Add(new MaterialRectTypes.PosInfo(_ytL.Ps, 3));
-                        pm.PDat.Add(new MaterialRectTypes.PosInfo(_ytL.Pe, 3));
+                        Geometry.zDLCAD.Move.PointOnLineH(H, ref d.RectPos[3], ref d.RectPos[0], ref cutLine.Ps);
+                        Geometry.zDLCAD.Cross.PointToLine(ref cutLine.Ps, ref upL.Ps, ref upL.Pe, ref cutLine.Pe);
+                        pm.PDat.Add(new MaterialRectTypes.PosInfo(cutLine.Ps, 3));
+                        pm.PDat.Add(new MaterialRectTypes.PosInfo(cutLine.Pe, 3));
                     }
                     //##
                     Geometry.zDLCAD.Cross.LineToLine(ref upL, ref LL, ref cross);
-                    // Both inner corners get the clamped radius dotF1, while the outer rectangle
+                    // Both inner corners get the clamped radius innerR, while the outer rectangle
                     // corners carry R1.
-                    pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, dotF1, 3));
+                    pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, innerR, 3));
                     Geometry.zDLCAD.Cross.LineToLine(ref downL, ref LL, ref cross);
-                    pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, dotF1, 3));
+                    pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, innerR, 3));
                     if (d.MaterialSet == zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft) {
-                        var _ytL = new Geometry.zDL_Line();
+                        var cutLine = new Geometry.zDL_Line();
                         // The mirrored cut for VerticalUpLeft starts at corner 2 and projects onto
                         // downL, so each left set gets exactly one H cut.
-                        Geometry.zDLCAD.Move.PointOnLineH(H, ref d.RectPos[2], ref d.RectPos[1], ref _ytL.Pe);
-                        Geometry.zDLCAD.Cross.PointToLine(ref _ytL.Pe, ref downL.Ps, ref downL.Pe, ref _ytL.Ps);
-                        pm.PDat.Add(new MaterialRectTypes.PosInfo(_ytL.Ps, 3));
-                        pm.PDat.Add(new MaterialRectTypes.PosInfo(_ytL.Pe, 4));
+                        Geometry.zDLCAD.Move.PointOnLineH(H, ref d.RectPos[2], ref d.RectPos[1], ref cutLine.Pe);
+                        Geometry.zDLCAD.Cross.PointToLine(ref cutLine.Pe, ref downL.Ps, ref downL.Pe, ref cutLine.Ps);
+                        pm.PDat.Add(new MaterialRectTypes.PosInfo(cutLine.Ps, 3));
+                        pm.PDat.Add(new MaterialRectTypes.PosInfo(cutLine.Pe, 4));
                     } else {
                         pm.PDat.Add(new MaterialRectTypes.PosInfo(downL.Ps, 3));
                         pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[1], 4));
@@ -395,30 +395,30 @@ namespace LN {
                     // The horizontal-up pair follows the same pattern: one set cuts at the side
                     // 2-3 end and the other at the side 1-0 end.
                     if (d.MaterialSet == zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp) {
-                        var _ytL = new Geometry.zDL_Line();
-                        Geometry.zDLCAD.Move.PointOnLineH(H, ref d.RectPos[2], ref d.RectPos[3], ref _ytL.Ps);
-                        Geometry.zDLCAD.Cross.PointToLine(ref _ytL.Ps, ref LL.Ps, ref LL.Pe, ref _ytL.Pe);
-                        pm.PDat.Add(new MaterialRectTypes.PosInfo(_ytL.Ps, 2));
-                        pm.PDat.Add(new MaterialRectTypes.PosInfo(_ytL.Pe, 2));
+                        var cutLine = new Geometry.zDL_Line();
+                        Geometry.zDLCAD.Move.PointOnLineH(H, ref d.RectPos[2], ref d.RectPos[3], ref cutLine.Ps);
+                        Geometry.zDLCAD.Cross.PointToLine(ref cutLine.Ps, ref LL.Ps, ref LL.Pe, ref cutLine.Pe);
+                        pm.PDat.Add(new MaterialRectTypes.PosInfo(cutLine.Ps, 2));
+                        pm.PDat.Add(new MaterialRectTypes.PosInfo(cutLine.Pe, 2));
                     } else {
                         pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[3], 2));
                         pm.PDat.Add(new MaterialRectTypes.PosInfo(LL.Pe, 2));
                     }
                     //##
                     Geometry.zDLCAD.Cross.LineToLine(ref downL, ref LL, ref cross);
-                    pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, dotF1, 2));
+                    pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, innerR, 2));
                     Geometry.zDLCAD.Cross.LineToLine(ref downL, ref RL, ref cross);
-                    pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, dotF1, 2));
+                    pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, innerR, 2));
                     //##
                     if (d.MaterialSet == zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp) {
                         pm.PDat.Add(new MaterialRectTypes.PosInfo(RL.Ps, 2));
                         pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[0], 3));
                     } else {
-                        var _ytL = new Geometry.zDL_Line();
-                        Geometry.zDLCAD.Move.PointOnLineH(H, ref d.RectPos[1], ref d.RectPos[0], ref _ytL.Pe);
-                        Geometry.zDLCAD.Cross.PointToLine(ref _ytL.Pe, ref RL.Ps, ref RL.Pe, ref _ytL.Ps);
-                        pm.PDat.Add(new MaterialRectTypes.PosInfo(_ytL.Ps, 2));
-                        pm.PDat.Add(new MaterialRectTypes.PosInfo(_ytL.Pe, 3));
+                        var cutLine = new Geometry.zDL_Line();
+                        Geometry.zDLCAD.Move.PointOnLineH(H, ref d.RectPos[1], ref d.RectPos[0], ref cutLine.Pe);
+                        Geometry.zDLCAD.Cross.PointToLine(ref cutLine.Pe, ref RL.Ps, ref RL.Pe, ref cutLine.Ps);
+                        pm.PDat.Add(new MaterialRectTypes.PosInfo(cutLine.Ps, 2));
+                        pm.PDat.Add(new MaterialRectTypes.PosInfo(cutLine.Pe, 3));
                     }
                     break;
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown:
@@ -432,24 +432,24 @@ namespace LN {
                         pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[1], 4));
                         pm.PDat.Add(new MaterialRectTypes.PosInfo(RL.Pe, 4));
                     } else {
-                        var _ytL = new Geometry.zDL_Line();
-                        Geometry.zDLCAD.Move.PointOnLineH(H, ref d.RectPos[0], ref d.RectPos[1], ref _ytL.Ps);
-                        Geometry.zDLCAD.Cross.PointToLine(ref _ytL.Ps, ref RL.Ps, ref RL.Pe, ref _ytL.Pe);
-                        pm.PDat.Add(new MaterialRectTypes.PosInfo(_ytL.Ps, 4));
-                        pm.PDat.Add(new MaterialRectTypes.PosInfo(_ytL.Pe, 4));
+                        var cutLine = new Geometry.zDL_Line();
+                        Geometry.zDLCAD.Move.PointOnLineH(H, ref d.RectPos[0], ref d.RectPos[1], ref cutLine.Ps);
+                        Geometry.zDLCAD.Cross.PointToLine(ref cutLine.Ps, ref RL.Ps, ref RL.Pe, ref cutLine.Pe);
+                        pm.PDat.Add(new MaterialRectTypes.PosInfo(cutLine.Ps, 4));
+                        pm.PDat.Add(new MaterialRectTypes.PosInfo(cutLine.Pe, 4));
                     }
                     //##
                     Geometry.zDLCAD.Cross.LineToLine(ref upL, ref RL, ref cross);
-                    pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, dotF1, 4));
+                    pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, innerR, 4));
                     Geometry.zDLCAD.Cross.LineToLine(ref upL, ref LL, ref cross);
-                    pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, dotF1, 4));
+                    pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, innerR, 4));
                     //##
                     if (d.MaterialSet == zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown) {
-                        var _ytL = new Geometry.zDL_Line();
-                        Geometry.zDLCAD.Move.PointOnLineH(H, ref d.RectPos[3], ref d.RectPos[2], ref _ytL.Pe);
-                        Geometry.zDLCAD.Cross.PointToLine(ref _ytL.Pe, ref LL.Ps, ref LL.Pe, ref _ytL.Ps);
-                        pm.PDat.Add(new MaterialRectTypes.PosInfo(_ytL.Ps, 4));
-                        pm.PDat.Add(new MaterialRectTypes.PosInfo(_ytL.Pe, 1));
+                        var cutLine = new Geometry.zDL_Line();
+                        Geometry.zDLCAD.Move.PointOnLineH(H, ref d.RectPos[3], ref d.RectPos[2], ref cutLine.Pe);
+                        Geometry.zDLCAD.Cross.PointToLine(ref cutLine.Pe, ref LL.Ps, ref LL.Pe, ref cutLine.Ps);
+                        pm.PDat.Add(new MaterialRectTypes.PosInfo(cutLine.Ps, 4));
+                        pm.PDat.Add(new MaterialRectTypes.PosInfo(cutLine.Pe, 1));
                     } else {
                         pm.PDat.Add(new MaterialRectTypes.PosInfo(LL.Ps, 4));
                         pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[2], 1));
@@ -464,30 +464,30 @@ namespace LN {
                     // Only VerticalUpRight takes the cut near side 1-2; everything else takes it
                     // near side 0-3.
                     if (d.MaterialSet == zLNSFDLiner.Enums.MaterialSet.VerticalUpRight) {
-                        var _ytL = new Geometry.zDL_Line();
-                        Geometry.zDLCAD.Move.PointOnLineH(H, ref d.RectPos[1], ref d.RectPos[2], ref _ytL.Ps);
-                        Geometry.zDLCAD.Cross.PointToLine(ref _ytL.Ps, ref downL.Ps, ref downL.Pe, ref _ytL.Pe);
-                        pm.PDat.Add(new MaterialRectTypes.PosInfo(_ytL.Ps, 1));
-                        pm.PDat.Add(new MaterialRectTypes.PosInfo(_ytL.Pe, 1));
+                        var cutLine = new Geometry.zDL_Line();
+                        Geometry.zDLCAD.Move.PointOnLineH(H, ref d.RectPos[1], ref d.RectPos[2], ref cutLine.Ps);
+                        Geometry.zDLCAD.Cross.PointToLine(ref cutLine.Ps, ref downL.Ps, ref downL.Pe, ref cutLine.Pe);
+                        pm.PDat.Add(new MaterialRectTypes.PosInfo(cutLine.Ps, 1));
+                        pm.PDat.Add(new MaterialRectTypes.PosInfo(cutLine.Pe, 1));
                     } else {
                         pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[2], 1));
                         pm.PDat.Add(new MaterialRectTypes.PosInfo(downL.Pe, 1));
                     }
                     //##
                     Geometry.zDLCAD.Cross.LineToLine(ref downL, ref RL, ref cross);
-                    pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, dotF1, 1));
+                    pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, innerR, 1));
                     Geometry.zDLCAD.Cross.LineToLine(ref upL, ref RL, ref cross);
-                    pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, dotF1, 1));
+                    pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, innerR, 1));
                     //##
                     if (d.MaterialSet == zLNSFDLiner.Enums.MaterialSet.VerticalUpRight) {
                         pm.PDat.Add(new MaterialRectTypes.PosInfo(upL.Ps, 1));
                         pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[3], 2));
                     } else {
-                        var _ytL = new Geometry.zDL_Line();
-                        Geometry.zDLCAD.Move.PointOnLineH(H, ref d.RectPos[0], ref d.RectPos[3], ref _ytL.Pe);
-                        Geometry.zDLCAD.Cross.PointToLine(ref _ytL.Pe, ref upL.Ps, ref upL.Pe, ref _ytL.Ps);
-                        pm.PDat.Add(new MaterialRectTypes.PosInfo(_ytL.Ps, 1));
-                        pm.PDat.Add(new MaterialRectTypes.PosInfo(_ytL.Pe, 2));
+                        var cutLine = new Geometry.zDL_Line();
+                        Geometry.zDLCAD.Move.PointOnLineH(H, ref d.RectPos[0], ref d.RectPos[3], ref cutLine.Pe);
+                        Geometry.zDLCAD.Cross.PointToLine(ref cutLine.Pe, ref upL.Ps, ref upL.Pe, ref cutLine.Ps);
+                        pm.PDat.Add(new MaterialRectTypes.PosInfo(cutLine.Ps, 1));
+                        pm.PDat.Add(new MaterialRectTypes.PosInfo(cutLine.Pe, 2));
                     }
                     //##
                     break;
