@@ -9,10 +9,10 @@ using zR4Language;
 			
 			/// <summary>
 			/// Builds one closed flange outline inside the four corners in d.RectPos and appends it
-			/// to e as a single PosGroup. f and g always come back as the flange thickness FT and
+			/// to groups as a single PosGroup. maxThick and maxThickStd always come back as the flange thickness FT and
 			/// StdF, even when RectPos is null and nothing is appended.
 			/// </summary>
-			static 	private	void	BuildFlangeOutline(ref MaterialRectTypes.DataMatDraw d,ref List<MaterialRectTypes.PosGroup> e,out	double f,out	int g)
+			static 	private	void	BuildFlangeOutline(ref MaterialRectTypes.DataMatDraw d,ref List<MaterialRectTypes.PosGroup> groups,out	double maxThick,out	int maxThickStd)
 			{
 						zDL_Point p3=new	zDL_Point();
 						zDL_Line Tl=new	zDL_Line();
@@ -23,8 +23,8 @@ using zR4Language;
 						zDL_Line Tb=new	zDL_Line();
 						MaterialRectTypes.PosGroup oPDat=new	MaterialRectTypes.PosGroup();
 						double	flangeT=d.Material.FT;
-						f=	flangeT;
-						g=	d.Material.StdF;
+						maxThick=	flangeT;
+						maxThickStd=	d.Material.StdF;
 						// The outs are set before this guard so a caller gets the thickness and
 						// standard even when there is no rectangle to draw.
 						if	(d.RectPos==null)	return;
@@ -120,14 +120,14 @@ using zR4Language;
 						    oPDat.PDat.Add(new MaterialRectTypes.PosInfo(Tu.Ps,(byte)4,(byte)0));oPDat.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[2],d.Material.R1,(byte)1,(byte)0));	break;	}	}
 						
 						// The arc directions are fixed up only once the whole ring of points is
-						// complete, and only then is the group appended to e.
-						NormalizeArcDirections(ref oPDat);e.Add(oPDat);
+						// complete, and only then is the group appended to groups.
+						NormalizeArcDirections(ref oPDat);groups.Add(oPDat);
 			}
 			/// <summary>
-			/// Builds one bent profile outline in the rectangle. f and g report the thicker of the
+			/// Builds one bent profile outline in the rectangle. maxThick and maxThickStd report the thicker of the
 			/// flange and web along with its standard, and they stay set even when RectPos is null.
 			/// </summary>
-			static 	private	void	BuildBendOutline(ref MaterialRectTypes.DataMatDraw d,ref List<MaterialRectTypes.PosGroup> e,out	double f,out	int g)
+			static 	private	void	BuildBendOutline(ref MaterialRectTypes.DataMatDraw d,ref List<MaterialRectTypes.PosGroup> groups,out	double maxThick,out	int maxThickStd)
 			{	
 						zDL_Point p3=new	zDL_Point();
 						zDL_Line Tl=new	zDL_Line();
@@ -141,10 +141,10 @@ using zR4Language;
 						double	taperAngle=5.0;
 						double	flangeT=d.Material.FT;
 						double	webT=	d.Material.WT;
-						f=	flangeT;
-						g=	d.Material.StdF;
+						maxThick=	flangeT;
+						maxThickStd=	d.Material.StdF;
 						// If the two thicknesses are equal, the flange values are the ones kept.
-						if	(d.Material.FT<d.Material.WT)	{	f=	webT;	g=	d.Material.StdW;	}
+						if	(d.Material.FT<d.Material.WT)	{	maxThick=	webT;	maxThickStd=	d.Material.StdW;	}
 						if	(d.RectPos==null)	return;
 						if	(zLNMaterialRect.CheckRectArea(d)==1)	{	flangeT=	-flangeT;	webT=	-webT;		taperAngle=-taperAngle;				
 						}
@@ -208,7 +208,7 @@ using zR4Language;
 						
 						// As in the flange build, the directions are normalised only after every
 						// point of the outline has been added.
-						NormalizeArcDirections(ref oPDat);e.Add(oPDat);
+						NormalizeArcDirections(ref oPDat);groups.Add(oPDat);
 			}
 		}
 	}

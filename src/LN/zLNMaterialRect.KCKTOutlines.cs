@@ -10,23 +10,23 @@ namespace LN {
         /// 鋼板 Rv-W
         /// </summary>
         /// <param name="d"></param>
-        /// <param name="e"></param>
-        /// <param name="f"></param>
-        /// <param name="g"></param>
-        private static void BuildSimpleGroups(ref MaterialRectTypes.DataMatDraw d, ref List<MaterialRectTypes.PosGroup> e, out double f, out int g) {
+        /// <param name="groups"></param>
+        /// <param name="maxThick"></param>
+        /// <param name="maxThickStd"></param>
+        private static void BuildSimpleGroups(ref MaterialRectTypes.DataMatDraw d, ref List<MaterialRectTypes.PosGroup> groups, out double maxThick, out int maxThickStd) {
             //取較厚板厚度 / 對應規格
-            double flangeT = d.Material.FT, webT = d.Material.WT; f = flangeT; g = d.Material.StdF;
-            // The thicker of FT and WT wins, and g follows it. When the two are equal, FT and StdF
+            double flangeT = d.Material.FT, webT = d.Material.WT; maxThick = flangeT; maxThickStd = d.Material.StdF;
+            // The thicker of FT and WT wins, and maxThickStd follows it. When the two are equal, FT and StdF
             // are kept.
-            if (f < webT) {
-                f = webT;
-                g = d.Material.StdW;
+            if (maxThick < webT) {
+                maxThick = webT;
+                maxThickStd = d.Material.StdW;
             }
             //方位資料
             if (d.RectPos == null) return;
             //主材與接材相反
             if (CheckRectArea(d) == 1) {
-                // The sign is flipped only after f has been taken from the raw thicknesses, so f
+                // The sign is flipped only after maxThick has been taken from the raw thicknesses, so maxThick
                 // stays positive. Negating the offsets moves every offset line to the other side
                 // of its edge when CheckRectArea reports that the main and joined parts are
                 // reversed.
@@ -39,7 +39,7 @@ namespace LN {
             Geometry.zDL_Line cuL = new Geometry.zDL_Line(),
                         fta = new Geometry.zDL_Line(),
                         wta = new Geometry.zDL_Line();
-            // Each orientation adds exactly three groups to e, always in the same order: the first
+            // Each orientation adds exactly three groups to groups, always in the same order: the first
             // end, the intersections across the offset lines, then the other end.
             MaterialRectTypes.PosGroup pm = new MaterialRectTypes.PosGroup();
             switch (d.MaterialSet) {
@@ -56,7 +56,7 @@ namespace LN {
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cuL.Pe, 3, 21));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cuL.Ps, 1));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[3], 2));
-                    e.Add(pm);
+                    groups.Add(pm);
                     pm = new MaterialRectTypes.PosGroup();
                     // The line-to-line overload intersects two offset lines with each other. This
                     // gives the inner corner where flange and web thickness meet.
@@ -71,13 +71,13 @@ namespace LN {
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 1));
                     Geometry.zDLCAD.Cross.LineToLine(ref cuL.Ps, ref cuL.Pe, ref d.RectPos[2], ref d.RectPos[3], ref cross);
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 2));
-                    e.Add(pm);
+                    groups.Add(pm);
                     pm = new MaterialRectTypes.PosGroup();
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(fta.Ps, 3, 40));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[1], 4));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[2], 1));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(fta.Pe, 3, 41));
-                    e.Add(pm);
+                    groups.Add(pm);
                     break;
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp:
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp:
@@ -89,7 +89,7 @@ namespace LN {
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cuL.Pe, 2, 31));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cuL.Ps, 2, 30));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[0], 3));
-                    e.Add(pm);
+                    groups.Add(pm);
                     pm = new MaterialRectTypes.PosGroup();
                     Geometry.zDLCAD.Cross.LineToLine(ref cuL.Ps, ref cuL.Pe, ref d.RectPos[1], ref d.RectPos[2], ref cross);
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 4));
@@ -99,13 +99,13 @@ namespace LN {
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 2));
                     Geometry.zDLCAD.Cross.LineToLine(ref cuL, ref wta, ref cross);
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 3));
-                    e.Add(pm);
+                    groups.Add(pm);
                     pm = new MaterialRectTypes.PosGroup();
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(fta.Ps, 4));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[2], 1));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[3], 2, 10));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(fta.Pe, 2, 11));
-                    e.Add(pm);
+                    groups.Add(pm);
                     break;
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown:
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown:
@@ -117,7 +117,7 @@ namespace LN {
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cuL.Pe, 4, 31));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cuL.Ps, 2));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[0], 3));
-                    e.Add(pm);
+                    groups.Add(pm);
                     pm = new MaterialRectTypes.PosGroup();
                     Geometry.zDLCAD.Cross.LineToLine(ref cuL, ref wta, ref cross);
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 4));
@@ -127,13 +127,13 @@ namespace LN {
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 2));
                     Geometry.zDLCAD.Cross.LineToLine(ref cuL.Ps, ref cuL.Pe, ref d.RectPos[0], ref d.RectPos[3], ref cross);
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 3));
-                    e.Add(pm);
+                    groups.Add(pm);
                     pm = new MaterialRectTypes.PosGroup();
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(fta.Ps, 4, 10));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[2], 1));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[3], 2));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(fta.Pe, 4, 11));
-                    e.Add(pm);
+                    groups.Add(pm);
                     break;
                 default:
                     Geometry.zDLCAD.Offset.Line(flangeT, ref d.RectPos[3], ref d.RectPos[0], ref cuL);
@@ -144,7 +144,7 @@ namespace LN {
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cuL.Pe, 1, 21));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cuL.Ps, 1, 20));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[3], 2));
-                    e.Add(pm);
+                    groups.Add(pm);
                     pm = new MaterialRectTypes.PosGroup();
                     Geometry.zDLCAD.Cross.LineToLine(ref cuL.Ps, ref cuL.Pe, ref d.RectPos[0], ref d.RectPos[1], ref cross);
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 3));
@@ -154,13 +154,13 @@ namespace LN {
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 1));
                     Geometry.zDLCAD.Cross.LineToLine(ref cuL, ref wta, ref cross);
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(cross, 2));
-                    e.Add(pm);
+                    groups.Add(pm);
                     pm = new MaterialRectTypes.PosGroup();
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(fta.Ps, 3));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[1], 4));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[2], 1, 40));
                     pm.PDat.Add(new MaterialRectTypes.PosInfo(fta.Pe, 1, 41));
-                    e.Add(pm);
+                    groups.Add(pm);
                     break;
             }
         }
@@ -168,29 +168,29 @@ namespace LN {
         /// 異形鋼板 L-W
         /// </summary>
         /// <param name="d"></param>
-        /// <param name="e"></param>
-        /// <param name="f"></param>
-        /// <param name="g"></param>
-        private static void BuildRoundedGroups(ref MaterialRectTypes.DataMatDraw d, ref List<MaterialRectTypes.PosGroup> e, out double f, out int g) {
+        /// <param name="groups"></param>
+        /// <param name="maxThick"></param>
+        /// <param name="maxThickStd"></param>
+        private static void BuildRoundedGroups(ref MaterialRectTypes.DataMatDraw d, ref List<MaterialRectTypes.PosGroup> groups, out double maxThick, out int maxThickStd) {
             Geometry.zDL_Line cuL = new Geometry.zDL_Line();
             Geometry.zDL_Line fta = new Geometry.zDL_Line(), wta = new Geometry.zDL_Line(), upS = new Geometry.zDL_Line(),
                                   dwS = new Geometry.zDL_Line(),
                                    _M = new Geometry.zDL_Line(),
                                    _W = new Geometry.zDL_Line(),
                                    _S = new Geometry.zDL_Line();
-            // A single group holds the whole outline here. Unlike the plate case, e gains exactly
+            // A single group holds the whole outline here. Unlike the plate case, groups gains exactly
             // one group.
             var pm = new MaterialRectTypes.PosGroup();
             double webT = d.Material.WT, flangeT = d.Material.FT, r3 = d.Material.R3;
-            // f starts at WT here. When FT is thicker, f becomes FT and g is taken from StdF.
-            f = webT; g = d.Material.StdW;
+            // maxThick starts at WT here. When FT is thicker, maxThick becomes FT and maxThickStd is taken from StdF.
+            maxThick = webT; maxThickStd = d.Material.StdW;
             //取較厚板厚度 / 對應規格
-            if (f < flangeT) { f = flangeT; g = d.Material.StdF; }
+            if (maxThick < flangeT) { maxThick = flangeT; maxThickStd = d.Material.StdF; }
             //方位資料
             if (d.RectPos == null) return;
             //主材與接材相反
             if (CheckRectArea(d) == 1) {
-                // As in the plate case, the sign flip happens after f and g are set, so it affects
+                // As in the plate case, the sign flip happens after maxThick and maxThickStd are set, so it affects
                 // only the offset direction and never the reported thickness.
                 webT = -webT; flangeT = -flangeT;
             }
@@ -293,15 +293,15 @@ namespace LN {
             // This runs once, after the complete outline is in pm, so it sees every point with its
             // radius.
             NormalizeArcDirections(ref pm);
-            e.Add(pm);
+            groups.Add(pm);
         }
         /// <summary>
         /// 型鋼 H-I
         /// </summary>
         /// <param name="d"></param>
-        /// <param name="e"></param>
-        private static void BuildVerticalGroups(ref MaterialRectTypes.DataMatDraw d, ref List<MaterialRectTypes.PosGroup> e,
-            out double f, out int g) {
+        /// <param name="groups"></param>
+        private static void BuildVerticalGroups(ref MaterialRectTypes.DataMatDraw d, ref List<MaterialRectTypes.PosGroup> groups,
+            out double maxThick, out int maxThickStd) {
             Geometry.zDL_Point cross = new Geometry.zDL_Point();
             Geometry.zDL_Line upL = new Geometry.zDL_Line(), downL = new Geometry.zDL_Line(), RL = new Geometry.zDL_Line(), LL = new Geometry.zDL_Line();
             MaterialRectTypes.PosGroup pm = new MaterialRectTypes.PosGroup();
@@ -309,12 +309,12 @@ namespace LN {
             // the same distance from their sides.
             double flangeT = d.Material.FT;
             //板厚度 / 規格
-            f = flangeT; g = d.Material.StdF;
+            maxThick = flangeT; maxThickStd = d.Material.StdF;
             //方位資料
             if (d.RectPos == null) return;
             //主材與接材相反
             if (CheckRectArea(d) == 1) {
-                // The flipped sign mirrors all four offset lines at once. f was already assigned
+                // The flipped sign mirrors all four offset lines at once. maxThick was already assigned
                 // from the unflipped FT.
                 flangeT = -flangeT;
             }
@@ -493,9 +493,9 @@ namespace LN {
                     break;
             }
             // Arc directions are normalized once the full outline is built. In every orientation
-            // this function adds exactly one group to e.
+            // this function adds exactly one group to groups.
             NormalizeArcDirections(ref pm);
-            e.Add(pm);
+            groups.Add(pm);
         }
     }
 }
