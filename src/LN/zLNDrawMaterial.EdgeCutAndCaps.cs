@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Geometry;
 using Bz = LN.SteelMaster.Models;
-using D2 = LN.zLNSFDLiner;
 
 namespace LN
 {
@@ -18,11 +17,11 @@ namespace LN
 		/// <param name="d"></param>
 		/// <param name="outLine"></param>
 		private static void BuildSideFigure(ref Bz.EdgeSide ToSide, ref zDL_Line LS, ref zDL_Line LE,
-			ref DrawTypes.MatDrawEdge d, ref SteelFrame.DrawingDocument ss, out D2.Types.Figure2D outLine)
+			ref DrawTypes.MatDrawEdge d, ref SteelFrame.DrawingDocument ss, out zLNSFDLiner.Types.Figure2D outLine)
 		{
 			// Receives the shape built for this side. The caller draws it, or splits it at the
 			// weld marks, so this method never adds it to the document.
-			outLine = new D2.Types.Figure2D();	//※返却用
+			outLine = new zLNSFDLiner.Types.Figure2D();	//※返却用
 
 			byte useOut;
 
@@ -69,7 +68,7 @@ namespace LN
 						aS.Pe = aL.Pe;
 						d.outEdgeID.Add(ss.Real.Add(ref d.FHeader_Solid, ref aS));
 
-						outLine.Kind = D2.Enums.Figure2DKind.Line;
+						outLine.Kind = zLNSFDLiner.Enums.Figure2DKind.Line;
 						outLine.Figure = aL;
 						useOut = 1;
 					}
@@ -131,7 +130,7 @@ namespace LN
 							LE.Ps = aArc.Pe;
 						}
 
-						outLine.Kind = D2.Enums.Figure2DKind.Arc;
+						outLine.Kind = zLNSFDLiner.Enums.Figure2DKind.Arc;
 						outLine.Figure = aArc;
 						useOut = 1;
 					}
@@ -220,7 +219,7 @@ namespace LN
 
 							d.outEdgeID.Add(ss.Real.Add(ref d.FHeader_Solid, ref aLine));
 
-							outLine.Kind = D2.Enums.Figure2DKind.Line;
+							outLine.Kind = zLNSFDLiner.Enums.Figure2DKind.Line;
 							outLine.Figure = l1;
 							useOut = 1;
 						}
@@ -233,7 +232,7 @@ namespace LN
 			// of LS and LE, moved or not.
 			if (useOut != 1)
 			{
-				outLine.Kind = D2.Enums.Figure2DKind.Line;
+				outLine.Kind = zLNSFDLiner.Enums.Figure2DKind.Line;
 				outLine.Figure = new zDL_Line(ref LS.Ps, ref LE.Ps);
 			}
 		}
@@ -243,10 +242,10 @@ namespace LN
 		/// 素材2D作図出力
 		/// </summary>
 		/// <param name="inFig"></param>
-		private static void AddFigureEdge(ref D2.Types.Figure2D inFig, ref DrawTypes.MatDrawEdge d, ref SteelFrame.DrawingDocument ss)
+		private static void AddFigureEdge(ref zLNSFDLiner.Types.Figure2D inFig, ref DrawTypes.MatDrawEdge d, ref SteelFrame.DrawingDocument ss)
 		{
 			// The arc or line stored in the figure is added whole, with no weld split.
-			if (inFig.Kind == D2.Enums.Figure2DKind.Arc)
+			if (inFig.Kind == zLNSFDLiner.Enums.Figure2DKind.Arc)
 			{
 				SteelFrame.DrawingDocument.DocumentTypes.FArc2 a = new SteelFrame.DrawingDocument.DocumentTypes.FArc2((Arc2D)inFig.Figure);
 				d.outEdgeID.Add(ss.Real.Add(ref d.FHeader_Solid, ref a));
@@ -417,7 +416,7 @@ namespace LN
 			zDL_Point.Swap(ref LE.Ps, ref LE.Pe);
 
 			//イントロ側作図
-			D2.Types.Figure2D fig = new D2.Types.Figure2D();
+			zLNSFDLiner.Types.Figure2D fig = new zLNSFDLiner.Types.Figure2D();
 			BuildSideFigure(ref pl.InSide, ref LS, ref LE, ref d, ref s, out fig);
 
 			//向きを戻す
@@ -444,7 +443,7 @@ namespace LN
 
 			// p gets one point for each material line, in list order. Only the first and last are
 			// used below, and MS being non-null ensures p is not empty.
-			if (fig.Kind == D2.Enums.Figure2DKind.Arc)
+			if (fig.Kind == zLNSFDLiner.Enums.Figure2DKind.Arc)
 			{
 				Arc2D arc = (Arc2D)fig.Figure;
 
@@ -489,7 +488,7 @@ namespace LN
 			}
 
 			//交点間はDot
-			if (fig.Kind == D2.Enums.Figure2DKind.Arc)
+			if (fig.Kind == zLNSFDLiner.Enums.Figure2DKind.Arc)
 			{
 				Arc2D arc;
 				arc = (Arc2D)fig.Figure;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using Geometry;
 using SteelFrame;
-using zP = Geometry.zDL_Point;
-using zD = Geometry.zDL_Line;
 using Shape = SteelFrame.BarModel.BarEnums.Shape;
 using DataType = SteelFrame.DrawingDocument.DocumentEnums.DataType;
 
@@ -15,9 +13,9 @@ namespace LN
 		//成品詳圖
 		private static void BuildLinerGroups(ref MaterialRectTypes.DataMatDraw d, ref List<MaterialRectTypes.PosGroup> lout, out double fT, out int fStdT)
 		{
-			zP a = default(zP);
-			zD p = default(zD);
-			zD q, r;
+			zDL_Point a = default(zDL_Point);
+			zDL_Line p = default(zDL_Line);
+			zDL_Line q, r;
 
 			double ft = d.Material.FT, wt = d.Material.WT, rise = d.SB_Rise;
 
@@ -42,7 +40,7 @@ namespace LN
 
 			// Working on a copy keeps the caller's RectPos in its original order, because the
 			// horizontal case rotates rp in place.
-			zP[] rp = new zP[d.RectPos.Length]; //拷貝使用座標
+			zDL_Point[] rp = new zDL_Point[d.RectPos.Length]; //拷貝使用座標
 			d.RectPos.CopyTo(rp, 0);
 
 			// These are the defaults for the vertical sets. The horizontal branch below overwrites
@@ -55,7 +53,7 @@ namespace LN
 				// Rotating the four corners one place lets the horizontal sets reuse the
 				// vertical-set geometry below. The arg and argStd codes are rotated to match, so
 				// each corner keeps its own code.
-				zP tp = rp[0]; rp[0] = rp[1]; rp[1] = rp[2]; rp[2] = rp[3]; rp[3] = tp; //座標左轉90度
+				zDL_Point tp = rp[0]; rp[0] = rp[1]; rp[1] = rp[2]; rp[2] = rp[3]; rp[3] = tp; //座標左轉90度
 				arg0 = 2; arg1 = 3; arg2 = 4; arg3 = 1;
 				argStd0 = 0x1E; argStd1 = 0x1F; argStd2 = 0x0A; argStd3 = 0x0B;
 			}
@@ -68,7 +66,7 @@ namespace LN
 				zDLCAD.Offset.Line(ft, ref rp[1], ref rp[2], ref p); //偏移扣除上下料寬度
 				// q starts as the line from mid-edge to mid-edge, across the member. It is then
 				// offset by half the wall so it marks one face of a centred web.
-				q = new zD(); //垂直方向的基準線
+				q = new zDL_Line(); //垂直方向的基準線
 				zDLCAD.MidPos.Line(ref rp[1], ref rp[2], ref q.Ps);
 				zDLCAD.MidPos.Line(ref rp[3], ref rp[0], ref q.Pe);
 				// The rise shifts only the start of the line, so q leans by rise over its length
@@ -79,7 +77,7 @@ namespace LN
 				// r is q reversed and offset by the same half wall. Offset follows the line's
 				// direction, so r lands on the opposite face and q and r bracket a web of
 				// thickness wt.
-				r = new zD(); //下料
+				r = new zDL_Line(); //下料
 				zDLCAD.MidPos.Line(ref rp[3], ref rp[0], ref r.Ps);
 				zDLCAD.MidPos.Line(ref rp[1], ref rp[2], ref r.Pe);
 				if (rise != 0) { zDLCAD.Move.PointOnLineV(rise, ref rp[1], ref rp[2], ref r.Pe, ref r.Pe); }
@@ -123,14 +121,14 @@ namespace LN
 			{
 				// 側框料
 				zDLCAD.Offset.Line(ft, ref rp[3], ref rp[0], ref p); //偏移扣除上下料寬度
-				q = new zD(); //垂直方向的基準線
+				q = new zDL_Line(); //垂直方向的基準線
 				zDLCAD.MidPos.Line(ref rp[1], ref rp[2], ref q.Ps);
 				zDLCAD.MidPos.Line(ref rp[3], ref rp[0], ref q.Pe);
 				// This mirrors the other branch. Here the rise is applied at the rp[3] to rp[0]
 				// end, because the flange strip lies on that edge.
 				if (rise != 0) { zDLCAD.Move.PointOnLineV(rise, ref rp[3], ref rp[0], ref q.Pe, ref q.Pe); }
 				zDLCAD.Offset.Line(wt * 0.5, ref q.Ps, ref q.Pe, ref q); //垂直方向
-				r = new zD(); //下料
+				r = new zDL_Line(); //下料
 				zDLCAD.MidPos.Line(ref rp[3], ref rp[0], ref r.Ps);
 				zDLCAD.MidPos.Line(ref rp[1], ref rp[2], ref r.Pe);
 				if (rise != 0) { zDLCAD.Move.PointOnLineV(rise, ref rp[3], ref rp[0], ref r.Ps, ref r.Ps); }
@@ -170,7 +168,7 @@ namespace LN
 		//單一C
 		private static void BuildShapeCorners(ref MaterialRectTypes.DataMatDraw d, ref List<MaterialRectTypes.PosGroup> lout, out double fT, out int fStdT)
 		{
-			zD l = default(zD), r = default(zD), t = default(zD), b = default(zD); //板子的線
+			zDL_Line l = default(zDL_Line), r = default(zDL_Line), t = default(zDL_Line), b = default(zDL_Line); //板子的線
 
 			// 沒有標準壁厚
 			double wt = d.Material.WT;
@@ -220,7 +218,7 @@ namespace LN
 			NormalizeArcDirections(ref pg);  //修正圓弧
 			lout.Add(pg); //加入段面資料內
 
-			zP p = default(zP);
+			zDL_Point p = default(zDL_Point);
 			if (d.Material.Shape == Shape.RoundedTube)
 			{
 				// 內圓
@@ -275,8 +273,8 @@ namespace LN
 		private static void BuildFlangeSegments(ref MaterialRectTypes.DataMatDraw d, ref List<MaterialRectTypes.PosGroup> lout, out double fT, out int fStdT)
 		{
 			// 變數備妥
-			zD h = default(zD), v = default(zD), inRF = default(zD), inRW = default(zD);
-			zP a = default(zP);
+			zDL_Line h = default(zDL_Line), v = default(zDL_Line), inRF = default(zDL_Line), inRW = default(zDL_Line);
+			zDL_Point a = default(zDL_Point);
 			MaterialRectTypes.PosGroup pg;
 
 			double ft = d.Material.FT, wt = d.Material.WT;
@@ -415,21 +413,21 @@ namespace LN
 
 			pg = new MaterialRectTypes.PosGroup();
 			MaterialRectTypes.PosInfo pi;
-			zP pc = default(zP);
+			zDL_Point pc = default(zDL_Point);
 
 			// The centre is the midpoint of diagonal 0 to 2, which assumes RectPos is a rectangle
 			// in order.
 			zDLCAD.MidPos.Line(ref d.RectPos[0], ref d.RectPos[2], ref pc); //中心
 
 			pi = new MaterialRectTypes.PosInfo(pc, 0, 0, 0); //圓弧dat
-			zP lp = default(zP), sp = default(zP);
+			zDL_Point lp = default(zDL_Point), sp = default(zDL_Point);
 			zDLCAD.Cross.PointToLine(ref pi.Pos, ref d.RectPos[0], ref d.RectPos[1], ref lp);
 			double ld = zDLCAD.Distance.Line(ref pi.Pos, ref lp);
 			zDLCAD.Cross.PointToLine(ref pi.Pos, ref d.RectPos[1], ref d.RectPos[2], ref sp);
 			double sd = zDLCAD.Distance.Line(ref pi.Pos, ref sp);
 			// 建圓弧
 			if (zDLCAD.Comp.Dbl(ld, sd)) { pi.DataType = DataType.EllipseArc; }
-			else { pi.DataType = DataType.Arc; if (ld < sd) { zP.Swap(ref lp, ref sp); } }
+			else { pi.DataType = DataType.Arc; if (ld < sd) { zDL_Point.Swap(ref lp, ref sp); } }
 			pi.FEllipseArc.LPos = lp; pi.FEllipseArc.SPos = sp;
 
 			pg.PDat.Add(pi); lout.Add(pg); //加入資料
@@ -453,8 +451,8 @@ namespace LN
 		private static void BuildRoundedCorners(ref MaterialRectTypes.DataMatDraw d, ref List<MaterialRectTypes.PosGroup> lout, out double fT, out int fStdT)
 		{
 			// 備妥變數
-			zD l = default(zD), r = default(zD), t = default(zD), b = default(zD); //版子的四個邊線
-			zP a = default(zP);
+			zDL_Line l = default(zDL_Line), r = default(zDL_Line), t = default(zDL_Line), b = default(zDL_Line); //版子的四個邊線
+			zDL_Point a = default(zDL_Point);
 			MaterialRectTypes.PosGroup pg = new MaterialRectTypes.PosGroup();
 
 			// 沒有標準壁厚

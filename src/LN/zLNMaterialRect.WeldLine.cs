@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 
-using xrs = LN.zLNMaterialRect.MaterialRectTypes;
 
 namespace LN
 {
     public partial class zLNMaterialRect
     {
         /// <summary> 依假想墊片中心線求四個角 的坐標</summary>
-        private static void BuildOutlinePoints(ref xrs.DataMatDraw d, ref Geometry.zDL_Point[] e)
+        private static void BuildOutlinePoints(ref MaterialRectTypes.DataMatDraw d, ref Geometry.zDL_Point[] e)
         {
             // Wall thickness and rise are copied into locals so the sign flip below does not
             // change the material record.
@@ -142,7 +141,7 @@ namespace LN
 
         /// <summary> 假想墊片的四個角 的坐標</summary>
         /// <param name="d">輸入資料</param>
-        private static void CopyRectPositions(ref xrs.DataMatDraw d, ref Geometry.zDL_Point[] e)
+        private static void CopyRectPositions(ref MaterialRectTypes.DataMatDraw d, ref Geometry.zDL_Point[] e)
         {
             // This copies as many points as d.RectPos holds, so e must be at least that long.
             for (int i = 0; i < d.RectPos.Length; i++)
@@ -152,7 +151,7 @@ namespace LN
         }
 
         /// <summary>假想墊片的四個角 的坐標</summary>
-        private static void OffsetRectPoints(ref xrs.DataMatDraw d, double e, ref Geometry.zDL_Point[] f)
+        private static void OffsetRectPoints(ref MaterialRectTypes.DataMatDraw d, double e, ref Geometry.zDL_Point[] f)
         {
             // Only the one line that matches the set is assigned, so the other three stay null.
             Geometry.zDL_Line Line0 = null, Line1 = null, Line2 = null, Line3 = null;
@@ -216,7 +215,7 @@ namespace LN
         }
 
         /// <summary>母材 的坐標</summary>
-        private static void GetMidSpanLine(ref xrs.DataMatCore d, ref Geometry.zDL_Line e)
+        private static void GetMidSpanLine(ref MaterialRectTypes.DataMatCore d, ref Geometry.zDL_Line e)
         {
             // For vertical sets, the line joins the midpoints of sides 0-3 and 1-2. Otherwise it
             // joins the midpoints of sides 0-1 and 3-2. In both cases it runs through the middle
@@ -237,7 +236,7 @@ namespace LN
         }
 
         /// <summary>母材 的坐標</summary>
-        private static void GetEdgeLine(ref xrs.DataMatCore d, ref Geometry.zDL_Line e)
+        private static void GetEdgeLine(ref MaterialRectTypes.DataMatCore d, ref Geometry.zDL_Line e)
         {
             // This picks the corner pair of the base edge for each set. It matches the edge that
             // OffsetRectPoints keeps unmoved.
@@ -273,14 +272,14 @@ namespace LN
 
         /// <summary>母材剖線</summary>
         /// <param name="robjData"></param>
-        public static void GetMatWeldLine(ref xrs.MatWeldLine robjData)
+        public static void GetMatWeldLine(ref MaterialRectTypes.MatWeldLine robjData)
         {
             // A new dictionary is made on every call, so results from an earlier call are never
             // kept. outWeldLineIn is only created when an inner outline is produced.
             robjData.outWeldLine = new Dictionary<MaterialRectEnums.WeldLineKind, List<zLNSFDLiner.Types.Figure2D>>();
             robjData.outWeldLineIn = null;
 
-            xrs.DataMatDraw d = new xrs.DataMatDraw();
+            MaterialRectTypes.DataMatDraw d = new MaterialRectTypes.DataMatDraw();
             d.Material = robjData.Material;
             // 結合線繞R角補線色：20200816修正紅色於R角外蓋及R角內蓋被微調(將多邊型改為原材料之結合線,不改變圖形)
             if (robjData.ColuR != 0 && robjData.Material.Shape == SteelFrame.BarModel.BarEnums.Shape.Round)
@@ -295,7 +294,7 @@ namespace LN
             }
             d.RectPos = robjData.RectPos;
             d.MaterialSet = robjData.MaterialSet;
-            List<xrs.PosGroup> PosGroups;
+            List<MaterialRectTypes.PosGroup> PosGroups;
 
             if (d.Material.Shape != SteelFrame.BarModel.BarEnums.Shape.Colu)
             {
@@ -305,7 +304,7 @@ namespace LN
             }
             else
             {
-                PosGroups = new List<xrs.PosGroup>();
+                PosGroups = new List<MaterialRectTypes.PosGroup>();
                 // Colu outlines are built only when both diagonals have distinct ends. A collapsed
                 // rectangle yields no groups, and the method returns without lines.
                 if (d.RectPos != null && !d.RectPos[0].Comp(ref d.RectPos[2]) && !d.RectPos[1].Comp(ref d.RectPos[3]))
@@ -318,7 +317,7 @@ namespace LN
             // outWeldLineIn left null.
             if (PosGroups.Count == 0) { return; }
 
-            xrs.PosGroup Geometry0 = PosGroups[0];
+            MaterialRectTypes.PosGroup Geometry0 = PosGroups[0];
 
             switch (d.Material.Shape)
             {
@@ -504,7 +503,7 @@ namespace LN
                                     Geometry.zDL_Line Line0 = new Geometry.zDL_Line();
                                     for (int j = 0; j < ColuIndex.Length; j++)
                                     {
-                                        xrs.PosInfo PosInfo0 = PosGroups[z].PDat[ColuIndex[j]];
+                                        MaterialRectTypes.PosInfo PosInfo0 = PosGroups[z].PDat[ColuIndex[j]];
                                         SteelFrame.DrawingDocument.DocumentTypes.FEllipseArc FEllipseArc = PosInfo0.FEllipseArc;
                                         Geometry.Arc2D Arc0 = new Geometry.Arc2D();
                                         if (PosInfo0.DataType != SteelFrame.DrawingDocument.DocumentEnums.DataType.P)
@@ -629,7 +628,7 @@ namespace LN
         }
 
         /// <summary>10角柱管坐標資料</summary>
-        private static void BuildPosGroups(ref xrs.DataMatDraw d, ref List<xrs.PosGroup> e, out double f, out int g)
+        private static void BuildPosGroups(ref MaterialRectTypes.DataMatDraw d, ref List<MaterialRectTypes.PosGroup> e, out double f, out int g)
         {
             // This makes two groups: the rectangle corners, then an inner rectangle inset by FT on
             // two opposite sides and by WT on the other two.
@@ -673,35 +672,35 @@ namespace LN
                 Geometry.zDLCAD.Offset.Line(WT, ref Line1.Pe, ref Line0.Ps, ref Line3);
             }
 
-            xrs.PosGroup PosGroup1 = new xrs.PosGroup();
-            PosGroup1.PDat.Add(new xrs.PosInfo(d.RectPos[0], (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcUR), 0));
-            PosGroup1.PDat.Add(new xrs.PosInfo(d.RectPos[1], (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcUL), 0));
-            PosGroup1.PDat.Add(new xrs.PosInfo(d.RectPos[2], (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcLL), 0));
-            PosGroup1.PDat.Add(new xrs.PosInfo(d.RectPos[3], (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcLR), 0));
+            MaterialRectTypes.PosGroup PosGroup1 = new MaterialRectTypes.PosGroup();
+            PosGroup1.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[0], (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcUR), 0));
+            PosGroup1.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[1], (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcUL), 0));
+            PosGroup1.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[2], (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcLL), 0));
+            PosGroup1.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[3], (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcLR), 0));
             e.Add(PosGroup1);
 
-            PosGroup1 = new xrs.PosGroup();
+            PosGroup1 = new MaterialRectTypes.PosGroup();
 
             Geometry.zDL_Point P = default(Geometry.zDL_Point);
             // Each inner corner is where an FT line meets a WT line. With a 100 x 60 box and FT =
             // WT = 6 (and the sign chosen to offset inward), the inner box is 88 x 48.
             Geometry.zDLCAD.Cross.LineToLine(ref Line0, ref Line2, ref P);
-            PosGroup1.PDat.Add(new xrs.PosInfo(P, (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcUR), 0));
+            PosGroup1.PDat.Add(new MaterialRectTypes.PosInfo(P, (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcUR), 0));
 
             Geometry.zDLCAD.Cross.LineToLine(ref Line1, ref Line2, ref P);
-            PosGroup1.PDat.Add(new xrs.PosInfo(P, (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcUL), 0));
+            PosGroup1.PDat.Add(new MaterialRectTypes.PosInfo(P, (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcUL), 0));
 
             Geometry.zDLCAD.Cross.LineToLine(ref Line1, ref Line3, ref P);
-            PosGroup1.PDat.Add(new xrs.PosInfo(P, (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcLL), 0));
+            PosGroup1.PDat.Add(new MaterialRectTypes.PosInfo(P, (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcLL), 0));
 
             Geometry.zDLCAD.Cross.LineToLine(ref Line0, ref Line3, ref P);
-            PosGroup1.PDat.Add(new xrs.PosInfo(P, (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcLR), 0));
+            PosGroup1.PDat.Add(new MaterialRectTypes.PosInfo(P, (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcLR), 0));
 
             e.Add(PosGroup1);
         }
 
         /// <summary>坐標資料轉為圖形</summary>
-        private static void BuildFigures(ref xrs.PosGroup d, out List<zLNSFDLiner.Types.Figure2D> e)
+        private static void BuildFigures(ref MaterialRectTypes.PosGroup d, out List<zLNSFDLiner.Types.Figure2D> e)
         {
             e = new List<zLNSFDLiner.Types.Figure2D>();
 
@@ -710,7 +709,7 @@ namespace LN
             // arc.
             if (d.PDat.Count == 1) // 如果是圓孔，執行以下指令將此圓孔轉為Arc格式
             {
-                xrs.PosInfo FillHoleOfTheCylinder = d.PDat[0];
+                MaterialRectTypes.PosInfo FillHoleOfTheCylinder = d.PDat[0];
                 zLNSFDLiner.Types.Figure2D Figure2D = new zLNSFDLiner.Types.Figure2D();
                 if (FillHoleOfTheCylinder.DataType == SteelFrame.DrawingDocument.DocumentEnums.DataType.C)
                 {
@@ -760,7 +759,7 @@ namespace LN
                     zLNSFDLiner.Types.Figure2D Figure2D;
                     Geometry.zDL_Line Line = new Geometry.zDL_Line();
 
-                    xrs.PosInfo P1 = d.PDat[k];
+                    MaterialRectTypes.PosInfo P1 = d.PDat[k];
                     if (P1.DataType != SteelFrame.DrawingDocument.DocumentEnums.DataType.P)
                     {
                         Figure2D = new zLNSFDLiner.Types.Figure2D();
