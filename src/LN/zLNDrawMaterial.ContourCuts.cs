@@ -248,7 +248,7 @@ namespace LN
         /// before the figures. A value of 1 means the header is written separately, or handled by
         /// the cut.
         /// </summary>
-        private static void BuildSequenceNumbers(ref zLNDrawMaterial.DrawInfo.MatThickFigureSet matSet, byte startFlag, byte endFlag, ref SteelFrame.DrawingDocument doc, out List<int> ids)
+        private static void WriteContours(ref zLNDrawMaterial.DrawInfo.MatThickFigureSet matSet, byte startFlag, byte endFlag, ref SteelFrame.DrawingDocument doc, out List<int> ids)
         {
             ids = new List<int>();
             byte mFlgFW = 0;

@@ -1395,7 +1395,7 @@ namespace LN
 			}
 			else
 			{
-				BuildSequenceNumbers(
+				WriteContours(
 					ref MatDraw,
 					iCutLStart, iCutLEnd,
 					ref F,

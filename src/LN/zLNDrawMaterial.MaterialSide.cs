@@ -755,7 +755,7 @@ namespace LN
             }
             else if (src != 1)
             {
-                BuildSequenceNumbers(ref nsfd, side.LfClose, side.RgClose, ref doc, out side.outDataID);
+                WriteContours(ref nsfd, side.LfClose, side.RgClose, ref doc, out side.outDataID);
             }
             else { GenerateSideOutlines(ref faceNos, ref nsfd, ref side, ref doc); }
 
