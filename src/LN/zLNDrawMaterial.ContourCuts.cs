@@ -11,7 +11,7 @@ namespace LN
         /// Only the first member whose Kind is not 1 is scanned, because the method returns right
         /// after handling it. Each gusset range holds inclusive start and end indices into Fig1.
         /// </summary>
-        private static void CollectCutSegments(ref zLNDrawMaterial.DrawInfo.MatThickFigureSet matSet, out List<List<zLNSFDLiner.Types.Figure2D>> gussetLfFigs, out List<List<zLNSFDLiner.Types.Figure2D>> gussetRgFigs)
+        private static void CollectWebGussetFigures(ref zLNDrawMaterial.DrawInfo.MatThickFigureSet matSet, out List<List<zLNSFDLiner.Types.Figure2D>> gussetLfFigs, out List<List<zLNSFDLiner.Types.Figure2D>> gussetRgFigs)
         {
             gussetLfFigs = new List<List<zLNSFDLiner.Types.Figure2D>>();
             gussetRgFigs = new List<List<zLNSFDLiner.Types.Figure2D>>();

@@ -1443,7 +1443,7 @@ namespace LN
 					ref M.outDataID);
 			}
 
-			CollectCutSegments(ref MatDraw,
+			CollectWebGussetFigures(ref MatDraw,
 			out M.outWebCutGussetLF,
 			out M.outWebCutGussetRG);
 			#endregion

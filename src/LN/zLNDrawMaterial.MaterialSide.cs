@@ -766,7 +766,7 @@ namespace LN
                 DrawMatThickEdges(ref nsfd, ref side.outFlgCutGussetLF_F, ref side.outFlgCutGussetRG_F, ref side.outFlgCutGussetSup_F, ref side.outFlgCutGussetLF_B, ref side.outFlgCutGussetRG_B, ref side.outFlgCutGussetSup_B,
                     ref side.FHeader_Solid, ref doc, ref side.outDataID);
             }
-            CollectCutSegments(ref nsfd, out side.outWebCutGussetLF, out side.outWebCutGussetRG);
+            CollectWebGussetFigures(ref nsfd, out side.outWebCutGussetLF, out side.outWebCutGussetRG);
 
             //中心線幅線
             BuildMaterialLines(zLNMaterialSide.Enums.DView.Normal, ref nsfd, out side.outCoreLine, out side.outLWidthLine, out side.outRWidthLine, out side.outLEdgeThick, out side.outREdgeThick);
