@@ -331,7 +331,7 @@ public partial class zLNDrawMaterial
  private static void CalcPlateEdgeFigures(LN.zLNSFDLiner.Types.Plate plate,ref Geometry.zDL_3DPoint basePoint,ref Geometry.zDLAffine3D affine,ref Geometry.zDL_Line centerLine,LN.zLNSFDLiner.Enums.Calc_ThickFig calcKind,System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D> figures1,System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D> figures2,bool option,out System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D> result1,out System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D> result2)
  {
   ConvertPlateFigures(plate,ref basePoint,ref affine,calcKind,figures1,figures2,option,out System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D> thick1,out System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D> thick2);
-  SplitFiguresByLine(ref thick1,ref thick2,ref centerLine,out result1,out result2);
+  AlignFiguresToLine(ref thick1,ref thick2,ref centerLine,out result1,out result2);
  }
  /// <summary>
  /// Lifts 2D line figures back into the plate's 3D space, and builds a frame that lays the plate's
@@ -542,13 +542,13 @@ public partial class zLNDrawMaterial
     }
    }
   }
-  SplitFiguresByLine(ref viewFigures1,ref viewFigures2,ref centerLine,out result1,out result2);
+  AlignFiguresToLine(ref viewFigures1,ref viewFigures2,ref centerLine,out result1,out result2);
  }
  /// <summary>
  /// Puts both lists in the same direction as the centre line. Both lists are reversed together, so
  /// the pairing between them is kept.
  /// </summary>
- private static void SplitFiguresByLine(ref System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D> figures1,ref System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D> figures2,ref Geometry.zDL_Line centerLine,out System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D> result1,out System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D> result2)
+ private static void AlignFiguresToLine(ref System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D> figures1,ref System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D> figures2,ref Geometry.zDL_Line centerLine,out System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D> result1,out System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D> result2)
  {
   result1=new System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D>();
   result2=new System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D>();
