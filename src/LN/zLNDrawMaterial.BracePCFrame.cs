@@ -616,7 +616,7 @@ namespace LN
                     // fHeader
                     {
                         // FigNo,PrntTypeは図形が入ればよいので、あえて区別しない
-                        WriteFiguresToFile(ref lLineData, null, 0, ref lFig.FHeader, ref argSFF6x, null, out lSideData.DataID);
+                        WriteFiguresToDocument(ref lLineData, null, 0, ref lFig.FHeader, ref argSFF6x, null, out lSideData.DataID);
                     }
                     lSideData.PartsNo = lFig.PartsNo;
                     lSideData.PlateNo = lFig.PlateNo;

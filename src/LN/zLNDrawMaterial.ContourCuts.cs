@@ -304,12 +304,12 @@ namespace LN
                                 // FHeader here updates both lists for this plate.
                                 mBdFHeader_Before.FHeader = mBdMatThickFig.FHeader_LfClose;
                                 mBdFHeader_After.FHeader = mBdMatThickFig.FHeader_RgClose;
-                                WriteFiguresToFile(ref mFig, mBdFHeader_BeforeList, 0, ref mBdMatThickFig.FHeader, ref doc, mBdFHeader_AfterList, out mList);//図面データを文字列の配列にセット
+                                WriteFiguresToDocument(ref mFig, mBdFHeader_BeforeList, 0, ref mBdMatThickFig.FHeader, ref doc, mBdFHeader_AfterList, out mList);//図面データを文字列の配列にセット
                                 ids.AddRange(mList);
 
                                 mFig = mBdMatThickFig.Fig2;
                                 if (matSet.CutLR != 0) ClipFiguresToLine(ref mBdMatThickFig.Fig2, 0, (byte)(matSet.CutLR - 1), ref matSet.CutLine, out mFig);
-                                WriteFiguresToFile(ref mFig, null, 0, ref mBdMatThickFig.FHeader, ref doc, null, out mList);//図面データを文字列の配列にセット
+                                WriteFiguresToDocument(ref mFig, null, 0, ref mBdMatThickFig.FHeader, ref doc, null, out mList);//図面データを文字列の配列にセット
                                 ids.AddRange(mList);
                             }
                             else if (matSet.MatThickFig.Count == 1 && mBdMatThickFig.Kind == 1)
@@ -357,12 +357,12 @@ namespace LN
                 if (endFlag != 1 || (endFlag == 1 && matSet.CutLR == 1)) mBdFHeader_BeforeList.Add(mBdFHeader_After);
                 List<zLNSFDLiner.Types.Figure2D> mFig = mWeb.Fig1;
                 if (matSet.CutLR != 0) ClipFiguresToLine(ref mWeb.Fig1, 0, (byte)(matSet.CutLR - 1), ref matSet.CutLine, out mFig);
-                WriteFiguresToFile(ref mFig, mBdFHeader_BeforeList, 0, ref matSet.MatThickFig[0].FHeader, ref doc, mBdFHeader_AfterList, out mList);//図面データを文字列の配列にセット
+                WriteFiguresToDocument(ref mFig, mBdFHeader_BeforeList, 0, ref matSet.MatThickFig[0].FHeader, ref doc, mBdFHeader_AfterList, out mList);//図面データを文字列の配列にセット
                 ids.AddRange(mList);
 
                 mFig = mWeb.Fig2;
                 if (matSet.CutLR != 0) ClipFiguresToLine(ref mWeb.Fig2, 0, (byte)(matSet.CutLR - 1), ref matSet.CutLine, out mFig);
-                WriteFiguresToFile(ref mFig, null, 0, ref matSet.MatThickFig[0].FHeader, ref doc, null, out mList);//図面データを文字列の配列にセット
+                WriteFiguresToDocument(ref mFig, null, 0, ref matSet.MatThickFig[0].FHeader, ref doc, null, out mList);//図面データを文字列の配列にセット
                 ids.AddRange(mList);
                 return;
             }
@@ -439,7 +439,7 @@ namespace LN
                     // 始点のＦヘッダー位置を作成
                     List<zLNSFDLiner.Types.Figure2D> mFigs = new List<zLNSFDLiner.Types.Figure2D>();
                     for (k = mEdgeLf[0]; k <= mEdgeLf[1]; k++) mFigs.Add(mWeb.Fig1[k]);
-                    WriteFiguresToFile(ref mFigs, null, 0, ref matSet.MatThickFig[0].FHeader_LfClose, ref doc, null, out mList);//図面データを文字列の配列にセット
+                    WriteFiguresToDocument(ref mFigs, null, 0, ref matSet.MatThickFig[0].FHeader_LfClose, ref doc, null, out mList);//図面データを文字列の配列にセット
                     ids.AddRange(mList);
                 }
             }
@@ -450,7 +450,7 @@ namespace LN
                     // 終点のＦヘッダー位置を作成
                     List<zLNSFDLiner.Types.Figure2D> mFigs = new List<zLNSFDLiner.Types.Figure2D>();
                     for (k = mEdgeRg[0]; k <= mEdgeRg[1]; k++) mFigs.Add(mWeb.Fig1[k]);
-                    WriteFiguresToFile(ref mFigs, null, 0, ref matSet.MatThickFig[0].FHeader_RgClose, ref doc, null, out mList);//図面データを文字列の配列にセット
+                    WriteFiguresToDocument(ref mFigs, null, 0, ref matSet.MatThickFig[0].FHeader_RgClose, ref doc, null, out mList);//図面データを文字列の配列にセット
                     ids.AddRange(mList);
                 }
             }
@@ -464,7 +464,7 @@ namespace LN
             List<zLNSFDLiner.Types.Figure2D> mFigList = mWeb.Fig2;
             if (matSet.CutLR != 0) ClipFiguresToLine(ref mWeb.Fig2, 0, (byte)(matSet.CutLR - 1), ref matSet.CutLine, out mFigList);
 
-            WriteFiguresToFile(ref mFigList, null, 0, ref matSet.MatThickFig[0].FHeader, ref doc, null, out mList);//図面データを文字列の配列にセット
+            WriteFiguresToDocument(ref mFigList, null, 0, ref matSet.MatThickFig[0].FHeader, ref doc, null, out mList);//図面データを文字列の配列にセット
             ids.AddRange(mList);
         }
 
@@ -566,7 +566,7 @@ namespace LN
                 ClipFiguresToLine(ref mFig, 0, (byte)(matSet.CutLR - 1), ref matSet.CutLine, out mFigList);
             }
             List<int> mList;
-            WriteFiguresToFile(ref mFigList, mBdFHeader_BeforeList, 0, ref header, ref doc, mBdFHeader_AfterList, out mList);
+            WriteFiguresToDocument(ref mFigList, mBdFHeader_BeforeList, 0, ref header, ref doc, mBdFHeader_AfterList, out mList);
             ids.AddRange(mList);
         }
 

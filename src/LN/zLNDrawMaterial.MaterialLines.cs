@@ -672,13 +672,13 @@ namespace LN {
 
                          //すべて連続で発生
                         List<int> ids;
-                        WriteFiguresToFile(ref figs, closeHeaders, 0, ref bd.FHeader, ref doc, headers, out ids);
+                        WriteFiguresToDocument(ref figs, closeHeaders, 0, ref bd.FHeader, ref doc, headers, out ids);
                         dataID_All.AddRange(ids);
                     }
                     else {
 
                          //項目ごとにすべて連続で発生
-                        WriteFiguresToFile(ref figs, closeHeaders, 1, ref bd.FHeader, ref doc, headers, out bd.Fig1_DataID);
+                        WriteFiguresToDocument(ref figs, closeHeaders, 1, ref bd.FHeader, ref doc, headers, out bd.Fig1_DataID);
                         for (int k = 0; k < bd.Fig1_DataID.Count; ++k) {
                             if (bd.Fig1_DataID[k] != 0) {
                                 dataID_All.Add(bd.Fig1_DataID[k]);
@@ -694,7 +694,7 @@ namespace LN {
 
                     List<int> ids2;
                     // Fig2 is written with no close or continuity headers.
-                    WriteFiguresToFile(ref figs, null, 0, ref bd.FHeader, ref doc, null, out ids2);
+                    WriteFiguresToDocument(ref figs, null, 0, ref bd.FHeader, ref doc, null, out ids2);
                     dataID_All.AddRange(ids2);
                 }
                 else {

@@ -151,10 +151,10 @@ namespace LN {
                     // Zero entries, which mark unwritten figures, are left out of the output list.
                     if (postMat.FrameDataID!=1) {
                         List<int> ids;
-                        WriteFiguresToFile(ref figs, openHeaders, 0,ref thick.FHeader,ref doc, allHeaders, out ids);
+                        WriteFiguresToDocument(ref figs, openHeaders, 0,ref thick.FHeader,ref doc, allHeaders, out ids);
                         postMat.outDataID.AddRange(ids);
                     } else {
-                        WriteFiguresToFile(ref figs, openHeaders, 1,ref thick.FHeader,ref doc, allHeaders, out thick.Fig1_DataID);
+                        WriteFiguresToDocument(ref figs, openHeaders, 1,ref thick.FHeader,ref doc, allHeaders, out thick.Fig1_DataID);
                         for (int k=0;k<thick.Fig1_DataID.Count;k++) {
                             if (thick.Fig1_DataID[k]!=0) {
                                 postMat.outDataID.Add(thick.Fig1_DataID[k]);
@@ -167,7 +167,7 @@ namespace LN {
                         ClipFiguresToLine(ref thick.Fig2,0,(byte)(figSet.CutLR-1),ref figSet.CutLine,out figs);
                     }
                     List<int> ids2;
-                    WriteFiguresToFile(ref figs, null, 0,ref thick.FHeader,ref doc, null, out ids2);
+                    WriteFiguresToDocument(ref figs, null, 0,ref thick.FHeader,ref doc, null, out ids2);
                     postMat.outDataID.AddRange(ids2);
                 } else {
                     //Mat
@@ -317,13 +317,13 @@ namespace LN {
             byte written1=0;
             if (frameDataID!=1) {
                 List<int> ids;
-                WriteFiguresToFile(ref figs1, null, 0,ref header1,ref doc, null, out ids);
+                WriteFiguresToDocument(ref figs1, null, 0,ref header1,ref doc, null, out ids);
                 if (ids.Count!=0) {
                     written1=1;
                 }
                 dataIds.AddRange(ids);
             } else {
-                WriteFiguresToFile(ref figs1, null, 1,ref header1,ref doc, null, out thick.Fig1_DataID);
+                WriteFiguresToDocument(ref figs1, null, 1,ref header1,ref doc, null, out thick.Fig1_DataID);
                 if (thick.Fig1_DataID.Count!=0) {
                     written1=1;
                 }
@@ -341,13 +341,13 @@ namespace LN {
             }
             if (frameDataID!=1) {
                 List<int> ids;
-                WriteFiguresToFile(ref figs2, null, 0,ref header2,ref doc, null, out ids);
+                WriteFiguresToDocument(ref figs2, null, 0,ref header2,ref doc, null, out ids);
                 if (ids.Count!=0) {
                     written2=1;
                 }
                 dataIds.AddRange(ids);
             } else {
-                WriteFiguresToFile(ref figs2, null, 1,ref header2,ref doc, null, out thick.Fig2_DataID);
+                WriteFiguresToDocument(ref figs2, null, 1,ref header2,ref doc, null, out thick.Fig2_DataID);
                 if (thick.Fig2_DataID.Count!=0) {
                     written2=1;
                 }
@@ -412,14 +412,14 @@ namespace LN {
                     // the plate's own header.
                     if (thick.Kind!=1) {	//Web,PL直線系の時(馬目段付き含む、馬目はX方向を延長するため関係ない)
                         List<int> ids;
-                        WriteFiguresToFile(ref thick.Fig1, null, 0, ref thick.FHeader, ref doc, null, out ids);
+                        WriteFiguresToDocument(ref thick.Fig1, null, 0, ref thick.FHeader, ref doc, null, out ids);
                         dataIds.AddRange(ids);
                     } else {
                         if (thick.Fig1.Count!=0 && thick.Fig2.Count!=0) {
                             List<int> ids;
-                            WriteFiguresToFile(ref thick.Fig1,null,0,ref thick.FHeader,ref doc,null, out ids);
+                            WriteFiguresToDocument(ref thick.Fig1,null,0,ref thick.FHeader,ref doc,null, out ids);
                             dataIds.AddRange(ids);
-                            WriteFiguresToFile(ref thick.Fig2,null,0,ref thick.FHeader,ref doc,null, out ids);
+                            WriteFiguresToDocument(ref thick.Fig2,null,0,ref thick.FHeader,ref doc,null, out ids);
                             dataIds.AddRange(ids);
                             if (thick.Fig1[0].Kind==Figure2DKind.Line && thick.Fig2[0].Kind==Figure2DKind.Line) {
                                 //始点側

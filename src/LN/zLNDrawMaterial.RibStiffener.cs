@@ -481,7 +481,7 @@ namespace LN {
                         srcplate.Conv_FacePointFigure2D(ref trans, 0, out wrkfiges);
 
                         List<Int32> outIDs;
-                        WriteFiguresToFile(ref wrkfiges, null, 0, ref FH6x1, ref robjF6x, null, out outIDs);
+                        WriteFiguresToDocument(ref wrkfiges, null, 0, ref FH6x1, ref robjF6x, null, out outIDs);
 
                         robjData.outDataID[wrkrib.ID].AddRange(outIDs);
 

@@ -271,7 +271,7 @@ namespace LN
 							List<Int32> colPItemID;
 							// Each plate's outline is written with the chosen header, and the
 							// resulting item IDs are kept with the filler.
-							WriteFiguresToFile(ref cobj_F2D, null, 0, ref cobjFHD, ref robjF6x, null, out colPItemID);
+							WriteFiguresToDocument(ref cobj_F2D, null, 0, ref cobjFHD, ref robjF6x, null, out colPItemID);
 							cobjSOF.DataID.AddRange(colPItemID);
 						}
 

@@ -180,9 +180,9 @@ namespace LN
             List<int> ids;
             // Both sides are written even when one of them is empty. The ids from each write are
             // appended in order: left side first, then right side.
-            WriteFiguresToFile(ref leftFigures, null, 0, ref postMat.FHeader_Solid, ref document, null, out ids);
+            WriteFiguresToDocument(ref leftFigures, null, 0, ref postMat.FHeader_Solid, ref document, null, out ids);
             postMat.outDataID.AddRange(ids);
-            WriteFiguresToFile(ref rightFigures, null, 0, ref postMat.FHeader_Solid, ref document, null, out ids);
+            WriteFiguresToDocument(ref rightFigures, null, 0, ref postMat.FHeader_Solid, ref document, null, out ids);
             postMat.outDataID.AddRange(ids);
             // The closing lines need a figure on both sides. The left end joins the start points
             // of both first figures, and the right end joins the end points of both last figures.
@@ -681,7 +681,7 @@ namespace LN
                     ClipFiguresToLine(ref thickFigure.FigCutLF, 0, 0, ref clipLine, out figure2D);
                 }
                 List<int> list;
-                WriteFiguresToFile(ref figure2D, null, 0, ref thickFigure.FHeaderCutLF, ref document, null, out list);
+                WriteFiguresToDocument(ref figure2D, null, 0, ref thickFigure.FHeaderCutLF, ref document, null, out list);
                 ids.AddRange(list);
             }
             if (thickFigure.FigCutRG != null && (side == 0 || side == 2))
@@ -692,7 +692,7 @@ namespace LN
                     ClipFiguresToLine(ref thickFigure.FigCutRG, 0, 1, ref clipLine, out figure2D2);
                 }
                 List<int> list;
-                WriteFiguresToFile(ref figure2D2, null, 0, ref thickFigure.FHeaderCutRG, ref document, null, out list);
+                WriteFiguresToDocument(ref figure2D2, null, 0, ref thickFigure.FHeaderCutRG, ref document, null, out list);
                 ids.AddRange(list);
             }
             // Each list in FigCutSup is written with the header at the same index in
@@ -704,7 +704,7 @@ namespace LN
                     List<zLNSFDLiner.Types.Figure2D> figure2D3 = thickFigure.FigCutSup[index];
                     SteelFrame.DrawingDocument.DocumentTypes.FHeader fHeader = thickFigure.FHeaderCutSup[index];
                     List<int> list;
-                    WriteFiguresToFile(ref figure2D3, null, 0, ref fHeader, ref document, null, out list);
+                    WriteFiguresToDocument(ref figure2D3, null, 0, ref fHeader, ref document, null, out list);
                     ids.AddRange(list);
                 }
             }

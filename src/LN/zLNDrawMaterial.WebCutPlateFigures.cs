@@ -300,7 +300,7 @@ public partial class zLNDrawMaterial
       clipped=new LN.zLNSFDLiner.Types.Figure2D(new Geometry.zDL_Line(ref crossPoint,ref segment.Pe));
      }
      // A new figure is built for the clipped piece, so its side tags are copied over. This keeps
-     // the lookups by side kind in WriteFiguresToFile working.
+     // the lookups by side kind in WriteFiguresToDocument working.
      clipped.SideKind=figure.SideKind;
      clipped.SideInfo=figure.SideInfo;
      result.Add(clipped);
@@ -669,7 +669,7 @@ public partial class zLNDrawMaterial
  /// is non-zero, skipped figures and unknown kinds also add 0, so ids stay matched one-to-one with
  /// figures by index.
  /// </summary>
- private static void WriteFiguresToFile(ref System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D> figures,System.Collections.Generic.List<zLNDrawMaterial.DrawInfo.DrawHeader> skipHeaders,byte addSeparator,ref SteelFrame.DrawingDocument.DocumentTypes.FHeader header,ref SteelFrame.DrawingDocument document,System.Collections.Generic.List<zLNDrawMaterial.DrawInfo.DrawHeader> headers,out System.Collections.Generic.List<int> ids)
+ private static void WriteFiguresToDocument(ref System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D> figures,System.Collections.Generic.List<zLNDrawMaterial.DrawInfo.DrawHeader> skipHeaders,byte addSeparator,ref SteelFrame.DrawingDocument.DocumentTypes.FHeader header,ref SteelFrame.DrawingDocument document,System.Collections.Generic.List<zLNDrawMaterial.DrawInfo.DrawHeader> headers,out System.Collections.Generic.List<int> ids)
  {
   ids=new System.Collections.Generic.List<int>();
   int index;
