@@ -648,7 +648,7 @@ namespace LN {
       // Shape-6 materials are always drawn as plain lines. Otherwise, plate mode 1 or a first part
       // with no plates draws lines, unless the brace plate mode is set and a PL/FB brace plate
       // exists. Filler, rip support and edge cut are applied in every case.
-      if (IsShape6Material(ref robjData.zLNSFDLiner, ref robjData.Material) == true) {
+      if (IsPLBDMaterial(ref robjData.zLNSFDLiner, ref robjData.Material) == true) {
         BuildSideBeamLines(ref robjData, ref robjF6x);
       }
       else if (robjData.DrawPlateMode == 1 || robjData.Material.Parts[0].Plate.Count == 0) {

@@ -740,7 +740,7 @@ public partial class zLNDrawMaterial
  /// </summary>
  public static void DrawSidePostMat(ref zLNDrawMaterial.DrawTypes.DrawSidePostMat robjData,ref SteelFrame.DrawingDocument robjF6x)
  {
-  if(IsShape6Material(ref robjData.zLNSFDLiner,ref robjData.Material))
+  if(IsPLBDMaterial(ref robjData.zLNSFDLiner,ref robjData.Material))
   {
    DrawSidePost(ref robjData,ref robjF6x);
   }
@@ -767,7 +767,7 @@ public partial class zLNDrawMaterial
    BuildPostMatWidthLines(ref robjData,ref robjF6x);
   }
  }
- private static bool IsShape6Material(ref LN.zLNSFDLiner liner,ref LN.zLNSFDLiner.Types.Material material)
+ private static bool IsPLBDMaterial(ref LN.zLNSFDLiner liner,ref LN.zLNSFDLiner.Types.Material material)
  {
   // Returns false when the material's bar data cannot be found.
   if(liner.Get_BzMaterial(material.Parts[0].BzMatID,out SteelFrame.BarModel.BarTypes.Material bzMaterial))
