@@ -114,7 +114,7 @@ namespace LN
             byte FlgMirror_BackLine = 0;
             // Back-face mirroring is used only when it is requested and the material passes the
             // shape check. Every branch below that reads the flipped frames depends on this flag.
-            if ((BeamMat.DrawBackFaceL != 0) && IsShape8Or19Material(ref BeamMat.zLNSFDLiner, ref BeamMat.Material))
+            if ((BeamMat.DrawBackFaceL != 0) && IsBVJMaterial(ref BeamMat.zLNSFDLiner, ref BeamMat.Material))
             {
                 FlgMirror_BackLine = 1;
             }

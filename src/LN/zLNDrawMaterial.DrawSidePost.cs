@@ -392,7 +392,7 @@ namespace LN
             byte IsBackFace = 0;
             // Back-face switching applies only when it is requested and the material passes the
             // shape check.
-            if (InData.DrawBackFaceL != 0 && IsShape8Or19Material(ref InData.zLNSFDLiner, ref InData.Material))
+            if (InData.DrawBackFaceL != 0 && IsBVJMaterial(ref InData.zLNSFDLiner, ref InData.Material))
             {
                 IsBackFace = 1;
             }

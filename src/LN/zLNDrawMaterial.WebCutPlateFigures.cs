@@ -779,7 +779,7 @@ public partial class zLNDrawMaterial
   }
   return false;
  }
- private static bool IsShape8Or19Material(ref LN.zLNSFDLiner liner,ref LN.zLNSFDLiner.Types.Material material)
+ private static bool IsBVJMaterial(ref LN.zLNSFDLiner liner,ref LN.zLNSFDLiner.Types.Material material)
  {
   if(liner.Get_BzMaterial(material.Parts[0].BzMatID,out SteelFrame.BarModel.BarTypes.Material bzMaterial))
   {
