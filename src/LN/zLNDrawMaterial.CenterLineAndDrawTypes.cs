@@ -171,7 +171,7 @@ namespace LN
         /// midpoints. Returns false, leaving both lines untouched, when the member has more than
         /// one part or the first part has no web plate.
         /// </summary>
-        private static bool CollectWebEdgeLines(zLNSFDLiner.Types.Material vobjMaterial,
+        private static bool TryGetWebCenterLines(zLNSFDLiner.Types.Material vobjMaterial,
                                                 zLNSFDLiner vobjLNSFD, int vPtNo,
                                                 ref Geometry.zDL_3DLine robjLineU, ref Geometry.zDL_3DLine robjLineD)
         {
@@ -272,7 +272,7 @@ namespace LN
                     case zLNSFDLiner.Enums.MaterialSet.VerticalDownRight:
                         // Vertical sets first try the web-based center line, and fall back to the
                         // detailed core calculation only when the member has no single-part web.
-                        if (!CollectWebEdgeLines(vobjMaterial, vobjSFDLiner, -1, ref robjLineU, ref robjLineD))    // WB
+                        if (!TryGetWebCenterLines(vobjMaterial, vobjSFDLiner, -1, ref robjLineU, ref robjLineD))    // WB
                         {
                             zLNMatDetail3D.MakeMatCore3D_Straight(vobjMaterial, vobjSFDLiner,
                                                                   out robjLineU, out robjLineD);
@@ -337,7 +337,7 @@ namespace LN
                     case zLNSFDLiner.Enums.MaterialSet.VerticalUpRight:
                     case zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft:
                     case zLNSFDLiner.Enums.MaterialSet.VerticalDownRight:
-                        if (!CollectWebEdgeLines(vobjMaterial, vobjSFDLiner, vintPartsNo, ref robjLineU, ref robjLineD))    // WB
+                        if (!TryGetWebCenterLines(vobjMaterial, vobjSFDLiner, vintPartsNo, ref robjLineU, ref robjLineD))    // WB
                         {
                             // The part number is narrowed to a byte here, so it must be within
                             // 0–255 for this path.
