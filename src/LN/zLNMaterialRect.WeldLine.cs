@@ -7,7 +7,7 @@ namespace LN
     public partial class zLNMaterialRect
     {
         /// <summary> 依假想墊片中心線求四個角 的坐標</summary>
-        private static void BuildOutlinePoints(ref MaterialRectTypes.DataMatDraw d, ref Geometry.zDL_Point[] e)
+        private static void BuildOutlinePoints(ref MaterialRectTypes.DataMatDraw d, ref Geometry.zDL_Point[] corners)
         {
             // Wall thickness and rise are copied into locals so the sign flip below does not
             // change the material record.
@@ -88,12 +88,12 @@ namespace LN
             }
 
             // The centre line is offset by half the wall thickness to get one face. Its end points
-            // are stored reversed as e[0] and e[1], so the four points run around the outline in
+            // are stored reversed as corners[0] and corners[1], so the four points run around the outline in
             // turn.
-            Geometry.zDLCAD.Offset.Line(WT * 0.5, ref Line.Ps, ref Line.Pe, ref Line); e[0] = Line.Pe; e[1] = Line.Ps;
+            Geometry.zDLCAD.Offset.Line(WT * 0.5, ref Line.Ps, ref Line.Pe, ref Line); corners[0] = Line.Pe; corners[1] = Line.Ps;
 
             // The centre line is rebuilt in the opposite direction, from side 3-0 to side 1-2.
-            // Offsetting by the same +WT/2 therefore lands on the other face, and e[2] and e[3]
+            // Offsetting by the same +WT/2 therefore lands on the other face, and corners[2] and corners[3]
             // complete the loop.
             Geometry.zDLCAD.MidPos.Line(ref rectPos[3], ref rectPos[0], ref Line.Ps);
             Geometry.zDLCAD.MidPos.Line(ref rectPos[1], ref rectPos[2], ref Line.Pe);
@@ -120,9 +120,9 @@ namespace LN
                 }
             }
             // With WT = 6, each face sits 3 from the centre line, so the two faces are 6 apart.
-            Geometry.zDLCAD.Offset.Line(WT * 0.5, ref Line.Ps, ref Line.Pe, ref Line); e[2] = Line.Pe; e[3] = Line.Ps;
+            Geometry.zDLCAD.Offset.Line(WT * 0.5, ref Line.Ps, ref Line.Pe, ref Line); corners[2] = Line.Pe; corners[3] = Line.Ps;
 
-            // This undoes the earlier corner shift, so e is returned in the caller's original
+            // This undoes the earlier corner shift, so corners is returned in the caller's original
             // corner order.
             if (d.MaterialSet == zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown
                 || d.MaterialSet == zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp
@@ -130,35 +130,35 @@ namespace LN
                 || d.MaterialSet == zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp)
             {
                 // 順時針90度
-                ret = e[0];
-                // Each slot takes the one before it, and slot 1 takes the saved old e[0].
-                e[0] = e[3];
-                e[3] = e[2];
-                e[2] = e[1];
-                e[1] = ret;
+                ret = corners[0];
+                // Each slot takes the one before it, and slot 1 takes the saved old corners[0].
+                corners[0] = corners[3];
+                corners[3] = corners[2];
+                corners[2] = corners[1];
+                corners[1] = ret;
             }
         }
 
         /// <summary> 假想墊片的四個角 的坐標</summary>
         /// <param name="d">輸入資料</param>
-        private static void CopyRectPositions(ref MaterialRectTypes.DataMatDraw d, ref Geometry.zDL_Point[] e)
+        private static void CopyRectPositions(ref MaterialRectTypes.DataMatDraw d, ref Geometry.zDL_Point[] corners)
         {
-            // This copies as many points as d.RectPos holds, so e must be at least that long.
+            // This copies as many points as d.RectPos holds, so corners must be at least that long.
             for (int i = 0; i < d.RectPos.Length; i++)
             {
-                e[i] = d.RectPos[i];
+                corners[i] = d.RectPos[i];
             }
         }
 
         /// <summary>假想墊片的四個角 的坐標</summary>
-        private static void OffsetRectPoints(ref MaterialRectTypes.DataMatDraw d, double e, ref Geometry.zDL_Point[] f)
+        private static void OffsetRectPoints(ref MaterialRectTypes.DataMatDraw d, double offset, ref Geometry.zDL_Point[] corners)
         {
             // Only the one line that matches the set is assigned, so the other three stay null.
             Geometry.zDL_Line Line0 = null, Line1 = null, Line2 = null, Line3 = null;
 
             // The same sign rule as in BuildOutlinePoints applies, so the offset moves toward the
             // inside of the corners when CheckRectArea returns 1.
-            if (CheckRectArea(d) == 1) { e = -e; }
+            if (CheckRectArea(d) == 1) { offset = -offset; }
 
             switch (d.MaterialSet)
             {
@@ -168,54 +168,54 @@ namespace LN
                 case zLNSFDLiner.Enums.MaterialSet.VerticalUpRight:
                     {
 
-                        // For vertical sets, edge 0-1 is kept and a parallel edge at distance e is
-                        // added. The offset end points are reversed so that f runs around the
+                        // For vertical sets, edge 0-1 is kept and a parallel edge at distance offset is
+                        // added. The offset end points are reversed so that corners runs around the
                         // rectangle in order.
-                        Geometry.zDLCAD.Offset.Line(e, ref d.RectPos[0], ref d.RectPos[1], ref Line0);
+                        Geometry.zDLCAD.Offset.Line(offset, ref d.RectPos[0], ref d.RectPos[1], ref Line0);
 
-                        f[0] = d.RectPos[0]; f[1] = d.RectPos[1];
-                        f[2] = Line0.Pe; f[3] = Line0.Ps;
+                        corners[0] = d.RectPos[0]; corners[1] = d.RectPos[1];
+                        corners[2] = Line0.Pe; corners[3] = Line0.Ps;
 
                     }
                     break;
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown:
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown:
 
-                    // For down sets, edge 3-0 is the one kept and offset. f[0] and f[3] stay on
+                    // For down sets, edge 3-0 is the one kept and offset. corners[0] and corners[3] stay on
                     // the original corners.
-                    Geometry.zDLCAD.Offset.Line(e, ref d.RectPos[3], ref d.RectPos[0], ref Line1);
+                    Geometry.zDLCAD.Offset.Line(offset, ref d.RectPos[3], ref d.RectPos[0], ref Line1);
 
-                    f[0] = d.RectPos[0];
-                    f[1] = Line1.Pe; f[2] = Line1.Ps;
-                    f[3] = d.RectPos[3];
+                    corners[0] = d.RectPos[0];
+                    corners[1] = Line1.Pe; corners[2] = Line1.Ps;
+                    corners[3] = d.RectPos[3];
 
                     break;
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp:
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp:
 
-                    // For up sets, edge 1-2 is the one kept and offset. f[1] and f[2] stay on the
+                    // For up sets, edge 1-2 is the one kept and offset. corners[1] and corners[2] stay on the
                     // original corners.
-                    Geometry.zDLCAD.Offset.Line(e, ref d.RectPos[1], ref d.RectPos[2], ref Line2);
+                    Geometry.zDLCAD.Offset.Line(offset, ref d.RectPos[1], ref d.RectPos[2], ref Line2);
 
-                    f[0] = Line2.Ps;
-                    f[1] = d.RectPos[1]; f[2] = d.RectPos[2];
-                    f[3] = Line2.Pe;
+                    corners[0] = Line2.Ps;
+                    corners[1] = d.RectPos[1]; corners[2] = d.RectPos[2];
+                    corners[3] = Line2.Pe;
 
                     break;
                 default:
 
                     // Any other set uses edge 2-3 as the base edge.
-                    Geometry.zDLCAD.Offset.Line(e, ref d.RectPos[2], ref d.RectPos[3], ref Line3);
+                    Geometry.zDLCAD.Offset.Line(offset, ref d.RectPos[2], ref d.RectPos[3], ref Line3);
 
-                    f[0] = Line3.Pe; f[1] = Line3.Ps;
-                    f[2] = d.RectPos[2]; f[3] = d.RectPos[3];
+                    corners[0] = Line3.Pe; corners[1] = Line3.Ps;
+                    corners[2] = d.RectPos[2]; corners[3] = d.RectPos[3];
 
                     break;
             }
         }
 
         /// <summary>母材 的坐標</summary>
-        private static void GetMidSpanLine(ref MaterialRectTypes.DataMatCore d, ref Geometry.zDL_Line e)
+        private static void GetMidSpanLine(ref MaterialRectTypes.DataMatCore d, ref Geometry.zDL_Line line)
         {
             // For vertical sets, the line joins the midpoints of sides 0-3 and 1-2. Otherwise it
             // joins the midpoints of sides 0-1 and 3-2. In both cases it runs through the middle
@@ -225,18 +225,18 @@ namespace LN
                 || (d.MaterialSet == zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft)
                 || (d.MaterialSet == zLNSFDLiner.Enums.MaterialSet.VerticalUpRight))
             {
-                Geometry.zDLCAD.MidPos.Line(ref d.RectPos[0], ref d.RectPos[3], ref e.Ps);
-                Geometry.zDLCAD.MidPos.Line(ref d.RectPos[1], ref d.RectPos[2], ref e.Pe);
+                Geometry.zDLCAD.MidPos.Line(ref d.RectPos[0], ref d.RectPos[3], ref line.Ps);
+                Geometry.zDLCAD.MidPos.Line(ref d.RectPos[1], ref d.RectPos[2], ref line.Pe);
             }
             else
             {
-                Geometry.zDLCAD.MidPos.Line(ref d.RectPos[0], ref d.RectPos[1], ref e.Ps);
-                Geometry.zDLCAD.MidPos.Line(ref d.RectPos[3], ref d.RectPos[2], ref e.Pe);
+                Geometry.zDLCAD.MidPos.Line(ref d.RectPos[0], ref d.RectPos[1], ref line.Ps);
+                Geometry.zDLCAD.MidPos.Line(ref d.RectPos[3], ref d.RectPos[2], ref line.Pe);
             }
         }
 
         /// <summary>母材 的坐標</summary>
-        private static void GetEdgeLine(ref MaterialRectTypes.DataMatCore d, ref Geometry.zDL_Line e)
+        private static void GetEdgeLine(ref MaterialRectTypes.DataMatCore d, ref Geometry.zDL_Line line)
         {
             // This picks the corner pair of the base edge for each set. It matches the edge that
             // OffsetRectPoints keeps unmoved.
@@ -247,24 +247,24 @@ namespace LN
                 case zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft:
                 case zLNSFDLiner.Enums.MaterialSet.VerticalUpRight:
                     {
-                        e.Ps = d.RectPos[0]; e.Pe = d.RectPos[1];
+                        line.Ps = d.RectPos[0]; line.Pe = d.RectPos[1];
                     }
                     break;
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown:
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown:
                     {
-                        e.Ps = d.RectPos[0]; e.Pe = d.RectPos[3];
+                        line.Ps = d.RectPos[0]; line.Pe = d.RectPos[3];
                     }
                     break;
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp:
                 case zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp:
                     {
-                        e.Ps = d.RectPos[1]; e.Pe = d.RectPos[2];
+                        line.Ps = d.RectPos[1]; line.Pe = d.RectPos[2];
                     }
                     break;
                 default:
                     {
-                        e.Ps = d.RectPos[3]; e.Pe = d.RectPos[2];
+                        line.Ps = d.RectPos[3]; line.Pe = d.RectPos[2];
                     }
                     break;
             }
@@ -628,7 +628,7 @@ namespace LN
         }
 
         /// <summary>10角柱管坐標資料</summary>
-        private static void BuildPosGroups(ref MaterialRectTypes.DataMatDraw d, ref List<MaterialRectTypes.PosGroup> e, out double f, out int g)
+        private static void BuildPosGroups(ref MaterialRectTypes.DataMatDraw d, ref List<MaterialRectTypes.PosGroup> groups, out double maxThick, out int maxThickStd)
         {
             // This makes two groups: the rectangle corners, then an inner rectangle inset by FT on
             // two opposite sides and by WT on the other two.
@@ -636,8 +636,8 @@ namespace LN
             double FT = d.Material.FT; double WT = d.Material.WT;
             // The larger of the two thicknesses is reported with its matching standard. If FT
             // equals WT, the flange values are kept.
-            f = FT; g = d.Material.StdF;
-            if (f < WT) { f = WT; g = d.Material.StdW; }
+            maxThick = FT; maxThickStd = d.Material.StdF;
+            if (maxThick < WT) { maxThick = WT; maxThickStd = d.Material.StdW; }
 
             // The thickness outputs are set before this return, so they are valid even when no
             // groups are made.
@@ -677,7 +677,7 @@ namespace LN
             PosGroup1.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[1], (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcUL), 0));
             PosGroup1.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[2], (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcLL), 0));
             PosGroup1.PDat.Add(new MaterialRectTypes.PosInfo(d.RectPos[3], (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcLR), 0));
-            e.Add(PosGroup1);
+            groups.Add(PosGroup1);
 
             PosGroup1 = new MaterialRectTypes.PosGroup();
 
@@ -696,13 +696,13 @@ namespace LN
             Geometry.zDLCAD.Cross.LineToLine(ref Line0, ref Line3, ref P);
             PosGroup1.PDat.Add(new MaterialRectTypes.PosInfo(P, (byte)(zLNSFDLiner.Enums.RoundEdgePosKind.RBezierArcLR), 0));
 
-            e.Add(PosGroup1);
+            groups.Add(PosGroup1);
         }
 
         /// <summary>坐標資料轉為圖形</summary>
-        private static void BuildFigures(ref MaterialRectTypes.PosGroup d, out List<zLNSFDLiner.Types.Figure2D> e)
+        private static void BuildFigures(ref MaterialRectTypes.PosGroup d, out List<zLNSFDLiner.Types.Figure2D> figures)
         {
-            e = new List<zLNSFDLiner.Types.Figure2D>();
+            figures = new List<zLNSFDLiner.Types.Figure2D>();
 
             #region 版型為圓型
             // A single point means a hole. It becomes one circular arc (type C) or one ellipse
@@ -733,7 +733,7 @@ namespace LN
                     Figure2D.Kind = zLNSFDLiner.Enums.Figure2DKind.EllipseArc;
                     Figure2D.Figure = EllipseArc;
                 }
-                e.Add(Figure2D);
+                figures.Add(Figure2D);
             }
             #endregion
 
@@ -781,7 +781,7 @@ namespace LN
                             Figure2D.Kind = zLNSFDLiner.Enums.Figure2DKind.EllipseArc;
                             Figure2D.Figure = EllipseArc;
                         }
-                        e.Add(Figure2D);
+                        figures.Add(Figure2D);
                         // The line starts where this point's arc ends, and it ends where the next
                         // point's arc starts.
                         Line.Ps = P1.FEllipseArc.Pe;
@@ -804,7 +804,7 @@ namespace LN
                     Figure2D = new zLNSFDLiner.Types.Figure2D();
                     Figure2D.Kind = zLNSFDLiner.Enums.Figure2DKind.Line;
                     Figure2D.Figure = Line;
-                    e.Add(Figure2D);
+                    figures.Add(Figure2D);
                 }
             }
             #endregion
