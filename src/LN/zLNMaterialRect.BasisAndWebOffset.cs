@@ -540,9 +540,9 @@ namespace LN
 		//========================================
 		//  基準面変換
 		//========================================
-		private static MaterialRectEnums.BasisSide ToBasisSide(zLNSFDLiner.Enums.MaterialBasisWEB d)
+		private static MaterialRectEnums.BasisSide ToBasisSide(zLNSFDLiner.Enums.MaterialBasisWEB webBasis)
 		{
-			switch(d)
+			switch(webBasis)
 			{
 				case zLNSFDLiner.Enums.MaterialBasisWEB.Center: { return MaterialRectEnums.BasisSide.Center; }
 				case zLNSFDLiner.Enums.MaterialBasisWEB.Up: { return MaterialRectEnums.BasisSide.Up; }
@@ -577,24 +577,24 @@ namespace LN
 			rdblOffset = CalcWebOffset(ref pobjBzMaterial,venmSet,vbytFaceNo,vdblFWidth,vbytOffsetMode);
 		}
 
-		private static double CalcWebOffset(ref SteelFrame.BarModel.BarTypes.Material d,zLNSFDLiner.Enums.MaterialSet e,int f,double g,byte h)
+		private static double CalcWebOffset(ref SteelFrame.BarModel.BarTypes.Material material,zLNSFDLiner.Enums.MaterialSet materialSet,int faceNo,double width,byte offsetMode)
 		{
 			// Any nonzero mode works on a copy with FT set to 0, and WT also set to 0 except on a
 			// gusset, so the caller's material object is left as it was.
-			if(h != 0)
+			if(offsetMode != 0)
 			{
-				d = new SteelFrame.BarModel.BarTypes.Material(ref d);
-				d.FT = 0;
-				if(d.Shape != SteelFrame.BarModel.BarEnums.Shape.ｿﾃﾞｶﾞｾ)
+				material = new SteelFrame.BarModel.BarTypes.Material(ref material);
+				material.FT = 0;
+				if(material.Shape != SteelFrame.BarModel.BarEnums.Shape.ｿﾃﾞｶﾞｾ)
 				{
-					d.WT = 0;
+					material.WT = 0;
 				}
 			}
 
 			double dblOffset = 0;
 			double dblWH, dblFH;
 
-			switch(d.Shape)
+			switch(material.Shape)
 			{
 				case SteelFrame.BarModel.BarEnums.Shape.山:
 				case SteelFrame.BarModel.BarEnums.Shape.Ｃ:
@@ -602,20 +602,20 @@ namespace LN
 				{
 					// A width of 0 means automatic. It is replaced by the on-screen size for that
 					// face: FH for faces 1 and 3, WH for the others.
-					if(Geometry.zDLCAD.Comp.Dbl(g,0))
+					if(Geometry.zDLCAD.Comp.Dbl(width,0))
 					{
-						GetMatVH(ref d,e,out dblWH,out dblFH);
+						GetMatVH(ref material,materialSet,out dblWH,out dblFH);
 
-						if((f == 1) || (f == 3))
+						if((faceNo == 1) || (faceNo == 3))
 						{
-							g = dblFH;
+							width = dblFH;
 						}
 						else
 						{
-							g = dblWH;
+							width = dblWH;
 						}
 					}
-					dblOffset = g - d.WT;
+					dblOffset = width - material.WT;
 					break;
 				}
 
@@ -624,13 +624,13 @@ namespace LN
 					//---------------------------------------
 					//　自動のみ設定された？
 					//---------------------------------------
-					if(Geometry.zDLCAD.Comp.Dbl(g,0.0))
+					if(Geometry.zDLCAD.Comp.Dbl(width,0.0))
 					{
-						if(d.FH < d.WT) { g = d.WT; }
-						else { g = d.FH; }
+						if(material.FH < material.WT) { width = material.WT; }
+						else { width = material.FH; }
 					}
 
-					dblOffset = g - d.FT;
+					dblOffset = width - material.FT;
 					break;
 				}
 
@@ -641,8 +641,8 @@ namespace LN
 				case SteelFrame.BarModel.BarEnums.Shape.Ｉ:
 				case SteelFrame.BarModel.BarEnums.Shape.Ｈ2E:
 				{
-					if(Geometry.zDLCAD.Comp.Dbl(g,0)) { g = d.FH; }
-					dblOffset = (g - d.WT) * 0.5;
+					if(Geometry.zDLCAD.Comp.Dbl(width,0)) { width = material.FH; }
+					dblOffset = (width - material.WT) * 0.5;
 					break;
 				}
 
@@ -651,9 +651,9 @@ namespace LN
 					//---------------------------------------
 					//　自動のみ設定された？
 					//---------------------------------------
-					if(Geometry.zDLCAD.Comp.Dbl(g,0.0)) { g = d.FH; }
+					if(Geometry.zDLCAD.Comp.Dbl(width,0.0)) { width = material.FH; }
 
-					dblOffset = (g - d.FT);
+					dblOffset = (width - material.FT);
 
 					break;
 				}
