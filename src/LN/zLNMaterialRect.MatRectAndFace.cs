@@ -497,8 +497,8 @@ namespace LN
         /// フランジ穴生成
         /// </summary>
         /// <param name="d"> データ
-        /// <param name="e"> F6xフォーマット情報
-        private static void AddSeamArcs(ref MaterialRectTypes.DataMatDraw d, ref SteelFrame.DrawingDocument e)
+        /// <param name="doc"> F6xフォーマット情報
+        private static void AddSeamArcs(ref MaterialRectTypes.DataMatDraw d, ref SteelFrame.DrawingDocument doc)
         {
             // A seam count of zero draws nothing and adds no group.
             if (d.Material.Seam == 0)
@@ -680,22 +680,22 @@ namespace LN
                 SteelFrame.DrawingDocument.DocumentTypes.FArc2 fArc = new SteelFrame.DrawingDocument.DocumentTypes.FArc2(usrPRA);
                 // Each arc is stored under the drawing's header, and the returned id is kept in
                 // the group.
-                usrF6xGrp.Data.Add(e.Real.Add(ref d.FHeader, ref fArc));
+                usrF6xGrp.Data.Add(doc.Real.Add(ref d.FHeader, ref fArc));
 
             }
 
             // The group is added only when at least one seam produced an arc, so no empty group
             // reaches the document.
             if (usrF6xGrp.Data.Count != 0)
-                d.outGroupID.Add(e.Real.Add(ref usrF6xGrp));
+                d.outGroupID.Add(doc.Real.Add(ref usrF6xGrp));
         }
 
 
         /// <summary>
-        /// Builds the four wall-thickness outline points in e from RectPos 0 to 3. e must hold at
+        /// Builds the four wall-thickness outline points in corners from RectPos 0 to 3. corners must hold at
         /// least four entries.
         /// </summary>
-        private static void GetOutlinePoints(ref MaterialRectTypes.DataMatDraw d,ref Geometry.zDL_Point[] e)
+        private static void GetOutlinePoints(ref MaterialRectTypes.DataMatDraw d,ref Geometry.zDL_Point[] corners)
         {
 
             double dblWT = d.Material.WT;
@@ -745,8 +745,8 @@ namespace LN
                 Geometry.zDLCAD.Offset.Line(dblWT * 0.5, ref useLine.Ps, ref useLine.Pe,ref useLine);
 
                 // Points 0 and 1 are taken end-first so the four points go round in order.
-                e[0] = useLine.Pe;
-                e[1] = useLine.Ps;
+                corners[0] = useLine.Pe;
+                corners[1] = useLine.Ps;
 
                 //[2],[3]を設定
                 Geometry.zDLCAD.MidPos.Line(ref d.RectPos[3], ref d.RectPos[0], ref useLine.Ps);
@@ -768,8 +768,8 @@ namespace LN
 
                 Geometry.zDLCAD.Offset.Line(dblWT * 0.5, ref useLine.Ps, ref useLine.Pe, ref useLine);
 
-                e[2] = useLine.Pe;
-                e[3] = useLine.Ps;
+                corners[2] = useLine.Pe;
+                corners[3] = useLine.Ps;
 
                 // The early return keeps vertical sets from being overwritten by the web path.
                 return;
@@ -802,8 +802,8 @@ namespace LN
 
             // Points 1 and 2 come from this line, and 0 and 3 from the reversed one below, keeping
             // the four points in order around the outline.
-            e[1] = useLine.Pe;
-            e[2] = useLine.Ps;
+            corners[1] = useLine.Pe;
+            corners[2] = useLine.Ps;
 
             //[0],[3]を設定
             Geometry.zDLCAD.MidPos.Line(ref d.RectPos[0], ref d.RectPos[1], ref useLine.Ps);
@@ -827,8 +827,8 @@ namespace LN
             // wall face.
             Geometry.zDLCAD.Offset.Line(dblWT * 0.5, ref useLine.Ps, ref useLine.Pe, ref useLine);
 
-            e[0] = useLine.Ps;
-            e[3] = useLine.Pe;
+            corners[0] = useLine.Ps;
+            corners[3] = useLine.Pe;
         }
     }
 }
