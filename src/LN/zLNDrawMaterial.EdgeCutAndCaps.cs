@@ -14,10 +14,10 @@ namespace LN
 		/// <param name="LS"></param>
 		/// <param name="LE"></param>
 		/// <param name="ToSide"></param>
-		/// <param name="d"></param>
+		/// <param name="edge"></param>
 		/// <param name="outLine"></param>
 		private static void BuildSideFigure(ref Bz.EdgeSide ToSide, ref zDL_Line LS, ref zDL_Line LE,
-			ref DrawTypes.MatDrawEdge d, ref SteelFrame.DrawingDocument ss, out zLNSFDLiner.Types.Figure2D outLine)
+			ref DrawTypes.MatDrawEdge edge, ref SteelFrame.DrawingDocument doc, out zLNSFDLiner.Types.Figure2D outLine)
 		{
 			// Receives the shape built for this side. The caller draws it, or splits it at the
 			// weld marks, so this method never adds it to the document.
@@ -62,11 +62,11 @@ namespace LN
 						aS = new SteelFrame.DrawingDocument.DocumentTypes.FLine();
 						aS.Ps = LS.Ps;
 						aS.Pe = aL.Ps;
-						d.outEdgeID.Add(ss.Real.Add(ref d.FHeader_Solid, ref aS));
+						edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aS));
 
 						aS.Ps = LE.Ps;
 						aS.Pe = aL.Pe;
-						d.outEdgeID.Add(ss.Real.Add(ref d.FHeader_Solid, ref aS));
+						edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aS));
 
 						outLine.Kind = zLNSFDLiner.Enums.Figure2DKind.Line;
 						outLine.Figure = aL;
@@ -190,7 +190,7 @@ namespace LN
 							aLine.Direction = Arc2D.ArcEnums.ArcDirection.RightHand;
 						}
 
-						d.outEdgeID.Add(ss.Real.Add(ref d.FHeader_Solid, ref aLine));
+						edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aLine));
 
 						zDL_Line l4 = new zDL_Line();
 						l4.Ps = LE.Ps;
@@ -217,7 +217,7 @@ namespace LN
 								aLine.Direction = Arc2D.ArcEnums.ArcDirection.Clockwise;
 							}
 
-							d.outEdgeID.Add(ss.Real.Add(ref d.FHeader_Solid, ref aLine));
+							edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aLine));
 
 							outLine.Kind = zLNSFDLiner.Enums.Figure2DKind.Line;
 							outLine.Figure = l1;
@@ -242,39 +242,39 @@ namespace LN
 		/// 素材2D作図出力
 		/// </summary>
 		/// <param name="inFig"></param>
-		private static void AddFigureEdge(ref zLNSFDLiner.Types.Figure2D inFig, ref DrawTypes.MatDrawEdge d, ref SteelFrame.DrawingDocument ss)
+		private static void AddFigureEdge(ref zLNSFDLiner.Types.Figure2D inFig, ref DrawTypes.MatDrawEdge edge, ref SteelFrame.DrawingDocument doc)
 		{
 			// The arc or line stored in the figure is added whole, with no weld split.
 			if (inFig.Kind == zLNSFDLiner.Enums.Figure2DKind.Arc)
 			{
 				SteelFrame.DrawingDocument.DocumentTypes.FArc2 a = new SteelFrame.DrawingDocument.DocumentTypes.FArc2((Arc2D)inFig.Figure);
-				d.outEdgeID.Add(ss.Real.Add(ref d.FHeader_Solid, ref a));
+				edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref a));
 			}
 			else
 			{
 				SteelFrame.DrawingDocument.DocumentTypes.FLine a = new SteelFrame.DrawingDocument.DocumentTypes.FLine((zDL_Line)inFig.Figure);
-				d.outEdgeID.Add(ss.Real.Add(ref d.FHeader_Solid, ref a));
+				edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref a));
 			}
 		}
 		#endregion
 
 
 		#region  素材外周作図
-		private static void DrawEdgeLines2(ref DrawTypes.MatDrawEdge a, ref SteelFrame.DrawingDocument s)
+		private static void DrawEdgeLines2(ref DrawTypes.MatDrawEdge edge, ref SteelFrame.DrawingDocument doc)
 		{
 			zDL_Line l, r;
-			l = new zDL_Line(ref a.LineL);
-			r = new zDL_Line(ref a.LineR);
+			l = new zDL_Line(ref edge.LineL);
+			r = new zDL_Line(ref edge.LineR);
 
 			// For LR == 1 every line is reversed in place, so the shared outMatLine entries and
 			// the local edges run the same way as the other side. They are reversed back at the
 			// end of the method.
-			if (a.LR == 1)
+			if (edge.LR == 1)
 			{
 				int w;
-				for (w = 0; w < a.outMatLine.Count; w++)
+				for (w = 0; w < edge.outMatLine.Count; w++)
 				{
-					zDL_Point.Swap(ref a.outMatLine[w].Ps, ref a.outMatLine[w].Pe);
+					zDL_Point.Swap(ref edge.outMatLine[w].Ps, ref edge.outMatLine[w].Pe);
 				}
 
 				zDL_Point.Swap(ref l.Ps, ref l.Pe);
@@ -283,19 +283,19 @@ namespace LN
 
 			zDL_Line MS;
 			MS = null;
-			if (a.outMatLine.Count > 0)
+			if (edge.outMatLine.Count > 0)
 			{
 				// MS runs from the first to the last material line start. The order of outMatLine
 				// sets its direction.
-				MS = new zDL_Line(ref a.outMatLine[0].Ps, ref a.outMatLine[a.outMatLine.Count - 1].Ps);
+				MS = new zDL_Line(ref edge.outMatLine[0].Ps, ref edge.outMatLine[edge.outMatLine.Count - 1].Ps);
 			}
 
 			// Only a positive weld length counts. Zero or negative draws the plain closed outline.
-			if (Math.Sign(a.Parts.Info_PL.WeldLength) == 1)
+			if (Math.Sign(edge.Parts.Info_PL.WeldLength) == 1)
 			{
 				// On faces 1 and 3 the edge is drawn with shoulder cuts and weld marks. On the
 				// other faces it is drawn as a closed rectangle.
-				if (a.FaceNo == 1 || a.FaceNo == 3)
+				if (edge.FaceNo == 1 || edge.FaceNo == 3)
 				{
 					if (MS != null)
 					{	//外周ガイドラインを出力する
@@ -304,10 +304,10 @@ namespace LN
 						aLine.Ps = MS.Ps;
 						aLine.Pe = MS.Pe;
 
-						a.outMatID.Add(s.Real.Add(ref a.FHeader_Solid, ref aLine));
+						edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aLine));
 					}
 
-					DrawWeldEdge(ref l, ref r, ref a.Parts.Info_PL, ref a, ref s);
+					DrawWeldEdge(ref l, ref r, ref edge.Parts.Info_PL, ref edge, ref doc);
 				}
 				else
 				{
@@ -318,7 +318,7 @@ namespace LN
 					aLine.Pos.Add(r.Ps);
 					aLine.Pos.Add(l.Ps);
 
-					a.outEdgeID.Add(s.Real.Add(ref a.FHeader_Solid, ref aLine));
+					edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aLine));
 
 					if (MS != null)
 					{
@@ -331,12 +331,12 @@ namespace LN
 						// crosses an edge line.
 						zDLCAD.Cross.LineToLine(ref l, ref MS, ref aL.Pe);
 
-						a.outMatID.Add(s.Real.Add(ref a.FHeader_Solid, ref aL));
+						edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aL));
 
 						aL.Ps = MS.Pe;
 						zDLCAD.Cross.LineToLine(ref r, ref MS, ref aL.Pe);
 
-						a.outMatID.Add(s.Real.Add(ref a.FHeader_Solid, ref aL));
+						edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aL));
 					}
 				}
 			}
@@ -349,31 +349,31 @@ namespace LN
 				aLine.Pos.Add(r.Ps);
 				aLine.Pos.Add(l.Ps);
 
-				a.outEdgeID.Add(s.Real.Add(ref a.FHeader_Solid, ref aLine));
+				edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aLine));
 
 				if (MS != null)
 				{
 					SteelFrame.DrawingDocument.DocumentTypes.FLine aL = new SteelFrame.DrawingDocument.DocumentTypes.FLine(ref MS);
-					a.outMatID.Add(s.Real.Add(ref a.FHeader_Solid, ref aL));
+					edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aL));
 				}
 
 			}
 
 			// The end line is taken before the LR swap is undone. For LR == 1 it therefore holds
 			// the reversed start points.
-			a.outEndLine.Ps = l.Ps;
-			a.outEndLine.Pe = r.Ps;
+			edge.outEndLine.Ps = l.Ps;
+			edge.outEndLine.Pe = r.Ps;
 
 			// The stiffener is drawn while the lines are still in the LR-adjusted direction, so it
 			// lands on the same end as the outline.
-			DrawEdgeMaterial(ref l, ref r, ref a, ref s);
+			DrawEdgeMaterial(ref l, ref r, ref edge, ref doc);
 
-			if (a.LR == 1)
+			if (edge.LR == 1)
 			{
 				int w;
-				for (w = 0; w < a.outMatLine.Count; w++)
+				for (w = 0; w < edge.outMatLine.Count; w++)
 				{
-					zDL_Point.Swap(ref a.outMatLine[w].Ps, ref a.outMatLine[w].Pe);
+					zDL_Point.Swap(ref edge.outMatLine[w].Ps, ref edge.outMatLine[w].Pe);
 				}
 
 				zDL_Point.Swap(ref l.Ps, ref l.Pe);
@@ -385,31 +385,31 @@ namespace LN
 		/// <summary>
 		/// 素材外周ショルダーカット片側作図
 		/// </summary>
-		/// <param name="a"></param>
-		/// <param name="b"></param>
+		/// <param name="lineL"></param>
+		/// <param name="lineR"></param>
 		/// <param name="pl"></param>
-		/// <param name="d"></param>
-		/// <param name="s"></param>
-		private static void DrawWeldEdge(ref zDL_Line a, ref zDL_Line b, ref SteelMaster.Models.PartsData.Edge_PL pl,
-			ref DrawTypes.MatDrawEdge d, ref SteelFrame.DrawingDocument s)
+		/// <param name="edge"></param>
+		/// <param name="doc"></param>
+		private static void DrawWeldEdge(ref zDL_Line lineL, ref zDL_Line lineR, ref SteelMaster.Models.PartsData.Edge_PL pl,
+			ref DrawTypes.MatDrawEdge edge, ref SteelFrame.DrawingDocument doc)
 		{
 			zDL_Line MS;
 			MS = null;
-			if (d.outMatLine.Count > 0)
+			if (edge.outMatLine.Count > 0)
 			{
-				MS = new zDL_Line(ref d.outMatLine[0].Ps, ref d.outMatLine[d.outMatLine.Count - 1].Ps);
+				MS = new zDL_Line(ref edge.outMatLine[0].Ps, ref edge.outMatLine[edge.outMatLine.Count - 1].Ps);
 			}
 
-			zDL_Line LS = new zDL_Line(ref a);
-			zDL_Line LE = new zDL_Line(ref b);
+			zDL_Line LS = new zDL_Line(ref lineL);
+			zDL_Line LE = new zDL_Line(ref lineR);
 
 			List<zDL_Point> p;
 
 			//長さのガイドライン
 			SteelFrame.DrawingDocument.DocumentTypes.FLine aLine = new SteelFrame.DrawingDocument.DocumentTypes.FLine();
-			aLine.Ps = a.Ps;
-			aLine.Pe = b.Ps;
-			d.outEdgeID.Add(s.Real.Add(ref d.FHeader_Solid, ref aLine));
+			aLine.Ps = lineL.Ps;
+			aLine.Pe = lineR.Ps;
+			edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aLine));
 
 			//向きを逆にする
 			zDL_Point.Swap(ref LS.Ps, ref LS.Pe);
@@ -417,24 +417,24 @@ namespace LN
 
 			//イントロ側作図
 			zLNSFDLiner.Types.Figure2D fig = new zLNSFDLiner.Types.Figure2D();
-			BuildSideFigure(ref pl.InSide, ref LS, ref LE, ref d, ref s, out fig);
+			BuildSideFigure(ref pl.InSide, ref LS, ref LE, ref edge, ref doc, out fig);
 
 			//向きを戻す
 			zDL_Point.Swap(ref LS.Ps, ref LS.Pe);
 			zDL_Point.Swap(ref LE.Ps, ref LE.Pe);
 
 			aLine = new SteelFrame.DrawingDocument.DocumentTypes.FLine(ref LS);
-			d.outEdgeID.Add(s.Real.Add(ref d.FHeader_Solid, ref aLine));
+			edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aLine));
 
 			aLine.Ps = LE.Ps;
 			aLine.Pe = LE.Pe;
-			d.outEdgeID.Add(s.Real.Add(ref d.FHeader_Solid, ref aLine));
+			edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aLine));
 
 			// With no material lines, or no positive weld length, the side figure is drawn whole
 			// and solid.
 			if (MS == null || Math.Sign(pl.WeldLength) != 1)
 			{
-				AddFigureEdge(ref fig, ref d, ref s);
+				AddFigureEdge(ref fig, ref edge, ref doc);
 				return;
 			}
 
@@ -453,9 +453,9 @@ namespace LN
 
 
 				int k;
-				for (k = 0; k < d.outMatLine.Count; k++)
+				for (k = 0; k < edge.outMatLine.Count; k++)
 				{
-					zDL_Line aL = d.outMatLine[k];
+					zDL_Line aL = edge.outMatLine[k];
 					List<zDL_Point> q = null;
 					zDLCAD.Cross.LineToArc(ref aL, ref arc, ref q);
 
@@ -478,9 +478,9 @@ namespace LN
 			{
 				zDL_Line li = (zDL_Line)fig.Figure;
 				int j;
-				for (j = 0; j <= d.outMatLine.Count - 1; j++)
+				for (j = 0; j <= edge.outMatLine.Count - 1; j++)
 				{
-					zDL_Line lineM = d.outMatLine[j];
+					zDL_Line lineM = edge.outMatLine[j];
 					zDL_Point v = new zDL_Point();
 					zDLCAD.Cross.LineToLine(ref li, ref lineM, ref v);
 					p.Add(v);
@@ -497,16 +497,16 @@ namespace LN
 				aA = new SteelFrame.DrawingDocument.DocumentTypes.FArc2(ref arc);
 
 				aA.Pe = p[0];
-				d.outEdgeID.Add(s.Real.Add(ref d.FHeader_Solid, ref aA));
+				edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aA));
 
 				aA = new SteelFrame.DrawingDocument.DocumentTypes.FArc2(ref arc);
 				aA.Ps = p[p.Count - 1];
-				d.outEdgeID.Add(s.Real.Add(ref d.FHeader_Solid, ref aA));
+				edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aA));
 
 				aA = new SteelFrame.DrawingDocument.DocumentTypes.FArc2(ref arc);
 				aA.Ps = p[0];
 				aA.Pe = p[p.Count - 1];
-				d.outEdgeID.Add(s.Real.Add(ref d.FHeader_Dot, ref aA));
+				edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Dot, ref aA));
 			}
 			else
 			{
@@ -516,15 +516,15 @@ namespace LN
 				aLine = new SteelFrame.DrawingDocument.DocumentTypes.FLine();
 				aLine.Ps = l.Ps;
 				aLine.Pe = p[0];
-				d.outEdgeID.Add(s.Real.Add(ref d.FHeader_Solid, ref aLine));
+				edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aLine));
 
 				aLine.Ps = l.Pe;
 				aLine.Pe = p[p.Count - 1];
-				d.outEdgeID.Add(s.Real.Add(ref d.FHeader_Solid, ref aLine));
+				edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aLine));
 
 				aLine.Ps = p[0];
 				aLine.Pe = p[p.Count - 1];
-				d.outEdgeID.Add(s.Real.Add(ref d.FHeader_Dot, ref aLine));
+				edge.outEdgeID.Add(doc.Real.Add(ref edge.FHeader_Dot, ref aLine));
 			}
 
 		}
@@ -536,15 +536,15 @@ namespace LN
 		/// <summary>
 		/// スティフナー作図
 		/// </summary>
-		/// <param name="a"></param>
-		/// <param name="b"></param>
-		/// <param name="c"></param>
-		/// <param name="d"></param>
-		private static void DrawEdgeMaterial(ref zDL_Line a, ref zDL_Line b, ref DrawTypes.MatDrawEdge c, ref SteelFrame.DrawingDocument d)
+		/// <param name="lineL"></param>
+		/// <param name="lineR"></param>
+		/// <param name="edge"></param>
+		/// <param name="doc"></param>
+		private static void DrawEdgeMaterial(ref zDL_Line lineL, ref zDL_Line lineR, ref DrawTypes.MatDrawEdge edge, ref SteelFrame.DrawingDocument doc)
 		{
 			SteelMaster.Models.PartsData.Edge_PL u;
 
-			u = c.Parts.Info_PL;
+			u = edge.Parts.Info_PL;
 
 			// With no cap material set, no stiffener is drawn.
 			if (u.BzMatInfo_C.Material.Kind == 0)
@@ -552,8 +552,8 @@ namespace LN
 				return;
 			}
 
-			if (c.Parts.Kind != SteelMaster.Enums.Parts.Kind.Edge_Plt &&
-				c.Parts.Kind != SteelMaster.Enums.Parts.Kind.Edge_Cross)
+			if (edge.Parts.Kind != SteelMaster.Enums.Parts.Kind.Edge_Plt &&
+				edge.Parts.Kind != SteelMaster.Enums.Parts.Kind.Edge_Cross)
 			{
 				return;
 			}
@@ -561,8 +561,8 @@ namespace LN
 
 			zDL_Line LS, LE;
 
-			LS = new zDL_Line(ref a);
-			LE = new zDL_Line(ref b);
+			LS = new zDL_Line(ref lineL);
+			LE = new zDL_Line(ref lineR);
 
 			//外側にずらす
 			zDLCAD.Move.PointOnLineH(-10, ref LS.Ps, ref LS.Pe, ref LS.Ps);
@@ -570,11 +570,11 @@ namespace LN
 
 			if (u.BzMatInfo_C.Material.Shape == SteelFrame.BarModel.BarEnums.Shape.UO)
 			{
-				DrawArcCap(ref LS, ref LE, ref c, ref d);
+				DrawArcCap(ref LS, ref LE, ref edge, ref doc);
 			}
 			else
 			{
-				DrawMaterialCap(ref LS, ref LE, ref c, ref d);
+				DrawMaterialCap(ref LS, ref LE, ref edge, ref doc);
 			}
 
 		}
@@ -584,29 +584,29 @@ namespace LN
 		/// <summary>
 		/// スティフナー作図プレート
 		/// </summary>
-		/// <param name="a"></param>
-		/// <param name="b"></param>
-		/// <param name="c"></param>
-		/// <param name="d"></param>
-		private static void DrawMaterialCap(ref zDL_Line a, ref zDL_Line b, ref DrawTypes.MatDrawEdge c, ref SteelFrame.DrawingDocument d)
+		/// <param name="lineL"></param>
+		/// <param name="lineR"></param>
+		/// <param name="edge"></param>
+		/// <param name="doc"></param>
+		private static void DrawMaterialCap(ref zDL_Line lineL, ref zDL_Line lineR, ref DrawTypes.MatDrawEdge edge, ref SteelFrame.DrawingDocument doc)
 		{
 			SteelMaster.Models.PartsData.Edge_PL ToPL;
 
-			ToPL = c.Parts.Info_PL;
+			ToPL = edge.Parts.Info_PL;
 			zDL_Line LS, LE;
 
-			LS = new zDL_Line(ref a);
-			LE = new zDL_Line(ref b);
+			LS = new zDL_Line(ref lineL);
+			LE = new zDL_Line(ref lineR);
 
 			zDL_Line MS = new zDL_Line();
 			zDLCAD.MidPos.Line(ref LS.Ps, ref LE.Ps, ref MS.Ps);
 			zDLCAD.MidPos.Line(ref LS.Pe, ref LE.Pe, ref MS.Pe);
 
 			//フランジ面の時は原点からオフセット
-			if (c.FaceNo == 2 || c.FaceNo == 4)
+			if (edge.FaceNo == 2 || edge.FaceNo == 4)
 			{
-				zDLCAD.Offset.Line(c.Parts.BzMatInfo.Material.FH * 0.5, ref MS.Ps, ref MS.Pe, ref LS.Ps, ref LS);
-				zDLCAD.Offset.Line(c.Parts.BzMatInfo.Material.FH * 0.5, ref MS.Ps, ref MS.Pe, ref LE.Ps, ref LE);
+				zDLCAD.Offset.Line(edge.Parts.BzMatInfo.Material.FH * 0.5, ref MS.Ps, ref MS.Pe, ref LS.Ps, ref LS);
+				zDLCAD.Offset.Line(edge.Parts.BzMatInfo.Material.FH * 0.5, ref MS.Ps, ref MS.Pe, ref LE.Ps, ref LE);
 			}
 
 			zDL_Line l1 = new zDL_Line();
@@ -631,11 +631,11 @@ namespace LN
 			zDL_Point pz = new zDL_Point();
 			SteelFrame.DrawingDocument.DocumentTypes.FPolyline aL1;
 
-			if (c.Parts.Kind == SteelMaster.Enums.Parts.Kind.Edge_Plt)
+			if (edge.Parts.Kind == SteelMaster.Enums.Parts.Kind.Edge_Plt)
 			{
 				// For a plate on a web face, both cap lines are trimmed to FH about their
 				// midpoint, so a single FH-wide plate is drawn.
-				if (c.FaceNo == 1 || c.FaceNo == 3)
+				if (edge.FaceNo == 1 || edge.FaceNo == 3)
 				{
 					//交点で直線の中点を出す
 					zDLCAD.MidPos.Line(ref l2.Ps, ref l2.Pe, ref pz);
@@ -655,9 +655,9 @@ namespace LN
 					aL1.Pos.Add(l2.Pe);
 					aL1.Pos.Add(l2.Ps);
 					aL1.Pos.Add(l1.Ps);
-					c.outMatID.Add(d.Real.Add(ref c.FHeader_Solid, ref aL1));
-					c.outCapLineS.Add(l1);
-					c.outCapLineE.Add(l2);
+					edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aL1));
+					edge.outCapLineS.Add(l1);
+					edge.outCapLineE.Add(l2);
 					return;
 				}
 			}
@@ -665,7 +665,7 @@ namespace LN
 
 			double l;
 			//フランジは素材厚分、ウェブは断面形状の成寸法生成線を出す
-			if (c.FaceNo == 1 || c.FaceNo == 3)
+			if (edge.FaceNo == 1 || edge.FaceNo == 3)
 			{
 				l = ToPL.BzMatInfo_C.Material.FH;
 			}
@@ -679,7 +679,7 @@ namespace LN
 			zDL_Line l5 = null;
 
 			//左側
-			zDLCAD.Offset.Line(c.Parts.BzMatInfo.Material.WH * 0.5, ref MS.Ps, ref MS.Pe, ref l3.Ps, ref l5);
+			zDLCAD.Offset.Line(edge.Parts.BzMatInfo.Material.WH * 0.5, ref MS.Ps, ref MS.Pe, ref l3.Ps, ref l5);
 			zDL_Point p = new zDL_Point();
 			if (zDLCAD.Cross.LineToLine(ref l5, ref l3, ref p))
 			{
@@ -701,16 +701,16 @@ namespace LN
 			aL1.Pos.Add(l4.Pe);
 			aL1.Pos.Add(l4.Ps);
 			aL1.Pos.Add(l3.Ps);
-			c.outMatID.Add(d.Real.Add(ref c.FHeader_Solid, ref aL1));
-			c.outCapLineS.Add(l3);
-			c.outCapLineE.Add(l4);
+			edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aL1));
+			edge.outCapLineS.Add(l3);
+			edge.outCapLineE.Add(l4);
 
 			//右側
 
 			zDL_Line l3R = new zDL_Line(ref l1);
 			zDL_Line l4R = new zDL_Line(ref l2);
 			zDL_Line l5R = null;
-			zDLCAD.Offset.Line(c.Parts.BzMatInfo.Material.WH * 0.5, ref MS.Ps, ref MS.Pe, ref l3R.Pe, ref l5R);
+			zDLCAD.Offset.Line(edge.Parts.BzMatInfo.Material.WH * 0.5, ref MS.Ps, ref MS.Pe, ref l3R.Pe, ref l5R);
 
 			zDL_Point pR = new zDL_Point();
 			if (zDLCAD.Cross.LineToLine(ref l5R, ref l3R, ref pR))
@@ -733,25 +733,25 @@ namespace LN
 			aL2.Pos.Add(l4R.Pe);
 			aL2.Pos.Add(l4R.Ps);
 			aL2.Pos.Add(l3R.Ps);
-			c.outMatID.Add(d.Real.Add(ref c.FHeader_Solid, ref aL2));
-			c.outCapLineS.Add(l3R);
-			c.outCapLineE.Add(l4R);
+			edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aL2));
+			edge.outCapLineS.Add(l3R);
+			edge.outCapLineE.Add(l4R);
 		}
 
 		/// <summary>
 		/// スティフナー作図Ｕ
 		/// </summary>
-		/// <param name="a"></param>
-		/// <param name="b"></param>
-		/// <param name="c"></param>
-		/// <param name="d"></param>
-		private static void DrawArcCap(ref zDL_Line a, ref zDL_Line b, ref DrawTypes.MatDrawEdge c, ref SteelFrame.DrawingDocument d)
+		/// <param name="lineL"></param>
+		/// <param name="lineR"></param>
+		/// <param name="edge"></param>
+		/// <param name="doc"></param>
+		private static void DrawArcCap(ref zDL_Line lineL, ref zDL_Line lineR, ref DrawTypes.MatDrawEdge edge, ref SteelFrame.DrawingDocument doc)
 		{
-			SteelMaster.Models.PartsData.Edge_PL Pt = c.Parts.Info_PL;
+			SteelMaster.Models.PartsData.Edge_PL Pt = edge.Parts.Info_PL;
 
 			zDL_Line l1 = new zDL_Line();
-			zDLCAD.MidPos.Line(ref a.Ps, ref b.Ps, ref l1.Ps);
-			zDLCAD.MidPos.Line(ref a.Pe, ref b.Pe, ref l1.Pe);
+			zDLCAD.MidPos.Line(ref lineL.Ps, ref lineR.Ps, ref l1.Ps);
+			zDLCAD.MidPos.Line(ref lineL.Pe, ref lineR.Pe, ref l1.Pe);
 
 			// Same weld length shift as for the plate cap, applied to the U centre line.
 			if (!zDLCAD.Comp.Dbl(Pt.WeldLength, 0))
@@ -761,11 +761,11 @@ namespace LN
 
 			zDL_Line l2 = null;
 			zDLCAD.Offset.Line(Pt.BzMatInfo_C.Material.WH * 0.5, ref l1.Ps, ref l1.Pe,
-				ref a.Ps, ref l2);
+				ref lineL.Ps, ref l2);
 
 			zDL_Line l3 = null;
 			zDLCAD.Offset.Line(Pt.BzMatInfo_C.Material.WH * 0.5, ref l1.Ps, ref l1.Pe,
-				ref b.Ps, ref l3);
+				ref lineR.Ps, ref l3);
 
 			zDL_Line l4 = new zDL_Line();
 
@@ -801,24 +801,24 @@ namespace LN
 			SteelFrame.DrawingDocument.DocumentTypes.FArc2 aL1, aL2;
 			SteelFrame.DrawingDocument.DocumentTypes.FLine aL3;
 
-			if (c.Parts.Kind == SteelMaster.Enums.Parts.Kind.Edge_Plt)
+			if (edge.Parts.Kind == SteelMaster.Enums.Parts.Kind.Edge_Plt)
 			{
 				// A plate on a web face shows the whole U: a solid outer arc, a dotted inner arc
 				// and the closing chord.
-				if (c.FaceNo == 1 || c.FaceNo == 3)
+				if (edge.FaceNo == 1 || edge.FaceNo == 3)
 				{
 					aL1 = new SteelFrame.DrawingDocument.DocumentTypes.FArc2(ref LineL);
-					c.outMatID.Add(d.Real.Add(ref c.FHeader_Solid, ref aL1));
+					edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aL1));
 
 					aL1 = new SteelFrame.DrawingDocument.DocumentTypes.FArc2(ref LineL1);
-					c.outMatID.Add(d.Real.Add(ref c.FHeader_Dot, ref aL1));
+					edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Dot, ref aL1));
 
 					//直線
 					aL3 = new SteelFrame.DrawingDocument.DocumentTypes.FLine(ref l4);
-					c.outMatID.Add(d.Real.Add(ref c.FHeader_Solid, ref aL3));
+					edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aL3));
 
-					c.outCapLineS.Add(l4);
-					c.outCapLineE.Add(new zDL_Line(ref l4));
+					edge.outCapLineS.Add(l4);
+					edge.outCapLineE.Add(new zDL_Line(ref l4));
 
 					return;
 				}
@@ -827,7 +827,7 @@ namespace LN
 			// On the other faces the U is cut at half the member WH on each side. Only arc pieces
 			// beyond that cut are drawn.
 			zDL_Line ls = null;
-			zDLCAD.Offset.Line(c.Parts.BzMatInfo.Material.WH * 0.5, ref l1.Ps, ref l1.Pe,
+			zDLCAD.Offset.Line(edge.Parts.BzMatInfo.Material.WH * 0.5, ref l1.Ps, ref l1.Pe,
 				ref l4.Ps, ref ls);
 
 			zDL_Line l5;
@@ -842,18 +842,18 @@ namespace LN
 			{
 				aL1 = new SteelFrame.DrawingDocument.DocumentTypes.FArc2(ref LineL);
 				aL1.Pe = p[0];
-				c.outMatID.Add(d.Real.Add(ref c.FHeader_Solid, ref aL1));
+				edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aL1));
 
 				zDLCAD.Cross.PointToLine(ref aL1.Pe, ref l4.Ps, ref l4.Pe, ref l5.Pe);
 
 				aL3 = new SteelFrame.DrawingDocument.DocumentTypes.FLine(ref l5);
-				c.outMatID.Add(d.Real.Add(ref c.FHeader_Solid, ref aL3));
+				edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aL3));
 
 				// The second line runs from the arc cut point to the foot on the chord, closing
 				// that side of the cut.
 				aL3.Ps = aL1.Pe;
 
-				c.outMatID.Add(d.Real.Add(ref c.FHeader_Solid, ref aL3));
+				edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aL3));
 			}
 
 			zDLCAD.Cross.LineToArc(ref ls, ref LineL1, ref p);
@@ -861,14 +861,14 @@ namespace LN
 			{
 				aL2 = new SteelFrame.DrawingDocument.DocumentTypes.FArc2(ref LineL1);
 				aL2.Pe = p[0];
-				c.outMatID.Add(d.Real.Add(ref c.FHeader_Dot, ref aL2));
+				edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Dot, ref aL2));
 			}
 
-			c.outCapLineS.Add(l5);
-			c.outCapLineE.Add(new zDL_Line(ref l5));
+			edge.outCapLineS.Add(l5);
+			edge.outCapLineE.Add(new zDL_Line(ref l5));
 
 			zDL_Line lt = null;
-			zDLCAD.Offset.Line(c.Parts.BzMatInfo.Material.WH * 0.5, ref l1.Ps, ref l1.Pe,
+			zDLCAD.Offset.Line(edge.Parts.BzMatInfo.Material.WH * 0.5, ref l1.Ps, ref l1.Pe,
 				ref l4.Pe, ref lt);
 
 			zDL_Line l6 = new zDL_Line();
@@ -882,16 +882,16 @@ namespace LN
 			{
 				aL1 = new SteelFrame.DrawingDocument.DocumentTypes.FArc2(ref LineL);
 				aL1.Ps = pt[0];
-				c.outMatID.Add(d.Real.Add(ref c.FHeader_Solid, ref aL1));
+				edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref aL1));
 
 				zDLCAD.Cross.PointToLine(ref aL1.Ps, ref l4.Ps, ref l4.Pe, ref l6.Pe);
 
 				SteelFrame.DrawingDocument.DocumentTypes.FLine l7;
 				l7 = new SteelFrame.DrawingDocument.DocumentTypes.FLine(ref l6);
-				c.outMatID.Add(d.Real.Add(ref c.FHeader_Solid, ref l7));
+				edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref l7));
 
 				l7.Ps = aL1.Ps;
-				c.outMatID.Add(d.Real.Add(ref c.FHeader_Solid, ref l7));
+				edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Solid, ref l7));
 			}
 
 			zDLCAD.Cross.LineToArc(ref lt, ref LineL1, ref pt);
@@ -899,11 +899,11 @@ namespace LN
 			{
 				aL2 = new SteelFrame.DrawingDocument.DocumentTypes.FArc2(ref LineL1);
 				aL2.Ps = pt[0];
-				c.outMatID.Add(d.Real.Add(ref c.FHeader_Dot, ref aL2));
+				edge.outMatID.Add(doc.Real.Add(ref edge.FHeader_Dot, ref aL2));
 			}
 
-			c.outCapLineS.Add(l6);
-			c.outCapLineE.Add(new zDL_Line(ref l6));
+			edge.outCapLineS.Add(l6);
+			edge.outCapLineE.Add(new zDL_Line(ref l6));
 		}
 		#endregion
 
