@@ -34,21 +34,21 @@ namespace LN {
       if (figureSet.SRCKind == SteelMaster.Enums.SRC.Kind.HPLH) {
         // Set to 1 when some figure joins on the output face; only then is the first PartsNo 0
         // figure drawn dotted.
-        byte bz = 0;
+        byte joinsFace = 0;
         for (int zi = 0; zi < figureSet.MatThickFig.Count; zi++) {
-          var trn = figureSet.MatThickFig[zi];
+          var figure = figureSet.MatThickFig[zi];
           // 接合面
-          if (data.outMatFaceNo == trn.SRC_ConTFaceNo) {
-            bz = 1;
+          if (data.outMatFaceNo == figure.SRC_ConTFaceNo) {
+            joinsFace = 1;
             break;
           }
         }
-        if (bz == 1) {
+        if (joinsFace == 1) {
           for (int zi = 0; zi < figureSet.MatThickFig.Count; zi++) {
-            var trn = figureSet.MatThickFig[zi];
-            if (trn.PartsNo == 0) {
+            var figure = figureSet.MatThickFig[zi];
+            if (figure.PartsNo == 0) {
               // 点線
-              trn.FHeader = data.FHeader_Dot;
+              figure.FHeader = data.FHeader_Dot;
               break;
             }
           }
@@ -56,17 +56,17 @@ namespace LN {
       }
       else {
         for (int zi = 0; zi < figureSet.MatThickFig.Count; zi++) {
-          var trn = figureSet.MatThickFig[zi];
+          var figure = figureSet.MatThickFig[zi];
           // 両端の補剛材
-          if (trn.PartsNo != 0) {
-            if (figureSet.SRCBackFaceNo == trn.SRC_ConTFaceNo) {
+          if (figure.PartsNo != 0) {
+            if (figureSet.SRCBackFaceNo == figure.SRC_ConTFaceNo) {
               // A DrawPartsNo of -1 or 0 draws the back-face stiffener dotted; any other value
               // draws it solid.
               if (data.DrawPartsNo == -1 || data.DrawPartsNo == 0) {
-                trn.FHeader = data.FHeader_Dot;
+                figure.FHeader = data.FHeader_Dot;
               }
               else {
-                trn.FHeader = data.FHeader_Solid;
+                figure.FHeader = data.FHeader_Solid;
               }
             }
           }
