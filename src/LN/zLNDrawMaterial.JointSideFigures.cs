@@ -16,19 +16,19 @@ namespace LN
 
             for (i = 0; i < thickFigureSet.MatThickFig.Count; i++)
             {
-                // The loop writes through bddi, so the headers only land in the list if
+                // The loop writes through figure, so the headers only land in the list if
                 // ThickFigure is a reference type.
-                DrawInfo.ThickFigure bddi = thickFigureSet.MatThickFig[i];
+                DrawInfo.ThickFigure figure = thickFigureSet.MatThickFig[i];
 
                 if (leftClose != 1)
-                    bddi.FHeader_LfClose = bddi.FHeader;
+                    figure.FHeader_LfClose = figure.FHeader;
                 else
-                    bddi.FHeader_LfClose = closeHeader;
+                    figure.FHeader_LfClose = closeHeader;
 
                 if (rightClose != 1)
-                    bddi.FHeader_RgClose = bddi.FHeader;
+                    figure.FHeader_RgClose = figure.FHeader;
                 else
-                    bddi.FHeader_RgClose = closeHeader;
+                    figure.FHeader_RgClose = closeHeader;
             }
         }
 
