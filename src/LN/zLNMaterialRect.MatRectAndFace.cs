@@ -520,13 +520,13 @@ namespace LN
                 // group with at least one point for these shapes.
                 BuildEllipseArcs(ref d, ref usrPosGroup, out dblLen, out intMin);
 
-                var wellRadiusDat = usrPosGroup[0].PDat[0];
+                var arcPoint = usrPosGroup[0].PDat[0];
 
                 // ･･･ ⇒ PRR加工が正R∴Ps-PcとPe-Pcの距離は同一を厳守
-                double PseLen = Geometry.zDLCAD.Distance.Line(ref wellRadiusDat.FEllipseArc.Pc,
-                    ref wellRadiusDat.FEllipseArc.LPos);
-                double PssLen = Geometry.zDLCAD.Distance.Line(ref wellRadiusDat.FEllipseArc.Pc,
-                    ref wellRadiusDat.FEllipseArc.SPos);
+                double PseLen = Geometry.zDLCAD.Distance.Line(ref arcPoint.FEllipseArc.Pc,
+                    ref arcPoint.FEllipseArc.LPos);
+                double PssLen = Geometry.zDLCAD.Distance.Line(ref arcPoint.FEllipseArc.Pc,
+                    ref arcPoint.FEllipseArc.SPos);
 
                 // The bend is used as a circle only when both arc ends are the same distance from
                 // its centre (per Comp.Dbl). Otherwise usrPRR stays null and the straight-edge
@@ -534,7 +534,7 @@ namespace LN
                 if (Geometry.zDLCAD.Comp.Dbl(PseLen, PssLen) == true)
                 {
                     usrPRR = new Geometry.zDL_Circ();
-                    usrPRR.Pc = wellRadiusDat.FEllipseArc.Pc;
+                    usrPRR.Pc = arcPoint.FEllipseArc.Pc;
                     usrPRR.R = PseLen;
                 }
 
