@@ -1789,7 +1789,7 @@ namespace LN {
 		/// <param name="vFaceNo">面番号</param>
 		/// <returns>変換後の配置</returns>
 		private static LN.zLNSFDLiner.Enums.MaterialSet ConvertSetByFace(LN.zLNSFDLiner.Enums.MaterialSet venmSet, byte vFaceNo) {
-			LN.zLNSFDLiner.Enums.MaterialSet rrOt = venmSet;
+			LN.zLNSFDLiner.Enums.MaterialSet result = venmSet;
 			// Faces 1 and 3 turn a vertical placement into a horizontal one and back; face 4
 			// mirrors within the same orientation; face 2 and any other face number keep the
 			// placement unchanged.
@@ -1799,28 +1799,28 @@ namespace LN {
 					// becomes VerticalDownLeft, and so on for the other six values.
 					switch (venmSet) {
 						case LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpRight:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpRight;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpRight;
 							break;
 					}
 					break;
@@ -1829,28 +1829,28 @@ namespace LN {
 					// HorizontalRightUp.
 					switch (venmSet) {
 						case LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpRight:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpRight;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpRight;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft;
 							break;
 					}
 					break;
@@ -1859,33 +1859,33 @@ namespace LN {
 					// HorizontalLeftUp becomes HorizontalRightDown.
 					switch (venmSet) {
 						case LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpRight:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpRight;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpRight;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown;
 							break;
 						case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown:
-							rrOt = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp;
+							result = LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp;
 							break;
 					}
 					break;
 			}
-			return rrOt;
+			return result;
 		}
 
 		/// <summary>
