@@ -13,22 +13,22 @@ namespace LN
 		/// places. The caller's reference ends up on the new list, while the old list object itself
 		/// is left as it was.
 		/// </summary>
-		private static void CopyFigures(ref List<zLNSFDLiner.Types.Figure2D> L)
+		private static void CopyFigures(ref List<zLNSFDLiner.Types.Figure2D> figures)
 		{
-			List<zLNSFDLiner.Types.Figure2D> L2 = new List<zLNSFDLiner.Types.Figure2D>();
-			for (int i = 0; i < L.Count; i++)
+			List<zLNSFDLiner.Types.Figure2D> copies = new List<zLNSFDLiner.Types.Figure2D>();
+			for (int i = 0; i < figures.Count; i++)
 			{
-				if (L[i] == null)
+				if (figures[i] == null)
 				{
-					L2.Add(null);
+					copies.Add(null);
 				}
 				else
 				{
-					L2.Add(new zLNSFDLiner.Types.Figure2D(L[i]));
+					copies.Add(new zLNSFDLiner.Types.Figure2D(figures[i]));
 				}
 			}
-			L = new List<zLNSFDLiner.Types.Figure2D>();
-			L.AddRange(L2);
+			figures = new List<zLNSFDLiner.Types.Figure2D>();
+			figures.AddRange(copies);
 		}
 
 		/// <summary>
