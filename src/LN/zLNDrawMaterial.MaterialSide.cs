@@ -246,16 +246,16 @@ namespace LN
                 }
             }
 
-            DrawInfo.MatThickFigureSet nsfd = new DrawInfo.MatThickFigureSet();
-            nsfd.Pair = side.Material.Pair;
+            DrawInfo.MatThickFigureSet figSet = new DrawInfo.MatThickFigureSet();
+            figSet.Pair = side.Material.Pair;
 
             //SRC
             SteelMaster.Models.SRCColumn srcColumn;
             if (src == 1)
             {
-                if (side.zLNBzMst.GetData(side.Material.MstID, out srcColumn)) { nsfd.SRCKind = srcColumn.Kind; }
+                if (side.zLNBzMst.GetData(side.Material.MstID, out srcColumn)) { figSet.SRCKind = srcColumn.Kind; }
                 // The back face for an SRC column is the mirror of the reference face.
-                nsfd.SRCBackFaceNo = MirrorSideCode(side.outMatFaceNo);
+                figSet.SRCBackFaceNo = MirrorSideCode(side.outMatFaceNo);
             }
 
             //フランジとウェブの断面図形
@@ -266,11 +266,11 @@ namespace LN
             {
                 if (side.zLNSFDLiner.Get_BzMaterial(side.Material.Parts[pno].BzMatID, out zmat))
                 {
-                    nsfd.Shape.Add(zmat.Shape);
+                    figSet.Shape.Add(zmat.Shape);
                 }
                 else
                 {
-                    nsfd.Shape.Add(default(BarModel.BarEnums.Shape));
+                    figSet.Shape.Add(default(BarModel.BarEnums.Shape));
                 }
             }
 
@@ -280,23 +280,23 @@ namespace LN
             {
                 if (side.DrawArea != 2)
                 {
-                    nsfd.CutLR = 1;
+                    figSet.CutLR = 1;
                 }
                 else
                 {
-                    nsfd.CutLR = 2;
+                    figSet.CutLR = 2;
                 }
             }
 
             //基準線
-            nsfd.BaseLine = PartFaceLine(1, side.outMatFaceNo, ref material, -1);
-            BuildPartLines(1, ref material, out nsfd.CenterLine, out nsfd.CenterPartsLine);
+            figSet.BaseLine = PartFaceLine(1, side.outMatFaceNo, ref material, -1);
+            BuildPartLines(1, ref material, out figSet.CenterLine, out figSet.CenterPartsLine);
             if (side.DrawArea != 0)
             {
                 byte area = 0; if (side.DrawArea == 2) { area = 1; }
                 // The cut line is the base line offset by side.Length, toward the end chosen by
                 // area.
-                nsfd.CutLine = OffsetPerpendicularLine(ref nsfd.BaseLine, area, side.Length);
+                figSet.CutLine = OffsetPerpendicularLine(ref figSet.BaseLine, area, side.Length);
             }
 
             //描画する部材を指定
@@ -392,7 +392,7 @@ namespace LN
                             mtf.FHeader = side.FHeader_Solid;
                             // Web thickness figures are drawn solid.
                             plate.Conv_FacePointFigure2D(ref affine, 0, out mtf.Fig1, out mtf.Fig2);
-                            nsfd.MatThickFig.Add(mtf);
+                            figSet.MatThickFig.Add(mtf);
 
                             if (plate.Kind == zLNSFDLiner.Enums.PlateKind.Material_Web)
                             {
@@ -453,18 +453,18 @@ namespace LN
                             if (web_scallop != null)
                             {
                                 BuildPlanarFigures
-                                    (addpl, ref scallop_ps, ref affine, ref nsfd.BaseLine, exinfo_thickfig,
+                                    (addpl, ref scallop_ps, ref affine, ref figSet.BaseLine, exinfo_thickfig,
                                     web_fray_end_LF, web_fray_end_RG, ref web_scallop,
                                     thickEdgeWeld, out mtf.Fig1, out mtf.Fig2);
                             }
                             else
                             {
                                 CalcPlateEdgeFigures
-                                    (addpl, ref matCoord.Core.Ps, ref affine, ref nsfd.BaseLine, exinfo_thickfig,
+                                    (addpl, ref matCoord.Core.Ps, ref affine, ref figSet.BaseLine, exinfo_thickfig,
                                     null, null,
                                     thickEdgeWeld, out mtf.Fig1, out mtf.Fig2);
                             }
-                            nsfd.MatThickFig.Add(mtf);
+                            figSet.MatThickFig.Add(mtf);
 
                             if (side.MatFlgCutThick != 0)
                             {
@@ -593,7 +593,7 @@ namespace LN
                                     mtf.Fig2 = new List<zLNSFDLiner.Types.Figure2D>();
                                 }
 
-                                nsfd.MatThickFig.Add(mtf);
+                                figSet.MatThickFig.Add(mtf);
 
                                 if (side.MatFlgCutBackLine == 1)
                                 {
@@ -628,10 +628,10 @@ namespace LN
                                 mtf2.PlateKind = pl.Kind;
                                 mtf2.FHeader = side.FHeader_Solid;
                                 CalcPlateEdgeFigures(
-                                    pl, ref ccl3d.Ps, ref affine, ref nsfd.BaseLine, exinfo_thickfig,
+                                    pl, ref ccl3d.Ps, ref affine, ref figSet.BaseLine, exinfo_thickfig,
                                     null, null, false,
                                     out mtf2.Fig1, out mtf2.Fig2);
-                                nsfd.MatThickFig.Add(mtf2);
+                                figSet.MatThickFig.Add(mtf2);
                                 break;
                         }
                     }
@@ -705,7 +705,7 @@ namespace LN
                                     ps = ccl2.Ps;
                                 }
                             }
-                            CalcPlateEdgeFigures(pl, ref ps, ref affine, ref nsfd.BaseLine, exinfo_thickfig, webflg_fray_end_LF, webflg_fray_end_RG, thickEdgeWeld, out mtf.Fig1, out mtf.Fig2);
+                            CalcPlateEdgeFigures(pl, ref ps, ref affine, ref figSet.BaseLine, exinfo_thickfig, webflg_fray_end_LF, webflg_fray_end_RG, thickEdgeWeld, out mtf.Fig1, out mtf.Fig2);
                             SetEdgeThickFigures(pl, ref mtf);
                         }
                         else
@@ -713,77 +713,77 @@ namespace LN
                             GetWebOutlineFigures(ref pl, ref affine, out mtf.Fig1, out mtf.Fig2);
                         }
 
-                        nsfd.MatThickFig.Add(mtf);
+                        figSet.MatThickFig.Add(mtf);
                     }
                 }
             }
 
             //余長線の作成
-            ApplyCloseHeaders(ref nsfd, side.LfCloseHKind, side.RgCloseHKind, ref side.FHeader_Dot);
+            ApplyCloseHeaders(ref figSet, side.LfCloseHKind, side.RgCloseHKind, ref side.FHeader_Dot);
             // Headers and outline start points are set before cut lines are applied, and frame
             // lines are collected after that, so these three calls must stay in this order.
-            RotateOutlineStart(ref nsfd);
+            RotateOutlineStart(ref figSet);
 
-            ApplyCutLines(ref nsfd);
+            ApplyCutLines(ref figSet);
 
             if (side.DrawThick != 0)
             {
                 if (src != 1)
                 {
                     //梁フレーム括弧
-                    CollectMaterialIds(ref nsfd, side.LfClose, side.RgClose, side.FrameDataID, side.Material.Set, side.outMatFaceNo, ref side.FHeader_Dot, ref doc, out side.outDataID);
+                    CollectMaterialIds(ref figSet, side.LfClose, side.RgClose, side.FrameDataID, side.Material.Set, side.outMatFaceNo, ref side.FHeader_Dot, ref doc, out side.outDataID);
                 }
                 else
                 {   //柱antiのようにスパンが違うものをまとめてスパン境を作る
                     // SRC columns group parts of different spans together and mark the span
                     // boundaries.
-                    DrawThickFigures(ref faceNos, ref nsfd, ref side, ref doc);
+                    DrawThickFigures(ref faceNos, ref figSet, ref side, ref doc);
                 }
 
                 if (side.FrameDataID != 0)
                 {   //フレーム端部線
-                    SplitThickFigures(0, ref nsfd, out side.outDataID_Line1, out side.outDataID_Line2, out side.outDataID_Line3, out side.outDataID_Line4,
+                    SplitThickFigures(0, ref figSet, out side.outDataID_Line1, out side.outDataID_Line2, out side.outDataID_Line3, out side.outDataID_Line4,
                         out side.outDataID_Thick2, out side.outDataID_Thick2_LineType, out side.outDataID_Thick4, out side.outDataID_Thick4_LineType);
                 }
                 if (exinfo_main != null)
                 {
-                    CollectFlangeEdges(ref nsfd, ref side.outWebNonScalopLF, ref side.outWebNonScalopRG);
+                    CollectFlangeEdges(ref figSet, ref side.outWebNonScalopLF, ref side.outWebNonScalopRG);
                 }
                 //ウェブ端部線
-                CollectWebEdgeLines(ref nsfd, ref side.outLWebPlateEndLine, ref side.outRWebPlateEndLine, ref side.outLWebPlateEndLine_Fig, ref side.outRWebPlateEndLine_Fig);
-                CollectFlangeEdges(ref nsfd, ref side.outLFlgPlateEndLine, ref side.outRFlgPlateEndLine);
+                CollectWebEdgeLines(ref figSet, ref side.outLWebPlateEndLine, ref side.outRWebPlateEndLine, ref side.outLWebPlateEndLine_Fig, ref side.outRWebPlateEndLine_Fig);
+                CollectFlangeEdges(ref figSet, ref side.outLFlgPlateEndLine, ref side.outRFlgPlateEndLine);
             }
             else if (src != 1)
             {
-                WriteContours(ref nsfd, side.LfClose, side.RgClose, ref doc, out side.outDataID);
+                WriteContours(ref figSet, side.LfClose, side.RgClose, ref doc, out side.outDataID);
             }
-            else { GenerateSideOutlines(ref faceNos, ref nsfd, ref side, ref doc); }
+            else { GenerateSideOutlines(ref faceNos, ref figSet, ref side, ref doc); }
 
             //フレームカット
-            GetCutWidthLines(ref nsfd, out side.outFlgCutGussetLF_F, out side.outFlgCutGussetRG_F, out side.outFlgCutGussetSup_F, out side.outFlgCutGussetLF_B, out side.outFlgCutGussetRG_B, out side.outFlgCutGussetSup_B);
+            GetCutWidthLines(ref figSet, out side.outFlgCutGussetLF_F, out side.outFlgCutGussetRG_F, out side.outFlgCutGussetSup_F, out side.outFlgCutGussetLF_B, out side.outFlgCutGussetRG_B, out side.outFlgCutGussetSup_B);
             if (side.MatFlgCutBackLine == 1 && side.MatFlgCutFrameLine == 1)
             {   //背割線表示
-                DrawMatThickEdges(ref nsfd, ref side.outFlgCutGussetLF_F, ref side.outFlgCutGussetRG_F, ref side.outFlgCutGussetSup_F, ref side.outFlgCutGussetLF_B, ref side.outFlgCutGussetRG_B, ref side.outFlgCutGussetSup_B,
+                DrawMatThickEdges(ref figSet, ref side.outFlgCutGussetLF_F, ref side.outFlgCutGussetRG_F, ref side.outFlgCutGussetSup_F, ref side.outFlgCutGussetLF_B, ref side.outFlgCutGussetRG_B, ref side.outFlgCutGussetSup_B,
                     ref side.FHeader_Solid, ref doc, ref side.outDataID);
             }
-            CollectWebGussetFigures(ref nsfd, out side.outWebCutGussetLF, out side.outWebCutGussetRG);
+            CollectWebGussetFigures(ref figSet, out side.outWebCutGussetLF, out side.outWebCutGussetRG);
 
             //中心線幅線
-            BuildMaterialLines(zLNMaterialSide.Enums.DView.Normal, ref nsfd, out side.outCoreLine, out side.outLWidthLine, out side.outRWidthLine, out side.outLEdgeThick, out side.outREdgeThick);
+            BuildMaterialLines(zLNMaterialSide.Enums.DView.Normal, ref figSet, out side.outCoreLine, out side.outLWidthLine, out side.outRWidthLine, out side.outLEdgeThick, out side.outREdgeThick);
 
             //ウェブの図形
-            CollectWebPlateFigures(ref nsfd.MatThickFig, out side.outWebFaceFigure);
+            CollectWebPlateFigures(ref figSet.MatThickFig, out side.outWebFaceFigure);
 
             //ウェブプレート中心線
             byte width = 0;
             // A width of 3 is passed only when plate crosses are drawn, and 0 otherwise.
             if (side.DrawPlateCross != 0) { width = 3; }
-            AddWebCornerFLines(ref nsfd, width, ref side.zLNSFDLiner, ref side.Material, ref side.FHeader_Cross, ref doc, ref side.outDataID);
+            AddWebCornerFLines(ref figSet, width, ref side.zLNSFDLiner, ref side.Material, ref side.FHeader_Cross, ref doc, ref side.outDataID);
 
             //ブレースリブ
             if (side.DrawBraceRib != 0)
             {
-                CollectBraceRibs(ref nsfd, ref doc, out side.outBraceRibInfo);
+                CollectBraceRibs(ref figSet, ref doc, out side.outBraceRibInfo);
             }
 
             //エッジ端
