@@ -423,7 +423,7 @@ public partial class zLNDrawMaterial
 			// Arcs with radius 0 are skipped and produce no ID.
 			if (ArcInfo.Arc.R != 0) {
 				SteelFrame.DrawingDocument.DocumentTypes.FHeader DrawFHeader;
-				if (ArcInfo.ArcKind == (SteelFrame.DrawingDocument.DocumentEnums.LineKind)2) {
+				if (ArcInfo.ArcKind == SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot) {
 					DrawFHeader = robjData.FHeader_Dot;
 				} else {
 					DrawFHeader = robjData.FHeader_Solid;
@@ -437,7 +437,7 @@ public partial class zLNDrawMaterial
 			zLNMaterialSide.Types.ArcInfo ArcInfo = robjMatArc.MatArcR[i];
 			if (ArcInfo.Arc.R != 0) {
 				SteelFrame.DrawingDocument.DocumentTypes.FHeader DrawFHeader;
-				if (ArcInfo.ArcKind == (SteelFrame.DrawingDocument.DocumentEnums.LineKind)2) {
+				if (ArcInfo.ArcKind == SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot) {
 					DrawFHeader = robjData.FHeader_Dot;
 				} else {
 					DrawFHeader = robjData.FHeader_Solid;
@@ -617,7 +617,7 @@ public partial class zLNDrawMaterial
 			//間面線と柱面線を区別
 			SteelFrame.DrawingDocument.DocumentTypes.FHeader DrawFHeader;
 			byte LineType;
-			if (robjMatLine.MatLineL[i].LineKind == (SteelFrame.DrawingDocument.DocumentEnums.LineKind)2) {
+			if (robjMatLine.MatLineL[i].LineKind == SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot) {
 				DrawFHeader = robjData.FHeader_Dot;
 				LineType = 1;
 			} else {
@@ -640,7 +640,7 @@ public partial class zLNDrawMaterial
 			//間面線と柱面線を区別
 			SteelFrame.DrawingDocument.DocumentTypes.FHeader DrawFHeader;
 			byte LineType;
-			if (robjMatLine.MatLineR[i].LineKind == (SteelFrame.DrawingDocument.DocumentEnums.LineKind)2) {
+			if (robjMatLine.MatLineR[i].LineKind == SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot) {
 				DrawFHeader = robjData.FHeader_Dot;
 				LineType = 1;
 			} else {
@@ -764,9 +764,9 @@ public partial class zLNDrawMaterial
 		// horizontal set uses faces 2 and 4. Pair 5 swaps those face pairs. Any other face keeps
 		// the full range.
 		switch (robjMaterial.Pair) {
-			case (SteelFrame.BarModel.BarEnums.Pair)2:
-			case (SteelFrame.BarModel.BarEnums.Pair)3:
-			case (SteelFrame.BarModel.BarEnums.Pair)4:
+			case SteelFrame.BarModel.BarEnums.Pair.Pair:
+			case SteelFrame.BarModel.BarEnums.Pair.Pair_Edge:
+			case SteelFrame.BarModel.BarEnums.Pair.Pair_Center:
 				if (robjMaterial.Set == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft | robjMaterial.Set == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight | robjMaterial.Set == LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft | robjMaterial.Set == LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpRight) {
 					switch (byteFaceNo) {
 						case 1:
@@ -791,7 +791,7 @@ public partial class zLNDrawMaterial
 					}
 				}
 				break;
-			case (SteelFrame.BarModel.BarEnums.Pair)5:
+			case SteelFrame.BarModel.BarEnums.Pair.Pair_Tumi:
 				if (robjMaterial.Set == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft | robjMaterial.Set == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight | robjMaterial.Set == LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft | robjMaterial.Set == LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpRight) {
 					switch (byteFaceNo) {
 						case 2:
@@ -835,7 +835,7 @@ public partial class zLNDrawMaterial
 	/// </summary>
 	private static bool HasParallelFrames(ref LN.zLNSFDLiner.Types.Material robjMaterial)
 	{
-		if (robjMaterial.Pair == (SteelFrame.BarModel.BarEnums.Pair)1) {
+		if (robjMaterial.Pair == SteelFrame.BarModel.BarEnums.Pair.Single) {
 			//一枚部材は対象外
 			return true;
 		}
