@@ -219,7 +219,7 @@ namespace LN {
               }
               // The cast to object forces a reference null test. Any == operator that zDL_Line may
               // define is skipped, so it cannot touch a null operand.
-              if((object)vobjItem.outCoreLine == null) {
+              if(vobjItem.outCoreLine == null) {
                 outCoreLine = null;
               } else {
                 outCoreLine = new zDL_Line(vobjItem.outCoreLine);
@@ -234,22 +234,22 @@ namespace LN {
               }
               // The same reference null test is used for each single width line. A null source
               // line stays null instead of being copied.
-              if((object)vobjItem.outLEdge_LWidthLine == null) {
+              if(vobjItem.outLEdge_LWidthLine == null) {
                 this.outLEdge_LWidthLine = null;
               } else {
                 this.outLEdge_LWidthLine = new zDL_Line(vobjItem.outLEdge_LWidthLine);
               }
-              if((object)vobjItem.outLEdge_RWidthLine == null) {
+              if(vobjItem.outLEdge_RWidthLine == null) {
                 this.outLEdge_RWidthLine = null;
               } else {
                 this.outLEdge_RWidthLine = new zDL_Line(vobjItem.outLEdge_RWidthLine);
               }
-              if((object)vobjItem.outREdge_LWidthLine == null) {
+              if(vobjItem.outREdge_LWidthLine == null) {
                 this.outREdge_LWidthLine = null;
               } else {
                 this.outREdge_LWidthLine = new zDL_Line(vobjItem.outREdge_LWidthLine);
               }
-              if((object)vobjItem.outREdge_RWidthLine == null) {
+              if(vobjItem.outREdge_RWidthLine == null) {
                 this.outREdge_RWidthLine = null;
               } else {
                 this.outREdge_RWidthLine = new zDL_Line(vobjItem.outREdge_RWidthLine);
@@ -272,12 +272,12 @@ namespace LN {
               }
 
               //（面外ガセットのうち、右にガセットを持つ側のガセットの、左端を線種をずらして重ねる向きの線）
-              if((object)vobjItem.outFlgCutGussetLF_F == null) {
+              if(vobjItem.outFlgCutGussetLF_F == null) {
                 outFlgCutGussetLF_F = null;
               } else {
                 outFlgCutGussetLF_F = new zDL_Line(vobjItem.outFlgCutGussetLF_F);
               }
-              if((object)vobjItem.outFlgCutGussetRG_F == null) {
+              if(vobjItem.outFlgCutGussetRG_F == null) {
                 outFlgCutGussetRG_F = null;
               } else {
                 outFlgCutGussetRG_F = new zDL_Line(vobjItem.outFlgCutGussetRG_F);
@@ -295,12 +295,12 @@ namespace LN {
               }
 
               //（面外ガセットのうち、右にガセットを持つ側のガセットの、左端を線種をずらして重ねる向きの線）
-              if((object)vobjItem.outFlgCutGussetLF_B == null) {
+              if(vobjItem.outFlgCutGussetLF_B == null) {
                 outFlgCutGussetLF_B = null;
               } else {
                 outFlgCutGussetLF_B = new zDL_Line(vobjItem.outFlgCutGussetLF_B);
               }
-              if((object)vobjItem.outFlgCutGussetRG_B == null) {
+              if(vobjItem.outFlgCutGussetRG_B == null) {
                 outFlgCutGussetRG_B = null;
               } else {
                 outFlgCutGussetRG_B = new zDL_Line(vobjItem.outFlgCutGussetRG_B);
@@ -506,7 +506,7 @@ namespace LN {
                 zDL_Line vtmpLine = this.outREndLine[i];
                 zDLCAD.Rotate.LineZero(vdblAngle, ref vtmpLine);
               }
-              if((object)this.outCoreLine != null) {
+              if(this.outCoreLine != null) {
                 // Single line fields are passed by ref directly, so any line that LineZero assigns
                 // is stored in the field.
                 zDLCAD.Rotate.LineZero(vdblAngle, ref this.outCoreLine);
@@ -519,16 +519,16 @@ namespace LN {
                 zDL_Line vtmpLine = this.outRWidthLine[i];
                 zDLCAD.Rotate.LineZero(vdblAngle, ref vtmpLine);
               }
-              if((object)this.outLEdge_LWidthLine != null) {
+              if(this.outLEdge_LWidthLine != null) {
                 zDLCAD.Rotate.LineZero(vdblAngle, ref this.outLEdge_LWidthLine);
               }
-              if((object)this.outLEdge_RWidthLine != null) {
+              if(this.outLEdge_RWidthLine != null) {
                 zDLCAD.Rotate.LineZero(vdblAngle, ref this.outLEdge_RWidthLine);
               }
-              if((object)this.outREdge_LWidthLine != null) {
+              if(this.outREdge_LWidthLine != null) {
                 zDLCAD.Rotate.LineZero(vdblAngle, ref this.outREdge_LWidthLine);
               }
-              if((object)this.outREdge_RWidthLine != null) {
+              if(this.outREdge_RWidthLine != null) {
                 zDLCAD.Rotate.LineZero(vdblAngle, ref this.outREdge_RWidthLine);
               }
               for(int i = 0; i < this.outCapL_LineS.Count; i++) {
@@ -548,10 +548,10 @@ namespace LN {
                 zDLCAD.Rotate.LineZero(vdblAngle, ref vtmpLine);
               }
               //（面外ガセットのうち、右にガセットを持つ側のガセットの、左端を線種をずらして重ねる向きの線）
-              if((object)this.outFlgCutGussetLF_F != null) {
+              if(this.outFlgCutGussetLF_F != null) {
                 zDLCAD.Rotate.LineZero(vdblAngle, ref this.outFlgCutGussetLF_F);
               }
-              if((object)this.outFlgCutGussetRG_F != null) {
+              if(this.outFlgCutGussetRG_F != null) {
                 zDLCAD.Rotate.LineZero(vdblAngle, ref this.outFlgCutGussetRG_F);
               }
               for(int i = 0; i < this.outFlgCutGussetSup_F.Count; i++) {
@@ -562,10 +562,10 @@ namespace LN {
               }
 
               //（面外ガセットのうち、右にガセットを持つ側のガセットの、左端を線種をずらして重ねる向きの線）
-              if((object)this.outFlgCutGussetLF_B != null) {
+              if(this.outFlgCutGussetLF_B != null) {
                 zDLCAD.Rotate.LineZero(vdblAngle, ref this.outFlgCutGussetLF_B);
               }
-              if((object)this.outFlgCutGussetRG_B != null) {
+              if(this.outFlgCutGussetRG_B != null) {
                 zDLCAD.Rotate.LineZero(vdblAngle, ref this.outFlgCutGussetRG_B);
               }
               for(int i = 0; i < this.outFlgCutGussetSup_B.Count; i++) {

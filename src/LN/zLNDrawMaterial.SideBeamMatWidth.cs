@@ -139,7 +139,7 @@ namespace LN
 			zLNSFDLiner.Types.MaterialCoord coord;
 			// Falls back to the part's core line when Get_FaceCoreLine gives no line for this
 			// face.
-			if (((object)coreLine3D == null))
+			if ((coreLine3D == null))
 			{
 				ToMaterialCoord(part.CoordKind, ref part.Coord, out coord);
 				coreLine3D = coord.Core;
@@ -284,7 +284,7 @@ namespace LN
 			// Face info is read before the affine transform, so the face numbers come from the
 			// untransformed member.
 			Get_EdgeFaceInfo(ref drawData.Material, ref materialEdge, drawData.zLNSFDLiner, false, out faceInfo);
-			if (((object)drawData.DrawAffine3D != null))
+			if ((drawData.DrawAffine3D != null))
 			{
 				// The edge is copied before it is transformed, so the stored edge keeps its own
 				// coordinates.
@@ -434,7 +434,7 @@ namespace LN
 			{
 				return false;
 			}
-			if (((object)drawData.DrawAffine3D != null))
+			if ((drawData.DrawAffine3D != null))
 			{
 				materialEdge = new zLNSFDLiner.Types.MaterialEdge(ref materialEdge);
 				materialEdge.Coord.Transform_Affine3D(ref drawData.DrawAffine3D);
