@@ -284,7 +284,7 @@ namespace LN
             }
 
             // Beams pass their own DrawMode on, while columns below always use mode 1.
-            DrawSideRipSupport(ref robjDrawData.zLNSFDLiner, ref robjDrawData.Material, ref robjDrawData.DrawAffine3D, (byte)robjDrawData.DrawMode, robjDrawData.outMatFaceNo, robjDrawData.DrawArea, robjDrawData.Length, ref robjDrawData.FHeader_Solid, ref robjDrawData.FHeader_Dot, ref robjF6x, out robjDrawData.outRipSupportInfo);
+            DrawSideRipSupport(ref robjDrawData.zLNSFDLiner, ref robjDrawData.Material, ref robjDrawData.DrawAffine3D, robjDrawData.DrawMode, robjDrawData.outMatFaceNo, robjDrawData.DrawArea, robjDrawData.Length, ref robjDrawData.FHeader_Solid, ref robjDrawData.FHeader_Dot, ref robjF6x, out robjDrawData.outRipSupportInfo);
         }
 
         /// <summary>
@@ -463,7 +463,7 @@ namespace LN
                     if (har_Plt_Under_Flag == 0)
                     {
                         // リブ取り合い部材のSet
-                        zLNSFDLiner.Enums.MaterialSet objRipSetMat = vobjMaterial.Parts[(int)wRipSupport.ConMainPartsNo].Set;
+                        zLNSFDLiner.Enums.MaterialSet objRipSetMat = vobjMaterial.Parts[wRipSupport.ConMainPartsNo].Set;
 
                         if (TrtPattern == 0) // 全般
                         {

@@ -143,7 +143,7 @@ namespace LN {
           // The side is found from the main section's face and the partner position. A part whose
           // face/position pair maps to None goes into no list, so it is never drawn or used for
           // the close line.
-          var PosType = MapPosToDrawPosition((int)robjData.MatLine[0].FaceNo, clsData.Info_Rect[zj].SubInfo.InfoPartner.Pos);
+          var PosType = MapPosToDrawPosition(robjData.MatLine[0].FaceNo, clsData.Info_Rect[zj].SubInfo.InfoPartner.Pos);
           if (PosType == DrawFlags.DrawPos.Back) {
             MatLine.ThickMode = 1;
           }
