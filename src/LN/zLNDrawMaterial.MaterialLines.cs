@@ -309,8 +309,7 @@ namespace LN {
                     }
                     break;
             }
-            Geometry.zDL_Line result = b;
-            return result;
+            return b;
         }
 
         private static void MergeOutlineLines(ref Geometry.zDL_Line line, List<Geometry.zDL_Line> low, List<Geometry.zDL_Line> high, ref List<Geometry.zDL_Line> outLow, ref List<Geometry.zDL_Line> outHigh) {
