@@ -679,8 +679,8 @@ namespace LN {
 
 			List<Geometry.zDL_Point> _PosL;
 			List<Geometry.zDL_Point> _PosR;
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnLnKind;
-			LN.zLNMaterialSide.Enums.TKind _knyrnTKind;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _lnKind;
+			LN.zLNMaterialSide.Enums.TKind _tKind;
 			LN.zLNSFDLiner.Enums.MaterialSet _enmSet = ConvertSetByFace(robjDataD.MaterialSet, robjDataD.FaceNo);
 			// In a vertical placement two dotted web lines are drawn half the thickness WT either
 			// side of the centre line; otherwise solid lines are drawn FT inside each outer edge.
@@ -694,8 +694,8 @@ namespace LN {
 				OffsetPoints(ref robjDataD, ref colPoint, robjDataD.Material.WT / 2 * -_leftoffset, out _PosL);
 				OffsetPoints(ref robjDataD, ref colPoint, robjDataD.Material.WT / 2 * -_rightoffset, out _PosR);
 
-				_knyrnLnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
-				_knyrnTKind = LN.zLNMaterialSide.Enums.TKind.WEB;
+				_lnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
+				_tKind = LN.zLNMaterialSide.Enums.TKind.WEB;
 				if (robjDataD.ThickMode != 0) {
 					//'フランジ追加１
 					AddLineInfos(ref robjDataD.PosL, SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid, LN.zLNMaterialSide.Enums.TKind.FLG_W, ref robjMatLineInfo.MatLineL);
@@ -710,11 +710,11 @@ namespace LN {
 				OffsetPoints(ref robjDataD, ref robjDataD.PosL, robjDataD.Material.FT * _leftoffset, out _PosL);
 				OffsetPoints(ref robjDataD, ref robjDataD.PosR, robjDataD.Material.FT * _rightoffset, out _PosR);
 
-				_knyrnLnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
-				_knyrnTKind = LN.zLNMaterialSide.Enums.TKind.FLG_In;
+				_lnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+				_tKind = LN.zLNMaterialSide.Enums.TKind.FLG_In;
 				if (robjDataD.ThickMode != 0) {
-					AddLineInfos(ref robjDataD.PosL, _knyrnLnKind, LN.zLNMaterialSide.Enums.TKind.FLG_Out, ref robjMatLineInfo.MatLineL);
-					AddLineInfos(ref robjDataD.PosR, _knyrnLnKind, LN.zLNMaterialSide.Enums.TKind.FLG_Out, ref robjMatLineInfo.MatLineR);
+					AddLineInfos(ref robjDataD.PosL, _lnKind, LN.zLNMaterialSide.Enums.TKind.FLG_Out, ref robjMatLineInfo.MatLineL);
+					AddLineInfos(ref robjDataD.PosR, _lnKind, LN.zLNMaterialSide.Enums.TKind.FLG_Out, ref robjMatLineInfo.MatLineR);
 				}
 
 				AddFaceLines(ref robjDataD.PosL, ref robjMatLineInfo.FaceLineL);
@@ -722,8 +722,8 @@ namespace LN {
 
 			}
 			// Both branches add their inner lines last, after any outer edges.
-			AddLineInfos(ref _PosL, _knyrnLnKind, _knyrnTKind, ref robjMatLineInfo.MatLineL);
-			AddLineInfos(ref _PosR, _knyrnLnKind, _knyrnTKind, ref robjMatLineInfo.MatLineR);
+			AddLineInfos(ref _PosL, _lnKind, _tKind, ref robjMatLineInfo.MatLineL);
+			AddLineInfos(ref _PosR, _lnKind, _tKind, ref robjMatLineInfo.MatLineR);
 		}
 		/// <summary>
 		/// 左右のオフセット方向
@@ -752,7 +752,7 @@ namespace LN {
 		private static void CalcFlatBar(ref LN.zLNMaterialSide.Types.DataMatDrawDA robjDataD, ref LN.zLNMaterialSide.Types.MatArcInfo robjMatArcInfo) {
 			Geometry.Arc2D _newArcL;
 			Geometry.Arc2D _newArcR;
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnLnKind;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _lnKind;
 
 			LN.zLNSFDLiner.Enums.MaterialSet _enmSet = ConvertSetByFace(robjDataD.MaterialSet, robjDataD.FaceNo);
 			if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpRight) {
@@ -761,7 +761,7 @@ namespace LN {
 				OffsetArc(ref robjDataD, ref robjDataD.CArc, robjDataD.Material.WT * 0.5, ref robjDataD.ArcL, out _newArcL);
 				OffsetArc(ref robjDataD, ref robjDataD.CArc, robjDataD.Material.WT * 0.5, ref robjDataD.ArcR, out _newArcR);
 
-				_knyrnLnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
+				_lnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
 
 			} else {
 				// Each outer arc moves FT toward the opposite arc, so the lines fall inside the
@@ -769,11 +769,11 @@ namespace LN {
 				OffsetArc(ref robjDataD, ref robjDataD.ArcL, robjDataD.Material.FT, ref robjDataD.ArcR, out _newArcL);
 				OffsetArc(ref robjDataD, ref robjDataD.ArcR, robjDataD.Material.FT, ref robjDataD.ArcL, out _newArcR);
 
-				_knyrnLnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+				_lnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
 			}
 
-			robjMatArcInfo.MatArcL.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcL, _knyrnLnKind));
-			robjMatArcInfo.MatArcR.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcR, _knyrnLnKind));
+			robjMatArcInfo.MatArcL.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcL, _lnKind));
+			robjMatArcInfo.MatArcR.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcR, _lnKind));
 		}
 		/// <summary>
 		/// 横配置は片側、縦配置はウェブ線
@@ -793,19 +793,19 @@ namespace LN {
 
 			List<Geometry.zDL_Point> _PosL;
 			List<Geometry.zDL_Point> _PosR;
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnLnKind;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _lnKind;
 			LN.zLNSFDLiner.Enums.MaterialSet _enmSet = ConvertSetByFace(robjDataD.MaterialSet, robjDataD.FaceNo);
 			switch (_enmSet) {
 				case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp:
 				case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown:
 				case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp:
 				case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown:
-					_knyrnLnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+					_lnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
 
 					//'フランジ追加１
 					if (robjDataD.ThickMode != 0) {
-						AddLineInfos(ref robjDataD.PosL, _knyrnLnKind, LN.zLNMaterialSide.Enums.TKind.FLG_Out, ref robjMatLineInfo.MatLineL);
-						AddLineInfos(ref robjDataD.PosR, _knyrnLnKind, LN.zLNMaterialSide.Enums.TKind.FLG_Out, ref robjMatLineInfo.MatLineR);
+						AddLineInfos(ref robjDataD.PosL, _lnKind, LN.zLNMaterialSide.Enums.TKind.FLG_Out, ref robjMatLineInfo.MatLineL);
+						AddLineInfos(ref robjDataD.PosR, _lnKind, LN.zLNMaterialSide.Enums.TKind.FLG_Out, ref robjMatLineInfo.MatLineR);
 					}
 
 
@@ -813,10 +813,10 @@ namespace LN {
 					// placements and on the left for right placements.
 					if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown) {
 						OffsetPoints(ref robjDataD, ref robjDataD.PosR, robjDataD.Material.FT * _rightoffset, out _PosR);
-						AddLineInfos(ref _PosR, _knyrnLnKind, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineR);
+						AddLineInfos(ref _PosR, _lnKind, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineR);
 					} else {
 						OffsetPoints(ref robjDataD, ref robjDataD.PosL, robjDataD.Material.FT * _leftoffset, out _PosL);
-						AddLineInfos(ref _PosL, _knyrnLnKind, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineL);
+						AddLineInfos(ref _PosL, _lnKind, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineL);
 					}
 
 
@@ -825,14 +825,14 @@ namespace LN {
 					break;
 
 				default:
-					SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnFLine;
-					SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnWLine;
+					SteelFrame.DrawingDocument.DocumentEnums.LineKind _fLine;
+					SteelFrame.DrawingDocument.DocumentEnums.LineKind _wLine;
 
-					_knyrnFLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
-					_knyrnWLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
+					_fLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+					_wLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
 					// A reversed view swaps which lines are solid and which are dotted.
 					if (robjDataD.DView == LN.zLNMaterialSide.Enums.DView.Reverse) {
-						Geometry.CommonUtil.Swap(ref _knyrnFLine, ref _knyrnWLine);
+						Geometry.CommonUtil.Swap(ref _fLine, ref _wLine);
 					}
 
 					List<Geometry.zDL_Point> _tmpPos = new List<Geometry.zDL_Point>();
@@ -843,14 +843,14 @@ namespace LN {
 					// Down placements draw the web lines in the flange line style and Up
 					// placements in the web line style.
 					if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight) {
-						_knyrnLnKind = _knyrnFLine;
+						_lnKind = _fLine;
 
 					} else {
-						_knyrnLnKind = _knyrnWLine;
+						_lnKind = _wLine;
 
 					}
-					AddLineInfos(ref _PosL, _knyrnLnKind, LN.zLNMaterialSide.Enums.TKind.WEB, ref robjMatLineInfo.MatLineL);
-					AddLineInfos(ref _PosR, _knyrnLnKind, LN.zLNMaterialSide.Enums.TKind.WEB, ref robjMatLineInfo.MatLineR);
+					AddLineInfos(ref _PosL, _lnKind, LN.zLNMaterialSide.Enums.TKind.WEB, ref robjMatLineInfo.MatLineL);
+					AddLineInfos(ref _PosR, _lnKind, LN.zLNMaterialSide.Enums.TKind.WEB, ref robjMatLineInfo.MatLineR);
 
 					//'フランジ追加１
 					if (robjDataD.ThickMode != 0) {
@@ -872,7 +872,7 @@ namespace LN {
 		private static void CalcAngle(ref LN.zLNMaterialSide.Types.DataMatDrawDA robjDataD, ref LN.zLNMaterialSide.Types.MatArcInfo robjMatArcInfo) {
 			Geometry.Arc2D _newArcL;
 			Geometry.Arc2D _newArcR;
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnLnKind;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _lnKind;
 
 			LN.zLNSFDLiner.Enums.MaterialSet _enmSet = ConvertSetByFace(robjDataD.MaterialSet, robjDataD.FaceNo);
 			switch (_enmSet) {
@@ -880,40 +880,40 @@ namespace LN {
 				case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown:
 				case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp:
 				case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown:
-					_knyrnLnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+					_lnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
 
 					if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown) {
 						OffsetArc(ref robjDataD, ref robjDataD.ArcR, robjDataD.Material.FT, ref robjDataD.ArcL, out _newArcR);
-						robjMatArcInfo.MatArcR.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcR, _knyrnLnKind));
+						robjMatArcInfo.MatArcR.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcR, _lnKind));
 					} else {
 						OffsetArc(ref robjDataD, ref robjDataD.ArcL, robjDataD.Material.FT, ref robjDataD.ArcR, out _newArcL);
-						robjMatArcInfo.MatArcL.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcL, _knyrnLnKind));
+						robjMatArcInfo.MatArcL.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcL, _lnKind));
 					}
 
 
 					break;
 				default:
-					SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnFLine;
-					SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnWLine;
+					SteelFrame.DrawingDocument.DocumentEnums.LineKind _fLine;
+					SteelFrame.DrawingDocument.DocumentEnums.LineKind _wLine;
 
-					_knyrnFLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
-					_knyrnWLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
+					_fLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+					_wLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
 					if (robjDataD.DView == LN.zLNMaterialSide.Enums.DView.Reverse) {
-						Geometry.CommonUtil.Swap(ref _knyrnFLine, ref _knyrnWLine);
+						Geometry.CommonUtil.Swap(ref _fLine, ref _wLine);
 					}
 
 					OffsetArc(ref robjDataD, ref robjDataD.CArc, robjDataD.Material.WT / 2, ref robjDataD.ArcL, out _newArcL);
 					OffsetArc(ref robjDataD, ref robjDataD.CArc, robjDataD.Material.WT / 2, ref robjDataD.ArcR, out _newArcR);
 					if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight) {
-						_knyrnLnKind = _knyrnFLine;
+						_lnKind = _fLine;
 
 					} else {
-						_knyrnLnKind = _knyrnWLine;
+						_lnKind = _wLine;
 
 					}
 
-					robjMatArcInfo.MatArcL.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcL, _knyrnLnKind));
-					robjMatArcInfo.MatArcR.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcR, _knyrnLnKind));
+					robjMatArcInfo.MatArcL.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcL, _lnKind));
+					robjMatArcInfo.MatArcR.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcR, _lnKind));
 					break;
 			}
 		}
@@ -957,7 +957,7 @@ namespace LN {
 			List<Geometry.zDL_Point> _PosL;
 			List<Geometry.zDL_Point> _PosR;
 			double _thickness;
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnLnKind;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _lnKind;
 			double _leftoffset;
 			double _rightoffset;
 			GetSideOffsets(ref robjDataD, out _leftoffset, out _rightoffset);
@@ -966,17 +966,17 @@ namespace LN {
 			// Vertical placements use WT and dotted lines, horizontal ones FT and solid lines.
 			if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpRight) {
 				_thickness = robjDataD.Material.WT;
-				_knyrnLnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
+				_lnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
 			} else {
 				_thickness = robjDataD.Material.FT;
-				_knyrnLnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+				_lnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
 			}
 
 			OffsetPoints(ref robjDataD, ref robjDataD.PosL, _thickness * _leftoffset, out _PosL);
 			OffsetPoints(ref robjDataD, ref robjDataD.PosR, _thickness * _rightoffset, out _PosR);
 
-			AddLineInfos(ref _PosL, _knyrnLnKind, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineL);
-			AddLineInfos(ref _PosR, _knyrnLnKind, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineR);
+			AddLineInfos(ref _PosL, _lnKind, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineL);
+			AddLineInfos(ref _PosR, _lnKind, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineR);
 		}
 		/// <summary>
 		/// 縦配置はウェブ厚、横配置はフランジ厚でオフセット
@@ -987,21 +987,21 @@ namespace LN {
 			Geometry.Arc2D _newArcL;
 			Geometry.Arc2D _newArcR;
 			double _thickness;
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnLnKind;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _lnKind;
 
 			LN.zLNSFDLiner.Enums.MaterialSet _enmSet = ConvertSetByFace(robjDataD.MaterialSet, robjDataD.FaceNo);
 			if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpRight) {
 				_thickness = robjDataD.Material.WT;
-				_knyrnLnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
+				_lnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
 			} else {
 				_thickness = robjDataD.Material.FT;
-				_knyrnLnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+				_lnKind = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
 			}
 
 			OffsetArc(ref robjDataD, ref robjDataD.ArcL, _thickness, ref robjDataD.ArcR, out _newArcL);
-			robjMatArcInfo.MatArcL.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcL, _knyrnLnKind));
+			robjMatArcInfo.MatArcL.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcL, _lnKind));
 			OffsetArc(ref robjDataD, ref robjDataD.ArcR, _thickness, ref robjDataD.ArcL, out _newArcR);
-			robjMatArcInfo.MatArcR.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcR, _knyrnLnKind));
+			robjMatArcInfo.MatArcR.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcR, _lnKind));
 		}
 		/// <summary>
 		/// 両側を材せいでオフセットした破線
@@ -1044,14 +1044,14 @@ namespace LN {
 		/// <param name="robjMatLineInfo"></param>
 		private static void CalcOneSide(ref LN.zLNMaterialSide.Types.DataMatDrawD robjDataD, ref LN.zLNMaterialSide.Types.MatLineInfo robjMatLineInfo) {
 			List<Geometry.zDL_Point> _Pos;
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrn1o;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _inLnKind;
 
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnFLine;
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnWLine;
-			_knyrnFLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
-			_knyrnWLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _fLine;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _wLine;
+			_fLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+			_wLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
 			if (robjDataD.DView == LN.zLNMaterialSide.Enums.DView.Reverse) {
-				Geometry.CommonUtil.Swap(ref _knyrnFLine, ref _knyrnWLine);
+				Geometry.CommonUtil.Swap(ref _fLine, ref _wLine);
 			}
 
 			double _leftoffset;
@@ -1074,22 +1074,22 @@ namespace LN {
 					// VerticalUpLeft and HorizontalRightDown use the web style and the other two
 					// left-side placements the flange style.
 					if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown) {
-						_knyrn1o = _knyrnWLine;
+						_inLnKind = _wLine;
 					} else {
-						_knyrn1o = _knyrnFLine;
+						_inLnKind = _fLine;
 					}
-					AddLineInfos(ref _Pos, _knyrn1o, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineL);
+					AddLineInfos(ref _Pos, _inLnKind, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineL);
 					break;
 				default:
 					OffsetPoints(ref robjDataD, ref robjDataD.PosR, _thickness * _rightoffset, out _Pos);
 					// VerticalDownRight and HorizontalLeftUp use the flange style; the other
 					// right-side placements use the web style.
 					if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp) {
-						_knyrn1o = _knyrnFLine;
+						_inLnKind = _fLine;
 					} else {
-						_knyrn1o = _knyrnWLine;
+						_inLnKind = _wLine;
 					}
-					AddLineInfos(ref _Pos, _knyrn1o, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineR);
+					AddLineInfos(ref _Pos, _inLnKind, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineR);
 					break;
 			}
 		}
@@ -1106,12 +1106,12 @@ namespace LN {
 			Geometry.Arc2D _tmpArc;
 			SteelFrame.DrawingDocument.DocumentEnums.LineKind _tmpKind;
 
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnFLine;
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnWLine;
-			_knyrnFLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
-			_knyrnWLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _fLine;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _wLine;
+			_fLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+			_wLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
 			if (robjDataD.DView == LN.zLNMaterialSide.Enums.DView.Reverse) {
-				Geometry.CommonUtil.Swap(ref _knyrnFLine, ref _knyrnWLine);
+				Geometry.CommonUtil.Swap(ref _fLine, ref _wLine);
 			}
 
 			LN.zLNSFDLiner.Enums.MaterialSet _enmSet = ConvertSetByFace(robjDataD.MaterialSet, robjDataD.FaceNo);
@@ -1122,18 +1122,18 @@ namespace LN {
 				case LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown:
 					OffsetArc(ref robjDataD, ref robjDataD.ArcL, _thickness, ref robjDataD.ArcR, out _tmpArc);
 					if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown) {
-						_tmpKind = _knyrnWLine;
+						_tmpKind = _wLine;
 					} else {
-						_tmpKind = _knyrnFLine;
+						_tmpKind = _fLine;
 					}
 					robjMatArcInfo.MatArcL.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _tmpArc, _tmpKind));
 					break;
 				default:
 					OffsetArc(ref robjDataD, ref robjDataD.ArcR, _thickness, ref robjDataD.ArcL, out _tmpArc);
 					if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp) {
-						_tmpKind = _knyrnFLine;
+						_tmpKind = _fLine;
 					} else {
-						_tmpKind = _knyrnWLine;
+						_tmpKind = _wLine;
 					}
 					robjMatArcInfo.MatArcR.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _tmpArc, _tmpKind));
 					break;
@@ -1188,21 +1188,21 @@ namespace LN {
 				//'ウェブ外面の線作成
 				OffsetPoints(ref robjDataD, ref robjDataD.PosL, robjDataD.Material.WT * _leftoffset, out _PosL);
 				OffsetPoints(ref robjDataD, ref robjDataD.PosR, robjDataD.Material.WT * _rightoffset, out _PosR);
-				SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnFLine;
-				SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnWLine;
-				_knyrnFLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
-				_knyrnWLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
+				SteelFrame.DrawingDocument.DocumentEnums.LineKind _fLine;
+				SteelFrame.DrawingDocument.DocumentEnums.LineKind _wLine;
+				_fLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+				_wLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
 				if (robjDataD.DView == LN.zLNMaterialSide.Enums.DView.Reverse) {
-					Geometry.CommonUtil.Swap(ref _knyrnFLine, ref _knyrnWLine);
+					Geometry.CommonUtil.Swap(ref _fLine, ref _wLine);
 				}
 
-				SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnTmp = _knyrnFLine;
+				SteelFrame.DrawingDocument.DocumentEnums.LineKind _lnKindTmp = _fLine;
 				// Down placements take the web style for the outer web line.
 				if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown) {
-					_knyrnTmp = _knyrnWLine;
+					_lnKindTmp = _wLine;
 				}
-				AddLineInfos(ref _PosL, _knyrnTmp, LN.zLNMaterialSide.Enums.TKind.FLG_In2, ref robjMatLineInfo.MatLineL);
-				AddLineInfos(ref _PosR, _knyrnTmp, LN.zLNMaterialSide.Enums.TKind.FLG_In2, ref robjMatLineInfo.MatLineR);
+				AddLineInfos(ref _PosL, _lnKindTmp, LN.zLNMaterialSide.Enums.TKind.FLG_In2, ref robjMatLineInfo.MatLineL);
+				AddLineInfos(ref _PosR, _lnKindTmp, LN.zLNMaterialSide.Enums.TKind.FLG_In2, ref robjMatLineInfo.MatLineR);
 			}
 		}
 		/// <summary>
@@ -1250,17 +1250,17 @@ namespace LN {
 				OffsetArc(ref robjDataD, ref robjDataD.ArcL, robjDataD.Material.WT, ref robjDataD.ArcR, out _newArcL);
 				OffsetArc(ref robjDataD, ref robjDataD.ArcR, robjDataD.Material.WT, ref robjDataD.ArcL, out _newArcR);
 
-				SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnFLine;
-				SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnWLine;
-				_knyrnFLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
-				_knyrnWLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
+				SteelFrame.DrawingDocument.DocumentEnums.LineKind _fLine;
+				SteelFrame.DrawingDocument.DocumentEnums.LineKind _wLine;
+				_fLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+				_wLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
 				if (robjDataD.DView == LN.zLNMaterialSide.Enums.DView.Reverse) {
-					Geometry.CommonUtil.Swap(ref _knyrnFLine, ref _knyrnWLine);
+					Geometry.CommonUtil.Swap(ref _fLine, ref _wLine);
 				}
-				SteelFrame.DrawingDocument.DocumentEnums.LineKind _tmpKind2 = _knyrnFLine;
+				SteelFrame.DrawingDocument.DocumentEnums.LineKind _tmpKind2 = _fLine;
 
 				if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown) {
-					_tmpKind2 = _knyrnWLine;
+					_tmpKind2 = _wLine;
 				}
 				robjMatArcInfo.MatArcL.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcL, _tmpKind2));
 				robjMatArcInfo.MatArcR.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcR, _tmpKind2));
@@ -1274,8 +1274,8 @@ namespace LN {
 		private static void CalcTeeOneSide(ref LN.zLNMaterialSide.Types.DataMatDrawD robjDataD, ref LN.zLNMaterialSide.Types.MatLineInfo robjMatLineInfo) {
 			List<Geometry.zDL_Point> _PosL;
 			List<Geometry.zDL_Point> _PosR;
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnOutSen;
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnkoSen;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _outSen;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _koSen;
 			double _leftoffset;
 			double _rightoffset;
 			GetSideOffsets(ref robjDataD, out _leftoffset, out _rightoffset);
@@ -1306,17 +1306,17 @@ namespace LN {
 				default:
 					OffsetPoints(ref robjDataD, ref robjDataD.PosL, _corethickness * _leftoffset, out _PosL);
 					OffsetPoints(ref robjDataD, ref robjDataD.PosR, _corethickness * _rightoffset, out _PosR);
-					_knyrnOutSen = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
-					_knyrnkoSen = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
+					_outSen = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+					_koSen = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
 					if (robjDataD.DView == LN.zLNMaterialSide.Enums.DView.Reverse) {
-						Geometry.CommonUtil.Swap(ref _knyrnOutSen, ref _knyrnkoSen);
+						Geometry.CommonUtil.Swap(ref _outSen, ref _koSen);
 					}
-					SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnTmp = _knyrnOutSen;
+					SteelFrame.DrawingDocument.DocumentEnums.LineKind _lnKindTmp = _outSen;
 					if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown) {
-						_knyrnTmp = _knyrnkoSen;
+						_lnKindTmp = _koSen;
 					}
-					AddLineInfos(ref _PosL, _knyrnTmp, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineL);
-					AddLineInfos(ref _PosR, _knyrnTmp, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineR);
+					AddLineInfos(ref _PosL, _lnKindTmp, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineL);
+					AddLineInfos(ref _PosR, _lnKindTmp, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineR);
 
 					break;
 			}
@@ -1354,17 +1354,17 @@ namespace LN {
 				default:
 					OffsetArc(ref robjDataD, ref robjDataD.ArcL, _corethickness, ref robjDataD.ArcR, out _newArcL);
 					OffsetArc(ref robjDataD, ref robjDataD.ArcR, _corethickness, ref robjDataD.ArcL, out _newArcR);
-					SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnFLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
-					SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnWLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
+					SteelFrame.DrawingDocument.DocumentEnums.LineKind _fLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+					SteelFrame.DrawingDocument.DocumentEnums.LineKind _wLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
 					if (robjDataD.DView == LN.zLNMaterialSide.Enums.DView.Reverse) {
-						Geometry.CommonUtil.Swap(ref _knyrnFLine, ref _knyrnWLine);
+						Geometry.CommonUtil.Swap(ref _fLine, ref _wLine);
 					}
-					SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnTmp = _knyrnFLine;
+					SteelFrame.DrawingDocument.DocumentEnums.LineKind _lnKindTmp = _fLine;
 					if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown) {
-						_knyrnTmp = _knyrnWLine;
+						_lnKindTmp = _wLine;
 					}
-					robjMatArcInfo.MatArcL.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcL, _knyrnTmp));
-					robjMatArcInfo.MatArcR.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcR, _knyrnTmp));
+					robjMatArcInfo.MatArcL.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcL, _lnKindTmp));
+					robjMatArcInfo.MatArcR.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcR, _lnKindTmp));
 					break;
 			}
 		}
@@ -1376,13 +1376,13 @@ namespace LN {
 		private static void CalcFlangeOneSide(ref LN.zLNMaterialSide.Types.DataMatDrawD robjDataD, ref LN.zLNMaterialSide.Types.MatLineInfo robjMatLineInfo) {
 			List<Geometry.zDL_Point> _PosL;
 			List<Geometry.zDL_Point> _PosR;
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnOutSen;
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnkoSen;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _outSen;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _koSen;
 
-			_knyrnOutSen = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
-			_knyrnkoSen = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
+			_outSen = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+			_koSen = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
 			if (robjDataD.DView == LN.zLNMaterialSide.Enums.DView.Reverse) {
-				Geometry.CommonUtil.Swap(ref _knyrnOutSen, ref _knyrnkoSen);
+				Geometry.CommonUtil.Swap(ref _outSen, ref _koSen);
 			}
 			double _leftoffset;
 			double _rightoffset;
@@ -1402,22 +1402,22 @@ namespace LN {
 
 					if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft) {
 						OffsetPoints(ref robjDataD, ref robjDataD.PosL, _thickness * _leftoffset, out _PosL);
-						AddLineInfos(ref _PosL, _knyrnkoSen, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineL);
+						AddLineInfos(ref _PosL, _koSen, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineL);
 					} else {
 						OffsetPoints(ref robjDataD, ref robjDataD.PosR, _thickness * _rightoffset, out _PosR);
-						AddLineInfos(ref _PosR, _knyrnkoSen, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineR);
+						AddLineInfos(ref _PosR, _koSen, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineR);
 					}
 
 					break;
 				default:
 					OffsetPoints(ref robjDataD, ref robjDataD.PosL, _thickness * _leftoffset, out _PosL);
 					OffsetPoints(ref robjDataD, ref robjDataD.PosR, _thickness * _rightoffset, out _PosR);
-					SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnTmp2 = _knyrnOutSen;
+					SteelFrame.DrawingDocument.DocumentEnums.LineKind _lnKindTmp2 = _outSen;
 					if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown) {
-						_knyrnTmp2 = _knyrnkoSen;
+						_lnKindTmp2 = _koSen;
 					}
-					AddLineInfos(ref _PosL, _knyrnTmp2, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineL);
-					AddLineInfos(ref _PosR, _knyrnTmp2, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineR);
+					AddLineInfos(ref _PosL, _lnKindTmp2, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineL);
+					AddLineInfos(ref _PosR, _lnKindTmp2, LN.zLNMaterialSide.Enums.TKind.FLG_In, ref robjMatLineInfo.MatLineR);
 					break;
 			}
 		}
@@ -1432,10 +1432,10 @@ namespace LN {
 
 			double _thickness = robjDataD.Material.FT;
 
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnFLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
-			SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnWLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _fLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid;
+			SteelFrame.DrawingDocument.DocumentEnums.LineKind _wLine = SteelFrame.DrawingDocument.DocumentEnums.LineKind.Dot;
 			if (robjDataD.DView == LN.zLNMaterialSide.Enums.DView.Reverse) {
-				Geometry.CommonUtil.Swap(ref _knyrnFLine, ref _knyrnWLine);
+				Geometry.CommonUtil.Swap(ref _fLine, ref _wLine);
 			}
 
 			LN.zLNSFDLiner.Enums.MaterialSet _enmSet = ConvertSetByFace(robjDataD.MaterialSet, robjDataD.FaceNo);
@@ -1450,21 +1450,21 @@ namespace LN {
 
 					if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft) {
 						OffsetArc(ref robjDataD, ref robjDataD.ArcL, _thickness, ref robjDataD.ArcR, out _newArcL);
-						robjMatArcInfo.MatArcL.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcL, _knyrnWLine));
+						robjMatArcInfo.MatArcL.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcL, _wLine));
 					} else {
 						OffsetArc(ref robjDataD, ref robjDataD.ArcR, _thickness, ref robjDataD.ArcL, out _newArcR);
-						robjMatArcInfo.MatArcR.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcR, _knyrnWLine));
+						robjMatArcInfo.MatArcR.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcR, _wLine));
 					}
 					break;
 				default:
 					OffsetArc(ref robjDataD, ref robjDataD.ArcL, _thickness, ref robjDataD.ArcR, out _newArcL);
 					OffsetArc(ref robjDataD, ref robjDataD.ArcR, _thickness, ref robjDataD.ArcL, out _newArcR);
-					SteelFrame.DrawingDocument.DocumentEnums.LineKind _knyrnTmp = _knyrnFLine;
+					SteelFrame.DrawingDocument.DocumentEnums.LineKind _lnKindTmp = _fLine;
 					if (_enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown || _enmSet == LN.zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown) {
-						_knyrnTmp = _knyrnWLine;
+						_lnKindTmp = _wLine;
 					}
-					robjMatArcInfo.MatArcL.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcL, _knyrnTmp));
-					robjMatArcInfo.MatArcR.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcR, _knyrnTmp));
+					robjMatArcInfo.MatArcL.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcL, _lnKindTmp));
+					robjMatArcInfo.MatArcR.Add(new LN.zLNMaterialSide.Types.ArcInfo(ref _newArcR, _lnKindTmp));
 					break;
 
 			}
@@ -1511,22 +1511,22 @@ namespace LN {
 		/// <param name="robjMatLineInfo"></param>
 		private static void CalcOutline(ref LN.zLNMaterialSide.Types.DataMatDrawD robjDataD, ref LN.zLNMaterialSide.Types.MatLineInfo robjMatLineInfo) {
 			LN.zLNSFDLiner.Enums.MaterialSet _enmSet = ConvertSetByFace(robjDataD.MaterialSet, robjDataD.FaceNo);
-			LN.zLNMaterialSide.Enums.TKind _knyrnTKind;
+			LN.zLNMaterialSide.Enums.TKind _tKind;
 			switch (_enmSet) {
 				case LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft:
 				case LN.zLNSFDLiner.Enums.MaterialSet.VerticalUpRight:
 				case LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft:
 				case LN.zLNSFDLiner.Enums.MaterialSet.VerticalDownRight:
-					_knyrnTKind = LN.zLNMaterialSide.Enums.TKind.WEB;
+					_tKind = LN.zLNMaterialSide.Enums.TKind.WEB;
 					break;
 				default:
-					_knyrnTKind = LN.zLNMaterialSide.Enums.TKind.FLG_Out;
+					_tKind = LN.zLNMaterialSide.Enums.TKind.FLG_Out;
 					break;
 			}
 			// Without ThickMode this shape draws nothing.
 			if (robjDataD.ThickMode != 0) {
-				AddLineInfos(ref robjDataD.PosL, SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid, _knyrnTKind, ref robjMatLineInfo.MatLineL);
-				AddLineInfos(ref robjDataD.PosR, SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid, _knyrnTKind, ref robjMatLineInfo.MatLineR);
+				AddLineInfos(ref robjDataD.PosL, SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid, _tKind, ref robjMatLineInfo.MatLineL);
+				AddLineInfos(ref robjDataD.PosR, SteelFrame.DrawingDocument.DocumentEnums.LineKind.Solid, _tKind, ref robjMatLineInfo.MatLineR);
 			}
 		}
 		/// <summary>
