@@ -25,32 +25,32 @@ namespace LN
 
 		/// <summary>
 		/// Builds the 2D thick-figure data of one side-beam member into MatDraw and writes the
-		/// results back into the out fields of M. DrawMode 0 draws the flange face and any other
+		/// results back into the out fields of beamMat. DrawMode 0 draws the flange face and any other
 		/// value draws the side view. A side view of a member that is not orthogonal is handed to
 		/// BuildSideBeamLines and nothing below runs.
 		/// </summary>
-		private static void DrawSideBeam(ref DrawTypes.DrawSideBeamMat M, ref DrawingDocument F)
+		private static void DrawSideBeam(ref DrawTypes.DrawSideBeamMat beamMat, ref DrawingDocument doc)
 		{
 			DrawTypes.MatDrawSide M2 = new DrawTypes.MatDrawSide();
 
-			M2.Material = M.Material;
-			M2.zLNSFDLiner = M.zLNSFDLiner;
+			M2.Material = beamMat.Material;
+			M2.zLNSFDLiner = beamMat.zLNSFDLiner;
 
 			// M_R is a separate Material, so the affine transform below moves only M_R;
-			// M2.Material and M.Material keep their own coordinates.
-			Material M_R = new Material(ref M.Material);
+			// M2.Material and beamMat.Material keep their own coordinates.
+			Material M_R = new Material(ref beamMat.Material);
 
 			// With no DrawAffine3D this stays a new zDLAffine3D and is passed as is to every
 			// figure conversion below.
 			zDLAffine3D tAffine3D = new zDLAffine3D();
-			if (!ReferenceEquals(M.DrawAffine3D, null))
+			if (!ReferenceEquals(beamMat.DrawAffine3D, null))
 			{
-				M.DrawAffine3D.CopyAffineClass(ref tAffine3D);
+				beamMat.DrawAffine3D.CopyAffineClass(ref tAffine3D);
 				M_R.Transform_Affine3D(ref tAffine3D);
 
 				// The X rotation comes after M_R is transformed, so only the figure conversions
 				// get the extra -90 degree turn and M_R does not.
-				if (M.DrawMode == 1)
+				if (beamMat.DrawMode == 1)
 				{
 					tAffine3D.RotateX(-90.0);
 				}
@@ -58,9 +58,9 @@ namespace LN
 			}
 
 			// V⇔H比較
-			if ((M.DrawMode == 1) && (!IsOrthogonalMaterial(ref M_R)))
+			if ((beamMat.DrawMode == 1) && (!IsOrthogonalMaterial(ref M_R)))
 			{
-				BuildSideBeamLines(ref M, ref F);
+				BuildSideBeamLines(ref beamMat, ref doc);
 				return;
 			}
 
@@ -105,8 +105,8 @@ namespace LN
 			#endregion
 
 			// The headers are copied before DrawEdge runs at the end, because DrawEdge reads M2.
-			M2.FHeader_Solid = M.FHeader_Solid;
-			M2.FHeader_Dot = M.FHeader_Dot;
+			M2.FHeader_Solid = beamMat.FHeader_Solid;
+			M2.FHeader_Dot = beamMat.FHeader_Dot;
 
 			#region "展開パラメータの設定"
 			// 0 means vertical placement (the four Vertical* sets) and 1 means every other set.
@@ -150,11 +150,11 @@ namespace LN
 			// This stays None unless a plate add kind is given, so CalcPlateEdgeFigures then gets
 			// None as its line type.
 			LinerEnums.Calc_ThickFig CalcThick_LineType = LinerEnums.Calc_ThickFig.None;
-			if (M.PlateAddKind != DrawEnums.PlateAddKind.None)
+			if (beamMat.PlateAddKind != DrawEnums.PlateAddKind.None)
 			{
 				ExArgsWeb = new ReflectPlateExtraInfoArgs();
-				ExArgsWeb.BzMst = M.zLNBzMst;
-				if (M.PlateAddKindMat == 1)
+				ExArgsWeb.BzMst = beamMat.zLNBzMst;
+				if (beamMat.PlateAddKindMat == 1)
 				{
 					ExArgsWeb.Main_Type = LinerEnums.DataType.SecMaterial;
 				}
@@ -162,14 +162,14 @@ namespace LN
 				{
 					ExArgsWeb.Main_Type = LinerEnums.DataType.Material;
 				}
-				ExArgsWeb.Main_ID = M.Material.ID;
-				ExArgsWeb.ExInfo = GetPlateExInfo(M.PlateAddKind);
+				ExArgsWeb.Main_ID = beamMat.Material.ID;
+				ExArgsWeb.ExInfo = GetPlateExInfo(beamMat.PlateAddKind);
 
-				CalcThick_LineType = GetThickFig(M.PlateAddKind);
+				CalcThick_LineType = GetThickFig(beamMat.PlateAddKind);
 
 				// With All_NonJointCut there are no flange args, so flanges in the loops that read
 				// ExArgsFlg are drawn without extra plate info.
-				if (M.PlateAddKind != DrawEnums.PlateAddKind.All_NonJointCut)
+				if (beamMat.PlateAddKind != DrawEnums.PlateAddKind.All_NonJointCut)
 				{
 					ExArgsFlg = new ReflectPlateExtraInfoArgs(ExArgsWeb);
 					ExArgsFlg.ExInfo = LinerEnums.Calc_PlateExInfo.JointCut;
@@ -177,14 +177,14 @@ namespace LN
 			}
 
 			DrawInfo.MatThickFigureSet MatDraw = new DrawInfo.MatThickFigureSet();
-			MatDraw.Pair = M.Material.Pair;
+			MatDraw.Pair = beamMat.Material.Pair;
 
 			// MatDraw.Shape gets one entry for each part, in part order, with the default shape
 			// when the lookup fails. This keeps the index of Shape aligned with the part index.
-			for (int i = 0; i < M.Material.Parts.Count; i++)
+			for (int i = 0; i < beamMat.Material.Parts.Count; i++)
 			{
 				BarTypes.Material outMat;
-				if (M.zLNSFDLiner.Get_BzMaterial(M.Material.Parts[i].BzMatID, out outMat))
+				if (beamMat.zLNSFDLiner.Get_BzMaterial(beamMat.Material.Parts[i].BzMatID, out outMat))
 				{
 					MatDraw.Shape.Add(outMat.Shape);
 				}
@@ -195,9 +195,9 @@ namespace LN
 			}
 
 			// カット範囲
-			if (M.DrawArea != 0)
+			if (beamMat.DrawArea != 0)
 			{
-				if (M.DrawArea == 2)
+				if (beamMat.DrawArea == 2)
 				{
 					MatDraw.CutLR = 2;
 				}
@@ -211,46 +211,46 @@ namespace LN
 
 			// Flange face view. Face number 2 is used unless FLGFaceF is 1, which selects face 4.
 			// outMatFaceNo is also written back to the caller.
-			if (M.DrawMode == 0)
+			if (beamMat.DrawMode == 0)
 			{
-				M.outMatFaceNo = 2;
-				if (M.FLGFaceF == 1)
+				beamMat.outMatFaceNo = 2;
+				if (beamMat.FLGFaceF == 1)
 				{
-					M.outMatFaceNo = 4;
+					beamMat.outMatFaceNo = 4;
 				}
 
 				#region "[BaseLine]基準線の作成"
 				MatDraw.BaseLine = ConvMatDrawBaseLine(
-					M.DrawMode,
-					M.outMatFaceNo,
+					beamMat.DrawMode,
+					beamMat.outMatFaceNo,
 					ref M_R,
 					-1);
 
 				MatDrawCoreLine(
-					M.DrawMode, ref M_R,
+					beamMat.DrawMode, ref M_R,
 					out MatDraw.CenterLine,
 					out MatDraw.CenterPartsLine);
 				#endregion
 
 				#region "[CutLine]CutLineの作成"
-				if (M.DrawArea != 0)
+				if (beamMat.DrawArea != 0)
 				{
 					// DrawArea 2 maps to cut side 1 and any other nonzero value maps to 0. The
 					// same mapping is used for MatDraw.CutLR above, with the values 2 and 1.
 					byte iCut = 0;
-					if (M.DrawArea == 2)
+					if (beamMat.DrawArea == 2)
 					{
 						iCut = 1;
 					}
 					MatDraw.CutLine = OffsetPerpendicularLine(
 						ref MatDraw.BaseLine,
-						iCut, M.Length);
+						iCut, beamMat.Length);
 				}
 				#endregion
 
 				int iWsta;
 				int iWend;
-				GetPartRange(ref M2.Material, M.outMatFaceNo, SideEnums.DView.Normal, out iWsta, out iWend);
+				GetPartRange(ref M2.Material, beamMat.outMatFaceNo, SideEnums.DView.Normal, out iWsta, out iWend);
 
 				if (OpeSpreadK == 0)
 				{
@@ -275,13 +275,13 @@ namespace LN
 							// A plate whose Flag is nonzero is skipped unless DrawPlateFlag or
 							// DrawPlateData is set. When only DrawPlateData is 1, the plate is
 							// still added but marked NoDraw.
-							if (M.DrawPlateFlag != 0 || M.DrawPlateData != 0 || Plt.Flag == 0)
+							if (beamMat.DrawPlateFlag != 0 || beamMat.DrawPlateData != 0 || Plt.Flag == 0)
 							{
 								switch (Plt.Kind)
 								{
 									case LinerEnums.PlateKind.Material_FlgUp:
 									case LinerEnums.PlateKind.Material_FlgDn:
-										if (M.WebFlg == 1)
+										if (beamMat.WebFlg == 1)
 										{
 											continue;
 										}
@@ -292,18 +292,18 @@ namespace LN
 										// the flange on the chosen face is drawn: the upper one
 										// for FLGFaceF 0 and the lower one for FLGFaceF 1.
 										if ((FlgUp_F == true && FlgDn_F == true) ||
-											M.FLGFaceDrawF != 0)
+											beamMat.FLGFaceDrawF != 0)
 										{
 											if (Plt.Kind == LinerEnums.PlateKind.Material_FlgUp)
 											{
-												if (M.FLGFaceF == 1)
+												if (beamMat.FLGFaceF == 1)
 												{
 													continue;
 												}
 											}
 											else
 											{
-												if (M.FLGFaceF == 0)
+												if (beamMat.FLGFaceF == 0)
 												{
 													continue;
 												}
@@ -318,11 +318,11 @@ namespace LN
 											// applied, so the shared Plate in P.Plate is not
 											// changed by Reflect_PlateExtraInfo.
 											Plt = new Plate(ref Plt);
-											M.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsWeb);
+											beamMat.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsWeb);
 										}
 
-										if (M.DrawPlateFlag == 0 &&
-											M.DrawPlateData == 1 &&
+										if (beamMat.DrawPlateFlag == 0 &&
+											beamMat.DrawPlateData == 1 &&
 											Plt.Flag != 0)
 										{
 											outMat.Flag = DrawFlags.DataFlg.NoDraw;
@@ -331,7 +331,7 @@ namespace LN
 										outMat.PlateNo = iP1;
 										outMat.Kind = 0;
 										outMat.PlateKind = Plt.Kind;
-										outMat.FHeader = M.FHeader_Solid;
+										outMat.FHeader = beamMat.FHeader_Solid;
 
 										Plt.Conv_FacePointFigure2D(
 											ref tAffine3D, 0,
@@ -340,12 +340,12 @@ namespace LN
 
 										MatDraw.MatThickFig.Add(outMat);
 
-										if (M.MatFlgCutBackLine == 1)
+										if (beamMat.MatFlgCutBackLine == 1)
 										{
 											CollectJointCutFigures(
-												P, M.PlateAddKind, ref ExArgsWeb,
+												P, beamMat.PlateAddKind, ref ExArgsWeb,
 												Plt.Kind,
-												ref M.zLNSFDLiner,
+												ref beamMat.zLNSFDLiner,
 												ref tAffine3D,
 												out outMat.FigCutLF,
 												out outMat.FigCutNoLF,
@@ -354,11 +354,11 @@ namespace LN
 												out outMat.FigCutSup,
 												out outMat.FigCutNoSup);
 
-											outMat.FHeaderCutLF = M.FHeader_Dot;
-											outMat.FHeaderCutRG = M.FHeader_Dot;
+											outMat.FHeaderCutLF = beamMat.FHeader_Dot;
+											outMat.FHeaderCutRG = beamMat.FHeader_Dot;
 											for (int iF001 = 0; iF001 < outMat.FigCutSup.Count; iF001++)
 											{
-												outMat.FHeaderCutSup.Add(M.FHeader_Dot);
+												outMat.FHeaderCutSup.Add(beamMat.FHeader_Dot);
 											}
 										}
 
@@ -396,11 +396,11 @@ namespace LN
 									case LinerEnums.PlateKind.MatWeldPL_BraceSheetRib:        // 片面座板リブ
 									case LinerEnums.PlateKind.MatWeldPL_BraceTriangleRib:     // 三角リブ
 										zDL_3DLine outFLine;
-										P.Get_FaceCoreLine(M.outMatFaceNo, out outFLine);
+										P.Get_FaceCoreLine(beamMat.outMatFaceNo, out outFLine);
 
 										DrawInfo.ThickFigure outMat2 = new DrawInfo.ThickFigure();
-										if (M.DrawPlateFlag == 0 &&
-											M.DrawPlateData == 1 &&
+										if (beamMat.DrawPlateFlag == 0 &&
+											beamMat.DrawPlateData == 1 &&
 											Plt.Flag != 0)
 										{
 											outMat2.Flag = DrawFlags.DataFlg.NoDraw;
@@ -409,7 +409,7 @@ namespace LN
 										outMat2.PlateNo = iP1;
 										outMat2.Kind = 1;
 										outMat2.PlateKind = Plt.Kind;
-										outMat2.FHeader = M.FHeader_Solid;
+										outMat2.FHeader = beamMat.FHeader_Solid;
 
 										CalcPlateEdgeFigures(
 											Plt,
@@ -435,17 +435,17 @@ namespace LN
 						{
 							Plate Plt = P.Plate[iPs1];
 
-							if (M.DrawPlateFlag != 0 || M.DrawPlateData != 0 || Plt.Flag == 0)
+							if (beamMat.DrawPlateFlag != 0 || beamMat.DrawPlateData != 0 || Plt.Flag == 0)
 							{
 								switch (Plt.Kind)
 								{
 									case LinerEnums.PlateKind.Material_Web:    // ウェブ
 										zDL_3DLine outFLine;
-										P.Get_FaceCoreLine(M.outMatFaceNo, out outFLine);
+										P.Get_FaceCoreLine(beamMat.outMatFaceNo, out outFLine);
 
 										DrawInfo.ThickFigure outMat2 = new DrawInfo.ThickFigure();
-										if (M.DrawPlateFlag == 0 &&
-											M.DrawPlateData == 1 &&
+										if (beamMat.DrawPlateFlag == 0 &&
+											beamMat.DrawPlateData == 1 &&
 											Plt.Flag != 0)
 										{
 											outMat2.Flag = DrawFlags.DataFlg.NoDraw;
@@ -454,18 +454,18 @@ namespace LN
 										outMat2.PlateNo = iPs1;
 										outMat2.Kind = 1;
 										outMat2.PlateKind = Plt.Kind;
-										outMat2.FHeader = M.FHeader_Dot;
+										outMat2.FHeader = beamMat.FHeader_Dot;
 
 										// The web line is dotted when it is hidden behind a
 										// flange. It becomes solid when there is no flange or only
 										// the lower one.
 										if (FlgUp_F == false && FlgDn_F == false)
 										{
-											outMat2.FHeader = M.FHeader_Solid;
+											outMat2.FHeader = beamMat.FHeader_Solid;
 										}
 										else if (FlgUp_F == false && FlgDn_F == true)
 										{
-											outMat2.FHeader = M.FHeader_Solid;
+											outMat2.FHeader = beamMat.FHeader_Solid;
 										}
 
 										CalcPlateEdgeFigures(
@@ -510,7 +510,7 @@ namespace LN
 						{
 							Plate Plt = P.Plate[iP1];
 
-							if (M.DrawPlateFlag != 0 || M.DrawPlateData != 0 || Plt.Flag == 0)
+							if (beamMat.DrawPlateFlag != 0 || beamMat.DrawPlateData != 0 || Plt.Flag == 0)
 							{
 								if (Plt.Kind == LinerEnums.PlateKind.Material_Web ||
 									Plt.Kind == LinerEnums.PlateKind.MatWeldPL_BraceSheetRib ||
@@ -521,12 +521,12 @@ namespace LN
 										ExArgsWeb.PartsNo = iP;
 										ExArgsWeb.PlateNo = iP1;
 										Plt = new Plate(ref Plt);
-										M.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsWeb);
+										beamMat.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsWeb);
 									}
 
 									DrawInfo.ThickFigure outMat = new DrawInfo.ThickFigure();
-									if (M.DrawPlateFlag == 0 &&
-										M.DrawPlateData == 1 &&
+									if (beamMat.DrawPlateFlag == 0 &&
+										beamMat.DrawPlateData == 1 &&
 										Plt.Flag != 0)
 									{
 										outMat.Flag = DrawFlags.DataFlg.NoDraw;
@@ -535,7 +535,7 @@ namespace LN
 									outMat.PlateNo = iP1;
 									outMat.Kind = 0;
 									outMat.PlateKind = Plt.Kind;
-									outMat.FHeader = M.FHeader_Solid;
+									outMat.FHeader = beamMat.FHeader_Solid;
 
 									Plt.Conv_FacePointFigure2D(
 										ref tAffine3D,
@@ -576,13 +576,13 @@ namespace LN
 
 						#region "フランジの処理"
 
-						if (M.WebFlg != 1)
+						if (beamMat.WebFlg != 1)
 						{
 							for (int iPs1 = 0; iPs1 < P.Plate.Count; iPs1++)
 							{
 								Plate Plt = P.Plate[iPs1];
 
-								if (M.DrawPlateFlag != 0 || M.DrawPlateData != 0 || Plt.Flag == 0)
+								if (beamMat.DrawPlateFlag != 0 || beamMat.DrawPlateData != 0 || Plt.Flag == 0)
 								{
 									if (Plt.Kind == LinerEnums.PlateKind.Material_FlgUp ||
 										Plt.Kind == LinerEnums.PlateKind.Material_FlgDn)
@@ -592,16 +592,16 @@ namespace LN
 											Plt = new Plate(ref Plt);
 											ExArgsFlg.PartsNo = iP;
 											ExArgsFlg.PlateNo = iPs1;
-											M.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsFlg);
+											beamMat.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsFlg);
 										}
 
 
 										zDL_3DLine outFLine;
-										P.Get_FaceCoreLine(M.outMatFaceNo, out outFLine);
+										P.Get_FaceCoreLine(beamMat.outMatFaceNo, out outFLine);
 
 										DrawInfo.ThickFigure outMat = new DrawInfo.ThickFigure();
-										if (M.DrawPlateFlag == 0 &&
-											M.DrawPlateData == 1 &&
+										if (beamMat.DrawPlateFlag == 0 &&
+											beamMat.DrawPlateData == 1 &&
 											Plt.Flag != 0)
 										{
 											outMat.Flag = DrawFlags.DataFlg.NoDraw;
@@ -610,7 +610,7 @@ namespace LN
 										outMat.PlateNo = iPs1;
 										outMat.Kind = 1;
 										outMat.PlateKind = Plt.Kind;
-										outMat.FHeader = M.FHeader_Solid;
+										outMat.FHeader = beamMat.FHeader_Solid;
 
 										if (!ReferenceEquals(M3, null))
 										{
@@ -646,7 +646,7 @@ namespace LN
 
 										#region "カバー板の切り欠き"
 
-										if (M.MatFlgCutThick != 0)
+										if (beamMat.MatFlgCutThick != 0)
 										{
 											byte ilf;
 											byte irg;
@@ -683,15 +683,15 @@ namespace LN
 											// MatFlgCutThick 2 swaps which header counts as solid
 											// and which as dotted. Any other nonzero value keeps
 											// the normal pair.
-											if (M.MatFlgCutThick != 2)
+											if (beamMat.MatFlgCutThick != 2)
 											{
-												outHeaderS = M.FHeader_Solid;
-												outHeaderD = M.FHeader_Dot;
+												outHeaderS = beamMat.FHeader_Solid;
+												outHeaderD = beamMat.FHeader_Dot;
 											}
 											else
 											{
-												outHeaderS = M.FHeader_Dot;
-												outHeaderD = M.FHeader_Solid;
+												outHeaderS = beamMat.FHeader_Dot;
+												outHeaderD = beamMat.FHeader_Solid;
 											}
 
 											outMat.FHeaderCutLF = outHeaderS;
@@ -740,15 +740,15 @@ namespace LN
 				// Auto side selection is off and the core line runs from right to left (Ps.X
 				// greater than Pe.X), so the view is reversed and face 1 is drawn instead of face
 				// 3.
-				if (M.DrawSideAuto == 0 && Coord_Side.Core.Ps.X > Coord_Side.Core.Pe.X)
+				if (beamMat.DrawSideAuto == 0 && Coord_Side.Core.Ps.X > Coord_Side.Core.Pe.X)
 				{
 					outDView = SideEnums.DView.Reverse;
-					M.outMatFaceNo = 1;
+					beamMat.outMatFaceNo = 1;
 				}
 				else
 				{
 					outDView = SideEnums.DView.Normal;
-					M.outMatFaceNo = 3;
+					beamMat.outMatFaceNo = 3;
 				}
 
 				// The base line and part range always use face 3, even in reverse view. Only
@@ -756,26 +756,26 @@ namespace LN
 				byte cmp_iMatNo = 3;
 
 				MatDraw.BaseLine = ConvMatDrawBaseLine(
-					M.DrawMode, cmp_iMatNo,
+					beamMat.DrawMode, cmp_iMatNo,
 					ref M_R, -1);
 
 				MatDrawCoreLine(
-					M.DrawMode, ref M_R,
+					beamMat.DrawMode, ref M_R,
 					out MatDraw.CenterLine,
 					out MatDraw.CenterPartsLine);
 				#endregion
 
 				#region "[CutLine]CutLineの作成"
-				if (M.DrawArea != 0)
+				if (beamMat.DrawArea != 0)
 				{
 					byte iCut = 0;
-					if (M.DrawArea == 2)
+					if (beamMat.DrawArea == 2)
 					{
 						iCut = 1;
 					}
 
 					MatDraw.CutLine = OffsetPerpendicularLine(ref MatDraw.BaseLine,
-						iCut, M.Length);
+						iCut, beamMat.Length);
 				}
 				#endregion
 
@@ -803,7 +803,7 @@ namespace LN
 
 							// This is the same plate filter as the other loops, written as an
 							// early continue.
-							if (M.DrawPlateFlag == 0 && M.DrawPlateData == 0 && Plt.Flag != 0)
+							if (beamMat.DrawPlateFlag == 0 && beamMat.DrawPlateData == 0 && Plt.Flag != 0)
 							{ continue; }
 
 							switch (Plt.Kind)
@@ -818,7 +818,7 @@ namespace LN
 								case LinerEnums.PlateKind.Material_SpreadTrianglePL_Web:
 								case LinerEnums.PlateKind.Material_SpreadDoublePL_Web:
 
-									if (M.MatSpreadPL != 1)
+									if (beamMat.MatSpreadPL != 1)
 									{ continue; }
 
 									break;
@@ -834,13 +834,13 @@ namespace LN
 								ExArgsWeb.PartsNo = iP;
 								ExArgsWeb.PlateNo = iP1;
 								Plt = new Plate(ref Plt);
-								M.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsWeb);
+								beamMat.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsWeb);
 							}
 							#endregion
 
 							DrawInfo.ThickFigure outMat = new DrawInfo.ThickFigure();
-							if (M.DrawPlateFlag == 0 &&
-								M.DrawPlateData == 1 &&
+							if (beamMat.DrawPlateFlag == 0 &&
+								beamMat.DrawPlateData == 1 &&
 								Plt.Flag != 0)
 							{
 								outMat.Flag = DrawFlags.DataFlg.NoDraw;
@@ -849,7 +849,7 @@ namespace LN
 							outMat.PlateNo = iP1;
 							outMat.Kind = 0;
 							outMat.PlateKind = Plt.Kind;
-							outMat.FHeader = M.FHeader_Solid;
+							outMat.FHeader = beamMat.FHeader_Solid;
 
 							Plt.Conv_FacePointFigure2D(
 								ref tAffine3D,
@@ -885,13 +885,13 @@ namespace LN
 
 						#region "フランジの処理"
 
-						if (M.WebFlg != 1)
+						if (beamMat.WebFlg != 1)
 						{
 							for (int iPs1 = 0; iPs1 < P.Plate.Count; iPs1++)
 							{
 								Plate Plt = P.Plate[iPs1];
 
-								if (M.DrawPlateFlag != 0 || M.DrawPlateData != 0 || Plt.Flag == 0)
+								if (beamMat.DrawPlateFlag != 0 || beamMat.DrawPlateData != 0 || Plt.Flag == 0)
 								{
 									#region "展開パラメータ"
 									switch (Plt.Kind)
@@ -904,7 +904,7 @@ namespace LN
 										case LinerEnums.PlateKind.Material_SpreadDoublePL_FlgUp:
 										case LinerEnums.PlateKind.Material_SpreadDoublePL_FlgDn:
 
-											if (M.MatSpreadPL != 1)
+											if (beamMat.MatSpreadPL != 1)
 											{ continue; }
 
 											break;
@@ -920,12 +920,12 @@ namespace LN
 										Plt = new Plate(ref Plt);
 										ExArgsFlg.PartsNo = iP;
 										ExArgsFlg.PlateNo = iPs1;
-										M.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsFlg);
+										beamMat.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsFlg);
 									}
 
 									DrawInfo.ThickFigure outMat = new DrawInfo.ThickFigure();
-									if (M.DrawPlateFlag == 0 &&
-										M.DrawPlateData == 1 &&
+									if (beamMat.DrawPlateFlag == 0 &&
+										beamMat.DrawPlateData == 1 &&
 										Plt.Flag != 0)
 									{
 										outMat.Flag = DrawFlags.DataFlg.NoDraw;
@@ -934,7 +934,7 @@ namespace LN
 									outMat.PlateNo = iPs1;
 									outMat.Kind = 1;
 									outMat.PlateKind = Plt.Kind;
-									outMat.FHeader = M.FHeader_Solid;
+									outMat.FHeader = beamMat.FHeader_Solid;
 
 									if (!ReferenceEquals(M3, null))
 									{
@@ -972,7 +972,7 @@ namespace LN
 										Plt.Kind == LinerEnums.PlateKind.Material_FlgDn)
 									{
 										#region "切欠き処理"
-										if (M.MatFlgCutThick != 0)
+										if (beamMat.MatFlgCutThick != 0)
 										{
 											byte ilf;
 											byte irg;
@@ -988,15 +988,15 @@ namespace LN
 
 											FHeader outHeaderS;
 											FHeader outHeaderD;
-											if (M.MatFlgCutThick != 2)
+											if (beamMat.MatFlgCutThick != 2)
 											{
-												outHeaderS = M.FHeader_Solid;
-												outHeaderD = M.FHeader_Dot;
+												outHeaderS = beamMat.FHeader_Solid;
+												outHeaderD = beamMat.FHeader_Dot;
 											}
 											else
 											{
-												outHeaderS = M.FHeader_Dot;
-												outHeaderD = M.FHeader_Solid;
+												outHeaderS = beamMat.FHeader_Dot;
+												outHeaderD = beamMat.FHeader_Solid;
 											}
 
 											outMat.FHeaderCutLF = outHeaderS;
@@ -1078,13 +1078,13 @@ namespace LN
 						{
 							Plate Plt = P.Plate[iP1];
 
-							if (M.DrawPlateFlag != 0 || M.DrawPlateData != 0 || Plt.Flag == 0)
+							if (beamMat.DrawPlateFlag != 0 || beamMat.DrawPlateData != 0 || Plt.Flag == 0)
 							{
 								switch (Plt.Kind)
 								{
 									case LinerEnums.PlateKind.Material_FlgUp:
 									case LinerEnums.PlateKind.Material_FlgDn:
-										if (M.WebFlg == 1)
+										if (beamMat.WebFlg == 1)
 										{
 											continue;
 										}
@@ -1123,11 +1123,11 @@ namespace LN
 											ExArgsWeb.PartsNo = iP;
 											ExArgsWeb.PlateNo = iP1;
 											Plt = new Plate(ref Plt);
-											M.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsWeb);
+											beamMat.zLNSFDLiner.Reflect_PlateExtraInfo(ref Plt, ExArgsWeb);
 										}
 
-										if (M.DrawPlateFlag == 0 &&
-											M.DrawPlateData == 1 &&
+										if (beamMat.DrawPlateFlag == 0 &&
+											beamMat.DrawPlateData == 1 &&
 											Plt.Flag != 0)
 										{
 											outMat.Flag = DrawFlags.DataFlg.NoDraw;
@@ -1136,11 +1136,11 @@ namespace LN
 										outMat.PlateNo = iP1;
 										outMat.Kind = 0;
 										outMat.PlateKind = Plt.Kind;
-										outMat.FHeader = M.FHeader_Solid;
+										outMat.FHeader = beamMat.FHeader_Solid;
 
-										// This checks M.Material.InpType, while the other branches
+										// This checks beamMat.Material.InpType, while the other branches
 										// test M_R.InpType.
-										if (M.Material.InpType != LinerEnums.InpType.Elvodor_FLGBrace)
+										if (beamMat.Material.InpType != LinerEnums.InpType.Elvodor_FLGBrace)
 										{
 											Plt.Conv_FacePointFigure2D(
 												ref tAffine3D, 0,
@@ -1149,18 +1149,18 @@ namespace LN
 										}
 										else
 										{
-											GetEdgeOutlineFigures(ref M.Material, ref Plt, ref tAffine3D, out outMat.Fig1);
+											GetEdgeOutlineFigures(ref beamMat.Material, ref Plt, ref tAffine3D, out outMat.Fig1);
 											outMat.Fig2 = new List<Figure2D>();
 										}
 
 										MatDraw.MatThickFig.Add(outMat);
 
-										if (M.MatFlgCutBackLine == 1)
+										if (beamMat.MatFlgCutBackLine == 1)
 										{
 											CollectJointCutFigures(
-												P, M.PlateAddKind, ref ExArgsWeb,
+												P, beamMat.PlateAddKind, ref ExArgsWeb,
 												Plt.Kind,
-												ref M.zLNSFDLiner,
+												ref beamMat.zLNSFDLiner,
 												ref tAffine3D,
 												out outMat.FigCutLF,
 												out outMat.FigCutNoLF,
@@ -1169,11 +1169,11 @@ namespace LN
 												out outMat.FigCutSup,
 												out outMat.FigCutNoSup);
 
-											outMat.FHeaderCutLF = M.FHeader_Dot;
-											outMat.FHeaderCutRG = M.FHeader_Dot;
+											outMat.FHeaderCutLF = beamMat.FHeader_Dot;
+											outMat.FHeaderCutRG = beamMat.FHeader_Dot;
 											for (int iF001 = 0; iF001 < outMat.FigCutSup.Count; iF001++)
 											{
-												outMat.FHeaderCutSup.Add(M.FHeader_Dot);
+												outMat.FHeaderCutSup.Add(beamMat.FHeader_Dot);
 											}
 										}
 
@@ -1204,8 +1204,8 @@ namespace LN
 									case LinerEnums.PlateKind.MatWeldPL_BraceTriangleRib:     // 三角リブ
 
 										DrawInfo.ThickFigure outMat2 = new DrawInfo.ThickFigure();
-										if (M.DrawPlateFlag == 0 &&
-											M.DrawPlateData == 1 &&
+										if (beamMat.DrawPlateFlag == 0 &&
+											beamMat.DrawPlateData == 1 &&
 											Plt.Flag != 0)
 										{
 											outMat2.Flag = DrawFlags.DataFlg.NoDraw;
@@ -1214,7 +1214,7 @@ namespace LN
 										outMat2.PlateNo = iP1;
 										outMat2.Kind = 1;
 										outMat2.PlateKind = Plt.Kind;
-										outMat2.FHeader = M.FHeader_Solid;
+										outMat2.FHeader = beamMat.FHeader_Solid;
 
 										CalcPlateEdgeFigures(
 											Plt,
@@ -1240,13 +1240,13 @@ namespace LN
 						{
 							Plate Plt = P.Plate[iPs1];
 
-							if (M.DrawPlateFlag != 0 || M.DrawPlateData != 0 || Plt.Flag == 0)
+							if (beamMat.DrawPlateFlag != 0 || beamMat.DrawPlateData != 0 || Plt.Flag == 0)
 							{
 								if (Plt.Kind == LinerEnums.PlateKind.Material_Web)    // ウェブ
 								{
 									DrawInfo.ThickFigure outMat2 = new DrawInfo.ThickFigure();
-									if (M.DrawPlateFlag == 0 &&
-										M.DrawPlateData == 1 &&
+									if (beamMat.DrawPlateFlag == 0 &&
+										beamMat.DrawPlateData == 1 &&
 										Plt.Flag != 0)
 									{
 										outMat2.Flag = DrawFlags.DataFlg.NoDraw;
@@ -1255,13 +1255,13 @@ namespace LN
 									outMat2.PlateNo = iPs1;
 									outMat2.Kind = 1;
 									outMat2.PlateKind = Plt.Kind;
-									outMat2.FHeader = M.FHeader_Dot;
+									outMat2.FHeader = beamMat.FHeader_Dot;
 
 									// With a single flange, the web is drawn solid only in the
 									// view where that flange does not hide it.
 									if (FlgUp_F == false && FlgDn_F == false)
 									{
-										outMat2.FHeader = M.FHeader_Solid;
+										outMat2.FHeader = beamMat.FHeader_Solid;
 									}
 									else if (FlgUp_F == false || FlgDn_F == false)
 									{
@@ -1269,12 +1269,12 @@ namespace LN
 										{
 											if (outDView == SideEnums.DView.Reverse)
 											{
-												outMat2.FHeader = M.FHeader_Solid;
+												outMat2.FHeader = beamMat.FHeader_Solid;
 											}
 										}
 										else if (outDView == SideEnums.DView.Normal)
 										{
-											outMat2.FHeader = M.FHeader_Solid;
+											outMat2.FHeader = beamMat.FHeader_Solid;
 										}
 									}
 
@@ -1304,9 +1304,9 @@ namespace LN
 			#region "おまけ作業"
 			// 線端切り口線の取得
 			ApplyCloseHeaders(ref MatDraw,
-				M.LfEndCloseHKind,
-				M.RgEndCloseHKind,
-				ref M.FHeader_Dot);
+				beamMat.LfEndCloseHKind,
+				beamMat.RgEndCloseHKind,
+				ref beamMat.FHeader_Dot);
 
 			RotateOutlineStart(ref MatDraw);
 
@@ -1314,13 +1314,13 @@ namespace LN
 
 			#region "両端カットライン（エンドクローズ用）"
 			byte iCutLStart;
-			if (M.LfEndClose == 0)
+			if (beamMat.LfEndClose == 0)
 			{
 				iCutLStart = GetJointCode(ref JointStart_I);
 			}
 			else
 			{
-				if (M.LfEndClose == 2)
+				if (beamMat.LfEndClose == 2)
 				{
 					iCutLStart = 1;
 				}
@@ -1331,13 +1331,13 @@ namespace LN
 			}
 
 			byte iCutLEnd;
-			if (M.RgEndClose == 0)
+			if (beamMat.RgEndClose == 0)
 			{
 				iCutLEnd = GetJointCode(ref JointEnd_I);
 			}
 			else
 			{
-				if (M.RgEndClose == 2)
+				if (beamMat.RgEndClose == 2)
 				{
 					iCutLEnd = 1;
 				}
@@ -1351,146 +1351,146 @@ namespace LN
 			#region "本数計算用情報の作成"
 			// With DrawThick set, IDs are collected for each thick figure. Otherwise only sequence
 			// numbers are built.
-			if (M.DrawThick != 0)
+			if (beamMat.DrawThick != 0)
 			{
 				CollectMaterialIds(
 					ref MatDraw, iCutLStart, iCutLEnd,
-					M.FrameDataID,
-					M.Material.Set,
-					M.outMatFaceNo,
-					ref M.FHeader_Dot,
-					ref F,
-					out M.outDataID);
+					beamMat.FrameDataID,
+					beamMat.Material.Set,
+					beamMat.outMatFaceNo,
+					ref beamMat.FHeader_Dot,
+					ref doc,
+					out beamMat.outDataID);
 
-				if (M.FrameDataID != 0)
+				if (beamMat.FrameDataID != 0)
 				{
 					SplitThickFigures(
 						1, ref MatDraw,
-						out M.outDataID_Line1,
-						out M.outDataID_Line2,
-						out M.outDataID_Line3,
-						out M.outDataID_Line4,
-						out M.outDataID_Thick2,
-						out M.outDataID_Thick2_LineType,
-						out M.outDataID_Thick4,
-						out M.outDataID_Thick4_LineType
+						out beamMat.outDataID_Line1,
+						out beamMat.outDataID_Line2,
+						out beamMat.outDataID_Line3,
+						out beamMat.outDataID_Line4,
+						out beamMat.outDataID_Thick2,
+						out beamMat.outDataID_Thick2_LineType,
+						out beamMat.outDataID_Thick4,
+						out beamMat.outDataID_Thick4_LineType
 						);
 				}
 
 				if (ExArgsWeb != null)
 				{
 					CollectFlangeEdges(ref MatDraw,
-						ref M.outWebNonScalopLF, ref M.outWebNonScalopRG);
+						ref beamMat.outWebNonScalopLF, ref beamMat.outWebNonScalopRG);
 				}
 
 				CollectWebEdgeLines(ref MatDraw,
-					ref M.outLWebPlateEndLine,
-					ref M.outRWebPlateEndLine,
-					ref M.outLWebPlateEndLine_Fig,
-					ref M.outRWebPlateEndLine_Fig);
+					ref beamMat.outLWebPlateEndLine,
+					ref beamMat.outRWebPlateEndLine,
+					ref beamMat.outLWebPlateEndLine_Fig,
+					ref beamMat.outRWebPlateEndLine_Fig);
 
 				CollectFlangeEdges(ref MatDraw,
-					ref M.outLFlgPlateEndLine,
-					ref M.outRFlgPlateEndLine);
+					ref beamMat.outLFlgPlateEndLine,
+					ref beamMat.outRFlgPlateEndLine);
 			}
 			else
 			{
 				WriteContours(
 					ref MatDraw,
 					iCutLStart, iCutLEnd,
-					ref F,
-					out M.outDataID);
+					ref doc,
+					out beamMat.outDataID);
 			}
 			#endregion
 
 			#region "板端部の板取用"
 			GetCutWidthLines(ref MatDraw,
-				out M.outFlgCutGussetLF_F,
-				out M.outFlgCutGussetRG_F,
-				out M.outFlgCutGussetSup_F,
-				out M.outFlgCutGussetLF_B,
-				out M.outFlgCutGussetRG_B,
-				out M.outFlgCutGussetSup_B);
+				out beamMat.outFlgCutGussetLF_F,
+				out beamMat.outFlgCutGussetRG_F,
+				out beamMat.outFlgCutGussetSup_F,
+				out beamMat.outFlgCutGussetLF_B,
+				out beamMat.outFlgCutGussetRG_B,
+				out beamMat.outFlgCutGussetSup_B);
 
 			// A flange drawn from face 4 is seen from the back, so the front gusset results are
 			// moved to the back slots and the front slots are emptied.
-			if (M.DrawMode == 0 &&
-				M.FLGFaceF == 1)
+			if (beamMat.DrawMode == 0 &&
+				beamMat.FLGFaceF == 1)
 			{
-				M.outFlgCutGussetLF_B = M.outFlgCutGussetLF_F;
-				M.outFlgCutGussetLF_F = null;
+				beamMat.outFlgCutGussetLF_B = beamMat.outFlgCutGussetLF_F;
+				beamMat.outFlgCutGussetLF_F = null;
 
-				M.outFlgCutGussetRG_B = M.outFlgCutGussetRG_F;
-				M.outFlgCutGussetRG_F = null;
+				beamMat.outFlgCutGussetRG_B = beamMat.outFlgCutGussetRG_F;
+				beamMat.outFlgCutGussetRG_F = null;
 				// ToList makes a copy, so clearing the front list afterwards leaves the back list
 				// intact.
-				M.outFlgCutGussetSup_B = M.outFlgCutGussetSup_F.ToList();
-				M.outFlgCutGussetSup_F.Clear();
+				beamMat.outFlgCutGussetSup_B = beamMat.outFlgCutGussetSup_F.ToList();
+				beamMat.outFlgCutGussetSup_F.Clear();
 			}
-			else if (M.MatFlgCutBackLine == 1 &&
-				M.MatFlgCutFrameLine == 1)
+			else if (beamMat.MatFlgCutBackLine == 1 &&
+				beamMat.MatFlgCutFrameLine == 1)
 			{
 				DrawMatThickEdges(
 					ref MatDraw,
-					ref M.outFlgCutGussetLF_F,
-					ref M.outFlgCutGussetRG_F,
-					ref M.outFlgCutGussetSup_F,
-					ref M.outFlgCutGussetLF_B,
-					ref M.outFlgCutGussetRG_B,
-					ref M.outFlgCutGussetSup_B,
-					ref M.FHeader_Solid,
-					ref F,
-					ref M.outDataID);
+					ref beamMat.outFlgCutGussetLF_F,
+					ref beamMat.outFlgCutGussetRG_F,
+					ref beamMat.outFlgCutGussetSup_F,
+					ref beamMat.outFlgCutGussetLF_B,
+					ref beamMat.outFlgCutGussetRG_B,
+					ref beamMat.outFlgCutGussetSup_B,
+					ref beamMat.FHeader_Solid,
+					ref doc,
+					ref beamMat.outDataID);
 			}
 
 			CollectWebGussetFigures(ref MatDraw,
-			out M.outWebCutGussetLF,
-			out M.outWebCutGussetRG);
+			out beamMat.outWebCutGussetLF,
+			out beamMat.outWebCutGussetRG);
 			#endregion
 
 			#region "幅方向のセンター線"
 			BuildMaterialLines(outDView,
 				ref MatDraw,
-				out M.outCoreLine,
-				out M.outLWidthLine,
-				out M.outRWidthLine,
-				out M.outLEdgeThick,
-				out M.outREdgeThick);
+				out beamMat.outCoreLine,
+				out beamMat.outLWidthLine,
+				out beamMat.outRWidthLine,
+				out beamMat.outLEdgeThick,
+				out beamMat.outREdgeThick);
 			#endregion
 
 			#region "ウェブの板厚線情報ほか"
 
-			CollectWebPlateFigures(ref MatDraw.MatThickFig, out M.outWebFaceFigure);
+			CollectWebPlateFigures(ref MatDraw.MatThickFig, out beamMat.outWebFaceFigure);
 
 			#endregion
 
 			#region "カバー板の取り合い線"
 			AddWebCornerFLines(
 				ref MatDraw,
-				M.DrawPlateCross,
-				ref M.zLNSFDLiner,
-				ref M.Material,
-				ref M.FHeader_Cross,
-				ref F, ref M.outDataID);
+				beamMat.DrawPlateCross,
+				ref beamMat.zLNSFDLiner,
+				ref beamMat.Material,
+				ref beamMat.FHeader_Cross,
+				ref doc, ref beamMat.outDataID);
 			#endregion
 
 			#region "展開板情報の取得"
-			if (M.MatSpreadPL == 1)
+			if (beamMat.MatSpreadPL == 1)
 			{
 				AddSpreadEdgeFLines(
 					ref MatDraw,
-					ref F,
-					ref M.outDataID);
+					ref doc,
+					ref beamMat.outDataID);
 			}
 			#endregion
 
 			#region "ブレースリブ用情報"
-			if (M.DrawBraceRib != 0)
+			if (beamMat.DrawBraceRib != 0)
 			{
 				CollectBraceRibs(
 					ref MatDraw,
-					ref F,
-					out M.outBraceRibInfo);
+					ref doc,
+					out beamMat.outBraceRibInfo);
 			}
 			#endregion
 
@@ -1498,61 +1498,61 @@ namespace LN
 			// The left edge is skipped when only the right side is drawn (DrawArea 2), and the
 			// right edge is skipped for DrawArea 1.
 			MaterialCoord mRibCoord = (MaterialCoord)M_R.Coord;
-			if (M2.Material.LF.EdgeID != 0 && M.DrawArea != 2 &&
-				FillBeamSide(0, ref M, ref mRibCoord, ref M2))
+			if (M2.Material.LF.EdgeID != 0 && beamMat.DrawArea != 2 &&
+				FillBeamSide(0, ref beamMat, ref mRibCoord, ref M2))
 			{
-				M.outLEdgeFaceNo = M2.LfEdge.FaceNo;
+				beamMat.outLEdgeFaceNo = M2.LfEdge.FaceNo;
 				// The right line feeds the left width line and the left line feeds the right width
 				// line. This swap is done the same way for both ends.
-				M.outLEdge_LWidthLine = new zDL_Line(ref M2.LfEdge.LineR);
-				M.outLEdge_RWidthLine = new zDL_Line(ref M2.LfEdge.LineL);
+				beamMat.outLEdge_LWidthLine = new zDL_Line(ref M2.LfEdge.LineR);
+				beamMat.outLEdge_RWidthLine = new zDL_Line(ref M2.LfEdge.LineL);
 
 				// 拡張情報用
 				SideTypes.DataMatDrawD F_L = new SideTypes.DataMatDrawD();
 
-				F_L.FHeader_Solid = M.FHeader_Solid;
-				F_L.FHeader_Dot = M.FHeader_Dot;
+				F_L.FHeader_Solid = beamMat.FHeader_Solid;
+				F_L.FHeader_Dot = beamMat.FHeader_Dot;
 
 				SideTypes.MatLineInfo outML = new SideTypes.MatLineInfo();
 
 				DrawEdge(0,
 					ref M2,
 					ref F_L, ref outML,
-					ref F);
+					ref doc);
 
-				M.outLEdgeID.AddRange(M2.outLEdgeID);
-				M.outLEndLine.AddRange(M2.outLEndLine);
+				beamMat.outLEdgeID.AddRange(M2.outLEdgeID);
+				beamMat.outLEndLine.AddRange(M2.outLEndLine);
 			}
-			if (M2.Material.RG.EdgeID != 0 && M.DrawArea != 1 &&
-				FillBeamSide(1, ref M, ref mRibCoord, ref M2))
+			if (M2.Material.RG.EdgeID != 0 && beamMat.DrawArea != 1 &&
+				FillBeamSide(1, ref beamMat, ref mRibCoord, ref M2))
 			{
-				M.outREdgeFaceNo = M2.RgEdge.FaceNo;
-				M.outREdge_LWidthLine = new zDL_Line(ref M2.RgEdge.LineR);
-				M.outREdge_RWidthLine = new zDL_Line(ref M2.RgEdge.LineL);
+				beamMat.outREdgeFaceNo = M2.RgEdge.FaceNo;
+				beamMat.outREdge_LWidthLine = new zDL_Line(ref M2.RgEdge.LineR);
+				beamMat.outREdge_RWidthLine = new zDL_Line(ref M2.RgEdge.LineL);
 
 				// 拡張情報用
 				SideTypes.DataMatDrawD F_R = new SideTypes.DataMatDrawD();
 
-				F_R.FHeader_Solid = M.FHeader_Solid;
-				F_R.FHeader_Dot = M.FHeader_Dot;
+				F_R.FHeader_Solid = beamMat.FHeader_Solid;
+				F_R.FHeader_Dot = beamMat.FHeader_Dot;
 
 				SideTypes.MatLineInfo outME = new SideTypes.MatLineInfo();
 
 				DrawEdge(1,
 					ref M2,
 					ref F_R, ref outME,
-					ref F);
+					ref doc);
 
-				M.outREdgeID.AddRange(M2.outREdgeID);
-				M.outREndLine.AddRange(M2.outREndLine);
+				beamMat.outREdgeID.AddRange(M2.outREdgeID);
+				beamMat.outREndLine.AddRange(M2.outREndLine);
 			}
 
 			// The cap lines are always copied, even when no edge was drawn, so they keep whatever
 			// M2 holds.
-			M.outCapL_LineS = M2.outCapL_LineS;
-			M.outCapL_LineE = M2.outCapL_LineE;
-			M.outCapR_LineS = M2.outCapR_LineS;
-			M.outCapR_LineE = M2.outCapR_LineE;
+			beamMat.outCapL_LineS = M2.outCapL_LineS;
+			beamMat.outCapL_LineE = M2.outCapL_LineE;
+			beamMat.outCapR_LineS = M2.outCapR_LineS;
+			beamMat.outCapR_LineE = M2.outCapR_LineE;
 
 			#endregion
 
