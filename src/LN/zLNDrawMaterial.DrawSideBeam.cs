@@ -31,14 +31,14 @@ namespace LN
 		/// </summary>
 		private static void DrawSideBeam(ref DrawTypes.DrawSideBeamMat beamMat, ref DrawingDocument doc)
 		{
-			DrawTypes.MatDrawSide M2 = new DrawTypes.MatDrawSide();
+			DrawTypes.MatDrawSide drawSide = new DrawTypes.MatDrawSide();
 
-			M2.Material = beamMat.Material;
-			M2.zLNSFDLiner = beamMat.zLNSFDLiner;
+			drawSide.Material = beamMat.Material;
+			drawSide.zLNSFDLiner = beamMat.zLNSFDLiner;
 
-			// M_R is a separate Material, so the affine transform below moves only M_R;
-			// M2.Material and beamMat.Material keep their own coordinates.
-			Material M_R = new Material(ref beamMat.Material);
+			// placedMaterial is a separate Material, so the affine transform below moves only placedMaterial;
+			// drawSide.Material and beamMat.Material keep their own coordinates.
+			Material placedMaterial = new Material(ref beamMat.Material);
 
 			// With no DrawAffine3D this stays a new zDLAffine3D and is passed as is to every
 			// figure conversion below.
@@ -46,10 +46,10 @@ namespace LN
 			if (!ReferenceEquals(beamMat.DrawAffine3D, null))
 			{
 				beamMat.DrawAffine3D.CopyAffineClass(ref tAffine3D);
-				M_R.Transform_Affine3D(ref tAffine3D);
+				placedMaterial.Transform_Affine3D(ref tAffine3D);
 
-				// The X rotation comes after M_R is transformed, so only the figure conversions
-				// get the extra -90 degree turn and M_R does not.
+				// The X rotation comes after placedMaterial is transformed, so only the figure conversions
+				// get the extra -90 degree turn and placedMaterial does not.
 				if (beamMat.DrawMode == 1)
 				{
 					tAffine3D.RotateX(-90.0);
@@ -58,64 +58,64 @@ namespace LN
 			}
 
 			// V⇔H比較
-			if ((beamMat.DrawMode == 1) && (!IsOrthogonalMaterial(ref M_R)))
+			if ((beamMat.DrawMode == 1) && (!IsOrthogonalMaterial(ref placedMaterial)))
 			{
 				BuildSideBeamLines(ref beamMat, ref doc);
 				return;
 			}
 
-			// Coord_R is taken from the untransformed M2.Material. The side-view branches pass its
+			// Coord_R is taken from the untransformed drawSide.Material. The side-view branches pass its
 			// Core.Ps as the reference point instead of a face core line.
 			MaterialCoord Coord_R;
-			ToMaterialCoord(M2.Material.LineKind
-				, ref M2.Material.Coord
+			ToMaterialCoord(drawSide.Material.LineKind
+				, ref drawSide.Material.Coord
 				, out Coord_R);
 
 			#region "本數計算用に情報取得"
 			// 始点側記点情報。取得
 			JointI JointStart_I = null;
 			JointT JointStart_T = null;
-			if (M2.Material.LF.Joint.Type == LinerEnums.DataType.JointI)
+			if (drawSide.Material.LF.Joint.Type == LinerEnums.DataType.JointI)
 			{
-				M2.zLNSFDLiner.Get_JointI(
-					LinerEnums.IDKind.ID, M2.Material.LF.Joint.ID,
+				drawSide.zLNSFDLiner.Get_JointI(
+					LinerEnums.IDKind.ID, drawSide.Material.LF.Joint.ID,
 					out JointStart_I);
 			}
-			else if (M2.Material.LF.Joint.Type == LinerEnums.DataType.JointT)
+			else if (drawSide.Material.LF.Joint.Type == LinerEnums.DataType.JointT)
 			{
-				M2.zLNSFDLiner.Get_JointT(
-					LinerEnums.IDKind.ID, M2.Material.LF.Joint.ID,
+				drawSide.zLNSFDLiner.Get_JointT(
+					LinerEnums.IDKind.ID, drawSide.Material.LF.Joint.ID,
 					out JointStart_T);
 			}
 			// 終点側記点情報。取得
 			JointI JointEnd_I = null;
 			JointT JointEnd_T = null;
-			if (M2.Material.RG.Joint.Type == LinerEnums.DataType.JointI)
+			if (drawSide.Material.RG.Joint.Type == LinerEnums.DataType.JointI)
 			{
-				M2.zLNSFDLiner.Get_JointI(
-					LinerEnums.IDKind.ID, M2.Material.RG.Joint.ID,
+				drawSide.zLNSFDLiner.Get_JointI(
+					LinerEnums.IDKind.ID, drawSide.Material.RG.Joint.ID,
 					out JointEnd_I);
 			}
-			else if (M2.Material.RG.Joint.Type == LinerEnums.DataType.JointT)
+			else if (drawSide.Material.RG.Joint.Type == LinerEnums.DataType.JointT)
 			{
-				M2.zLNSFDLiner.Get_JointT(
-					LinerEnums.IDKind.ID, M2.Material.RG.Joint.ID,
+				drawSide.zLNSFDLiner.Get_JointT(
+					LinerEnums.IDKind.ID, drawSide.Material.RG.Joint.ID,
 					out JointEnd_T);
 			}
 			#endregion
 
-			// The headers are copied before DrawEdge runs at the end, because DrawEdge reads M2.
-			M2.FHeader_Solid = beamMat.FHeader_Solid;
-			M2.FHeader_Dot = beamMat.FHeader_Dot;
+			// The headers are copied before DrawEdge runs at the end, because DrawEdge reads drawSide.
+			drawSide.FHeader_Solid = beamMat.FHeader_Solid;
+			drawSide.FHeader_Dot = beamMat.FHeader_Dot;
 
 			#region "展開パラメータの設定"
 			// 0 means vertical placement (the four Vertical* sets) and 1 means every other set.
 			// This decides which loop below builds the figures.
 			byte OpeSpreadK;
-			if (M2.Material.Set == LinerEnums.MaterialSet.VerticalUpLeft ||
-				M2.Material.Set == LinerEnums.MaterialSet.VerticalUpRight ||
-				M2.Material.Set == LinerEnums.MaterialSet.VerticalDownLeft ||
-				M2.Material.Set == LinerEnums.MaterialSet.VerticalDownRight)
+			if (drawSide.Material.Set == LinerEnums.MaterialSet.VerticalUpLeft ||
+				drawSide.Material.Set == LinerEnums.MaterialSet.VerticalUpRight ||
+				drawSide.Material.Set == LinerEnums.MaterialSet.VerticalDownLeft ||
+				drawSide.Material.Set == LinerEnums.MaterialSet.VerticalDownRight)
 			{
 				OpeSpreadK = 0;
 			}
@@ -130,13 +130,13 @@ namespace LN
 			// starts.
 			bool FlgUp_F = false;
 			bool FlgDn_F = false;
-			for (int iPs00 = 0; iPs00 < M2.Material.Parts[0].Plate.Count; iPs00++)
+			for (int iPs00 = 0; iPs00 < drawSide.Material.Parts[0].Plate.Count; iPs00++)
 			{
-				if (M2.Material.Parts[0].Plate[iPs00].Kind == LinerEnums.PlateKind.Material_FlgUp)
+				if (drawSide.Material.Parts[0].Plate[iPs00].Kind == LinerEnums.PlateKind.Material_FlgUp)
 				{
 					FlgUp_F = true;
 				}
-				else if (M2.Material.Parts[0].Plate[iPs00].Kind == LinerEnums.PlateKind.Material_FlgDn)
+				else if (drawSide.Material.Parts[0].Plate[iPs00].Kind == LinerEnums.PlateKind.Material_FlgDn)
 				{
 					FlgDn_F = true;
 				}
@@ -223,11 +223,11 @@ namespace LN
 				MatDraw.BaseLine = ConvMatDrawBaseLine(
 					beamMat.DrawMode,
 					beamMat.outMatFaceNo,
-					ref M_R,
+					ref placedMaterial,
 					-1);
 
 				MatDrawCoreLine(
-					beamMat.DrawMode, ref M_R,
+					beamMat.DrawMode, ref placedMaterial,
 					out MatDraw.CenterLine,
 					out MatDraw.CenterPartsLine);
 				#endregion
@@ -250,7 +250,7 @@ namespace LN
 
 				int iWsta;
 				int iWend;
-				GetPartRange(ref M2.Material, beamMat.outMatFaceNo, SideEnums.DView.Normal, out iWsta, out iWend);
+				GetPartRange(ref drawSide.Material, beamMat.outMatFaceNo, SideEnums.DView.Normal, out iWsta, out iWend);
 
 				if (OpeSpreadK == 0)
 				{
@@ -260,7 +260,7 @@ namespace LN
 					for (int iP = iWsta; iP <= iWend; iP++)
 					{
 
-						MaterialParts P = M2.Material.Parts[iP];
+						MaterialParts P = drawSide.Material.Parts[iP];
 
 						// FigW1 and FigW2 are set by a flange in the first plate pass and read by
 						// the web in the second pass. That is why the plates of a part are scanned
@@ -365,7 +365,7 @@ namespace LN
 										// The web outline is split only when at least one end has
 										// a T joint and the input type is not Elvodor_FLGBrace.
 										// Otherwise FigW1 and FigW2 keep their last values.
-										if (M_R.InpType == LinerEnums.InpType.Elvodor_FLGBrace ||
+										if (placedMaterial.InpType == LinerEnums.InpType.Elvodor_FLGBrace ||
 											(JointStart_T == null && JointEnd_T == null))
 										{
 											continue;
@@ -503,7 +503,7 @@ namespace LN
 
 						zDL_3DPoint Pm_SaiCorner = zDL_3DPoint.Zero;
 
-						MaterialParts P = M2.Material.Parts[iP];
+						MaterialParts P = drawSide.Material.Parts[iP];
 
 						#region "ウェブの処理"
 						for (int iP1 = 0; iP1 < P.Plate.Count; iP1++)
@@ -557,7 +557,7 @@ namespace LN
 											out FigS1,
 											out FigS2);
 
-										if (M_R.InpType != LinerEnums.InpType.Elvodor_FLGBrace)
+										if (placedMaterial.InpType != LinerEnums.InpType.Elvodor_FLGBrace)
 										{
 											// M3 stays null for Elvodor_FLGBrace or when there is
 											// no web, so the flange then falls back to
@@ -665,10 +665,10 @@ namespace LN
 											// For the four Horizontal* sets the solid/dotted state
 											// of every cut line is inverted, so each line swaps
 											// between the solid and dotted header below.
-											if (M2.Material.Set == LinerEnums.MaterialSet.HorizontalLeftDown ||
-												M2.Material.Set == LinerEnums.MaterialSet.HorizontalLeftUp ||
-												M2.Material.Set == LinerEnums.MaterialSet.HorizontalRightDown ||
-												M2.Material.Set == LinerEnums.MaterialSet.HorizontalRightUp)
+											if (drawSide.Material.Set == LinerEnums.MaterialSet.HorizontalLeftDown ||
+												drawSide.Material.Set == LinerEnums.MaterialSet.HorizontalLeftUp ||
+												drawSide.Material.Set == LinerEnums.MaterialSet.HorizontalRightDown ||
+												drawSide.Material.Set == LinerEnums.MaterialSet.HorizontalRightUp)
 											{
 												ilf ^= 1;
 												irg ^= 1;
@@ -735,7 +735,7 @@ namespace LN
 				#region "[BaseLine]基準線"
 
 				MaterialCoord Coord_Side;
-				ToMaterialCoord(M_R.LineKind, ref M_R.Coord, out Coord_Side);
+				ToMaterialCoord(placedMaterial.LineKind, ref placedMaterial.Coord, out Coord_Side);
 
 				// Auto side selection is off and the core line runs from right to left (Ps.X
 				// greater than Pe.X), so the view is reversed and face 1 is drawn instead of face
@@ -757,10 +757,10 @@ namespace LN
 
 				MatDraw.BaseLine = ConvMatDrawBaseLine(
 					beamMat.DrawMode, cmp_iMatNo,
-					ref M_R, -1);
+					ref placedMaterial, -1);
 
 				MatDrawCoreLine(
-					beamMat.DrawMode, ref M_R,
+					beamMat.DrawMode, ref placedMaterial,
 					out MatDraw.CenterLine,
 					out MatDraw.CenterPartsLine);
 				#endregion
@@ -782,7 +782,7 @@ namespace LN
 				int iWsta;
 				int iWend;
 
-				GetPartRange(ref M2.Material, cmp_iMatNo, outDView, out iWsta, out iWend);
+				GetPartRange(ref drawSide.Material, cmp_iMatNo, outDView, out iWsta, out iWend);
 
 				if (OpeSpreadK == 0)
 				{
@@ -795,7 +795,7 @@ namespace LN
 
 						zDL_3DPoint Pm_SaiCorner = zDL_3DPoint.Zero;
 
-						MaterialParts P = M2.Material.Parts[iP];
+						MaterialParts P = drawSide.Material.Parts[iP];
 
 						for (int iP1 = 0; iP1 < P.Plate.Count; iP1++)
 						{
@@ -871,7 +871,7 @@ namespace LN
 									out FigS1,
 									out FigS2);
 
-								if (M_R.InpType != LinerEnums.InpType.Elvodor_FLGBrace)
+								if (placedMaterial.InpType != LinerEnums.InpType.Elvodor_FLGBrace)
 								{
 									ComputePlateFrame(
 										ref Plt,
@@ -1069,7 +1069,7 @@ namespace LN
 					#region "横配置"
 					for (int iP = iWsta; iP <= iWend; iP++)
 					{
-						MaterialParts P = M2.Material.Parts[iP];
+						MaterialParts P = drawSide.Material.Parts[iP];
 
 						List<Figure2D> FigW1 = null;
 						List<Figure2D> FigW2 = null;
@@ -1139,7 +1139,7 @@ namespace LN
 										outMat.FHeader = beamMat.FHeader_Solid;
 
 										// This checks beamMat.Material.InpType, while the other branches
-										// test M_R.InpType.
+										// test placedMaterial.InpType.
 										if (beamMat.Material.InpType != LinerEnums.InpType.Elvodor_FLGBrace)
 										{
 											Plt.Conv_FacePointFigure2D(
@@ -1177,7 +1177,7 @@ namespace LN
 											}
 										}
 
-										if (M_R.InpType == LinerEnums.InpType.Elvodor_FLGBrace ||
+										if (placedMaterial.InpType == LinerEnums.InpType.Elvodor_FLGBrace ||
 											(JointStart_T == null && JointEnd_T == null))
 										{
 											continue;
@@ -1497,15 +1497,15 @@ namespace LN
 			#region "母材端部情報"
 			// The left edge is skipped when only the right side is drawn (DrawArea 2), and the
 			// right edge is skipped for DrawArea 1.
-			MaterialCoord mRibCoord = (MaterialCoord)M_R.Coord;
-			if (M2.Material.LF.EdgeID != 0 && beamMat.DrawArea != 2 &&
-				FillBeamSide(0, ref beamMat, ref mRibCoord, ref M2))
+			MaterialCoord mRibCoord = (MaterialCoord)placedMaterial.Coord;
+			if (drawSide.Material.LF.EdgeID != 0 && beamMat.DrawArea != 2 &&
+				FillBeamSide(0, ref beamMat, ref mRibCoord, ref drawSide))
 			{
-				beamMat.outLEdgeFaceNo = M2.LfEdge.FaceNo;
+				beamMat.outLEdgeFaceNo = drawSide.LfEdge.FaceNo;
 				// The right line feeds the left width line and the left line feeds the right width
 				// line. This swap is done the same way for both ends.
-				beamMat.outLEdge_LWidthLine = new zDL_Line(ref M2.LfEdge.LineR);
-				beamMat.outLEdge_RWidthLine = new zDL_Line(ref M2.LfEdge.LineL);
+				beamMat.outLEdge_LWidthLine = new zDL_Line(ref drawSide.LfEdge.LineR);
+				beamMat.outLEdge_RWidthLine = new zDL_Line(ref drawSide.LfEdge.LineL);
 
 				// 拡張情報用
 				SideTypes.DataMatDrawD F_L = new SideTypes.DataMatDrawD();
@@ -1516,19 +1516,19 @@ namespace LN
 				SideTypes.MatLineInfo outML = new SideTypes.MatLineInfo();
 
 				DrawEdge(0,
-					ref M2,
+					ref drawSide,
 					ref F_L, ref outML,
 					ref doc);
 
-				beamMat.outLEdgeID.AddRange(M2.outLEdgeID);
-				beamMat.outLEndLine.AddRange(M2.outLEndLine);
+				beamMat.outLEdgeID.AddRange(drawSide.outLEdgeID);
+				beamMat.outLEndLine.AddRange(drawSide.outLEndLine);
 			}
-			if (M2.Material.RG.EdgeID != 0 && beamMat.DrawArea != 1 &&
-				FillBeamSide(1, ref beamMat, ref mRibCoord, ref M2))
+			if (drawSide.Material.RG.EdgeID != 0 && beamMat.DrawArea != 1 &&
+				FillBeamSide(1, ref beamMat, ref mRibCoord, ref drawSide))
 			{
-				beamMat.outREdgeFaceNo = M2.RgEdge.FaceNo;
-				beamMat.outREdge_LWidthLine = new zDL_Line(ref M2.RgEdge.LineR);
-				beamMat.outREdge_RWidthLine = new zDL_Line(ref M2.RgEdge.LineL);
+				beamMat.outREdgeFaceNo = drawSide.RgEdge.FaceNo;
+				beamMat.outREdge_LWidthLine = new zDL_Line(ref drawSide.RgEdge.LineR);
+				beamMat.outREdge_RWidthLine = new zDL_Line(ref drawSide.RgEdge.LineL);
 
 				// 拡張情報用
 				SideTypes.DataMatDrawD F_R = new SideTypes.DataMatDrawD();
@@ -1539,20 +1539,20 @@ namespace LN
 				SideTypes.MatLineInfo outME = new SideTypes.MatLineInfo();
 
 				DrawEdge(1,
-					ref M2,
+					ref drawSide,
 					ref F_R, ref outME,
 					ref doc);
 
-				beamMat.outREdgeID.AddRange(M2.outREdgeID);
-				beamMat.outREndLine.AddRange(M2.outREndLine);
+				beamMat.outREdgeID.AddRange(drawSide.outREdgeID);
+				beamMat.outREndLine.AddRange(drawSide.outREndLine);
 			}
 
 			// The cap lines are always copied, even when no edge was drawn, so they keep whatever
-			// M2 holds.
-			beamMat.outCapL_LineS = M2.outCapL_LineS;
-			beamMat.outCapL_LineE = M2.outCapL_LineE;
-			beamMat.outCapR_LineS = M2.outCapR_LineS;
-			beamMat.outCapR_LineE = M2.outCapR_LineE;
+			// drawSide holds.
+			beamMat.outCapL_LineS = drawSide.outCapL_LineS;
+			beamMat.outCapL_LineE = drawSide.outCapL_LineE;
+			beamMat.outCapR_LineS = drawSide.outCapR_LineS;
+			beamMat.outCapR_LineE = drawSide.outCapR_LineE;
 
 			#endregion
 
