@@ -99,10 +99,10 @@ namespace LN
 
 							if (fig.SideInfo != null) {   //溶接情報を持っているときのみ
 								//部品が組み合わさる角度により溶接部材をずらす距離
-								Geometry.zDL_3DPoint no0_dlv = Geometry.zDL_3DPoint.Zero;
+								Geometry.zDL_3DPoint zeroVector = Geometry.zDL_3DPoint.Zero;
 								// A zero Plane_Vector means the joint carries no plane direction,
 								// and the angle-based offset is skipped.
-								if (no0_dlv.Comp(ref fig.SideInfo.Plane_Vector) == false) {
+								if (zeroVector.Comp(ref fig.SideInfo.Plane_Vector) == false) {
 									Geometry.Geometry3D.Vector.NormalLineUnit(ref Parts[itemCheck[idxno]].Pos3D[0],
 										ref Parts[itemCheck[idxno]].Pos3D[1],
 										ref Parts[itemCheck[idxno]].Pos3D[2],
@@ -347,12 +347,12 @@ namespace LN
 					if (figindex[0] != -1 || figindex[1] != -1) {
 						// Each part's plane normal is worked out once, so the loops below can test
 						// whether both joined parts lie in the XY plane.
-						Geometry.zDL_3DPoint[] dlvBonds = new Geometry.zDL_3DPoint[Parts.Count];
+						Geometry.zDL_3DPoint[] partNormals = new Geometry.zDL_3DPoint[Parts.Count];
 						for (int l = 0; l < Parts.Count; l++) {
 							Geometry.Geometry3D.Vector.NormalLineUnit(ref Parts[l].Pos3D[0],
 								ref Parts[l].Pos3D[1],
 								ref Parts[l].Pos3D[2],
-								ref dlvBonds[l]);
+								ref partNormals[l]);
 						}
 
 
@@ -403,26 +403,26 @@ namespace LN
 							}
 
 							//接続する図形，接続させる図形
-							Geometry.zDL_Line[] tataq = new Geometry.zDL_Line[2];
-							tataq[0] = (Geometry.zDL_Line)rcolFig1[0].Figure;
-							tataq[1] = (Geometry.zDL_Line)rcolFig2[0].Figure;
+							Geometry.zDL_Line[] endLines = new Geometry.zDL_Line[2];
+							endLines[0] = (Geometry.zDL_Line)rcolFig1[0].Figure;
+							endLines[1] = (Geometry.zDL_Line)rcolFig2[0].Figure;
 
 							// When the edges do not already meet end to start, both pairs are cut
 							// back or stretched to their intersection, and the walk stops if
 							// either pair is parallel.
-							if ((!tataq[0].Ps.Comp(ref line_1[0].Pe))
-								|| (!tataq[1].Ps.Comp(ref line_1[1].Pe))) {
+							if ((!endLines[0].Ps.Comp(ref line_1[0].Pe))
+								|| (!endLines[1].Ps.Comp(ref line_1[1].Pe))) {
 								//交点を探す
 								Geometry.zDL_Point[] tCrossP = new Geometry.zDL_Point[2];
-								bool blnCross = Geometry.zDLCAD.Cross.LineToLine(ref line_1[0], ref tataq[0], ref tCrossP[0]);
+								bool blnCross = Geometry.zDLCAD.Cross.LineToLine(ref line_1[0], ref endLines[0], ref tCrossP[0]);
 								if (blnCross) {
-									blnCross = Geometry.zDLCAD.Cross.LineToLine(ref line_1[1], ref tataq[1], ref tCrossP[1]);
+									blnCross = Geometry.zDLCAD.Cross.LineToLine(ref line_1[1], ref endLines[1], ref tCrossP[1]);
 								}
 								if (!blnCross) {
 									break;
 								}
-								tataq[0].Ps = tCrossP[0];
-								tataq[1].Ps = tCrossP[1];
+								endLines[0].Ps = tCrossP[0];
+								endLines[1].Ps = tCrossP[1];
 
 								line_1[0].Pe = tCrossP[0];
 								line_1[1].Pe = tCrossP[1];
@@ -438,10 +438,10 @@ namespace LN
 
 							// A corner is rounded only when the combine has a radius and both part
 							// normals have Z of 0, so bends are drawn only in this case.
-							if ((Geometry.zDLCAD.Comp.Dbl(com.R, 0) == false) && (Geometry.zDLCAD.Comp.Dbl(dlvBonds[com.Parts1.PartsNo].Z, 0) == true)
-								&& (Geometry.zDLCAD.Comp.Dbl(dlvBonds[com.Parts2.PartsNo].Z, 0) == true)) {
+							if ((Geometry.zDLCAD.Comp.Dbl(com.R, 0) == false) && (Geometry.zDLCAD.Comp.Dbl(partNormals[com.Parts1.PartsNo].Z, 0) == true)
+								&& (Geometry.zDLCAD.Comp.Dbl(partNormals[com.Parts2.PartsNo].Z, 0) == true)) {
 
-								Geometry.zDLCAD.CadEnums.Chk_RelationLineToPointResult re = Geometry.zDLCAD.Check.RelationLineToPoint(ref tataq[0].Pe, ref line_1[0].Ps, ref line_1[0].Pe);
+								Geometry.zDLCAD.CadEnums.Chk_RelationLineToPointResult re = Geometry.zDLCAD.Check.RelationLineToPoint(ref endLines[0].Pe, ref line_1[0].Ps, ref line_1[0].Pe);
 								// Which side the previous edge lies on gives the bend direction
 								// and tells which edge is on the inside of the bend.
 								if (re == Geometry.zDLCAD.CadEnums.Chk_RelationLineToPointResult.Line_Right) {
@@ -488,24 +488,24 @@ namespace LN
 								}
 							}
 
-							Figure2D[] tatae = new Figure2D[4];
-							tatae[0] = new Figure2D(line_1[0]);
-							tatae[1] = new Figure2D(tataq[0]);
-							tatae[2] = new Figure2D(line_1[1]);
-							tatae[3] = new Figure2D(tataq[1]);
+							Figure2D[] cornerFigs = new Figure2D[4];
+							cornerFigs[0] = new Figure2D(line_1[0]);
+							cornerFigs[1] = new Figure2D(endLines[0]);
+							cornerFigs[2] = new Figure2D(line_1[1]);
+							cornerFigs[3] = new Figure2D(endLines[1]);
 
 							// With no positive radius on either edge, the new segments are simply
 							// put in front.
 							if ((r[0] <= 0) && (r[1] <= 0)) {
-								rcolFig1.Insert(0, tatae[0]);
-								rcolFig2.Insert(0, tatae[2]);
+								rcolFig1.Insert(0, cornerFigs[0]);
+								rcolFig2.Insert(0, cornerFigs[2]);
 							}
 							else {
 								if (r[0] > 0) {
 									List<Figure2D> Fig1;
-									zLNScallop.Make_OutlineR(tatae[0], tatae[1], ad, r[0], out Fig1);
+									zLNScallop.Make_OutlineR(cornerFigs[0], cornerFigs[1], ad, r[0], out Fig1);
 									if (Fig1.Count == 0) {
-										rcolFig1.Insert(0, tatae[0]);
+										rcolFig1.Insert(0, cornerFigs[0]);
 									}
 									else {
 										// Make_OutlineR returns the trimmed new edge, the arc and
@@ -519,14 +519,14 @@ namespace LN
 									}
 								}
 								else {
-									rcolFig1.Insert(0, tatae[0]);
+									rcolFig1.Insert(0, cornerFigs[0]);
 								}
 
 								if (r[1] > 0) {
 									List<Figure2D> Fig2;
-									zLNScallop.Make_OutlineR(tatae[2], tatae[3], ad, r[1], out Fig2);
+									zLNScallop.Make_OutlineR(cornerFigs[2], cornerFigs[3], ad, r[1], out Fig2);
 									if (Fig2.Count == 0) {
-										rcolFig2.Insert(0, tatae[2]);
+										rcolFig2.Insert(0, cornerFigs[2]);
 									}
 									else {
 										rcolFig2.RemoveAt(0);
@@ -536,7 +536,7 @@ namespace LN
 									}
 								}
 								else {
-									rcolFig2.Insert(0, tatae[2]);
+									rcolFig2.Insert(0, cornerFigs[2]);
 								}
 							}
 						}
@@ -582,23 +582,23 @@ namespace LN
 							}
 
 							//接続する図形，接続させる図形
-							Geometry.zDL_Line[] tataq = new Geometry.zDL_Line[2];
-							tataq[0] = (Geometry.zDL_Line)rcolFig1[rcolFig1.Count - 1].Figure;
-							tataq[1] = (Geometry.zDL_Line)rcolFig2[rcolFig2.Count - 1].Figure;
+							Geometry.zDL_Line[] endLines = new Geometry.zDL_Line[2];
+							endLines[0] = (Geometry.zDL_Line)rcolFig1[rcolFig1.Count - 1].Figure;
+							endLines[1] = (Geometry.zDL_Line)rcolFig2[rcolFig2.Count - 1].Figure;
 
-							if ((!tataq[0].Pe.Comp(ref line_1[0].Ps))
-								|| (!tataq[1].Pe.Comp(ref line_1[1].Ps))) {
+							if ((!endLines[0].Pe.Comp(ref line_1[0].Ps))
+								|| (!endLines[1].Pe.Comp(ref line_1[1].Ps))) {
 								//交点を探す
 								Geometry.zDL_Point[] tCrossP = new Geometry.zDL_Point[2];
-								bool blnCross = Geometry.zDLCAD.Cross.LineToLine(ref tataq[0], ref line_1[0], ref tCrossP[0]);
+								bool blnCross = Geometry.zDLCAD.Cross.LineToLine(ref endLines[0], ref line_1[0], ref tCrossP[0]);
 								if (blnCross) {
-									blnCross = Geometry.zDLCAD.Cross.LineToLine(ref tataq[1], ref line_1[1], ref tCrossP[1]);
+									blnCross = Geometry.zDLCAD.Cross.LineToLine(ref endLines[1], ref line_1[1], ref tCrossP[1]);
 								}
 								if (!blnCross) {
 									break;
 								}
-								tataq[0].Pe = tCrossP[0];
-								tataq[1].Pe = tCrossP[1];
+								endLines[0].Pe = tCrossP[0];
+								endLines[1].Pe = tCrossP[1];
 
 								line_1[0].Ps = tCrossP[0];
 								line_1[1].Ps = tCrossP[1];
@@ -610,10 +610,10 @@ namespace LN
 							double[] r = new double[2];
 							Geometry.Arc2D.ArcEnums.ArcDirection ad = Geometry.Arc2D.ArcEnums.ArcDirection.CW;
 
-							if ((Geometry.zDLCAD.Comp.Dbl(com.R, 0) == false) && (Geometry.zDLCAD.Comp.Dbl(dlvBonds[com.Parts1.PartsNo].Z, 0) == true)
-								&& (Geometry.zDLCAD.Comp.Dbl(dlvBonds[com.Parts2.PartsNo].Z, 0) == true)) {
+							if ((Geometry.zDLCAD.Comp.Dbl(com.R, 0) == false) && (Geometry.zDLCAD.Comp.Dbl(partNormals[com.Parts1.PartsNo].Z, 0) == true)
+								&& (Geometry.zDLCAD.Comp.Dbl(partNormals[com.Parts2.PartsNo].Z, 0) == true)) {
 
-								Geometry.zDLCAD.CadEnums.Chk_RelationLineToPointResult re = Geometry.zDLCAD.Check.RelationLineToPoint(ref line_1[0].Pe, ref tataq[0].Ps, ref tataq[0].Pe);
+								Geometry.zDLCAD.CadEnums.Chk_RelationLineToPointResult re = Geometry.zDLCAD.Check.RelationLineToPoint(ref line_1[0].Pe, ref endLines[0].Ps, ref endLines[0].Pe);
 								if (re == Geometry.zDLCAD.CadEnums.Chk_RelationLineToPointResult.Line_Right) {
 									ad = Geometry.Arc2D.ArcEnums.ArcDirection.CCW;
 								}
@@ -655,22 +655,22 @@ namespace LN
 								}
 							}
 
-							Figure2D[] tatae = new Figure2D[4];
-							tatae[0] = new Figure2D(tataq[0]);
-							tatae[1] = new Figure2D(line_1[0]);
-							tatae[2] = new Figure2D(tataq[1]);
-							tatae[3] = new Figure2D(line_1[1]);
+							Figure2D[] cornerFigs = new Figure2D[4];
+							cornerFigs[0] = new Figure2D(endLines[0]);
+							cornerFigs[1] = new Figure2D(line_1[0]);
+							cornerFigs[2] = new Figure2D(endLines[1]);
+							cornerFigs[3] = new Figure2D(line_1[1]);
 
 							if ((r[0] <= 0) && (r[1] <= 0)) {
-								rcolFig1.Add(tatae[1]);
-								rcolFig2.Add(tatae[3]);
+								rcolFig1.Add(cornerFigs[1]);
+								rcolFig2.Add(cornerFigs[3]);
 							}
 							else {
 								if (r[0] > 0) {
 									List<Figure2D> Fig1;
-									zLNScallop.Make_OutlineR(tatae[0], tatae[1], ad, r[0], out Fig1);
+									zLNScallop.Make_OutlineR(cornerFigs[0], cornerFigs[1], ad, r[0], out Fig1);
 									if (Fig1.Count == 0) {
-										rcolFig1.Add(tatae[1]);
+										rcolFig1.Add(cornerFigs[1]);
 									}
 									else {
 										// The old last element is swapped for the rounded result,
@@ -682,13 +682,13 @@ namespace LN
 									}
 								}
 								else {
-									rcolFig1.Add(tatae[1]);
+									rcolFig1.Add(cornerFigs[1]);
 								}
 								if (r[1] > 0) {
 									List<Figure2D> Fig2;
-									zLNScallop.Make_OutlineR(tatae[2], tatae[3], ad, r[1], out Fig2);
+									zLNScallop.Make_OutlineR(cornerFigs[2], cornerFigs[3], ad, r[1], out Fig2);
 									if (Fig2.Count == 0) {
-										rcolFig2.Add(tatae[3]);
+										rcolFig2.Add(cornerFigs[3]);
 									}
 									else {
 										rcolFig2.RemoveAt(rcolFig2.Count - 1);
@@ -698,7 +698,7 @@ namespace LN
 									}
 								}
 								else {
-									rcolFig2.Add(tatae[3]);
+									rcolFig2.Add(cornerFigs[3]);
 								}
 							}
 						}
