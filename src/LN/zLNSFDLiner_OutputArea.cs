@@ -166,16 +166,16 @@ namespace LN
                     List<int> liststore;
                     if (lcolGridStore.TryGetValue(usrKeyplan.ID, out liststore))
                     {
-                        bool newfic = true;
+                        bool allHidden = true;
                         for (int j = 0; j < liststore.Count; j++)
                         {
                             if (!mcolHide_GridID.Contains(liststore[j]))
                             {
-                                newfic = false;
+                                allHidden = false;
                                 break;
                             }
                         }
-                        if (newfic)
+                        if (allHidden)
                         {
                             mcolHide_KeyplanID.Add(usrKeyplan.ID);
                         }
@@ -785,7 +785,7 @@ namespace LN
                     var lobjLine = item.Line[0];
 
                     //最短距離を求める
-                    var resin = zDLCAD.Distance.PointToLine(ref vusrPos, ref lobjLine.Ps, ref lobjLine.Pe);
+                    var distance = zDLCAD.Distance.PointToLine(ref vusrPos, ref lobjLine.Ps, ref lobjLine.Pe);
                     var lusrOutPos = new zDL_Point();
                     zDLCAD.Cross.PointToLine(ref vusrPos, ref lobjLine.Ps, ref lobjLine.Pe, ref lusrOutPos);
                     var ifgOut = zDLCAD.Check.PointOnLine2(ref lusrOutPos, ref lobjLine);
@@ -796,14 +796,14 @@ namespace LN
                         darrLine[1] = zDLCAD.Distance.Line(ref vusrPos, ref lobjLine.Pe);
                         if (darrLine[0] < darrLine[1])
                         {
-                            resin = darrLine[0];
+                            distance = darrLine[0];
                         }
                         else
                         {
-                            resin = darrLine[1];
+                            distance = darrLine[1];
                         }
                     }
-                    if (zDLCAD.Comp.Dbl(resin, vdblGasa) || resin < vdblGasa)
+                    if (zDLCAD.Comp.Dbl(distance, vdblGasa) || distance < vdblGasa)
                     {
                         return false;
                     }
@@ -814,11 +814,11 @@ namespace LN
                     var lobjArc = item.Arc[0];
 
                     //ポイントが円弧の内側にあるかどうかを求める。
-                    var resin = zDLCAD.Distance.Line(ref lobjArc.Pc, ref vusrPos);
+                    var distance = zDLCAD.Distance.Line(ref lobjArc.Pc, ref vusrPos);
                     // The distance from the arc centre is compared to vdblGasa, not to the radius,
                     // so only points within that tolerance of the centre go on to the angle
                     // checks.
-                    if (zDLCAD.Comp.Dbl(resin, vdblGasa) || resin < vdblGasa)
+                    if (zDLCAD.Comp.Dbl(distance, vdblGasa) || distance < vdblGasa)
                     {
                         //許容誤差内なら内側判定とする。
                         var ang = zDLCAD.Angle.Line(ref lobjArc.Pc, ref vusrPos);
@@ -841,13 +841,13 @@ namespace LN
                         arrdis[1] = zDLCAD.Distance.Line(ref vusrPos, ref lobjArc.Pe);
                         if (arrdis[0] < arrdis[1])
                         {
-                            resin = arrdis[0];
+                            distance = arrdis[0];
                         }
                         else
                         {
-                            resin = arrdis[1];
+                            distance = arrdis[1];
                         }
-                        if (zDLCAD.Comp.Dbl(resin, vdblGasa) || resin < vdblGasa)
+                        if (zDLCAD.Comp.Dbl(distance, vdblGasa) || distance < vdblGasa)
                         {
                             return false;
                         }
@@ -876,8 +876,8 @@ namespace LN
             for (int j = 0; j < vobjCheckAreaFig.Arc.Count; j++)
             {
                 var iarc = vobjCheckAreaFig.Arc[j];
-                var resin = mmtdCheck_PointInArc(vusrPos, iarc, vdblGasa);
-                if (resin)
+                var inArc = mmtdCheck_PointInArc(vusrPos, iarc, vdblGasa);
+                if (inArc)
                 {
                     //寸法内図形は出力対象でないためFALSE.
                     if (iarc.Direction == Arc2D.ArcEnums.ArcDirection.Right)
