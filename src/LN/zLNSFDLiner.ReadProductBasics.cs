@@ -209,7 +209,7 @@ namespace LN
                     else
                     {
                         // 材構成要素情報型
-                        Types.MatCompile shpI = new Types.MatCompile();
+                        Types.MatCompile objMatCompile = new Types.MatCompile();
 
                         // ネストしているデータから定義を管理したデータを参照したいので
                         // ルール情報の部分をサブセットのxmlでもう一度走査
@@ -222,57 +222,57 @@ namespace LN
                         {
                             if (objXml2.IsStartElement("Info"))
                             {
-                                Types.Info uprInfo = shpI;
+                                Types.Info uprInfo = objMatCompile;
                                 msubRead_Info(ref objXml2, ref uprInfo);
                             }
                             else if (objXml2.IsStartElement("ShapeID"))
                             {
                                 // 内容を読む
-                                shpI.ShapeID = objXml2.ReadElementContentAsInt();
+                                objMatCompile.ShapeID = objXml2.ReadElementContentAsInt();
                             }
                             else if (objXml2.IsStartElement("ReverseID"))
                             {
                                 // 内容を読む
-                                shpI.ReverseID = objXml2.ReadElementContentAsInt();
+                                objMatCompile.ReverseID = objXml2.ReadElementContentAsInt();
                             }
                             else if (objXml2.IsStartElement("GussetID"))
                             {
                                 // 内容を読む
-                                shpI.GussetID = objXml2.ReadElementContentAsInt();
+                                objMatCompile.GussetID = objXml2.ReadElementContentAsInt();
                             }
                             else if (objXml2.IsStartElement("RoofDbcID"))
                             {
                                 // 内容を読む
-                                shpI.RoofDbcID = objXml2.ReadElementContentAsInt();
+                                objMatCompile.RoofDbcID = objXml2.ReadElementContentAsInt();
                             }
                             else if (objXml2.IsStartElement("SecondaryID"))
                             {
                                 // 内容を読む
-                                shpI.SecondaryID = objXml2.ReadElementContentAsInt();
+                                objMatCompile.SecondaryID = objXml2.ReadElementContentAsInt();
                             }
                             else if (objXml2.IsStartElement("Shape610"))
                             {
                                 // 610関係のデータ
-                                msubRead_MatCompile_Shape610(ref objXml2, ref shpI.Shape610);
+                                msubRead_MatCompile_Shape610(ref objXml2, ref objMatCompile.Shape610);
                             }
                             else if (objXml2.IsStartElement("Shape610_NonJointCut"))
                             {
                                 // 610関係のデータ
-                                msubRead_MatCompile_Shape610(ref objXml2, ref shpI.Shape610_NonJointCut);
+                                msubRead_MatCompile_Shape610(ref objXml2, ref objMatCompile.Shape610_NonJointCut);
                             }
                             else if (objXml2.IsStartElement("PartsShapeID"))
                             {
                                 // 内容を読む
                                 string text = objXml2.ReadElementContentAsString();
 
-                                shpI.PartsShapeID = mmtdGet_StringToList(text);
+                                objMatCompile.PartsShapeID = mmtdGet_StringToList(text);
                             }
                             else if (objXml2.IsStartElement("PartsReverseID"))
                             {
                                 // 内容を読む
                                 string text = objXml2.ReadElementContentAsString();
 
-                                shpI.PartsReverseID = mmtdGet_StringToList(text);
+                                objMatCompile.PartsReverseID = mmtdGet_StringToList(text);
                             }
 
                             else if (objXml2.IsStartElement("PartsGussetID"))
@@ -280,31 +280,31 @@ namespace LN
                                 // 内容を読む
                                 string text = objXml2.ReadElementContentAsString();
 
-                                shpI.PartsGussetID = mmtdGet_StringToList(text);
+                                objMatCompile.PartsGussetID = mmtdGet_StringToList(text);
                             }
                             else if (objXml2.IsStartElement("PartsRoofDbcID"))
                             {
                                 // 内容を読む
                                 string text = objXml2.ReadElementContentAsString();
 
-                                shpI.PartsRoofDbcID = mmtdGet_StringToList(text);
+                                objMatCompile.PartsRoofDbcID = mmtdGet_StringToList(text);
                             }
                             else if (objXml2.IsStartElement("PartsSecondaryID"))
                             {
                                 // 内容を読む
                                 string text = objXml2.ReadElementContentAsString();
 
-                                shpI.PartsSecondaryID = mmtdGet_StringToList(text);
+                                objMatCompile.PartsSecondaryID = mmtdGet_StringToList(text);
                             }
                             else if (objXml2.IsStartElement("PartsShape610"))
                             {
                                 // 610関係のデータ
-                                msubRead_MatCompile_PartsShape610(ref objXml2, ref shpI.PartsShape610);
+                                msubRead_MatCompile_PartsShape610(ref objXml2, ref objMatCompile.PartsShape610);
                             }
                             else if (objXml2.IsStartElement("PartsShape610_NonJointCut"))
                             {
                                 // 610関係のデータ
-                                msubRead_MatCompile_PartsShape610_NonJointCut(ref objXml2, ref shpI.PartsShape610_NonJointCut);
+                                msubRead_MatCompile_PartsShape610_NonJointCut(ref objXml2, ref objMatCompile.PartsShape610_NonJointCut);
                             }
                             else
                             {
@@ -312,7 +312,7 @@ namespace LN
                             }
                         }
                         // 集合にキーと型を指定して追加
-                        mcolMatCompile.Add(shpI.ID, shpI);
+                        mcolMatCompile.Add(objMatCompile.ID, objMatCompile);
                     }
 
                 }
@@ -461,7 +461,7 @@ namespace LN
                     else
                     {
                         // 芯材名称情報型
-                        Types.CoreName Product = new Types.CoreName();
+                        Types.CoreName objCoreName = new Types.CoreName();
 
                         // ネストしているデータから定義を管理したデータを参照したいので
                         // ルール情報の部分をサブセットのxmlでもう一度走査
@@ -474,44 +474,44 @@ namespace LN
                         {
                             if (objXml2.IsStartElement("Info"))
                             {
-                                Types.Info uprInfo = Product;
+                                Types.Info uprInfo = objCoreName;
                                 msubRead_Info(ref objXml2, ref uprInfo);
                             }
                             else if (objXml2.IsStartElement("Name"))
                             {
                                 // 内容を読む
-                                Product.Name = objXml2.ReadElementContentAsString();
+                                objCoreName.Name = objXml2.ReadElementContentAsString();
                             }
                             else if (objXml2.IsStartElement("CoreID"))
                             {
                                 // 内容を読む
-                                Product.CoreID= objXml2.ReadElementContentAsInt();
+                                objCoreName.CoreID= objXml2.ReadElementContentAsInt();
                             }
                             else if (objXml2.IsStartElement("Material"))
                             {
                                 // The Material child is read by the joint-connect material
                                 // routine, into the CoreName's own Material field through ref.
-                                msubRead_JointConnect_Material(ref objXml2, ref Product.Material);
+                                msubRead_JointConnect_Material(ref objXml2, ref objCoreName.Material);
                             }
                             else if (objXml2.IsStartElement("ShapeID"))
                             {
                                 // 内容を読む
-                                Product.ShapeID= objXml2.ReadElementContentAsInt();
+                                objCoreName.ShapeID= objXml2.ReadElementContentAsInt();
                             }
                             else if (objXml2.IsStartElement("GussetID"))
                             {
                                 // 内容を読む
-                                Product.GussetID = objXml2.ReadElementContentAsInt();
+                                objCoreName.GussetID = objXml2.ReadElementContentAsInt();
                             }
                             else if (objXml2.IsStartElement("RoofDbcID"))
                             {
                                 // 内容を読む
-                                Product.RoofDbcID = objXml2.ReadElementContentAsInt();
+                                objCoreName.RoofDbcID = objXml2.ReadElementContentAsInt();
                             }
                             else if (objXml2.IsStartElement("SecondaryID"))
                             {
                                 // 内容を読む
-                                Product.SecondaryID = objXml2.ReadElementContentAsInt();
+                                objCoreName.SecondaryID = objXml2.ReadElementContentAsInt();
                             }
                             else
                             {
@@ -519,7 +519,7 @@ namespace LN
                             }
                         }
                         // 集合にキーと型を指定して追加
-                        mcolCoreName.Add(Product.ID, Product);
+                        mcolCoreName.Add(objCoreName.ID, objCoreName);
                     }
 
                 }
@@ -561,7 +561,7 @@ namespace LN
                     else
                     {
                         // 柄付き形状情報型
-                        Types.PatShape Product = new Types.PatShape();
+                        Types.PatShape objPatShape = new Types.PatShape();
 
                         // ネストしているデータから定義を管理したデータを参照したいので
                         // ルール情報の部分をサブセットのxmlでもう一度走査
@@ -574,52 +574,52 @@ namespace LN
                         {
                             if (objXml2.IsStartElement("Info"))
                             {
-                                Types.Info uprInfo = Product;
+                                Types.Info uprInfo = objPatShape;
                                 msubRead_Info(ref objXml2, ref uprInfo);
                             }
                             else if (objXml2.IsStartElement("Outside"))
                             {
                                 // Figure2D型へ取込み
-                                msubRead_Figure2D(ref objXml2, ref Product.Outside, "Outside");
+                                msubRead_Figure2D(ref objXml2, ref objPatShape.Outside, "Outside");
                             }
                             else if (objXml2.IsStartElement("Inside"))
                             {
                                 // PatShape_Inside型へ取込み
                                 // （自動取得している所への孔情報）
-                                msubRead_PatShape_Inside(ref objXml2, ref Product.Inside);
+                                msubRead_PatShape_Inside(ref objXml2, ref objPatShape.Inside);
                             }
                             else if (objXml2.IsStartElement("Assist"))
                             {
                                 // PatShape_Assist型へ取込み
                                 // （自動取得している所へのアシスト耳後取込み形状情報）
-                                msubRead_PatShape_Assist(ref objXml2, ref Product.Assist);
+                                msubRead_PatShape_Assist(ref objXml2, ref objPatShape.Assist);
                             }
                             else if (objXml2.IsStartElement("AssistText"))
                             {
                                 // PatShape_Assist型へ取込み
                                 // （自動取得している所へのアシスト耳後取込み形状情報）
-                                msubRead_PatShape_Text(ref objXml2, ref Product.AssistText);
+                                msubRead_PatShape_Text(ref objXml2, ref objPatShape.AssistText);
                             }
                             else if (objXml2.IsStartElement("DimInfo"))
                             {
                                 // PatShape_DimInfo型へ取込み
                                 // （自動取得している寸法情報）
-                                msubRead_PatShape_DimInfo(ref objXml2, ref Product.DimInfo);
+                                msubRead_PatShape_DimInfo(ref objXml2, ref objPatShape.DimInfo);
                             }
                             else if (objXml2.IsStartElement("Remarks"))
                             {
                                 // 内容を読む
-                                Product.Remarks = objXml2.ReadElementContentAsString();
+                                objPatShape.Remarks = objXml2.ReadElementContentAsString();
                             }
                             else if (objXml2.IsStartElement("Height"))
                             {
                                 // 内容を読む
-                                Product.Height = objXml2.ReadElementContentAsDouble();
+                                objPatShape.Height = objXml2.ReadElementContentAsDouble();
                             }
                             else if (objXml2.IsStartElement("Width"))
                             {
                                 // 内容を読む
-                                Product.Width = objXml2.ReadElementContentAsDouble();
+                                objPatShape.Width = objXml2.ReadElementContentAsDouble();
                             }
                             else
                             {
@@ -627,7 +627,7 @@ namespace LN
                             }
                         }
                         // 集合にキーと型を指定して追加
-                        mcolPatShape.Add(Product.ID, Product);
+                        mcolPatShape.Add(objPatShape.ID, objPatShape);
                     }
 
                 }
@@ -669,7 +669,7 @@ namespace LN
                     else
                     {
                         // 接合部品形状情報型
-                        Types.PartsShape Product = new Types.PartsShape();
+                        Types.PartsShape objPartsShape = new Types.PartsShape();
 
                         // ネストしているデータから定義を管理したデータを参照したいので
                         // ルール情報の部分をサブセットのxmlでもう一度走査
@@ -682,36 +682,36 @@ namespace LN
                         {
                             if (objXml2.IsStartElement("Info"))
                             {
-                                Types.Info uprInfo = Product;
+                                Types.Info uprInfo = objPartsShape;
                                 msubRead_Info(ref objXml2, ref uprInfo);
                             }
                             else if (objXml2.IsStartElement("BzMatID"))
                             {
-                                Product.BzMatID = objXml2.ReadElementContentAsInt();
+                                objPartsShape.BzMatID = objXml2.ReadElementContentAsInt();
                             }
                             else if (objXml2.IsStartElement("Set"))
                             {
                                 // The integer is cast straight to the enum, so a value with no
                                 // named member is stored as is, without an error.
-                                Product.Set = (Enums.MaterialSet)objXml2.ReadElementContentAsInt();
+                                objPartsShape.Set = (Enums.MaterialSet)objXml2.ReadElementContentAsInt();
                             }
                             else if (objXml2.IsStartElement("SB_Tilt"))
                             {
-                                Product.SB_Tilt = objXml2.ReadElementContentAsDouble();
+                                objPartsShape.SB_Tilt = objXml2.ReadElementContentAsDouble();
                             }
                             else if (objXml2.IsStartElement("SB_Rise"))
                             {
-                                Product.SB_Rise = objXml2.ReadElementContentAsDouble();
+                                objPartsShape.SB_Rise = objXml2.ReadElementContentAsDouble();
                             }
                             else if (objXml2.IsStartElement("Coord"))
                             {
-                                msubRead_MaterialCoord(ref objXml2, ref Product.Coord);
+                                msubRead_MaterialCoord(ref objXml2, ref objPartsShape.Coord);
                             }
                             else if (objXml2.IsStartElement("Inside"))
                             {
                                 // PartsShape_Inside型へ取込み
                                 // （自動取得している所への孔情報）
-                                msubRead_PartsShape_Inside(ref objXml2, ref Product.Inside);
+                                msubRead_PartsShape_Inside(ref objXml2, ref objPartsShape.Inside);
                             }
                             else
                             {
@@ -720,7 +720,7 @@ namespace LN
                         }
 
                         // 集合にキーと型を指定して追加
-                        mcolPartsShape.Add(Product.ID, Product);
+                        mcolPartsShape.Add(objPartsShape.ID, objPartsShape);
                     }
 
                 }
@@ -765,7 +765,7 @@ namespace LN
                     else
                     {
                         // 面打ち芯材形状情報型
-                        Types.PlanBraceCore Product = new Types.PlanBraceCore();
+                        Types.PlanBraceCore objPlanBraceCore = new Types.PlanBraceCore();
 
                         // ネストしているデータから定義を管理したデータを参照したいので
                         // ルール情報の部分をサブセットのxmlでもう一度走査
@@ -778,13 +778,13 @@ namespace LN
                         {
                             if (objXml2.IsStartElement("Info"))
                             {
-                                Types.Info uprInfo = Product;
+                                Types.Info uprInfo = objPlanBraceCore;
                                 msubRead_Info(ref objXml2, ref uprInfo);
                             }
                             else if (objXml2.IsStartElement("CoreLine"))
                             {
                                 // 面打ち芯材の線分
-                                msubRead_3DLine(ref objXml2, ref Product.CoreLine);
+                                msubRead_3DLine(ref objXml2, ref objPlanBraceCore.CoreLine);
                             }
                             else
                             {
@@ -792,7 +792,7 @@ namespace LN
                             }
                         }
                         // 集合にキーと型を指定して追加
-                        mcolPlanBraceCore.Add(Product.ID, Product);
+                        mcolPlanBraceCore.Add(objPlanBraceCore.ID, objPlanBraceCore);
 
                     }
                 }
