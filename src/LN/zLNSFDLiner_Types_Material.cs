@@ -489,11 +489,11 @@ namespace LN
 
 
                     //本体に行列をかける
-                    zLNSFDLiner.Types.MaterialCoord item1 = (zLNSFDLiner.Types.MaterialCoord)this.Coord;
+                    zLNSFDLiner.Types.MaterialCoord objCoord = (zLNSFDLiner.Types.MaterialCoord)this.Coord;
                     double theta = 0.0;
                     // The top edge across the section (LU start to RU start), seen in that local
                     // frame, gives the twist angle theta in the YZ plane.
-                    Geometry.zDL_3DLine tmpLine = new Geometry.zDL_3DLine(ref item1.FrameLU.Ps, ref item1.FrameRU.Ps);
+                    Geometry.zDL_3DLine tmpLine = new Geometry.zDL_3DLine(ref objCoord.FrameLU.Ps, ref objCoord.FrameRU.Ps);
                     tmpLine.Transform_Affine3D(ref robjMatrix);
                     theta = Geometry.Geometry3D.Angle.Line(ref tmpLine.Ps, ref tmpLine.Pe, Geometry.Geometry3D.enm.ConvPlane.YZ);
 
@@ -513,7 +513,7 @@ namespace LN
 
                     // BaseLine is not transformed, because the rotation is about it. Only the
                     // section coordinates and parts are rotated.
-                    item1.Transform_Affine3D(ref robjMatrix);
+                    objCoord.Transform_Affine3D(ref robjMatrix);
 
                     //摘み増し付加物に行列をかける
                     for ( int i = 0; i < this.Parts.Count; i++ )
@@ -577,19 +577,19 @@ namespace LN
                     switch (this.LineKind)
                     {
                         case Enums.MaterialCoordKind.Straight:
-                            Geometry.zDL_3DLine item = (Geometry.zDL_3DLine)this.BaseLine;
-                            robjItem.BaseLine = new Geometry.zDL_3DLine(ref item);
+                            Geometry.zDL_3DLine objBaseLine = (Geometry.zDL_3DLine)this.BaseLine;
+                            robjItem.BaseLine = new Geometry.zDL_3DLine(ref objBaseLine);
 
-                            zLNSFDLiner.Types.MaterialCoord item2 = (zLNSFDLiner.Types.MaterialCoord)this.Coord;
-                            robjItem.Coord = new zLNSFDLiner.Types.MaterialCoord(ref item2);
+                            zLNSFDLiner.Types.MaterialCoord objCoord = (zLNSFDLiner.Types.MaterialCoord)this.Coord;
+                            robjItem.Coord = new zLNSFDLiner.Types.MaterialCoord(ref objCoord);
                             break;
 
                         case Enums.MaterialCoordKind.Arch:
-                            Geometry.Arc3D item3 = (Geometry.Arc3D)this.BaseLine;
-                            robjItem.BaseLine = new Geometry.Arc3D(ref item3);
+                            Geometry.Arc3D objBaseArc = (Geometry.Arc3D)this.BaseLine;
+                            robjItem.BaseLine = new Geometry.Arc3D(ref objBaseArc);
 
-                            zLNSFDLiner.Types.MaterialCoordArch item4 = (zLNSFDLiner.Types.MaterialCoordArch)this.Coord;
-                            robjItem.Coord = new zLNSFDLiner.Types.MaterialCoordArch(ref item4);
+                            zLNSFDLiner.Types.MaterialCoordArch objCoordArch = (zLNSFDLiner.Types.MaterialCoordArch)this.Coord;
+                            robjItem.Coord = new zLNSFDLiner.Types.MaterialCoordArch(ref objCoordArch);
                             break;
                     }
 
@@ -619,54 +619,54 @@ namespace LN
                             case Enums.InpType.Column:
                             case Enums.InpType.Post:
                                 {
-                                    Types.MaterialInpColumn item5 = (Types.MaterialInpColumn)this.InpData;
-                                    robjItem.InpData = new Types.MaterialInpColumn(item5);
+                                    Types.MaterialInpColumn objInpData = (Types.MaterialInpColumn)this.InpData;
+                                    robjItem.InpData = new Types.MaterialInpColumn(objInpData);
                                     break;
                                 }
                             
                             case Enums.InpType.Girder:
                             case Enums.InpType.Beam:
                                 {
-                                    Types.MaterialInpGirder item6 = (Types.MaterialInpGirder)this.InpData;
-                                    robjItem.InpData = new Types.MaterialInpGirder(item6);
+                                    Types.MaterialInpGirder objInpData = (Types.MaterialInpGirder)this.InpData;
+                                    robjItem.InpData = new Types.MaterialInpGirder(objInpData);
                                     break;
                                 }
 
                             case Enums.InpType.Brace:
                                 {
-                                    Types.MaterialInpBrace item7 = (Types.MaterialInpBrace)this.InpData;
-                                    robjItem.InpData = new Types.MaterialInpBrace(item7);
+                                    Types.MaterialInpBrace objInpData = (Types.MaterialInpBrace)this.InpData;
+                                    robjItem.InpData = new Types.MaterialInpBrace(objInpData);
                                     break;
                                 }
 
                             case Enums.InpType.Strut:
                                 {
-                                    Types.MaterialInpStrut item8 = (Types.MaterialInpStrut)this.InpData;
-                                    robjItem.InpData = new Types.MaterialInpStrut(item8);
+                                    Types.MaterialInpStrut objInpData = (Types.MaterialInpStrut)this.InpData;
+                                    robjItem.InpData = new Types.MaterialInpStrut(objInpData);
                                     break;
                                 }
                             case Enums.InpType.RoofPurlin:
                                 {
-                                    Types.MaterialInpRoofPurlin item9 = (Types.MaterialInpRoofPurlin)this.InpData;
-                                    robjItem.InpData = new Types.MaterialInpRoofPurlin(item9);
+                                    Types.MaterialInpRoofPurlin objInpData = (Types.MaterialInpRoofPurlin)this.InpData;
+                                    robjItem.InpData = new Types.MaterialInpRoofPurlin(objInpData);
                                     break;
                                 }
                             case Enums.InpType.WallMaterial:
                                 {
-                                    Types.MaterialInpWallMaterial item10 = (Types.MaterialInpWallMaterial)this.InpData;
-                                    robjItem.InpData = new Types.MaterialInpWallMaterial(item10);
+                                    Types.MaterialInpWallMaterial objInpData = (Types.MaterialInpWallMaterial)this.InpData;
+                                    robjItem.InpData = new Types.MaterialInpWallMaterial(objInpData);
                                     break;
                                 }
                             case Enums.InpType.Elvodor_FLGBrace:
                                 {
-                                    Types.MaterialInpElvodor_FLGBrace item11 = (Types.MaterialInpElvodor_FLGBrace)this.InpData;
-                                    robjItem.InpData = new Types.MaterialInpElvodor_FLGBrace(item11);
+                                    Types.MaterialInpElvodor_FLGBrace objInpData = (Types.MaterialInpElvodor_FLGBrace)this.InpData;
+                                    robjItem.InpData = new Types.MaterialInpElvodor_FLGBrace(objInpData);
                                     break;
                                 }
                             case Enums.InpType.Elvodor_BeamRoof:
                                 {
-                                    Types.MaterialInpElvodor_BeamRoof item12 = (Types.MaterialInpElvodor_BeamRoof)this.InpData;
-                                    robjItem.InpData = new Types.MaterialInpElvodor_BeamRoof(item12);
+                                    Types.MaterialInpElvodor_BeamRoof objInpData = (Types.MaterialInpElvodor_BeamRoof)this.InpData;
+                                    robjItem.InpData = new Types.MaterialInpElvodor_BeamRoof(objInpData);
                                     break;
                                 }
 
@@ -681,11 +681,11 @@ namespace LN
                     }
 
                     robjItem.Edit_RCFrame.Clear();
-                    foreach ( var item13 in this.Edit_RCFrame )
+                    foreach ( var kvpEdit in this.Edit_RCFrame )
                     {
                         // Each key/value pair is added as it is. Add throws on a duplicate key,
                         // but Clear runs first, so that cannot happen here.
-                        robjItem.Edit_RCFrame.Add(item13.Key, item13.Value);
+                        robjItem.Edit_RCFrame.Add(kvpEdit.Key, kvpEdit.Value);
                     }
                 }
             }
