@@ -26,23 +26,23 @@ namespace LN
                     {
                         case Enums.MaterialCoordKind.Straight:
                             {
-                                MaterialCoord _Item;
+                                MaterialCoord objCoord;
 
                                 // The cast must agree with CoordKind. If Coord holds the other
                                 // coordinate class, this throws InvalidCastException before Hance,
                                 // holes, plates and the rest are copied, leaving the target partly
                                 // updated.
-                                _Item = (MaterialCoord)Coord;
-                                robjItem.Coord = new MaterialCoord(ref _Item);
+                                objCoord = (MaterialCoord)Coord;
+                                robjItem.Coord = new MaterialCoord(ref objCoord);
                                 break;
 
                             }
                         case Enums.MaterialCoordKind.Arch:
                             {
-                                MaterialCoordArch _Item;
+                                MaterialCoordArch objCoord;
 
-                                _Item = (MaterialCoordArch)Coord;
-                                robjItem.Coord = new MaterialCoordArch(ref _Item);
+                                objCoord = (MaterialCoordArch)Coord;
+                                robjItem.Coord = new MaterialCoordArch(ref objCoord);
                                 break;
 
                             }
@@ -60,15 +60,15 @@ namespace LN
                     // has holes replaces them instead of appending a second set. Each hole is
                     // copied into a new instance, so the two records never share a hole object.
                     robjItem.Hole.Clear();
-                    for (int _Ind1 = 0; _Ind1 < this.Hole.Count; _Ind1++)
-                        robjItem.Hole.Add(new MaterialHole(this.Hole[_Ind1]));
+                    for (int i = 0; i < this.Hole.Count; i++)
+                        robjItem.Hole.Add(new MaterialHole(this.Hole[i]));
 
                     // Same rule as for holes: clear first, then add a new Plate built from each
                     // source plate, so the target's plate list matches the source exactly and
                     // shares no elements with it.
                     robjItem.Plate.Clear();
-                    for (int _Ind1 = 0; _Ind1 < this.Plate.Count; _Ind1++)
-                        robjItem.Plate.Add(new Plate(this.Plate[_Ind1]));
+                    for (int i = 0; i < this.Plate.Count; i++)
+                        robjItem.Plate.Add(new Plate(this.Plate[i]));
 
                     robjItem.Spread = Spread;
                     robjItem.SpreadPattern = SpreadPattern;
@@ -117,8 +117,8 @@ namespace LN
                 {
                     // A class cannot pass `this` by ref, so the current object is put in a local.
                     // Copy then fills this new instance from vobjItem.
-                    MaterialParts2 _Item = this;
-                    vobjItem.Copy(ref _Item);
+                    MaterialParts2 objThis = this;
+                    vobjItem.Copy(ref objThis);
                 }
                 /// <summary>
                 /// This overload lets callers copy without a ref argument. It simply forwards to
@@ -131,8 +131,8 @@ namespace LN
                     // A ref argument must match the parameter type exactly, so the target is
                     // passed to the base Copy through a local of the base type. The local points
                     // to the same object, so the base fields land on robjItem itself.
-                    MaterialParts _Item = robjItem;
-                    base.Copy(ref _Item);
+                    MaterialParts objBase = robjItem;
+                    base.Copy(ref objBase);
 
                     robjItem.Flag = this.Flag;
                     robjItem.SplitInvalid = this.SplitInvalid;
@@ -176,8 +176,8 @@ namespace LN
                 /// </summary>
                 public MaterialConcrete(ref MaterialConcrete vobjItem)
                 {
-                    MaterialConcrete _Item = this;
-                    vobjItem.Copy(ref _Item);
+                    MaterialConcrete objThis = this;
+                    vobjItem.Copy(ref objThis);
                 }
                 public MaterialConcrete(MaterialConcrete vobjItem) : this(ref vobjItem) { }
 
@@ -193,19 +193,19 @@ namespace LN
                     {
                         case Enums.MaterialCoordKind.Straight:
                             {
-                                MaterialCoord _Item;
+                                MaterialCoord objCoord;
 
-                                _Item = (MaterialCoord)Coord;
-                                robjItem.Coord = new MaterialCoord(ref _Item);
+                                objCoord = (MaterialCoord)Coord;
+                                robjItem.Coord = new MaterialCoord(ref objCoord);
                                 break;
 
                             }
                         case Enums.MaterialCoordKind.Arch:
                             {
-                                MaterialCoordArch _Item;
+                                MaterialCoordArch objCoord;
 
-                                _Item = (MaterialCoordArch)Coord;
-                                robjItem.Coord = new MaterialCoordArch(ref _Item);
+                                objCoord = (MaterialCoordArch)Coord;
+                                robjItem.Coord = new MaterialCoordArch(ref objCoord);
                                 break;
                             }
 
@@ -231,8 +231,8 @@ namespace LN
                 }
                 public MaterialInpColumn(ref MaterialInpColumn vobjItem)
                 {
-                    MaterialInpColumn _Item = this;
-                    vobjItem.Copy(ref _Item);
+                    MaterialInpColumn objThis = this;
+                    vobjItem.Copy(ref objThis);
                 }
                 public MaterialInpColumn(MaterialInpColumn vobjItem) : this(ref vobjItem) { }
 
@@ -270,8 +270,8 @@ namespace LN
                 }
                 public MaterialInpGirder(ref MaterialInpGirder vobjItem)
                 {
-                    MaterialInpGirder _Item = this;
-                    vobjItem.Copy(ref _Item);
+                    MaterialInpGirder objThis = this;
+                    vobjItem.Copy(ref objThis);
                 }
                 public MaterialInpGirder(MaterialInpGirder vobjItem) : this(ref vobjItem) { }
 
@@ -317,8 +317,8 @@ namespace LN
                 }
                 public MaterialInpBrace(ref MaterialInpBrace vobjItem)
                 {
-                    MaterialInpBrace _Item = this;
-                    vobjItem.Copy(ref _Item);
+                    MaterialInpBrace objThis = this;
+                    vobjItem.Copy(ref objThis);
                 }
                 public MaterialInpBrace(MaterialInpBrace vobjItem) : this(ref vobjItem) { }
 
@@ -359,8 +359,8 @@ namespace LN
                 }
                 public MaterialInpStrut(ref MaterialInpStrut vobjItem)
                 {
-                    MaterialInpStrut _Item = this;
-                    vobjItem.Copy(ref _Item);
+                    MaterialInpStrut objThis = this;
+                    vobjItem.Copy(ref objThis);
                 }
                 public MaterialInpStrut(MaterialInpStrut vobjItem) : this(ref vobjItem) { }
 
@@ -388,8 +388,8 @@ namespace LN
                 }
                 public MaterialInpRoofPurlin(ref MaterialInpRoofPurlin vobjItem)
                 {
-                    MaterialInpRoofPurlin _Item = this;
-                    vobjItem.Copy(ref _Item);
+                    MaterialInpRoofPurlin objThis = this;
+                    vobjItem.Copy(ref objThis);
                 }
                 public MaterialInpRoofPurlin(MaterialInpRoofPurlin vobjItem) : this(ref vobjItem) { }
 
@@ -422,8 +422,8 @@ namespace LN
                 }
                 public MaterialInpWallMaterial(ref MaterialInpWallMaterial vobjItem)
                 {
-                    MaterialInpWallMaterial _Item = this;
-                    vobjItem.Copy(ref _Item);
+                    MaterialInpWallMaterial objThis = this;
+                    vobjItem.Copy(ref objThis);
                 }
                 public MaterialInpWallMaterial(MaterialInpWallMaterial vobjItem) : this(ref vobjItem) { }
 
@@ -447,8 +447,8 @@ namespace LN
                 }
                 public MaterialInpElvodor_FLGBrace(ref MaterialInpElvodor_FLGBrace vobjItem)
                 {
-                    MaterialInpElvodor_FLGBrace _Item = this;
-                    vobjItem.Copy(ref _Item);
+                    MaterialInpElvodor_FLGBrace objThis = this;
+                    vobjItem.Copy(ref objThis);
                 }
                 public MaterialInpElvodor_FLGBrace(MaterialInpElvodor_FLGBrace vobjItem) : this(ref vobjItem) { }
 
@@ -470,8 +470,8 @@ namespace LN
                 }
                 public MaterialInpElvodor_BeamRoof(ref MaterialInpElvodor_BeamRoof vobjItem)
                 {
-                    MaterialInpElvodor_BeamRoof _Item = this;
-                    vobjItem.Copy(ref _Item);
+                    MaterialInpElvodor_BeamRoof objThis = this;
+                    vobjItem.Copy(ref objThis);
                 }
                 public MaterialInpElvodor_BeamRoof(MaterialInpElvodor_BeamRoof vobjItem) : this(ref vobjItem) { }
 
@@ -583,8 +583,8 @@ namespace LN
                 /// </summary>
                 public Material(ref Material vobjItem) : this()
                 {
-                    Material _Item = this;
-                    vobjItem.Copy(ref _Item);
+                    Material objThis = this;
+                    vobjItem.Copy(ref objThis);
                 }
                 public Material(Material vobjItem) : this(ref vobjItem) { }
 
