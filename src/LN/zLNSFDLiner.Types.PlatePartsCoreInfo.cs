@@ -142,8 +142,8 @@ namespace LN
 
 				public PlateFigSide(ref PlateFigSide vobjItem) : this()
 				{
-					PlateFigSide class1 = this;
-					vobjItem.Copy(ref class1);
+					PlateFigSide objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public PlateFigSide(PlateFigSide vobjItem) : this(ref vobjItem) { }
@@ -191,8 +191,8 @@ namespace LN
 
 				public PlateCombine(ref PlateCombine vobjItem) : this()
 				{
-					PlateCombine class1 = this;
-					vobjItem.Copy(ref class1);
+					PlateCombine objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public PlateCombine(PlateCombine vobjItem) : this(ref vobjItem) { }
@@ -238,8 +238,8 @@ namespace LN
 
 				public PlateCAD(ref PlateCAD vobjItem) : this()
 				{
-					PlateCAD class1 = this;
-					vobjItem.Copy(ref class1);
+					PlateCAD objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public PlateCAD(PlateCAD vobjItem) : this(ref vobjItem) { }
@@ -272,8 +272,8 @@ namespace LN
 
 				public PatInfo(ref PatInfo vobjItem) : this()
 				{
-					PatInfo class1 = this;
-					vobjItem.Copy(ref class1);
+					PatInfo objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public PatInfo(PatInfo vobjItem) : this(ref vobjItem) { }
@@ -312,8 +312,8 @@ namespace LN
 
 				public JointBase_DataInfo(ref JointBase_DataInfo vobjItem) : this()
 				{
-					JointBase_DataInfo class1 = this;
-					vobjItem.Copy(ref class1);
+					JointBase_DataInfo objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public JointBase_DataInfo(JointBase_DataInfo vobjItem) : this(ref vobjItem) { }
@@ -339,8 +339,8 @@ namespace LN
 
 				public CoreDiaBaseInfo(ref CoreDiaBaseInfo vobjItem) : this()
 				{
-					CoreDiaBaseInfo class1 = this;
-					vobjItem.Copy(ref class1);
+					CoreDiaBaseInfo objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public CoreDiaBaseInfo(CoreDiaBaseInfo vobjItem) : this(ref vobjItem) { }
@@ -366,8 +366,8 @@ namespace LN
 
 				public CoreDiaThroughEdgeInfo(ref CoreDiaThroughEdgeInfo vobjItem) : this()
 				{
-					CoreDiaThroughEdgeInfo class1 = this;
-					vobjItem.Copy(ref class1);
+					CoreDiaThroughEdgeInfo objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public CoreDiaThroughEdgeInfo(CoreDiaThroughEdgeInfo vobjItem) : this(ref vobjItem) { }
@@ -396,8 +396,8 @@ namespace LN
 
 				public CoreDiaThroughOneInfo(ref CoreDiaThroughOneInfo vobjItem) : this()
 				{
-					CoreDiaThroughOneInfo class1 = this;
-					vobjItem.Copy(ref class1);
+					CoreDiaThroughOneInfo objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public CoreDiaThroughOneInfo(CoreDiaThroughOneInfo vobjItem) : this(ref vobjItem) { }
@@ -431,8 +431,8 @@ namespace LN
 
 				public CoreDiaThroughJointOneInfo(ref CoreDiaThroughJointOneInfo vobjItem) : this()
 				{
-					CoreDiaThroughJointOneInfo class1 = this;
-					vobjItem.Copy(ref class1);
+					CoreDiaThroughJointOneInfo objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public CoreDiaThroughJointOneInfo(CoreDiaThroughJointOneInfo vobjItem) : this(ref vobjItem) { }
@@ -464,8 +464,8 @@ namespace LN
 
 				public CoreDiaThroughInfo(ref CoreDiaThroughInfo vobjItem) : this()
 				{
-					CoreDiaThroughInfo class1 = this;
-					vobjItem.Copy(ref class1);
+					CoreDiaThroughInfo objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public CoreDiaThroughInfo(CoreDiaThroughInfo vobjItem) : this(ref vobjItem) { }
@@ -524,8 +524,8 @@ namespace LN
 
 				public CoreDiaInnerInfo(ref CoreDiaInnerInfo vobjItem) : this()
 				{
-					CoreDiaInnerInfo class1 = this;
-					vobjItem.Copy(ref class1);
+					CoreDiaInnerInfo objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public CoreDiaInnerInfo(CoreDiaInnerInfo vobjItem) : this(ref vobjItem) { }
@@ -562,8 +562,8 @@ namespace LN
 
 				public CoreDiaInfo(ref CoreDiaInfo vobjItem) : this()
 				{
-					CoreDiaInfo class1 = this;
-					vobjItem.Copy(ref class1);
+					CoreDiaInfo objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public CoreDiaInfo(CoreDiaInfo vobjItem) : this(ref vobjItem) { }
@@ -623,8 +623,8 @@ namespace LN
 
 				public CorePanelPlateInfo(ref CorePanelPlateInfo vobjItem) : this()
 				{
-					CorePanelPlateInfo class1 = this;
-					vobjItem.Copy(ref class1);
+					CorePanelPlateInfo objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public CorePanelPlateInfo(CorePanelPlateInfo vobjItem) : this(ref vobjItem) { }
@@ -667,8 +667,8 @@ namespace LN
 
 				public CorePanelPartsPLInfo(ref CorePanelPartsPLInfo vobjItem) : this()
 				{
-					CorePanelPartsPLInfo class1 = this;
-					vobjItem.Copy(ref class1);
+					CorePanelPartsPLInfo objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public CorePanelPartsPLInfo(CorePanelPartsPLInfo vobjItem) : this(ref vobjItem) { }
@@ -705,8 +705,8 @@ namespace LN
 
 				public CorePanelPartsInfo(ref CorePanelPartsInfo vobjItem) : this()
 				{
-					CorePanelPartsInfo class1 = this;
-					vobjItem.Copy(ref class1);
+					CorePanelPartsInfo objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public CorePanelPartsInfo(CorePanelPartsInfo vobjItem) : this(ref vobjItem) { }
@@ -754,8 +754,8 @@ namespace LN
 
 				public CorePanelInfo(ref CorePanelInfo vobjItem) : this()
 				{
-					CorePanelInfo class1 = this;
-					vobjItem.Copy(ref class1);
+					CorePanelInfo objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public CorePanelInfo(CorePanelInfo vobjItem) : this(ref vobjItem) { }
@@ -800,8 +800,8 @@ namespace LN
 
 				public CoreThroughBeamInfo(ref CoreThroughBeamInfo vobjItem) : this()
 				{
-					CoreThroughBeamInfo class1 = this;
-					vobjItem.Copy(ref class1);
+					CoreThroughBeamInfo objThis = this;
+					vobjItem.Copy(ref objThis);
 				}
 				
 				public CoreThroughBeamInfo(CoreThroughBeamInfo vobjItem) : this(ref vobjItem) { }
