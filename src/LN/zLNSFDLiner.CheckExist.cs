@@ -23,7 +23,7 @@ namespace LN
             {
                 // Stays false for any type not listed in the switch, so an unhandled data type
                 // reads as not found rather than throwing.
-                bool functionReturnValue = false;
+                bool blnExist = false;
 
                 switch (venmType)
                 {
@@ -31,213 +31,213 @@ namespace LN
                         // Each case asks the collection for that type with GetID, and a non-null
                         // result means a record with that ID exists. Adding a new data type needs
                         // both an enum value and a case here, or it always reports false.
-                        if (mcolFloor.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolFloor.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.StreetBase:
-                        if (mcolStreetBase.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolStreetBase.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.Street:
-                        if (mcolStreet.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolStreet.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.Keyplan:
-                        if (mcolKeyplan.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolKeyplan.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.Grid:
-                        if (mcolGrid.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolGrid.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.HideKeyplan:
-                        if (mcolHideKeyplan.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolHideKeyplan.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.DimStreet:
-                        if (mcolDimStreet.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolDimStreet.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.Area:
-                        if (mcolArea.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolArea.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.AreaData:
-                        if (mcolAreaData.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolAreaData.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.Node:
-                        if (mcolNode.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolNode.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.NodeData:
-                        if (mcolNodeData.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolNodeData.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.Group:
-                        if (mcolGroup.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolGroup.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.Paint:
-                        if (mcolPaint.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolPaint.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.PaintData:
-                        if (mcolPaintData.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolPaintData.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.Build:
-                        if (mcolBuild.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolBuild.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.BuildData:
-                        if (mcolBuildData.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolBuildData.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.Ship:
-                        if (mcolShip.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolShip.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.ShipData:
-                        if (mcolShipData.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolShipData.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.Slope:
-                        if (mcolSlope.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolSlope.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.Setback:
-                        if (mcolSetback.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolSetback.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.ColorInfo:
-                        if (mcolColorInfo.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolColorInfo.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.Material:
-                        if (mcolMaterial.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolMaterial.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.MaterialEdge:
-                        if (mcolMaterialEdge.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolMaterialEdge.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.PairFiller:
-                        if (mcolPairFiller.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolPairFiller.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.RipSupport:
-                        if (mcolRipSupport.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolRipSupport.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.Core:
-                        if (mcolCore.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolCore.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.RibStiffener:
-                        if (mcolRibStiffener.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolRibStiffener.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.AnchorBase:
-                        if (mcolAnchorBase.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolAnchorBase.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.JointI:
-                        if (mcolJointI.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolJointI.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.JointT:
-                        if (mcolJointT.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolJointT.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.JointSup:
-                        if (mcolJointSup.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolJointSup.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.JointLink:
-                        if (mcolJointLink.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolJointLink.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.JointCombo:
-                        if (mcolJointCombo.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolJointCombo.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.Bolt:
-                        if (mcolBolt.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolBolt.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.BoltConnect:
-                        if (mcolBoltConnect.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolBoltConnect.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.Pair:
-                        if (mcolPair.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolPair.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.RoofFace:
-                        if (mcolRoofFace.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolRoofFace.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.RoofPanel:
-                        if (mcolRoofPanel.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolRoofPanel.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.RoofPair:
-                        if (mcolRoofPair.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolRoofPair.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.WallFace:
-                        if (mcolWallFace.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolWallFace.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.WallFaceSec:
-                        if (mcolWallFaceSec.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolWallFaceSec.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.WallWindow:
-                        if (mcolWallWindow.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolWallWindow.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.WallPanel:
-                        if (mcolWallPanel.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolWallPanel.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.WallPair:
-                        if (mcolWallPair.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolWallPair.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.WallAnother:
-                        if (mcolWallAnother.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolWallAnother.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.SecKanzashi:
-                        if (mcolSecKanzashi.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolSecKanzashi.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.SecSleeve:
-                        if (mcolSecSleeve.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolSecSleeve.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.SecSleevePLCombo:
-                        if (mcolSecSleevePLCombo.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolSecSleevePLCombo.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.SecDeckPlate:
-                        if (mcolSecDeckPlate.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolSecDeckPlate.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.SecMaterial:
-                        if (mcolSecMaterial.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolSecMaterial.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.SecDeckSubPL:
-                        if (mcolSecDeckSubPL.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolSecDeckSubPL.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.SecNetArea:
-                        if (mcolSecNetArea.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolSecNetArea.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.SecTempPiece:
-                        if (mcolSecTempPiece.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolSecTempPiece.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.SecStud:
-                        if (mcolSecStud.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolSecStud.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.SecPartsEx:
-                        if (mcolSecPartsEx.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolSecPartsEx.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.SecSRCBand:
-                        if (mcolSecSRCBand.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolSecSRCBand.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.SecWeatherboard:
-                        if (mcolSecWeatherboard.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolSecWeatherboard.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.SecHole:
-                        if (mcolSecHole.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolSecHole.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.SecHoleConnect:
-                        if (mcolSecHoleConnect.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolSecHoleConnect.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.JointName:
-                        if (mcolJointName.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolJointName.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.Product:
-                        if (mcolProduct.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolProduct.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.ColGroup:
-                        if (mcolColGroup.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolColGroup.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.MatCompile:
-                        if (mcolMatCompile.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolMatCompile.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.ProductName:
-                        if (mcolProductName.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolProductName.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.CoreName:
-                        if (mcolCoreName.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolCoreName.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.PatShape:
-                        if (mcolPatShape.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolPatShape.GetID(vintID) != null) blnExist = true;
                         break;
                     case Enums.DataType.PartsShape:
-                        if (mcolPartsShape.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolPartsShape.GetID(vintID) != null) blnExist = true;
                         break;
                     // Floor IDs are not range-checked here, since Check_FloorRange does that by
                     // rank in the floor list.
                     case Enums.DataType.PlanBraceCore:	//作用伏図用ブレース
-                        if (mcolPlanBraceCore.GetID(vintID) != null) functionReturnValue = true;
+                        if (mcolPlanBraceCore.GetID(vintID) != null) blnExist = true;
                         break;
                 }
-                return functionReturnValue;
+                return blnExist;
 
             }
 
