@@ -146,14 +146,14 @@ namespace LN
                     Geometry.zDL_3DPoint usrNewVector, usrClashVector;
                     usrNewVector = new Geometry.zDL_3DPoint();
                     usrClashVector = new Geometry.zDL_3DPoint();
-                    Geometry.zDL_3DPoint[] sqrLC = new Geometry.zDL_3DPoint[2];
+                    Geometry.zDL_3DPoint[] usrCrossPs = new Geometry.zDL_3DPoint[2];
 
-                    sqrLC[0] = rusrCrossList[0];
-                    sqrLC[1] = rusrCrossList[1];
+                    usrCrossPs[0] = rusrCrossList[0];
+                    usrCrossPs[1] = rusrCrossList[1];
 
                     // This is the unit direction from the first crossing point to the second. The
                     // choice below depends on how it compares with the direction worked out next.
-                    Geometry.Geometry3D.Vector.LineUnit(ref sqrLC[0], ref sqrLC[1], ref usrNewVector);
+                    Geometry.Geometry3D.Vector.LineUnit(ref usrCrossPs[0], ref usrCrossPs[1], ref usrNewVector);
                     //元のアークの単位ベクトルと引数で指定された単位ベクトル外積で進む方向を求めて
                     //その後、交点との比較を行い、適正方向を求める
                     //出力
