@@ -10,16 +10,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using zR4Language.Properties;
 
-using 材 = LN.zLNSFDLiner;
-
-using _INT = System.Int32;
-using _FLT = System.Double;
-using _STR = System.String;
-using ENM = LN.zLNSFDLiner.Enums;
-
-using STR_FIG2D = System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D>;
-using STR_PLT = LN.zLNSFDLiner.Types;
-
 namespace LN {
 public partial class zLNSFDLiner {
 

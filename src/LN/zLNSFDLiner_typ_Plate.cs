@@ -6,16 +6,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using zR4Language.Properties;
 
-using 材=LN.zLNSFDLiner;
-
-using _INT = System.Int32;
-using _FLT = System.Double;
-using _STR = System.String;
-using ENM = LN.zLNSFDLiner.Enums;
-
-using STR_FIG2D = System.Collections.Generic.List<LN.zLNSFDLiner.Types.Figure2D>;
-using STR_PLT = LN.zLNSFDLiner.Types;
-
 namespace LN {
 public partial class zLNSFDLiner
 {
@@ -27,7 +17,7 @@ public partial class zLNSFDLiner
 	        /// In a newly created Plate this field is 0, which is MaterialFlag.Real. Plates are
 	        /// treated as real until marked otherwise.
 	        /// </summary>
-	        public 材.Enums.MaterialFlag           Flag;                                  // 0 デフォルト # 編集用フュラック
+	        public Enums.MaterialFlag           Flag;                                  // 0 デフォルト # 編集用フュラック
 	        /// <summary>
 	        /// This is false by default. It is true only for a plate whose placement ratio came to
 	        /// zero when the member was split.
@@ -37,28 +27,28 @@ public partial class zLNSFDLiner
 	        /// PlateKind is based on short, so this field can hold the four-digit kinds from 1001
 	        /// upward.
 	        /// </summary>
-	        public 材.Enums.PlateKind              Kind;                                  // 板種類 (PlateKind)
-	        public 材.Types.AttributeInfo Attribute;                                     // 部材属性
+	        public Enums.PlateKind              Kind;                                  // 板種類 (PlateKind)
+	        public Types.AttributeInfo Attribute;                                     // 部材属性
 	        /// <summary>
 	        /// KindID is a plain int, kept separately from Kind. Nothing shown here ties the two
 	        /// together.
 	        /// </summary>
-	        public _INT              KindID;
+	        public int              KindID;
 	        /// <summary>
 	        /// The grade is stored as an int code.
 	        /// </summary>
-	        public _INT              Standard;                                          // 規格   
-	        public _FLT              Thick;                                             // 板厚
+	        public int              Standard;                                          // 規格   
+	        public double              Thick;                                             // 板厚
 	        /// <summary>
 	        /// PlateBasis numbers its members from 1, so the 0 that a newly created Plate holds
 	        /// here names none of Center, Bottom or Top. Set this field before code reads it as a
 	        /// basis.
 	        /// </summary>
-	        public 材.Enums.PlateBasis             Basis;                                 // 0 デフォルト # 板厚の基準指定 
+	        public Enums.PlateBasis             Basis;                                 // 0 デフォルト # 板厚の基準指定 
 	        /// <summary>
 	        /// This is the distance that goes with Basis. It is 0.0 until it is set.
 	        /// </summary>
-	        public _FLT              BasisShift;                                        // 0.0 デフォルト # 基準距離
+	        public double              BasisShift;                                        // 0.0 デフォルト # 基準距離
 	
 	        /// <summary>
 	        /// Parts and Combine are reference fields, so they are null in a new Plate until lists
@@ -82,14 +72,14 @@ public partial class zLNSFDLiner
 	        // 板厚での２Ｄ図形算出
 	        //-------------------------------------------------
 	        public void Calc_ThickFig(
-	out STR_FIG2D rcolFig1,
-	out STR_FIG2D rcolFig2,
+	out List<Figure2D> rcolFig1,
+	out List<Figure2D> rcolFig2,
 	bool vblnCore = false
 	        ) {
 	            // This is the shortest form. It uses the Defualt calculation mode and passes null
 	            // for the two middle arguments, so callers that need neither get the default
 	            // behaviour. The out lists are filled by the full overload.
-	            Calc_ThickFig(out rcolFig1, out rcolFig2, 材.Enums.Calc_ThickFig.Defualt, null, null, vblnCore);
+	            Calc_ThickFig(out rcolFig1, out rcolFig2, Enums.Calc_ThickFig.Defualt, null, null, vblnCore);
 	        }
 
 	        /// <summary>
@@ -97,8 +87,8 @@ public partial class zLNSFDLiner
 	        /// arguments stay null as in the shortest form.
 	        /// </summary>
 	        public void Calc_ThickFig(
-	            out STR_FIG2D rcolFig1, out STR_FIG2D rcolFig2,
-	            材.Enums.Calc_ThickFig venmCalc,
+	            out List<Figure2D> rcolFig1, out List<Figure2D> rcolFig2,
+	            Enums.Calc_ThickFig venmCalc,
 	            bool vblnCore = false
 	        ) {
 	            // vblnCore is passed through unchanged, so core handling is the same in every
