@@ -21,16 +21,16 @@ namespace LN
             Dictionary<byte, double> objFrame = new Dictionary<byte, double>();
 
             SteelMaster.Enums.MstKind uMstKind;
-            int udblMstID;
+            int uintMstID;
 
             // Resolves which master record backs this material; uMstKind picks the branch below
-            // and udblMstID is the key into that record kind.
-            Get_RCMst_Material(vobj_zLNBzMst2, robjMaterial, out uMstKind, out udblMstID);
+            // and uintMstID is the key into that record kind.
+            Get_RCMst_Material(vobj_zLNBzMst2, robjMaterial, out uMstKind, out uintMstID);
             switch (uMstKind)	//'○材料的要素の再評価(記号流用していますが元データではない)
             {
                 case SteelMaster.Enums.MstKind.RCColumn:
                     MasterDataStore.Records.RCColumn udt_RCColumn;
-                    if (vobj_zLNBzMst2.GetData_RCColumn((int)udblMstID, out udt_RCColumn) == false)
+                    if (vobj_zLNBzMst2.GetData_RCColumn((int)uintMstID, out udt_RCColumn) == false)
                     {
                         if (vblnNonRCFrame_Zero == false)
                         {
@@ -89,7 +89,7 @@ namespace LN
                 case SteelMaster.Enums.MstKind.RCGirder:
                     //'○登録済みのId取得
                     MasterDataStore.Records.RCGirder udt_RCGirder;
-                    if (vobj_zLNBzMst2.GetData_RCGirder((int)udblMstID, out udt_RCGirder) == false)
+                    if (vobj_zLNBzMst2.GetData_RCGirder((int)uintMstID, out udt_RCGirder) == false)
                     {
                         if (vblnNonRCFrame_Zero == false)
                         {
@@ -139,7 +139,7 @@ namespace LN
                 MasterDataStore.Records.RCColumn udt_RCColumn;
                 // The return value is not checked here; the method already returned false earlier
                 // when the record was missing and vblnNonRCFrame_Zero was false.
-                vobj_zLNBzMst2.GetData_RCColumn((int)udblMstID, out udt_RCColumn);
+                vobj_zLNBzMst2.GetData_RCColumn((int)uintMstID, out udt_RCColumn);
                 objFrame[1] -= udt_RCColumn.HoopSpan;
                 objFrame[2] -= udt_RCColumn.HoopSpan;
                 objFrame[3] -= udt_RCColumn.HoopSpan;
