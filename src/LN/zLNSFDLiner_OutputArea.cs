@@ -283,10 +283,10 @@ namespace LN
                 // 矩形領域の上辺に平行な通り芯のうち、最初の図形を求める
 
                 //距離をセットする
-                double lintNearestDis = double.MaxValue;
+                double ldblNearestDis = double.MaxValue;
                 // Starts at 90 so that any candidate within 45 degrees is flatter than this
                 // starting value.
-                double lintNearestAng = 90;
+                double ldblNearestAng = 90;
                 foreach (var item in lcolFigs)
                 {
                     //除外対象なら無視する。
@@ -296,52 +296,52 @@ namespace LN
                     }
                     var sameline = (zDL_Line)item.Value.Figure;
                     //角度を求める。
-                    var lintAng = zDLCAD.Angle.Line(ref sameline.Ps, ref sameline.Pe);
-                    lintAng = Math.Abs(zDLCAD.Conv.DEG90to90(lintAng));
-                    var lflgChk = zDLCAD.Comp.DEG(lintAng, 45);
-                    if (lflgChk || lintAng <= 45)
+                    var ldblAng = zDLCAD.Angle.Line(ref sameline.Ps, ref sameline.Pe);
+                    ldblAng = Math.Abs(zDLCAD.Conv.DEG90to90(ldblAng));
+                    var lflgChk = zDLCAD.Comp.DEG(ldblAng, 45);
+                    if (lflgChk || ldblAng <= 45)
                     {
                         //距離を求める。
                         var lusrCross = new zDL_Point();
-                        var lintNewDis = zDLCAD.Distance.PointToLine(ref lusrRectPos, ref sameline.Ps, ref sameline.Pe);
+                        var ldblNewDis = zDLCAD.Distance.PointToLine(ref lusrRectPos, ref sameline.Ps, ref sameline.Pe);
                         zDLCAD.Cross.PointToLine(ref lusrRectPos, ref sameline.Ps, ref sameline.Pe, ref lusrCross);
                         var lflgOn = zDLCAD.Check.PointOnLine2(ref lusrCross, ref sameline);
                         if (!lflgOn)
                         {
-                            var lintChkDis = new double[2];
-                            lintChkDis[0] = zDLCAD.Distance.Line(ref lusrRectPos, ref sameline.Ps);
-                            lintChkDis[1] = zDLCAD.Distance.Line(ref lusrRectPos, ref sameline.Pe);
-                            if (lintChkDis[0] < lintChkDis[1])
+                            var ldblChkDis = new double[2];
+                            ldblChkDis[0] = zDLCAD.Distance.Line(ref lusrRectPos, ref sameline.Ps);
+                            ldblChkDis[1] = zDLCAD.Distance.Line(ref lusrRectPos, ref sameline.Pe);
+                            if (ldblChkDis[0] < ldblChkDis[1])
                             {
-                                lintNewDis = lintChkDis[0];
+                                ldblNewDis = ldblChkDis[0];
                             }
                             else
                             {
-                                lintNewDis = lintChkDis[1];
+                                ldblNewDis = ldblChkDis[1];
                             }
                         }
 
                         //上辺までの距離から
-                        var flgnear = zDLCAD.Comp.Dbl(lintNearestDis, lintNewDis);
+                        var flgnear = zDLCAD.Comp.Dbl(ldblNearestDis, ldblNewDis);
                         if (flgnear)
                         {
                             //角度が小さい方をとる
-                            if (lintNearestAng < lintAng)
+                            if (ldblNearestAng < ldblAng)
                             {
                                 continue;
                             }
                         }
                         else
                         {
-                            if (lintNearestDis < lintNewDis)
+                            if (ldblNearestDis < ldblNewDis)
                             {
                                 continue;
                             }
                         }
                         lintFirstGridID = item.Key;
                         lobj_Figure = item.Value;
-                        lintNearestDis = lintNewDis;
-                        lintNearestAng = lintAng;
+                        ldblNearestDis = ldblNewDis;
+                        ldblNearestAng = ldblAng;
                     }
                 }
                 // Only lines can start an outline; if every remaining figure is an arc, the search
@@ -396,7 +396,7 @@ namespace LN
                     //座標を逆にしているか
                     var lflgChgSE = false;
                     //回転角度
-                    double lintNextAng = 180d;
+                    double ldblNextAng = 180d;
                     foreach (var item in lcolFigs)
                     {
                         //除外対象は無視して進む。
@@ -450,7 +450,7 @@ namespace LN
                             //角度を求める。
                             var lusrTanPointB = new zDL_Point();
                             zDLCAD.Vector.Line(ref lusrWorkPoint, ref lusrWorkPoint4, ref lusrTanPointB);
-                            var lintBaseAng = zDLCAD.Angle.Vector2(ref lusrTanPointA, ref lusrTanPointB);
+                            var ldblBaseAng = zDLCAD.Angle.Vector2(ref lusrTanPointA, ref lusrTanPointB);
                             //決まった座標点の
                             var lflgPtLs = zDLCAD.Check.RelationLineToPoint(ref lusrWorkPoint4, ref lusrPstPoint, ref lusrPedPoint);
                             // A candidate bending to the right of the current direction gets a
@@ -459,14 +459,14 @@ namespace LN
                             if (lflgPtLs == zDLCAD.CadEnums.Chk_RelationLineToPointResult.Right)
                             {
                                 //内向きならマイナス値を取る。
-                                lintBaseAng *= -1;
+                                ldblBaseAng *= -1;
                             }
                             //ここは小さい方を取る
-                            if (!(lintNextAng < lintBaseAng))
+                            if (!(ldblNextAng < ldblBaseAng))
                             {
                                 lintNextGridID = item.Key;
                                 lflgChgSE = flgChgSE;
-                                lintNextAng = lintBaseAng;
+                                ldblNextAng = ldblBaseAng;
                             }
                         }
                     }
@@ -662,15 +662,15 @@ namespace LN
                         }
                         else if (lusrCross.Count > 1)
                         {
-                            double lintDis = double.MaxValue;
+                            double ldblDis = double.MaxValue;
                             for (int i = 0; i < lusrCross.Count; i++)
                             {
                                 var pt = lusrCross[i];
                                 var idis = zDLCAD.Distance.LineEx(ref pt, ref vobjLine.Pe, ref vobjLine.Ps);
-                                if (lintDis > idis)
+                                if (ldblDis > idis)
                                 {
                                     rusrCross = pt;
-                                    lintDis = idis;
+                                    ldblDis = idis;
                                 }
                             }
                         }
@@ -708,15 +708,15 @@ namespace LN
                         }
                         else if (arrCross.Count > 1)
                         {
-                            double lintDis = double.MaxValue;
+                            double ldblDis = double.MaxValue;
                             for (int i = 0; i < arrCross.Count; i++)
                             {
                                 var pt = arrCross[i];
                                 var idis = zDLCAD.Distance.LineEx(ref pt, ref vobjLine.Pe, ref vobjLine.Ps);
-                                if (lintDis > idis)
+                                if (ldblDis > idis)
                                 {
                                     rusrCross = pt;
-                                    lintDis = idis;
+                                    ldblDis = idis;
                                 }
                             }
                         }
