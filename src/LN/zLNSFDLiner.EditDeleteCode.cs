@@ -313,7 +313,7 @@ namespace LN
 		/// </summary>
 		public static string Get_TextErrMessage(Enums.Err venmErr)
 		{
-			string var = null;
+			string strMessage = null;
 
 			// A new ResourceManager is built on every call instead of reusing
 			// zLNSFDLinerErrMessage.ResourceManager.
@@ -322,13 +322,13 @@ namespace LN
 
 			// The resource key is the Err member name, so renaming a member breaks its message
 			// until the resource key is renamed to match.
-			var = lrm.GetString(venmErr.ToString());
-			if (var == null)
+			strMessage = lrm.GetString(venmErr.ToString());
+			if (strMessage == null)
 			{
-				var = venmErr.ToString();
+				strMessage = venmErr.ToString();
 			}
 
-			return var;
+			return strMessage;
 		}
 
 
