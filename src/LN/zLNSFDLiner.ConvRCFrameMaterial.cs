@@ -30,7 +30,7 @@ namespace LN
             {
                 case SteelMaster.Enums.MstKind.RCColumn:
                     MasterDataStore.Records.RCColumn udt_RCColumn;
-                    if (vobj_zLNBzMst2.GetData_RCColumn((int)uintMstID, out udt_RCColumn) == false)
+                    if (vobj_zLNBzMst2.GetData_RCColumn(uintMstID, out udt_RCColumn) == false)
                     {
                         if (vblnNonRCFrame_Zero == false)
                         {
@@ -49,7 +49,7 @@ namespace LN
                         if (robjMaterial.MstKind == SteelMaster.Enums.MstKind.SRCColumn)
                         {
                             SteelMaster.Models.SRCColumn udt_SRCColumn;
-                            if (vobj_zLNBzMst.GetData_SRCColumn((int)robjMaterial.MstID, out udt_SRCColumn))
+                            if (vobj_zLNBzMst.GetData_SRCColumn(robjMaterial.MstID, out udt_SRCColumn))
                             {
                                 //'○入力時と反対表裏はデータの見方が違い出すのでここで変換
                                 switch (udt_SRCColumn.Reverse)
@@ -89,7 +89,7 @@ namespace LN
                 case SteelMaster.Enums.MstKind.RCGirder:
                     //'○登録済みのId取得
                     MasterDataStore.Records.RCGirder udt_RCGirder;
-                    if (vobj_zLNBzMst2.GetData_RCGirder((int)uintMstID, out udt_RCGirder) == false)
+                    if (vobj_zLNBzMst2.GetData_RCGirder(uintMstID, out udt_RCGirder) == false)
                     {
                         if (vblnNonRCFrame_Zero == false)
                         {
@@ -139,7 +139,7 @@ namespace LN
                 MasterDataStore.Records.RCColumn udt_RCColumn;
                 // The return value is not checked here; the method already returned false earlier
                 // when the record was missing and vblnNonRCFrame_Zero was false.
-                vobj_zLNBzMst2.GetData_RCColumn((int)uintMstID, out udt_RCColumn);
+                vobj_zLNBzMst2.GetData_RCColumn(uintMstID, out udt_RCColumn);
                 objFrame[1] -= udt_RCColumn.HoopSpan;
                 objFrame[2] -= udt_RCColumn.HoopSpan;
                 objFrame[3] -= udt_RCColumn.HoopSpan;

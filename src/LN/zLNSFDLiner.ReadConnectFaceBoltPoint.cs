@@ -612,7 +612,7 @@ namespace LN{
                     // ReadElementContentAsDouble uses XML number rules. It therefore expects a
                     // period as the decimal separator whatever the machine culture is, and it
                     // accepts INF and NaN.
-                    robjInpData.InpUD_Value = (double)(objSubXML.ReadElementContentAsDouble());
+                    robjInpData.InpUD_Value = objSubXML.ReadElementContentAsDouble();
                 }
                 else
                 {
@@ -688,7 +688,7 @@ namespace LN{
                 }
                 else if (objSubXML.IsStartElement("RingMaker_Text"))
                 {
-                    robjSecSleeveBIM.RingMaker_Text = (string)(objSubXML.ReadElementContentAsString());
+                    robjSecSleeveBIM.RingMaker_Text = objSubXML.ReadElementContentAsString();
                 }
                 else if (objSubXML.IsStartElement("Date"))
                 {

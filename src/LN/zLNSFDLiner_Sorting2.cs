@@ -43,7 +43,7 @@ using System.Collections.Generic;
                         // XOR of the three fields. Equal keys always hash alike, but different
                         // keys can collide; for example (1,2,3) and (0,0,0) both give 0.
                         // Collisions only cost speed, because Equals settles the match.
-                        return (int)(this.ID ^ this.Kind ^ this.No);
+                        return this.ID ^ this.Kind ^ this.No;
                     }
 
                     /// <summary>

@@ -377,7 +377,7 @@ namespace LN
                                     // The plane is passed on as a point from face position 0 plus
                                     // its normal vector. Cross_PlaneToArc returns the point on the
                                     // arc that becomes the new start.
-                                    vobjLF_zDLPlane3D.GetFacePos((short)0, ref point);
+                                    vobjLF_zDLPlane3D.GetFacePos(0, ref point);
                                     vobjLF_zDLPlane3D.GetVector(ref normal);
                                     Types.MaterialCoordArch.Cross_PlaneToArc(ref workBase_Arch, ref point, ref normal, Enums.MaterialEdge.Start, out center);
                                     base_Arch.Ps = center;
@@ -398,7 +398,7 @@ namespace LN
                                     Geometry.zDL_3DPoint normal = new Geometry.zDL_3DPoint();
                                     Geometry.zDL_3DPoint center;
 
-                                    vobjRG_zDLPlane3D.GetFacePos((short)0, ref point);
+                                    vobjRG_zDLPlane3D.GetFacePos(0, ref point);
                                     vobjRG_zDLPlane3D.GetVector(ref normal);
                                     // Uses the untouched snapshot arc, so the end intersection
                                     // does not depend on the start cut applied just above.
