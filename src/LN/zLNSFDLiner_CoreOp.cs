@@ -448,7 +448,7 @@ namespace LN
         /// <param name="vobjMaterial">指定主材</param>
         /// <returns>主材名称</returns>
         /// <remarks>名称の無い柱・間柱は通し柱を下方向へ追跡し、下側の柱の名称を返還する</remarks>
-        public string Get_MaterialName_Skwb001(Types.Material vobjMaterial)
+        public string Get_MaterialName_LowerColumn(Types.Material vobjMaterial)
         {
             //柱・間柱以外はそのまま
             if (vobjMaterial.InpType != Enums.InpType.Column && vobjMaterial.InpType != Enums.InpType.Post) { return vobjMaterial.Name; }
