@@ -1,6 +1,6 @@
 // Stand-in for the maker's language library, written from the program's callers.
-// The program imports these namespaces (LN/zLNSFDLiner.3.cs, .23.cs, .35.cs,
-// LN/zLNSFDLiner_typ_Plate.cs) but calls no member of them. A namespace exists in an
+// The program imports these namespaces (LN/zLNSFDLiner.CopyKeyplanAndGetByID.cs,
+// LN/zLNSFDLiner_typ_Plate.cs and others) but calls no member of them. A namespace exists in an
 // assembly only through a type in it, so each holds one internal marker type.
 namespace zR4Language.Properties
 {
