@@ -1451,7 +1451,7 @@ using System.Collections.Generic;
                                         // WH is taken as the thickness, and other parts and their
                                         // plates are skipped.
                                         if (this.mobj_zLNSFDLiner.Get_BzMaterial(vobjParts.BzMatID, out vobjBzMat) == false
-                                            || vobjBzMat.Shape != (SteelFrame.BarModel.BarEnums.Shape)50)  //PL
+                                            || vobjBzMat.Shape != SteelFrame.BarModel.BarEnums.Shape.PL)
                                         {
                                             continue;
                                         }
@@ -2515,7 +2515,7 @@ using System.Collections.Generic;
                                     }
                                     SteelFrame.BarModel.BarTypes.Material vobjBzMat2;
                                     if (this.mobj_zLNSFDLiner.Get_BzMaterial(vobjDeckSub2.DeckPL.BzMatID, out vobjBzMat2) == false
-                                        || vobjBzMat2.Shape != (SteelFrame.BarModel.BarEnums.Shape)50)  //PL
+                                        || vobjBzMat2.Shape != SteelFrame.BarModel.BarEnums.Shape.PL)
                                     {
                                         continue;
                                     }
@@ -2589,7 +2589,7 @@ using System.Collections.Generic;
                                     case zLNSFDLiner_Sorting.Enums.SortingKind.PLThick:
                                         vobjParts = vobjData.Parts[PIndex];
                                         if (this.mobj_zLNSFDLiner.Get_BzMaterial(vobjParts.BzMatID, out vobjBzMat) == false
-                                            || vobjBzMat.Shape != (SteelFrame.BarModel.BarEnums.Shape)50)  //PL
+                                            || vobjBzMat.Shape != SteelFrame.BarModel.BarEnums.Shape.PL)
                                         {
                                             continue;
                                         }
@@ -2850,7 +2850,7 @@ using System.Collections.Generic;
                                 case zLNSFDLiner_Sorting.Enums.SortingKind.PLThick:           //PL厚
                                     MasterDataStore.Records.TempPieceParts vobjPiece;
                                     if (this.mobj_zLNBzMst2.GetData_TempPiece(vobjData.MstID, out vobjPiece) == false
-                                        || vobjPiece.BaseMaterial.Shape != (SteelFrame.BarModel.BarEnums.Shape)50)  //PL
+                                        || vobjPiece.BaseMaterial.Shape != SteelFrame.BarModel.BarEnums.Shape.PL)
                                     {
                                         continue;
                                     }
@@ -2947,7 +2947,7 @@ using System.Collections.Generic;
                                 case zLNSFDLiner_Sorting.Enums.SortingKind.PLThick:           //PL厚
                                     MasterDataStore.Records.Stud vobjPiece2;
                                     if (this.mobj_zLNBzMst2.GetData_Stud(vobjData.MstID, out vobjPiece2) == false
-                                        || vobjPiece2.BzMatInfo.Material.Shape != (SteelFrame.BarModel.BarEnums.Shape)50)  //PL
+                                        || vobjPiece2.BzMatInfo.Material.Shape != SteelFrame.BarModel.BarEnums.Shape.PL)
                                     {
                                         continue;
                                     }
