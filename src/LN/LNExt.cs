@@ -1,4 +1,4 @@
-// The namespace that LN/zLNMatDetail3D.9.cs imports for its extension methods.
+// The namespace that LN/zLNMatDetail3D.TrimBevelledOutlines.cs imports for its extension methods.
 namespace LN.LNExt
 {
 }
