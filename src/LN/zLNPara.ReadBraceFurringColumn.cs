@@ -388,8 +388,8 @@ namespace LN
                 }
             }
             // 取得しなかったパラメータには代わりのパラメータを設定
-            ApplyFurringFrameDefaults(l_hsReadItem, BuildFrame);
-            ApplyBuildPurlinDefaults(l_hsReadItem, BuildPurlin);
+            ApplyFurringFrameDefaults(l_hsReadItem, BuildFrame, ref BuildFurring);
+            ApplyBuildPurlinDefaults(l_hsReadItem, BuildPurlin, ref BuildFurring);
         }
         /// <summary>
         /// 発注図のパラメータ取得(指定あるパラメータのみ取得)
@@ -425,18 +425,8 @@ namespace LN
                 }
             }
             // 取得しなかったパラメータには代わりのパラメータを設定
-            var l_objSavedBuildFurring = BuildFurring;
-            BuildFurring = robjBuildFurring;
-            try
-            {
-                ApplyFurringFrameDefaults(l_hsReadItem, BuildFrame);
-                ApplyBuildPurlinDefaults(l_hsReadItem, BuildPurlin);
-                robjBuildFurring = BuildFurring;
-            }
-            finally
-            {
-                BuildFurring = l_objSavedBuildFurring;
-            }
+            ApplyFurringFrameDefaults(l_hsReadItem, BuildFrame, ref robjBuildFurring);
+            ApplyBuildPurlinDefaults(l_hsReadItem, BuildPurlin, ref robjBuildFurring);
 
             return l_hsReadItem;
         }
@@ -455,18 +445,8 @@ namespace LN
             }
 
             // 実際に設置面に使用する値を入れる
-            var l_objSavedBuildFurring = BuildFurring;
-            BuildFurring = robjBuildFurring;
-            try
-            {
-                ApplyFurringFrameDefaults(l_hsReadItem, vobjBuildFrame);
-                ApplyBuildPurlinDefaults(l_hsReadItem, vobjBuildPurlin);
-                robjBuildFurring = BuildFurring;
-            }
-            finally
-            {
-                BuildFurring = l_objSavedBuildFurring;
-            }
+            ApplyFurringFrameDefaults(l_hsReadItem, vobjBuildFrame, ref robjBuildFurring);
+            ApplyBuildPurlinDefaults(l_hsReadItem, vobjBuildPurlin, ref robjBuildFurring);
 
             return l_hsReadItem;
         }
@@ -507,7 +487,7 @@ namespace LN
         /// </summary>
         /// <param name="vhsReadItem">xmlから読み込んだHashset</param>
         /// <param name="vobjBuildFrame">架構部材の構造体</param>
-        private static void ApplyFurringFrameDefaults(HashSet<string> vhsReadItem, ParameterTypes.BuildFrame vobjBuildFrame)
+        private static void ApplyFurringFrameDefaults(HashSet<string> vhsReadItem, ParameterTypes.BuildFrame vobjBuildFrame, ref ParameterTypes.BuildFurring robjBuildFurring)
         {
             // 架構部材に依存する場合
 
@@ -517,7 +497,7 @@ namespace LN
                 // Starts from the current value so that a frame arrangement with no mapping (the
                 // default branch) keeps the furring setting already held. The frame value DivNum
                 // corresponds to the furring value Equivalent.
-                var l_enmFilArrange = BuildFurring.FilArrange;
+                var l_enmFilArrange = robjBuildFurring.FilArrange;
                 switch (vobjBuildFrame.FilArrange)
                 {
                     case Enums.BuildFrame.FilArrange.Span:
@@ -532,22 +512,22 @@ namespace LN
                     default:
                         break;
                 }
-                BuildFurring.FilArrange = l_enmFilArrange;
+                robjBuildFurring.FilArrange = l_enmFilArrange;
             }
             // 除外されてたら代用しない
             if (!vhsReadItem.Contains("FilDivNum"))
             {
-                BuildFurring.FilDivNum = vobjBuildFrame.FilDivNum;
+                robjBuildFurring.FilDivNum = vobjBuildFrame.FilDivNum;
             }
             // 除外されてたら代用しない
             if (!vhsReadItem.Contains("FilSpan"))
             {
-                BuildFurring.FilSpan = vobjBuildFrame.FilSpan;
+                robjBuildFurring.FilSpan = vobjBuildFrame.FilSpan;
             }
             // 除外されてたら代用しない
             if (!vhsReadItem.Contains("FilMinPitch"))
             {
-                BuildFurring.FilMinPitch = vobjBuildFrame.FilMinPitch;
+                robjBuildFurring.FilMinPitch = vobjBuildFrame.FilMinPitch;
             }
         }
         /// <summary>
@@ -580,29 +560,29 @@ namespace LN
         /// </summary>
         /// <param name="vhsReadItem">xmlから読み込んだHashset</param>
         /// <param name="vobjBuildPurlin">付帯鉄骨の構造体</param>
-        private static void ApplyBuildPurlinDefaults(HashSet<string> vhsReadItem, ParameterTypes.BuildPurlin vobjBuildPurlin)
+        private static void ApplyBuildPurlinDefaults(HashSet<string> vhsReadItem, ParameterTypes.BuildPurlin vobjBuildPurlin, ref ParameterTypes.BuildFurring robjBuildFurring)
         {
             // 付帯鉄骨に依存する場合(ウエブ止め付)
 
             // 除外されてたら代用しない
             if (!vhsReadItem.Contains("PScWEB1"))
             {
-                BuildFurring.PScWEB1 = vobjBuildPurlin.PScWEB1;
+                robjBuildFurring.PScWEB1 = vobjBuildPurlin.PScWEB1;
             }
             // 除外されてたら代用しない
             if (!vhsReadItem.Contains("PScWEB2"))
             {
-                BuildFurring.PScWEB2 = vobjBuildPurlin.PScWEB2;
+                robjBuildFurring.PScWEB2 = vobjBuildPurlin.PScWEB2;
             }
             // 除外されてたら代用しない
             if (!vhsReadItem.Contains("PScFLG1"))
             {
-                BuildFurring.PScFLG1 = vobjBuildPurlin.PScFLG1;
+                robjBuildFurring.PScFLG1 = vobjBuildPurlin.PScFLG1;
             }
             // 除外されてたら代用しない
             if (!vhsReadItem.Contains("PScFLG2"))
             {
-                BuildFurring.PScFLG2 = vobjBuildPurlin.PScFLG2;
+                robjBuildFurring.PScFLG2 = vobjBuildPurlin.PScFLG2;
             }
 
             // 付帯鉄骨に依存する場合(外周部廻り部材スカラップ)
@@ -612,17 +592,17 @@ namespace LN
             {
                 // PScDn, PScMd and PScUp are built from the matching purlin fields one by one. The
                 // other two scallops follow the same pattern.
-                BuildFurring.PScDn = new BuildMethods.BuildScallop(ref vobjBuildPurlin.PScDn);
+                robjBuildFurring.PScDn = new BuildMethods.BuildScallop(ref vobjBuildPurlin.PScDn);
             }
             // 除外されてたら代用しない
             if (!vhsReadItem.Contains("PScMd"))
             {
-                BuildFurring.PScMd = new BuildMethods.BuildScallop(ref vobjBuildPurlin.PScMd);
+                robjBuildFurring.PScMd = new BuildMethods.BuildScallop(ref vobjBuildPurlin.PScMd);
             }
             // 除外されてたら代用しない
             if (!vhsReadItem.Contains("PScUp"))
             {
-                BuildFurring.PScUp = new BuildMethods.BuildScallop(ref vobjBuildPurlin.PScUp);
+                robjBuildFurring.PScUp = new BuildMethods.BuildScallop(ref vobjBuildPurlin.PScUp);
             }
         }
         /// <summary>

@@ -1221,9 +1221,8 @@ namespace LN
                     // BuildFrame see these values too.
                     ReadFrameItems(strBuildFrameFilePath, ref BuildFrame);
                 }
-                // Always writes into the static BuildPurlin field, which here is the same object
-                // that was just parsed.
-                ApplyPurlinFrameDefaults(HashBuildPurlin, BuildFrame);
+                // Writes into the static BuildPurlin field, the object that was just parsed.
+                ApplyPurlinFrameDefaults(HashBuildPurlin, BuildFrame, ref BuildPurlin);
             }
 
         }
@@ -1241,8 +1240,7 @@ namespace LN
             {
                 HashBuildPurlin = ParseBuildPurlinFile(strFilePath, ref robjBuildPurlin);
             }
-            // The fallback values are written to robjBuildPurlin; the static BuildPurlin is
-            // restored afterwards.
+            // The fallback values are written to robjBuildPurlin.
             if (HasMissingLayoutKeys(HashBuildPurlin))//読み込まれなかったBuildPurlinがあったら
             {
                 string strBuildFrameFilePath = "";
@@ -1250,11 +1248,7 @@ namespace LN
                 {
                     ReadFrameItems(strBuildFrameFilePath, ref BuildFrame);
                 }
-                zLNPara.ParameterTypes.BuildPurlin objSavedBuildPurlin = BuildPurlin;
-                BuildPurlin = robjBuildPurlin;
-                ApplyPurlinFrameDefaults(HashBuildPurlin, BuildFrame);
-                robjBuildPurlin = BuildPurlin;
-                BuildPurlin = objSavedBuildPurlin;
+                ApplyPurlinFrameDefaults(HashBuildPurlin, BuildFrame, ref robjBuildPurlin);
             }
             return HashBuildPurlin;
         }
@@ -1273,13 +1267,8 @@ namespace LN
                 HashBuildPurlin = ParseBuildPurlinFile(strFilePath, ref robjBuildPurlin);
             }
             // The supplied frame fills every key that is missing from the file. If the file does
-            // not exist, all four keys are overwritten. The target is robjBuildPurlin; the static
-            // BuildPurlin is restored afterwards.
-            zLNPara.ParameterTypes.BuildPurlin objSavedBuildPurlin = BuildPurlin;
-            BuildPurlin = robjBuildPurlin;
-            ApplyPurlinFrameDefaults(HashBuildPurlin, vobjBuildFrame);
-            robjBuildPurlin = BuildPurlin;
-            BuildPurlin = objSavedBuildPurlin;
+            // not exist, all four keys are overwritten. The target is robjBuildPurlin.
+            ApplyPurlinFrameDefaults(HashBuildPurlin, vobjBuildFrame, ref robjBuildPurlin);
 
             return HashBuildPurlin;
         }
@@ -1331,14 +1320,14 @@ namespace LN
         /// <summary>
         /// 「桁焼付」パラメータにないものがあったら最終チェックする
         /// </summary>
-        private static void ApplyPurlinFrameDefaults(HashSet<string> vhsReadItem, zLNPara.ParameterTypes.BuildFrame vobjBuildFrame)
+        private static void ApplyPurlinFrameDefaults(HashSet<string> vhsReadItem, zLNPara.ParameterTypes.BuildFrame vobjBuildFrame, ref zLNPara.ParameterTypes.BuildPurlin robjBuildPurlin)
         {
             // Maps the frame's layout mode onto the purlin enum, with DivNum becoming Equivalent.
-            // Any other frame value keeps the current BuildPurlin.FilArrange.
+            // Any other frame value keeps the current robjBuildPurlin.FilArrange.
             if (vhsReadItem.Contains("FilArrange") == false)
             {
                 /* 割付形式 */
-                zLNPara.Enums.BuildPurlin.FilArrange FilArrange = BuildPurlin.FilArrange;
+                zLNPara.Enums.BuildPurlin.FilArrange FilArrange = robjBuildPurlin.FilArrange;
 
                 switch (vobjBuildFrame.FilArrange)
                 {
@@ -1352,25 +1341,25 @@ namespace LN
                         FilArrange = zLNPara.Enums.BuildPurlin.FilArrange.Equivalent;
                         break;
                 }
-                BuildPurlin.FilArrange = FilArrange;
+                robjBuildPurlin.FilArrange = FilArrange;
             }
 
             if (vhsReadItem.Contains("FilDivNum") == false)
             {
                 /* 割付数 */
-                BuildPurlin.FilDivNum = vobjBuildFrame.FilDivNum;
+                robjBuildPurlin.FilDivNum = vobjBuildFrame.FilDivNum;
             }
 
             if (vhsReadItem.Contains("FilSpan") == false)
             {
                 /* 割付スパン */
-                BuildPurlin.FilSpan = vobjBuildFrame.FilSpan;
+                robjBuildPurlin.FilSpan = vobjBuildFrame.FilSpan;
             }
 
             if ( vhsReadItem.Contains("FilMinPitch") == false)
             {
                 /* 最小スペース幅 */
-                BuildPurlin.FilMinPitch = vobjBuildFrame.FilMinPitch;
+                robjBuildPurlin.FilMinPitch = vobjBuildFrame.FilMinPitch;
             }
         }
 
