@@ -1131,25 +1131,29 @@ namespace LN
 			// gives order number 1 here rather than failing.
 			if (lintCount == 0) rintAfterID = -1;
 
-			if (rintAfterID > 0)
+			if (rintAfterID >= 0)
 			{
+				// A head insert (after-ID 0) keeps lintIndex at -1, so every record is shifted.
 				int lintIndex = -1;
-				for (int i = 0; i < lcolData.Count; i++)
+				if (rintAfterID > 0)
 				{
-					if (lcolData[i].ID == rintAfterID)
+					for (int i = 0; i < lcolData.Count; i++)
 					{
-						lintIndex = i;
-						break;
+						if (lcolData[i].ID == rintAfterID)
+						{
+							lintIndex = i;
+							break;
+						}
 					}
-				}
-				// Returns false when the after-ID is not in the list. Nothing has been shifted at
-				// this point, so the list is unchanged.
-				if (lintIndex == -1) return false;
+					// Returns false when the after-ID is not in the list. Nothing has been shifted at
+					// this point, so the list is unchanged.
+					if (lintIndex == -1) return false;
 
-				lintAfterOrder = lcolData[lintIndex].OrderNo;
-				// A found record whose order number is zero or negative cannot anchor an insert,
-				// so the insert is refused before any order number is shifted.
-				if (lintAfterOrder <= 0) return false;
+					lintAfterOrder = lcolData[lintIndex].OrderNo;
+					// A found record whose order number is zero or negative cannot anchor an insert,
+					// so the insert is refused before any order number is shifted.
+					if (lintAfterOrder <= 0) return false;
+				}
 
 				// Only records stored after the found index in the list are shifted up, not every
 				// record with a higher OrderNo. The shift is therefore correct only while the list
@@ -1170,29 +1174,6 @@ namespace LN
 						break;
 					case Enums.MstKind.FLGBrace:
 						for (int i = lintIndex + 1; i < flgBraces.Count; i++) flgBraces[i].OrderNo++;
-						break;
-					default:
-						return false;
-				}
-			}
-			else if (rintAfterID == 0)
-			{
-				switch (venmMstKind)
-				{
-					case Enums.MstKind.Purlin:
-						for (int i = 0; i < purlins.Count; i++) purlins[i].OrderNo++;
-						break;
-					case Enums.MstKind.Piece:
-						for (int i = 0; i < pieces.Count; i++) pieces[i].OrderNo++;
-						break;
-					case Enums.MstKind.Window:
-						for (int i = 0; i < windows.Count; i++) windows[i].OrderNo++;
-						break;
-					case Enums.MstKind.Pattern:
-						for (int i = 0; i < patterns.Count; i++) patterns[i].OrderNo++;
-						break;
-					case Enums.MstKind.FLGBrace:
-						for (int i = 0; i < flgBraces.Count; i++) flgBraces[i].OrderNo++;
 						break;
 					default:
 						return false;

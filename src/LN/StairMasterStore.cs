@@ -107,24 +107,28 @@ namespace LN {
 			if ( intSrtA == 0 ) { vintAfterID = -1; }
 
 			/// 途中挿入
-			if ( vintAfterID > 0 )
+			if ( vintAfterID >= 0 )
 			{
-				// 挿入位置の配置順を取得
-				int intIdx = -1;
-				// The position is searched in a copy built from colStairMst in the same order.
-				for ( int I = 0; I <= ( list.Count - 1 ); I++ )
+				// A head insert (after-ID 0) keeps intSrtB at 0, so every entry is shifted.
+				if ( vintAfterID > 0 )
 				{
-					if ( list[ I ].ID == vintAfterID )
+					// 挿入位置の配置順を取得
+					int intIdx = -1;
+					// The position is searched in a copy built from colStairMst in the same order.
+					for ( int I = 0; I <= ( list.Count - 1 ); I++ )
 					{
-						intIdx = I;
-						break;
+						if ( list[ I ].ID == vintAfterID )
+						{
+							intIdx = I;
+							break;
+						}
 					}
+					// An ID that is not in the list, or an entry with no valid OrderNo, fails the
+					// insert before anything has been renumbered.
+					if ( intIdx == -1 ) { return false; }
+					intSrtB = list[ intIdx ].OrderNo;
+					if ( intSrtB <= 0 ) { return false; }
 				}
-				// An ID that is not in the list, or an entry with no valid OrderNo, fails the
-				// insert before anything has been renumbered.
-				if ( intIdx == -1 ) { return false; }
-				intSrtB = list[ intIdx ].OrderNo;
-				if ( intSrtB <= 0 ) { return false; }
 
 				// 挿入位置より後ろのデータの配置順を更新
 				switch ( venmMstKind )
@@ -141,13 +145,6 @@ namespace LN {
 						return false;
 				} // Select Case
 			} // If (途中挿入)
-
-			// 先頭挿入時は既存データの配置順を後ろへずらす
-			if ( vintAfterID == 0 )
-			{
-				for ( int I = 0; I <= ( colStairMst.Count - 1 ); I++ ) { colStairMst[ I ].OrderNo += 1; }
-				dicStairCache.Clear();
-			}
 
 			// 末尾配置を設定
 			switch ( vintAfterID )

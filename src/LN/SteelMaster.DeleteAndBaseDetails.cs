@@ -148,28 +148,32 @@ namespace LN
             //Before insertion structural data of the sorting order values get
             if (vintInsertID >= 0)
             {
-                //Acquisition of array index of structures before insertion
-                int intSearchIndex = -1;
-                for (int i = 0; i <= databaselist.Count - 1; i++)
+                // A head insert (ID 0) keeps intAnchorOrderNo at 0, so every entry is shifted.
+                if (vintInsertID > 0)
                 {
-                    if (databaselist[i].ID == vintInsertID)
+                    //Acquisition of array index of structures before insertion
+                    int intSearchIndex = -1;
+                    for (int i = 0; i <= databaselist.Count - 1; i++)
                     {
-                        intSearchIndex = i;
-                        break;
+                        if (databaselist[i].ID == vintInsertID)
+                        {
+                            intSearchIndex = i;
+                            break;
+                        }
                     }
-                }
-                if (intSearchIndex == -1 && vintInsertID > 0)
-                {
-                    return false;
-                }
+                    if (intSearchIndex == -1)
+                    {
+                        return false;
+                    }
 
-                //Sequence placement numbered structure data prior to insert
-                intAnchorOrderNo = (intSearchIndex == -1) ? 0 : databaselist[intSearchIndex].OrderNo;
-                // An order number of 0 or less is treated as corrupt data, and the method fails
-                // before any entry is renumbered.
-                if (intAnchorOrderNo <= 0 && vintInsertID > 0)
-                {
-                    return false;
+                    //Sequence placement numbered structure data prior to insert
+                    intAnchorOrderNo = databaselist[intSearchIndex].OrderNo;
+                    // An order number of 0 or less is treated as corrupt data, and the method fails
+                    // before any entry is renumbered.
+                    if (intAnchorOrderNo <= 0)
+                    {
+                        return false;
+                    }
                 }
 
                 //Update order value structural data after the insertion position
