@@ -193,13 +193,13 @@ public class ModelTests : IDisposable
     }
 
     [Fact]
-    public async System.Threading.Tasks.Task AJointTWithAnExtraOfAnotherKindStillLoads()
+    public void AJointTWithAnExtraOfAnotherKindStillLoads()
     {
         // Only Sp_PLT joints have an Extra layout; the welded joint's Extra is passed over.
         EditModelFile("SKBldJointT.Xml", "<Kind>9</Kind>", "<Kind>9</Kind><Extra><Pos>1</Pos></Extra>");
-        var load = System.Threading.Tasks.Task.Run(() => Load());
-        Assert.Same(load, await System.Threading.Tasks.Task.WhenAny(load, System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(60))));
-        Assert.Equal(1, (await load).Count_JointT);
+        Task<zLNSFDLiner> load = Task.Run(() => Load());
+        Assert.True(load.Wait(TimeSpan.FromSeconds(60)), "the model is still being read");
+        Assert.Equal(1, load.Result.Count_JointT);
     }
 
     [Fact]
