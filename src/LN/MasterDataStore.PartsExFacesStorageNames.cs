@@ -301,7 +301,7 @@ namespace LN
                     // from (150, -75, 0) to (150, 75, 0), the midpoint is (150, 0, 0).
                     Geometry.Geometry3D.MidPos.Line(ref MemberPts[0], ref MemberPts[3], ref cpD);
                     cpMove.Move_Minus(ref cpD);
-                    wAffine.Add(ref cpMove);
+                    cpMove.Add(ref wAffine);
 
                     // The inverse is built on cpMove itself, and that matrix is the one stored as
                     // FlatAffine in the FaceInfo.
