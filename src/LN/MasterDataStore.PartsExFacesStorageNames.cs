@@ -233,7 +233,7 @@ namespace LN
                     rz += 90;
                     // One face per laying direction has its corners listed so that the +90 turn
                     // would face it the other way. The extra 180 degrees flips it back. The
-                    // flipped key is 2 for vertical and 1 for horizontal, matching the face tables
+                    // flipped key is 1 for vertical and 2 for horizontal, matching the face tables
                     // above.
                     switch (venmSet)
                     {
@@ -241,7 +241,7 @@ namespace LN
                         case zLNSFDLiner.Enums.MaterialSet.VerticalUpRight:
                         case zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft:
                         case zLNSFDLiner.Enums.MaterialSet.VerticalDownRight:
-                            if (Key == 2)
+                            if (Key == 1)
                             {
                                 rz -= 180;
                             }
@@ -250,7 +250,7 @@ namespace LN
                         case zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown:
                         case zLNSFDLiner.Enums.MaterialSet.HorizontalRightUp:
                         case zLNSFDLiner.Enums.MaterialSet.HorizontalRightDown:
-                            if (Key == 1)
+                            if (Key == 2)
                             {
                                 rz -= 180;
                             }

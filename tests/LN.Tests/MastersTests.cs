@@ -522,6 +522,30 @@ public class MastersTests : IDisposable
     }
 
     [Fact]
+    public void PartsEx_Hole3DPos_PutsEachFaceHoleOnItsFaceAndTurnsItsOffsetTheSameWay()
+    {
+        // A 300x150 box, 1000 long; a hole 200 along and 20 across on each face 1 to 4.
+        var cases = new Dictionary<zLNSFDLiner.Enums.MaterialSet, double[]>
+        {
+            { zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft, new double[] { 150, 20, -20, 75, -150, -20, 20, -75 } },
+            { zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp, new double[] { 75, 20, -20, 150, -75, -20, 20, -150 } },
+        };
+        foreach (var c in cases)
+        {
+            var m = new MasterDataStore.Records.PartsEx_Material2();
+            m.BaseMaterial.Shape = BarEnums.Shape.BOX; m.BaseMaterial.WH = 300; m.BaseMaterial.FH = 150;
+            m.Length = 1000; m.Set = c.Key;
+            for (byte f = 1; f <= 4; f++)
+                m.HoleInfo.Add(new MasterDataStore.Records.PartsEx_HoleMat { FaceNo = f, Pos = new Geometry.zDL_Point(200, 20) });
+            List<MasterDataStore.PartsExProc.PartsExTypes.Hole3DInfo> holes;
+            MasterDataStore.PartsExProc.Get_Hole3DPos(m, out holes);
+            for (int i = 0; i < 4; i++)
+                Assert.Equal(new[] { c.Value[2 * i], c.Value[2 * i + 1], 200 },
+                    new[] { Math.Round(holes[i].Pos.X, 6), Math.Round(holes[i].Pos.Y, 6), Math.Round(holes[i].Pos.Z, 6) });
+        }
+    }
+
+    [Fact]
     public void MaterialMaster_Open_RefusesAFileThatIsNotAWorkbook()
     {
         File.WriteAllText(project + zLNMatData.FileName_XML, "<Root/>");
