@@ -222,8 +222,8 @@ namespace LN
                         ExportParts(ref objBzMst);
                         LoadPieces(zfgotemp, "ADPiece.CSV", vobj_zLNMatData, true);
                         LoadPurlins(zfgotemp, "ADDoubuchi.CSV", vobj_zLNMatData, true);
-                        LoadPatterns(zfgotemp, "ADPattern.CSV");
                         LoadPatternDatas(zfgotemp, "ADPatternData.CSV");
+                        LoadPatterns(zfgotemp, "ADPattern.CSV");
                         LoadWindows(zfgotemp, "ADWindow.CSV");
 
 
