@@ -1101,11 +1101,12 @@ using System.Collections.Generic;
                 /// <summary>
                 /// Name caches filled lazily by the worker methods, so that each master lookup runs
                 /// once per key. They are not cleared between Sorting calls, so names stay cached
-                /// for the object's lifetime.
+                /// for the object's lifetime. The worker tasks run at the same time and share the
+                /// Mst2 and Parts caches, so those are concurrent dictionaries.
                 /// </summary>
                 private Dictionary<SortingKeys.MstKey, string> mcolMst_Table;
-                private Dictionary<SortingKeys.Mst2Key, string> mcolMst2_Table;
-                private Dictionary<SortingKeys.MstKey, string> mcolParts_Table;
+                private System.Collections.Concurrent.ConcurrentDictionary<SortingKeys.Mst2Key, string> mcolMst2_Table;
+                private System.Collections.Concurrent.ConcurrentDictionary<SortingKeys.MstKey, string> mcolParts_Table;
 
                 //順序別検索用のキー群
                 public List<T> ValueList; //値一覧
@@ -1181,8 +1182,8 @@ using System.Collections.Generic;
 
 
                     this.mcolMst_Table = new Dictionary<SortingKeys.MstKey, string>();
-                    this.mcolMst2_Table = new Dictionary<SortingKeys.Mst2Key, string>();
-                    this.mcolParts_Table = new Dictionary<SortingKeys.MstKey, string>();
+                    this.mcolMst2_Table = new System.Collections.Concurrent.ConcurrentDictionary<SortingKeys.Mst2Key, string>();
+                    this.mcolParts_Table = new System.Collections.Concurrent.ConcurrentDictionary<SortingKeys.MstKey, string>();
 
                     return;
 
@@ -1754,7 +1755,7 @@ using System.Collections.Generic;
                                             continue;
                                         }
                                         vstrValue = vobjBase.Name;
-                                        this.mcolParts_Table.Add(vobjMata, vstrValue);
+                                        this.mcolParts_Table.TryAdd(vobjMata, vstrValue);
                                     }
                                     this.msubSorting_JointBase(ref this.Sorting_MaterialEdge, vobjData, vstrValue, 0, 0d);
                                     break;
@@ -1796,7 +1797,7 @@ using System.Collections.Generic;
                                             continue;
                                         }
                                         vstrValue = vobjBase.Name;
-                                        this.mcolParts_Table.Add(vobjMata, vstrValue);
+                                        this.mcolParts_Table.TryAdd(vobjMata, vstrValue);
                                     }
                                     this.msubSorting_JointBase(ref this.Sorting_PairFiller, vobjData, vstrValue, 0, 0d);
                                     break;
@@ -1838,7 +1839,7 @@ using System.Collections.Generic;
                                             continue;
                                         }
                                         vstrValue = vobjBase.Name;
-                                        this.mcolParts_Table.Add(vobjMata, vstrValue);
+                                        this.mcolParts_Table.TryAdd(vobjMata, vstrValue);
                                     }
                                     this.msubSorting_JointBase(ref this.Sorting_RipSupport, vobjData, vstrValue, 0, 0d);
                                     break;
@@ -2313,7 +2314,7 @@ using System.Collections.Generic;
                                     if (this.mcolMst2_Table.TryGetValue(vobjMata, out vstrValue) == false)
                                     {
                                         vstrValue = this.mobj_zLNBzMst2.GetName(vobjMata.MstKind, vobjMata.ID);
-                                        this.mcolMst2_Table.Add(vobjMata, vstrValue);
+                                        this.mcolMst2_Table.TryAdd(vobjMata, vstrValue);
                                     }
                                     this.msubSorting_JointBase(ref this.Sorting_SecKanzashi, vobjData, vstrValue, 0, 0d);
                                     break;
@@ -2364,7 +2365,7 @@ using System.Collections.Generic;
                                     if (this.mcolMst2_Table.TryGetValue(vobjMata, out vstrValue) == false)
                                     {
                                         vstrValue = this.mobj_zLNBzMst2.GetName(vobjMata.MstKind, vobjMata.ID);
-                                        this.mcolMst2_Table.Add(vobjMata, vstrValue);
+                                        this.mcolMst2_Table.TryAdd(vobjMata, vstrValue);
                                     }
                                     this.msubSorting_JointBase(ref this.Sorting_SecSleeve, vobjData, vstrValue, 0, 0d);
                                     break;
@@ -2493,7 +2494,7 @@ using System.Collections.Generic;
                                     if (this.mcolMst2_Table.TryGetValue(vobjMata, out vstrMatName) == false)
                                     {
                                         vstrMatName = this.mobj_zLNBzMst2.GetName(vobjMata.MstKind, vobjMata.ID);
-                                        this.mcolMst2_Table.Add(vobjMata, vstrMatName);
+                                        this.mcolMst2_Table.TryAdd(vobjMata, vstrMatName);
                                     }
                                     vobjValue = (T)(object)vstrMatName;
                                     break;
@@ -2576,7 +2577,7 @@ using System.Collections.Generic;
                                         if (this.mcolMst2_Table.TryGetValue(vobjMata, out vstrMatName) == false)
                                         {
                                             vstrMatName = this.mobj_zLNBzMst2.GetName(vobjMata.MstKind, vobjMata.ID);
-                                            this.mcolMst2_Table.Add(vobjMata, vstrMatName);
+                                            this.mcolMst2_Table.TryAdd(vobjMata, vstrMatName);
                                         }
                                         vobjValue = (T)(object)vstrMatName;
                                         break;
@@ -2728,7 +2729,7 @@ using System.Collections.Generic;
                                     if (this.mcolMst2_Table.TryGetValue(vobjMata, out vstrMatName) == false)
                                     {
                                         vstrMatName = this.mobj_zLNBzMst2.GetName(vobjMata.MstKind, vobjMata.ID);
-                                        this.mcolMst2_Table.Add(vobjMata, vstrMatName);
+                                        this.mcolMst2_Table.TryAdd(vobjMata, vstrMatName);
                                     }
                                     this.msubSorting_JointBase(ref this.Sorting_SecDeckSubPL, vobjData, vstrMatName, 0, 0d);
                                     break;
@@ -2837,7 +2838,7 @@ using System.Collections.Generic;
                                     if (this.mcolMst2_Table.TryGetValue(vobjMata, out vstrName) == false)
                                     {
                                         vstrName = this.mobj_zLNBzMst2.GetName(vobjMata.MstKind, vobjMata.ID);
-                                        this.mcolMst2_Table.Add(vobjMata, vstrName);
+                                        this.mcolMst2_Table.TryAdd(vobjMata, vstrName);
                                     }
                                     vobjValue = (T)(object)vstrName;
                                     break;
@@ -2934,7 +2935,7 @@ using System.Collections.Generic;
                                     if (this.mcolMst2_Table.TryGetValue(vobjMata2, out vstrName) == false)
                                     {
                                         vstrName = this.mobj_zLNBzMst2.GetName(vobjMata2.MstKind, vobjMata2.ID);
-                                        this.mcolMst2_Table.Add(vobjMata2, vstrName);
+                                        this.mcolMst2_Table.TryAdd(vobjMata2, vstrName);
                                     }
                                     vobjValue = (T)(object)vstrName;
                                     break;
@@ -2990,7 +2991,7 @@ using System.Collections.Generic;
                                     if (this.mcolMst2_Table.TryGetValue(vobjMata, out vstrValue) == false)
                                     {
                                         vstrValue = this.mobj_zLNBzMst2.GetName(vobjMata.MstKind, vobjMata.ID);
-                                        this.mcolMst2_Table.Add(vobjMata, vstrValue);
+                                        this.mcolMst2_Table.TryAdd(vobjMata, vstrValue);
                                     }
 
                                     // PartsEx items are turned into a temporary JointBase so the
@@ -3069,7 +3070,7 @@ using System.Collections.Generic;
                                             continue;
                                         }
                                         vstrValue = vobjBase.Name;
-                                        this.mcolParts_Table.Add(vobjMata, vstrValue);
+                                        this.mcolParts_Table.TryAdd(vobjMata, vstrValue);
                                     }
                                     this.msubSorting_JointBase(ref this.Sorting_SecSRCBand, vobjData, vstrValue, 0, 0d);
                                     break;
