@@ -2403,9 +2403,9 @@ using System.Collections.Generic;
                 }
 
                 /// <summary>
-                /// Every combo is passed on for every kind. The label and height are set only for
-                /// SecMaterial and SecMat_Height, and JointBase ignores the rest or reads from the
-                /// item.
+                /// Every combo is passed on for every kind but the member heights, which it has
+                /// none of. The label and height are set only for SecMaterial and SecMat_Height,
+                /// and JointBase ignores the rest or reads from the item.
                 /// </summary>
                 private void msubSorting_SecSleevePLCombo()
                 {
@@ -2425,6 +2425,9 @@ using System.Collections.Generic;
                                 case zLNSFDLiner_Sorting.Enums.SortingKind.SecMaterial:            //材料名
                                     vstrValue = "スリーブ補強版一体化";
                                     break;
+                                case zLNSFDLiner_Sorting.Enums.SortingKind.Material_Height:
+                                case zLNSFDLiner_Sorting.Enums.SortingKind.Material_Height_Kind:
+                                    continue;
                                 case zLNSFDLiner_Sorting.Enums.SortingKind.SecMat_Height:            //高さ
                                     for (int i = 0; i < vobjData.DataInfo.Count; i++)
                                     {

@@ -146,6 +146,27 @@ public class ModelTests : IDisposable
     }
 
     [Fact]
+    public void MemberHeightSortingLeavesSleevePlateCombosOut()
+    {
+        // A sleeve-plate combo has no member height: it gets no value and no group.
+        File.WriteAllText(project + "SKBld" + Path.DirectorySeparatorChar + "SKBldSecSleevePLCombo.Xml",
+            "<Root><SecSleevePLCombo><Info><ID>1</ID></Info><DataInfo><DataInfo><SecSleeveID>1</SecSleeveID></DataInfo></DataInfo><Plate><Plate><Flag>0</Flag><Kind>12</Kind><Thick>12</Thick></Plate></Plate></SecSleevePLCombo></Root>");
+        zLNSFDLiner liner = Load();
+        Assert.Equal(1, liner.Count_SecSleevePLCombo);
+        zLNSFDLiner_Sorting.InfoKeys.Key plate = new zLNSFDLiner_Sorting.InfoKeys.Key(new zLNSFDLiner.Types.DataInfo(zLNSFDLiner.Enums.DataType.SecSleevePLCombo, 1), 1, 0);
+        zLNSFDLiner_Sorting2 sorting = new zLNSFDLiner_Sorting2(null, null, liner);
+        sorting.Sorting(zLNSFDLiner_Sorting.Enums.SortingKind.Material_Height);
+        List<double> heights;
+        sorting.Get_ValueList(out heights);
+        Assert.DoesNotContain(double.MinValue, heights);
+        Assert.Null(sorting.Get_Value_Dbl(zLNSFDLiner_Sorting.Enums.SortingKind.Material_Height, plate));
+        sorting.Sorting(zLNSFDLiner_Sorting.Enums.SortingKind.Material_Height_Kind);
+        List<string> kinds;
+        sorting.Get_ValueList(out kinds);
+        Assert.DoesNotContain("", kinds);
+    }
+
+    [Fact]
     public void InterferenceRelatesTouchingMembersOnly()
     {
         zLNSFDLiner liner = Load();
