@@ -104,7 +104,7 @@ namespace LN
             else
             {
                 // LR
-                MaterialSet = zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft;
+                MaterialSet = zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp;
             }
             zLNSFDLiner.Types.Plate[] BPLPL = new zLNSFDLiner.Types.Plate[2];
             if (MaterialSet == zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft)
