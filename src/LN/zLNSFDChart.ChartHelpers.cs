@@ -633,9 +633,9 @@ namespace LN
                         {
                             Vector = normal
                         };
-                        // The two offset points are written into the same SPos field, so the
-                        // second one replaces the first.
-                        if (this.ComputeSectionPoints(endPlane, coord.Core, radius, out section.Pc, out section.SPos, out section.SPos))
+                        // The two offset points are the ends of the section's two axes, LPos and
+                        // SPos.
+                        if (this.ComputeSectionPoints(endPlane, coord.Core, radius, out section.Pc, out section.LPos, out section.SPos))
                         {
                             switch (Geometry3D.Conv.Point3DTo2D(ref section, Geometry3D.enm.ConvPlane.Zx, ref converted))
                             {

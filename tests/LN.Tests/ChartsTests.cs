@@ -284,6 +284,32 @@ public class ChartsTests : IDisposable
     }
 
     [Fact]
+    public void GirderShapeLengthTakesTheEndSectionsOfASlantedRoundMember()
+    {
+        // G2 becomes a P-200x6 pipe framed into G1's end and rising at 45 degrees for 3000, in G1's product.
+        File.AppendAllText(project + "SF-MatKind.txt", "4\t鋼管\tPipe\t\tP-\n");
+        File.AppendAllText(project + "SF-Material.txt", "5\t4\t200\t6\t0\t0\t0\t0\t0\tP-200x6\t29\t0.63\n");
+        zLNMatData mat = new zLNMatData();
+        Assert.True(mat.Open(project));
+        int pipe = mat.Add(new SteelFrame.BarModel.BarTypes.Material { Kind = 4, WH = 200, FH = 6 });
+        double c = 100 / Math.Sqrt(2);
+        Func<string, double, double, string> line = (n, y, d) => $"<{n}><Ps><X>{6000 - d * c}</X><Y>{y}</Y><Z>{4000 + d * c}</Z></Ps><Pe><X>{9000 - d * c}</X><Y>{y}</Y><Z>{7000 + d * c}</Z></Pe></{n}>";
+        string coord = "<Coord>" + line("Core", 0, 0) + line("Center", 0, 0) + line("FrameLU", -100, 1) + line("FrameRU", 100, 1) + line("FrameLD", -100, -1) + line("FrameRD", 100, -1) + "</Coord>";
+        string path = project + "SKBld" + Path.DirectorySeparatorChar + "SKBldMaterial.Xml";
+        string text = File.ReadAllText(path);
+        int g2 = text.IndexOf("<Material><Info><ID>3</ID>");
+        File.WriteAllText(path, text.Substring(0, g2) + System.Text.RegularExpressions.Regex.Replace(text.Substring(g2), "<Coord>.*?</Coord>", coord)
+            .Replace("<BzMatID>10001</BzMatID>", "<BzMatID>" + pipe + "</BzMatID>")
+            .Replace("<LF><Kind>3</Kind><ID>2</ID><Joint><Type>103</Type><ID>1</ID></Joint></LF>", "<LF><Kind>5</Kind><ID>2</ID></LF>"));
+        EditModelFile("SKBldProduct.Xml", "<MainID>2</MainID><MaterialID>2</MaterialID>", "<MainID>2</MainID><MaterialID>2,3</MaterialID>");
+
+        // Seen along G1: from G1's underside (3600) to the top of the pipe's upper end section,
+        // an ellipse 100 x 70.7 about 7000.
+        ChartTypes.Product product = Row(ChartData(OpenChart()), DataType.Material, 2, ChartEnums.SortType.Mat).Product;
+        Assert.Equal("3470.7", product.ProductShapeLength);
+    }
+
+    [Fact]
     public void DeletedBoltPointsAndRemovedPlatesAreNotCounted()
     {
         EditModelFile("SKBldBolt.Xml", "<Point><Rows>", "<Delete><Delete><Row>1</Row><Col>1</Col></Delete></Delete><Point><Rows>");
