@@ -53,9 +53,9 @@ namespace LN
                 if(parts.Hance != null)
                 {
                     if(parts.Set == zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft ||
-                        parts.Set == zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft ||
-                        parts.Set == zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft ||
-                        parts.Set == zLNSFDLiner.Enums.MaterialSet.VerticalUpLeft)
+                        parts.Set == zLNSFDLiner.Enums.MaterialSet.VerticalUpRight ||
+                        parts.Set == zLNSFDLiner.Enums.MaterialSet.VerticalDownLeft ||
+                        parts.Set == zLNSFDLiner.Enums.MaterialSet.VerticalDownRight)
                     {
                         corners[0].FrameLU = parts.Hance.FlgUL[0].Ps;
                         corners[0].FrameRU = parts.Hance.FlgUL[0].Pe;

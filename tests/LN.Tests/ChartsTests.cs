@@ -284,6 +284,21 @@ public class ChartsTests : IDisposable
     }
 
     [Fact]
+    public void HaunchedMemberSetUpRightIsWeldedOnItsHaunchCorners()
+    {
+        // G1 set up-right (132), welded at its start.
+        EditModelFile("SKBldMaterial.Xml", "<Z>3600</Z></Pe></FrameRD></Coord>", "<Z>3600</Z></Pe></FrameRD><LF_WeldInfo><FLG_WeldBuiIndex>19</FLG_WeldBuiIndex><FLG_WeldBui>8</FLG_WeldBui></LF_WeldInfo></Coord>");
+        EditModelFile("SKBldMaterial.Xml", "<Set>131</Set><Length>5850</Length>", "<Set>132</Set><Length>5850</Length>");
+        double plain = Row(ChartData(OpenChart()), DataType.Material, 2, ChartEnums.SortType.Mat).WeldData.Single().Len;
+
+        // A haunch whose flanges lie on the frame's own corners gives the same weld.
+        EditModelFile("SKBldMaterial.Xml", "<Set>132</Set><Length>5850</Length>", "<Set>132</Set><Length>5850</Length><Hance>"
+            + "<FlgUL><FlgUL><Ps><X>150</X><Y>-100</Y><Z>4000</Z></Ps><Pe><X>150</X><Y>100</Y><Z>4000</Z></Pe></FlgUL></FlgUL>"
+            + "<FlgDR><FlgDR><Ps><X>150</X><Y>-100</Y><Z>3600</Z></Ps><Pe><X>150</X><Y>100</Y><Z>3600</Z></Pe></FlgDR></FlgDR><LF_Height>400</LF_Height></Hance>");
+        Assert.Equal(plain, Row(ChartData(OpenChart()), DataType.Material, 2, ChartEnums.SortType.Mat).WeldData.Single().Len, 6);
+    }
+
+    [Fact]
     public void GirderShapeLengthTakesTheEndSectionsOfASlantedRoundMember()
     {
         // G2 becomes a P-200x6 pipe framed into G1's end and rising at 45 degrees for 3000, in G1's product.
