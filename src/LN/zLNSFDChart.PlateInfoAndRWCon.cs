@@ -169,10 +169,10 @@ namespace LN
                     rPlateInfo = new ChartTypes.PlateInfo();
                     rPlateInfo.CutMethod = ChartEnums.CutMethod.ZL;
                     rPlateInfo.InsideDiameter = SleeveCircs[0].R * 2;
-                    // Both offsets must exceed 0.001 for the sleeve centre to count as off centre.
-                    // A centre matching either half width or half height leaves SlopeL and SlopeR
-                    // unset.
-                    if (Math.Abs(SleeveCircs[0].Pc.X - vobj_PatShape.Width / 2d) > 0.001 && Math.Abs(SleeveCircs[0].Pc.Y - vobj_PatShape.Height / 2d) > 0.001)
+                    // Either offset exceeding 0.001 makes the sleeve centre count as off centre.
+                    // Only a centre matching both half width and half height leaves SlopeL and
+                    // SlopeR unset.
+                    if (Math.Abs(SleeveCircs[0].Pc.X - vobj_PatShape.Width / 2d) > 0.001 || Math.Abs(SleeveCircs[0].Pc.Y - vobj_PatShape.Height / 2d) > 0.001)
                     {
                         // For an off-centre sleeve the SlopeL and SlopeR fields hold the centre's
                         // X and Y coordinates, not slopes.

@@ -325,6 +325,22 @@ public class ChartsTests : IDisposable
     }
 
     [Fact]
+    public void ZlPlateKeepsTheCentreOfASleeveShiftedAlongOneSide()
+    {
+        // The column's 200 x 100 plate takes a shape whose sleeve hole is 10 right of centre.
+        Func<int, int, int, int, string> side = (x1, y1, x2, y2) => $"<Outside><Kind>10</Kind><Figure><Ps><X>{x1}</X><Y>{y1}</Y></Ps><Pe><X>{x2}</X><Y>{y2}</Y></Pe></Figure></Outside>";
+        File.WriteAllText(project + "SKBld" + Path.DirectorySeparatorChar + "SKBldPatShape.Xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Root><PatShape><Info><ID>1</ID></Info><Outside>"
+            + side(0, 0, 200, 0) + side(200, 0, 200, 100) + side(200, 100, 0, 100) + side(0, 100, 0, 0) + "</Outside>"
+            + "<Inside><Inside><ShpKind>2</ShpKind><Figure><Figure><Kind>1</Kind><Figure><Pc><X>110</X><Y>50</Y></Pc><R>20</R></Figure></Figure></Figure></Inside></Inside>"
+            + "<Height>100</Height><Width>200</Width></PatShape></Root>");
+        EditModelFile("SKBldMaterial.Xml", "<CADInfo><WeldBuiIndex>19</WeldBuiIndex>", "<Component><Kind>2</Kind><ExtraInfo><PatShapeID>1</PatShapeID></ExtraInfo></Component><CADInfo><WeldBuiIndex>19</WeldBuiIndex>");
+
+        ChartTypes.PlateInfo info = Row(ChartData(OpenChart()), DataType.Material, 1, ChartEnums.SortType.Plate2).PlateInfo;
+        Assert.Equal(ChartEnums.CutMethod.ZL, info.CutMethod);
+        Assert.Equal(new[] { 110.0, 50.0 }, new[] { info.SlopeL, info.SlopeR });
+    }
+
+    [Fact]
     public void DeletedBoltPointsAndRemovedPlatesAreNotCounted()
     {
         EditModelFile("SKBldBolt.Xml", "<Point><Rows>", "<Delete><Delete><Row>1</Row><Col>1</Col></Delete></Delete><Point><Rows>");
