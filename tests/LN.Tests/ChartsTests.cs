@@ -284,6 +284,63 @@ public class ChartsTests : IDisposable
     }
 
     [Fact]
+    public void HaunchedMemberSetUpRightIsWeldedOnItsHaunchCorners()
+    {
+        // G1 set up-right (132), welded at its start.
+        EditModelFile("SKBldMaterial.Xml", "<Z>3600</Z></Pe></FrameRD></Coord>", "<Z>3600</Z></Pe></FrameRD><LF_WeldInfo><FLG_WeldBuiIndex>19</FLG_WeldBuiIndex><FLG_WeldBui>8</FLG_WeldBui></LF_WeldInfo></Coord>");
+        EditModelFile("SKBldMaterial.Xml", "<Set>131</Set><Length>5850</Length>", "<Set>132</Set><Length>5850</Length>");
+        double plain = Row(ChartData(OpenChart()), DataType.Material, 2, ChartEnums.SortType.Mat).WeldData.Single().Len;
+
+        // A haunch whose flanges lie on the frame's own corners gives the same weld.
+        EditModelFile("SKBldMaterial.Xml", "<Set>132</Set><Length>5850</Length>", "<Set>132</Set><Length>5850</Length><Hance>"
+            + "<FlgUL><FlgUL><Ps><X>150</X><Y>-100</Y><Z>4000</Z></Ps><Pe><X>150</X><Y>100</Y><Z>4000</Z></Pe></FlgUL></FlgUL>"
+            + "<FlgDR><FlgDR><Ps><X>150</X><Y>-100</Y><Z>3600</Z></Ps><Pe><X>150</X><Y>100</Y><Z>3600</Z></Pe></FlgDR></FlgDR><LF_Height>400</LF_Height></Hance>");
+        Assert.Equal(plain, Row(ChartData(OpenChart()), DataType.Material, 2, ChartEnums.SortType.Mat).WeldData.Single().Len, 6);
+    }
+
+    [Fact]
+    public void GirderShapeLengthTakesTheEndSectionsOfASlantedRoundMember()
+    {
+        // G2 becomes a P-200x6 pipe framed into G1's end and rising at 45 degrees for 3000, in G1's product.
+        File.AppendAllText(project + "SF-MatKind.txt", "4\t鋼管\tPipe\t\tP-\n");
+        File.AppendAllText(project + "SF-Material.txt", "5\t4\t200\t6\t0\t0\t0\t0\t0\tP-200x6\t29\t0.63\n");
+        zLNMatData mat = new zLNMatData();
+        Assert.True(mat.Open(project));
+        int pipe = mat.Add(new SteelFrame.BarModel.BarTypes.Material { Kind = 4, WH = 200, FH = 6 });
+        double c = 100 / Math.Sqrt(2);
+        Func<string, double, double, string> line = (n, y, d) => $"<{n}><Ps><X>{6000 - d * c}</X><Y>{y}</Y><Z>{4000 + d * c}</Z></Ps><Pe><X>{9000 - d * c}</X><Y>{y}</Y><Z>{7000 + d * c}</Z></Pe></{n}>";
+        string coord = "<Coord>" + line("Core", 0, 0) + line("Center", 0, 0) + line("FrameLU", -100, 1) + line("FrameRU", 100, 1) + line("FrameLD", -100, -1) + line("FrameRD", 100, -1) + "</Coord>";
+        string path = project + "SKBld" + Path.DirectorySeparatorChar + "SKBldMaterial.Xml";
+        string text = File.ReadAllText(path);
+        int g2 = text.IndexOf("<Material><Info><ID>3</ID>");
+        File.WriteAllText(path, text.Substring(0, g2) + System.Text.RegularExpressions.Regex.Replace(text.Substring(g2), "<Coord>.*?</Coord>", coord)
+            .Replace("<BzMatID>10001</BzMatID>", "<BzMatID>" + pipe + "</BzMatID>")
+            .Replace("<LF><Kind>3</Kind><ID>2</ID><Joint><Type>103</Type><ID>1</ID></Joint></LF>", "<LF><Kind>5</Kind><ID>2</ID></LF>"));
+        EditModelFile("SKBldProduct.Xml", "<MainID>2</MainID><MaterialID>2</MaterialID>", "<MainID>2</MainID><MaterialID>2,3</MaterialID>");
+
+        // Seen along G1: from G1's underside (3600) to the top of the pipe's upper end section,
+        // an ellipse 100 x 70.7 about 7000.
+        ChartTypes.Product product = Row(ChartData(OpenChart()), DataType.Material, 2, ChartEnums.SortType.Mat).Product;
+        Assert.Equal("3470.7", product.ProductShapeLength);
+    }
+
+    [Fact]
+    public void ZlPlateKeepsTheCentreOfASleeveShiftedAlongOneSide()
+    {
+        // The column's 200 x 100 plate takes a shape whose sleeve hole is 10 right of centre.
+        Func<int, int, int, int, string> side = (x1, y1, x2, y2) => $"<Outside><Kind>10</Kind><Figure><Ps><X>{x1}</X><Y>{y1}</Y></Ps><Pe><X>{x2}</X><Y>{y2}</Y></Pe></Figure></Outside>";
+        File.WriteAllText(project + "SKBld" + Path.DirectorySeparatorChar + "SKBldPatShape.Xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Root><PatShape><Info><ID>1</ID></Info><Outside>"
+            + side(0, 0, 200, 0) + side(200, 0, 200, 100) + side(200, 100, 0, 100) + side(0, 100, 0, 0) + "</Outside>"
+            + "<Inside><Inside><ShpKind>2</ShpKind><Figure><Figure><Kind>1</Kind><Figure><Pc><X>110</X><Y>50</Y></Pc><R>20</R></Figure></Figure></Figure></Inside></Inside>"
+            + "<Height>100</Height><Width>200</Width></PatShape></Root>");
+        EditModelFile("SKBldMaterial.Xml", "<CADInfo><WeldBuiIndex>19</WeldBuiIndex>", "<Component><Kind>2</Kind><ExtraInfo><PatShapeID>1</PatShapeID></ExtraInfo></Component><CADInfo><WeldBuiIndex>19</WeldBuiIndex>");
+
+        ChartTypes.PlateInfo info = Row(ChartData(OpenChart()), DataType.Material, 1, ChartEnums.SortType.Plate2).PlateInfo;
+        Assert.Equal(ChartEnums.CutMethod.ZL, info.CutMethod);
+        Assert.Equal(new[] { 110.0, 50.0 }, new[] { info.SlopeL, info.SlopeR });
+    }
+
+    [Fact]
     public void DeletedBoltPointsAndRemovedPlatesAreNotCounted()
     {
         EditModelFile("SKBldBolt.Xml", "<Point><Rows>", "<Delete><Delete><Row>1</Row><Col>1</Col></Delete></Delete><Point><Rows>");
