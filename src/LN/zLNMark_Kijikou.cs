@@ -324,21 +324,21 @@ namespace LN
                                     {
                                         if (Delim == ":")
                                         {
-                                            // When the value is already no longer than n, dblL
-                                            // stays 0 and the width becomes 0.
+                                            // When the value is already no longer than n, the
+                                            // style is kept as it is.
                                             if (intL < _Text.Length)
                                             {
                                                 //文字列ピッチ算出
                                                 dblL = zSFFont.GetTextWidth(ref TStyle, _Text.ToString(), robjF6x.Real.prpScale);
-                                            }
 
-                                            TStyle.Size.Pitch = 0;
-                                            // The measured width per character is scaled by n over
-                                            // the length. For example, 10 characters measuring 50
-                                            // with n = 5 give (50/10) × 5/10 = 2.5.
-                                            TStyle.Size.Width = (dblL / _Text.Length) * intL / _Text.Length;
-                                            //テキストスタイル変更
-                                            FText.TStyleID = robjF6x.Real.Add(ref TStyle);
+                                                TStyle.Size.Pitch = 0;
+                                                // The measured width per character is scaled by n over
+                                                // the length. For example, 10 characters measuring 50
+                                                // with n = 5 give (50/10) × 5/10 = 2.5.
+                                                TStyle.Size.Width = (dblL / _Text.Length) * intL / _Text.Length;
+                                                //テキストスタイル変更
+                                                FText.TStyleID = robjF6x.Real.Add(ref TStyle);
+                                            }
                                         }
                                         else
                                         {
