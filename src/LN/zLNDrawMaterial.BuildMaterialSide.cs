@@ -251,12 +251,12 @@ namespace LN
                             if ((MatSide.Material.Parts[i0].Hance != null) && (MatSide.Material.Parts[i0].Hance.FlgUL.Count > 1) && (MatSide.Material.Parts[i0].Hance.FlgDR.Count > 1))
                             {
                                 // 反転取得
-                                for (int i1 = 0; i1 < MatSide.Material.Parts[i0].Hance.FlgUL.Count; i1++)
+                                for (int i1 = 0; i1 < MatSide.Material.Parts[i0].Hance.FlgDR.Count; i1++)
                                 {
                                     zDL_3DLine dLine = MatSide.Material.Parts[i0].Hance.FlgDR[i1];
                                     Matl0.PosL.Add(new zDL_Point(dLine.Ps.X, dLine.Ps.Y));
                                 }
-                                for (int i1 = 0; i1 < MatSide.Material.Parts[i0].Hance.FlgDR.Count; i1++)
+                                for (int i1 = 0; i1 < MatSide.Material.Parts[i0].Hance.FlgUL.Count; i1++)
                                 {
                                     zDL_3DLine dLine = MatSide.Material.Parts[i0].Hance.FlgUL[i1];
                                     Matl0.PosR.Add(new zDL_Point(dLine.Ps.X, dLine.Ps.Y));
@@ -292,12 +292,12 @@ namespace LN
                                 }
                                 else
                                 {
-                                    for (int i1 = 0; i1 < MatSide.Material.Parts[i0].Hance.FlgUL.Count; i1++)
+                                    for (int i1 = 0; i1 < MatSide.Material.Parts[i0].Hance.FlgDR.Count; i1++)
                                     {
                                         zDL_3DLine dLine = MatSide.Material.Parts[i0].Hance.FlgDR[i1];
                                         Matl0.PosL.Add(new zDL_Point(dLine.Ps.X, dLine.Ps.Y));
                                     }
-                                    for (int i1 = 0; i1 < MatSide.Material.Parts[i0].Hance.FlgDR.Count; i1++)
+                                    for (int i1 = 0; i1 < MatSide.Material.Parts[i0].Hance.FlgUL.Count; i1++)
                                     {
                                         zDL_3DLine dLine = MatSide.Material.Parts[i0].Hance.FlgUL[i1];
                                         Matl0.PosR.Add(new zDL_Point(dLine.Ps.X, dLine.Ps.Y));

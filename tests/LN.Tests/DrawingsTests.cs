@@ -454,6 +454,47 @@ namespace LN.Tests
             Assert.Equal(Sorted("0,-100 0,100", "0,-100 6000,-100", "0,100 6000,100", "6000,-100 6000,100"), Lines(doc));
         }
 
+        /// <summary>G1 laid as a horizontal member whose part has three upper and two lower haunch lines.</summary>
+        private zLNSFDLiner.Types.Material HaunchedHorizontalBeam(zLNSFDLiner.Enums.MaterialSet set)
+        {
+            var m = Member(2);
+            m.Set = set;
+            m.Parts[0].Hance = new zLNSFDLiner.Types.MaterialHance();
+            foreach (double x in new[] { 0.0, 3000, 6000 })
+                m.Parts[0].Hance.FlgUL.Add(new zDL_3DLine(new zDL_3DPoint(x, 100, 4000), new zDL_3DPoint(x, 100, 3600)));
+            foreach (double x in new[] { 0.0, 6000 })
+                m.Parts[0].Hance.FlgDR.Add(new zDL_3DLine(new zDL_3DPoint(x, -100, 4000), new zDL_3DPoint(x, -100, 3600)));
+            return m;
+        }
+
+        private static readonly List<string> HaunchedOutline = Sorted("0,-100 0,100", "0,-100 6000,-100", "0,100 3000,100", "3000,100 6000,100", "6000,-100 6000,100");
+
+        [Fact]
+        public void ATopViewOfAHaunchedHorizontalBeam_TakesEachHaunchListAtItsOwnLength()
+        {
+            // Seen from the lower face, and mirrored from the back face of a BVJ member (a kind
+            // the master names): the upper side keeps its break at 3000 and neither list overruns.
+            var doc = new DrawingDocument();
+            var d = BeamView(HaunchedHorizontalBeam(zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown), 0);
+            d.FLGFaceF = 1;
+            zLNDrawMaterial.DrawSideBeamMat(ref d, ref doc);
+            Assert.Equal(HaunchedOutline, Lines(doc));
+
+            string master = ProjectInfo.Sysp1.Master;
+            Directory.CreateDirectory(root + "master");
+            File.WriteAllText(root + "master" + Path.DirectorySeparatorChar + "SF-MatKind.txt", "ID\tName\tShape\tInputKind\tMark\n90\tBVJ\tBVJT\t\tBVJ-\n");
+            ProjectInfo.Sysp1.Master = root + "master" + Path.DirectorySeparatorChar;
+            var bvj = new SteelFrame.BarModel.BarTypes.Material { Kind = 90, WH = 400, FH = 200, WT = 8, FT = 13 };
+            var m = HaunchedHorizontalBeam(zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp);
+            m.Parts[0].BzMatID = liner.Add_BzMaterial(ref bvj);
+            doc = new DrawingDocument();
+            d = BeamView(m, 0);
+            d.DrawBackFaceL = 1;
+            zLNDrawMaterial.DrawSideBeamMat(ref d, ref doc);
+            ProjectInfo.Sysp1.Master = master;
+            Assert.Equal(HaunchedOutline, Lines(doc));
+        }
+
         [Fact]
         public void ABeamAlongY_IsLaidFlatTheSameWayUp()
         {
