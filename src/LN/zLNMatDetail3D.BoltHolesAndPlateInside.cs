@@ -709,12 +709,16 @@ namespace LN
                             else
                             {
                                 zDL_EllipseArc o = (zDL_EllipseArc)work2.Figure;
-                                // An ellipse arc is split with EllipseAngle, which takes no start
-                                // or end points.
-                                zDLCAD.Analyze.EllipseAngle(ref o.Pc, ref o.LPos, ref o.SPos, vdblAngle, ref colPoint);
+                                // A whole ellipse is split with EllipseAngle, and a part of one
+                                // with EllipseArcAngle from its start to its end point.
                                 if (o.IsEllipse())
                                 {
+                                    zDLCAD.Analyze.EllipseAngle(ref o.Pc, ref o.LPos, ref o.SPos, vdblAngle, ref colPoint);
                                     dblDummyFlag = 1;
+                                }
+                                else
+                                {
+                                    zDLCAD.Analyze.EllipseArcAngle(ref o.Pc, ref o.LPos, ref o.SPos, ref o.Ps, ref o.Pe, o.Direction, vdblAngle, ref colPoint);
                                 }
                             }
 

@@ -369,6 +369,27 @@ namespace LN.Tests
             Assert.Equal(new[] { 6000.0, 100, 4000 }, new[] { doc3.prpFMax.X, doc3.prpFMax.Y, doc3.prpFMax.Z }.Select(v => Math.Round(v, 6)));
         }
 
+        [Fact]
+        public void APlateCutOutOfHalfAnEllipse_IsChordedOnlyAlongThatHalf()
+        {
+            // A cut-out closed by the upper half of an ellipse 100 by 50 about (300,200), split
+            // every 30 degrees: every chord stays on or above the ellipse's long axis.
+            var plate = Plate(zLNSFDLiner.Enums.PlateKind.Material_Web, 12, zLNSFDLiner.Enums.PlateBasis.Bottom,
+                new zDL_3DPoint(0, 0, 0), new zDL_3DPoint(600, 0, 0), new zDL_3DPoint(0, 400, 0), 600, 400,
+                SideKind.Web_OutlineDn, SideKind.WebCut_EdgeShapeRG, SideKind.Web_OutlineUp, SideKind.WebCut_EdgeShapeLF);
+            var inside = new zLNSFDLiner.Types.PlateInside();
+            inside.Figure.Add(new zLNSFDLiner.Types.Figure2D(new zDL_EllipseArc(new zDL_Point(300, 200), new zDL_Point(400, 200), new zDL_Point(300, 250),
+                new zDL_Point(400, 200), new zDL_Point(200, 200), Arc2D.ArcEnums.ArcDirection.CCW)));
+            inside.Figure.Add(new zLNSFDLiner.Types.Figure2D(new zDL_Line(new zDL_Point(200, 200), new zDL_Point(400, 200))));
+            plate.Parts[0].Inside = new List<zLNSFDLiner.Types.PlateInside> { inside };
+
+            zLNMatDetail3D.MakePlateInsideNo3D_List(plate, 0, 30, out var top, out var bottom);
+
+            var chords = top[0].PartData.Select(p => (zDL_3DLine)p.Data).ToList();
+            Assert.Equal(7, chords.Count);
+            Assert.All(chords, l => Assert.True(l.Ps.Y >= 200 - 1e-6 && l.Pe.Y >= 200 - 1e-6, P(new zDL_Point(l.Ps.X, l.Ps.Y)) + " " + P(new zDL_Point(l.Pe.X, l.Pe.Y))));
+        }
+
         // ---- the rules the drawings rest on ----
 
         [Fact]
