@@ -369,6 +369,27 @@ namespace LN.Tests
             Assert.Equal(new[] { 6000.0, 100, 4000 }, new[] { doc3.prpFMax.X, doc3.prpFMax.Y, doc3.prpFMax.Z }.Select(v => Math.Round(v, 6)));
         }
 
+        [Fact]
+        public void APlateCutOutOfHalfAnEllipse_IsChordedOnlyAlongThatHalf()
+        {
+            // A cut-out closed by the upper half of an ellipse 100 by 50 about (300,200), split
+            // every 30 degrees: every chord stays on or above the ellipse's long axis.
+            var plate = Plate(zLNSFDLiner.Enums.PlateKind.Material_Web, 12, zLNSFDLiner.Enums.PlateBasis.Bottom,
+                new zDL_3DPoint(0, 0, 0), new zDL_3DPoint(600, 0, 0), new zDL_3DPoint(0, 400, 0), 600, 400,
+                SideKind.Web_OutlineDn, SideKind.WebCut_EdgeShapeRG, SideKind.Web_OutlineUp, SideKind.WebCut_EdgeShapeLF);
+            var inside = new zLNSFDLiner.Types.PlateInside();
+            inside.Figure.Add(new zLNSFDLiner.Types.Figure2D(new zDL_EllipseArc(new zDL_Point(300, 200), new zDL_Point(400, 200), new zDL_Point(300, 250),
+                new zDL_Point(400, 200), new zDL_Point(200, 200), Arc2D.ArcEnums.ArcDirection.CCW)));
+            inside.Figure.Add(new zLNSFDLiner.Types.Figure2D(new zDL_Line(new zDL_Point(200, 200), new zDL_Point(400, 200))));
+            plate.Parts[0].Inside = new List<zLNSFDLiner.Types.PlateInside> { inside };
+
+            zLNMatDetail3D.MakePlateInsideNo3D_List(plate, 0, 30, out var top, out var bottom);
+
+            var chords = top[0].PartData.Select(p => (zDL_3DLine)p.Data).ToList();
+            Assert.Equal(7, chords.Count);
+            Assert.All(chords, l => Assert.True(l.Ps.Y >= 200 - 1e-6 && l.Pe.Y >= 200 - 1e-6, P(new zDL_Point(l.Ps.X, l.Ps.Y)) + " " + P(new zDL_Point(l.Pe.X, l.Pe.Y))));
+        }
+
         // ---- the rules the drawings rest on ----
 
         [Fact]
@@ -452,6 +473,47 @@ namespace LN.Tests
 
             Assert.Equal(2, d.outMatFaceNo);
             Assert.Equal(Sorted("0,-100 0,100", "0,-100 6000,-100", "0,100 6000,100", "6000,-100 6000,100"), Lines(doc));
+        }
+
+        /// <summary>G1 laid as a horizontal member whose part has three upper and two lower haunch lines.</summary>
+        private zLNSFDLiner.Types.Material HaunchedHorizontalBeam(zLNSFDLiner.Enums.MaterialSet set)
+        {
+            var m = Member(2);
+            m.Set = set;
+            m.Parts[0].Hance = new zLNSFDLiner.Types.MaterialHance();
+            foreach (double x in new[] { 0.0, 3000, 6000 })
+                m.Parts[0].Hance.FlgUL.Add(new zDL_3DLine(new zDL_3DPoint(x, 100, 4000), new zDL_3DPoint(x, 100, 3600)));
+            foreach (double x in new[] { 0.0, 6000 })
+                m.Parts[0].Hance.FlgDR.Add(new zDL_3DLine(new zDL_3DPoint(x, -100, 4000), new zDL_3DPoint(x, -100, 3600)));
+            return m;
+        }
+
+        private static readonly List<string> HaunchedOutline = Sorted("0,-100 0,100", "0,-100 6000,-100", "0,100 3000,100", "3000,100 6000,100", "6000,-100 6000,100");
+
+        [Fact]
+        public void ATopViewOfAHaunchedHorizontalBeam_TakesEachHaunchListAtItsOwnLength()
+        {
+            // Seen from the lower face, and mirrored from the back face of a BVJ member (a kind
+            // the master names): the upper side keeps its break at 3000 and neither list overruns.
+            var doc = new DrawingDocument();
+            var d = BeamView(HaunchedHorizontalBeam(zLNSFDLiner.Enums.MaterialSet.HorizontalLeftDown), 0);
+            d.FLGFaceF = 1;
+            zLNDrawMaterial.DrawSideBeamMat(ref d, ref doc);
+            Assert.Equal(HaunchedOutline, Lines(doc));
+
+            string master = ProjectInfo.Sysp1.Master;
+            Directory.CreateDirectory(root + "master");
+            File.WriteAllText(root + "master" + Path.DirectorySeparatorChar + "SF-MatKind.txt", "ID\tName\tShape\tInputKind\tMark\n90\tBVJ\tBVJT\t\tBVJ-\n");
+            ProjectInfo.Sysp1.Master = root + "master" + Path.DirectorySeparatorChar;
+            var bvj = new SteelFrame.BarModel.BarTypes.Material { Kind = 90, WH = 400, FH = 200, WT = 8, FT = 13 };
+            var m = HaunchedHorizontalBeam(zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp);
+            m.Parts[0].BzMatID = liner.Add_BzMaterial(ref bvj);
+            doc = new DrawingDocument();
+            d = BeamView(m, 0);
+            d.DrawBackFaceL = 1;
+            zLNDrawMaterial.DrawSideBeamMat(ref d, ref doc);
+            ProjectInfo.Sysp1.Master = master;
+            Assert.Equal(HaunchedOutline, Lines(doc));
         }
 
         [Fact]
