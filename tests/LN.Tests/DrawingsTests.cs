@@ -505,14 +505,20 @@ namespace LN.Tests
             Directory.CreateDirectory(root + "master");
             File.WriteAllText(root + "master" + Path.DirectorySeparatorChar + "SF-MatKind.txt", "ID\tName\tShape\tInputKind\tMark\n90\tBVJ\tBVJT\t\tBVJ-\n");
             ProjectInfo.Sysp1.Master = root + "master" + Path.DirectorySeparatorChar;
-            var bvj = new SteelFrame.BarModel.BarTypes.Material { Kind = 90, WH = 400, FH = 200, WT = 8, FT = 13 };
-            var m = HaunchedHorizontalBeam(zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp);
-            m.Parts[0].BzMatID = liner.Add_BzMaterial(ref bvj);
-            doc = new DrawingDocument();
-            d = BeamView(m, 0);
-            d.DrawBackFaceL = 1;
-            zLNDrawMaterial.DrawSideBeamMat(ref d, ref doc);
-            ProjectInfo.Sysp1.Master = master;
+            try
+            {
+                var bvj = new SteelFrame.BarModel.BarTypes.Material { Kind = 90, WH = 400, FH = 200, WT = 8, FT = 13 };
+                var m = HaunchedHorizontalBeam(zLNSFDLiner.Enums.MaterialSet.HorizontalLeftUp);
+                m.Parts[0].BzMatID = liner.Add_BzMaterial(ref bvj);
+                doc = new DrawingDocument();
+                d = BeamView(m, 0);
+                d.DrawBackFaceL = 1;
+                zLNDrawMaterial.DrawSideBeamMat(ref d, ref doc);
+            }
+            finally
+            {
+                ProjectInfo.Sysp1.Master = master;
+            }
             Assert.Equal(HaunchedOutline, Lines(doc));
         }
 
